@@ -1,0 +1,4 @@
+    /// <summary>
+    /// Menu Item Clicked Event Handler
+    /// </summary>
+    public delegate void TabClickedEventHandler(object sender, Controls_PageTabs.Tab tab);

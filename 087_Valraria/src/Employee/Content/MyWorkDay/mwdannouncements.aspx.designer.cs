@@ -1,0 +1,53 @@
+namespace Valraria.Employee.Content.MyWorkDay {
+    public partial class mwdAnnouncements {
+        /// <summary>pageTitle control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pageTitle;
+        /// <summary>Label1 control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.Label Label1;
+        /// <summary>PrevAnnouncement control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.ImageButton PrevAnnouncement;
+        /// <summary>NextAnnouncement control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.ImageButton NextAnnouncement;
+        /// <summary>AnnouncementList control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.DropDownList AnnouncementList;
+        /// <summary>ControlsTableRow control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.TableRow ControlsTableRow;
+        /// <summary>lblDate control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.Label lblDate;
+        /// <summary>AnnouncementDate control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.Label AnnouncementDate;
+        /// <summary>Tablecell1 control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.TableCell Tablecell1;
+        /// <summary>DateTableRow control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.TableRow DateTableRow;
+        /// <summary>lblSubject control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.Label lblSubject;
+        /// <summary>AnnouncementSubject control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.Label AnnouncementSubject;
+        /// <summary>SubjectTableRow control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.TableRow SubjectTableRow;
+        /// <summary>annText control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.TableCell annText;
+        /// <summary>Table1 control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.WebControls.Table Table1;
+        
+        /// <summary>Form1 control.</summary>
+        /// <remarks>Auto-generated field.</remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+    }
+}

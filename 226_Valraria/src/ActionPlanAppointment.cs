@@ -1,0 +1,10 @@
+/// <summary>
+/// Subtype with no fields of its own; only its XML type name differs.
+/// </summary>
+public class ActionPlanAppointment : Appointment
+{
+	public ActionPlanAppointment()
+	{
+
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Adds only a sort value to UdfDefinition.
+/// </summary>
+public class KeyFieldDefinition : UdfDefinition
+{
+    public string KeyFieldSortValue;
+}

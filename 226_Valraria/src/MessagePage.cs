@@ -1,0 +1,18 @@
+using System.Web;
+
+public enum PageState
+{
+    View,
+    AddNew,
+    Modify
+}
+
+/// <summary>
+/// Values are fixed explicitly, so each keeps its number even if members are reordered.
+/// </summary>
+public enum MessagePageType
+{
+    MP_OK = 0,
+    MP_OKCANCEL = 1,
+    MP_YESNO = 2
+};

@@ -1,0 +1,7 @@
+/// <summary>
+/// Items stays null until assigned.
+/// </summary>
+public class MxTable : MxField
+{
+    public Option[] Items;
+}

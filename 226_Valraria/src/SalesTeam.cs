@@ -1,0 +1,6 @@
+/// <summary>
+/// Same shape as Team; only the type differs.
+/// </summary>
+public class SalesTeam:Team
+{
+}

@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// Flat row for one search catalog criterion.
+/// </summary>
+public class SearchCatalogNativeRecord
+{
+	public int	CatalogId;
+	public int	TypeId;
+	public int	CodeId;
+	public int	StyleId;
+	public int	Type;
+	public int	NotFlag;
+	public string	StartValue;
+	public string	EndValue;
+}

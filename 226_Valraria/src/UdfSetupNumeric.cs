@@ -1,0 +1,7 @@
+/// <summary>
+/// Setup for a numeric user-defined field with a set number of decimal places.
+/// </summary>
+public class UdfSetupNumeric : UdfSetup
+{
+    public MxInteger DecimalPlaces = new MxInteger();
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Xml;
+
+namespace Valraria.External
+{
+	/// <summary>
+	/// The AutoForm object represents a 'form' node.
+	/// Node syntax: <form> AutoColumn[0..] </form>
+	/// </summary>
+	public class AutoForm : AutoBase
+	{
+		/// <summary>
+		/// Title
+		/// </summary>
+		public string Title;
+		/// <summary>
+		/// ObjectType
+		/// </summary>
+		public string ObjectType;
+		/// <summary>
+		/// Parameters
+		/// </summary>
+		public String[] Parameters;
+		/// <summary>
+		/// Columns
+		/// </summary>
+		public AutoColumn[] Columns;
+
+		/// <summary>
+		/// Load
+		/// </summary>
+		public void Load( XmlNode node )
+		{
+			NodeName = "form";
+			NodeCheck(node);
+			SetAttribute(ref Title, node, "title");
+			SetAttribute(ref ObjectType, node, "objecttype");
+
+			// Sized on the assumption that exactly one child is "parameters"; with none, the last
+			// column overflows the array.
+			Columns = new AutoColumn[ node.ChildNodes.Count - 1 ];
+			
+			int i = 0;
+			foreach (XmlNode ChildNode in node.ChildNodes)
+			{
+				if( ChildNode.Name.ToLower() == "parameters" )
+				{
+					Parameters = new String[ ChildNode.ChildNodes.Count ];
+					int j = 0;
+					foreach( XmlNode ParameterNode in ChildNode.ChildNodes )
+						Parameters[ j++ ] = ParameterNode.Value;
+				}
+				else
+				{
+					Columns[ i ] = new AutoColumn();
+					Columns[ i++ ].Load( ChildNode );
+				}
+			}
+		}
+	}
+}

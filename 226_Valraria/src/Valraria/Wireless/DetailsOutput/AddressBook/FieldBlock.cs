@@ -1,0 +1,14 @@
+namespace Valraria.Wireless.DetailsOutput.AddressBook
+{
+    /// <summary>
+    /// Block names accepted by DisplayFieldBlock; they are matched as plain strings.
+    /// </summary>
+    public class FieldBlock
+    {
+        public const string Phones = "Phones";
+        public const string Emails = "Emails";
+        public const string Address = "Address";
+        public const string Website = "Website";
+
+    }
+}

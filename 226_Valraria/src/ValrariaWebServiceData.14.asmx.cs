@@ -1,0 +1,80 @@
+using System.Web;
+using System.Web.Services;
+using Valraria.Data;
+
+[WebService(Namespace = "Valraria.WebService.Data")]
+[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
+{
+    [WebMethod]
+    public bool ColumnSetupAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+    {
+	    // Success is assumed; only an MxException turns it false, and any other exception leaves
+	    // the method uncaught.
+	    bool		bResult = true;
+	    errMsg = null;
+	    try
+	    {
+		    AddressBookMaster	masterService = GetAddressBookMaster();
+		    ColumnSetupAccess	Service = masterService.CreateColumnSetupAccess(sLoginString);
+		    Service.PopulateFieldLabels = false;
+		    // Assigned only after the read returns, so on an MxException the caller's incoming
+		    // ReturnValue is left unchanged.
+		    ReturnValue = Service.ReadCorporateCurrencyKey();
+	    }
+	    catch(MxException ex)
+	    {
+		    bResult = false;
+		    // The exception's message and detail go back as data; errMsg stays null on success.
+		    errMsg = new ErrorMessage();
+		    errMsg.Detail = ex.ErrorDetail;
+		    errMsg.Message = ex.ErrorMessage;
+	    }
+	    return bResult;
+    }
+
+    [WebMethod]
+    public bool TeamAccessDelete(string sLoginString, string teamKey, out ErrorMessage errMsg)
+    {
+	    bool		bResult = true;
+	    errMsg = null;
+	    try
+	    {
+		    AddressBookMaster	masterService = GetAddressBookMaster();
+		    TeamAccess			Service = masterService.CreateTeamAccess(sLoginString);
+		    Service.PopulateFieldLabels = false;
+		    Service.Delete(teamKey);
+	    }
+	    catch(MxException ex)
+	    {
+		    bResult = false;
+		    errMsg = new ErrorMessage();
+		    errMsg.Detail = ex.ErrorDetail;
+		    errMsg.Message = ex.ErrorMessage;
+	    }
+	    return bResult;
+    }
+
+    [WebMethod]
+    public bool CSCaseAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+    {
+	    bool		bResult = true;
+	    errMsg = null;
+	    try
+	    {
+		    AddressBookMaster	masterService = GetAddressBookMaster();
+		    CSCaseAccess		Service = masterService.CreateCSCaseAccess(sLoginString);
+		    Service.PopulateFieldLabels = false;
+		    // ReturnValue keeps its incoming value if this call throws.
+		    ReturnValue = Service.GetLoggedInDbServer();
+	    }
+	    catch(MxException ex)
+	    {
+		    bResult = false;
+		    errMsg = new ErrorMessage();
+		    errMsg.Detail = ex.ErrorDetail;
+		    errMsg.Message = ex.ErrorMessage;
+	    }
+	    return bResult;
+    }
+}

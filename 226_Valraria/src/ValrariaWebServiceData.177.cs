@@ -1,0 +1,127 @@
+using System.Web;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using Valraria.Web.Mobile;
+using Valraria.Data;
+
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
+{
+    // Data Functions
+
+    // MxSearchString Functions.
+    [WebMethod]
+    public bool MxSearchStringMakeFLIST(string sFavoriteListKey, ref string ReturnValue, out ErrorMessage errMsg)
+    {
+        bool b = true;
+        errMsg = null;
+        try
+        {
+            ReturnValue = MxSearchString.MakeFLIST(sFavoriteListKey);
+        }
+        catch (MxException ex)
+        {
+            b = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
+        }
+
+        return b;
+    }
+
+    // DocumentAccess Functions.
+    [WebMethod]
+    public bool DocumentAccessIsFullTextSearchingSupported(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
+    {
+        bool b = true;
+        errMsg = null;
+        try
+        {
+            AddressBookMaster abm = GetAddressBookMaster();
+            DocumentAccess obj = abm.CreateDocumentAccess(sLoginString);
+            obj.PopulateFieldLabels = false;
+            ReturnValue = obj.IsFullTextSearchingSupported();
+        }
+        catch (MxException ex)
+        {
+            b = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
+        }
+
+        return b;
+    }
+
+    // GlobalAccess Functions.
+    [WebMethod]
+    public bool GlobalAccessGetValrariaExpiryString(ref string ReturnValue, out ErrorMessage errMsg)
+    {
+        bool b = true;
+        errMsg = null;
+        try
+        {
+            GlobalAccess obj = null;
+            obj = new GlobalAccess();
+            ReturnValue = obj.GetValrariaExpiryString();
+        }
+        catch (MxException ex)
+        {
+            b = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
+        }
+
+        return b;
+    }
+
+    // FavoriteListAccess Functions.
+    [WebMethod]
+    public bool FavoriteListAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+    {
+        bool b = true;
+        errMsg = null;
+        try
+        {
+            AddressBookMaster abm = GetAddressBookMaster();
+            FavoriteListAccess obj = abm.CreateFavoriteListAccess(sLoginString);
+            obj.PopulateFieldLabels = false;
+            ReturnValue = obj.GetLoggedInDbServer();
+        }
+        catch (MxException ex)
+        {
+            b = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
+        }
+
+        return b;
+    }
+
+    // ArticleAccess Functions.
+    [WebMethod]
+    public bool ArticleAccessDownload(string sLoginString, string sKey, string sPath, ref string ReturnValue, out ErrorMessage errMsg)
+    {
+        bool b = true;
+        errMsg = null;
+        try
+        {
+            AddressBookMaster abm = GetAddressBookMaster();
+            ArticleAccess obj = abm.CreateArticleAccess(sLoginString);
+            obj.PopulateFieldLabels = false;
+            ReturnValue = obj.Download(sKey, sPath);
+        }
+        catch (MxException ex)
+        {
+            b = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
+        }
+
+        return b;
+    }
+    
+}

@@ -1,0 +1,411 @@
+using System.Collections;
+using System.Web;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using System.Xml.Serialization;
+using Valraria.Data;
+
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
+{
+	
+	/// <summary>
+	/// Every method here follows the same pattern: it returns true on success with errMsg left
+	/// null, or false with errMsg filled from an MxException. Any other exception is not caught and
+	/// ends the call as a SOAP fault, so no bool or errMsg reaches the client.
+	/// </summary>
+	[WebMethod]
+	public bool AddressBookMasterGetConnectionAddressBookName(string loginString, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		// An out parameter must be assigned before the method can return, and a null errMsg is how
+		// a successful call reads to the client.
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			ReturnValue = addressBookMaster.GetConnectionAddressBookName(loginString);
+		}
+		catch (MxException errValraria)
+		{
+			// On failure ReturnValue is not reset. The client gets back whatever it sent in the
+			// ref argument, so it must check the bool result before trusting ReturnValue.
+			ss = false;
+			errMsg = new ErrorMessage {Detail=errValraria.ErrorDetail, Message=errValraria.ErrorMessage};
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool OpportunityAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+			// Each access object is created per call from the login string, and field labels are
+			// switched off on it before any read or write is made through it.
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.ReadCorporateCurrencyKey();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool DetailFieldAccessUdfSetupCloneCSCaseFolderContents(string sLoginString, string udfSetupFolderKey, string udfSetupFolderToCloneKey, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			// The two folder keys have the same type, so swapping these arguments still compiles
+			// but sends the folder keys to UdfSetupCloneCSCaseFolderContents in the opposite
+			// order.
+			spAccess.UdfSetupCloneCSCaseFolderContents(udfSetupFolderKey, udfSetupFolderToCloneKey);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool EmailAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateEmailAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.ReadCorporateCurrencyKey();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool AbEntryAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.ReadCorporateCurrencyKey();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool SearchCatalogAccessSetObjectCulture(string sLoginString, string sCultureString, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			spAccess.SetObjectCulture(sCultureString);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool UserAccessGetUsersFriendlyName(string sLoginString, string sId, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateUserAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.GetUsersFriendlyName(sId);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool DetailFieldAccessUdfSetupMoveUp(string sLoginString, string udfSetupKey, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			spAccess.UdfSetupMoveUp(udfSetupKey);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool OpportunityAccessReadOpportunityStepCount(string sLoginString, string sStrategyKey, ref int ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			// ReturnValue is an int here, so on failure the client sees its own input value, which
+			// may be zero, and zero cannot be told apart from a real count without the bool.
+			ReturnValue = spAccess.ReadOpportunityStepCount(sStrategyKey);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool CSCaseAccessIsUserNotificationTemplateDefinedForCSCaseEscalate(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.IsUserNotificationTemplateDefinedForCSCaseEscalate();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool FavoriteListAccessGetLoggedInUserKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateFavoriteListAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.GetLoggedInUserKey();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+
+
+	[WebMethod]
+	public bool AddressBookMasterExternalLoginAuth(string sContext, string sSubContext, string sAlternateRequiredCategory, string sUserId, string sPassword,
+		ref string sLoggedInAbEntryKey, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			// sLoggedInAbEntryKey is passed through by ref, so anything the library writes to it
+			// goes back to the client together with ReturnValue. This call takes no login string
+			// and builds no access object because it is the sign-in step itself.
+			ReturnValue = addressBookMaster.ExternalLoginAuth(sContext, sSubContext, sAlternateRequiredCategory, sUserId, sPassword, ref sLoggedInAbEntryKey);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool CSCaseAccessIsUserNotificationTemplateDefinedForCSCaseResolve(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.IsUserNotificationTemplateDefinedForCSCaseResolve();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool TaskAccessGetGroupListForLoggedInUser(string sLoginString, ref Group[] ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateTaskAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			// The login string is passed twice: once to create the task access and again to the
+			// group query.
+			var returnObject = spAccess.GetGroupListForLoggedInUser(sLoginString);
+			// The array is assigned before it is filled. If an MxException is thrown partway
+			// through the copy, the client receives an array whose later entries are still null.
+			// An empty group list gives a zero-length array, not null.
+			ReturnValue = new Group[returnObject.Count];
+			for (int i = 0; i < returnObject.Count; i++)
+			{
+				// The copy assumes that a new Group already has non-null InternalGroupId, Name and
+				// Id members. A null member would throw a NullReferenceException, which the
+				// MxException handler does not catch.
+				ReturnValue[i] = new Group();
+				ReturnValue[i].InternalGroupId.MustBeUserOrGroupKey = returnObject[i].InternalGroupId.MustBeUserOrGroupKey;
+				ReturnValue[i].InternalGroupId.MustBeUserKey = returnObject[i].InternalGroupId.MustBeUserKey;
+				ReturnValue[i].InternalGroupId.MaximumCharacters = returnObject[i].InternalGroupId.MaximumCharacters;
+				ReturnValue[i].InternalGroupId.MinimumCharacters = returnObject[i].InternalGroupId.MinimumCharacters;
+				ReturnValue[i].InternalGroupId.Value = returnObject[i].InternalGroupId.Value;
+				ReturnValue[i].InternalGroupId.Key = returnObject[i].InternalGroupId.Key;
+				ReturnValue[i].InternalGroupId.OptionListDefined = returnObject[i].InternalGroupId.OptionListDefined;
+				ReturnValue[i].InternalGroupId.OptionListExclusive = returnObject[i].InternalGroupId.OptionListExclusive;
+				ReturnValue[i].InternalGroupId.Mandatory = returnObject[i].InternalGroupId.Mandatory;
+				ReturnValue[i].InternalGroupId.OptionListId = returnObject[i].InternalGroupId.OptionListId;
+				ReturnValue[i].InternalGroupId.ResourceId = returnObject[i].InternalGroupId.ResourceId;
+				ReturnValue[i].InternalGroupId.Modifiable = returnObject[i].InternalGroupId.Modifiable;
+				ReturnValue[i].InternalGroupId.FieldLabel = returnObject[i].InternalGroupId.FieldLabel;
+				ReturnValue[i].InternalGroupId.FieldName = returnObject[i].InternalGroupId.FieldName;
+				ReturnValue[i].InternalGroupId.Tag = returnObject[i].InternalGroupId.Tag;
+				ReturnValue[i].Name.MustBeUserOrGroupKey = returnObject[i].Name.MustBeUserOrGroupKey;
+				ReturnValue[i].Name.MustBeUserKey = returnObject[i].Name.MustBeUserKey;
+				ReturnValue[i].Name.MaximumCharacters = returnObject[i].Name.MaximumCharacters;
+				ReturnValue[i].Name.MinimumCharacters = returnObject[i].Name.MinimumCharacters;
+				ReturnValue[i].Name.Value = returnObject[i].Name.Value;
+				ReturnValue[i].Name.Key = returnObject[i].Name.Key;
+				ReturnValue[i].Name.OptionListDefined = returnObject[i].Name.OptionListDefined;
+				ReturnValue[i].Name.OptionListExclusive = returnObject[i].Name.OptionListExclusive;
+				ReturnValue[i].Name.Mandatory = returnObject[i].Name.Mandatory;
+				ReturnValue[i].Name.OptionListId = returnObject[i].Name.OptionListId;
+				ReturnValue[i].Name.ResourceId = returnObject[i].Name.ResourceId;
+				ReturnValue[i].Name.Modifiable = returnObject[i].Name.Modifiable;
+				ReturnValue[i].Name.FieldLabel = returnObject[i].Name.FieldLabel;
+				ReturnValue[i].Name.FieldName = returnObject[i].Name.FieldName;
+				ReturnValue[i].Name.Tag = returnObject[i].Name.Tag;
+				ReturnValue[i].Id.MustBeUserOrGroupKey = returnObject[i].Id.MustBeUserOrGroupKey;
+				ReturnValue[i].Id.MustBeUserKey = returnObject[i].Id.MustBeUserKey;
+				ReturnValue[i].Id.MaximumCharacters = returnObject[i].Id.MaximumCharacters;
+				ReturnValue[i].Id.MinimumCharacters = returnObject[i].Id.MinimumCharacters;
+				ReturnValue[i].Id.Value = returnObject[i].Id.Value;
+				ReturnValue[i].Id.Key = returnObject[i].Id.Key;
+				ReturnValue[i].Id.OptionListDefined = returnObject[i].Id.OptionListDefined;
+				ReturnValue[i].Id.OptionListExclusive = returnObject[i].Id.OptionListExclusive;
+				ReturnValue[i].Id.Mandatory = returnObject[i].Id.Mandatory;
+				ReturnValue[i].Id.OptionListId = returnObject[i].Id.OptionListId;
+				ReturnValue[i].Id.ResourceId = returnObject[i].Id.ResourceId;
+				ReturnValue[i].Id.Modifiable = returnObject[i].Id.Modifiable;
+				ReturnValue[i].Id.FieldLabel = returnObject[i].Id.FieldLabel;
+				ReturnValue[i].Id.FieldName = returnObject[i].Id.FieldName;
+				ReturnValue[i].Id.Tag = returnObject[i].Id.Tag;
+				// Every field of the three sub-objects is copied one by one. A field added to
+				// those types later will be dropped silently unless a line is added for it here.
+				ReturnValue[i].Key = returnObject[i].Key;
+			}
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool OpportunityAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			ReturnValue = spAccess.GetLoggedInDbServer();
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+
+	[WebMethod]
+	public bool AppointmentAccessMarkComplete(string sLoginString, ArrayList appointmentKeyList, out ErrorMessage errMsg)
+	{
+		bool ss = true;
+		errMsg = null;
+		try
+		{
+			var addressBookMaster = GetAddressBookMaster();
+			var spAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
+			spAccess.PopulateFieldLabels = false;
+			// The ArrayList is passed on exactly as received, with no check for null or empty, so
+			// any rejection comes from the library as an MxException.
+			spAccess.MarkComplete(appointmentKeyList);
+		}
+		catch (MxException errValraria)
+		{
+			ss = false;
+			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
+		}
+		return ss;
+	}
+}

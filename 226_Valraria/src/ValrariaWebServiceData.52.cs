@@ -1,0 +1,95 @@
+using System.Web;
+using System.Xml.Serialization;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using Valraria;
+
+[WebService(Namespace = "Valraria.WebService.Data")]
+[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
+{
+    #region [TeamAccess]    
+    /// <summary>
+    /// Returns true on success with errMsg null; on failure returns false and errMsg holds the
+    /// detail and message.
+    /// </summary>
+    [WebMethod]
+    public bool TeamAccessUpdateTeamMember(
+    string sLoginString, 
+    ref TeamMember teamMember, 
+    out ErrorMessage errMsg)
+        {
+            bool ret = true;
+            errMsg = null;    
+            try
+            {
+                Valraria.Data.AddressBookMaster addrMast = GetAddressBookMaster();    
+                Valraria.Data.TeamAccess obj = addrMast.CreateTeamAccess(sLoginString);    
+                obj.PopulateFieldLabels = false;    
+                Valraria.Data.TeamMember Md_teamMember = new Valraria.Data.TeamMember();    
+                // Without a non-empty key the new member keeps whatever key its constructor gives,
+                // so the update is not pinned to an existing record.
+                if(teamMember.Key != null && teamMember.Key.Length>0)
+                {
+                    Md_teamMember.ResetKey(teamMember.Key);    
+                }
+                Md_teamMember.MemberRight=teamMember.MemberRight;    
+                Md_teamMember.MemberRole=teamMember.MemberRole;    
+                // A null user name leaves the member's default in place rather than clearing it.
+                if(teamMember.UserName != null)
+                {
+                    Md_teamMember.UserName=teamMember.UserName;    
+                }
+                obj.UpdateTeamMember(Md_teamMember);    
+                // Copy back after the update so the ref parameter returns the saved member's
+                // values, including its key, user and team.
+                teamMember.MemberRight = Md_teamMember.MemberRight;
+                teamMember.MemberRole = Md_teamMember.MemberRole;
+                teamMember.UserName = Md_teamMember.UserName;
+                teamMember.User = Md_teamMember.User;
+                teamMember.Team = Md_teamMember.Team;
+                teamMember.Key = Md_teamMember.Key;
+            }
+            catch(Valraria.Data.MxException mxEx)
+            {
+                ret = false;    
+                errMsg = new ErrorMessage();
+                errMsg.Detail = mxEx.ErrorDetail;
+                errMsg.Message = mxEx.ErrorMessage;
+            }
+            
+            return ret;    
+        }
+    #endregion
+    
+    #region [UserAccess]    
+    [WebMethod]
+    public bool UserAccessReadUtcTimeZone(
+    string sLoginString, 
+    string userKey, 
+    ref string ReturnValue, 
+    out ErrorMessage errMsg)
+        {
+            bool ret = true;
+            errMsg = null;    
+            try
+            {
+                Valraria.Data.AddressBookMaster addrMast = GetAddressBookMaster();    
+                Valraria.Data.UserAccess obj = addrMast.CreateUserAccess(sLoginString);    
+                obj.PopulateFieldLabels = false;    
+                // ReturnValue is written only on success; on failure the caller keeps the value it
+                // sent in.
+                ReturnValue = obj.ReadUtcTimeZone(userKey);
+            }
+            catch(Valraria.Data.MxException mxEx)
+            {
+                ret = false;    
+                errMsg = new ErrorMessage();
+                errMsg.Detail = mxEx.ErrorDetail;
+                errMsg.Message = mxEx.ErrorMessage;
+            }
+            
+            return ret;    
+        }
+    #endregion
+}

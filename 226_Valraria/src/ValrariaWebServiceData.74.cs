@@ -1,0 +1,124 @@
+using System;
+using System.Web;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using Valraria.Data;
+
+/// <summary>
+/// Summary description for RightAccessGetRightPrinting
+/// </summary>
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
+
+    /// <summary>
+    /// Returns true with errMsg null on success. On MxException it returns false, fills errMsg and
+    /// leaves ReturnValue as the caller sent it. Any other exception is not caught here and leaves
+    /// the method.
+    /// </summary>
+    [WebMethod]
+    public bool RightAccessGetRightPrinting(string sLoginString, String ownerKey, ref RightCodePrintings rightCode, ref SecurityPrinting ReturnValue, out ErrorMessage errMsg) 
+    {
+        bool bFunctionResult = true;
+        errMsg = null;
+        try{
+            AddressBookMaster m = GetAddressBookMaster();
+			RightAccess ma = m.CreateRightAccess(sLoginString);
+			ma.PopulateFieldLabels = false;
+
+            RightCodePrintings rightCode1 = (RightCodePrintings)rightCode;
+            Valraria.Data.SecurityPrinting returnValue2 = ma.GetRightPrinting(ownerKey, (RightCodePrintings)rightCode1);
+            // Written back only after GetRightPrinting returns, so on failure the caller's
+            // rightCode is left as sent.
+            rightCode = (RightCodePrintings)rightCode1;
+            // Builds a fresh object and copies only Access, RightCode and Key from the result; any
+            // other member of the result is not returned.
+            ReturnValue = new SecurityPrinting();
+ReturnValue.Access = returnValue2.Access;
+ReturnValue.RightCode = returnValue2.RightCode;
+ReturnValue.Key = returnValue2.Key;
+
+
+        }
+        catch (MxException e)
+        {
+            bFunctionResult = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = e.ErrorDetail;
+            errMsg.Message = e.ErrorMessage;
+        }
+
+        return bFunctionResult;
+    }
+
+    [WebMethod]
+    public bool ConfigSettingAccessGetMyWorkDayShowDashboards(string sLoginString, string sUserKey, ref bool ReturnValue, out ErrorMessage errMsg)
+    {
+        bool bFunctionResult = true;
+        errMsg = null;
+        try{
+            AddressBookMaster m = GetAddressBookMaster();
+			ConfigSettingAccess ma = m.CreateConfigSettingAccess(sLoginString);
+			ma.PopulateFieldLabels = false;
+
+            // Assigned only if the read succeeds, so a failed call returns the caller's original
+            // value.
+            ReturnValue = (bool)ma.GetMyWorkDayShowDashboards(sUserKey);
+        }
+        catch (MxException e)
+        {
+            bFunctionResult = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = e.ErrorDetail;
+            errMsg.Message = e.ErrorMessage;
+        }
+
+        return bFunctionResult;
+    }
+
+    [WebMethod]
+    public bool DocumentAccessReadDocumentCount(string sLoginString, string parentKey, ref int ReturnValue, out ErrorMessage errMsg) 
+    {
+        bool bFunctionResult = true;
+        errMsg = null;
+        try{
+            AddressBookMaster m = GetAddressBookMaster();
+			DocumentAccess ma = m.CreateDocumentAccess(sLoginString);
+			ma.PopulateFieldLabels = false;
+            ReturnValue = (int)ma.ReadDocumentCount(parentKey);
+        }
+        catch (MxException e)
+        {
+            bFunctionResult = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = e.ErrorDetail;
+            errMsg.Message = e.ErrorMessage;
+        }
+
+        return bFunctionResult;
+    }
+
+    [WebMethod]
+    public bool CampaignAccountAccessSetObjectCulture(string sLoginString, String sCultureString, out ErrorMessage errMsg) 
+    { 
+        bool bFunctionResult = true;
+        errMsg = null;
+        try{
+            AddressBookMaster m = GetAddressBookMaster();
+			CampaignAccountAccess ma = m.CreateCampaignAccountAccess(sLoginString);
+			ma.PopulateFieldLabels = false;
+
+            // There is no ReturnValue here, so success is shown only by the true result and a null
+            // errMsg.
+            ma.SetObjectCulture(sCultureString);
+        }
+        catch (MxException e)
+        {
+            bFunctionResult = false;
+            errMsg = new ErrorMessage();
+            errMsg.Detail = e.ErrorDetail;
+            errMsg.Message = e.ErrorMessage;
+        }
+
+        return bFunctionResult;
+    }
+
+}
