@@ -1,5 +1,7 @@
 using System;
 
+namespace Valraria.Data;
+
 /// <summary>
 /// Values are fixed numbers; keep them stable once stored or sent.
 /// </summary>

@@ -7,9 +7,7 @@ using Valraria.Data;
 /// Declares WS-I Basic Profile 1.1 conformance, so ASP.NET checks the service description against
 /// that profile and the SOAP contract stays within it.
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
     /// Returns a blank configuration-setting record whose values and field rules are copied from a

@@ -78,7 +78,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the
             // template instance. Every date returned this way carries the same pattern whatever
             // the template holds.
-            NewUdfSetup.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewUdfSetup.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewUdfSetup.CreationDate.Key = maxNewUdfSetup.CreationDate.Key;
             NewUdfSetup.CreationDate.OptionListDefined = maxNewUdfSetup.CreationDate.OptionListDefined;
             NewUdfSetup.CreationDate.OptionListExclusive = maxNewUdfSetup.CreationDate.OptionListExclusive;

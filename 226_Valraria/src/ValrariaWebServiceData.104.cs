@@ -63,7 +63,7 @@ public partial class ValrariaWebServiceData : WebService
             // This is the only member not read from the template. The pattern comes from the
             // static MxDateTime.MxDateTimePattern, so it reflects that value at the time of the
             // call.
-            NewUdfSetupNumeric.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewUdfSetupNumeric.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewUdfSetupNumeric.Creator.MustBeUserOrGroupKey = initUdfSetupNumeric.Creator.MustBeUserOrGroupKey;
             NewUdfSetupNumeric.Creator.MustBeUserKey = initUdfSetupNumeric.Creator.MustBeUserKey;
             NewUdfSetupNumeric.Creator.MaximumCharacters = initUdfSetupNumeric.Creator.MaximumCharacters;

@@ -5,9 +5,7 @@ using System.Web.Services;
 /// This service handles the communication with the Valraria database.
 /// </summary>
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
     /// Builds the defaults for a new date custom field and copies them into the web-service type.

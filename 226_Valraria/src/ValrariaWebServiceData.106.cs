@@ -9,9 +9,7 @@ using Valraria.Data;
 ///  NOTE:    For this component to work it must reference the Valraria.Data assembly that it is built from
 /// </summary>
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
    
     /// <summary>

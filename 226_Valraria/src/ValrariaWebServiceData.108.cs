@@ -339,7 +339,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// The pattern comes from the static MxDateTime.MxDateTimePattern, not from this
 			// back-end field. Every date field in the response therefore carries the same pattern,
 			// and changing it here changes all six.
-			NewDefaultOpportunityEntry.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewDefaultOpportunityEntry.StartDate.Key = MxNewDefaultOpportunityEntry.StartDate.Key;
 			NewDefaultOpportunityEntry.StartDate.OptionListDefined = MxNewDefaultOpportunityEntry.StartDate.OptionListDefined;
 			NewDefaultOpportunityEntry.StartDate.OptionListExclusive = MxNewDefaultOpportunityEntry.StartDate.OptionListExclusive;
@@ -356,7 +356,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.CloseDate.TimeValue = MxNewDefaultOpportunityEntry.CloseDate.TimeValue;
 			NewDefaultOpportunityEntry.CloseDate.DateValue = MxNewDefaultOpportunityEntry.CloseDate.DateValue;
 			NewDefaultOpportunityEntry.CloseDate.Value = MxNewDefaultOpportunityEntry.CloseDate.Value;
-			NewDefaultOpportunityEntry.CloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.CloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewDefaultOpportunityEntry.CloseDate.Key = MxNewDefaultOpportunityEntry.CloseDate.Key;
 			NewDefaultOpportunityEntry.CloseDate.OptionListDefined = MxNewDefaultOpportunityEntry.CloseDate.OptionListDefined;
 			NewDefaultOpportunityEntry.CloseDate.OptionListExclusive = MxNewDefaultOpportunityEntry.CloseDate.OptionListExclusive;
@@ -371,7 +371,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.EstimatedCloseDate.TimeValue = MxNewDefaultOpportunityEntry.EstimatedCloseDate.TimeValue;
 			NewDefaultOpportunityEntry.EstimatedCloseDate.DateValue = MxNewDefaultOpportunityEntry.EstimatedCloseDate.DateValue;
 			NewDefaultOpportunityEntry.EstimatedCloseDate.Value = MxNewDefaultOpportunityEntry.EstimatedCloseDate.Value;
-			NewDefaultOpportunityEntry.EstimatedCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.EstimatedCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewDefaultOpportunityEntry.EstimatedCloseDate.Key = MxNewDefaultOpportunityEntry.EstimatedCloseDate.Key;
 			NewDefaultOpportunityEntry.EstimatedCloseDate.OptionListDefined = MxNewDefaultOpportunityEntry.EstimatedCloseDate.OptionListDefined;
 			NewDefaultOpportunityEntry.EstimatedCloseDate.OptionListExclusive = MxNewDefaultOpportunityEntry.EstimatedCloseDate.OptionListExclusive;
@@ -386,7 +386,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.DisplayCloseDate.TimeValue = MxNewDefaultOpportunityEntry.DisplayCloseDate.TimeValue;
 			NewDefaultOpportunityEntry.DisplayCloseDate.DateValue = MxNewDefaultOpportunityEntry.DisplayCloseDate.DateValue;
 			NewDefaultOpportunityEntry.DisplayCloseDate.Value = MxNewDefaultOpportunityEntry.DisplayCloseDate.Value;
-			NewDefaultOpportunityEntry.DisplayCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.DisplayCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewDefaultOpportunityEntry.DisplayCloseDate.Key = MxNewDefaultOpportunityEntry.DisplayCloseDate.Key;
 			NewDefaultOpportunityEntry.DisplayCloseDate.OptionListDefined = MxNewDefaultOpportunityEntry.DisplayCloseDate.OptionListDefined;
 			NewDefaultOpportunityEntry.DisplayCloseDate.OptionListExclusive = MxNewDefaultOpportunityEntry.DisplayCloseDate.OptionListExclusive;
@@ -404,7 +404,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.CreationDate.TimeValue = MxNewDefaultOpportunityEntry.CreationDate.TimeValue;
 			NewDefaultOpportunityEntry.CreationDate.DateValue = MxNewDefaultOpportunityEntry.CreationDate.DateValue;
 			NewDefaultOpportunityEntry.CreationDate.Value = MxNewDefaultOpportunityEntry.CreationDate.Value;
-			NewDefaultOpportunityEntry.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewDefaultOpportunityEntry.CreationDate.Key = MxNewDefaultOpportunityEntry.CreationDate.Key;
 			NewDefaultOpportunityEntry.CreationDate.OptionListDefined = MxNewDefaultOpportunityEntry.CreationDate.OptionListDefined;
 			NewDefaultOpportunityEntry.CreationDate.OptionListExclusive = MxNewDefaultOpportunityEntry.CreationDate.OptionListExclusive;
@@ -419,7 +419,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			NewDefaultOpportunityEntry.LastModifyDate.TimeValue = MxNewDefaultOpportunityEntry.LastModifyDate.TimeValue;
 			NewDefaultOpportunityEntry.LastModifyDate.DateValue = MxNewDefaultOpportunityEntry.LastModifyDate.DateValue;
 			NewDefaultOpportunityEntry.LastModifyDate.Value = MxNewDefaultOpportunityEntry.LastModifyDate.Value;
-			NewDefaultOpportunityEntry.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			NewDefaultOpportunityEntry.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			NewDefaultOpportunityEntry.LastModifyDate.Key = MxNewDefaultOpportunityEntry.LastModifyDate.Key;
 			NewDefaultOpportunityEntry.LastModifyDate.OptionListDefined = MxNewDefaultOpportunityEntry.LastModifyDate.OptionListDefined;
 			NewDefaultOpportunityEntry.LastModifyDate.OptionListExclusive = MxNewDefaultOpportunityEntry.LastModifyDate.OptionListExclusive;

@@ -8,11 +8,7 @@ using System.ComponentModel;
 /// This string becomes the XML namespace of the SOAP messages and of the generated service
 /// description. Changing it breaks clients built against the earlier description.
 /// </summary>
-[WebService(
-        Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(
-    ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// Exposed over SOAP. The bool return value and both out parameters go back as elements of a

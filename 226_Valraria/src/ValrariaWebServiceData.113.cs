@@ -4,7 +4,6 @@ using System.Web.Caching;
 using System.Web.Services;
 using System.Xml.Serialization;
 using System.Web.Configuration;
-using Valraria.Config;
 using Valraria.Data;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

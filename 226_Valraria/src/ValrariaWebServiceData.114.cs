@@ -124,7 +124,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the field
             // object, so every date field in the response carries this same pattern. The same
             // holds for Date1 to Date4 and LastModifyDate.
-            NewCustomChild.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.CreationDate.Key = maxCustomChild.CreationDate.Key;
             NewCustomChild.CreationDate.OptionListDefined = maxCustomChild.CreationDate.OptionListDefined;
             NewCustomChild.CreationDate.OptionListExclusive = maxCustomChild.CreationDate.OptionListExclusive;
@@ -386,7 +386,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCustomChild.Date1.TimeValue = maxCustomChild.Date1.TimeValue;
             NewCustomChild.Date1.DateValue = maxCustomChild.Date1.DateValue;
             NewCustomChild.Date1.Value = maxCustomChild.Date1.Value;
-            NewCustomChild.Date1.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date1.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date1.Key = maxCustomChild.Date1.Key;
             NewCustomChild.Date1.OptionListDefined = maxCustomChild.Date1.OptionListDefined;
             NewCustomChild.Date1.OptionListExclusive = maxCustomChild.Date1.OptionListExclusive;
@@ -401,7 +401,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCustomChild.Date2.TimeValue = maxCustomChild.Date2.TimeValue;
             NewCustomChild.Date2.DateValue = maxCustomChild.Date2.DateValue;
             NewCustomChild.Date2.Value = maxCustomChild.Date2.Value;
-            NewCustomChild.Date2.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date2.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date2.Key = maxCustomChild.Date2.Key;
             NewCustomChild.Date2.OptionListDefined = maxCustomChild.Date2.OptionListDefined;
             NewCustomChild.Date2.OptionListExclusive = maxCustomChild.Date2.OptionListExclusive;
@@ -416,7 +416,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCustomChild.Date3.TimeValue = maxCustomChild.Date3.TimeValue;
             NewCustomChild.Date3.DateValue = maxCustomChild.Date3.DateValue;
             NewCustomChild.Date3.Value = maxCustomChild.Date3.Value;
-            NewCustomChild.Date3.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date3.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date3.Key = maxCustomChild.Date3.Key;
             NewCustomChild.Date3.OptionListDefined = maxCustomChild.Date3.OptionListDefined;
             NewCustomChild.Date3.OptionListExclusive = maxCustomChild.Date3.OptionListExclusive;
@@ -431,7 +431,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCustomChild.Date4.TimeValue = maxCustomChild.Date4.TimeValue;
             NewCustomChild.Date4.DateValue = maxCustomChild.Date4.DateValue;
             NewCustomChild.Date4.Value = maxCustomChild.Date4.Value;
-            NewCustomChild.Date4.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.Date4.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.Date4.Key = maxCustomChild.Date4.Key;
             NewCustomChild.Date4.OptionListDefined = maxCustomChild.Date4.OptionListDefined;
             NewCustomChild.Date4.OptionListExclusive = maxCustomChild.Date4.OptionListExclusive;
@@ -523,7 +523,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCustomChild.LastModifyDate.TimeValue = maxCustomChild.LastModifyDate.TimeValue;
             NewCustomChild.LastModifyDate.DateValue = maxCustomChild.LastModifyDate.DateValue;
             NewCustomChild.LastModifyDate.Value = maxCustomChild.LastModifyDate.Value;
-            NewCustomChild.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCustomChild.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCustomChild.LastModifyDate.Key = maxCustomChild.LastModifyDate.Key;
             NewCustomChild.LastModifyDate.OptionListDefined = maxCustomChild.LastModifyDate.OptionListDefined;
             NewCustomChild.LastModifyDate.OptionListExclusive = maxCustomChild.LastModifyDate.OptionListExclusive;

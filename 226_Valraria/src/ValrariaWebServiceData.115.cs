@@ -11,9 +11,7 @@ using Valraria.Data;
 /// The Namespace value becomes the XML namespace of every SOAP message this service sends or
 /// receives. Changing it breaks clients that were generated against the current one.
 /// </summary>
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Returns a fresh, unsaved schedule whose fields hold their default values along with the
     /// rules that apply to them. These rules are limits, mandatory and modifiable flags, option

@@ -5,9 +5,7 @@ using System.Web.Services;
 /// <summary>
 /// Valraria Web Services
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : WebService
+public partial class ValrariaWebServiceData : WebService
 {
 
     /// <summary>

@@ -385,7 +385,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // dataAbEntry. Every date field sent out therefore carries the same pattern, whatever
             // the data-layer field holds. CreationDate below does the same, so changing that
             // static value changes both dates at once.
-            NewAbEntry.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewAbEntry.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewAbEntry.LastModifyDate.Key = dataAbEntry.LastModifyDate.Key;
             NewAbEntry.LastModifyDate.OptionListDefined = dataAbEntry.LastModifyDate.OptionListDefined;
             NewAbEntry.LastModifyDate.OptionListExclusive = dataAbEntry.LastModifyDate.OptionListExclusive;
@@ -401,7 +401,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewAbEntry.CreationDate.TimeValue = dataAbEntry.CreationDate.TimeValue;
             NewAbEntry.CreationDate.DateValue = dataAbEntry.CreationDate.DateValue;
             NewAbEntry.CreationDate.Value = dataAbEntry.CreationDate.Value;
-            NewAbEntry.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewAbEntry.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewAbEntry.CreationDate.Key = dataAbEntry.CreationDate.Key;
             NewAbEntry.CreationDate.OptionListDefined = dataAbEntry.CreationDate.OptionListDefined;
             NewAbEntry.CreationDate.OptionListExclusive = dataAbEntry.CreationDate.OptionListExclusive;

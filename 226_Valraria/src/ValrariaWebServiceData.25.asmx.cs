@@ -10,9 +10,7 @@ using Valraria.Data;
 /// Purpose: Implements interface used to promote Valraria SDK classes to the Web
 /// Version: 10.5
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
     /// Web method that returns a blank custom record with the defaults and field settings from the

@@ -20,17 +20,8 @@ using System.Web.Services.Protocols;
 /// 
 /// </summary>
 /// 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace="Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
-	/// <summary>
-	/// An ASMX service needs a public parameterless constructor so the runtime can create an
-	/// instance for each request.
-	/// </summary>
-	public ValrariaWebServiceData()
-	{
-	}
 	#region WEBMETHODS 
 	/// <summary>creates a new KeyFieldDefinition object</summary>
 	/// <param name="NewKeyFieldDefinition">newly created KeyFieldDefinition object </param>

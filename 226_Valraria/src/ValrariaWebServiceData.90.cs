@@ -10,9 +10,7 @@ using Valraria.Data;
 /// against it stop matching if it changes. ConformsTo makes ASP.NET check the service description
 /// against WS-I Basic Profile 1.1.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 
     /// <summary>
@@ -487,7 +485,7 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             // MxDateTimePattern is not read from actualIndividual.LastModifyDate. It comes from
             // the static MxDateTime.MxDateTimePattern, so this field carries the same pattern as
             // CreationDate, whatever the back-end field holds.
-            NewIndividual.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewIndividual.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewIndividual.LastModifyDate.Key = actualIndividual.LastModifyDate.Key;
             NewIndividual.LastModifyDate.OptionListDefined = actualIndividual.LastModifyDate.OptionListDefined;
             NewIndividual.LastModifyDate.OptionListExclusive = actualIndividual.LastModifyDate.OptionListExclusive;
@@ -504,7 +502,7 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewIndividual.CreationDate.Value = actualIndividual.CreationDate.Value;
             // This is the same static pattern as LastModifyDate, so both date fields of the
             // returned record share one value.
-            NewIndividual.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewIndividual.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewIndividual.CreationDate.Key = actualIndividual.CreationDate.Key;
             NewIndividual.CreationDate.OptionListDefined = actualIndividual.CreationDate.OptionListDefined;
             NewIndividual.CreationDate.OptionListExclusive = actualIndividual.CreationDate.OptionListExclusive;

@@ -8,10 +8,8 @@ using Valraria.Data;
 /// every element of this service's XML messages and the WSDL built from them. Changing it means
 /// clients generated against the old value no longer match the messages.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 
 
@@ -42,7 +40,7 @@ public class ValrariaWebServiceData : System.Web.Services.WebService {
             // DefaultEntry resolves to in this file. Because the variable is typed as Individual,
             // the reads below reach only members that Individual exposes. This method only reads
             // the object.
-            Individual Individual = new Valraria.Data.DefaultEntry();
+            Valraria.Data.Individual Individual = new Valraria.Data.DefaultEntry();
             // The copies below write straight into nested members such as MrMs and
             // CurrentAddress.City without creating them. This constructor must leave every one of
             // them non-null; a null one throws NullReferenceException, which the catch below does

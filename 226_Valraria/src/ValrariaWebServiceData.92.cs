@@ -7,9 +7,7 @@ using Valraria.Data;
 /// This namespace qualifies the operation's names in the WSDL and in SOAP messages. Changing it
 /// breaks client proxies generated against the current description.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// As a SOAP operation this takes no input. The bool result and both out parameters are written
@@ -423,7 +421,7 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             // This is the only value in the method not read from DataCompany. It comes from the
             // static MxDateTime.MxDateTimePattern, so every date field returned carries the same
             // pattern.
-            NewCompany.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCompany.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCompany.LastModifyDate.Key = DataCompany.LastModifyDate.Key;
             NewCompany.LastModifyDate.OptionListDefined = DataCompany.LastModifyDate.OptionListDefined;
             NewCompany.LastModifyDate.OptionListExclusive = DataCompany.LastModifyDate.OptionListExclusive;
@@ -443,7 +441,7 @@ public class ValrariaWebServiceData : System.Web.Services.WebService
             NewCompany.CreationDate.Value = DataCompany.CreationDate.Value;
             // This is the same static pattern that LastModifyDate receives, again not taken from
             // DataCompany.
-            NewCompany.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCompany.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCompany.CreationDate.Key = DataCompany.CreationDate.Key;
             NewCompany.CreationDate.OptionListDefined = DataCompany.CreationDate.OptionListDefined;
             NewCompany.CreationDate.OptionListExclusive = DataCompany.CreationDate.OptionListExclusive;

@@ -11,7 +11,7 @@ using System.Web.Services;
 /// </summary>
 [WebService(Namespace = "Valraria.WebService.Data")]
 [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     // ==================================================
     #region                     Data

@@ -11,9 +11,7 @@ using Valraria.Data;
 /// built against it depend on the exact string. The binding is declared to conform to WS-I Basic
 /// Profile 1.1, which ASP.NET checks when it produces the service description.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
     /// The bool return and both out parameters make up the SOAP response, and the parameter names

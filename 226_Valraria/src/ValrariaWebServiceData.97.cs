@@ -7,9 +7,7 @@ using Valraria.Data;
 /// This string is the XML namespace of every message. Changing it breaks proxies already generated
 /// against the service.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService 
+public partial class ValrariaWebServiceData : System.Web.Services.WebService 
 {
 	/// <summary>
 	/// ASMX serializes both out parameters into the SOAP response next to the bool result. Renaming

@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// Provides access to Valraria campaign data.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -122,7 +120,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // StartDate field, so every date field in the response carries the same pattern. The
             // same static value is used for CompletionDate, CreationDate, LastModifyDate and
             // LastUpdateDate.
-            NewCampaign.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.StartDate.Key = addcampaign.StartDate.Key;
             NewCampaign.StartDate.OptionListDefined = addcampaign.StartDate.OptionListDefined;
             NewCampaign.StartDate.OptionListExclusive = addcampaign.StartDate.OptionListExclusive;
@@ -140,7 +138,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.CompletionDate.TimeValue = addcampaign.CompletionDate.TimeValue;
             NewCampaign.CompletionDate.DateValue = addcampaign.CompletionDate.DateValue;
             NewCampaign.CompletionDate.Value = addcampaign.CompletionDate.Value;
-            NewCampaign.CompletionDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.CompletionDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.CompletionDate.Key = addcampaign.CompletionDate.Key;
             NewCampaign.CompletionDate.OptionListDefined = addcampaign.CompletionDate.OptionListDefined;
             NewCampaign.CompletionDate.OptionListExclusive = addcampaign.CompletionDate.OptionListExclusive;
@@ -157,7 +155,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.CreationDate.TimeValue = addcampaign.CreationDate.TimeValue;
             NewCampaign.CreationDate.DateValue = addcampaign.CreationDate.DateValue;
             NewCampaign.CreationDate.Value = addcampaign.CreationDate.Value;
-            NewCampaign.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.CreationDate.Key = addcampaign.CreationDate.Key;
             NewCampaign.CreationDate.OptionListDefined = addcampaign.CreationDate.OptionListDefined;
             NewCampaign.CreationDate.OptionListExclusive = addcampaign.CreationDate.OptionListExclusive;
@@ -174,7 +172,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.LastModifyDate.TimeValue = addcampaign.LastModifyDate.TimeValue;
             NewCampaign.LastModifyDate.DateValue = addcampaign.LastModifyDate.DateValue;
             NewCampaign.LastModifyDate.Value = addcampaign.LastModifyDate.Value;
-            NewCampaign.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.LastModifyDate.Key = addcampaign.LastModifyDate.Key;
             NewCampaign.LastModifyDate.OptionListDefined = addcampaign.LastModifyDate.OptionListDefined;
             NewCampaign.LastModifyDate.OptionListExclusive = addcampaign.LastModifyDate.OptionListExclusive;
@@ -371,7 +369,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCampaign.LastUpdateDate.TimeValue = addcampaign.LastUpdateDate.TimeValue;
             NewCampaign.LastUpdateDate.DateValue = addcampaign.LastUpdateDate.DateValue;
             NewCampaign.LastUpdateDate.Value = addcampaign.LastUpdateDate.Value;
-            NewCampaign.LastUpdateDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            NewCampaign.LastUpdateDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             NewCampaign.LastUpdateDate.Key = addcampaign.LastUpdateDate.Key;
             NewCampaign.LastUpdateDate.OptionListDefined = addcampaign.LastUpdateDate.OptionListDefined;
             NewCampaign.LastUpdateDate.OptionListExclusive = addcampaign.LastUpdateDate.OptionListExclusive;

@@ -7,9 +7,7 @@ using Valraria.Data;
     /// in the WSDL and in every message, so changing it breaks client proxies that were already
     /// generated.
     /// </summary>
-    [WebService(Namespace = "Valraria.WebService.Data")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    public class ValrariaWebServiceData : System.Web.Services.WebService
+    public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         /// <summary>
         /// Hands back a blank article whose fields carry the data layer's defaults and rules. ASMX

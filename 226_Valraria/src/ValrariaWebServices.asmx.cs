@@ -9,9 +9,7 @@ using Valraria.Data;
 /// built against this service. Basic Profile 1.1 conformance means ASMX refuses to publish
 /// operations that share a name.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     #region WEB METHODS CALLABLE FROM CLIENTS IF THEY HAVE THE CORRECT SECURITY CREDENTIALS
 
 

@@ -1,0 +1,84 @@
+using System;
+using System.Globalization;
+using Mono.Data.Sqlite;
+
+namespace Valraria.Data
+{
+    /// <summary>
+    /// One login: the address book and the user behind a login string. A login string names its
+    /// database and a random token that the database's MxSessions holds; it lapses after
+    /// TimeoutMinutes unused.
+    /// </summary>
+    internal sealed class MxSession
+    {
+        internal const int TimeoutMinutes = 480;
+        private const char Separator = '@';
+
+        internal readonly MxStore Store;
+        internal readonly string LoginString;
+        internal readonly string UserKey;
+        internal readonly string UserId;
+        internal readonly bool Admin;
+
+        private MxSession(MxStore store, string loginString, string userKey, string userId, bool admin)
+        {
+            Store = store;
+            LoginString = loginString;
+            UserKey = userKey;
+            UserId = userId;
+            Admin = admin;
+        }
+
+        internal static MxSession Open(MxStore store, string userKey, string userId, bool admin)
+        {
+            string loginString = Guid.NewGuid().ToString("N") + Separator + store.DbName;
+            using (SqliteConnection connection = store.Open())
+                MxStore.Execute(connection, "INSERT INTO MxSessions (LoginString, UserKey, UserId, Admin, LastUse) VALUES (@p0, @p1, @p2, @p3, @p4)",
+                    loginString, userKey, userId, admin ? 1 : 0, Now());
+            return new MxSession(store, loginString, userKey, userId, admin);
+        }
+
+        /// <summary>
+        /// The session of a login string; MxException when it is unknown or has lapsed.
+        /// </summary>
+        internal static MxSession Find(string loginString)
+        {
+            int at = loginString == null ? -1 : loginString.LastIndexOf(Separator);
+            MxStore store = null;
+            if (at > 0)
+            {
+                try { store = MxStore.ForDatabase(loginString.Substring(at + 1)); }
+                catch (MxException) { store = null; }
+            }
+            if (store == null || !store.HasSchema())
+                throw Invalid();
+            using (SqliteConnection connection = store.Open())
+            using (SqliteCommand command = MxStore.Command(connection, "SELECT UserKey, UserId, Admin, LastUse FROM MxSessions WHERE LoginString = @p0", loginString))
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                if (!reader.Read())
+                    throw Invalid();
+                DateTime lastUse = DateTime.ParseExact(reader.GetString(3), "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+                MxSession session = new MxSession(store, loginString, reader.GetString(0), reader.GetString(1), reader.GetInt32(2) != 0);
+                reader.Close();
+                if (DateTime.UtcNow - lastUse > TimeSpan.FromMinutes(TimeoutMinutes))
+                {
+                    MxStore.Execute(connection, "DELETE FROM MxSessions WHERE LoginString = @p0", loginString);
+                    throw new MxException("Your login has expired. Please log in again.", "The login string was last used " + lastUse.ToString("u", CultureInfo.InvariantCulture) + ".");
+                }
+                MxStore.Execute(connection, "UPDATE MxSessions SET LastUse = @p1 WHERE LoginString = @p0", loginString, Now());
+                return session;
+            }
+        }
+
+        private static string Now()
+        {
+            return DateTime.UtcNow.ToString("o", CultureInfo.InvariantCulture);
+        }
+
+        private static MxException Invalid()
+        {
+            return new MxException("You are not logged in. Please log in again.", "The login string is not known.");
+        }
+    }
+}

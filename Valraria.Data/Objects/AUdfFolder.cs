@@ -1,0 +1,14 @@
+namespace Valraria.Data
+{
+    public class AUdfFolder
+    {
+        public int id;
+        public int parentid;
+        public string name =null;
+        public bool done = false;
+        public int sort;
+        public string sortstring;
+        public string Key;
+        public AUdfFolder parent;
+    }
+}

@@ -1,0 +1,29 @@
+namespace Valraria.Data
+{
+    public class ActionPlan : MxAbObject
+    {
+        public MxString PlanId = new MxString();
+        public MxString Name = new MxString();
+        public MxString Description = new MxString();
+        public MxDateTime StartDate = new MxDateTime();
+        public MxDateTime CreationDate = new MxDateTime();
+        public MxString Creator = new MxString();
+        public MxString RequestedBy = new MxString();
+        public MxString Owner = new MxString();
+        public MxString ReadAccess = new MxString();
+        public MxDateTime LastModifyDate = new MxDateTime();
+        public MxString ModifiedBy = new MxString();
+        public MxInteger EntityType = new MxInteger();
+        public MxString ParentKey = new MxString();
+        public MxString ClientKey = new MxString();
+        public AppointmentList Appointments = new AppointmentList();
+        public TaskList Tasks = new TaskList();
+        public int ActivitiesCount;
+        public bool IsTemplate = false;
+        public bool SkipNonWorkDay;
+
+        public ActionPlan()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Valraria.Data
+{
+    public class ActionPlanAppointment : Appointment
+    {
+        public ActionPlanAppointment()
+        {
+        }
+    }
+}

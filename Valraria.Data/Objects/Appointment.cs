@@ -1,0 +1,58 @@
+using System.Collections;
+using System;
+
+namespace Valraria.Data
+{
+    public class Appointment : MxAbObject
+    {
+        public MxString OwnerId = new MxString();
+        public MxInteger RecordId = new MxInteger();
+        public MxDateTime DateTime = new MxDateTime();
+        public MxDateTime EndDateTime = new MxDateTime();
+        public MxDateTime SnoozeEndDateTime = new MxDateTime();
+        public MxInteger DurationMinutes = new MxInteger();
+        public MxDateTime LeadDateTime = new MxDateTime();
+        public MxInteger LeadMinutes = new MxInteger();
+        public MxDateTime LeadEmailDateTime = new MxDateTime();
+        public MxInteger LeadEmailMinutes = new MxInteger();
+        public MxString Priority = new MxString();
+        public MxInteger Completed = new MxInteger();
+        public MxInteger Email = new MxInteger();
+        public MxInteger Alarm = new MxInteger();
+        public MxInteger IconType = new MxInteger();
+        public MxString Text = new MxString();
+        public MxInteger Rsvp = new MxInteger();
+        public MxInteger PegboardState = new MxInteger();
+        public MxInteger RecurringFrequency = new MxInteger();
+        public MxInteger RecurringOccurrences = new MxInteger();
+        public MxInteger RecurringDayOfWeek = new MxInteger();
+        public MxInteger RecurringSkipWeekend = new MxInteger();
+        public MxInteger RecurringMoveToWeekday = new MxInteger();
+        public MxDateTime RecurringStartDate = new MxDateTime();
+        public MxDateTime RecurringEndDate = new MxDateTime();
+        public MxDateTime CreationDate = new MxDateTime();
+        public MxString Creator = new MxString();
+        public MxInteger IsRecurring = new MxInteger();
+        public MxInteger IsGroup = new MxInteger();
+        public MxInteger Private = new MxInteger();
+        public MxInteger Type = new MxInteger();
+        public MxString ParentKey = new MxString();
+        public MxString ScheduledStartTime = new MxString();
+        public MxString ScheduledEndTime = new MxString();
+        public MxInteger DateOffset = new MxInteger();
+        public MxInteger DateOffsetUnit = new MxInteger();
+        public MxInteger PersonalActivity = new MxInteger();
+        public bool IsModifiable;
+        public bool IsTemplated;
+        public bool IsScheduledActionPlanAppointment;
+        public ArrayList AbEntryNames;
+        public ArrayList AbEntryKeys;
+        public AppMemberList Locations = new AppMemberList();
+        public AppMemberList Resources = new AppMemberList();
+        public AppMemberList Users = new AppMemberList();
+
+        public Appointment()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Valraria.Data
+{
+    public class ColumnSetupNativeFieldInfo
+    {
+        public int FieldType;
+        public string FieldId;
+        public string FriendlyName;
+        public string MergeField;
+        public int TypeIcon;
+    }
+}

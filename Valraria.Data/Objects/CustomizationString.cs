@@ -1,0 +1,15 @@
+namespace Valraria.Data
+{
+    public class CustomizationString : MxAbObject
+    {
+        public string LastModifyDate;
+        public string ModifiedBy;
+        public string Comment;
+        public string Value;
+        public CustomizationResType ResourceType = CustomizationResType.Unknown;
+        public string DefaultValue;
+        public string ResourceId;
+        public string CustomizationType;
+        public int CustomizationId;
+    }
+}

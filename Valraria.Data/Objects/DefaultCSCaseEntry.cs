@@ -1,0 +1,9 @@
+namespace Valraria.Data
+{
+    public class DefaultCSCaseEntry : CSCase
+    {
+        public DefaultCSCaseEntry()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Valraria.Data
+{
+    public class DefaultNote : Note
+    {
+        public DefaultNote()
+        {
+        }
+    }
+}

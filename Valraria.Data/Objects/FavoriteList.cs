@@ -1,0 +1,12 @@
+namespace Valraria.Data
+{
+    public class FavoriteList : MxAbObject
+    {
+        public MxString Owner = new MxString();
+        public MxString ReadAccess = new MxString();
+        public MxString Name = new MxString();
+        public string DisplayName;
+        public MxString Creator = new MxString();
+        public MxDateTime CreationDate = new MxDateTime();
+    }
+}

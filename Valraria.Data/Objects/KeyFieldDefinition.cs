@@ -1,0 +1,7 @@
+namespace Valraria.Data
+{
+    public class KeyFieldDefinition : UdfDefinition
+    {
+        public string KeyFieldSortValue;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Valraria.Data
+{
+    public class MarketingTeam : Team
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace Valraria.Data
+{
+    public class Note : MxAbObject
+    {
+        public MxInteger RecordId = new MxInteger();
+        public MxString Owner = new MxString();
+        public MxString ReadAccess = new MxString();
+        public MxInteger Type = new MxInteger();
+        public MxString TypeName = new MxString();
+        public MxDateTime DateTime = new MxDateTime();
+        public MxString Creator = new MxString();
+        public MxString Category = new MxString();
+        public MxString Text = new MxString();
+
+        public Note()
+        {
+        }
+    }
+}

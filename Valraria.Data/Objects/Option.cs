@@ -1,0 +1,16 @@
+namespace Valraria.Data
+{
+    public class Option : MxAbObject
+    {
+        public bool Inactive;
+        public string AlternateSortValue;
+        public string FieldValue;
+        public string DisplayValue;
+        public int InternalOptionListId;
+        public int OptionListId;
+
+        public Option()
+        {
+        }
+    }
+}

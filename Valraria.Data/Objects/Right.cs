@@ -1,0 +1,12 @@
+using System;
+
+namespace Valraria.Data
+{
+    public class Right : MxAbObject
+    {
+        public Right()
+
+        {
+        }
+    }
+}

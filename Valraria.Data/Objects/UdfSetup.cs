@@ -1,0 +1,34 @@
+using System;
+
+namespace Valraria.Data
+{
+    public class UdfSetup : MxAbObject
+    {
+        public MxString Name = new MxString();
+        public MxString AlternateSortValue = new MxString();
+        public MxDateTime CreationDate = new MxDateTime();
+        public MxString Creator = new MxString();
+        public MxString RequestedBy = new MxString();
+        public MxString Owner = new MxString();
+        public MxString ReadAccess = new MxString();
+        public MxBoolean Mandatory = new MxBoolean();
+
+        public MxBoolean Inactive = new MxBoolean();
+        public MxString    ParentFolder = new MxString();
+
+        public bool ToContact = false;
+        public bool ToIndividual = false;
+        public bool ToCompany = false;
+
+        public bool ForResult = false;
+        public bool ForUser = false;
+        public bool ForCampaign = false;
+        public bool ForCSCase = false;
+        public bool ForOpportunity = false;
+        public bool ForAbEntry = false;
+        public bool Deletable = false;
+        public MxBoolean Company = new MxBoolean();
+        public MxBoolean Individual = new MxBoolean();
+        public MxBoolean Contact = new MxBoolean();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Valraria.Data
+{
+    public class UdfSetupDate : UdfSetup
+    {
+        public MxBoolean IncludeInHotlist = new MxBoolean();
+        public MxBoolean AnnuallyRecurringEvent = new MxBoolean();
+        public MxBoolean AnnuallyRecurringEventWithYear = new MxBoolean();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Valraria.Data
+{
+    public class UdfSetupNumeric : UdfSetup
+    {
+        public MxInteger DecimalPlaces = new MxInteger();
+    }
+}
