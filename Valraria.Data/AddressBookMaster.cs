@@ -19,6 +19,7 @@ namespace Valraria.Data
         internal const string SchemaVersion = "1";
 
         private string currentAddressBookName;
+        private static string latestLogin;
 
         public AddressBookMaster()
         {
@@ -158,7 +159,9 @@ namespace Valraria.Data
             if (bAdminAuthentication && !user.Rights.Administrator.Value)
                 throw new MxException("You need administrator rights for this.", "'" + sUserId + "' is not an administrator.");
             currentAddressBookName = store.GetInfo(NameInfo);
-            return MxSession.Open(store, user.Key, user.UserId.Value, bAdminAuthentication).LoginString;
+            MxSession session = MxSession.Open(store, user.Key, user.UserId.Value, bAdminAuthentication);
+            latestLogin = session.LoginString;
+            return session.LoginString;
         }
 
         /// <summary>
@@ -235,6 +238,15 @@ namespace Valraria.Data
         {
             using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(password ?? "", salt, 10000))
                 return Convert.ToBase64String(derive.GetBytes(32));
+        }
+
+        /// <summary>
+        /// The session of this process's latest login, for access objects made without a login
+        /// string; MxException when there is none or it has lapsed.
+        /// </summary>
+        internal static MxSession LatestSession()
+        {
+            return MxSession.Find(latestLogin);
         }
 
         /// <summary>

@@ -7,9 +7,11 @@ namespace Valraria.Data
     [Serializable] public class AddressBookList : MxList<AddressBook> { }
     [Serializable] public class AppMemberList : MxList<AppMember> { }
     [Serializable] public class AppointmentList : MxList<Appointment> { }
+    [Serializable] public class GroupList : MxList<Group> { }
     [Serializable] public class OpportunityStandingList : MxList<OpportunityStanding> { }
     [Serializable] public class OptionList : MxList<Option> { }
     [Serializable] public class TaskList : MxList<Task> { }
+    [Serializable] public class UdfDefinitionList : MxList<UdfDefinition> { }
     [Serializable] public class UdfSetupList : MxList<UdfSetup> { }
     [Serializable] public class UdfSetupTableItemList : MxList<UdfSetupTableItem> { }
 }

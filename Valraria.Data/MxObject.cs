@@ -179,10 +179,5 @@ namespace Valraria.Data
         public MxList()
         {
         }
-
-        public MxList(IEnumerable<T> items)
-            : base(items)
-        {
-        }
     }
 }

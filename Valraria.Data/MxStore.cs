@@ -118,19 +118,94 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Stores a new object under a new key, which it gets.
+        /// Stores a new object, the child of parentKey when that is given, under a new key, which
+        /// the object gets.
         /// </summary>
-        internal string Insert(MxAbObject obj)
+        internal string Insert(MxAbObject obj, string parentKey = null)
         {
-            obj.Key = Guid.NewGuid().ToString("N");
             using (SqliteConnection connection = Open())
             using (SqliteTransaction transaction = connection.BeginTransaction())
             {
-                Execute(connection, "INSERT INTO MxObjects (ObjKey, ObjType) VALUES (@p0, @p1)", obj.Key, obj.TypeName);
+                string machine = DataMachineId(connection).ToString(CultureInfo.InvariantCulture);
+                Execute(connection, "INSERT INTO MxObjects (ObjKey, ObjType, ParentKey) VALUES (@p0, @p1, @p2)", Guid.NewGuid().ToString("N"), obj.TypeName, parentKey);
+                long seq = Convert.ToInt64(Scalar(connection, "SELECT last_insert_rowid()"));
+                obj.Key = machine + "-" + seq.ToString(CultureInfo.InvariantCulture);
+                Execute(connection, "UPDATE MxObjects SET ObjKey = @p0 WHERE Seq = @p1", obj.Key, seq);
                 WriteValues(connection, obj);
                 transaction.Commit();
             }
             return obj.Key;
+        }
+
+        /// <summary>
+        /// The data machine id and sequence number that a key is made of.
+        /// </summary>
+        internal static void SplitKey(string key, out uint dataMachineId, out uint sequenceNumber)
+        {
+            string[] parts = (key ?? "").Split('-');
+            if (parts.Length != 2 || !uint.TryParse(parts[0], NumberStyles.None, CultureInfo.InvariantCulture, out dataMachineId)
+                || !uint.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out sequenceNumber))
+                throw new MxException("Invalid key.", "'" + key + "' is not a record key.");
+        }
+
+        /// <summary>
+        /// This database's number, made when it is first needed.
+        /// </summary>
+        private static uint DataMachineId(SqliteConnection connection)
+        {
+            string id = Scalar(connection, "SELECT Value FROM MxInfo WHERE Name = 'DataMachineId'") as string;
+            if (id == null)
+            {
+                id = (new Random().Next(1, int.MaxValue)).ToString(CultureInfo.InvariantCulture);
+                Execute(connection, "INSERT INTO MxInfo (Name, Value) VALUES ('DataMachineId', @p0)", id);
+            }
+            return uint.Parse(id, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The key of the object's owner; null for one that has none.
+        /// </summary>
+        internal string ParentOf(string key)
+        {
+            using (SqliteConnection connection = Open())
+                return Scalar(connection, "SELECT ParentKey FROM MxObjects WHERE ObjKey = @p0", key) as string;
+        }
+
+        /// <summary>
+        /// Every stored T whose owner is parentKey.
+        /// </summary>
+        internal List<T> ReadChildren<T>(string parentKey) where T : MxAbObject
+        {
+            return ReadWhere<T>("o.ParentKey = @p0", parentKey);
+        }
+
+        internal void Link(string kind, string ownerKey, string memberKey)
+        {
+            using (SqliteConnection connection = Open())
+                Execute(connection, "INSERT OR IGNORE INTO MxLinks (Kind, OwnerKey, MemberKey) VALUES (@p0, @p1, @p2)", kind, ownerKey, memberKey);
+        }
+
+        internal void Unlink(string kind, string ownerKey, string memberKey)
+        {
+            using (SqliteConnection connection = Open())
+                Execute(connection, "DELETE FROM MxLinks WHERE Kind = @p0 AND OwnerKey = @p1 AND MemberKey = @p2", kind, ownerKey, memberKey);
+        }
+
+        /// <summary>
+        /// The members of an owner (ownerKey given) or the owners of a member (memberKey given).
+        /// </summary>
+        internal List<string> Linked(string kind, string ownerKey, string memberKey)
+        {
+            List<string> keys = new List<string>();
+            string sql = ownerKey != null
+                ? "SELECT MemberKey FROM MxLinks WHERE Kind = @p0 AND OwnerKey = @p1 ORDER BY rowid"
+                : "SELECT OwnerKey FROM MxLinks WHERE Kind = @p0 AND MemberKey = @p1 ORDER BY rowid";
+            using (SqliteConnection connection = Open())
+            using (SqliteCommand command = Command(connection, sql, kind, ownerKey ?? memberKey))
+            using (SqliteDataReader reader = command.ExecuteReader())
+                while (reader.Read())
+                    keys.Add(reader.GetString(0));
+            return keys;
         }
 
         internal void Update(MxAbObject obj)
@@ -145,11 +220,26 @@ namespace Valraria.Data
             }
         }
 
+        /// <summary>
+        /// Removes the object with its children and its memberships.
+        /// </summary>
         internal void Delete(string key)
         {
             using (SqliteConnection connection = Open())
+            using (SqliteTransaction transaction = connection.BeginTransaction())
+            {
                 if (Execute(connection, "DELETE FROM MxObjects WHERE ObjKey = @p0", key) == 0)
                     throw NotFound(key);
+                Execute(connection, "DELETE FROM MxLinks WHERE OwnerKey = @p0 OR MemberKey = @p0", key);
+                List<string> children = new List<string>();
+                using (SqliteCommand command = Command(connection, "SELECT ObjKey FROM MxObjects WHERE ParentKey = @p0", key))
+                using (SqliteDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                        children.Add(reader.GetString(0));
+                transaction.Commit();
+                foreach (string child in children)
+                    Delete(child);
+            }
         }
 
         /// <summary>
@@ -176,7 +266,7 @@ namespace Valraria.Data
             string inList = string.Join(", ", names.Select((n, i) => "@p" + (args.Length + i)));
             parameters.AddRange(names);
             string sql = "SELECT o.ObjKey, o.ObjType, v.Name, v.Value FROM MxObjects o LEFT JOIN MxValues v ON v.ObjKey = o.ObjKey"
-                + " WHERE o.ObjType IN (" + inList + ")" + (condition == null ? "" : " AND " + condition) + " ORDER BY o.rowid";
+                + " WHERE o.ObjType IN (" + inList + ")" + (condition == null ? "" : " AND " + condition) + " ORDER BY o.Seq";
             List<T> result = new List<T>();
             Dictionary<string, T> byKey = new Dictionary<string, T>();
             List<Dictionary<string, string>> values = new List<Dictionary<string, string>>();

@@ -1,19 +1,31 @@
 -- The schema of one address book: a SQLite database file in the data folder.
 -- Every library object is a row of MxObjects and its fields are rows of MxValues, by name.
+-- An object's key is "<data machine id>-<sequence number>"; ParentKey ties a child (a note, a
+-- document, an address) to its owner.
 CREATE TABLE IF NOT EXISTS MxInfo (
     Name TEXT PRIMARY KEY COLLATE NOCASE,
     Value TEXT
 );
 CREATE TABLE IF NOT EXISTS MxObjects (
-    ObjKey TEXT PRIMARY KEY,
-    ObjType TEXT NOT NULL
+    Seq INTEGER PRIMARY KEY AUTOINCREMENT,
+    ObjKey TEXT NOT NULL UNIQUE,
+    ObjType TEXT NOT NULL,
+    ParentKey TEXT
 );
 CREATE INDEX IF NOT EXISTS MxObjectsByType ON MxObjects (ObjType);
+CREATE INDEX IF NOT EXISTS MxObjectsByParent ON MxObjects (ParentKey);
 CREATE TABLE IF NOT EXISTS MxValues (
     ObjKey TEXT NOT NULL REFERENCES MxObjects (ObjKey) ON DELETE CASCADE,
     Name TEXT NOT NULL COLLATE NOCASE,
     Value TEXT,
     PRIMARY KEY (ObjKey, Name)
+);
+-- Memberships: favourite lists' entries, groups' users, teams' members, by kind.
+CREATE TABLE IF NOT EXISTS MxLinks (
+    Kind TEXT NOT NULL,
+    OwnerKey TEXT NOT NULL,
+    MemberKey TEXT NOT NULL,
+    PRIMARY KEY (Kind, OwnerKey, MemberKey)
 );
 -- Users' credentials, apart from the User objects.
 CREATE TABLE IF NOT EXISTS MxLogins (

@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Xml.Serialization;
 
 using Valraria.Data;
-using Valraria.Data.Database;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

@@ -5,9 +5,7 @@ using Valraria.Data;
 /// ASMX service class that maps the web-side wire types onto their Valraria.Data counterparts,
 /// calls the data layer, and maps the results back.
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace="Valraria.WebService.Data")]
-public class ValrariaWebServiceData : System.Web.Services.WebService {
+public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 	/// <summary>
 	/// Saves a key-field definition list together with its assigned user-defined fields, then

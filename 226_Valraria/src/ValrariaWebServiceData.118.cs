@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 
 
 /// <remarks/>
-[System.Web.Services.WebServiceBinding(ConformsTo = System.Web.Services.WsiProfiles.BasicProfile1_1)]
-[System.Web.Services.WebServiceAttribute(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>

@@ -9,8 +9,6 @@ using System.Web.Services.Protocols;
 
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -53,7 +51,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].StartDate.Value = objList[i].StartDate.Value;
                 // The pattern comes from the static MxDateTime, not from the source item, so every
                 // returned date carries the same pattern whatever the stored field held.
-                ReturnValue[i].StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].StartDate.Key = objList[i].StartDate.Key;
                 ReturnValue[i].StartDate.OptionListDefined = objList[i].StartDate.OptionListDefined;
                 ReturnValue[i].StartDate.OptionListExclusive = objList[i].StartDate.OptionListExclusive;
@@ -71,7 +69,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].NextDate.Value = objList[i].NextDate.Value;
                 // Same shared pattern as StartDate, taken from MxDateTime rather than the source
                 // field.
-                ReturnValue[i].NextDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].NextDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].NextDate.Key = objList[i].NextDate.Key;
                 ReturnValue[i].NextDate.OptionListDefined = objList[i].NextDate.OptionListDefined;
                 ReturnValue[i].NextDate.OptionListExclusive = objList[i].NextDate.OptionListExclusive;

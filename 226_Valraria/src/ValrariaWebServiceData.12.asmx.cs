@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// WebService Data API - ValrariaWebServiceData
 /// </summary>
-[WebService( Namespace = "Valraria.WebService.Data" )]
-[WebServiceBinding( ConformsTo = WsiProfiles.BasicProfile1_1 )]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -8,8 +8,6 @@ using System.Net.NetworkInformation;
 
 #endregion
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

@@ -3,7 +3,6 @@ using System.Net.Mail;
 using System.Security.Cryptography;
 using System.Data.Odbc;
 using Valraria.Data;
-using MxApplication;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.Services;
@@ -11,7 +10,6 @@ using System.Web.Services.Protocols;
 using Microsoft.Win32;
 using System.Xml.Serialization;
 
-[WebService(Namespace = "Valraria.WebService.Data"), WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
@@ -224,7 +222,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.DateTime.Value = mxTask.DateTime.Value;
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from this field,
             // so every date-time field returns the same pattern.
-            pTask.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.DateTime.Key = mxTask.DateTime.Key;
             pTask.DateTime.OptionListDefined = mxTask.DateTime.OptionListDefined;
             pTask.DateTime.OptionListExclusive = mxTask.DateTime.OptionListExclusive;
@@ -282,7 +280,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.LeadDateTime.TimeValue = mxTask.LeadDateTime.TimeValue;
             pTask.LeadDateTime.DateValue = mxTask.LeadDateTime.DateValue;
             pTask.LeadDateTime.Value = mxTask.LeadDateTime.Value;
-            pTask.LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.LeadDateTime.Key = mxTask.LeadDateTime.Key;
             pTask.LeadDateTime.OptionListDefined = mxTask.LeadDateTime.OptionListDefined;
             pTask.LeadDateTime.OptionListExclusive = mxTask.LeadDateTime.OptionListExclusive;
@@ -297,7 +295,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.SnoozeEndDateTime.TimeValue = mxTask.SnoozeEndDateTime.TimeValue;
             pTask.SnoozeEndDateTime.DateValue = mxTask.SnoozeEndDateTime.DateValue;
             pTask.SnoozeEndDateTime.Value = mxTask.SnoozeEndDateTime.Value;
-            pTask.SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.SnoozeEndDateTime.Key = mxTask.SnoozeEndDateTime.Key;
             pTask.SnoozeEndDateTime.OptionListDefined = mxTask.SnoozeEndDateTime.OptionListDefined;
             pTask.SnoozeEndDateTime.OptionListExclusive = mxTask.SnoozeEndDateTime.OptionListExclusive;
@@ -394,7 +392,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.CreationDate.TimeValue = mxTask.CreationDate.TimeValue;
             pTask.CreationDate.DateValue = mxTask.CreationDate.DateValue;
             pTask.CreationDate.Value = mxTask.CreationDate.Value;
-            pTask.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.CreationDate.Key = mxTask.CreationDate.Key;
             pTask.CreationDate.OptionListDefined = mxTask.CreationDate.OptionListDefined;
             pTask.CreationDate.OptionListExclusive = mxTask.CreationDate.OptionListExclusive;

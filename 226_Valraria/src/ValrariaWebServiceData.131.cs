@@ -2,8 +2,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-[System.Web.Services.WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -200,7 +198,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].DateTime.Value = documentList[i].DateTime.Value;
                 // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the
                 // source item, so every document in the result carries the same pattern.
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = documentList[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = documentList[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = documentList[i].DateTime.OptionListExclusive;

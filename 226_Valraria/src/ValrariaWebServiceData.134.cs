@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
-using Valraria.Types;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
@@ -406,7 +405,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCustomChild.CreationDate.Value = _pCustomChild.CreationDate.Value;
             // The date pattern is taken from the static MxDateTime.MxDateTimePattern and not from
             // the record, so every date field in the response carries the same pattern.
-            pCustomChild.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCustomChild.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCustomChild.CreationDate.Key = _pCustomChild.CreationDate.Key;
             pCustomChild.CreationDate.OptionListDefined = _pCustomChild.CreationDate.OptionListDefined;
             pCustomChild.CreationDate.OptionListExclusive = _pCustomChild.CreationDate.OptionListExclusive;
@@ -662,7 +661,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCustomChild.Date1.TimeValue = _pCustomChild.Date1.TimeValue;
             pCustomChild.Date1.DateValue = _pCustomChild.Date1.DateValue;
             pCustomChild.Date1.Value = _pCustomChild.Date1.Value;
-            pCustomChild.Date1.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCustomChild.Date1.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCustomChild.Date1.Key = _pCustomChild.Date1.Key;
             pCustomChild.Date1.OptionListDefined = _pCustomChild.Date1.OptionListDefined;
             pCustomChild.Date1.OptionListExclusive = _pCustomChild.Date1.OptionListExclusive;
@@ -677,7 +676,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCustomChild.Date2.TimeValue = _pCustomChild.Date2.TimeValue;
             pCustomChild.Date2.DateValue = _pCustomChild.Date2.DateValue;
             pCustomChild.Date2.Value = _pCustomChild.Date2.Value;
-            pCustomChild.Date2.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCustomChild.Date2.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCustomChild.Date2.Key = _pCustomChild.Date2.Key;
             pCustomChild.Date2.OptionListDefined = _pCustomChild.Date2.OptionListDefined;
             pCustomChild.Date2.OptionListExclusive = _pCustomChild.Date2.OptionListExclusive;
@@ -692,7 +691,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCustomChild.Date3.TimeValue = _pCustomChild.Date3.TimeValue;
             pCustomChild.Date3.DateValue = _pCustomChild.Date3.DateValue;
             pCustomChild.Date3.Value = _pCustomChild.Date3.Value;
-            pCustomChild.Date3.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCustomChild.Date3.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCustomChild.Date3.Key = _pCustomChild.Date3.Key;
             pCustomChild.Date3.OptionListDefined = _pCustomChild.Date3.OptionListDefined;
             pCustomChild.Date3.OptionListExclusive = _pCustomChild.Date3.OptionListExclusive;
@@ -707,7 +706,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCustomChild.Date4.TimeValue = _pCustomChild.Date4.TimeValue;
             pCustomChild.Date4.DateValue = _pCustomChild.Date4.DateValue;
             pCustomChild.Date4.Value = _pCustomChild.Date4.Value;
-            pCustomChild.Date4.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCustomChild.Date4.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCustomChild.Date4.Key = _pCustomChild.Date4.Key;
             pCustomChild.Date4.OptionListDefined = _pCustomChild.Date4.OptionListDefined;
             pCustomChild.Date4.OptionListExclusive = _pCustomChild.Date4.OptionListExclusive;
@@ -794,7 +793,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCustomChild.LastModifyDate.TimeValue = _pCustomChild.LastModifyDate.TimeValue;
             pCustomChild.LastModifyDate.DateValue = _pCustomChild.LastModifyDate.DateValue;
             pCustomChild.LastModifyDate.Value = _pCustomChild.LastModifyDate.Value;
-            pCustomChild.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCustomChild.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCustomChild.LastModifyDate.Key = _pCustomChild.LastModifyDate.Key;
             pCustomChild.LastModifyDate.OptionListDefined = _pCustomChild.LastModifyDate.OptionListDefined;
             pCustomChild.LastModifyDate.OptionListExclusive = _pCustomChild.LastModifyDate.OptionListExclusive;

@@ -102,7 +102,7 @@ public partial class ValrariaWebServiceData : WebService
 				// The date pattern comes from the static MxDateTime member, not from the
 				// document's own DateTime field, so every returned document carries the same
 				// pattern whatever the source held.
-				ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].DateTime.Key = docList[i].DateTime.Key;
 				ReturnValue[i].DateTime.OptionListDefined = docList[i].DateTime.OptionListDefined;
 				ReturnValue[i].DateTime.OptionListExclusive = docList[i].DateTime.OptionListExclusive;

@@ -181,7 +181,7 @@ public partial class ValrariaWebServiceData
 			pFavoriteList.CreationDate.Value = pFavoriteListItem.CreationDate.Value;
 			// The pattern comes from MxDateTime and not from the inserted item. The caller is told
 			// which format the DateValue and TimeValue strings use.
-			pFavoriteList.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			pFavoriteList.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			pFavoriteList.CreationDate.Key = pFavoriteListItem.CreationDate.Key;
 			pFavoriteList.CreationDate.OptionListDefined = pFavoriteListItem.CreationDate.OptionListDefined;
 			pFavoriteList.CreationDate.OptionListExclusive = pFavoriteListItem.CreationDate.OptionListExclusive;

@@ -1,8 +1,6 @@
 using System.Web.Services;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -93,7 +91,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the
                 // task's own field. So every date field in every returned task gets the same
                 // pattern, whatever the source field held.
-                ReturnValue[n].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[n].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[n].DateTime.Key = tasks[n].DateTime.Key;
                 ReturnValue[n].DateTime.OptionListDefined = tasks[n].DateTime.OptionListDefined;
                 ReturnValue[n].DateTime.OptionListExclusive = tasks[n].DateTime.OptionListExclusive;
@@ -154,7 +152,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[n].LeadDateTime.Value = tasks[n].LeadDateTime.Value;
                 // As with DateTime, the pattern is taken from MxDateTime rather than from this
                 // task's LeadDateTime.
-                ReturnValue[n].LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[n].LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[n].LeadDateTime.Key = tasks[n].LeadDateTime.Key;
                 ReturnValue[n].LeadDateTime.OptionListDefined = tasks[n].LeadDateTime.OptionListDefined;
                 ReturnValue[n].LeadDateTime.OptionListExclusive = tasks[n].LeadDateTime.OptionListExclusive;
@@ -171,7 +169,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[n].SnoozeEndDateTime.Value = tasks[n].SnoozeEndDateTime.Value;
                 // As with DateTime, the pattern is taken from MxDateTime rather than from this
                 // task's SnoozeEndDateTime.
-                ReturnValue[n].SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[n].SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[n].SnoozeEndDateTime.Key = tasks[n].SnoozeEndDateTime.Key;
                 ReturnValue[n].SnoozeEndDateTime.OptionListDefined = tasks[n].SnoozeEndDateTime.OptionListDefined;
                 ReturnValue[n].SnoozeEndDateTime.OptionListExclusive = tasks[n].SnoozeEndDateTime.OptionListExclusive;
@@ -270,7 +268,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[n].CreationDate.Value = tasks[n].CreationDate.Value;
                 // As with DateTime, the pattern is taken from MxDateTime rather than from this
                 // task's CreationDate.
-                ReturnValue[n].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[n].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[n].CreationDate.Key = tasks[n].CreationDate.Key;
                 ReturnValue[n].CreationDate.OptionListDefined = tasks[n].CreationDate.OptionListDefined;
                 ReturnValue[n].CreationDate.OptionListExclusive = tasks[n].CreationDate.OptionListExclusive;

@@ -346,7 +346,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the entry
             // that was read. Every date field therefore reports the same pattern, whatever the
             // source field held.
-            ReturnValue.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.StartDate.Key = LocalReturnValue.StartDate.Key;
             ReturnValue.StartDate.OptionListDefined = LocalReturnValue.StartDate.OptionListDefined;
             ReturnValue.StartDate.OptionListExclusive = LocalReturnValue.StartDate.OptionListExclusive;
@@ -362,7 +362,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.CloseDate.TimeValue = LocalReturnValue.CloseDate.TimeValue;
             ReturnValue.CloseDate.DateValue = LocalReturnValue.CloseDate.DateValue;
             ReturnValue.CloseDate.Value = LocalReturnValue.CloseDate.Value;
-            ReturnValue.CloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.CloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.CloseDate.Key = LocalReturnValue.CloseDate.Key;
             ReturnValue.CloseDate.OptionListDefined = LocalReturnValue.CloseDate.OptionListDefined;
             ReturnValue.CloseDate.OptionListExclusive = LocalReturnValue.CloseDate.OptionListExclusive;
@@ -378,7 +378,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.EstimatedCloseDate.TimeValue = LocalReturnValue.EstimatedCloseDate.TimeValue;
             ReturnValue.EstimatedCloseDate.DateValue = LocalReturnValue.EstimatedCloseDate.DateValue;
             ReturnValue.EstimatedCloseDate.Value = LocalReturnValue.EstimatedCloseDate.Value;
-            ReturnValue.EstimatedCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.EstimatedCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.EstimatedCloseDate.Key = LocalReturnValue.EstimatedCloseDate.Key;
             ReturnValue.EstimatedCloseDate.OptionListDefined = LocalReturnValue.EstimatedCloseDate.OptionListDefined;
             ReturnValue.EstimatedCloseDate.OptionListExclusive = LocalReturnValue.EstimatedCloseDate.OptionListExclusive;
@@ -394,7 +394,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.DisplayCloseDate.TimeValue = LocalReturnValue.DisplayCloseDate.TimeValue;
             ReturnValue.DisplayCloseDate.DateValue = LocalReturnValue.DisplayCloseDate.DateValue;
             ReturnValue.DisplayCloseDate.Value = LocalReturnValue.DisplayCloseDate.Value;
-            ReturnValue.DisplayCloseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.DisplayCloseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.DisplayCloseDate.Key = LocalReturnValue.DisplayCloseDate.Key;
             ReturnValue.DisplayCloseDate.OptionListDefined = LocalReturnValue.DisplayCloseDate.OptionListDefined;
             ReturnValue.DisplayCloseDate.OptionListExclusive = LocalReturnValue.DisplayCloseDate.OptionListExclusive;
@@ -410,7 +410,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.CreationDate.TimeValue = LocalReturnValue.CreationDate.TimeValue;
             ReturnValue.CreationDate.DateValue = LocalReturnValue.CreationDate.DateValue;
             ReturnValue.CreationDate.Value = LocalReturnValue.CreationDate.Value;
-            ReturnValue.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.CreationDate.Key = LocalReturnValue.CreationDate.Key;
             ReturnValue.CreationDate.OptionListDefined = LocalReturnValue.CreationDate.OptionListDefined;
             ReturnValue.CreationDate.OptionListExclusive = LocalReturnValue.CreationDate.OptionListExclusive;
@@ -426,7 +426,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             ReturnValue.LastModifyDate.TimeValue = LocalReturnValue.LastModifyDate.TimeValue;
             ReturnValue.LastModifyDate.DateValue = LocalReturnValue.LastModifyDate.DateValue;
             ReturnValue.LastModifyDate.Value = LocalReturnValue.LastModifyDate.Value;
-            ReturnValue.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.LastModifyDate.Key = LocalReturnValue.LastModifyDate.Key;
             ReturnValue.LastModifyDate.OptionListDefined = LocalReturnValue.LastModifyDate.OptionListDefined;
             ReturnValue.LastModifyDate.OptionListExclusive = LocalReturnValue.LastModifyDate.OptionListExclusive;

@@ -2,8 +2,6 @@ using System.Web.Services;
 
 
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace="Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : WebService {
 
     /// <summary>

@@ -5,8 +5,6 @@ using System.Web.Services.Protocols;
 using System.Security.Permissions;
 using Valraria.Data;
 
-[System.Web.Services.WebService(Namespace = "Valraria.WebService.Data"),
-System.Web.Services.WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     [WebMethod]
@@ -117,7 +115,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].CreationDate.Value = Territories[i].CreationDate.Value;
                 // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the
                 // source field. Every date field in every record gets the same value.
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = Territories[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = Territories[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = Territories[i].CreationDate.OptionListExclusive;
@@ -147,7 +145,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].LastModifyDate.TimeValue = Territories[i].LastModifyDate.TimeValue;
                 ReturnValue[i].LastModifyDate.DateValue = Territories[i].LastModifyDate.DateValue;
                 ReturnValue[i].LastModifyDate.Value = Territories[i].LastModifyDate.Value;
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = Territories[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = Territories[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = Territories[i].LastModifyDate.OptionListExclusive;
@@ -162,7 +160,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].LastApplyDate.TimeValue = Territories[i].LastApplyDate.TimeValue;
                 ReturnValue[i].LastApplyDate.DateValue = Territories[i].LastApplyDate.DateValue;
                 ReturnValue[i].LastApplyDate.Value = Territories[i].LastApplyDate.Value;
-                ReturnValue[i].LastApplyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastApplyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastApplyDate.Key = Territories[i].LastApplyDate.Key;
                 ReturnValue[i].LastApplyDate.OptionListDefined = Territories[i].LastApplyDate.OptionListDefined;
                 ReturnValue[i].LastApplyDate.OptionListExclusive = Territories[i].LastApplyDate.OptionListExclusive;

@@ -10,7 +10,6 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 
 using Valraria.Data;
-using Valraria.Data.Cfg;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
@@ -110,7 +109,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the
                 // source field. Every date/time field of every task therefore gets the same
                 // pattern string.
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = RetVal[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = RetVal[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = RetVal[i].DateTime.OptionListExclusive;
@@ -178,7 +177,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].LeadDateTime.Value = RetVal[i].LeadDateTime.Value;
                 // Same static pattern as for DateTime, so it does not reflect anything particular
                 // to this field.
-                ReturnValue[i].LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LeadDateTime.Key = RetVal[i].LeadDateTime.Key;
                 ReturnValue[i].LeadDateTime.OptionListDefined = RetVal[i].LeadDateTime.OptionListDefined;
                 ReturnValue[i].LeadDateTime.OptionListExclusive = RetVal[i].LeadDateTime.OptionListExclusive;
@@ -197,7 +196,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].SnoozeEndDateTime.DateValue = RetVal[i].SnoozeEndDateTime.DateValue;
                 ReturnValue[i].SnoozeEndDateTime.Value = RetVal[i].SnoozeEndDateTime.Value;
                 // Static pattern again, identical for all date/time fields in the response.
-                ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].SnoozeEndDateTime.Key = RetVal[i].SnoozeEndDateTime.Key;
                 ReturnValue[i].SnoozeEndDateTime.OptionListDefined = RetVal[i].SnoozeEndDateTime.OptionListDefined;
                 ReturnValue[i].SnoozeEndDateTime.OptionListExclusive = RetVal[i].SnoozeEndDateTime.OptionListExclusive;
@@ -310,7 +309,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].CreationDate.DateValue = RetVal[i].CreationDate.DateValue;
                 ReturnValue[i].CreationDate.Value = RetVal[i].CreationDate.Value;
                 // Static pattern again, not read from CreationDate.
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = RetVal[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = RetVal[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = RetVal[i].CreationDate.OptionListExclusive;

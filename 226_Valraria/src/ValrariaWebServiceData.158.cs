@@ -433,7 +433,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // MxDateTimePattern is the only member not taken from the record. It comes from
                 // the static MxDateTime.MxDateTimePattern. Every record in the response carries
                 // the same pattern, and changing that static value changes it for all of them.
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = CompanyList[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = CompanyList[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = CompanyList[i].LastModifyDate.OptionListExclusive;
@@ -450,7 +450,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].CreationDate.TimeValue = CompanyList[i].CreationDate.TimeValue;
                 ReturnValue[i].CreationDate.DateValue = CompanyList[i].CreationDate.DateValue;
                 ReturnValue[i].CreationDate.Value = CompanyList[i].CreationDate.Value;
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = CompanyList[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = CompanyList[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = CompanyList[i].CreationDate.OptionListExclusive;

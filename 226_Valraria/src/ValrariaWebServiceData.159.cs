@@ -6,8 +6,6 @@ using Valraria.Data;
 /// ValrariaWebServiceData is an XML web service that exposes various methods for manipulating and querying
 /// Valraria data. The accessible methods are based on the Valraria.Data.Access class objects.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     #region ABENTRYACCESS CLASS MAPPINGS

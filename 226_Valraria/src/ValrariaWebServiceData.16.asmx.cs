@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// This class is used to provide web services for the Data module.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	///<summary>

@@ -1,8 +1,6 @@
 using System.Web;
 using System.Web.Services;
 
-[WebService(Namespace="Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo=WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 	/// <summary>

@@ -4,14 +4,12 @@ using System.Web.Services.Protocols;
 using System.Web.Security;
 
 using Valraria.Data;
-using Valraria.WebService.Data.Translation;
 
-using ValrariaWSData = Valraria.WebService.Data;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     [WebMethod]
-    public bool EmailAccessGetEmailSignatureHtml(string sLoginString, bool stripLegacyTag, ref string ReturnValue, out ValrariaWSData.ErrorMessage errMsg)
+    public bool EmailAccessGetEmailSignatureHtml(string sLoginString, bool stripLegacyTag, ref string ReturnValue, out ErrorMessage errMsg)
     {
         bool success = true;
         // errMsg stays null whenever the call succeeds.
@@ -30,7 +28,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         catch (MxException ex)
         {
             success = false;
-            errMsg = new ValrariaWSData.ErrorMessage();
+            errMsg = new ErrorMessage();
 
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
@@ -43,7 +41,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     /// True means CheckValrariaEnabled did not throw an MxException; its result is not read.
     /// </summary>
     [WebMethod]
-    public bool GlobalAccessCheckValrariaEnabled(out ValrariaWSData.ErrorMessage errMsg)
+    public bool GlobalAccessCheckValrariaEnabled(out ErrorMessage errMsg)
     {
         bool success = true;
         errMsg = null;
@@ -56,7 +54,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         catch (MxException ex)
         {
             success = false;
-            errMsg = new ValrariaWSData.ErrorMessage();
+            errMsg = new ErrorMessage();
 
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;

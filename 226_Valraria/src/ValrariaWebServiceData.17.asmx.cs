@@ -178,7 +178,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTerritory.CreationDate.Value = oBusinessObject.CreationDate.Value;
             // The pattern comes from the static MxDateTime setting rather than from this field, so
             // all three date fields always get the same pattern.
-            pTerritory.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTerritory.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTerritory.CreationDate.Key = oBusinessObject.CreationDate.Key;
             pTerritory.CreationDate.OptionListDefined = oBusinessObject.CreationDate.OptionListDefined;
             pTerritory.CreationDate.OptionListExclusive = oBusinessObject.CreationDate.OptionListExclusive;
@@ -209,7 +209,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTerritory.LastModifyDate.DateValue = oBusinessObject.LastModifyDate.DateValue;
             pTerritory.LastModifyDate.Value = oBusinessObject.LastModifyDate.Value;
             // Same static pattern as CreationDate.
-            pTerritory.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTerritory.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTerritory.LastModifyDate.Key = oBusinessObject.LastModifyDate.Key;
             pTerritory.LastModifyDate.OptionListDefined = oBusinessObject.LastModifyDate.OptionListDefined;
             pTerritory.LastModifyDate.OptionListExclusive = oBusinessObject.LastModifyDate.OptionListExclusive;
@@ -225,7 +225,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTerritory.LastApplyDate.DateValue = oBusinessObject.LastApplyDate.DateValue;
             pTerritory.LastApplyDate.Value = oBusinessObject.LastApplyDate.Value;
             // Same static pattern as CreationDate.
-            pTerritory.LastApplyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTerritory.LastApplyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTerritory.LastApplyDate.Key = oBusinessObject.LastApplyDate.Key;
             pTerritory.LastApplyDate.OptionListDefined = oBusinessObject.LastApplyDate.OptionListDefined;
             pTerritory.LastApplyDate.OptionListExclusive = oBusinessObject.LastApplyDate.OptionListExclusive;

@@ -3,15 +3,12 @@ using System.Web.Services;
 using System.Data;
 using Valraria.Data;
 using System.Web.Services.Protocols;
-using Valraria.WebService.Data;
 
 
 /// <summary>
 ///Valraria.WebService.Data
 /// Helper class for the ValrariaWebService service class
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -8,8 +8,6 @@ using Microsoft.Win32;
 using System.Security.Cryptography;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     [WebMethod]
     public bool AddressBookMasterIsValrariaDB(string dbServer, string dbName, string dbUser, string dbPwd, ref bool ReturnValue, out ErrorMessage errMsg) {

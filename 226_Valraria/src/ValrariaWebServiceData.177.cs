@@ -1,7 +1,6 @@
 using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using Valraria.Web.Mobile;
 using Valraria.Data;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

@@ -233,7 +233,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.DateTime.Value = mxTask.DateTime.Value;
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the field
             // instance. Every date-time field in the response therefore reports the same pattern.
-            pTask.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.DateTime.Key = mxTask.DateTime.Key;
             pTask.DateTime.OptionListDefined = mxTask.DateTime.OptionListDefined;
             pTask.DateTime.OptionListExclusive = mxTask.DateTime.OptionListExclusive;
@@ -292,7 +292,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.LeadDateTime.DateValue = mxTask.LeadDateTime.DateValue;
             pTask.LeadDateTime.Value = mxTask.LeadDateTime.Value;
             // Same shared static pattern as DateTime.
-            pTask.LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.LeadDateTime.Key = mxTask.LeadDateTime.Key;
             pTask.LeadDateTime.OptionListDefined = mxTask.LeadDateTime.OptionListDefined;
             pTask.LeadDateTime.OptionListExclusive = mxTask.LeadDateTime.OptionListExclusive;
@@ -308,7 +308,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.SnoozeEndDateTime.DateValue = mxTask.SnoozeEndDateTime.DateValue;
             pTask.SnoozeEndDateTime.Value = mxTask.SnoozeEndDateTime.Value;
             // Same shared static pattern as DateTime.
-            pTask.SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.SnoozeEndDateTime.Key = mxTask.SnoozeEndDateTime.Key;
             pTask.SnoozeEndDateTime.OptionListDefined = mxTask.SnoozeEndDateTime.OptionListDefined;
             pTask.SnoozeEndDateTime.OptionListExclusive = mxTask.SnoozeEndDateTime.OptionListExclusive;
@@ -406,7 +406,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pTask.CreationDate.DateValue = mxTask.CreationDate.DateValue;
             pTask.CreationDate.Value = mxTask.CreationDate.Value;
             // Same shared static pattern as DateTime.
-            pTask.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTask.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTask.CreationDate.Key = mxTask.CreationDate.Key;
             pTask.CreationDate.OptionListDefined = mxTask.CreationDate.OptionListDefined;
             pTask.CreationDate.OptionListExclusive = mxTask.CreationDate.OptionListExclusive;

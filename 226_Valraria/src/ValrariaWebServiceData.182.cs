@@ -3,14 +3,10 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
-using Valraria.Data.Collections;
-using Valraria.Data.Query;
 
 /// <summary>
 /// WebService information to handle type conversions for calls to public web methods
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 		#region Web methods
@@ -199,7 +195,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				item.CreationDate.Value = newUdfSetupTableItem.CreationDate.Value;
 				// The pattern comes from the shared MxDateTime setting, not from the inserted
 				// item, so every returned date field carries the same pattern.
-				item.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				item.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				item.CreationDate.Key = newUdfSetupTableItem.CreationDate.Key;
 				item.CreationDate.OptionListDefined = newUdfSetupTableItem.CreationDate.OptionListDefined;
 				item.CreationDate.OptionListExclusive = newUdfSetupTableItem.CreationDate.OptionListExclusive;

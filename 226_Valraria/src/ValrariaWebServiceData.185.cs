@@ -114,7 +114,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				ReturnValue[i].CreationDate.Value = iFavoriteListList[i].CreationDate.Value;
 				// The date pattern comes from the static MxDateTime.MxDateTimePattern, not from
 				// the source item, so every returned CreationDate carries the same pattern.
-				ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].CreationDate.Key = iFavoriteListList[i].CreationDate.Key;
 				ReturnValue[i].CreationDate.OptionListDefined = iFavoriteListList[i].CreationDate.OptionListDefined;
 				ReturnValue[i].CreationDate.OptionListExclusive = iFavoriteListList[i].CreationDate.OptionListExclusive;

@@ -4,7 +4,6 @@ using System.Web.Services;
 /// <summary>
 /// Exposes all the data methods for the Valraria Web Service
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1), WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     #region CustomAccess Methods

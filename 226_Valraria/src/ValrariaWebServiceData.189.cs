@@ -4,8 +4,6 @@ using Valraria.Data;
 /// <summary>
 /// This supplies Valraria Table API Web Service methods
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -188,7 +188,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCurrency.CreationDate.Value = maxCurrency.CreationDate.Value;
             // The date pattern comes from the static MxDateTime.MxDateTimePattern, not from the
             // record, so all three date fields report the same pattern.
-            pCurrency.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCurrency.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCurrency.CreationDate.Key = maxCurrency.CreationDate.Key;
             pCurrency.CreationDate.OptionListDefined = maxCurrency.CreationDate.OptionListDefined;
             pCurrency.CreationDate.OptionListExclusive = maxCurrency.CreationDate.OptionListExclusive;
@@ -203,7 +203,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCurrency.LastModifyDate.TimeValue = maxCurrency.LastModifyDate.TimeValue;
             pCurrency.LastModifyDate.DateValue = maxCurrency.LastModifyDate.DateValue;
             pCurrency.LastModifyDate.Value = maxCurrency.LastModifyDate.Value;
-            pCurrency.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCurrency.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCurrency.LastModifyDate.Key = maxCurrency.LastModifyDate.Key;
             pCurrency.LastModifyDate.OptionListDefined = maxCurrency.LastModifyDate.OptionListDefined;
             pCurrency.LastModifyDate.OptionListExclusive = maxCurrency.LastModifyDate.OptionListExclusive;
@@ -261,7 +261,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pCurrency.CurrentRateEffectiveDate.TimeValue = maxCurrency.CurrentRateEffectiveDate.TimeValue;
             pCurrency.CurrentRateEffectiveDate.DateValue = maxCurrency.CurrentRateEffectiveDate.DateValue;
             pCurrency.CurrentRateEffectiveDate.Value = maxCurrency.CurrentRateEffectiveDate.Value;
-            pCurrency.CurrentRateEffectiveDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCurrency.CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCurrency.CurrentRateEffectiveDate.Key = maxCurrency.CurrentRateEffectiveDate.Key;
             pCurrency.CurrentRateEffectiveDate.OptionListDefined = maxCurrency.CurrentRateEffectiveDate.OptionListDefined;
             pCurrency.CurrentRateEffectiveDate.OptionListExclusive = maxCurrency.CurrentRateEffectiveDate.OptionListExclusive;

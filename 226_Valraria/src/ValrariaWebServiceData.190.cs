@@ -388,7 +388,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pDefaultNote.DateTime.Value = par_pNote.DateTime.Value;
             // The pattern is taken from the static MxDateTime.MxDateTimePattern, not from the
             // note, so every returned DateTime carries the same pattern string.
-            pDefaultNote.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pDefaultNote.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pDefaultNote.DateTime.Key = par_pNote.DateTime.Key;
             pDefaultNote.DateTime.OptionListDefined = par_pNote.DateTime.OptionListDefined;
             pDefaultNote.DateTime.OptionListExclusive = par_pNote.DateTime.OptionListExclusive;

@@ -478,7 +478,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // webMethodObject2.LastModifyDate. Every date field in the reply therefore carries the
             // same pattern, whatever the read entry holds, and changing that static changes it for
             // all of them.
-            ReturnValue.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.LastModifyDate.Key = webMethodObject2.LastModifyDate.Key;
             ReturnValue.LastModifyDate.OptionListDefined = webMethodObject2.LastModifyDate.OptionListDefined;
             ReturnValue.LastModifyDate.OptionListExclusive = webMethodObject2.LastModifyDate.OptionListExclusive;
@@ -495,7 +495,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             ReturnValue.CreationDate.Value = webMethodObject2.CreationDate.Value;
             // This uses the same static pattern as LastModifyDate; nothing about the pattern is
             // read from CreationDate.
-            ReturnValue.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue.CreationDate.Key = webMethodObject2.CreationDate.Key;
             ReturnValue.CreationDate.OptionListDefined = webMethodObject2.CreationDate.OptionListDefined;
             ReturnValue.CreationDate.OptionListExclusive = webMethodObject2.CreationDate.OptionListExclusive;

@@ -816,7 +816,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pDefaultEntry.LastModifyDate.Value = tempDefaultEntry.LastModifyDate.Value;
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from this field.
             // Every date field in the reply carries the same pattern.
-            pDefaultEntry.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pDefaultEntry.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pDefaultEntry.LastModifyDate.Key = ((MxField)tempDefaultEntry.LastModifyDate).Key;
             pDefaultEntry.LastModifyDate.OptionListDefined = ((MxField)tempDefaultEntry.LastModifyDate).OptionListDefined;
             pDefaultEntry.LastModifyDate.OptionListExclusive = ((MxField)tempDefaultEntry.LastModifyDate).OptionListExclusive;
@@ -832,7 +832,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pDefaultEntry.CreationDate.TimeValue = tempDefaultEntry.CreationDate.TimeValue;
             pDefaultEntry.CreationDate.DateValue = tempDefaultEntry.CreationDate.DateValue;
             pDefaultEntry.CreationDate.Value = tempDefaultEntry.CreationDate.Value;
-            pDefaultEntry.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pDefaultEntry.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pDefaultEntry.CreationDate.Key = ((MxField)tempDefaultEntry.CreationDate).Key;
             pDefaultEntry.CreationDate.OptionListDefined = ((MxField)tempDefaultEntry.CreationDate).OptionListDefined;
             pDefaultEntry.CreationDate.OptionListExclusive = ((MxField)tempDefaultEntry.CreationDate).OptionListExclusive;

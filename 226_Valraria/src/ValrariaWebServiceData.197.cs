@@ -7,8 +7,6 @@ using System.Web.Services.Protocols;
 using Valraria.Data;
 
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 	/// <summary>
 	/// Sets the default values for new customer-service cases for the user given by sUserKey. It
@@ -580,7 +578,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			pDefaultCSCaseEntry.DeadlineDate.Value                                  = tmpDefaultCSCaseEntry.DeadlineDate.Value;
 			// The pattern comes from the shared MxDateTime setting rather than from the entry, so
 			// every date field in the response carries the same pattern.
-			pDefaultCSCaseEntry.DeadlineDate.MxDateTimePattern                      = MxDateTime.MxDateTimePattern;
+			pDefaultCSCaseEntry.DeadlineDate.MxDateTimePattern                      = Valraria.Data.MxDateTime.MxDateTimePattern;
 			pDefaultCSCaseEntry.DeadlineDate.Key                                    = tmpDefaultCSCaseEntry.DeadlineDate.Key;
 			pDefaultCSCaseEntry.DeadlineDate.OptionListDefined                      = tmpDefaultCSCaseEntry.DeadlineDate.OptionListDefined;
 			pDefaultCSCaseEntry.DeadlineDate.OptionListExclusive                    = tmpDefaultCSCaseEntry.DeadlineDate.OptionListExclusive;
@@ -596,7 +594,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			pDefaultCSCaseEntry.CreationDate.TimeValue = tmpDefaultCSCaseEntry.CreationDate.TimeValue;
 			pDefaultCSCaseEntry.CreationDate.DateValue = tmpDefaultCSCaseEntry.CreationDate.DateValue;
 			pDefaultCSCaseEntry.CreationDate.Value                                  = tmpDefaultCSCaseEntry.CreationDate.Value;
-			pDefaultCSCaseEntry.CreationDate.MxDateTimePattern                      = MxDateTime.MxDateTimePattern;
+			pDefaultCSCaseEntry.CreationDate.MxDateTimePattern                      = Valraria.Data.MxDateTime.MxDateTimePattern;
 			pDefaultCSCaseEntry.CreationDate.Key                                    = tmpDefaultCSCaseEntry.CreationDate.Key;
 			pDefaultCSCaseEntry.CreationDate.OptionListDefined                      = tmpDefaultCSCaseEntry.CreationDate.OptionListDefined;
 			pDefaultCSCaseEntry.CreationDate.OptionListExclusive                    = tmpDefaultCSCaseEntry.CreationDate.OptionListExclusive;
@@ -612,7 +610,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			pDefaultCSCaseEntry.LastModifyDate.TimeValue = tmpDefaultCSCaseEntry.LastModifyDate.TimeValue;
 			pDefaultCSCaseEntry.LastModifyDate.DateValue = tmpDefaultCSCaseEntry.LastModifyDate.DateValue;
 			pDefaultCSCaseEntry.LastModifyDate.Value                                = tmpDefaultCSCaseEntry.LastModifyDate.Value;
-			pDefaultCSCaseEntry.LastModifyDate.MxDateTimePattern                    = MxDateTime.MxDateTimePattern;
+			pDefaultCSCaseEntry.LastModifyDate.MxDateTimePattern                    = Valraria.Data.MxDateTime.MxDateTimePattern;
 			pDefaultCSCaseEntry.LastModifyDate.Key                                  = tmpDefaultCSCaseEntry.LastModifyDate.Key;
 			pDefaultCSCaseEntry.LastModifyDate.OptionListDefined                    = tmpDefaultCSCaseEntry.LastModifyDate.OptionListDefined;
 			pDefaultCSCaseEntry.LastModifyDate.OptionListExclusive                  = tmpDefaultCSCaseEntry.LastModifyDate.OptionListExclusive;
@@ -628,7 +626,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			pDefaultCSCaseEntry.ResolvedDate.TimeValue = tmpDefaultCSCaseEntry.ResolvedDate.TimeValue;
 			pDefaultCSCaseEntry.ResolvedDate.DateValue = tmpDefaultCSCaseEntry.ResolvedDate.DateValue;
 			pDefaultCSCaseEntry.ResolvedDate.Value                                  = tmpDefaultCSCaseEntry.ResolvedDate.Value;
-			pDefaultCSCaseEntry.ResolvedDate.MxDateTimePattern                      = MxDateTime.MxDateTimePattern;
+			pDefaultCSCaseEntry.ResolvedDate.MxDateTimePattern                      = Valraria.Data.MxDateTime.MxDateTimePattern;
 			pDefaultCSCaseEntry.ResolvedDate.Key                                    = tmpDefaultCSCaseEntry.ResolvedDate.Key;
 			pDefaultCSCaseEntry.ResolvedDate.OptionListDefined                      = tmpDefaultCSCaseEntry.ResolvedDate.OptionListDefined;
 			pDefaultCSCaseEntry.ResolvedDate.OptionListExclusive                    = tmpDefaultCSCaseEntry.ResolvedDate.OptionListExclusive;

@@ -187,7 +187,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				ReturnValue[i].LastModifyDate.Value = list[i].LastModifyDate.Value;
 				// This pattern is taken from the static MxDateTime setting, not from the source
 				// entry, so every returned setup carries the same pattern.
-				ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[i].LastModifyDate.Key = list[i].LastModifyDate.Key;
 				ReturnValue[i].LastModifyDate.OptionListDefined = list[i].LastModifyDate.OptionListDefined;
 				ReturnValue[i].LastModifyDate.OptionListExclusive = list[i].LastModifyDate.OptionListExclusive;

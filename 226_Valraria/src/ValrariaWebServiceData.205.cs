@@ -104,7 +104,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].DateTime.Value = documentList[i].DateTime.Value;
                 // The pattern is read from a static member of MxDateTime, not from the record, so
                 // every returned document gets the same pattern.
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = documentList[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = documentList[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = documentList[i].DateTime.OptionListExclusive;

@@ -162,7 +162,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pTerritory.CreationDate.Value = dataObject.CreationDate.Value;
             // The pattern comes from the static MxDateTime setting, not from the field, so all
             // three date fields report the same pattern.
-            pTerritory.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTerritory.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTerritory.CreationDate.Key = dataObject.CreationDate.Key;
             pTerritory.CreationDate.OptionListDefined = dataObject.CreationDate.OptionListDefined;
             pTerritory.CreationDate.OptionListExclusive = dataObject.CreationDate.OptionListExclusive;
@@ -192,7 +192,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			pTerritory.LastModifyDate.TimeValue = dataObject.LastModifyDate.TimeValue;
             pTerritory.LastModifyDate.DateValue = dataObject.LastModifyDate.DateValue;
             pTerritory.LastModifyDate.Value = dataObject.LastModifyDate.Value;
-            pTerritory.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTerritory.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTerritory.LastModifyDate.Key = dataObject.LastModifyDate.Key;
             pTerritory.LastModifyDate.OptionListDefined = dataObject.LastModifyDate.OptionListDefined;
             pTerritory.LastModifyDate.OptionListExclusive = dataObject.LastModifyDate.OptionListExclusive;
@@ -207,7 +207,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			pTerritory.LastApplyDate.TimeValue = dataObject.LastApplyDate.TimeValue;
             pTerritory.LastApplyDate.DateValue = dataObject.LastApplyDate.DateValue;
             pTerritory.LastApplyDate.Value = dataObject.LastApplyDate.Value;
-            pTerritory.LastApplyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pTerritory.LastApplyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pTerritory.LastApplyDate.Key = dataObject.LastApplyDate.Key;
             pTerritory.LastApplyDate.OptionListDefined = dataObject.LastApplyDate.OptionListDefined;
             pTerritory.LastApplyDate.OptionListExclusive = dataObject.LastApplyDate.OptionListExclusive;

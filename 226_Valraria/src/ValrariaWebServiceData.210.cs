@@ -237,7 +237,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pNewsItem.ReleaseDate.Value = newsUdf.ReleaseDate.Value;
             // The date pattern comes from the static MxDateTime setting rather than from the
             // item's field, so every returned date field carries the same shared pattern.
-            pNewsItem.ReleaseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pNewsItem.ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pNewsItem.ReleaseDate.Key = newsUdf.ReleaseDate.Key;
             pNewsItem.ReleaseDate.OptionListDefined = newsUdf.ReleaseDate.OptionListDefined;
             pNewsItem.ReleaseDate.OptionListExclusive = newsUdf.ReleaseDate.OptionListExclusive;

@@ -310,7 +310,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the item,
             // so every returned date field carries the same pattern for the client to parse
             // DateValue and TimeValue.
-            pNewsItem.ReleaseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pNewsItem.ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pNewsItem.ReleaseDate.Key = ((Valraria.Data.MxField)pNewsItem1.ReleaseDate).Key;
             pNewsItem.ReleaseDate.OptionListDefined = ((Valraria.Data.MxField)pNewsItem1.ReleaseDate).OptionListDefined;
             pNewsItem.ReleaseDate.OptionListExclusive = ((Valraria.Data.MxField)pNewsItem1.ReleaseDate).OptionListExclusive;

@@ -97,7 +97,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The pattern is taken from the static MxDateTime.MxDateTimePattern, not from the
                 // source element. Every document in the reply therefore carries the same pattern,
                 // whatever value the element read from the list held.
-                ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].DateTime.Key = myDocumentList[i].DateTime.Key;
                 ReturnValue[i].DateTime.OptionListDefined = myDocumentList[i].DateTime.OptionListDefined;
                 ReturnValue[i].DateTime.OptionListExclusive = myDocumentList[i].DateTime.OptionListExclusive;

@@ -11,8 +11,6 @@ using Valraria.Data;
 /// <summary>
 /// Summary description for Valraria
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 

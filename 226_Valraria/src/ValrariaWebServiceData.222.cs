@@ -4,8 +4,6 @@ using System.Collections;
 
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
   /// <summary>
@@ -89,7 +87,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the task's own
         // field. Every date-time field of every task gets the same value. The same applies to
         // LeadDateTime, SnoozeEndDateTime and CreationDate below.
-        ReturnValue[i].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        ReturnValue[i].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         ReturnValue[i].DateTime.Key = oList[i].DateTime.Key;
         ReturnValue[i].DateTime.OptionListDefined = oList[i].DateTime.OptionListDefined;
         ReturnValue[i].DateTime.OptionListExclusive = oList[i].DateTime.OptionListExclusive;
@@ -151,7 +149,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         ReturnValue[i].LeadDateTime.TimeValue = oList[i].LeadDateTime.TimeValue;
         ReturnValue[i].LeadDateTime.DateValue = oList[i].LeadDateTime.DateValue;
         ReturnValue[i].LeadDateTime.Value = oList[i].LeadDateTime.Value;
-        ReturnValue[i].LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        ReturnValue[i].LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         ReturnValue[i].LeadDateTime.Key = oList[i].LeadDateTime.Key;
         ReturnValue[i].LeadDateTime.OptionListDefined = oList[i].LeadDateTime.OptionListDefined;
         ReturnValue[i].LeadDateTime.OptionListExclusive = oList[i].LeadDateTime.OptionListExclusive;
@@ -168,7 +166,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         ReturnValue[i].SnoozeEndDateTime.TimeValue = oList[i].SnoozeEndDateTime.TimeValue;
         ReturnValue[i].SnoozeEndDateTime.DateValue = oList[i].SnoozeEndDateTime.DateValue;
         ReturnValue[i].SnoozeEndDateTime.Value = oList[i].SnoozeEndDateTime.Value;
-        ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        ReturnValue[i].SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         ReturnValue[i].SnoozeEndDateTime.Key = oList[i].SnoozeEndDateTime.Key;
         ReturnValue[i].SnoozeEndDateTime.OptionListDefined = oList[i].SnoozeEndDateTime.OptionListDefined;
         ReturnValue[i].SnoozeEndDateTime.OptionListExclusive = oList[i].SnoozeEndDateTime.OptionListExclusive;
@@ -269,7 +267,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         ReturnValue[i].CreationDate.TimeValue = oList[i].CreationDate.TimeValue;
         ReturnValue[i].CreationDate.DateValue = oList[i].CreationDate.DateValue;
         ReturnValue[i].CreationDate.Value = oList[i].CreationDate.Value;
-        ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+        ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
         ReturnValue[i].CreationDate.Key = oList[i].CreationDate.Key;
         ReturnValue[i].CreationDate.OptionListDefined = oList[i].CreationDate.OptionListDefined;
         ReturnValue[i].CreationDate.OptionListExclusive = oList[i].CreationDate.OptionListExclusive;

@@ -177,7 +177,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].CreationDate.Value = OutValue[i].CreationDate.Value;
                 // Every entry gets the pattern from the static MxDateTime.MxDateTimePattern rather
                 // than from the source entry, so all returned creation dates share one pattern.
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = OutValue[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = OutValue[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = OutValue[i].CreationDate.OptionListExclusive;

@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Valraria.Data;
-using ValrariaWebService;
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {

@@ -99,7 +99,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				ReturnValue[iSub].DateTime.Value = dlListDocument[iSub].DateTime.Value;
 				// The pattern is read from MxDateTime rather than from the source entry, so every
 				// returned document carries the same pattern value.
-				ReturnValue[iSub].DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+				ReturnValue[iSub].DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 				ReturnValue[iSub].DateTime.Key = dlListDocument[iSub].DateTime.Key;
 				ReturnValue[iSub].DateTime.OptionListDefined = dlListDocument[iSub].DateTime.OptionListDefined;
 				ReturnValue[iSub].DateTime.OptionListExclusive = dlListDocument[iSub].DateTime.OptionListExclusive;

@@ -3,8 +3,6 @@ using System.Web.Services;
 using System.Text.RegularExpressions;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     [WebMethod]
     public bool GroupAccessAddMembersFromTeam(string sLoginString, string groupKey, string teamKey, ref GroupMember[] ReturnValue, out ErrorMessage errMsg) {

@@ -12,8 +12,6 @@ using Valraria.Data;
 /// <summary>
 /// Summary description for ValrariaWebServiceData
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

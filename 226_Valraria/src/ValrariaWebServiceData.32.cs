@@ -105,7 +105,7 @@ MECISyncScheduleAccessReadList(string sLoginString, string sSearchString,
             ReturnValue[iCounter].RecurDataDate.TimeValue = MECISyncScheduleListObj[iCounter].RecurDataDate.TimeValue;
             ReturnValue[iCounter].RecurDataDate.DateValue = MECISyncScheduleListObj[iCounter].RecurDataDate.DateValue;
             ReturnValue[iCounter].RecurDataDate.Value = MECISyncScheduleListObj[iCounter].RecurDataDate.Value;
-            ReturnValue[iCounter].RecurDataDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            ReturnValue[iCounter].RecurDataDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             ReturnValue[iCounter].RecurDataDate.Key = MECISyncScheduleListObj[iCounter].RecurDataDate.Key;
             ReturnValue[iCounter].RecurDataDate.OptionListDefined = MECISyncScheduleListObj[iCounter].RecurDataDate.OptionListDefined;
             ReturnValue[iCounter].RecurDataDate.OptionListExclusive = MECISyncScheduleListObj[iCounter].RecurDataDate.OptionListExclusive;

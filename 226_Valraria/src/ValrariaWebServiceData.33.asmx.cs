@@ -246,7 +246,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             item.CreationDate.Value = mxItem.CreationDate.Value;
             // The date pattern comes from the static MxDateTime setting, not from the saved item,
             // so every date property reports the same pattern.
-            item.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            item.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             item.CreationDate.Key = mxItem.CreationDate.Key;
             item.CreationDate.OptionListDefined = mxItem.CreationDate.OptionListDefined;
             item.CreationDate.OptionListExclusive = mxItem.CreationDate.OptionListExclusive;

@@ -2,8 +2,6 @@ using Valraria.Data;
 using System.Web;
 using System.Web.Services;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -156,7 +154,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].CreationDate.TimeValue = list[i].CreationDate.TimeValue;
                 ReturnValue[i].CreationDate.DateValue = list[i].CreationDate.DateValue;
                 ReturnValue[i].CreationDate.Value = list[i].CreationDate.Value;
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = list[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = list[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = list[i].CreationDate.OptionListExclusive;
@@ -171,7 +169,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].LastModifyDate.TimeValue = list[i].LastModifyDate.TimeValue;
                 ReturnValue[i].LastModifyDate.DateValue = list[i].LastModifyDate.DateValue;
                 ReturnValue[i].LastModifyDate.Value = list[i].LastModifyDate.Value;
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = list[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = list[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = list[i].LastModifyDate.OptionListExclusive;
@@ -233,7 +231,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].CurrentRateEffectiveDate.TimeValue = list[i].CurrentRateEffectiveDate.TimeValue;
                 ReturnValue[i].CurrentRateEffectiveDate.DateValue = list[i].CurrentRateEffectiveDate.DateValue;
                 ReturnValue[i].CurrentRateEffectiveDate.Value = list[i].CurrentRateEffectiveDate.Value;
-                ReturnValue[i].CurrentRateEffectiveDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CurrentRateEffectiveDate.Key = list[i].CurrentRateEffectiveDate.Key;
                 ReturnValue[i].CurrentRateEffectiveDate.OptionListDefined = list[i].CurrentRateEffectiveDate.OptionListDefined;
                 ReturnValue[i].CurrentRateEffectiveDate.OptionListExclusive = list[i].CurrentRateEffectiveDate.OptionListExclusive;

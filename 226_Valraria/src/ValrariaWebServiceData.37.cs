@@ -7,8 +7,6 @@ using System.Xml.Schema;
 using Valraria.Data;
 
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Copies each group returned for the login into the service's own Group array. Returns true

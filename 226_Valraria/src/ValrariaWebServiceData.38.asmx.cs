@@ -18,8 +18,6 @@ using System.Web.Services;
 /// Valraria Web Service Data Methods
 /// </summary>
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

@@ -126,7 +126,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 // The date pattern comes from the static MxDateTime.MxDateTimePattern, not from
                 // list[i].CreationDate, so every date field of every record carries the same
                 // pattern. Date1 to Date4 and LastModifyDate below follow the same rule.
-                ReturnValue[i].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].CreationDate.Key = list[i].CreationDate.Key;
                 ReturnValue[i].CreationDate.OptionListDefined = list[i].CreationDate.OptionListDefined;
                 ReturnValue[i].CreationDate.OptionListExclusive = list[i].CreationDate.OptionListExclusive;
@@ -382,7 +382,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].Date1.Value = list[i].Date1.Value;
                 // As with CreationDate, the pattern here is the static one, not one read from
                 // list[i].Date1.
-                ReturnValue[i].Date1.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].Date1.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].Date1.Key = list[i].Date1.Key;
                 ReturnValue[i].Date1.OptionListDefined = list[i].Date1.OptionListDefined;
                 ReturnValue[i].Date1.OptionListExclusive = list[i].Date1.OptionListExclusive;
@@ -397,7 +397,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].Date2.TimeValue = list[i].Date2.TimeValue;
                 ReturnValue[i].Date2.DateValue = list[i].Date2.DateValue;
                 ReturnValue[i].Date2.Value = list[i].Date2.Value;
-                ReturnValue[i].Date2.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].Date2.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].Date2.Key = list[i].Date2.Key;
                 ReturnValue[i].Date2.OptionListDefined = list[i].Date2.OptionListDefined;
                 ReturnValue[i].Date2.OptionListExclusive = list[i].Date2.OptionListExclusive;
@@ -412,7 +412,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].Date3.TimeValue = list[i].Date3.TimeValue;
                 ReturnValue[i].Date3.DateValue = list[i].Date3.DateValue;
                 ReturnValue[i].Date3.Value = list[i].Date3.Value;
-                ReturnValue[i].Date3.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].Date3.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].Date3.Key = list[i].Date3.Key;
                 ReturnValue[i].Date3.OptionListDefined = list[i].Date3.OptionListDefined;
                 ReturnValue[i].Date3.OptionListExclusive = list[i].Date3.OptionListExclusive;
@@ -427,7 +427,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].Date4.TimeValue = list[i].Date4.TimeValue;
                 ReturnValue[i].Date4.DateValue = list[i].Date4.DateValue;
                 ReturnValue[i].Date4.Value = list[i].Date4.Value;
-                ReturnValue[i].Date4.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].Date4.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].Date4.Key = list[i].Date4.Key;
                 ReturnValue[i].Date4.OptionListDefined = list[i].Date4.OptionListDefined;
                 ReturnValue[i].Date4.OptionListExclusive = list[i].Date4.OptionListExclusive;
@@ -518,7 +518,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 ReturnValue[i].LastModifyDate.Value = list[i].LastModifyDate.Value;
                 // LastModifyDate also takes the static pattern rather than one read from the
                 // record.
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = list[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = list[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = list[i].LastModifyDate.OptionListExclusive;

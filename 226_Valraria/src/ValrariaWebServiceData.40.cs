@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// ValrariaWebServiceData provides the web methods for accessing data through a login session.
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : WebService
 {
     /// <summary>

@@ -187,7 +187,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The date pattern comes from the static MxDateTime.MxDateTimePattern, not from
                 // the source item, so every element carries the same pattern whatever the list
                 // holds.
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = objColumnSetupList[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = objColumnSetupList[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = objColumnSetupList[i].LastModifyDate.OptionListExclusive;

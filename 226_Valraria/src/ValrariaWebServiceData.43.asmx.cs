@@ -4,8 +4,6 @@ using System.Web.Services;
 using System.Data.SqlClient;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
     /// <summary>
@@ -270,7 +268,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.StartDate.Value = campaign.StartDate.Value;
             // The pattern comes from the static MxDateTime.MxDateTimePattern, not from the field
             // itself. All four date fields therefore report the same pattern.
-            pCampaign.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.StartDate.Key = campaign.StartDate.Key;
             pCampaign.StartDate.OptionListDefined = campaign.StartDate.OptionListDefined;
             pCampaign.StartDate.OptionListExclusive = campaign.StartDate.OptionListExclusive;
@@ -285,7 +283,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.CompletionDate.TimeValue = campaign.CompletionDate.TimeValue;
             pCampaign.CompletionDate.DateValue = campaign.CompletionDate.DateValue;
             pCampaign.CompletionDate.Value = campaign.CompletionDate.Value;
-            pCampaign.CompletionDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.CompletionDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.CompletionDate.Key = campaign.CompletionDate.Key;
             pCampaign.CompletionDate.OptionListDefined = campaign.CompletionDate.OptionListDefined;
             pCampaign.CompletionDate.OptionListExclusive = campaign.CompletionDate.OptionListExclusive;
@@ -300,7 +298,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.CreationDate.TimeValue = campaign.CreationDate.TimeValue;
             pCampaign.CreationDate.DateValue = campaign.CreationDate.DateValue;
             pCampaign.CreationDate.Value = campaign.CreationDate.Value;
-            pCampaign.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.CreationDate.Key = campaign.CreationDate.Key;
             pCampaign.CreationDate.OptionListDefined = campaign.CreationDate.OptionListDefined;
             pCampaign.CreationDate.OptionListExclusive = campaign.CreationDate.OptionListExclusive;
@@ -315,7 +313,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.LastModifyDate.TimeValue = campaign.LastModifyDate.TimeValue;
             pCampaign.LastModifyDate.DateValue = campaign.LastModifyDate.DateValue;
             pCampaign.LastModifyDate.Value = campaign.LastModifyDate.Value;
-            pCampaign.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.LastModifyDate.Key = campaign.LastModifyDate.Key;
             pCampaign.LastModifyDate.OptionListDefined = campaign.LastModifyDate.OptionListDefined;
             pCampaign.LastModifyDate.OptionListExclusive = campaign.LastModifyDate.OptionListExclusive;
@@ -494,7 +492,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.LastUpdateDate.TimeValue = campaign.LastUpdateDate.TimeValue;
             pCampaign.LastUpdateDate.DateValue = campaign.LastUpdateDate.DateValue;
             pCampaign.LastUpdateDate.Value = campaign.LastUpdateDate.Value;
-            pCampaign.LastUpdateDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.LastUpdateDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.LastUpdateDate.Key = campaign.LastUpdateDate.Key;
             pCampaign.LastUpdateDate.OptionListDefined = campaign.LastUpdateDate.OptionListDefined;
             pCampaign.LastUpdateDate.OptionListExclusive = campaign.LastUpdateDate.OptionListExclusive;

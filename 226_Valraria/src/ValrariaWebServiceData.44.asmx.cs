@@ -143,7 +143,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The pattern is not read from the record. Every date field of every row gets the
                 // same static MxDateTime.MxDateTimePattern, so changing that value changes all of
                 // them at once.
-                ReturnValue[r].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[r].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[r].CreationDate.Key = boList[r].CreationDate.Key;
                 ReturnValue[r].CreationDate.OptionListDefined = boList[r].CreationDate.OptionListDefined;
                 ReturnValue[r].CreationDate.OptionListExclusive = boList[r].CreationDate.OptionListExclusive;
@@ -420,7 +420,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[r].Date1.TimeValue = boList[r].Date1.TimeValue;
                 ReturnValue[r].Date1.DateValue = boList[r].Date1.DateValue;
                 ReturnValue[r].Date1.Value = boList[r].Date1.Value;
-                ReturnValue[r].Date1.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[r].Date1.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[r].Date1.Key = boList[r].Date1.Key;
                 ReturnValue[r].Date1.OptionListDefined = boList[r].Date1.OptionListDefined;
                 ReturnValue[r].Date1.OptionListExclusive = boList[r].Date1.OptionListExclusive;
@@ -436,7 +436,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[r].Date2.TimeValue = boList[r].Date2.TimeValue;
                 ReturnValue[r].Date2.DateValue = boList[r].Date2.DateValue;
                 ReturnValue[r].Date2.Value = boList[r].Date2.Value;
-                ReturnValue[r].Date2.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[r].Date2.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[r].Date2.Key = boList[r].Date2.Key;
                 ReturnValue[r].Date2.OptionListDefined = boList[r].Date2.OptionListDefined;
                 ReturnValue[r].Date2.OptionListExclusive = boList[r].Date2.OptionListExclusive;
@@ -452,7 +452,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[r].Date3.TimeValue = boList[r].Date3.TimeValue;
                 ReturnValue[r].Date3.DateValue = boList[r].Date3.DateValue;
                 ReturnValue[r].Date3.Value = boList[r].Date3.Value;
-                ReturnValue[r].Date3.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[r].Date3.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[r].Date3.Key = boList[r].Date3.Key;
                 ReturnValue[r].Date3.OptionListDefined = boList[r].Date3.OptionListDefined;
                 ReturnValue[r].Date3.OptionListExclusive = boList[r].Date3.OptionListExclusive;
@@ -468,7 +468,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[r].Date4.TimeValue = boList[r].Date4.TimeValue;
                 ReturnValue[r].Date4.DateValue = boList[r].Date4.DateValue;
                 ReturnValue[r].Date4.Value = boList[r].Date4.Value;
-                ReturnValue[r].Date4.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[r].Date4.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[r].Date4.Key = boList[r].Date4.Key;
                 ReturnValue[r].Date4.OptionListDefined = boList[r].Date4.OptionListDefined;
                 ReturnValue[r].Date4.OptionListExclusive = boList[r].Date4.OptionListExclusive;
@@ -565,7 +565,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[r].LastModifyDate.TimeValue = boList[r].LastModifyDate.TimeValue;
                 ReturnValue[r].LastModifyDate.DateValue = boList[r].LastModifyDate.DateValue;
                 ReturnValue[r].LastModifyDate.Value = boList[r].LastModifyDate.Value;
-                ReturnValue[r].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[r].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[r].LastModifyDate.Key = boList[r].LastModifyDate.Key;
                 ReturnValue[r].LastModifyDate.OptionListDefined = boList[r].LastModifyDate.OptionListDefined;
                 ReturnValue[r].LastModifyDate.OptionListExclusive = boList[r].LastModifyDate.OptionListExclusive;

@@ -5,8 +5,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Valraria.Data;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -221,7 +219,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pArticle.CreationDate.Value = objArticle.CreationDate.Value;
             // The date pattern comes from MxDateTime.MxDateTimePattern, not from the inserted
             // record, so both date fields report the same pattern.
-            pArticle.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pArticle.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pArticle.CreationDate.Key = objArticle.CreationDate.Key;
             pArticle.CreationDate.OptionListDefined = objArticle.CreationDate.OptionListDefined;
             pArticle.CreationDate.OptionListExclusive = objArticle.CreationDate.OptionListExclusive;
@@ -236,7 +234,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pArticle.LastModifyDate.TimeValue = objArticle.LastModifyDate.TimeValue;
             pArticle.LastModifyDate.DateValue = objArticle.LastModifyDate.DateValue;
             pArticle.LastModifyDate.Value = objArticle.LastModifyDate.Value;
-            pArticle.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pArticle.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pArticle.LastModifyDate.Key = objArticle.LastModifyDate.Key;
             pArticle.LastModifyDate.OptionListDefined = objArticle.LastModifyDate.OptionListDefined;
             pArticle.LastModifyDate.OptionListExclusive = objArticle.LastModifyDate.OptionListExclusive;

@@ -7,13 +7,8 @@ using System.Xml.Serialization;
 /// <summary>
 /// This web service provides access to sets of data within the Valraria database.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
-    public ValrariaWebServiceData()
-    {
-    }
 
     /// <summary>
     /// Returns true and leaves errMsg null on success. On an MxException it returns false with

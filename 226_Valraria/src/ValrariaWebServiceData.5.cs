@@ -155,7 +155,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			pColumnSetup.LastModifyDate.Value = p.LastModifyDate.Value;
 			// The pattern comes from the static MxDateTime setting, not from this field, so every
 			// returned date field carries the same pattern.
-			pColumnSetup.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+			pColumnSetup.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 			pColumnSetup.LastModifyDate.Key = p.LastModifyDate.Key;
 			pColumnSetup.LastModifyDate.OptionListDefined = p.LastModifyDate.OptionListDefined;
 			pColumnSetup.LastModifyDate.OptionListExclusive = p.LastModifyDate.OptionListExclusive;

@@ -4,8 +4,6 @@ using System.Web.Services;
 /// <b>[Valraria Web Service Data]</b><br/><hr/>
 /// This web service class abstracts the Valraria business logic into WebMethods.<br/><hr/>
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	/// <summary>

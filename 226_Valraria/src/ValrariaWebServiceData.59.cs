@@ -129,7 +129,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // Unlike every other member, the pattern comes from the static
                 // MxDateTime.MxDateTimePattern and not from the source item, so every entry gets
                 // the same pattern.
-                ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[i].LastModifyDate.Key = columnsetuplist[i].LastModifyDate.Key;
                 ReturnValue[i].LastModifyDate.OptionListDefined = columnsetuplist[i].LastModifyDate.OptionListDefined;
                 ReturnValue[i].LastModifyDate.OptionListExclusive = columnsetuplist[i].LastModifyDate.OptionListExclusive;

@@ -12,9 +12,7 @@ using MxData = Valraria.Data;
 /// it changes the contract that generated client proxies were built against. The binding declares
 /// conformance to WS-I Basic Profile 1.1.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-public class ValrariaWebServiceData : System.Web.Services.WebService
+public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
 	#region Extensions
 

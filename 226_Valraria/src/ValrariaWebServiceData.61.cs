@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// Wrapper for AddressBookMaster functions.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>
@@ -274,7 +272,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
               // The pattern is not copied from the source record. It is taken from the static
               // MxDateTime.MxDateTimePattern, so every returned date carries that same pattern
               // whatever the source field held.
-              ReturnValue[iIndex].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+              ReturnValue[iIndex].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
               ReturnValue[iIndex].CreationDate.Key = lstConfigSetting[iIndex].CreationDate.Key;
               ReturnValue[iIndex].CreationDate.OptionListDefined = lstConfigSetting[iIndex].CreationDate.OptionListDefined;
               ReturnValue[iIndex].CreationDate.OptionListExclusive = lstConfigSetting[iIndex].CreationDate.OptionListExclusive;
@@ -291,7 +289,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
               ReturnValue[iIndex].LastModifyDate.Value = lstConfigSetting[iIndex].LastModifyDate.Value;
               // As with CreationDate, the pattern comes from the static value, not from the
               // record.
-              ReturnValue[iIndex].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+              ReturnValue[iIndex].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
               ReturnValue[iIndex].LastModifyDate.Key = lstConfigSetting[iIndex].LastModifyDate.Key;
               ReturnValue[iIndex].LastModifyDate.OptionListDefined = lstConfigSetting[iIndex].LastModifyDate.OptionListDefined;
               ReturnValue[iIndex].LastModifyDate.OptionListExclusive = lstConfigSetting[iIndex].LastModifyDate.OptionListExclusive;

@@ -222,7 +222,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[incRetVal].ReleaseDate.Value = oR[incRetVal].ReleaseDate.Value;
                 // This is the only line not taken from the source item. Every returned ReleaseDate
                 // gets the same static pattern from MxDateTime, whatever the stored item carried.
-                ReturnValue[incRetVal].ReleaseDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                ReturnValue[incRetVal].ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 ReturnValue[incRetVal].ReleaseDate.Key = oR[incRetVal].ReleaseDate.Key;
                 ReturnValue[incRetVal].ReleaseDate.OptionListDefined = oR[incRetVal].ReleaseDate.OptionListDefined;
                 ReturnValue[incRetVal].ReleaseDate.OptionListExclusive = oR[incRetVal].ReleaseDate.OptionListExclusive;

@@ -4,8 +4,6 @@ using System.Web;
 using System.Web.Services;
 using Valraria.Data;
 
-    [WebService(Namespace = "Valraria.WebService.Data")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     public partial class ValrariaWebServiceData : WebService
     {
         #region Documents
@@ -237,7 +235,7 @@ using Valraria.Data;
                 pTemplateDocument.DateTime.Value = documentdataTemplateDocument.DateTime.Value;
                 // The pattern is taken from MxDateTime itself and not from this record, so every
                 // date and time field returned by this service reports the same pattern.
-                pTemplateDocument.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                pTemplateDocument.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 pTemplateDocument.DateTime.Key = documentdataTemplateDocument.DateTime.Key;
                 pTemplateDocument.DateTime.OptionListDefined = documentdataTemplateDocument.DateTime.OptionListDefined;
                 pTemplateDocument.DateTime.OptionListExclusive = documentdataTemplateDocument.DateTime.OptionListExclusive;

@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// Provides access to Valraria's database using XML.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     #region Methods

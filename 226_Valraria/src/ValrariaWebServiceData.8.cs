@@ -173,7 +173,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
       KeyFieldDefList.CreationDate.Value = d.CreationDate.Value;
       // The pattern comes from the static MxDateTime, not from this field, so every date field
       // reports the same pattern.
-      KeyFieldDefList.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+      KeyFieldDefList.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
       KeyFieldDefList.CreationDate.Key = d.CreationDate.Key;
       KeyFieldDefList.CreationDate.OptionListDefined = d.CreationDate.OptionListDefined;
       KeyFieldDefList.CreationDate.OptionListExclusive = d.CreationDate.OptionListExclusive;
@@ -188,7 +188,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
       KeyFieldDefList.LastModifiedDate.TimeValue = d.LastModifiedDate.TimeValue;
       KeyFieldDefList.LastModifiedDate.DateValue = d.LastModifiedDate.DateValue;
       KeyFieldDefList.LastModifiedDate.Value = d.LastModifiedDate.Value;
-      KeyFieldDefList.LastModifiedDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+      KeyFieldDefList.LastModifiedDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
       KeyFieldDefList.LastModifiedDate.Key = d.LastModifiedDate.Key;
       KeyFieldDefList.LastModifiedDate.OptionListDefined = d.LastModifiedDate.OptionListDefined;
       KeyFieldDefList.LastModifiedDate.OptionListExclusive = d.LastModifiedDate.OptionListExclusive;

@@ -6,8 +6,6 @@ using Valraria.Data;
 /// A set of Valraria Web Services, used for accessing the data of
 /// the CRM database.
 /// </summary>
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService {
     /// <summary>
     /// Returns true unless an MxException is caught; any other exception type is not caught here

@@ -214,7 +214,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pDocument.DateTime.Value = document.DateTime.Value;
             // The date-time pattern comes from the static MxDateTime.MxDateTimePattern, not from
             // this document's field, so every document returns the same pattern.
-            pDocument.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pDocument.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pDocument.DateTime.Key = document.DateTime.Key;
             pDocument.DateTime.OptionListDefined = document.DateTime.OptionListDefined;
             pDocument.DateTime.OptionListExclusive = document.DateTime.OptionListExclusive;

@@ -7,8 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Services;
 using System.Web.Hosting;
 using Valraria.Data;
-using Valraria.WebService.Data;
-using tagFields = Valraria.Data.MxFieldTags;
 
 
 public partial class ValrariaWebServiceData : System.Web.Services.WebService

@@ -9,8 +9,6 @@ using System.Web.Services.Protocols;
 using Valraria.Data;
 using System.Web.Services;
 
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     /// <summary>
     /// Reports success through the return value; the converted amount comes back in ReturnValue and

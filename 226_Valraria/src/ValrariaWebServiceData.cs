@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 using Valraria.Data;
 using System.Data.SqlClient;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     #region AddressBookMaster Webmethods

@@ -11,7 +11,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
   /// type is not caught here and propagates to the ASMX runtime as a SOAP fault.
   /// </summary>
   [WebMethod]
-public bool FavoriteListAccessClearRecentEntryList(string sLoginString, out Valraria.WebService.ErrorMessage errMsg)
+public bool FavoriteListAccessClearRecentEntryList(string sLoginString, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -28,7 +28,7 @@ public bool FavoriteListAccessClearRecentEntryList(string sLoginString, out Valr
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -40,7 +40,7 @@ public bool FavoriteListAccessClearRecentEntryList(string sLoginString, out Valr
   /// sLoginString. Follows the same true/false plus errMsg contract as the other methods.
   /// </summary>
   [WebMethod]
-public bool RightAccessRebuildUserEffectiveRights(string sLoginString, string userKey, out Valraria.WebService.ErrorMessage errMsg)
+public bool RightAccessRebuildUserEffectiveRights(string sLoginString, string userKey, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -55,7 +55,7 @@ public bool RightAccessRebuildUserEffectiveRights(string sLoginString, string us
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -67,7 +67,7 @@ public bool RightAccessRebuildUserEffectiveRights(string sLoginString, string us
   /// per request and discarded, so the setting does not persist across calls here.
   /// </summary>
   [WebMethod]
-public bool ArticleAccessSetObjectCulture(string sLoginString, string sCultureString, out Valraria.WebService.ErrorMessage errMsg)
+public bool ArticleAccessSetObjectCulture(string sLoginString, string sCultureString, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -82,7 +82,7 @@ public bool ArticleAccessSetObjectCulture(string sLoginString, string sCultureSt
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -95,7 +95,7 @@ public bool ArticleAccessSetObjectCulture(string sLoginString, string sCultureSt
   /// MxException, ReturnValue keeps what the caller passed in.
   /// </summary>
   [WebMethod]
-public bool GroupAccessGetGroupListForLoggedInUser(string sLoginString, ref Valraria.WebService.Group[] ReturnValue, out Valraria.WebService.ErrorMessage errMsg)
+public bool GroupAccessGetGroupListForLoggedInUser(string sLoginString, ref Group[] ReturnValue, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -107,13 +107,13 @@ public bool GroupAccessGetGroupListForLoggedInUser(string sLoginString, ref Valr
         groupAccess.PopulateFieldLabels= false;
         // The login string is passed both to create the access object and to this call.
         Valraria.Data.GroupList gmGroup = groupAccess.GetGroupListForLoggedInUser(sLoginString);
-        ReturnValue = new Valraria.WebService.Group[gmGroup.Count];
+        ReturnValue = new Group[gmGroup.Count];
         for (int i = 0; i < gmGroup.Count; i++)
         {
             // Each data-layer field object is copied member by member into the web-service type,
             // because the data-layer classes are not what the SOAP contract exposes; a new member
             // on the field type needs a line here in each block or it is silently not returned.
-            ReturnValue[i] = new Valraria.WebService.Group();
+            ReturnValue[i] = new Group();
             ReturnValue[i].InternalGroupId.MustBeUserOrGroupKey = gmGroup[i].InternalGroupId.MustBeUserOrGroupKey;
             ReturnValue[i].InternalGroupId.MustBeUserKey = gmGroup[i].InternalGroupId.MustBeUserKey;
             ReturnValue[i].InternalGroupId.MaximumCharacters = gmGroup[i].InternalGroupId.MaximumCharacters;
@@ -166,7 +166,7 @@ public bool GroupAccessGetGroupListForLoggedInUser(string sLoginString, ref Valr
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -178,7 +178,7 @@ public bool GroupAccessGetGroupListForLoggedInUser(string sLoginString, ref Valr
   /// passed unchanged to the data layer to say whether the whole recurring series is affected.
   /// </summary>
   [WebMethod]
-public bool AppointmentAccessSetDescription(string sLoginString, string appointmentKey, string activity, bool forAllRecurring, out Valraria.WebService.ErrorMessage errMsg)
+public bool AppointmentAccessSetDescription(string sLoginString, string appointmentKey, string activity, bool forAllRecurring, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -193,7 +193,7 @@ public bool AppointmentAccessSetDescription(string sLoginString, string appointm
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -206,7 +206,7 @@ public bool AppointmentAccessSetDescription(string sLoginString, string appointm
   /// null one raises a NullReferenceException, which the MxException handler does not catch.
   /// </summary>
   [WebMethod]
-public bool NewsItemAccessUpdate(string sLoginString, ref Valraria.WebService.NewsItem pNewsItem, out Valraria.WebService.ErrorMessage errMsg)
+public bool NewsItemAccessUpdate(string sLoginString, ref NewsItem pNewsItem, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -416,7 +416,7 @@ public bool NewsItemAccessUpdate(string sLoginString, ref Valraria.WebService.Ne
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -428,7 +428,7 @@ public bool NewsItemAccessUpdate(string sLoginString, ref Valraria.WebService.Ne
   /// ReturnValue is left as the caller sent it.
   /// </summary>
   [WebMethod]
-public bool GroupAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out Valraria.WebService.ErrorMessage errMsg)
+public bool GroupAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -443,7 +443,7 @@ public bool GroupAccessGetLoggedInDbServer(string sLoginString, ref string Retur
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -456,7 +456,7 @@ public bool GroupAccessGetLoggedInDbServer(string sLoginString, ref string Retur
   /// data layer.
   /// </summary>
   [WebMethod]
-public bool FavoriteListAccessAddEntriesToFavoriteList(string sLoginString, string sFavoriteListKey, System.Collections.ArrayList pListOfEntryKeys, out Valraria.WebService.ErrorMessage errMsg)
+public bool FavoriteListAccessAddEntriesToFavoriteList(string sLoginString, string sFavoriteListKey, System.Collections.ArrayList pListOfEntryKeys, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -471,7 +471,7 @@ public bool FavoriteListAccessAddEntriesToFavoriteList(string sLoginString, stri
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -483,7 +483,7 @@ public bool FavoriteListAccessAddEntriesToFavoriteList(string sLoginString, stri
   /// unchanged and errMsg is set.
   /// </summary>
   [WebMethod]
-public bool CustomizationAccessGetLoggedInUserKey(string sLoginString, ref string ReturnValue, out Valraria.WebService.ErrorMessage errMsg)
+public bool CustomizationAccessGetLoggedInUserKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -498,7 +498,7 @@ public bool CustomizationAccessGetLoggedInUserKey(string sLoginString, ref strin
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }
@@ -510,7 +510,7 @@ public bool CustomizationAccessGetLoggedInUserKey(string sLoginString, ref strin
   /// success always replaces ReturnValue with a new array, zero-length when the list is empty.
   /// </summary>
   [WebMethod]
-public bool TeamAccessGetTeamAvailableUserList(string sLoginString, string teamKey, ref Valraria.WebService.Resource[] ReturnValue, out Valraria.WebService.ErrorMessage errMsg)
+public bool TeamAccessGetTeamAvailableUserList(string sLoginString, string teamKey, ref Resource[] ReturnValue, out ErrorMessage errMsg)
 {
     bool ret = true;
     errMsg = null;
@@ -521,12 +521,12 @@ public bool TeamAccessGetTeamAvailableUserList(string sLoginString, string teamK
         Valraria.Data.TeamAccess teamAccess = abMaster.CreateTeamAccess(sLoginString);
         teamAccess.PopulateFieldLabels= false;
         Valraria.Data.ResourceList gmResource = teamAccess.GetTeamAvailableUserList(teamKey);
-        ReturnValue = new Valraria.WebService.Resource[gmResource.Count];
+        ReturnValue = new Resource[gmResource.Count];
         for (int i = 0; i < gmResource.Count; i++)
         {
             // Only Name, Type and Key are copied per resource; any other member of the data-layer
             // resource is not returned.
-            ReturnValue[i] = new Valraria.WebService.Resource();
+            ReturnValue[i] = new Resource();
             ReturnValue[i].Name.MustBeUserOrGroupKey = gmResource[i].Name.MustBeUserOrGroupKey;
             ReturnValue[i].Name.MustBeUserKey = gmResource[i].Name.MustBeUserKey;
             ReturnValue[i].Name.MaximumCharacters = gmResource[i].Name.MaximumCharacters;
@@ -549,7 +549,7 @@ public bool TeamAccessGetTeamAvailableUserList(string sLoginString, string teamK
     catch(Valraria.Data.MxException mxException)
     {
         ret = false;
-        errMsg = new Valraria.WebService.ErrorMessage();
+        errMsg = new ErrorMessage();
         errMsg.Detail  = mxException.ErrorDetail;
         errMsg.Message = mxException.ErrorMessage;
     }

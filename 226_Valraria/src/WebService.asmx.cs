@@ -6,8 +6,6 @@ using Valraria.Data;
 /// <summary>
 /// Valraria Web service data interface.
 /// </summary>
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-[WebService(Namespace = "Valraria.WebService.Data")]
 public partial class ValrariaWebServiceData : System.Web.Services.WebService
 {
     /// <summary>

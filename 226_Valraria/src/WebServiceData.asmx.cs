@@ -337,7 +337,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pConfigSetting.CreationDate.Value = dataConfigSetting.CreationDate.Value;
             // The pattern comes from the static MxDateTime setting, not from the field, so every
             // date field returned carries the same pattern.
-            pConfigSetting.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pConfigSetting.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pConfigSetting.CreationDate.Key = dataConfigSetting.CreationDate.Key;
             pConfigSetting.CreationDate.OptionListDefined = dataConfigSetting.CreationDate.OptionListDefined;
             pConfigSetting.CreationDate.OptionListExclusive = dataConfigSetting.CreationDate.OptionListExclusive;
@@ -353,7 +353,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             pConfigSetting.LastModifyDate.TimeValue = dataConfigSetting.LastModifyDate.TimeValue;
             pConfigSetting.LastModifyDate.DateValue = dataConfigSetting.LastModifyDate.DateValue;
             pConfigSetting.LastModifyDate.Value = dataConfigSetting.LastModifyDate.Value;
-            pConfigSetting.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pConfigSetting.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pConfigSetting.LastModifyDate.Key = dataConfigSetting.LastModifyDate.Key;
             pConfigSetting.LastModifyDate.OptionListDefined = dataConfigSetting.LastModifyDate.OptionListDefined;
             pConfigSetting.LastModifyDate.OptionListExclusive = dataConfigSetting.LastModifyDate.OptionListExclusive;

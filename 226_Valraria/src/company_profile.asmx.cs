@@ -235,7 +235,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.StartDate.Value = musCampaign.StartDate.Value;
             // The pattern comes from the static MxDateTime, not from the field itself. Every date
             // field in the response therefore carries the same format pattern.
-            pCampaign.StartDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.StartDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.StartDate.Key = musCampaign.StartDate.Key;
             pCampaign.StartDate.OptionListDefined = musCampaign.StartDate.OptionListDefined;
             pCampaign.StartDate.OptionListExclusive = musCampaign.StartDate.OptionListExclusive;
@@ -250,7 +250,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.CompletionDate.TimeValue = musCampaign.CompletionDate.TimeValue;
             pCampaign.CompletionDate.DateValue = musCampaign.CompletionDate.DateValue;
             pCampaign.CompletionDate.Value = musCampaign.CompletionDate.Value;
-            pCampaign.CompletionDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.CompletionDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.CompletionDate.Key = musCampaign.CompletionDate.Key;
             pCampaign.CompletionDate.OptionListDefined = musCampaign.CompletionDate.OptionListDefined;
             pCampaign.CompletionDate.OptionListExclusive = musCampaign.CompletionDate.OptionListExclusive;
@@ -265,7 +265,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.CreationDate.TimeValue = musCampaign.CreationDate.TimeValue;
             pCampaign.CreationDate.DateValue = musCampaign.CreationDate.DateValue;
             pCampaign.CreationDate.Value = musCampaign.CreationDate.Value;
-            pCampaign.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.CreationDate.Key = musCampaign.CreationDate.Key;
             pCampaign.CreationDate.OptionListDefined = musCampaign.CreationDate.OptionListDefined;
             pCampaign.CreationDate.OptionListExclusive = musCampaign.CreationDate.OptionListExclusive;
@@ -280,7 +280,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.LastModifyDate.TimeValue = musCampaign.LastModifyDate.TimeValue;
             pCampaign.LastModifyDate.DateValue = musCampaign.LastModifyDate.DateValue;
             pCampaign.LastModifyDate.Value = musCampaign.LastModifyDate.Value;
-            pCampaign.LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.LastModifyDate.Key = musCampaign.LastModifyDate.Key;
             pCampaign.LastModifyDate.OptionListDefined = musCampaign.LastModifyDate.OptionListDefined;
             pCampaign.LastModifyDate.OptionListExclusive = musCampaign.LastModifyDate.OptionListExclusive;
@@ -459,7 +459,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             pCampaign.LastUpdateDate.TimeValue = musCampaign.LastUpdateDate.TimeValue;
             pCampaign.LastUpdateDate.DateValue = musCampaign.LastUpdateDate.DateValue;
             pCampaign.LastUpdateDate.Value = musCampaign.LastUpdateDate.Value;
-            pCampaign.LastUpdateDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+            pCampaign.LastUpdateDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
             pCampaign.LastUpdateDate.Key = musCampaign.LastUpdateDate.Key;
             pCampaign.LastUpdateDate.OptionListDefined = musCampaign.LastUpdateDate.OptionListDefined;
             pCampaign.LastUpdateDate.OptionListExclusive = musCampaign.LastUpdateDate.OptionListExclusive;

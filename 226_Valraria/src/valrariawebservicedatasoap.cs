@@ -1,7 +1,5 @@
 using System.Web.Services;
 
-[WebService(Namespace = "Valraria.WebService.Data")]
-[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
 public partial class ValrariaWebServiceData : WebService
 {
     #region Public methods

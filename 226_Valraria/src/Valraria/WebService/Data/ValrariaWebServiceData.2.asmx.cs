@@ -7,8 +7,6 @@ using Valraria.Data;
 // Wrapper of objects from MxDataAccess.dll assembly
 // for use via SOAP
 //
-namespace Valraria.WebService.Data
-{
     public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         /// <summary>
@@ -99,4 +97,4 @@ namespace Valraria.WebService.Data
             return r;
         }
     }
-}
+

@@ -7,10 +7,6 @@ using System.Web.Services;
 using System.Xml.XPath;
 using Valraria.Data;
 
-namespace Valraria.WebService.Data
-{
-    [WebService(Namespace = "Valraria.WebService.Data")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         #region Opportunity
@@ -188,4 +184,4 @@ namespace Valraria.WebService.Data
         }
         #endregion
     }
-}
+

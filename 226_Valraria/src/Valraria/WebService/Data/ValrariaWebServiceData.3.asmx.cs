@@ -5,8 +5,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Valraria.Data;
 
-namespace Valraria.WebService.Data
-{
 	public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{
         [WebMethod]
@@ -244,4 +242,4 @@ namespace Valraria.WebService.Data
             return isSuccess;
         }
     }
-}
+

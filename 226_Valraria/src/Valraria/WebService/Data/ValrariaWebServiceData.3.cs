@@ -4,8 +4,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Valraria.Data;
 
-namespace Valraria.WebService.Data
-{
 	public partial class ValrariaWebServiceData : WebService
 	{		
 		/// <summary>
@@ -81,7 +79,7 @@ namespace Valraria.WebService.Data
 					ReturnValue[i].LastModifyDate.Value = l[i].LastModifyDate.Value;
 					// The pattern comes from the static MxDateTime.MxDateTimePattern, not from the
 					// row, so every entry carries the same pattern.
-					ReturnValue[i].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+					ReturnValue[i].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 					ReturnValue[i].LastModifyDate.Key = l[i].LastModifyDate.Key;
 					ReturnValue[i].LastModifyDate.OptionListDefined = l[i].LastModifyDate.OptionListDefined;
 					ReturnValue[i].LastModifyDate.OptionListExclusive = l[i].LastModifyDate.OptionListExclusive;
@@ -523,4 +521,4 @@ namespace Valraria.WebService.Data
 			return success;
 		}
 	} 
-}
+

@@ -6,10 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Services;
 using Valraria.Data;
-using Valraria.WebService;
 
-namespace Valraria.WebService.Data
-{
 	public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{
 		/// <summary>
@@ -392,4 +389,4 @@ namespace Valraria.WebService.Data
 			return bStatus;
 		}
 	}
-}
+

@@ -2,13 +2,8 @@ using System;
 using System.Web;
 using System.Xml.Serialization;
 using System.Web.Services;
-using Valraria.Web;
 using Valraria.Data;
 
-namespace Valraria.WebService.Data
-{
-    [WebService(Namespace = "Valraria.WebService.Data")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         #region Task Access methods
@@ -268,7 +263,7 @@ namespace Valraria.WebService.Data
                 pTask.DateTime.Value = pMxTask.DateTime.Value;
                 // The date/time pattern comes from the static MxDateTime.MxDateTimePattern, not
                 // from the record, so every date field in the reply carries the same pattern.
-                pTask.DateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                pTask.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 pTask.DateTime.Key = pMxTask.DateTime.Key;
                 pTask.DateTime.OptionListDefined = pMxTask.DateTime.OptionListDefined;
                 pTask.DateTime.OptionListExclusive = pMxTask.DateTime.OptionListExclusive;
@@ -327,7 +322,7 @@ namespace Valraria.WebService.Data
                 pTask.LeadDateTime.DateValue = pMxTask.LeadDateTime.DateValue;
                 pTask.LeadDateTime.Value = pMxTask.LeadDateTime.Value;
                 // Same shared pattern as DateTime.
-                pTask.LeadDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                pTask.LeadDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 pTask.LeadDateTime.Key = pMxTask.LeadDateTime.Key;
                 pTask.LeadDateTime.OptionListDefined = pMxTask.LeadDateTime.OptionListDefined;
                 pTask.LeadDateTime.OptionListExclusive = pMxTask.LeadDateTime.OptionListExclusive;
@@ -343,7 +338,7 @@ namespace Valraria.WebService.Data
                 pTask.SnoozeEndDateTime.DateValue = pMxTask.SnoozeEndDateTime.DateValue;
                 pTask.SnoozeEndDateTime.Value = pMxTask.SnoozeEndDateTime.Value;
                 // Same shared pattern as DateTime.
-                pTask.SnoozeEndDateTime.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                pTask.SnoozeEndDateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 pTask.SnoozeEndDateTime.Key = pMxTask.SnoozeEndDateTime.Key;
                 pTask.SnoozeEndDateTime.OptionListDefined = pMxTask.SnoozeEndDateTime.OptionListDefined;
                 pTask.SnoozeEndDateTime.OptionListExclusive = pMxTask.SnoozeEndDateTime.OptionListExclusive;
@@ -441,7 +436,7 @@ namespace Valraria.WebService.Data
                 pTask.CreationDate.DateValue = pMxTask.CreationDate.DateValue;
                 pTask.CreationDate.Value = pMxTask.CreationDate.Value;
                 // Same shared pattern as DateTime.
-                pTask.CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                pTask.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                 pTask.CreationDate.Key = pMxTask.CreationDate.Key;
                 pTask.CreationDate.OptionListDefined = pMxTask.CreationDate.OptionListDefined;
                 pTask.CreationDate.OptionListExclusive = pMxTask.CreationDate.OptionListExclusive;
@@ -553,4 +548,4 @@ namespace Valraria.WebService.Data
         }
         #endregion
     }
-}
+

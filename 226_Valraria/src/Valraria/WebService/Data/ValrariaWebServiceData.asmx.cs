@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 
-namespace Valraria.WebService.Data {
 	public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{
 		#region WebServiceMethods
@@ -199,4 +198,4 @@ namespace Valraria.WebService.Data {
 		} // CSCaseAccessGetSearchStringForMeciSyncIds
 	#endregion
 	}
-}
+

@@ -4,8 +4,6 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Valraria.Data;
 
-namespace Valraria.WebService.Data
-{
     public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         /// <summary>
@@ -554,7 +552,7 @@ namespace Valraria.WebService.Data
                     // The pattern is read from MxDateTime, not from this contact's date. Every
                     // date in every returned contact therefore carries the same pattern, whatever
                     // the source field held.
-                    ReturnValue[c].LastModifyDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                    ReturnValue[c].LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                     ReturnValue[c].LastModifyDate.Key = myContacts[c].LastModifyDate.Key;
                     ReturnValue[c].LastModifyDate.OptionListDefined = myContacts[c].LastModifyDate.OptionListDefined;
                     ReturnValue[c].LastModifyDate.OptionListExclusive = myContacts[c].LastModifyDate.OptionListExclusive;
@@ -571,7 +569,7 @@ namespace Valraria.WebService.Data
                     ReturnValue[c].CreationDate.Value = myContacts[c].CreationDate.Value;
                     // As for LastModifyDate, the pattern comes from MxDateTime, not from
                     // CreationDate.
-                    ReturnValue[c].CreationDate.MxDateTimePattern = MxDateTime.MxDateTimePattern;
+                    ReturnValue[c].CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
                     ReturnValue[c].CreationDate.Key = myContacts[c].CreationDate.Key;
                     ReturnValue[c].CreationDate.OptionListDefined = myContacts[c].CreationDate.OptionListDefined;
                     ReturnValue[c].CreationDate.OptionListExclusive = myContacts[c].CreationDate.OptionListExclusive;
@@ -864,4 +862,4 @@ namespace Valraria.WebService.Data
             return ret;
         }
     }
-}
+
