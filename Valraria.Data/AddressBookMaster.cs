@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Resources;
+using System.Web;
 using System.Security.Cryptography;
 using Mono.Data.Sqlite;
 
@@ -17,12 +20,28 @@ namespace Valraria.Data
         internal const string ServerInfo = "Server";
         internal const string SchemaInfo = "SchemaVersion";
         internal const string SchemaVersion = "1";
+        internal const string WindowsAuthenticationInfo = "WindowsAuthentication";
+        internal const string MaxSyncInfo = "MaxSyncEnabled";
+
+        internal static ResourceManager FieldStrings;
+        internal static ResourceManager CommonStrings;
+        internal static ResourceManager ExceptionStrings;
 
         private string currentAddressBookName;
         private static string latestLogin;
 
         public AddressBookMaster()
         {
+        }
+
+        /// <summary>
+        /// A master bound to one address book (its key, the name): the logins that name none use it.
+        /// </summary>
+        public AddressBookMaster(string addressBookKey)
+        {
+            if (FindStore(addressBookKey) == null)
+                throw new MxException("The address book was not found.", "No address book is named '" + addressBookKey + "'.");
+            currentAddressBookName = addressBookKey;
         }
 
         #region Address books
@@ -120,6 +139,79 @@ namespace Valraria.Data
         }
 
         /// <summary>
+        /// The databases of the data folder: address books in userDBCol, the folder's other
+        /// databases in sysDBCol. A file database needs no server login.
+        /// </summary>
+        public static void GetDBList(string dbServer, string dbUser, string dbPwd, ref StringCollection sysDBCol, ref StringCollection userDBCol)
+        {
+            sysDBCol = new StringCollection();
+            userDBCol = new StringCollection();
+            foreach (MxStore store in MxStore.All())
+                (store.HasSchema() ? userDBCol : sysDBCol).Add(store.DbName);
+        }
+
+        /// <summary>
+        /// The collations a new address book's database can have.
+        /// </summary>
+        public static StringCollection GetSupportedDBCollations()
+        {
+            StringCollection collations = new StringCollection();
+            collations.AddRange(new[] { "BINARY", "NOCASE", "RTRIM" });
+            return collations;
+        }
+
+        // The …Auth variants sign in to the database with the caller's Windows identity instead of
+        // a user and password; a file database asks for neither.
+
+        public static string CreateAddressBookDBAuth(string addressBookName, string dbName, string dbServer, string dbCollation)
+        {
+            return CreateAddressBookDB(addressBookName, dbName, dbServer, dbCollation, null, null);
+        }
+
+        public static string EmployAddressBookDBAuth(string addressBookName, string dbName, string dbServer)
+        {
+            return EmployAddressBookDB(addressBookName, dbName, dbServer, null, null);
+        }
+
+        public static void InitializeAddressBookAuth(string dsnName, string addrBookName, string dbName, string dbServer, string resetUser, string resetPwd, bool isPartialReset)
+        {
+            InitializeAddressBook(dsnName, addrBookName, dbName, dbServer, resetUser, resetPwd, isPartialReset);
+        }
+
+        public static bool IsValrariaDBAuth(string dbServer, string dbName)
+        {
+            return IsValrariaDB(dbServer, dbName, null, null);
+        }
+
+        public static void GetDBListAuth(string dbServer, ref StringCollection sysDBCol, ref StringCollection userDBCol)
+        {
+            GetDBList(dbServer, null, null, ref sysDBCol, ref userDBCol);
+        }
+
+        /// <summary>
+        /// Removes the database dbName, for a Windows identity that is one of its administrators.
+        /// </summary>
+        public static void RemoveAddressBookAuth(string dbName)
+        {
+            MxStore store = ExistingStore(dbName);
+            User user = FindUser(store, WindowsIdentityName());
+            if (user == null || !user.Rights.Administrator.Value)
+                throw new MxException("You are not allowed to remove this address book.", "The Windows identity is not an administrator of '" + dbName + "'.");
+            SqliteConnection.ClearAllPools();
+            File.Delete(store.FilePath);
+        }
+
+        /// <summary>
+        /// Whether the caller's Windows identity is a user of dbName.
+        /// </summary>
+        public static bool ValidateCredentialAuth(string dbName, string dbServer, ref bool isAdmin)
+        {
+            User user = FindUser(ExistingStore(dbName), WindowsIdentityName());
+            isAdmin = user != null && user.Rights.Administrator.Value;
+            return user != null;
+        }
+
+        /// <summary>
         /// Whether loginName with password is a user of dbName; isAdmin tells if an administrator.
         /// </summary>
         public static bool ValidateCredential(string dbName, string dbServer, string loginName, string password, ref bool isAdmin)
@@ -140,6 +232,81 @@ namespace Valraria.Data
             return MxSession.Find(loginString).Store.GetInfo(NameInfo);
         }
 
+        public string GetCurrentSqlDatabaseName()
+        {
+            return CurrentStore().DbName;
+        }
+
+        public string GetConnectionSqlDatabaseName(string loginString)
+        {
+            return MxSession.Find(loginString).Store.DbName;
+        }
+
+        /// <summary>
+        /// Whether the current address book signs its users in with their Windows identity.
+        /// </summary>
+        public bool GetCurrentRequiresAuthentication()
+        {
+            return CurrentStore().GetInfo(WindowsAuthenticationInfo) == "1";
+        }
+
+        /// <summary>
+        /// A single-file database, which has the limits of the express edition.
+        /// </summary>
+        public DatabaseType GetDatabaseType(string loginString)
+        {
+            MxSession.Find(loginString);
+            return DatabaseType.MSSQLExpress;
+        }
+
+        /// <summary>
+        /// The size of the login's database, in kilobytes.
+        /// </summary>
+        public int GetDatabaseUsedSize(string loginString)
+        {
+            return (int)(new FileInfo(MxSession.Find(loginString).Store.FilePath).Length / 1024);
+        }
+
+        public bool IsMaxSyncEnabled(string loginString)
+        {
+            return MxSession.Find(loginString).Store.GetInfo(MaxSyncInfo) == "1";
+        }
+
+        /// <summary>
+        /// Text is always kept as Unicode here, so there is no other mode to leave.
+        /// </summary>
+        public void ForceUnicodeMode()
+        {
+        }
+
+        /// <summary>
+        /// The encrypted form of a login's credentials belongs to an encryption library that is not
+        /// part of this one: there is nothing to give.
+        /// </summary>
+        public string AnalyzeString(string source)
+        {
+            throw new MxException("The string can't be analyzed.", "No encryption of login credentials is available.");
+        }
+
+        /// <summary>
+        /// Resource managers whose strings replace the library's own field labels, common strings
+        /// and exception messages.
+        /// </summary>
+        public void SetAlternateFieldStringsResourceManager(ResourceManager rm)
+        {
+            FieldStrings = rm;
+        }
+
+        public void SetAlternateCommonStringsResourceManager(ResourceManager rm)
+        {
+            CommonStrings = rm;
+        }
+
+        public void SetAlternateExceptionStringsMessagesResourceManager(ResourceManager rm)
+        {
+            ExceptionStrings = rm;
+        }
+
         #endregion
 
         #region Logins
@@ -150,18 +317,11 @@ namespace Valraria.Data
         /// </summary>
         public string Login(string sAddressBookKey, string sUserId, string sPassword, bool bAdminAuthentication)
         {
-            MxStore store = FindStore(sAddressBookKey);
-            if (store == null)
-                throw new MxException("The address book was not found.", "No address book is named '" + sAddressBookKey + "'.");
+            MxStore store = StoreNamed(sAddressBookKey);
             User user = CheckPassword(store, sUserId, sPassword);
             if (user == null)
                 throw new MxException("The user ID or password is not correct.", "Login to '" + sAddressBookKey + "' failed for '" + sUserId + "'.");
-            if (bAdminAuthentication && !user.Rights.Administrator.Value)
-                throw new MxException("You need administrator rights for this.", "'" + sUserId + "' is not an administrator.");
-            currentAddressBookName = store.GetInfo(NameInfo);
-            MxSession session = MxSession.Open(store, user.Key, user.UserId.Value, bAdminAuthentication);
-            latestLogin = session.LoginString;
-            return session.LoginString;
+            return Open(store, user, bAdminAuthentication);
         }
 
         /// <summary>
@@ -169,16 +329,116 @@ namespace Valraria.Data
         /// </summary>
         public string LoginValraria(string sAddressBookKey, string sUserId, string sPassword, bool bAdminAuthentication)
         {
-            string loginString = Login(sAddressBookKey, sUserId, sPassword, bAdminAuthentication);
-            MxSession session = MxSession.Find(loginString);
-            if (!session.Store.Read<User>(session.UserKey).Rights.AllowValrariaLogin.Value)
-                throw new MxException("You are not allowed to log in to Valraria.", "'" + sUserId + "' lacks the Valraria login right.");
-            return loginString;
+            return CheckRight(Login(sAddressBookKey, sUserId, sPassword, bAdminAuthentication), u => u.Rights.AllowValrariaLogin.Value, "Valraria");
+        }
+
+        /// <summary>
+        /// Logs the caller's Windows identity in to the address book, without a password.
+        /// </summary>
+        public string LoginAuth(string sAddressBookKey, bool bAdminAuthentication)
+        {
+            MxStore store = StoreNamed(sAddressBookKey);
+            string userId = WindowsIdentityName();
+            User user = FindUser(store, userId);
+            if (user == null)
+                throw new MxException("You are not a user of this address book.", "The Windows identity '" + userId + "' is not a user of '" + sAddressBookKey + "'.");
+            return Open(store, user, bAdminAuthentication);
+        }
+
+        /// <summary>
+        /// The login to an address book that takes Windows identities, with a user and password
+        /// instead; without an address book key, to the current one.
+        /// </summary>
+        public string LoginAuthSetup(string sAddressBookKey, string sUserId, string sPassword, bool bAdminAuthentication)
+        {
+            return Login(sAddressBookKey, sUserId, sPassword, bAdminAuthentication);
+        }
+
+        public string LoginAuthSetup(string sUserId, string sPassword)
+        {
+            return Login(currentAddressBookName, sUserId, sPassword, false);
+        }
+
+        public string LoginValrariaAuth(string sAddressBookKey, bool bAdminAuthentication)
+        {
+            return CheckRight(LoginAuth(sAddressBookKey, bAdminAuthentication), u => u.Rights.AllowValrariaLogin.Value, "Valraria");
+        }
+
+        public string LoginValrariaAuthSetup(string sAddressBookKey, string sUserId, string sPassword)
+        {
+            return LoginValraria(sAddressBookKey, sUserId, sPassword, false);
+        }
+
+        /// <summary>
+        /// The desktop login through a data source name, which names the address book's database.
+        /// </summary>
+        public string LoginValrariaDSN(string sDSN, string sUserId, string sPassword)
+        {
+            return LoginValraria(ExistingStore(sDSN).GetInfo(NameInfo), sUserId, sPassword, false);
+        }
+
+        /// <summary>
+        /// The wireless login, to the current address book, for users that may log in wirelessly.
+        /// </summary>
+        public string LoginWireless(string sUserId, string sPassword)
+        {
+            return CheckRight(Login(currentAddressBookName, sUserId, sPassword, false), u => u.Rights.AllowWirelessLogin.Value, "wireless");
         }
 
         #endregion
 
         #region Helpers
+
+        internal MxStore CurrentStore()
+        {
+            if (currentAddressBookName == null)
+                throw new MxException("No address book is chosen.", "Log in or name an address book first.");
+            return StoreNamed(currentAddressBookName);
+        }
+
+        private static MxStore StoreNamed(string addressBookName)
+        {
+            MxStore store = FindStore(addressBookName);
+            if (store == null)
+                throw new MxException("The address book was not found.", "No address book is named '" + addressBookName + "'.");
+            return store;
+        }
+
+        internal string Open(MxStore store, User user, bool admin)
+        {
+            if (admin && !user.Rights.Administrator.Value)
+                throw new MxException("You need administrator rights for this.", "'" + user.UserId.Value + "' is not an administrator.");
+            currentAddressBookName = store.GetInfo(NameInfo);
+            MxSession session = MxSession.Open(store, user.Key, user.UserId.Value, admin);
+            latestLogin = session.LoginString;
+            return session.LoginString;
+        }
+
+        /// <summary>
+        /// The login string when its user has the right; else the login is closed and refused.
+        /// </summary>
+        private static string CheckRight(string loginString, Func<User, bool> right, string what)
+        {
+            MxSession session = MxSession.Find(loginString);
+            if (!right(session.Store.Read<User>(session.UserKey)))
+            {
+                session.Close();
+                throw new MxException("You are not allowed to log in to " + what + ".", "'" + session.UserId + "' lacks the " + what + " login right.");
+            }
+            return loginString;
+        }
+
+        /// <summary>
+        /// The authenticated Windows identity of the caller, without its domain.
+        /// </summary>
+        internal static string WindowsIdentityName()
+        {
+            System.Security.Principal.IPrincipal principal = HttpContext.Current != null ? HttpContext.Current.User : System.Threading.Thread.CurrentPrincipal;
+            if (principal == null || principal.Identity == null || !principal.Identity.IsAuthenticated || string.IsNullOrEmpty(principal.Identity.Name))
+                throw new MxException("Windows authentication is not available.", "The request carries no authenticated Windows identity.");
+            string name = principal.Identity.Name;
+            return name.Substring(name.LastIndexOf('\\') + 1);
+        }
 
         internal static MxStore FindStore(string addressBookName)
         {
@@ -190,7 +450,7 @@ namespace Valraria.Data
             return null;
         }
 
-        private static MxStore ExistingStore(string dbName)
+        internal static MxStore ExistingStore(string dbName)
         {
             MxStore store = MxStore.ForDatabase(dbName);
             if (!store.HasSchema())
@@ -205,12 +465,20 @@ namespace Valraria.Data
 
         internal static void SetPassword(MxStore store, User user, string password)
         {
+            SetLogin(store, user.UserId.Value, user.Key, password);
+        }
+
+        /// <summary>
+        /// The password of a login id that stands for the object of key.
+        /// </summary>
+        internal static void SetLogin(MxStore store, string loginId, string key, string password)
+        {
             byte[] salt = new byte[16];
             using (RandomNumberGenerator random = RandomNumberGenerator.Create())
                 random.GetBytes(salt);
             using (SqliteConnection connection = store.Open())
                 MxStore.Execute(connection, "INSERT OR REPLACE INTO MxLogins (UserId, UserKey, Salt, PasswordHash) VALUES (@p0, @p1, @p2, @p3)",
-                    user.UserId.Value, user.Key, Convert.ToBase64String(salt), Hash(password, salt));
+                    loginId, key, Convert.ToBase64String(salt), Hash(password, salt));
         }
 
         /// <summary>
@@ -218,9 +486,18 @@ namespace Valraria.Data
         /// </summary>
         private static User CheckPassword(MxStore store, string userId, string password)
         {
+            string userKey = CheckLogin(store, userId, password);
+            return userKey == null ? null : store.Read<User>(userKey);
+        }
+
+        /// <summary>
+        /// The key that a login id and password stand for; null when either is wrong.
+        /// </summary>
+        internal static string CheckLogin(MxStore store, string loginId, string password)
+        {
             string userKey, salt, hash;
             using (SqliteConnection connection = store.Open())
-            using (SqliteCommand command = MxStore.Command(connection, "SELECT UserKey, Salt, PasswordHash FROM MxLogins WHERE UserId = @p0", userId ?? ""))
+            using (SqliteCommand command = MxStore.Command(connection, "SELECT UserKey, Salt, PasswordHash FROM MxLogins WHERE UserId = @p0", loginId ?? ""))
             using (SqliteDataReader reader = command.ExecuteReader())
             {
                 if (!reader.Read())
@@ -229,9 +506,7 @@ namespace Valraria.Data
                 salt = reader.GetString(1);
                 hash = reader.GetString(2);
             }
-            if (Hash(password, Convert.FromBase64String(salt)) != hash)
-                return null;
-            return store.Read<User>(userKey);
+            return Hash(password, Convert.FromBase64String(salt)) == hash ? userKey : null;
         }
 
         private static string Hash(string password, byte[] salt)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Valraria.License;
 
@@ -10,6 +11,7 @@ namespace Valraria.Data
     public class GlobalAccess
     {
         internal const string DashboardInfo = "DashboardEnabled";
+        internal const string ConfigFile = "Valraria.ini";
 
         public GlobalAccess()
         {
@@ -77,6 +79,40 @@ namespace Valraria.Data
             if (store == null)
                 throw new MxException("The address book was not found.", "No address book is named '" + addressBookName + "'.");
             return store.GetInfo(DashboardInfo) == "1";
+        }
+
+        /// <summary>
+        /// A value of the configuration file (an INI file in the data folder; Valraria.ini when no
+        /// file is named): empty when the file, section or key is missing.
+        /// </summary>
+        public string GetMaConfigString(string sFile, string sSection, string sKey)
+        {
+            string path = Path.Combine(MxStore.DataFolder, string.IsNullOrEmpty(sFile) ? ConfigFile : Path.GetFileName(sFile));
+            if (!File.Exists(path))
+                return string.Empty;
+            string section = null;
+            foreach (string raw in File.ReadAllLines(path))
+            {
+                string line = raw.Trim();
+                if (line.StartsWith("[", StringComparison.Ordinal) && line.EndsWith("]", StringComparison.Ordinal))
+                    section = line.Substring(1, line.Length - 2).Trim();
+                else if (string.Equals(section, sSection, StringComparison.OrdinalIgnoreCase) && line.Contains("=") && !line.StartsWith(";", StringComparison.Ordinal)
+                    && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), sKey, StringComparison.OrdinalIgnoreCase))
+                    return line.Substring(line.IndexOf('=') + 1).Trim();
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// The account the web service uses for an address book: its section of the configuration
+        /// file, keys WebServiceUserId and WebServicePassword.
+        /// </summary>
+        public void GetWebServiceInfo(string sAddressBook, ref string sServiceUserId, ref string sServicePassword)
+        {
+            if (AddressBookMaster.FindStore(sAddressBook) == null)
+                throw new MxException("The address book was not found.", "No address book is named '" + sAddressBook + "'.");
+            sServiceUserId = GetMaConfigString(null, sAddressBook, "WebServiceUserId");
+            sServicePassword = GetMaConfigString(null, sAddressBook, "WebServicePassword");
         }
     }
 }

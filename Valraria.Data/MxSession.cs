@@ -71,6 +71,15 @@ namespace Valraria.Data
             }
         }
 
+        /// <summary>
+        /// Ends the login: its string is no longer accepted.
+        /// </summary>
+        internal void Close()
+        {
+            using (SqliteConnection connection = Store.Open())
+                MxStore.Execute(connection, "DELETE FROM MxSessions WHERE LoginString = @p0", LoginString);
+        }
+
         private static string Now()
         {
             return DateTime.UtcNow.ToString("o", CultureInfo.InvariantCulture);
