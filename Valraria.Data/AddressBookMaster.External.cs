@@ -8,15 +8,16 @@ namespace Valraria.Data
     /// <summary>
     /// The logins of address-book entries to the portals (the partner and customer publishing
     /// centers, context MA_PARTNER or MA_CUSTOMER, and the e-store): each context has its own login
-    /// ids, each standing for one entry.
+    /// ids, each standing for one entry; the password is the entry's portal password.
     /// </summary>
     public partial class AddressBookMaster
     {
         public string ExternalLogin(string sContext, string sSubContext, string sAlternateRequiredCategory, string sUserId, string sPassword, ref string sLoggedInAbEntryKey)
         {
             MxStore store = CurrentStore();
-            string entryKey = CheckLogin(store, ExternalLoginId(sContext, sUserId), sPassword);
-            if (entryKey == null || store.Read<AbEntry>(entryKey) == null)
+            string entryKey = ExternalEntryKey(store, sContext, sUserId);
+            AbEntry entry = entryKey == null ? null : store.Read<AbEntry>(entryKey);
+            if (entry == null || !EntriesARules.CheckExternalPassword(store, entry, sPassword))
                 throw new MxException("The user ID or password is not correct.", "Portal login to '" + sContext + "' failed for '" + sUserId + "'.");
             return OpenExternal(store, entryKey, sUserId, ref sLoggedInAbEntryKey);
         }
@@ -107,7 +108,7 @@ namespace Valraria.Data
             {
                 throw new MxException("The e-mail could not be sent.", e.Message);
             }
-            SetLogin(store, ExternalLoginId(sContext, sLoginId), entryKey, password);
+            EntriesARules.SetExternalPassword(store, entryKey, password);
         }
 
         /// <summary>
@@ -134,6 +135,7 @@ namespace Valraria.Data
             if (ExternalEntryKey(store, context, userId) != null)
                 throw new MxException("That user ID is taken.", "'" + userId + "' is a login of '" + context + "' already.");
             SetLogin(store, ExternalLoginId(context, userId), entryKey, password);
+            EntriesARules.SetExternalPassword(store, entryKey, password);
         }
 
         private static string ExternalEntryKey(MxStore store, string context, string userId)

@@ -16,6 +16,14 @@ namespace Valraria.Data
         public MxObject()
         {
         }
+
+        /// <summary>
+        /// Makes the object stand for the stored one of that key.
+        /// </summary>
+        public void ResetKey(string key)
+        {
+            Key = key;
+        }
     }
 
     /// <summary>
@@ -178,6 +186,20 @@ namespace Valraria.Data
     {
         public MxList()
         {
+        }
+
+        /// <summary>
+        /// Adds an item and gives its index.
+        /// </summary>
+        public new int Add(T item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+
+        public T Item(int index)
+        {
+            return this[index];
         }
     }
 }

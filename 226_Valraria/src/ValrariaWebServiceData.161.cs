@@ -281,7 +281,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The pattern is taken from MxDateTime rather than from the stored field, so every
             // date field in the response carries the same pattern value.
             KeyFieldDefList.CreationDate.MxDateTimePattern =
-                MxDateTime.MxDateTimePattern;
+                Valraria.Data.MxDateTime.MxDateTimePattern;
             KeyFieldDefList.CreationDate.Key =
                 aKeyFieldDefinitionList.CreationDate.Key;
             KeyFieldDefList.CreationDate.OptionListDefined =
@@ -312,7 +312,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             KeyFieldDefList.LastModifiedDate.Value =
                 aKeyFieldDefinitionList.LastModifiedDate.Value;
             KeyFieldDefList.LastModifiedDate.MxDateTimePattern =
-                MxDateTime.MxDateTimePattern;
+                Valraria.Data.MxDateTime.MxDateTimePattern;
             KeyFieldDefList.LastModifiedDate.Key =
                 aKeyFieldDefinitionList.LastModifiedDate.Key;
             KeyFieldDefList.LastModifiedDate.OptionListDefined =

@@ -95,7 +95,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // Any other Right type is sent as a plain Right holding just its Key. Its
                     // RightCode and access values are not copied.
                     ReturnValue[i] = new global::Right();
-                    ReturnValue[i].Key = ((MxObject)RightList1[i]).Key;
+                    ReturnValue[i].Key = ((Valraria.Data.MxObject)RightList1[i]).Key;
                 }
             }
         }

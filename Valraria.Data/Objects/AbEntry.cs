@@ -38,6 +38,12 @@ namespace Valraria.Data
 
         public bool IsPartnerFieldMandatory;
 
+        /// <summary>
+        /// Company, Individual or Contact, for searches such as EQ(AbEntryType,"Company"); each
+        /// kind of entry sets it.
+        /// </summary>
+        public string AbEntryType = "AbEntry";
+
         public AbEntry()
         {
         }

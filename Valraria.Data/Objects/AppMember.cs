@@ -2,6 +2,10 @@ using System;
 
 namespace Valraria.Data
 {
+    /// <summary>
+    /// A member of an appointment: a user, a resource or a location, by key, with what a calendar
+    /// shows of it.
+    /// </summary>
     public class AppMember : MxAbObject
     {
         public string Id;
@@ -12,6 +16,14 @@ namespace Valraria.Data
 
         public AppMember()
         {
+        }
+
+        /// <summary>
+        /// The member of that key (a user, resource or location).
+        /// </summary>
+        public AppMember(string key)
+        {
+            Key = key;
         }
     }
 }

@@ -3,6 +3,11 @@ using System;
 
 namespace Valraria.Data
 {
+    /// <summary>
+    /// One user's record of one occurrence of an appointment. The records of the users of a group
+    /// appointment share RecordId; the occurrences of a recurring appointment form a recurring set.
+    /// The members (users, resources, locations) and entries are kept with each record.
+    /// </summary>
     public class Appointment : MxAbObject
     {
         public MxString OwnerId = new MxString();
@@ -53,6 +58,18 @@ namespace Valraria.Data
 
         public Appointment()
         {
+            // The library numbers records, names their users and creator and tells groups and
+            // recurring sets.
+            OwnerId.Modifiable = false;
+            RecordId.Modifiable = false;
+            CreationDate.Modifiable = false;
+            Creator.Modifiable = false;
+            IsGroup.Modifiable = false;
+        }
+
+        public void ResetKey(string key)
+        {
+            Key = key;
         }
     }
 }

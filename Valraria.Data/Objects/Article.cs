@@ -18,6 +18,21 @@ namespace Valraria.Data
 
         public Article()
         {
+            // The library numbers an article and stamps who made it and when.
+            RecordId.Modifiable = false;
+            Creator.Modifiable = false;
+            CreationDate.Modifiable = false;
+            LastModifyDate.Modifiable = false;
+            Name.Mandatory = true;
+            Owner.MustBeUserKey = true;
+        }
+
+        /// <summary>
+        /// Gives the object the key of a stored article, so that an update or delete addresses it.
+        /// </summary>
+        public void ResetKey(string key)
+        {
+            Key = key;
         }
     }
 }

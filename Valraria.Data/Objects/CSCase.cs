@@ -60,6 +60,34 @@ namespace Valraria.Data
 
         public CSCase()
         {
+            // The library numbers a case, stamps who made and changed it and when, and fills in
+            // what it takes from the contact, the status and the dates.
+            RecordId.Modifiable = false;
+            CaseNumber.Modifiable = false;
+            CaseId.Modifiable = false;
+            Creator.Modifiable = false;
+            ModifiedBy.Modifiable = false;
+            CreationDate.Modifiable = false;
+            LastModifyDate.Modifiable = false;
+            ClientId.Modifiable = false;
+            ClientNumber.Modifiable = false;
+            ContactName.Modifiable = false;
+            ParentName.Modifiable = false;
+            StatusName.Modifiable = false;
+            CaseAge.Modifiable = false;
+            CaseAgeMinutes.Modifiable = false;
+            ContactKey.Mandatory = true;
+            CaseOwner.MustBeUserKey = true;
+            AssignedTo.MustBeUserKey = true;
+            ResolvedBy.MustBeUserKey = true;
+        }
+
+        /// <summary>
+        /// Gives the object the key of a stored case, so that an update or delete addresses it.
+        /// </summary>
+        public void ResetKey(string key)
+        {
+            Key = key;
         }
     }
 }

@@ -27,6 +27,10 @@ namespace Valraria.Data
 
         public Campaign()
         {
+            Creator.Modifiable = false;
+            CreationDate.Modifiable = false;
+            ModifiedBy.Modifiable = false;
+            LastModifyDate.Modifiable = false;
         }
     }
 }

@@ -2,6 +2,18 @@ namespace Valraria.Data
 {
     public class ColumnSetup : MxAbObject
     {
+        /// <summary>
+        /// The lists that a column setup is for (its ObjectType).
+        /// </summary>
+        public enum ObjectTypeType
+        {
+            ADDRESSBOOK = 1,
+            OPPORTUNITY = 2,
+            CSCASE = 3,
+            CAMPAIGN = 4,
+            TASK = 5
+        }
+
         public MxString Name = new MxString();
         public MxInteger ObjectType = new MxInteger();
         public MxDateTime LastModifyDate = new MxDateTime();
@@ -9,5 +21,17 @@ namespace Valraria.Data
         public MxString ReadAccess = new MxString();
         public MxInteger ColumnSetupId = new MxInteger();
         public string DisplayValue;
+
+        public ColumnSetup()
+        {
+            Name.Mandatory = true;
+            Name.MaximumCharacters = 79;
+            Owner.MustBeUserKey = true;
+            ReadAccess.MustBeUserOrGroupKey = true;
+            ObjectType.MinimumValue = (int)ObjectTypeType.ADDRESSBOOK;
+            ObjectType.MaximumValue = (int)ObjectTypeType.TASK;
+            LastModifyDate.Modifiable = false;
+            ColumnSetupId.Modifiable = false;
+        }
     }
 }

@@ -7,6 +7,7 @@ namespace Valraria.Data
         public MxInteger TerritoryStatus = new MxInteger();
         public Company()
         {
+            AbEntryType = "Company";
         }
     }
 }

@@ -17,6 +17,7 @@ namespace Valraria.Data
 
         public Contact()
         {
+            AbEntryType = "Contact";
         }
     }
 }

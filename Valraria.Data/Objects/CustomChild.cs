@@ -36,5 +36,17 @@ namespace Valraria.Data
         public MxDouble Currency4 = new MxDouble();
         public MxString ModifiedBy = new MxString();
         public MxDateTime LastModifyDate = new MxDateTime();
+
+        public CustomChild()
+        {
+        }
+
+        /// <summary>
+        /// A new child record of the record parentKey.
+        /// </summary>
+        public CustomChild(string parentKey)
+        {
+            ParentKey.Value = parentKey;
+        }
     }
 }

@@ -4,6 +4,11 @@ namespace Valraria.Data
 {
     public class Document : MxAbObject
     {
+        /// <summary>
+        /// Type of a document that holds a saved e-mail message.
+        /// </summary>
+        public const int TypeEmail = 3;
+
         public MxInteger RecordId = new MxInteger();
         public MxString Owner = new MxString();
         public MxString Description = new MxString();
@@ -15,9 +20,44 @@ namespace Valraria.Data
         public MxInteger DocumentBytes = new MxInteger();
         public MxString Category = new MxString();
         public MxInteger Type = new MxInteger();
+        /// <summary>
+        /// The name of the file the content came from; searched as "Name".
+        /// </summary>
+        public MxString FileName = new MxString();
+        public MxDateTime CreationDate = new MxDateTime();
+        public MxDateTime LastModifyDate = new MxDateTime();
+
+        /// <summary>
+        /// The entry or folder a new document is inserted under; not stored with the document.
+        /// </summary>
+        internal string ParentKey;
 
         public Document()
         {
+            RecordId.Modifiable = false;
+            DocumentBytes.Modifiable = false;
+            FileName.Modifiable = false;
+            Creator.Modifiable = false;
+            FileName.FieldName = "Name";
+            Description.MaximumCharacters = 255;
+            LongDescription.MaximumCharacters = 2000;
+            Category.MaximumCharacters = 64;
+        }
+
+        /// <summary>
+        /// A new document of the entry or folder parentKey.
+        /// </summary>
+        public Document(string parentKey) : this()
+        {
+            ParentKey = parentKey;
+        }
+
+        /// <summary>
+        /// Makes this object stand for the stored document of that key.
+        /// </summary>
+        public void ResetKey(string key)
+        {
+            Key = key;
         }
     }
 }

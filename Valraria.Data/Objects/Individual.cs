@@ -16,6 +16,7 @@ namespace Valraria.Data
 
         public Individual()
         {
+            AbEntryType = "Individual";
         }
     }
 }

@@ -1,5 +1,9 @@
 namespace Valraria.Data
 {
+    /// <summary>
+    /// A key field list: a named set of detail fields to fill in, per entry type (the fields
+    /// assigned by DetailFieldAccess.ModifyKeyFieldDefinitionList).
+    /// </summary>
     public class KeyFieldDefinitionList : MxAbObject
     {
         public MxString Owner = new MxString();
@@ -10,5 +14,21 @@ namespace Valraria.Data
         public MxDateTime CreationDate = new MxDateTime();
         public MxDateTime LastModifiedDate = new MxDateTime();
         public MxString LastModifiedBy = new MxString();
+
+        /// <summary>
+        /// The kind of entry (a UdfSetupFor value) whose fields the list holds.
+        /// </summary>
+        public int EntryType;
+
+        public KeyFieldDefinitionList()
+        {
+            Owner.MustBeUserKey = true;
+            RequestedBy.MustBeUserKey = true;
+            Name.Mandatory = true;
+            Creator.Modifiable = false;
+            CreationDate.Modifiable = false;
+            LastModifiedDate.Modifiable = false;
+            LastModifiedBy.Modifiable = false;
+        }
     }
 }

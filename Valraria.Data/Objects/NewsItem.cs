@@ -10,5 +10,18 @@ namespace Valraria.Data
         public MxString KeyWords = new MxString();
         public MxString Abstract = new MxString();
         public MxString StoryText = new MxString();
+
+        public NewsItem()
+        {
+            Headline.Mandatory = true;
+        }
+
+        /// <summary>
+        /// Gives the object the key of a stored news item, so that an update or delete addresses it.
+        /// </summary>
+        public void ResetKey(string key)
+        {
+            Key = key;
+        }
     }
 }

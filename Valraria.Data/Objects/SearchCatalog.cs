@@ -29,5 +29,20 @@ namespace Valraria.Data
 
         public MxBoolean PropertyCSCaseOr = new MxBoolean();
         public MxBoolean PropertyCSCasePromptValues = new MxBoolean();
+
+        public SearchCatalog()
+        {
+            Owner.MustBeUserKey = true;
+            ReadAccess.MustBeUserOrGroupKey = true;
+            Name.Mandatory = true;
+        }
+
+        /// <summary>
+        /// A new catalog of the type that the key of a stored one names; there is one type of
+        /// search catalog, so any key (or none) gives a plain one.
+        /// </summary>
+        public SearchCatalog(string sKeyToSpecifyType) : this()
+        {
+        }
     }
 }

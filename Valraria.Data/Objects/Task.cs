@@ -29,5 +29,29 @@ namespace Valraria.Data
         public MxString ParentContactKey = new MxString();
         public MxInteger PersonalActivity = new MxInteger();
         public bool    IsScheduledActionPlanTask = false;
+
+        public Task()
+        {
+            // The library numbers a task and stamps who made it and when.
+            RecordId.Modifiable = false;
+            Creator.Modifiable = false;
+            CreationDate.Modifiable = false;
+            Owner.MustBeUserOrGroupKey = true;
+        }
+
+        /// <summary>
+        /// A new task of the record parentKey (an entry, case or opportunity) and, for a company's
+        /// task about one of its contacts, that contact (secondaryKey).
+        /// </summary>
+        public Task(string parentKey, string secondaryKey) : this()
+        {
+            ParentKey.Value = parentKey;
+            ParentContactKey.Value = secondaryKey;
+        }
+
+        public void ResetKey(string key)
+        {
+            Key = key;
+        }
     }
 }

@@ -21,6 +21,17 @@ namespace Valraria.Data
         public TemplateDocument()
 
         {
+            RecordId.Modifiable = false;
+            DocumentBytes.Modifiable = false;
+            Description.MaximumCharacters = 255;
+        }
+
+        /// <summary>
+        /// Makes this object stand for the stored template of that key.
+        /// </summary>
+        public void ResetKey(string key)
+        {
+            Key = key;
         }
     }
 }

@@ -2,9 +2,32 @@ using System;
 
 namespace Valraria.Data
 {
+    /// <summary>
+    /// A user-defined field as an entry sees it: what the field is (from its setup) and, in Field,
+    /// its value on the entry. Field is an MxString (alphanumeric), MxDouble (numeric),
+    /// MxDateTime (date) or MxTable (table: the chosen items) once the library has filled it.
+    /// </summary>
     public class UdfDefinition
     {
-        public MxField Field = new MxField();
+        // DataType (and TypeId) of each kind of field.
+        public const int dtSTRING = 1;
+        public const int dtDOUBLE = 2;
+        public const int dtDATE = 3;
+        public const int dtTABLE = 4;
+        public const int DATATYPE_ALPHANUMERIC = dtSTRING;
+        public const int DATATYPE_NUMERIC = dtDOUBLE;
+        public const int DATATYPE_DATE = dtDATE;
+        public const int DATATYPE_TABLE = dtTABLE;
+        public const int UDF_ALPHANUMERIC = dtSTRING;
+        public const int UDF_NUMERIC = dtDOUBLE;
+        public const int UDF_DATE = dtDATE;
+        public const int UDF_TABLE = dtTABLE;
+
+        /// <summary>
+        /// The field with its value. A new definition's Field is a placeholder of no kind, which
+        /// takes no value (Modifiable false) until the library gives the definition its field.
+        /// </summary>
+        public MxField Field = new MxField { Modifiable = false };
         public int CodeId;
         public bool AnnuallyRecurringNoYear = false;
         public bool AnnuallyRecurringWithYear = false;

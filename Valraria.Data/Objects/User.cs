@@ -131,6 +131,15 @@ namespace Valraria.Data
             public MxBoolean AllowPrintingToHTML = new MxBoolean();
             public MxBoolean AllowPrintingToPreview = new MxBoolean();
             public MxBoolean AllowPrintingToCustomReport = new MxBoolean();
+
+            /// <summary>
+            /// The user's effective rights as a list: one right of each kind and code, granted
+            /// where the flag is set and denied where it is not.
+            /// </summary>
+            public RightList ToCompoundRightList()
+            {
+                return UsersRules.EffectiveList(UsersRules.FlagsOf(this));
+            }
         }
 
         public class CalendarClass : MxAbObject
@@ -263,6 +272,24 @@ namespace Valraria.Data
         public LoggingClass Logging = new LoggingClass();
         public DefaultColumnSetupsClass DefaultColumnSetups = new DefaultColumnSetupsClass();
 
-        public int UtcOffsetNullValue;
+        /// <summary>
+        /// The UTC offset of a user who has no time zone: ReadUtcOffset gives it, and callers then
+        /// use the server's offset.
+        /// </summary>
+        public const int UtcOffsetNullValue = -99;
+
+        /// <summary>
+        /// The user's time zone (region name), UTC offset in hours and whether daylight saving time
+        /// always applies; UtcOffsetNullValue while the user has no time zone.
+        /// </summary>
+        public string TimeZone;
+        public double UtcOffset = UtcOffsetNullValue;
+        public bool AlwaysUseDST;
+
+        /// <summary>
+        /// The special flag that hides the user from lists while the user is disabled (has no
+        /// login right).
+        /// </summary>
+        public bool Hidden;
     }
 }

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Valraria.Data
+{
+    // The factories, lists, stored helper objects and shared rules of customer-service cases,
+    // knowledge-base articles and news items.
+
+    public partial class AddressBookMaster
+    {
+        public CSCaseAccess CreateCSCaseAccess(string loginString)
+        {
+            return new CSCaseAccess(Session(loginString));
+        }
+
+        public ArticleAccess CreateArticleAccess(string loginString)
+        {
+            return new ArticleAccess(Session(loginString));
+        }
+
+        public NewsItemAccess CreateNewsItemAccess(string loginString)
+        {
+            return new NewsItemAccess(Session(loginString));
+        }
+    }
+
+    [Serializable] public class CSCaseList : MxList<CSCase> { }
+    [Serializable] public class ArticleList : MxList<Article> { }
+    [Serializable] public class NewsItemList : MxList<NewsItem> { }
+
+    /// <summary>
+    /// The solution note of a case (or of a user's default case entry), stored as its child.
+    /// </summary>
+    internal sealed class CSCaseSolutionNote : MxAbObject
+    {
+        public MxString Text = new MxString();
+
+        public CSCaseSolutionNote()
+        {
+        }
+    }
+
+    /// <summary>
+    /// The file of a knowledge-base article, stored as the article's child: its name and its bytes
+    /// in base64.
+    /// </summary>
+    internal sealed class ArticleContent : MxAbObject
+    {
+        public MxString FileName = new MxString();
+        public MxString Data = new MxString();
+
+        public ArticleContent()
+        {
+        }
+
+        internal byte[] Bytes
+        {
+            get { return string.IsNullOrEmpty(Data.Value) ? new byte[0] : Convert.FromBase64String(Data.Value); }
+            set { Data.Value = Convert.ToBase64String(value ?? new byte[0]); }
+        }
+    }
+
+    /// <summary>
+    /// What the service accesses share: who may do what, numbering, and saving only what a caller
+    /// may change.
+    /// </summary>
+    internal static class ServiceRules
+    {
+        internal static User LoggedInUser(MxAccess access)
+        {
+            return access.Store.Read<User>(access.Session.UserKey);
+        }
+
+        internal static bool IsAdministrator(MxAccess access)
+        {
+            User user = LoggedInUser(access);
+            return access.Session.Admin || (user != null && user.Rights.Administrator.Value);
+        }
+
+        /// <summary>
+        /// Administrators may do anything; other users need the right.
+        /// </summary>
+        internal static void RequireRight(MxAccess access, Func<User.RightsClass, MxBoolean> right, string what)
+        {
+            if (IsAdministrator(access))
+                return;
+            User user = LoggedInUser(access);
+            if (user == null || !right(user.Rights).Value)
+                throw new MxException("You are not allowed to " + what + ".", "The user '" + access.Session.UserId + "' lacks the right to " + what + ".");
+        }
+
+        internal static void RequireAdministrator(MxAccess access, string what)
+        {
+            if (!IsAdministrator(access))
+                throw new MxException("Only an administrator may " + what + ".", "The user '" + access.Session.UserId + "' is not an administrator.");
+        }
+
+        /// <summary>
+        /// The next number of a kind of record in this address book, counted from 1.
+        /// </summary>
+        internal static int NextNumber(MxStore store, string kind)
+        {
+            string name = "NextNumber." + kind;
+            int next;
+            if (!int.TryParse(store.GetInfo(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out next) || next < 1)
+                next = 1;
+            store.SetInfo(name, (next + 1).ToString(CultureInfo.InvariantCulture));
+            return next;
+        }
+
+        /// <summary>
+        /// Takes into stored the fields of incoming that callers may change and that the caller gave
+        /// a value (null text means "not sent"); the others keep their stored value.
+        /// </summary>
+        internal static void Merge(MxAbObject stored, MxAbObject incoming)
+        {
+            foreach (KeyValuePair<string, MxField> field in incoming.Fields())
+            {
+                if (!field.Value.Modifiable)
+                    continue;
+                string value = field.Value.StoredValue;
+                if (value != null)
+                    stored.SetValue(field.Key, value);
+            }
+        }
+
+        /// <summary>
+        /// Gives target the key and every value of source.
+        /// </summary>
+        internal static void CopyInto(MxAbObject target, MxAbObject source)
+        {
+            target.SetValues(source.GetValues());
+            target.Key = source.Key;
+        }
+
+        /// <summary>
+        /// MxException unless a non-empty date field holds a date.
+        /// </summary>
+        internal static void CheckDate(MxDateTime field, string what)
+        {
+            string text = field.StoredValue;
+            DateTime date;
+            bool dateOnly;
+            if (!string.IsNullOrEmpty(text) && text.Trim().Length > 0 && !SearchEvaluator.TryDate(text, out date, out dateOnly))
+                throw new MxException("Invalid date.", what + " '" + text + "' is not a date.");
+        }
+
+        internal static DateTime? DateOf(MxDateTime field)
+        {
+            DateTime date;
+            bool dateOnly;
+            return SearchEvaluator.TryDate(field.StoredValue, out date, out dateOnly) ? date : (DateTime?)null;
+        }
+
+        /// <summary>
+        /// The stored objects of type T exactly (not its subclasses) that the search string
+        /// matches, at most maxRecords of them when that is above 0.
+        /// </summary>
+        internal static List<T> Search<T>(MxAccess access, string searchString, int maxRecords, Func<IEnumerable<T>, IEnumerable<T>> order = null) where T : MxAbObject
+        {
+            SearchEvaluator search = SearchEvaluator.Parse(searchString);
+            SearchContext context = new SearchContext(access.Store);
+            IEnumerable<T> found = access.Store.ReadAll<T>().Where(o => o.GetType() == typeof(T) && search.Matches(o, context));
+            if (order != null)
+                found = order(found);
+            return (maxRecords > 0 ? found.Take(maxRecords) : found).ToList();
+        }
+
+        internal static string Now()
+        {
+            return DateTime.Now.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// An address-book setting that is on unless it was switched off.
+        /// </summary>
+        internal static bool GetFlag(MxStore store, string name)
+        {
+            return store.GetInfo(name) != "0";
+        }
+
+        internal static void SetFlag(MxStore store, string name, bool value)
+        {
+            store.SetInfo(name, value ? "1" : "0");
+        }
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Xunit;
+
+namespace WebService.Tests
+{
+    /// <summary>
+    /// Address book entries through the running service (issue 3). The service has no web method
+    /// that adds an entry (the portals add them through the data library), so the entries are
+    /// added by the service's own data library, on the service's data folder.
+    /// </summary>
+    [Collection("service")]
+    public class EntriesATests
+    {
+        static readonly XNamespace Ns = SoapClient.Ns;
+        readonly ServiceFixture service;
+        readonly SoapClient soap;
+        public EntriesATests(ServiceFixture service) { this.service = service; soap = service.Soap; }
+
+        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
+        static XElement Field(string name, object value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
+
+        string Login(out string book)
+        {
+            book = "Entries" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal("true", Result(soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", book), ("dbName", book.ToLowerInvariant()),
+                ("dbServer", "(local)"), ("dbCollation", ""), ("dbUser", ""), ("password", ""))));
+            Assert.Equal("true", Result(soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", book),
+                ("dbName", book.ToLowerInvariant()), ("dbServer", "(local)"), ("resetUser", "MASTER"), ("resetPwd", "secret"), ("isPartialReset", false))));
+            XElement login = soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "MASTER"), ("sPassword", "secret"), ("bAdminAuthentication", false));
+            Assert.Equal("true", Result(login));
+            return (string)login.Element(Ns + "ReturnValue");
+        }
+
+        /// <summary>
+        /// Adds a company and a contact under it with the service's data library; returns their keys.
+        /// </summary>
+        string[] AddCompanyWithContact(string book, string companyName, string lastName)
+        {
+            Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", service.DataFolder);
+            string root = Path.GetDirectoryName(new Uri(typeof(EntriesATests).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(root, "run")))
+                root = Path.GetDirectoryName(root);
+            Assembly data = Assembly.LoadFrom(Path.Combine(root, "WebService", "bin", "Valraria.Data.dll"));
+            object master = data.CreateInstance("Valraria.Data.AddressBookMaster");
+            string login = (string)Invoke(master, "Login", book, "MASTER", "secret", false);
+            object access = Invoke(master, "CreateAbEntryAccess", login);
+
+            object company = data.CreateInstance("Valraria.Data.Company");
+            SetValue(company, "CompanyName", companyName);
+            Invoke(access, "Insert", company);
+            object contact = data.CreateInstance("Valraria.Data.Contact");
+            SetValue(contact, "ParentKey", KeyOf(company));
+            SetValue(contact, "LastName", lastName);
+            Invoke(access, "Insert", contact);
+            return new[] { KeyOf(company), KeyOf(contact) };
+        }
+
+        static object Invoke(object target, string method, params object[] args) =>
+            target.GetType().GetMethods().First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
+        static void SetValue(object obj, string field, object value)
+        {
+            object mxField = obj.GetType().GetField(field).GetValue(obj);
+            mxField.GetType().GetField("Value").SetValue(mxField, value);
+        }
+        static string KeyOf(object obj) => (string)obj.GetType().GetField("Key").GetValue(obj);
+
+        [Fact]
+        public void A_company_and_its_contact_are_found_by_search_strings_changed_and_deleted()
+        {
+            string book, login = Login(out book);
+            string[] keys = AddCompanyWithContact(book, "Fjord Shipping", "Berg");
+
+            XElement companies = soap.Call("AbEntryAccessReadCompanyOnlyList", ("sLoginString", login),
+                ("sSearchString", "EQ(CompanyName,\"Fjord Shipping\")"), ("iMaxRecords", 10));
+            Assert.Equal("true", Result(companies));
+            Assert.Equal(keys[0], (string)companies.Element(Ns + "ReturnValue").Elements().Single().Element(Ns + "Key"));
+
+            string contactSearch = (string)soap.Call("AbEntryAccessComposeSearchStringForContactList", ("sLoginString", login), ("parentKey", keys[0])).Element(Ns + "ReturnValue");
+            XElement contact = soap.Call("AbEntryAccessReadContactOnlyList", ("sLoginString", login), ("sSearchString", contactSearch), ("iMaxRecords", 0))
+                .Element(Ns + "ReturnValue").Elements().Single();
+            Assert.Equal(keys[1], (string)contact.Element(Ns + "Key"));
+            Assert.Equal("Fjord Shipping", (string)contact.Element(Ns + "CompanyName").Element(Ns + "Value"));
+
+            // The company's address is added, and one of its fields changed.
+            XElement inserted = soap.Call("AddressAccessInsert", ("sLoginString", login),
+                ("pAddress", new object[] { Field("City", "Bergen"), Field("Country", "Norway") }), ("sParentKey", keys[0]));
+            Assert.Equal("true", Result(inserted));
+            string addressKey = (string)soap.Call("AbEntryAccessReadAddressList", ("sLoginString", login), ("sAbEntryKey", keys[0]))
+                .Element(Ns + "ReturnValue").Elements().Single().Element(Ns + "Key");
+            XElement updated = soap.Call("AddressAccessUpdate", ("sLoginString", login),
+                ("pAddress", new object[] { new XElement(Ns + "Key", addressKey), Field("City", "Oslo") }));
+            Assert.Equal("true", Result(updated));
+            Assert.Equal("Norway", (string)updated.Element(Ns + "pAddress").Element(Ns + "Country").Element(Ns + "Value"));
+            XElement address = soap.Call("AbEntryAccessReadAddressList", ("sLoginString", login), ("sAbEntryKey", keys[0])).Element(Ns + "ReturnValue").Elements().Single();
+            Assert.Equal("Oslo", (string)address.Element(Ns + "City").Element(Ns + "Value"));
+
+            Assert.Equal("true", Result(soap.Call("AbEntryAccessDelete", ("sLoginString", login), ("sKey", keys[0]))));
+            Assert.Empty(soap.Call("AbEntryAccessReadContactOnlyList", ("sLoginString", login), ("sSearchString", contactSearch), ("iMaxRecords", 0))
+                .Element(Ns + "ReturnValue").Elements());
+            XElement again = soap.Call("AbEntryAccessDelete", ("sLoginString", login), ("sKey", keys[0]));
+            Assert.Equal("false", Result(again));
+            Assert.NotNull(again.Element(Ns + "errMsg").Element(Ns + "Message"));
+        }
+
+        [Fact]
+        public void Startup_view_recent_entries_and_portal_password_are_kept_for_the_login()
+        {
+            string book, login = Login(out book);
+            string[] keys = AddCompanyWithContact(book, "Harbour Ltd", "Dahl");
+
+            Assert.Equal("false", (string)soap.Call("AbEntryAccessDefaultStartupViewExists", ("sLoginString", login)).Element(Ns + "ReturnValue"));
+            Assert.Equal("true", Result(soap.Call("AbEntryAccessSetDefaultStartupViewEmptyList", ("sLoginString", login))));
+            Assert.Equal("EMPTYLIST", (string)soap.Call("AbEntryAccessReadDefaultStartupViewOption", ("sLoginString", login)).Element(Ns + "ReturnValue"));
+            Assert.Equal("true", Result(soap.Call("AbEntryAccessAddToRecentEntryList", ("sLoginString", login), ("sKey", keys[1]))));
+            Assert.Equal("false", Result(soap.Call("AbEntryAccessAddToRecentEntryList", ("sLoginString", login), ("sKey", "1-999999"))));
+
+            Assert.Equal("true", Result(soap.Call("AbEntryAccessChangeExternalPassword", ("sLoginString", login), ("sAbEntryKey", keys[0]),
+                ("sOldPassword", ""), ("sNewPassword", "harbour"))));
+            Assert.Equal("false", Result(soap.Call("AbEntryAccessChangeExternalPassword", ("sLoginString", login), ("sAbEntryKey", keys[0]),
+                ("sOldPassword", ""), ("sNewPassword", "other"))));
+
+            XElement unknown = soap.Call("AbEntryAccessReadDefaultStartupView", ("sLoginString", "nobody@" + book.ToLowerInvariant()));
+            Assert.Equal("false", Result(unknown));
+        }
+    }
+}
