@@ -188,7 +188,7 @@ namespace Valraria.Data
             Store.Delete(key);
         }
 
-        private static string Now()
+        internal static string Now()
         {
             return DateTime.Now.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
         }

@@ -92,6 +92,29 @@ namespace Valraria.Data
             return null;
         }
 
+        /// <summary>
+        /// Takes the fields of incoming that callers may change (Modifiable) and that the caller
+        /// gave a value (null text means "not sent"); the others keep their value.
+        /// </summary>
+        internal void MergeFrom(MxAbObject incoming)
+        {
+            foreach (KeyValuePair<string, MxField> field in incoming.Fields())
+            {
+                string value = field.Value.StoredValue;
+                if (field.Value.Modifiable && value != null)
+                    SetValue(field.Key, value);
+            }
+        }
+
+        /// <summary>
+        /// Takes the key and every value of source, an object of the same kind.
+        /// </summary>
+        internal void CopyFrom(MxAbObject source)
+        {
+            SetValues(source.GetValues());
+            Key = source.Key;
+        }
+
         internal bool SetValue(string name, string value)
         {
             object owner = this;

@@ -72,6 +72,43 @@ namespace Valraria.Data
         }
 
         /// <summary>
+        /// The logged-in user; null for a portal login, whose key is an entry's.
+        /// </summary>
+        internal User ReadUser()
+        {
+            return Store.Read<User>(UserKey);
+        }
+
+        /// <summary>
+        /// Whether the login is an administrator's: logged in as one, or a user holding the right.
+        /// </summary>
+        internal bool IsAdministrator()
+        {
+            if (Admin)
+                return true;
+            User user = ReadUser();
+            return user != null && user.Rights.Administrator.Value;
+        }
+
+        /// <summary>
+        /// Throws MxException unless the login is an administrator's or its user has the right.
+        /// </summary>
+        internal void RequireRight(Func<User.RightsClass, MxBoolean> right, string what)
+        {
+            if (IsAdministrator())
+                return;
+            User user = ReadUser();
+            if (user == null || !right(user.Rights).Value)
+                throw new MxException("You are not allowed to " + what + ".", "The user '" + UserId + "' lacks the right to " + what + ".");
+        }
+
+        internal void RequireAdministrator(string what)
+        {
+            if (!IsAdministrator())
+                throw new MxException("Only an administrator may " + what + ".", "The user '" + UserId + "' is not an administrator.");
+        }
+
+        /// <summary>
         /// Ends the login: its string is no longer accepted.
         /// </summary>
         internal void Close()

@@ -90,6 +90,19 @@ namespace Valraria.Data
                 Execute(connection, schema);
         }
 
+        /// <summary>
+        /// The next number of a kind of record in this address book, counted from 1.
+        /// </summary>
+        internal int NextNumber(string kind)
+        {
+            string name = "NextNumber." + kind;
+            int next;
+            if (!int.TryParse(GetInfo(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out next) || next < 1)
+                next = 1;
+            SetInfo(name, (next + 1).ToString(CultureInfo.InvariantCulture));
+            return next;
+        }
+
         internal bool HasSchema()
         {
             if (!Exists)

@@ -66,10 +66,5 @@ namespace Valraria.Data
             Creator.Modifiable = false;
             IsGroup.Modifiable = false;
         }
-
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

@@ -26,13 +26,5 @@ namespace Valraria.Data
             Name.Mandatory = true;
             Owner.MustBeUserKey = true;
         }
-
-        /// <summary>
-        /// Gives the object the key of a stored article, so that an update or delete addresses it.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

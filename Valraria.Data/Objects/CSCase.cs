@@ -81,13 +81,5 @@ namespace Valraria.Data
             AssignedTo.MustBeUserKey = true;
             ResolvedBy.MustBeUserKey = true;
         }
-
-        /// <summary>
-        /// Gives the object the key of a stored case, so that an update or delete addresses it.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

@@ -51,13 +51,5 @@ namespace Valraria.Data
         {
             ParentKey = parentKey;
         }
-
-        /// <summary>
-        /// Makes this object stand for the stored document of that key.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

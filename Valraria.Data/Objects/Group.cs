@@ -12,13 +12,5 @@ namespace Valraria.Data
             InternalGroupId.Modifiable = false;
             Name.Mandatory = true;
         }
-
-        /// <summary>
-        /// Makes this object stand for the stored group of that key.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

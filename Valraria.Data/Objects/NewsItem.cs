@@ -15,13 +15,5 @@ namespace Valraria.Data
         {
             Headline.Mandatory = true;
         }
-
-        /// <summary>
-        /// Gives the object the key of a stored news item, so that an update or delete addresses it.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

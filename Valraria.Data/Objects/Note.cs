@@ -52,10 +52,5 @@ namespace Valraria.Data
         {
             get { return parentKey; }
         }
-
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

@@ -15,10 +15,5 @@ namespace Valraria.Data
         {
             Name.Mandatory = true;
         }
-
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

@@ -12,13 +12,5 @@ namespace Valraria.Data
 
         {
         }
-
-        /// <summary>
-        /// Makes this object stand for the stored right of that key.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

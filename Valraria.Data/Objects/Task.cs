@@ -48,10 +48,5 @@ namespace Valraria.Data
             ParentKey.Value = parentKey;
             ParentContactKey.Value = secondaryKey;
         }
-
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

@@ -25,13 +25,5 @@ namespace Valraria.Data
             DocumentBytes.Modifiable = false;
             Description.MaximumCharacters = 255;
         }
-
-        /// <summary>
-        /// Makes this object stand for the stored template of that key.
-        /// </summary>
-        public void ResetKey(string key)
-        {
-            Key = key;
-        }
     }
 }

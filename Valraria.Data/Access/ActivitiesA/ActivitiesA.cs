@@ -41,43 +41,6 @@ namespace Valraria.Data
     /// </summary>
     internal static class ActivityRules
     {
-        /// <summary>
-        /// The next record number of a kind of activity in this address book, counted from 1.
-        /// </summary>
-        internal static int NextRecordId(MxStore store, string kind)
-        {
-            string name = "NextRecordId." + kind;
-            int next;
-            if (!int.TryParse(store.GetInfo(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out next) || next < 1)
-                next = 1;
-            store.SetInfo(name, (next + 1).ToString(CultureInfo.InvariantCulture));
-            return next;
-        }
-
-        /// <summary>
-        /// Takes into stored the fields of incoming that the library lets callers change and that
-        /// the caller gave a value (null text means "not sent"); the others keep their stored value.
-        /// </summary>
-        internal static void Merge(MxAbObject stored, MxAbObject incoming)
-        {
-            foreach (KeyValuePair<string, MxField> field in incoming.Fields())
-            {
-                if (!field.Value.Modifiable)
-                    continue;
-                string value = field.Value.StoredValue;
-                if (value != null)
-                    stored.SetValue(field.Key, value);
-            }
-        }
-
-        /// <summary>
-        /// Gives target (of the same type) the key and every value of source.
-        /// </summary>
-        internal static void CopyInto(MxAbObject target, MxAbObject source)
-        {
-            target.SetValues(source.GetValues());
-            target.Key = source.Key;
-        }
 
         /// <summary>
         /// Whether the search matches the object when it is taken under any of the keys it answers
@@ -125,17 +88,6 @@ namespace Valraria.Data
         {
             ActionPlan plan;
             return isTemplated || ((plan = PlanOf(store, parentKey)) != null && plan.IsTemplate);
-        }
-
-        internal static User LoggedInUser(MxAccess access)
-        {
-            return access.Store.Read<User>(access.Session.UserKey);
-        }
-
-        internal static bool IsAdministrator(MxAccess access)
-        {
-            User user = LoggedInUser(access);
-            return access.Session.Admin || (user != null && user.Rights.Administrator.Value);
         }
 
         /// <summary>
@@ -217,9 +169,5 @@ namespace Valraria.Data
                 field.StoredValue = null;
         }
 
-        internal static string Now()
-        {
-            return DateTime.Now.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
-        }
     }
 }

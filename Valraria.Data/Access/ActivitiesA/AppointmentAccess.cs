@@ -118,7 +118,7 @@ namespace Valraria.Data
                 throw new MxException("No appointment was given.", "Insert needs an appointment.");
             Members members = Members.Of(appointment);
             List<Appointment> records = Book(appointment, members, null);
-            ActivityRules.CopyInto(appointment, records[0]);
+            appointment.CopyFrom(records[0]);
             Describe(appointment);
         }
 
@@ -136,7 +136,7 @@ namespace Valraria.Data
             RequireChangeable(stored);
             List<Appointment> affected = Affected(stored, forAllGroup, forAllRecurring);
             Dictionary<string, string> recurrence = RecurrenceOf(stored);
-            ActivityRules.Merge(stored, appointment);
+            stored.MergeFrom(appointment);
             stored.SetValues(recurrence);
             Normalize(stored);
             UpdateObject(stored);
@@ -160,7 +160,7 @@ namespace Valraria.Data
                 foreach (int recordId in records.Select(r => r.RecordId.Value).Distinct())
                     SyncUsers(recordId, users, stored.Key);
             }
-            ActivityRules.CopyInto(appointment, ReadObject<Appointment>(stored.Key));
+            appointment.CopyFrom(ReadObject<Appointment>(stored.Key));
             Describe(appointment);
         }
 
@@ -462,7 +462,7 @@ namespace Valraria.Data
             List<DateTime> starts = Occurrences(appt);
             DateTime first = ActivityRules.DateOf(appt.DateTime).Value;
             TimeSpan length = ActivityRules.DateOf(appt.EndDateTime).Value - first;
-            string recurringSet = starts.Count > 1 ? "R" + ActivityRules.NextRecordId(Store, "AppointmentRecurringSet").ToString(CultureInfo.InvariantCulture) : null;
+            string recurringSet = starts.Count > 1 ? "R" + Store.NextNumber("AppointmentRecurringSet").ToString(CultureInfo.InvariantCulture) : null;
             if (recurringSet != null)
             {
                 appt.IsRecurring.Value = 1;
@@ -474,7 +474,7 @@ namespace Valraria.Data
             List<Appointment> records = new List<Appointment>();
             foreach (DateTime start in starts)
             {
-                int recordId = ActivityRules.NextRecordId(Store, "Appointment");
+                int recordId = Store.NextNumber("Appointment");
                 foreach (User user in users)
                 {
                     Appointment record = Clone(appt);
@@ -891,7 +891,7 @@ namespace Valraria.Data
         private bool IsChangeable(Appointment appt)
         {
             return string.Equals(appt.OwnerId.Value, Session.UserId, StringComparison.OrdinalIgnoreCase)
-                || appt.Creator.Value == Session.UserKey || ActivityRules.IsAdministrator(this);
+                || appt.Creator.Value == Session.UserKey || Session.IsAdministrator();
         }
 
         private void RequireChangeable(Appointment appt)

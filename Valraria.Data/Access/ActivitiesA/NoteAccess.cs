@@ -47,10 +47,10 @@ namespace Valraria.Data
             if (string.IsNullOrEmpty(note.Owner.Value))
                 note.Owner.Value = Session.UserKey;
             if (string.IsNullOrEmpty(note.DateTime.StoredValue))
-                note.DateTime.StoredValue = ActivityRules.Now();
+                note.DateTime.StoredValue = MxAccess.Now();
             if (note.ReadAccess.Value == null)
                 note.ReadAccess.Value = "";
-            note.RecordId.Value = ActivityRules.NextRecordId(Store, "Note");
+            note.RecordId.Value = Store.NextNumber("Note");
             InsertObject(note, parentKey);
         }
 
@@ -66,11 +66,11 @@ namespace Valraria.Data
             Note stored = ReadObject<Note>(note.Key);
             if (stored.GetType() != note.GetType())
                 throw new MxException("The record is not of that kind.", "'" + note.Key + "' is a " + stored.GetType().Name + ", not a " + note.GetType().Name + ".");
-            ActivityRules.Merge(stored, note);
+            stored.MergeFrom(note);
             if (string.IsNullOrEmpty(stored.Text.Value) || stored.Text.Value.Trim().Length == 0)
                 throw new MxException("A note needs text.", "The note's Text is empty.");
             UpdateObject(stored);
-            ActivityRules.CopyInto(note, stored);
+            note.CopyFrom(stored);
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace Valraria.Data
             if (note == null)
                 throw new MxException("No default note was given.", "The default note is missing.");
             User user = ActivityRules.RequireUser(Store, string.IsNullOrEmpty(userKey) ? Session.UserKey : userKey);
-            if (user.Key != Session.UserKey && !ActivityRules.IsAdministrator(this))
+            if (user.Key != Session.UserKey && !Session.IsAdministrator())
                 throw new MxException("You may not set another user's default note.", "Only administrators set the default notes of other users.");
             if (string.IsNullOrEmpty(note.Owner.Value))
                 note.Owner.Value = user.Key;
@@ -208,14 +208,14 @@ namespace Valraria.Data
             if (stored == null)
             {
                 note.Key = null;
-                note.RecordId.Value = ActivityRules.NextRecordId(Store, "Note");
+                note.RecordId.Value = Store.NextNumber("Note");
                 InsertObject(note, user.Key);
                 Store.Link(kind, user.Key, note.Key);
                 return;
             }
-            ActivityRules.Merge(stored, note);
+            stored.MergeFrom(note);
             UpdateObject(stored);
-            ActivityRules.CopyInto(note, stored);
+            note.CopyFrom(stored);
         }
 
         private DefaultNote StoredDefaultNote(string kind, string userKey)
@@ -239,7 +239,7 @@ namespace Valraria.Data
         /// </summary>
         private IEnumerable<Note> VisibleNotes()
         {
-            bool admin = ActivityRules.IsAdministrator(this);
+            bool admin = Session.IsAdministrator();
             HashSet<string> groups = admin ? null : ActivityRules.GroupsOfLoggedInUser(this);
             string me = Session.UserKey;
             return Store.ReadAll<Note>().Where(n => n.GetType() == typeof(Note)
@@ -249,7 +249,7 @@ namespace Valraria.Data
 
         private bool HasRight(Func<User, bool> right)
         {
-            User user = ActivityRules.LoggedInUser(this);
+            User user = Session.ReadUser();
             return user != null && right(user);
         }
 
@@ -258,7 +258,7 @@ namespace Valraria.Data
         /// </summary>
         private void RequireRight(bool hasRight, string what)
         {
-            if (!hasRight && !ActivityRules.IsAdministrator(this))
+            if (!hasRight && !Session.IsAdministrator())
                 throw new MxException("You are not allowed to " + what + " notes.", "The user '" + Session.UserId + "' lacks the right to " + what + " notes.");
         }
 

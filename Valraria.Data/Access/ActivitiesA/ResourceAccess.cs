@@ -46,10 +46,10 @@ namespace Valraria.Data
             RequireAdministrator("change");
             if (resource.Type != 0 && resource.Type != stored.Type)
                 throw new MxException("A resource can't become a location or a location a resource.", "'" + stored.Key + "' is of type " + stored.Type + ".");
-            ActivityRules.Merge(stored, resource);
+            stored.MergeFrom(resource);
             Check(stored, stored.Key);
             UpdateObject(stored);
-            ActivityRules.CopyInto(resource, stored);
+            resource.CopyFrom(stored);
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace Valraria.Data
             Resource stored = ReadStored(resource);
             RequireAdministrator("remove");
             Store.Delete(stored.Key);
-            ActivityRules.CopyInto(resource, stored);
+            resource.CopyFrom(stored);
         }
 
         public Resource GetResource(string resKey)
@@ -127,7 +127,7 @@ namespace Valraria.Data
 
         private void RequireAdministrator(string what)
         {
-            if (!ActivityRules.IsAdministrator(this))
+            if (!Session.IsAdministrator())
                 throw new MxException("Only administrators " + what + " resources and locations.", "The user '" + Session.UserId + "' is not an administrator.");
         }
     }

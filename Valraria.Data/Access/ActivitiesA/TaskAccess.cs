@@ -29,7 +29,7 @@ namespace Valraria.Data
             {
                 if (!carryForward.HasValue)
                 {
-                    User user = ActivityRules.LoggedInUser(this);
+                    User user = Session.ReadUser();
                     carryForward = user != null && user.Calendar.ForwardUnfinished.Value == 1;
                 }
                 return carryForward.Value;
@@ -61,12 +61,12 @@ namespace Valraria.Data
             if (string.IsNullOrEmpty(task.Owner.Value))
                 task.Owner.Value = Session.UserKey;
             if (string.IsNullOrEmpty(task.DateTime.StoredValue))
-                task.DateTime.StoredValue = ActivityRules.Now();
+                task.DateTime.StoredValue = MxAccess.Now();
             Check(task);
             foreach (string key in new string[] { task.ParentKey.Value, task.ParentContactKey.Value })
                 if (!string.IsNullOrEmpty(key) && ActivityRules.Find(Store, key) == null)
                     throw new MxException("The record of the task was not found.", "No record has the key '" + key + "'.");
-            task.RecordId.Value = ActivityRules.NextRecordId(Store, "Task");
+            task.RecordId.Value = Store.NextNumber("Task");
             task.IsScheduledActionPlanTask = false;
             InsertObject(task, string.IsNullOrEmpty(task.ParentKey.Value) ? null : task.ParentKey.Value);
             Describe(task, Store.ParentOf(task.Key));
@@ -79,7 +79,7 @@ namespace Valraria.Data
         public void Update(Task task)
         {
             Task stored = ReadForChange(task);
-            ActivityRules.Merge(stored, task);
+            stored.MergeFrom(task);
             Save(stored, task);
         }
 
@@ -90,7 +90,7 @@ namespace Valraria.Data
         {
             User user = ActivityRules.RequireUser(Store, sUserKey);
             Task stored = ReadForChange(task);
-            ActivityRules.Merge(stored, task);
+            stored.MergeFrom(task);
             stored.Owner.Value = user.Key;
             Save(stored, task);
         }
@@ -166,7 +166,7 @@ namespace Valraria.Data
                 if (!match && carry && task.Completed.Value == 0 && date.HasValue && date.Value.Date < today)
                 {
                     Task forward = new Task();
-                    ActivityRules.CopyInto(forward, task);
+                    forward.CopyFrom(task);
                     forward.DateTime.SetValue(today + date.Value.TimeOfDay);
                     match = ActivityRules.Matches(search, context, forward, keys);
                 }
@@ -203,7 +203,7 @@ namespace Valraria.Data
             Check(stored);
             UpdateObject(stored);
             Describe(stored, Store.ParentOf(stored.Key));
-            ActivityRules.CopyInto(task, stored);
+            task.CopyFrom(stored);
             task.IsModifiable = stored.IsModifiable;
             task.IsScheduledActionPlanTask = stored.IsScheduledActionPlanTask;
         }
@@ -240,7 +240,7 @@ namespace Valraria.Data
         private bool IsChangeable(Task task)
         {
             string me = Session.UserKey;
-            return task.Owner.Value == me || task.Creator.Value == me || ActivityRules.IsAdministrator(this)
+            return task.Owner.Value == me || task.Creator.Value == me || Session.IsAdministrator()
                 || ActivityRules.GroupsOfLoggedInUser(this).Contains(task.Owner.Value ?? "");
         }
 

@@ -279,7 +279,7 @@ namespace Valraria.Data
             if (pDefaultEntry == null)
                 throw new MxException("No default entry to save.", "SetDefaultEntry was given nothing.");
             CheckUser(sUserKey);
-            if (!EntriesARules.Same(sUserKey, Session.UserKey) && !EntriesARules.IsAdministrator(Session))
+            if (!EntriesARules.Same(sUserKey, Session.UserKey) && !Session.IsAdministrator())
                 throw new MxException("You can only set your own default entry.", "User '" + Session.UserId + "' may not set the default entry of '" + sUserKey + "'.");
             DefaultEntry stored = Store.ReadChildren<DefaultEntry>(sUserKey).FirstOrDefault();
             if (stored == null)

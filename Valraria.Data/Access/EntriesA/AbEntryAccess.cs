@@ -108,7 +108,7 @@ namespace Valraria.Data
         /// </summary>
         public bool IsAddingDuplicatesAllowedForLoggedInUser()
         {
-            return EntriesARules.IsAdministrator(Session) || Store.GetInfo("AllowDuplicateEntries") != "0";
+            return Session.IsAdministrator() || Store.GetInfo("AllowDuplicateEntries") != "0";
         }
 
         /// <summary>

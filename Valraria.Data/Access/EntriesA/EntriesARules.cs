@@ -51,17 +51,6 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Whether the session's user is an administrator: logged in as one, or holding the right.
-        /// </summary>
-        internal static bool IsAdministrator(MxSession session)
-        {
-            if (session.Admin)
-                return true;
-            User user = session.Store.Read<User>(session.UserKey);
-            return user != null && user.Rights.Administrator.Value;
-        }
-
-        /// <summary>
         /// The user itself and the groups it belongs to.
         /// </summary>
         private static HashSet<string> Identities(MxSession session)
@@ -97,7 +86,7 @@ namespace Valraria.Data
         /// </summary>
         internal static Func<AbEntry, bool, bool> Viewer(MxSession session)
         {
-            if (IsAdministrator(session))
+            if (session.IsAdministrator())
                 return (entry, fullAccess) => true;
             HashSet<string> me = Identities(session);
             return (entry, fullAccess) => string.IsNullOrEmpty(entry.Owner.Value) || me.Contains(entry.Owner.Value)

@@ -20,7 +20,7 @@ namespace Valraria.Data
         /// </summary>
         public void Insert(Campaign campaign)
         {
-            SalesRules.RequireRight(Session, r => r.CampaignInsert, "add campaigns");
+            Session.RequireRight(r => r.CampaignInsert, "add campaigns");
             if (string.IsNullOrEmpty(campaign.Owner.Value))
                 campaign.Owner.Value = Session.UserKey;
             if (string.IsNullOrEmpty(campaign.CampaignId.Value))
@@ -32,7 +32,7 @@ namespace Valraria.Data
                 campaign.CampaignId.Value = (last + 1).ToString(CultureInfo.InvariantCulture);
             }
             Check(campaign);
-            campaign.LastUpdateDate.Value = SalesRules.Now();
+            campaign.LastUpdateDate.Value = MxAccess.Now();
             InsertObject(campaign);
         }
 
@@ -41,12 +41,12 @@ namespace Valraria.Data
         /// </summary>
         public void Update(Campaign campaign)
         {
-            SalesRules.RequireRight(Session, r => r.CampaignModify, "change campaigns");
+            Session.RequireRight(r => r.CampaignModify, "change campaigns");
             Campaign stored = SalesRules.Merge(Store, campaign, "campaign");
             Check(stored);
-            stored.LastUpdateDate.Value = SalesRules.Now();
+            stored.LastUpdateDate.Value = MxAccess.Now();
             UpdateObject(stored);
-            SalesRules.CopyValues(stored, campaign);
+            campaign.CopyFrom(stored);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            SalesRules.RequireRight(Session, r => r.CampaignDelete, "delete campaigns");
+            Session.RequireRight(r => r.CampaignDelete, "delete campaigns");
             DeleteObject<Campaign>(sKey);
         }
 
@@ -132,7 +132,7 @@ namespace Valraria.Data
         /// </summary>
         public void Insert(CampaignAccount campaignAccount)
         {
-            SalesRules.RequireRight(Session, r => r.CampaignModify, "change campaigns");
+            Session.RequireRight(r => r.CampaignModify, "change campaigns");
             Campaign campaign = string.IsNullOrEmpty(campaignAccount.ParentKey) ? null : Store.Read<Campaign>(campaignAccount.ParentKey);
             if (campaign == null)
                 throw new MxException("The campaign of the account was not found.", "A campaign account needs the key of its campaign, not '" + campaignAccount.ParentKey + "'.");
@@ -160,7 +160,7 @@ namespace Valraria.Data
         /// </summary>
         public void Update(CampaignAccount campaignAccount)
         {
-            SalesRules.RequireRight(Session, r => r.CampaignModify, "change campaigns");
+            Session.RequireRight(r => r.CampaignModify, "change campaigns");
             string parent = Store.ParentOf(campaignAccount.Key ?? "");
             CampaignAccount stored = SalesRules.Merge(Store, campaignAccount, "campaign account");
             CampaignAccount original = Store.Read<CampaignAccount>(stored.Key);
@@ -168,12 +168,12 @@ namespace Valraria.Data
             stored.ClientKey = original.ClientKey;
             Check(stored);
             UpdateObject(stored);
-            SalesRules.CopyValues(stored, campaignAccount);
+            campaignAccount.CopyFrom(stored);
         }
 
         public void Delete(string sKey)
         {
-            SalesRules.RequireRight(Session, r => r.CampaignModify, "change campaigns");
+            Session.RequireRight(r => r.CampaignModify, "change campaigns");
             CampaignAccount account = ReadObject<CampaignAccount>(sKey);
             string campaignKey = Store.ParentOf(account.Key);
             Store.Delete(account.Key);

@@ -30,7 +30,7 @@ namespace Valraria.Data
         /// </summary>
         public void Insert(Opportunity opportunity)
         {
-            SalesRules.RequireRight(Session, r => r.OpportunityInsert, "add opportunities");
+            Session.RequireRight(r => r.OpportunityInsert, "add opportunities");
             Complete(opportunity);
             if (string.IsNullOrEmpty(opportunity.OpportunityId.Value))
             {
@@ -49,12 +49,12 @@ namespace Valraria.Data
         /// </summary>
         public void Update(Opportunity opportunity)
         {
-            SalesRules.RequireRight(Session, r => r.OpportunityModify, "change opportunities");
+            Session.RequireRight(r => r.OpportunityModify, "change opportunities");
             Opportunity stored = SalesRules.Merge(Store, opportunity, "opportunity");
             stored.ParentKey = Store.ParentOf(stored.Key);
             Complete(stored);
             UpdateObject(stored);
-            SalesRules.CopyValues(stored, opportunity);
+            opportunity.CopyFrom(stored);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            SalesRules.RequireRight(Session, r => r.OpportunityDelete, "delete opportunities");
+            Session.RequireRight(r => r.OpportunityDelete, "delete opportunities");
             ReadOpportunity(sKey);
             Store.Delete(sKey);
         }
@@ -208,7 +208,7 @@ namespace Valraria.Data
                 opportunity.ReasonName.Value = reason.Name.Value;
             }
             if (status >= FirstCompletedStatus && string.IsNullOrEmpty(opportunity.CloseDate.Value))
-                opportunity.CloseDate.Value = SalesRules.Now();
+                opportunity.CloseDate.Value = MxAccess.Now();
 
             opportunity.TeamName.Value = "";
             if (!string.IsNullOrEmpty(opportunity.Team.Value))
@@ -313,7 +313,7 @@ namespace Valraria.Data
 
         private void AddRelation(string kind, string opportunityKey, string entryKey, bool replace, string description)
         {
-            SalesRules.RequireRight(Session, r => r.OpportunityModify, "change opportunities");
+            Session.RequireRight(r => r.OpportunityModify, "change opportunities");
             Opportunity opportunity = ReadOpportunity(opportunityKey);
             AbEntry entry = SalesRules.RequireEntry(Store, entryKey, kind.ToLowerInvariant());
             if (kind == CompetitorLink && entry.Key == Store.ParentOf(opportunity.Key))
@@ -327,7 +327,7 @@ namespace Valraria.Data
 
         private void DeleteRelation(string kind, string opportunityKey, string entryKey)
         {
-            SalesRules.RequireRight(Session, r => r.OpportunityModify, "change opportunities");
+            Session.RequireRight(r => r.OpportunityModify, "change opportunities");
             ReadOpportunity(opportunityKey);
             if (!Store.Linked(kind, opportunityKey, null).Contains(entryKey))
                 throw new MxException("The " + kind.ToLowerInvariant() + " is not linked to the opportunity.", "'" + entryKey + "' is no " + kind.ToLowerInvariant() + " of '" + opportunityKey + "'.");
@@ -366,7 +366,7 @@ namespace Valraria.Data
         /// </summary>
         public void InsertOpportunityStage(OpportunityStage stage)
         {
-            SalesRules.RequireAdministrator(Session, "change the opportunity stages");
+            Session.RequireAdministrator("change the opportunity stages");
             List<OpportunityStage> others = Store.ReadAll<OpportunityStage>();
             if (stage.Order.Value <= 0)
                 stage.Order.Value = others.Count == 0 ? 1 : others.Max(s => s.Order.Value) + 1;
@@ -381,7 +381,7 @@ namespace Valraria.Data
         /// </summary>
         public void UpdateOpportunityStage(OpportunityStage stage)
         {
-            SalesRules.RequireAdministrator(Session, "change the opportunity stages");
+            Session.RequireAdministrator("change the opportunity stages");
             OpportunityStage stored = ReadObject<OpportunityStage>(stage.Key);
             if (stored.IsSystemStage.Value && (stored.From.Value != stage.From.Value || stored.To.Value != stage.To.Value || !SalesRules.Same(stored.Name.Value, stage.Name.Value ?? stored.Name.Value)))
                 throw new MxException("A system stage can't be changed.", "The stage '" + stored.Name.Value + "' is a system stage.");
@@ -399,12 +399,12 @@ namespace Valraria.Data
         /// </summary>
         public void DeleteOpportunityStage(OpportunityStage stage)
         {
-            SalesRules.RequireAdministrator(Session, "change the opportunity stages");
+            Session.RequireAdministrator("change the opportunity stages");
             OpportunityStage stored = ReadObject<OpportunityStage>(stage.Key);
             if (stored.IsSystemStage.Value)
                 throw new MxException("A system stage can't be deleted.", "The stage '" + stored.Name.Value + "' is a system stage.");
             Store.Delete(stored.Key);
-            SalesRules.CopyValues(stored, stage);
+            stage.CopyFrom(stored);
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace Valraria.Data
         /// </summary>
         public void InsertOpportunityCompletionReason(OpportunityCompletionReason reason)
         {
-            SalesRules.RequireAdministrator(Session, "change the completion reasons");
+            Session.RequireAdministrator("change the completion reasons");
             if (string.IsNullOrWhiteSpace(reason.Name.Value))
                 throw new MxException("The reason name is required.", "A completion reason needs a name.");
             if (reason.StatusId.Value < FirstCompletedStatus || reason.StatusId.Value > LastStatus)
@@ -501,12 +501,12 @@ namespace Valraria.Data
         /// </summary>
         public void DeleteOpportunityCompletionReason(OpportunityCompletionReason reason)
         {
-            SalesRules.RequireAdministrator(Session, "change the completion reasons");
+            Session.RequireAdministrator("change the completion reasons");
             OpportunityCompletionReason stored = ReadObject<OpportunityCompletionReason>(reason.Key);
             if (IsCompletionReasonActive(stored.Key))
                 throw new MxException("The reason is in use.", "Opportunities give the reason '" + stored.Name.Value + "'.");
             Store.Delete(stored.Key);
-            SalesRules.CopyValues(stored, reason);
+            reason.CopyFrom(stored);
         }
 
         /// <summary>

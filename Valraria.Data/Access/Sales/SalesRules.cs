@@ -68,37 +68,6 @@ namespace Valraria.Data
     /// </summary>
     internal static class SalesRules
     {
-        /// <summary>
-        /// An administrator login, or a user with the administrator right.
-        /// </summary>
-        internal static bool IsAdministrator(MxSession session)
-        {
-            if (session.Admin)
-                return true;
-            User user = session.Store.Read<User>(session.UserKey);
-            return user != null && user.Rights.Administrator.Value;
-        }
-
-        /// <summary>
-        /// Throws MxException unless the logged-in user is an administrator or has the right.
-        /// </summary>
-        internal static void RequireRight(MxSession session, Func<User.RightsClass, MxBoolean> right, string what)
-        {
-            if (IsAdministrator(session))
-                return;
-            User user = session.Store.Read<User>(session.UserKey);
-            if (user == null || !right(user.Rights).Value)
-                throw new MxException("You are not allowed to " + what + ".", "The user '" + session.UserId + "' lacks the right to " + what + ".");
-        }
-
-        /// <summary>
-        /// Throws MxException unless the logged-in user is an administrator.
-        /// </summary>
-        internal static void RequireAdministrator(MxSession session, string what)
-        {
-            if (!IsAdministrator(session))
-                throw new MxException("Only an administrator may " + what + ".", "The user '" + session.UserId + "' is not an administrator.");
-        }
 
         internal static User RequireUser(MxStore store, string userKey)
         {
@@ -161,20 +130,6 @@ namespace Valraria.Data
             return stored;
         }
 
-        /// <summary>
-        /// Copies every stored value of one object into another of the same kind.
-        /// </summary>
-        internal static void CopyValues(MxAbObject from, MxAbObject to)
-        {
-            to.SetValues(from.GetValues());
-            to.Key = from.Key;
-        }
-
-        internal static string Now()
-        {
-            return DateTime.Now.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
-        }
-
         internal static bool Same(string a, string b)
         {
             return string.Equals(a ?? "", b ?? "", StringComparison.OrdinalIgnoreCase);
@@ -187,7 +142,7 @@ namespace Valraria.Data
         internal static NoteList NotesOf(MxSession session, string parentKey)
         {
             NoteList notes = new NoteList();
-            bool admin = IsAdministrator(session);
+            bool admin = session.IsAdministrator();
             HashSet<string> groups = new HashSet<string>(session.Store.Linked(MxAccess.GroupMemberLink, null, session.UserKey));
             foreach (Note note in session.Store.ReadChildren<Note>(parentKey))
                 if (note.GetType() == typeof(Note) && (admin || string.IsNullOrEmpty(note.ReadAccess.Value) || note.ReadAccess.Value == session.UserKey
@@ -203,7 +158,7 @@ namespace Valraria.Data
         internal static DocumentList DocumentsOf(MxSession session, string parentKey)
         {
             DocumentList documents = new DocumentList();
-            bool admin = IsAdministrator(session);
+            bool admin = session.IsAdministrator();
             foreach (Document document in session.Store.ReadChildren<Document>(parentKey))
                 if (admin || string.IsNullOrEmpty(document.Owner.Value) || document.Owner.Value == session.UserKey || document.Creator.Value == session.UserKey)
                     documents.Add(document);
@@ -241,7 +196,7 @@ namespace Valraria.Data
         /// </summary>
         internal static OptionList KeyFieldListOptions(MxSession session)
         {
-            bool admin = IsAdministrator(session);
+            bool admin = session.IsAdministrator();
             HashSet<string> groups = new HashSet<string>(session.Store.Linked(MxAccess.GroupMemberLink, null, session.UserKey));
             OptionList options = new OptionList();
             foreach (KeyFieldDefinitionList list in session.Store.ReadAll<KeyFieldDefinitionList>()

@@ -35,7 +35,7 @@ namespace Valraria.Data
         /// </summary>
         public void Insert(Team team)
         {
-            SalesRules.RequireAdministrator(Session, "change teams");
+            Session.RequireAdministrator("change teams");
             Check(team);
             Store.Insert(team);
             team.TeamId = SalesRules.NumberOf(team.Key);
@@ -47,14 +47,14 @@ namespace Valraria.Data
         /// </summary>
         public void Update(Team team)
         {
-            SalesRules.RequireAdministrator(Session, "change teams");
+            Session.RequireAdministrator("change teams");
             Team stored = ReadObject<Team>(team.Key);
             if (team.Name.Value != null)
                 stored.Name.Value = team.Name.Value;
             stored.Type = team.Type;
             Check(stored);
             Store.Update(stored);
-            SalesRules.CopyValues(stored, team);
+            team.CopyFrom(stored);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string teamKey)
         {
-            SalesRules.RequireAdministrator(Session, "change teams");
+            Session.RequireAdministrator("change teams");
             DeleteObject<Team>(teamKey);
         }
 
@@ -154,7 +154,7 @@ namespace Valraria.Data
         public void AddTeamMember(TeamMember member)
         {
             TeamMember added = AddTeamMember(member.Team, member.User, member.UserName, member.MemberRole, member.MemberRight);
-            SalesRules.CopyValues(added, member);
+            member.CopyFrom(added);
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace Valraria.Data
             if (stored.MemberRole == TeamMemberRoles.Leader)
                 DemoteLeaders(teamKey, stored.Key);
             Store.Update(stored);
-            SalesRules.CopyValues(stored, teamMember);
+            teamMember.CopyFrom(stored);
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace Valraria.Data
         private void RequireTeamChange(string teamKey)
         {
             ReadObject<Team>(teamKey);
-            if (SalesRules.IsAdministrator(Session))
+            if (Session.IsAdministrator())
                 return;
             if (!Members(teamKey).Any(m => m.User == Session.UserKey && m.MemberRole == TeamMemberRoles.Leader))
                 throw new MxException("Only an administrator or the team's leader may change its members.", "The user '" + Session.UserId + "' does not lead '" + teamKey + "'.");

@@ -25,7 +25,7 @@ namespace Valraria.Data
         /// </summary>
         public void Insert(Territory territory)
         {
-            SalesRules.RequireAdministrator(Session, "change territories");
+            Session.RequireAdministrator("change territories");
             List<Territory> all = Ordered();
             territory.AlternateSortValue.Value = Position(all.Count == 0 ? 1 : Number(all[all.Count - 1]) + 1);
             territory.LastApplyDate.Value = null;
@@ -39,7 +39,7 @@ namespace Valraria.Data
         /// </summary>
         public void Update(Territory territory)
         {
-            SalesRules.RequireAdministrator(Session, "change territories");
+            Session.RequireAdministrator("change territories");
             Territory original = ReadObject<Territory>(territory.Key);
             Territory stored = SalesRules.Merge(Store, territory, "territory");
             stored.AlternateSortValue.Value = original.AlternateSortValue.Value;
@@ -48,7 +48,7 @@ namespace Valraria.Data
             stored.CreationDate.Value = original.CreationDate.Value;
             Check(stored, Ordered());
             UpdateObject(stored);
-            SalesRules.CopyValues(stored, territory);
+            territory.CopyFrom(stored);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            SalesRules.RequireAdministrator(Session, "change territories");
+            Session.RequireAdministrator("change territories");
             ReadObject<Territory>(sKey);
             foreach (AbEntry entry in Entries().Where(e => e.GetFieldValue("Territory") == sKey))
             {
@@ -104,7 +104,7 @@ namespace Valraria.Data
 
         public void SetDescription(string territoryKey, string description)
         {
-            SalesRules.RequireAdministrator(Session, "change territories");
+            Session.RequireAdministrator("change territories");
             TerritoryRule rule = Rule(territoryKey);
             rule.Description.Value = description ?? "";
             SaveRule(territoryKey, rule);
@@ -123,7 +123,7 @@ namespace Valraria.Data
         /// </summary>
         public void SaveSearchStringForTerritory(string territoryKey, string searchString)
         {
-            SalesRules.RequireAdministrator(Session, "change territories");
+            Session.RequireAdministrator("change territories");
             SearchEvaluator.Parse(searchString);
             TerritoryRule rule = Rule(territoryKey);
             rule.SearchString.Value = searchString ?? "";
@@ -139,7 +139,7 @@ namespace Valraria.Data
         /// </summary>
         public void AlignAbEntryList(string sSearchString, bool bOverwriteSetByManager, bool bResetOnly)
         {
-            SalesRules.RequireAdministrator(Session, "align entries to territories");
+            Session.RequireAdministrator("align entries to territories");
             SearchEvaluator search = SearchEvaluator.Parse(sSearchString);
             SearchContext context = new SearchContext(Store);
             List<Territory> territories = Ordered();
@@ -182,7 +182,7 @@ namespace Valraria.Data
             }
             foreach (Territory territory in applied)
             {
-                territory.LastApplyDate.Value = SalesRules.Now();
+                territory.LastApplyDate.Value = MxAccess.Now();
                 Store.Update(territory);
             }
             Store.SetInfo(AlignStatsInfo, string.Join(",", new[] { retrieved, aligned, unassigned, skipped, failed }.Select(n => n.ToString(CultureInfo.InvariantCulture))));
@@ -204,7 +204,7 @@ namespace Valraria.Data
 
         private void Move(string key, int step)
         {
-            SalesRules.RequireAdministrator(Session, "change territories");
+            Session.RequireAdministrator("change territories");
             ReadObject<Territory>(key);
             List<Territory> all = Ordered();
             int at = all.FindIndex(t => t.Key == key);

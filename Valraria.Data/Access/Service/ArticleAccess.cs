@@ -32,7 +32,7 @@ namespace Valraria.Data
         {
             if (oArticle == null)
                 throw new MxException("No article was given.", "Insert needs an article.");
-            ServiceRules.RequireRight(this, r => r.KnowledgeBaseInsert, "add knowledge-base articles");
+            Session.RequireRight(r => r.KnowledgeBaseInsert, "add knowledge-base articles");
             bool hasFile = !string.IsNullOrEmpty(sFilename) || (pArray != null && pArray.Length > 0);
             if (hasFile)
             {
@@ -45,7 +45,7 @@ namespace Valraria.Data
                 oArticle.Extension.Value = TextExtension;
             if (string.IsNullOrEmpty(oArticle.Owner.Value))
                 oArticle.Owner.Value = Session.UserKey;
-            int number = ServiceRules.NextNumber(Store, "Article");
+            int number = Store.NextNumber("Article");
             if (string.IsNullOrEmpty(oArticle.ArticleNumber.Value))
                 oArticle.ArticleNumber.Value = NextFreeArticleNumber(number);
             Check(oArticle, null);
@@ -63,12 +63,12 @@ namespace Valraria.Data
         {
             if (oArticle == null || string.IsNullOrEmpty(oArticle.Key))
                 throw new MxException("The article to save has no key.", "Update needs the key of a stored article.");
-            ServiceRules.RequireRight(this, r => r.KnowledgeBaseModify, "change knowledge-base articles");
+            Session.RequireRight(r => r.KnowledgeBaseModify, "change knowledge-base articles");
             Article stored = ReadObject<Article>(oArticle.Key);
-            ServiceRules.Merge(stored, oArticle);
+            stored.MergeFrom(oArticle);
             Check(stored, stored.Key);
             UpdateObject(stored);
-            ServiceRules.CopyInto(oArticle, stored);
+            oArticle.CopyFrom(stored);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Valraria.Data
         /// </summary>
         public void SetData(string sKey, string sFilename, byte[] pArray)
         {
-            ServiceRules.RequireRight(this, r => r.KnowledgeBaseModify, "change knowledge-base articles");
+            Session.RequireRight(r => r.KnowledgeBaseModify, "change knowledge-base articles");
             Article article = ReadObject<Article>(sKey);
             string fileName = FileNameOf(sFilename);
             SaveContent(article.Key, fileName, pArray);
@@ -90,7 +90,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            ServiceRules.RequireRight(this, r => r.KnowledgeBaseDelete, "delete knowledge-base articles");
+            Session.RequireRight(r => r.KnowledgeBaseDelete, "delete knowledge-base articles");
             DeleteObject<Article>(sKey);
         }
 
@@ -105,7 +105,7 @@ namespace Valraria.Data
         /// </summary>
         public ArticleList ReadList(string sSearchString, int iMaxRecords)
         {
-            ServiceRules.RequireRight(this, r => r.KnowledgeBaseRead, "read knowledge-base articles");
+            Session.RequireRight(r => r.KnowledgeBaseRead, "read knowledge-base articles");
             ArticleList list = new ArticleList();
             list.AddRange(ServiceRules.Search<Article>(this, sSearchString, iMaxRecords));
             return list;
@@ -118,7 +118,7 @@ namespace Valraria.Data
         /// </summary>
         public string Download(string sKey, string sPath)
         {
-            ServiceRules.RequireRight(this, r => r.KnowledgeBaseRead, "read knowledge-base articles");
+            Session.RequireRight(r => r.KnowledgeBaseRead, "read knowledge-base articles");
             Article article = ReadObject<Article>(sKey);
             if (string.IsNullOrEmpty(sPath) || !Directory.Exists(sPath))
                 throw new MxException("The folder to download to was not found.", "'" + sPath + "' is not a folder.");

@@ -61,7 +61,7 @@ namespace Valraria.Data
                 throw new MxException("No case was given.", "Insert needs a case.");
             if (oCase is DefaultCSCaseEntry)
                 throw new MxException("A default case entry is not a case.", "Use SetDefaultCSCaseEntry for default entries.");
-            ServiceRules.RequireRight(this, r => r.CustomerServiceInsert, "add cases");
+            Session.RequireRight(r => r.CustomerServiceInsert, "add cases");
             if (!string.IsNullOrEmpty(sProductDesc))
                 oCase.ProductName.Value = sProductDesc;
             if (!string.IsNullOrEmpty(sCategoryDesc))
@@ -73,7 +73,7 @@ namespace Valraria.Data
             if (string.IsNullOrEmpty(oCase.DeadlineDate.StoredValue))
                 oCase.DeadlineDate.StoredValue = NullIfEmpty(GenerateDeadlineDateByResponseTimePreference());
             Check(oCase, null);
-            int number = ServiceRules.NextNumber(Store, "CSCase");
+            int number = Store.NextNumber("CSCase");
             oCase.RecordId.Value = number;
             oCase.CaseNumber.Value = number.ToString(CultureInfo.InvariantCulture);
             oCase.CaseId.Value = oCase.CaseNumber.Value;
@@ -91,17 +91,17 @@ namespace Valraria.Data
         {
             if (oCase == null || string.IsNullOrEmpty(oCase.Key))
                 throw new MxException("The case to save has no key.", "Update needs the key of a stored case.");
-            ServiceRules.RequireRight(this, r => r.CustomerServiceModify, "change cases");
+            Session.RequireRight(r => r.CustomerServiceModify, "change cases");
             CSCase stored = ReadCase(oCase.Key);
             if (oCase.Status.Value != stored.Status.Value && !GetCSCaseStatusModifiable())
                 throw new MxException("The status of a case can't be changed directly.", "The address book lets the status change only by assigning, escalating or resolving the case.");
             if (oCase.AssignedTo.Value != null && oCase.AssignedTo.Value != (stored.AssignedTo.Value ?? "") && !GetCSCaseAssignedToModifiable())
                 throw new MxException("The assignee of a case can't be changed directly.", "The address book lets the assignee change only by assigning or escalating the case.");
-            ServiceRules.Merge(stored, oCase);
+            stored.MergeFrom(oCase);
             Check(stored, oCase.Key);
             UpdateObject(stored);
             Complete(stored);
-            ServiceRules.CopyInto(oCase, stored);
+            oCase.CopyFrom(stored);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            ServiceRules.RequireRight(this, r => r.CustomerServiceDelete, "delete cases");
+            Session.RequireRight(r => r.CustomerServiceDelete, "delete cases");
             ReadCase(sKey);
             Store.Delete(sKey);
         }
@@ -126,7 +126,7 @@ namespace Valraria.Data
         /// </summary>
         public CSCaseList ReadList(string sSearchString, int iMaxRecords)
         {
-            ServiceRules.RequireRight(this, r => r.CustomerServiceRead, "read cases");
+            Session.RequireRight(r => r.CustomerServiceRead, "read cases");
             CSCaseList list = new CSCaseList();
             foreach (CSCase oCase in ServiceRules.Search<CSCase>(this, sSearchString, iMaxRecords))
             {
@@ -237,7 +237,7 @@ namespace Valraria.Data
         /// </summary>
         public void SetSolutionNote(string sCSCaseKey, string sSolutionNote)
         {
-            ServiceRules.RequireRight(this, r => r.CustomerServiceModify, "change cases");
+            Session.RequireRight(r => r.CustomerServiceModify, "change cases");
             CSCase oCase = ReadCaseOrDefault(sCSCaseKey);
             CSCaseSolutionNote note = Store.ReadChildren<CSCaseSolutionNote>(oCase.Key).FirstOrDefault();
             if (string.IsNullOrEmpty(sSolutionNote))
@@ -288,7 +288,7 @@ namespace Valraria.Data
         {
             if (oCaseStatus == null)
                 throw new MxException("No status was given.", "SaveStatusAvbailability needs a case status.");
-            ServiceRules.RequireAdministrator(this, "set up case statuses");
+            Session.RequireAdministrator("set up case statuses");
             UdfSetupTableItem stored;
             if (string.IsNullOrEmpty(oCaseStatus.Key))
             {
@@ -305,7 +305,7 @@ namespace Valraria.Data
             SetLink(StatusForAssignLink, stored.Key, bForAssign);
             SetLink(StatusForEscalateLink, stored.Key, bForEscalate);
             SetLink(StatusForResolveLink, stored.Key, bForResolve);
-            ServiceRules.CopyInto(oCaseStatus, stored);
+            oCaseStatus.CopyFrom(stored);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Valraria.Data
         /// </summary>
         public void RemoveStatusAvbailability(string sCaseStatusKey)
         {
-            ServiceRules.RequireAdministrator(this, "set up case statuses");
+            Session.RequireAdministrator("set up case statuses");
             UdfSetupTableItem status = ReadObject<UdfSetupTableItem>(sCaseStatusKey);
             foreach (string kind in new[] { StatusForAssignLink, StatusForEscalateLink, StatusForResolveLink })
                 Store.Unlink(kind, StatusLinkOwner, status.Key);
@@ -336,7 +336,7 @@ namespace Valraria.Data
         /// </summary>
         public void SetCSCaseDefaultStatus(int iStatusId)
         {
-            ServiceRules.RequireAdministrator(this, "set up cases");
+            Session.RequireAdministrator("set up cases");
             if (iStatusId != 0)
                 RequireStatus(iStatusId);
             Store.SetInfo(DefaultStatusInfo, iStatusId.ToString(CultureInfo.InvariantCulture));
@@ -353,7 +353,7 @@ namespace Valraria.Data
 
         public void SetCSCaseStatusModifiable(bool bStatusModifiable)
         {
-            ServiceRules.RequireAdministrator(this, "set up cases");
+            Session.RequireAdministrator("set up cases");
             ServiceRules.SetFlag(Store, StatusModifiableInfo, bStatusModifiable);
         }
 
@@ -368,7 +368,7 @@ namespace Valraria.Data
 
         public void SetCSCaseAssignedModifiable(bool bAssignedModifiable)
         {
-            ServiceRules.RequireAdministrator(this, "set up cases");
+            Session.RequireAdministrator("set up cases");
             ServiceRules.SetFlag(Store, AssignedToModifiableInfo, bAssignedModifiable);
         }
 
@@ -382,7 +382,7 @@ namespace Valraria.Data
         /// </summary>
         public void SetCSCaseDefaultResponseTime(int iTime, string sUnit)
         {
-            ServiceRules.RequireAdministrator(this, "set up cases");
+            Session.RequireAdministrator("set up cases");
             if (iTime < 0)
                 throw new MxException("The response time can't be negative.", "Response time " + iTime + ".");
             string unit = (sUnit ?? "").Trim().ToUpperInvariant();
@@ -526,18 +526,18 @@ namespace Valraria.Data
             if (stored == null)
             {
                 stored = new DefaultCSCaseEntry();
-                ServiceRules.Merge(stored, pDefaultCSCaseEntry);
+                stored.MergeFrom(pDefaultCSCaseEntry);
                 CheckValues(stored);
                 InsertObject(stored, sUserKey);
             }
             else
             {
-                ServiceRules.Merge(stored, pDefaultCSCaseEntry);
+                stored.MergeFrom(pDefaultCSCaseEntry);
                 CheckValues(stored);
                 UpdateObject(stored);
             }
             Complete(stored);
-            ServiceRules.CopyInto(pDefaultCSCaseEntry, stored);
+            pDefaultCSCaseEntry.CopyFrom(stored);
         }
 
         /// <summary>
@@ -555,7 +555,7 @@ namespace Valraria.Data
         /// </summary>
         public void SaveKeyFieldSettings(string sKeyFieldListKey)
         {
-            ServiceRules.RequireAdministrator(this, "set up cases");
+            Session.RequireAdministrator("set up cases");
             if (!string.IsNullOrEmpty(sKeyFieldListKey))
                 ReadObject<KeyFieldDefinitionList>(sKeyFieldListKey);
             Store.SetInfo(KeyFieldListInfo, sKeyFieldListKey ?? "");
@@ -608,7 +608,7 @@ namespace Valraria.Data
             bool resolved = oCase.Status.Value != 0 && IsInList(StatusForResolveLink, oCase.Status.Value);
             if (resolved && string.IsNullOrEmpty(oCase.ResolvedDate.StoredValue))
             {
-                oCase.ResolvedDate.StoredValue = ServiceRules.Now();
+                oCase.ResolvedDate.StoredValue = MxAccess.Now();
                 if (string.IsNullOrEmpty(oCase.ResolvedBy.Value))
                     oCase.ResolvedBy.Value = Session.UserKey;
             }
@@ -660,7 +660,7 @@ namespace Valraria.Data
         {
             if (string.IsNullOrEmpty(userKey) || Store.Read<User>(userKey) == null)
                 throw new MxException("The user was not found.", "No user has the key '" + userKey + "'.");
-            if (userKey != Session.UserKey && !ServiceRules.IsAdministrator(this))
+            if (userKey != Session.UserKey && !Session.IsAdministrator())
                 throw new MxException("You may only see and set your own default case entry.", "'" + Session.UserId + "' asked for the default case entry of '" + userKey + "'.");
         }
 

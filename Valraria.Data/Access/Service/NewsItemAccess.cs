@@ -24,9 +24,9 @@ namespace Valraria.Data
         {
             if (pNewsItem == null)
                 throw new MxException("No news item was given.", "Insert needs a news item.");
-            ServiceRules.RequireAdministrator(this, "add news");
+            Session.RequireAdministrator("add news");
             if (string.IsNullOrEmpty(pNewsItem.ReleaseDate.StoredValue))
-                pNewsItem.ReleaseDate.StoredValue = ServiceRules.Now();
+                pNewsItem.ReleaseDate.StoredValue = MxAccess.Now();
             Check(pNewsItem);
             InsertObject(pNewsItem);
         }
@@ -39,17 +39,17 @@ namespace Valraria.Data
         {
             if (pNewsItem == null || string.IsNullOrEmpty(pNewsItem.Key))
                 throw new MxException("The news item to save has no key.", "Update needs the key of a stored news item.");
-            ServiceRules.RequireAdministrator(this, "change news");
+            Session.RequireAdministrator("change news");
             NewsItem stored = ReadObject<NewsItem>(pNewsItem.Key);
-            ServiceRules.Merge(stored, pNewsItem);
+            stored.MergeFrom(pNewsItem);
             Check(stored);
             UpdateObject(stored);
-            ServiceRules.CopyInto(pNewsItem, stored);
+            pNewsItem.CopyFrom(stored);
         }
 
         public void Delete(string sKey)
         {
-            ServiceRules.RequireAdministrator(this, "remove news");
+            Session.RequireAdministrator("remove news");
             DeleteObject<NewsItem>(sKey);
         }
 
@@ -82,7 +82,7 @@ namespace Valraria.Data
         {
             if (pNewsItem == null)
                 throw new MxException("No news item was given.", "SendEmailAlerts needs a news item.");
-            ServiceRules.RequireAdministrator(this, "announce news");
+            Session.RequireAdministrator("announce news");
             Mail.MailAddress from;
             try
             {

@@ -68,72 +68,6 @@ namespace Valraria.Data
     /// </summary>
     internal static class ServiceRules
     {
-        internal static User LoggedInUser(MxAccess access)
-        {
-            return access.Store.Read<User>(access.Session.UserKey);
-        }
-
-        internal static bool IsAdministrator(MxAccess access)
-        {
-            User user = LoggedInUser(access);
-            return access.Session.Admin || (user != null && user.Rights.Administrator.Value);
-        }
-
-        /// <summary>
-        /// Administrators may do anything; other users need the right.
-        /// </summary>
-        internal static void RequireRight(MxAccess access, Func<User.RightsClass, MxBoolean> right, string what)
-        {
-            if (IsAdministrator(access))
-                return;
-            User user = LoggedInUser(access);
-            if (user == null || !right(user.Rights).Value)
-                throw new MxException("You are not allowed to " + what + ".", "The user '" + access.Session.UserId + "' lacks the right to " + what + ".");
-        }
-
-        internal static void RequireAdministrator(MxAccess access, string what)
-        {
-            if (!IsAdministrator(access))
-                throw new MxException("Only an administrator may " + what + ".", "The user '" + access.Session.UserId + "' is not an administrator.");
-        }
-
-        /// <summary>
-        /// The next number of a kind of record in this address book, counted from 1.
-        /// </summary>
-        internal static int NextNumber(MxStore store, string kind)
-        {
-            string name = "NextNumber." + kind;
-            int next;
-            if (!int.TryParse(store.GetInfo(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out next) || next < 1)
-                next = 1;
-            store.SetInfo(name, (next + 1).ToString(CultureInfo.InvariantCulture));
-            return next;
-        }
-
-        /// <summary>
-        /// Takes into stored the fields of incoming that callers may change and that the caller gave
-        /// a value (null text means "not sent"); the others keep their stored value.
-        /// </summary>
-        internal static void Merge(MxAbObject stored, MxAbObject incoming)
-        {
-            foreach (KeyValuePair<string, MxField> field in incoming.Fields())
-            {
-                if (!field.Value.Modifiable)
-                    continue;
-                string value = field.Value.StoredValue;
-                if (value != null)
-                    stored.SetValue(field.Key, value);
-            }
-        }
-
-        /// <summary>
-        /// Gives target the key and every value of source.
-        /// </summary>
-        internal static void CopyInto(MxAbObject target, MxAbObject source)
-        {
-            target.SetValues(source.GetValues());
-            target.Key = source.Key;
-        }
 
         /// <summary>
         /// MxException unless a non-empty date field holds a date.
@@ -166,11 +100,6 @@ namespace Valraria.Data
             if (order != null)
                 found = order(found);
             return (maxRecords > 0 ? found.Take(maxRecords) : found).ToList();
-        }
-
-        internal static string Now()
-        {
-            return DateTime.Now.ToString(MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -12,28 +12,6 @@ namespace Valraria.Data
     [Serializable]
     public class RightList : MxList<Right>
     {
-        /// <summary>
-        /// Adds a right and gives its position, for callers that fill the list by index.
-        /// </summary>
-        public new int Add(Right right)
-        {
-            base.Add(right);
-            return Count - 1;
-        }
-    }
-
-    /// <summary>
-    /// Stand-in until MxObject has it (callers reset the key of any object cast to MxObject).
-    /// </summary>
-    public static class UsersKeyExtensions
-    {
-        /// <summary>
-        /// Makes the object stand for the stored one of that key.
-        /// </summary>
-        public static void ResetKey(this MxObject obj, string key)
-        {
-            obj.Key = key;
-        }
     }
 
     /// <summary>
