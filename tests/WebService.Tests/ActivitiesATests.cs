@@ -1,9 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
+using Valraria.Data;
 using Xunit;
+using static WebService.Tests.SoapClient;
 
 namespace WebService.Tests
 {
@@ -18,38 +17,21 @@ namespace WebService.Tests
         readonly ServiceFixture service;
         public ActivitiesATests(ServiceFixture service) { this.service = service; }
 
-        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
-
         static XElement Field(string name, object value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
 
         static XElement[] Strings(params string[] items) => items.Select(i => new XElement(Ns + "anyType",
             new XAttribute(XNamespace.Xmlns + "xsd", "http://www.w3.org/2001/XMLSchema"), new XAttribute(Xsi + "type", "xsd:string"), i)).ToArray();
-
-        /// <summary>A new address book with MASTER and, made by a partial reset (the service's only way to a second user), ANN.
-        /// Returns MASTER's login string; ann gets ANN's.</summary>
-        string Login(out string book, out string ann)
-        {
-            book = "ActA" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            SoapClient soap = service.Soap;
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("dbCollation", ""), ("dbUser", ""), ("password", ""))));
-            foreach (string user in new[] { "MASTER", "ANN" })
-                Assert.Equal("true", Result(soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", book),
-                    ("dbName", book.ToLowerInvariant()), ("dbServer", "(local)"), ("resetUser", user), ("resetPwd", "secret"), ("isPartialReset", user != "MASTER"))));
-            ann = (string)soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "ANN"), ("sPassword", "secret"),
-                ("bAdminAuthentication", false)).Element(Ns + "ReturnValue");
-            return (string)soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "MASTER"), ("sPassword", "secret"),
-                ("bAdminAuthentication", false)).Element(Ns + "ReturnValue");
-        }
 
         string UserKey(string login) => (string)service.Soap.Call("TaskAccessGetLoggedInUserKey", ("sLoginString", login)).Element(Ns + "ReturnValue");
 
         [Fact]
         public void A_note_is_added_to_a_company_and_listed_with_the_company_s_notes()
         {
-            string book, ann;
-            string login = Login(out book, out ann);
-            string company = Library.InsertCompany(service.DataFolder, book.ToLowerInvariant(), "Acme");
+            string login = service.NewAddressBookLogin("ActA", out string book, "ANN"), ann = service.Login(book, "ANN");
+            var acme = new Company();
+            acme.CompanyName.Value = "Acme";
+            new AddressBookMaster().CreateAbEntryAccess(login).Insert(acme);   // the service has no web method that adds an entry
+            string company = acme.Key;
             SoapClient soap = service.Soap;
 
             XElement inserted = soap.Call("NoteAccessInsert", ("sLoginString", login),
@@ -72,8 +54,7 @@ namespace WebService.Tests
         [Fact]
         public void A_task_is_created_reassigned_to_another_user_and_listed_as_that_user_s()
         {
-            string book, ann;
-            string login = Login(out book, out ann);
+            string login = service.NewAddressBookLogin("ActA", out string book, "ANN"), ann = service.Login(book, "ANN");
             string annKey = UserKey(ann);
             SoapClient soap = service.Soap;
 
@@ -98,8 +79,7 @@ namespace WebService.Tests
         [Fact]
         public void An_appointment_is_booked_with_two_users_and_read_back_by_date_range()
         {
-            string book, ann;
-            string login = Login(out book, out ann);
+            string login = service.NewAddressBookLogin("ActA", out string book, "ANN"), ann = service.Login(book, "ANN");
             string masterKey = UserKey(login), annKey = UserKey(ann);
             SoapClient soap = service.Soap;
 
@@ -119,57 +99,9 @@ namespace WebService.Tests
             Assert.Equal("Agenda", (string)soap.Call("AppointmentAccessGetDescription", ("sLoginString", ann), ("appointmentKey", annsKey)).Element(Ns + "ReturnValue"));
 
             // The service reads no appointments by date; the library does, under the service's login string.
-            Assert.Equal(new[] { annsKey }, Library.AppointmentKeys(service.DataFolder, ann, annKey, "2031-03-04", "2031-03-04"));
-            Assert.Empty(Library.AppointmentKeys(service.DataFolder, ann, annKey, "2031-03-05", "2031-03-06"));
-        }
-
-        /// <summary>
-        /// The data library of the running service, called in this process on the service's data folder for what the
-        /// service offers no web method for.
-        /// </summary>
-        static class Library
-        {
-            static Assembly data;
-
-            static Assembly Data(string dataFolder)
-            {
-                Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", dataFolder);
-                if (data == null)
-                {
-                    string dir = Path.GetDirectoryName(new Uri(typeof(Library).Assembly.CodeBase).LocalPath);
-                    while (dir != null && !File.Exists(Path.Combine(dir, "WebService", "bin", "Valraria.Data.dll")))
-                        dir = Path.GetDirectoryName(dir);
-                    Assert.NotNull(dir);
-                    data = Assembly.LoadFrom(Path.Combine(dir, "WebService", "bin", "Valraria.Data.dll"));
-                }
-                return data;
-            }
-
-            /// <summary>A company stored in the address book's database; returns its key.</summary>
-            public static string InsertCompany(string dataFolder, string dbName, string name)
-            {
-                Assembly asm = Data(dataFolder);
-                Type storeType = asm.GetType("Valraria.Data.MxStore", true);
-                object store = storeType.GetMethod("ForDatabase", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dbName });
-                object company = Activator.CreateInstance(asm.GetType("Valraria.Data.Company", true));
-                foreach (string field in new[] { "CompanyName", "FullName" })
-                {
-                    object text = company.GetType().GetField(field).GetValue(company);
-                    text.GetType().GetField("Value").SetValue(text, name);
-                }
-                return (string)storeType.GetMethod("Insert", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(store, new object[] { company, null });
-            }
-
-            /// <summary>The keys of a user's appointments between two dates, read with a login string of the service.</summary>
-            public static string[] AppointmentKeys(string dataFolder, string login, string userKey, string from, string to)
-            {
-                Assembly asm = Data(dataFolder);
-                object master = Activator.CreateInstance(asm.GetType("Valraria.Data.AddressBookMaster", true));
-                object access = master.GetType().GetMethod("CreateAppointmentAccess").Invoke(master, new object[] { login });
-                MethodInfo read = access.GetType().GetMethods().Single(m => m.Name == "ReadListSpecial" && m.GetParameters().Length == 7);
-                var list = (System.Collections.IEnumerable)read.Invoke(access, new object[] { "", userKey, "", from, to, false, 0 });
-                return list.Cast<object>().Select(a => (string)a.GetType().GetField("Key").GetValue(a)).ToArray();
-            }
+            AppointmentAccess appointments = new AddressBookMaster().CreateAppointmentAccess(ann);
+            Assert.Equal(new[] { annsKey }, appointments.ReadListSpecial("", annKey, "", "2031-03-04", "2031-03-04", false, 0).Select(a => a.Key));
+            Assert.Empty(appointments.ReadListSpecial("", annKey, "", "2031-03-05", "2031-03-06", false, 0));
         }
     }
 }

@@ -14,22 +14,10 @@ namespace WebService.Tests
         readonly ServiceFixture service;
         public ActivitiesBTests(ServiceFixture service) { this.service = service; }
 
-        string Login()
-        {
-            string book = "ActB" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            SoapClient soap = service.Soap;
-            Assert.Equal("true", (string)soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("dbCollation", ""), ("dbUser", ""), ("password", "")).Element(Ns + "AddressBookMasterCreateAddressBookDBResult"));
-            Assert.Equal("true", (string)soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("resetUser", "MASTER"), ("resetPwd", "secret"), ("isPartialReset", false)).Element(Ns + "AddressBookMasterInitializeAddressBookResult"));
-            XElement login = soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "MASTER"), ("sPassword", "secret"), ("bAdminAuthentication", false));
-            return (string)login.Element(Ns + "ReturnValue");
-        }
-
         [Fact]
         public void Document_is_stored_and_its_content_read_back()
         {
-            string loginString = Login();
+            string loginString = service.NewAddressBookLogin("ActB");
             SoapClient soap = service.Soap;
             XElement folders = soap.Call("DocumentAccessGetSubFolderList", ("sLoginString", loginString), ("sFolderKey", ""));
             string root = (string)folders.Element(Ns + "ReturnValue").Elements(Ns + "Option").First().Element(Ns + "Key");

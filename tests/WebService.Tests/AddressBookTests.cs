@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
+using static WebService.Tests.SoapClient;
 
 namespace WebService.Tests
 {
@@ -14,8 +15,6 @@ namespace WebService.Tests
         static readonly XNamespace Ns = SoapClient.Ns;
         readonly ServiceFixture service;
         public AddressBookTests(ServiceFixture service) { this.service = service; }
-
-        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
 
         [Fact]
         public void A_new_address_book_is_created_initialized_logged_in_to_and_listed()

@@ -1,9 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
+using Valraria.Data;
 using Xunit;
+using static WebService.Tests.SoapClient;
 
 namespace WebService.Tests
 {
@@ -20,59 +19,29 @@ namespace WebService.Tests
         readonly SoapClient soap;
         public EntriesATests(ServiceFixture service) { this.service = service; soap = service.Soap; }
 
-        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
         static XElement Field(string name, object value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
-
-        string Login(out string book)
-        {
-            book = "Entries" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("dbCollation", ""), ("dbUser", ""), ("password", ""))));
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", book),
-                ("dbName", book.ToLowerInvariant()), ("dbServer", "(local)"), ("resetUser", "MASTER"), ("resetPwd", "secret"), ("isPartialReset", false))));
-            XElement login = soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "MASTER"), ("sPassword", "secret"), ("bAdminAuthentication", false));
-            Assert.Equal("true", Result(login));
-            return (string)login.Element(Ns + "ReturnValue");
-        }
 
         /// <summary>
         /// Adds a company and a contact under it with the service's data library; returns their keys.
         /// </summary>
-        string[] AddCompanyWithContact(string book, string companyName, string lastName)
+        static string[] AddCompanyWithContact(string login, string companyName, string lastName)
         {
-            Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", service.DataFolder);
-            string root = Path.GetDirectoryName(new Uri(typeof(EntriesATests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(root, "run")))
-                root = Path.GetDirectoryName(root);
-            Assembly data = Assembly.LoadFrom(Path.Combine(root, "WebService", "bin", "Valraria.Data.dll"));
-            object master = data.CreateInstance("Valraria.Data.AddressBookMaster");
-            string login = (string)Invoke(master, "Login", book, "MASTER", "secret", false);
-            object access = Invoke(master, "CreateAbEntryAccess", login);
-
-            object company = data.CreateInstance("Valraria.Data.Company");
-            SetValue(company, "CompanyName", companyName);
-            Invoke(access, "Insert", company);
-            object contact = data.CreateInstance("Valraria.Data.Contact");
-            SetValue(contact, "ParentKey", KeyOf(company));
-            SetValue(contact, "LastName", lastName);
-            Invoke(access, "Insert", contact);
-            return new[] { KeyOf(company), KeyOf(contact) };
+            AbEntryAccess access = new AddressBookMaster().CreateAbEntryAccess(login);
+            var company = new Company();
+            company.CompanyName.Value = companyName;
+            access.Insert(company);
+            var contact = new Contact();
+            contact.ParentKey.Value = company.Key;
+            contact.LastName.Value = lastName;
+            access.Insert(contact);
+            return new[] { company.Key, contact.Key };
         }
-
-        static object Invoke(object target, string method, params object[] args) =>
-            target.GetType().GetMethods().First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
-        static void SetValue(object obj, string field, object value)
-        {
-            object mxField = obj.GetType().GetField(field).GetValue(obj);
-            mxField.GetType().GetField("Value").SetValue(mxField, value);
-        }
-        static string KeyOf(object obj) => (string)obj.GetType().GetField("Key").GetValue(obj);
 
         [Fact]
         public void A_company_and_its_contact_are_found_by_search_strings_changed_and_deleted()
         {
-            string book, login = Login(out book);
-            string[] keys = AddCompanyWithContact(book, "Fjord Shipping", "Berg");
+            string login = service.NewAddressBookLogin("Entries");
+            string[] keys = AddCompanyWithContact(login, "Fjord Shipping", "Berg");
 
             XElement companies = soap.Call("AbEntryAccessReadCompanyOnlyList", ("sLoginString", login),
                 ("sSearchString", "EQ(CompanyName,\"Fjord Shipping\")"), ("iMaxRecords", 10));
@@ -109,8 +78,8 @@ namespace WebService.Tests
         [Fact]
         public void Startup_view_recent_entries_and_portal_password_are_kept_for_the_login()
         {
-            string book, login = Login(out book);
-            string[] keys = AddCompanyWithContact(book, "Harbour Ltd", "Dahl");
+            string login = service.NewAddressBookLogin("Entries", out string book);
+            string[] keys = AddCompanyWithContact(login, "Harbour Ltd", "Dahl");
 
             Assert.Equal("false", (string)soap.Call("AbEntryAccessDefaultStartupViewExists", ("sLoginString", login)).Element(Ns + "ReturnValue"));
             Assert.Equal("true", Result(soap.Call("AbEntryAccessSetDefaultStartupViewEmptyList", ("sLoginString", login))));

@@ -1,7 +1,7 @@
-using System;
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
+using static WebService.Tests.SoapClient;
 
 namespace WebService.Tests
 {
@@ -18,30 +18,16 @@ namespace WebService.Tests
         readonly ServiceFixture service;
         public EntriesBTests(ServiceFixture service) { this.service = service; }
 
-        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
-
         static XElement Text(string name, string value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
 
         /// <summary>An ArrayList of keys as SOAP carries it: untyped elements that name their type.</summary>
         static XElement[] Keys(params string[] keys) => keys.Select(k => new XElement(Ns + "anyType",
             new XAttribute(XNamespace.Xmlns + "xsi", Xsi), new XAttribute(XNamespace.Xmlns + "xsd", Xsd), new XAttribute(Xsi + "type", "xsd:string"), k)).ToArray();
 
-        string Login()
-        {
-            string book = "EntB" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            SoapClient soap = service.Soap;
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("dbCollation", ""), ("dbUser", ""), ("password", ""))));
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("resetUser", "MASTER"), ("resetPwd", "secret"), ("isPartialReset", false))));
-            return (string)soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "MASTER"), ("sPassword", "secret"),
-                ("bAdminAuthentication", false)).Element(Ns + "ReturnValue");
-        }
-
         [Fact]
         public void An_entry_added_to_a_favourite_list_is_read_back()
         {
-            string login = Login();
+            string login = service.NewAddressBookLogin("EntB");
             SoapClient soap = service.Soap;
             XElement campaign = soap.Call("CampaignAccessInsert", ("sLoginString", login), ("pCampaign", Text("Name", "Spring mailing")));
             Assert.Equal("true", Result(campaign));
@@ -67,7 +53,7 @@ namespace WebService.Tests
         [Fact]
         public void A_column_setup_is_saved_and_read_back()
         {
-            string login = Login();
+            string login = service.NewAddressBookLogin("EntB");
             SoapClient soap = service.Soap;
             XElement inserted = soap.Call("ColumnSetupAccessInsert", ("sLoginString", login),
                 ("pColumnSetup", new[] { Text("Name", "Phone view"), Text("ObjectType", "1") }));

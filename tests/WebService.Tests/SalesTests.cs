@@ -1,9 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
+using Valraria.Data;
 using Xunit;
+using static WebService.Tests.SoapClient;
 
 namespace WebService.Tests
 {
@@ -21,30 +20,29 @@ namespace WebService.Tests
         readonly SoapClient soap;
         public SalesTests(ServiceFixture service) { this.service = service; soap = service.Soap; }
 
-        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
         static XElement Field(string name, object value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
         static string Value(XElement record, string field) => (string)record.Element(Ns + field).Element(Ns + "Value");
 
-        string Login(out string book)
+        static readonly AddressBookMaster Master = new AddressBookMaster();
+
+        /// <summary>A company added with the data library; returns its key.</summary>
+        static string AddCompany(string login, string name)
         {
-            book = "Sales" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", book), ("dbName", book.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("dbCollation", ""), ("dbUser", ""), ("password", ""))));
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", book),
-                ("dbName", book.ToLowerInvariant()), ("dbServer", "(local)"), ("resetUser", "MASTER"), ("resetPwd", "secret"), ("isPartialReset", false))));
-            XElement login = soap.Call("AddressBookMasterLogin", ("sAddressBookKey", book), ("sUserId", "MASTER"), ("sPassword", "secret"), ("bAdminAuthentication", false));
-            Assert.Equal("true", Result(login));
-            return (string)login.Element(Ns + "ReturnValue");
+            var company = new Company();
+            company.CompanyName.Value = name;
+            Master.CreateAbEntryAccess(login).Insert(company);
+            return company.Key;
         }
 
         [Fact]
         public void An_opportunity_of_a_company_gets_a_stage_a_completion_reason_and_a_competitor()
         {
-            string book, login = Login(out book);
-            Library library = new Library(service, book);
-            string company = library.Insert("AbEntry", library.New("Company", ("CompanyName", "Fjord Shipping")));
-            string rival = library.Insert("AbEntry", library.New("Company", ("CompanyName", "Rival Lines")));
-            string opportunity = library.Insert("Opportunity", library.New("Opportunity", ("ParentKey", company), ("Objective", "Ten ferries")));
+            string login = service.NewAddressBookLogin("Sales");
+            string company = AddCompany(login, "Fjord Shipping"), rival = AddCompany(login, "Rival Lines");
+            var tenFerries = new Opportunity { ParentKey = company };
+            tenFerries.Objective.Value = "Ten ferries";
+            Master.CreateOpportunityAccess(login).Insert(tenFerries);
+            string opportunity = tenFerries.Key;
 
             XElement stage = soap.Call("OpportunityAccessInsertOpportunityStage", ("sLoginString", login),
                 ("pStage", new object[] { Field("Name", "Proposal"), Field("From", 40), Field("To", 60), Field("Order", 2) }));
@@ -72,15 +70,14 @@ namespace WebService.Tests
         [Fact]
         public void A_campaign_is_created_and_gets_an_account()
         {
-            string book, login = Login(out book);
+            string login = service.NewAddressBookLogin("Sales");
             XElement inserted = soap.Call("CampaignAccessInsert", ("sLoginString", login), ("pCampaign", new object[] { Field("Name", "Spring mailing") }));
             Assert.Equal("true", Result(inserted));
             string campaign = (string)inserted.Element(Ns + "pCampaign").Element(Ns + "Key");
             Assert.Equal("1", Value(inserted.Element(Ns + "pCampaign"), "CampaignId"));
 
-            Library library = new Library(service, book);
-            string company = library.Insert("AbEntry", library.New("Company", ("CompanyName", "Harbour Ltd")));
-            library.Insert("CampaignAccount", library.New("CampaignAccount", ("ParentKey", campaign), ("ClientKey", company)));
+            string company = AddCompany(login, "Harbour Ltd");
+            Master.CreateCampaignAccountAccess(login).Insert(new CampaignAccount { ParentKey = campaign, ClientKey = company });
 
             XElement accounts = soap.Call("CampaignAccountAccessReadList", ("sLoginString", login),
                 ("sSearchString", "EQ(ParentKey,\"" + campaign + "\")"), ("iMaxRecords", 0));
@@ -93,10 +90,14 @@ namespace WebService.Tests
         [Fact]
         public void A_team_gets_two_members_and_a_leader()
         {
-            string book, login = Login(out book);
-            Library library = new Library(service, book);
-            string team = library.Insert("Team", library.New("SalesTeam", ("Name", "North")));
-            string ann = library.StoreInsert(library.New("User", ("UserId", "ANN")));
+            string login = service.NewAddressBookLogin("Sales");
+            var north = new SalesTeam();
+            north.Name.Value = "North";
+            Master.CreateTeamAccess(login).Insert(north);
+            string team = north.Key;
+            var user = new User();
+            user.UserId.Value = "ANN";
+            string ann = AddressBookMaster.Session(login).Store.Insert(user);   // no access adds a user: straight in the address book
             string master = (string)soap.Call("OpportunityAccessGetLoggedInUserKey", ("sLoginString", login)).Element(Ns + "ReturnValue");
 
             XElement leader = soap.Call("TeamAccessAddTeamMember", ("sLoginString", login), ("teamKey", team), ("userKey", master),
@@ -113,65 +114,6 @@ namespace WebService.Tests
             Assert.Equal(2, soap.Call("OpportunityAccessReadUserList", ("sLoginString", login), ("sSalesTeamKey", team)).Element(Ns + "ReturnValue").Elements().Count());
             Assert.Equal("North", (string)soap.Call("OpportunityAccessReadSalesTeamList", ("sLoginString", login))
                 .Element(Ns + "ReturnValue").Elements().Single().Element(Ns + "DisplayValue"));
-        }
-
-        /// <summary>
-        /// The service's data library, loaded from its bin folder and logged in to the address book
-        /// as MASTER, for what no web method adds.
-        /// </summary>
-        sealed class Library
-        {
-            readonly Assembly data;
-            readonly object master;
-            readonly string login;
-
-            public Library(ServiceFixture service, string book)
-            {
-                Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", service.DataFolder);
-                string root = Path.GetDirectoryName(new Uri(typeof(SalesTests).Assembly.CodeBase).LocalPath);
-                while (!File.Exists(Path.Combine(root, "run")))
-                    root = Path.GetDirectoryName(root);
-                data = Assembly.LoadFrom(Path.Combine(root, "WebService", "bin", "Valraria.Data.dll"));
-                master = data.CreateInstance("Valraria.Data.AddressBookMaster");
-                login = (string)Invoke(master, "Login", book, "MASTER", "secret", false);
-            }
-
-            /// <summary>A new library object; each value goes to the field's Value, or to a plain field.</summary>
-            public object New(string type, params (string field, object value)[] values)
-            {
-                object obj = data.CreateInstance("Valraria.Data." + type);
-                foreach (var (field, value) in values)
-                {
-                    FieldInfo info = obj.GetType().GetField(field);
-                    object mxField = info.GetValue(obj);
-                    if (info.FieldType == typeof(string))
-                        info.SetValue(obj, value);
-                    else
-                        mxField.GetType().GetField("Value").SetValue(mxField, value);
-                }
-                return obj;
-            }
-
-            /// <summary>Inserts through the access of that name; returns the new key.</summary>
-            public string Insert(string access, object obj)
-            {
-                Invoke(Invoke(master, "Create" + access + "Access", login), "Insert", obj);
-                return (string)obj.GetType().GetField("Key").GetValue(obj);
-            }
-
-            /// <summary>Stores an object that no access adds (a user) straight in the address book.</summary>
-            public string StoreInsert(object obj)
-            {
-                const BindingFlags inside = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-                object session = data.GetType("Valraria.Data.AddressBookMaster").GetMethod("Session", inside).Invoke(null, new object[] { login });
-                object store = session.GetType().GetField("Store", inside).GetValue(session);
-                store.GetType().GetMethod("Insert", inside).Invoke(store, new object[] { obj, null });
-                return (string)obj.GetType().GetField("Key").GetValue(obj);
-            }
-
-            static object Invoke(object target, string method, params object[] args) =>
-                target.GetType().GetMethods().First(m => m.Name == method && m.GetParameters().Length == args.Length
-                    && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(args[i]) || args[i] == null).All(ok => ok)).Invoke(target, args);
         }
     }
 }

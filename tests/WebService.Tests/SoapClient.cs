@@ -18,6 +18,9 @@ namespace WebService.Tests
 
         public SoapClient(string url) { this.url = url; }
 
+        /// <summary>The &lt;methodResult&gt; of a response Call returned.</summary>
+        public static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
+
         /// <summary>Values are written as LINQ to XML writes them (XElements nest); a null argument is left out.</summary>
         public XElement Call(string method, params (string name, object value)[] args)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
+using static WebService.Tests.SoapClient;
 
 namespace WebService.Tests
 {
@@ -17,28 +18,13 @@ namespace WebService.Tests
         readonly ServiceFixture service;
         public UsersTests(ServiceFixture service) { this.service = service; }
 
-        static string Result(XElement response) => (string)response.Elements().First(e => e.Name.LocalName.EndsWith("Result"));
-
         /// <summary>A new address book whose administrator MASTER is logged in, with a user for each id given
         /// (InitializeAddressBook with a partial reset adds one); gives the login string and the users' keys.</summary>
         (string login, string[] users) NewBook(params string[] userIds)
         {
-            SoapClient soap = service.Soap;
-            string name = "Users" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Equal("true", Result(soap.Call("AddressBookMasterCreateAddressBookDB", ("addressBookName", name), ("dbName", name.ToLowerInvariant()),
-                ("dbServer", "(local)"), ("dbCollation", "NOCASE"), ("dbUser", "sa"), ("password", "x"))));
-            foreach (string id in new[] { "MASTER" }.Concat(userIds))
-                Assert.Equal("true", Result(soap.Call("AddressBookMasterInitializeAddressBook", ("dsnName", ""), ("addrBookName", name),
-                    ("dbName", name.ToLowerInvariant()), ("dbServer", "(local)"), ("resetUser", id), ("resetPwd", "secret"), ("isPartialReset", id != "MASTER"))));
-            string[] keys = userIds.Select(id =>
-            {
-                string userLogin = (string)soap.Call("AddressBookMasterLogin", ("sAddressBookKey", name), ("sUserId", id), ("sPassword", "secret"),
-                    ("bAdminAuthentication", false)).Element(Ns + "ReturnValue");
-                return (string)soap.Call("UserAccessGetLoggedInUserKey", ("sLoginString", userLogin)).Element(Ns + "ReturnValue");
-            }).ToArray();
-            string login = (string)soap.Call("AddressBookMasterLogin", ("sAddressBookKey", name), ("sUserId", "MASTER"), ("sPassword", "secret"),
-                ("bAdminAuthentication", false)).Element(Ns + "ReturnValue");
-            return (login, keys);
+            string login = service.NewAddressBookLogin("Users", out string book, userIds);
+            return (login, userIds.Select(id => (string)service.Soap.Call("UserAccessGetLoggedInUserKey", ("sLoginString", service.Login(book, id)))
+                .Element(Ns + "ReturnValue")).ToArray());
         }
 
         [Fact]
