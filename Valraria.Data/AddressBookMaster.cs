@@ -491,6 +491,18 @@ namespace Valraria.Data
         }
 
         /// <summary>
+        /// Removes the logins and open sessions that stand for the object of key.
+        /// </summary>
+        internal static void RemoveLogins(MxStore store, string key)
+        {
+            using (SqliteConnection connection = store.Open())
+            {
+                MxStore.Execute(connection, "DELETE FROM MxLogins WHERE UserKey = @p0", key);
+                MxStore.Execute(connection, "DELETE FROM MxSessions WHERE UserKey = @p0", key);
+            }
+        }
+
+        /// <summary>
         /// The key that a login id and password stand for; null when either is wrong.
         /// </summary>
         internal static string CheckLogin(MxStore store, string loginId, string password)

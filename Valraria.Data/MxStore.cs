@@ -205,6 +205,33 @@ namespace Valraria.Data
         }
 
         /// <summary>
+        /// Makes a stored object the child of another owner.
+        /// </summary>
+        internal void SetParent(string key, string parentKey)
+        {
+            using (SqliteConnection connection = Open())
+                Execute(connection, "UPDATE MxObjects SET ParentKey = @p1 WHERE ObjKey = @p0", key, parentKey);
+        }
+
+        /// <summary>
+        /// Every link, of any kind, of an owner (ownerKey given: kind and member) or of a member
+        /// (memberKey given: kind and owner).
+        /// </summary>
+        internal List<KeyValuePair<string, string>> LinksOf(string ownerKey, string memberKey)
+        {
+            List<KeyValuePair<string, string>> links = new List<KeyValuePair<string, string>>();
+            string sql = ownerKey != null
+                ? "SELECT Kind, MemberKey FROM MxLinks WHERE OwnerKey = @p0 ORDER BY rowid"
+                : "SELECT Kind, OwnerKey FROM MxLinks WHERE MemberKey = @p0 ORDER BY rowid";
+            using (SqliteConnection connection = Open())
+            using (SqliteCommand command = Command(connection, sql, ownerKey ?? memberKey))
+            using (SqliteDataReader reader = command.ExecuteReader())
+                while (reader.Read())
+                    links.Add(new KeyValuePair<string, string>(reader.GetString(0), reader.GetString(1)));
+            return links;
+        }
+
+        /// <summary>
         /// The members of an owner (ownerKey given) or the owners of a member (memberKey given).
         /// </summary>
         internal List<string> Linked(string kind, string ownerKey, string memberKey)

@@ -148,7 +148,6 @@ namespace Valraria.Data.Tests
             Assert.False(Documents.ReadCompanyLibrarySearchHash(MxSearchString.MakeLIKE("Name", "q3%"), dashboards).ContainsKey(news.Key));
 
             Assert.Throws<MxException>(() => Documents.GetDocumentList(news.Key));
-            Assert.True(Documents.IsFullTextSearchingSupported());
         }
 
         [Fact]

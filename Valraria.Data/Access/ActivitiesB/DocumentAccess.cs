@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Mono.Data.Sqlite;
 
 namespace Valraria.Data
 {
@@ -32,7 +31,6 @@ namespace Valraria.Data
         private const string DocumentOptionValue = "DOCUMENT";
 
         private static readonly object libraryLock = new object();
-        private static bool? fullTextSearching;
 
         internal DocumentAccess(MxSession session) : base(session) { }
 
@@ -220,27 +218,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Whether the SQLite engine behind the address book has a full-text index module (FTS4).
+        /// Whether document searches go through a full-text index of the files. The store has
+        /// none: text conditions (WDOC, LIKE) are matched against the documents' text fields.
         /// </summary>
         public bool IsFullTextSearchingSupported()
         {
-            if (fullTextSearching == null)
-            {
-                using (SqliteConnection connection = Store.Open())
-                {
-                    try
-                    {
-                        MxStore.Execute(connection, "CREATE VIRTUAL TABLE temp.MxFullTextProbe USING fts4(Text)");
-                        MxStore.Execute(connection, "DROP TABLE temp.MxFullTextProbe");
-                        fullTextSearching = true;
-                    }
-                    catch (SqliteException)
-                    {
-                        fullTextSearching = false;
-                    }
-                }
-            }
-            return fullTextSearching.Value;
+            return false;
         }
 
         #endregion

@@ -120,8 +120,8 @@ namespace Valraria.Data
                     Store.Delete(value.Key);
             }
             // A table field's choice (links to its items) replaces the target's choice of that table.
-            List<KeyValuePair<string, string>> targetItems = EntriesARules.MembersOf(Store, target.Key).Where(l => Store.Read<UdfSetupTableItem>(l.Value) != null).ToList();
-            foreach (IGrouping<string, KeyValuePair<string, string>> table in EntriesARules.MembersOf(Store, source.Key)
+            List<KeyValuePair<string, string>> targetItems = Store.LinksOf(target.Key, null).Where(l => Store.Read<UdfSetupTableItem>(l.Value) != null).ToList();
+            foreach (IGrouping<string, KeyValuePair<string, string>> table in Store.LinksOf(source.Key, null)
                 .Where(l => Store.Read<UdfSetupTableItem>(l.Value) != null).GroupBy(l => Store.ParentOf(l.Value)))
             {
                 foreach (KeyValuePair<string, string> old in targetItems.Where(l => Store.ParentOf(l.Value) == table.Key))

@@ -283,7 +283,7 @@ namespace Valraria.Data
         {
             ReadVisibleEntry(sParentKey);
             CampaignList list = new CampaignList();
-            foreach (string owner in EntriesARules.OwnersOf(Store, sParentKey).Select(l => l.Value).Distinct(StringComparer.OrdinalIgnoreCase))
+            foreach (string owner in Store.LinksOf(null, sParentKey).Select(l => l.Value).Distinct(StringComparer.OrdinalIgnoreCase))
             {
                 Campaign campaign = Store.Read<Campaign>(owner);
                 if (campaign != null && (iMaxRecords <= 0 || list.Count < iMaxRecords))

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using Mono.Data.Sqlite;
 
 namespace Valraria.Data
 {
@@ -260,43 +259,6 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Makes a stored object the child of another owner.
-        /// </summary>
-        internal static void Reparent(MxStore store, string key, string parentKey)
-        {
-            using (SqliteConnection connection = store.Open())
-                MxStore.Execute(connection, "UPDATE MxObjects SET ParentKey = @p1 WHERE ObjKey = @p0", key, parentKey);
-        }
-
-        /// <summary>
-        /// Every link (kind and owner) that has the key as its member.
-        /// </summary>
-        internal static List<KeyValuePair<string, string>> OwnersOf(MxStore store, string memberKey)
-        {
-            List<KeyValuePair<string, string>> links = new List<KeyValuePair<string, string>>();
-            using (SqliteConnection connection = store.Open())
-            using (SqliteCommand command = MxStore.Command(connection, "SELECT Kind, OwnerKey FROM MxLinks WHERE MemberKey = @p0 ORDER BY rowid", memberKey))
-            using (SqliteDataReader reader = command.ExecuteReader())
-                while (reader.Read())
-                    links.Add(new KeyValuePair<string, string>(reader.GetString(0), reader.GetString(1)));
-            return links;
-        }
-
-        /// <summary>
-        /// Every link (kind and member) that has the key as its owner.
-        /// </summary>
-        internal static List<KeyValuePair<string, string>> MembersOf(MxStore store, string ownerKey)
-        {
-            List<KeyValuePair<string, string>> links = new List<KeyValuePair<string, string>>();
-            using (SqliteConnection connection = store.Open())
-            using (SqliteCommand command = MxStore.Command(connection, "SELECT Kind, MemberKey FROM MxLinks WHERE OwnerKey = @p0 ORDER BY rowid", ownerKey))
-            using (SqliteDataReader reader = command.ExecuteReader())
-                while (reader.Read())
-                    links.Add(new KeyValuePair<string, string>(reader.GetString(0), reader.GetString(1)));
-            return links;
-        }
-
-        /// <summary>
         /// Moves the links of one kind from the source to the target, where the source is the
         /// member and, when asOwner, where it is the owner; a link of the target to itself is
         /// dropped.
@@ -325,7 +287,7 @@ namespace Valraria.Data
         /// </summary>
         internal static void RelinkMemberships<TOwner>(MxStore store, string sourceKey, string targetKey, params string[] exceptKinds) where TOwner : MxAbObject
         {
-            foreach (KeyValuePair<string, string> link in OwnersOf(store, sourceKey))
+            foreach (KeyValuePair<string, string> link in store.LinksOf(null, sourceKey))
             {
                 if (exceptKinds.Contains(link.Key) || store.Read<TOwner>(link.Value) == null)
                     continue;
@@ -360,7 +322,7 @@ namespace Valraria.Data
                 if (changed)
                     store.Update(obj);
                 if (children.Contains(obj.Key))
-                    Reparent(store, obj.Key, targetKey);
+                    store.SetParent(obj.Key, targetKey);
             }
         }
 

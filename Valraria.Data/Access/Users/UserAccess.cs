@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Mono.Data.Sqlite;
 
 namespace Valraria.Data
 {
@@ -80,11 +79,7 @@ namespace Valraria.Data
                     UpdateObject(csCase);
                 }
             Store.Delete(userKey);
-            using (SqliteConnection connection = Store.Open())
-            {
-                MxStore.Execute(connection, "DELETE FROM MxLogins WHERE UserKey = @p0", userKey);
-                MxStore.Execute(connection, "DELETE FROM MxSessions WHERE UserKey = @p0", userKey);
-            }
+            AddressBookMaster.RemoveLogins(Store, userKey);
         }
 
         public string GetUserEmailAddress(string userKey)
