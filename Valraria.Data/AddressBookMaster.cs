@@ -473,9 +473,7 @@ namespace Valraria.Data
         /// </summary>
         internal static void SetLogin(MxStore store, string loginId, string key, string password)
         {
-            byte[] salt = new byte[16];
-            using (RandomNumberGenerator random = RandomNumberGenerator.Create())
-                random.GetBytes(salt);
+            byte[] salt = NewSalt();
             using (SqliteConnection connection = store.Open())
                 MxStore.Execute(connection, "INSERT OR REPLACE INTO MxLogins (UserId, UserKey, Salt, PasswordHash) VALUES (@p0, @p1, @p2, @p3)",
                     loginId, key, Convert.ToBase64String(salt), Hash(password, salt));
@@ -521,7 +519,18 @@ namespace Valraria.Data
             return Hash(password, Convert.FromBase64String(salt)) == hash ? userKey : null;
         }
 
-        private static string Hash(string password, byte[] salt)
+        internal static byte[] NewSalt()
+        {
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+                random.GetBytes(salt);
+            return salt;
+        }
+
+        /// <summary>
+        /// The salted hash that passwords are kept as.
+        /// </summary>
+        internal static string Hash(string password, byte[] salt)
         {
             using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(password ?? "", salt, 10000))
                 return Convert.ToBase64String(derive.GetBytes(32));

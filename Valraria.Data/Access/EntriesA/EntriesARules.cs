@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace Valraria.Data
@@ -227,21 +226,13 @@ namespace Valraria.Data
             if (string.IsNullOrEmpty(stored))
                 return string.Equals(entry.PortalPin.Value ?? "", password ?? "", StringComparison.Ordinal);
             string[] parts = stored.Split(':');
-            return parts.Length == 2 && Hash(password, Convert.FromBase64String(parts[0])) == parts[1];
+            return parts.Length == 2 && AddressBookMaster.Hash(password, Convert.FromBase64String(parts[0])) == parts[1];
         }
 
         internal static void SetExternalPassword(MxStore store, string entryKey, string password)
         {
-            byte[] salt = new byte[16];
-            using (RandomNumberGenerator random = RandomNumberGenerator.Create())
-                random.GetBytes(salt);
-            store.SetInfo(PasswordName(entryKey), Convert.ToBase64String(salt) + ":" + Hash(password, salt));
-        }
-
-        private static string Hash(string password, byte[] salt)
-        {
-            using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(password ?? "", salt, 10000))
-                return Convert.ToBase64String(derive.GetBytes(32));
+            byte[] salt = AddressBookMaster.NewSalt();
+            store.SetInfo(PasswordName(entryKey), Convert.ToBase64String(salt) + ":" + AddressBookMaster.Hash(password, salt));
         }
 
         #endregion
