@@ -95,7 +95,7 @@ namespace Valraria.Data
             string password = NewPassword();
             try
             {
-                using (SmtpClient smtp = new SmtpClient())
+                using (SmtpClient smtp = EmailAccess.MailClient())
                 using (MailMessage mail = sEmailFrom == null ? new MailMessage() : new MailMessage { From = new MailAddress(sEmailFrom) })
                 {
                     mail.To.Add(sEmailAddress);

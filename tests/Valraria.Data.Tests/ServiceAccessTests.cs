@@ -308,6 +308,40 @@ namespace Valraria.Data.Tests
             store.Delete(interests.Key);
         }
 
+        [Fact]
+        public void Forgotten_credentials_are_mailed_through_the_configured_server_and_the_new_password_logs_in()
+        {
+            Individual person = new Individual();
+            person.SetValue("LastName", "Forgetful");
+            person.EmailAddress1.Value = "forgetful@example.test";
+            person.PortalPin.Value = "4321";
+            store.Insert(person);
+            string loginId = "forget" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            fixture.Master.ExternalLoginCreate("MA_CUSTOMER", "", "", "Forgetful", "forgetful@example.test", "4321", loginId, "old");
+
+            using (FakeSmtp smtp = new FakeSmtp())
+            {
+                Environment.SetEnvironmentVariable("VALRARIA_SMTP_SERVER", "127.0.0.1");
+                Environment.SetEnvironmentVariable("VALRARIA_SMTP_PORT", smtp.Port.ToString());
+                try
+                {
+                    fixture.Master.EmailForgottenCredentials2("MA_CUSTOMER", "", "", LibraryFixture.BookName, "Forgetful", loginId,
+                        "forgetful@example.test", "portal@example.test", "Your login", "Here it is.");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("VALRARIA_SMTP_SERVER", null);
+                    Environment.SetEnvironmentVariable("VALRARIA_SMTP_PORT", null);
+                }
+                string message = smtp.Messages.Single();
+                Assert.Contains("User ID: " + loginId, message);
+                string password = message.Split(new[] { "Password: " }, StringSplitOptions.None)[1].Trim();
+                string entryKey = null;
+                Assert.NotNull(fixture.Master.ExternalLogin("MA_CUSTOMER", "", "", loginId, password, ref entryKey));
+                Assert.Equal(person.Key, entryKey);
+            }
+        }
+
         /// <summary>A mail server on 127.0.0.1 that keeps what it is sent.</summary>
         private sealed class FakeSmtp : IDisposable
         {
