@@ -18,7 +18,7 @@ namespace Valraria.Data
             string entryKey = ExternalEntryKey(store, sContext, sUserId);
             AbEntry entry = entryKey == null ? null : store.Read<AbEntry>(entryKey);
             if (entry == null || !EntriesARules.CheckExternalPassword(store, entry, sPassword))
-                throw new MxException("The user ID or password is not correct.", "Portal login to '" + sContext + "' failed for '" + sUserId + "'.");
+                throw new MxLoginException("The user ID or password is not correct.", "Portal login to '" + sContext + "' failed for '" + sUserId + "'.");
             return OpenExternal(store, entryKey, sUserId, ref sLoggedInAbEntryKey);
         }
 
@@ -64,7 +64,7 @@ namespace Valraria.Data
         {
             MxStore store = CurrentStore();
             if (ExternalEntryKey(store, sContext, sUserId) != null)
-                throw new MxException("That user ID is taken.", "'" + sUserId + "' is a login of '" + sContext + "' already.");
+                throw new MxExternalLoginUniqueIdException("That user ID is taken.", "'" + sUserId + "' is a login of '" + sContext + "' already.");
             AbEntry entry = bIsCompany ? (AbEntry)new Company() : new Individual();
             entry.FullName.Value = sUserId;
             entry.SetValue(bIsCompany ? "CompanyName" : "LastName", sUserId);
@@ -133,7 +133,7 @@ namespace Valraria.Data
             if (string.IsNullOrEmpty(userId))
                 throw new MxException("A user ID is required.", "A portal login needs a user ID.");
             if (ExternalEntryKey(store, context, userId) != null)
-                throw new MxException("That user ID is taken.", "'" + userId + "' is a login of '" + context + "' already.");
+                throw new MxExternalLoginUniqueIdException("That user ID is taken.", "'" + userId + "' is a login of '" + context + "' already.");
             SetLogin(store, ExternalLoginId(context, userId), entryKey, password);
             EntriesARules.SetExternalPassword(store, entryKey, password);
         }

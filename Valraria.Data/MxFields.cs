@@ -25,7 +25,7 @@ namespace Valraria.Data
     }
 
     [Serializable]
-    public class MxString : MxField
+    public partial class MxString : MxField
     {
         public bool MustBeUserOrGroupKey = false;
         public bool MustBeUserKey = false;
@@ -145,7 +145,7 @@ namespace Valraria.Data
     }
 
     [Serializable]
-    public class MxKey
+    public partial class MxKey
     {
         public MxKey()
         {

@@ -205,7 +205,7 @@ namespace Valraria.Data
     /// A list of library objects as the Read…List methods return it.
     /// </summary>
     [Serializable]
-    public class MxList<T> : List<T>
+    public partial class MxList<T> : List<T>
     {
         public MxList()
         {

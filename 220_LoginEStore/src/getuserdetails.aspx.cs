@@ -391,8 +391,8 @@ namespace LoginEStore
 
                 // ClientId and ContactNumber are stored before the entry is changed, so the rest
                 // of the visit can refer to the same record.
-                Session["UserClientId"]   = ptrAbEntry.ClientId;
-                Session["UserContactNum"] = ptrAbEntry.ContactNumber;
+                Session["UserClientId"]   = ptrAbEntry.ClientId.Value;
+                Session["UserContactNum"] = ptrAbEntry.ContactNumber.Value;
 
                 // Defaults are applied first, so the typed values below overwrite any default for
                 // the same field.

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class AbEntry : MxAbObject
+    public partial class AbEntry : MxAbObject
     {
         public MxString FullName = new MxString();
         public MxString ClientId = new MxString();

@@ -9,7 +9,7 @@ namespace Valraria.Data
     /// "{FieldValue}" of the setup's merge field list (GetAbEntryMergeFieldList, …) or of its UDF
     /// merge fields.
     /// </summary>
-    public class Column : MxAbObject
+    public partial class Column : MxAbObject
     {
         public MxInteger ColumnSetupId = new MxInteger();
         public MxInteger ColumnId = new MxInteger();

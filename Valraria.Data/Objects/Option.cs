@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class Option : MxAbObject
+    public partial class Option : MxAbObject
     {
         public bool Inactive;
         public string AlternateSortValue;

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class TemplateDocument : MxAbObject
+    public partial class TemplateDocument : MxAbObject
     {
         public MxInteger RecordId = new MxInteger();
         public MxString Owner = new MxString();

@@ -2,7 +2,7 @@ using System.Globalization;
 
 namespace Valraria.Data
 {
-    public class User : AppMember
+    public partial class User : AppMember
     {
         public class DetailsClass : MxAbObject
         {

@@ -157,7 +157,8 @@ namespace Valraria.Data
         {
             if (entry == null)
                 throw new MxException("No entry to save.", "Update was given nothing.");
-            EntriesARules.CheckRight(Session, r => r.AbEntryModify, "change address book entries");
+            if (!EntriesARules.IsPortalOwnEntry(Session, entry.Key))
+                EntriesARules.CheckRight(Session, r => r.AbEntryModify, "change address book entries");
             AbEntry stored = EntriesARules.ReadEntry<AbEntry>(Store, entry.Key);
             if (stored.GetType() != entry.GetType())
                 throw new MxException("The entry can't change its type.", "'" + entry.Key + "' is a " + stored.AbEntryType + ", not a " + entry.AbEntryType + ".");

@@ -18,7 +18,7 @@ namespace Valraria.Data
     /// opportunities, cases, campaigns and tasks (ObjectType). The columns are the setup's
     /// children, in ColumnId order.
     /// </summary>
-    public class ColumnSetupAccess : MxAccess
+    public partial class ColumnSetupAccess : MxAccess
     {
         internal const string UdfMergeFieldPrefix = "UDF:";
 

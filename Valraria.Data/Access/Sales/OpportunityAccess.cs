@@ -12,7 +12,7 @@ namespace Valraria.Data
     /// Status numbers: 0 new, 1 update, 2 in progress, 3 won, 4 lost, 5 abandoned, 6 suspended;
     /// 3 to 6 complete an opportunity and take a completion reason of their status.
     /// </summary>
-    public class OpportunityAccess : MxAbAccess
+    public partial class OpportunityAccess : MxAbAccess
     {
         internal const int StatusInProgress = 2;
         internal const int FirstCompletedStatus = 3;

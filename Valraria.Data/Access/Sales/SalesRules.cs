@@ -57,7 +57,7 @@ namespace Valraria.Data
     /// <summary>
     /// One step of an OpportunityStrategy (its child).
     /// </summary>
-    public class OpportunityStep : MxAbObject
+    public partial class OpportunityStep : MxAbObject
     {
         public MxString Name = new MxString();
     }

@@ -15,7 +15,7 @@ namespace Valraria.Data
     /// default status, the default response time and whether status and assignee may be changed
     /// directly.
     /// </summary>
-    public class CSCaseAccess : MxAbAccess
+    public partial class CSCaseAccess : MxAbAccess
     {
         internal const string StatusForAssignLink = "CSCaseStatusForAssign";
         internal const string StatusForEscalateLink = "CSCaseStatusForEscalate";

@@ -11,7 +11,7 @@ namespace Valraria.Data
     /// hides it, 1 to 5 rank it. Lists come newest release first. Only administrators add, change,
     /// remove and announce news.
     /// </summary>
-    public class NewsItemAccess : MxAccess
+    public partial class NewsItemAccess : MxAccess
     {
         internal const int MaximumImportance = 5;
 

@@ -16,7 +16,7 @@ namespace Valraria.Data
     /// KeyName that hold an IntegerValue and a StringValue. A user's own settings have the user's
     /// key as KeyCode (application "Valraria", task "User"); My Work Day's are among them.
     /// </summary>
-    public class ConfigSettingAccess : MxAccess
+    public partial class ConfigSettingAccess : MxAccess
     {
         internal const string UserApplication = "Valraria";
         internal const string UserTask = "User";

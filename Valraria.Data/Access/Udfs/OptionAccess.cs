@@ -19,7 +19,7 @@ namespace Valraria.Data
     /// the conversions of keys to numbers and IDs. An option's Key and FieldValue are the key of
     /// what it stands for, its DisplayValue the name shown.
     /// </summary>
-    public class OptionAccess : MxAccess
+    public partial class OptionAccess : MxAccess
     {
         internal const string UniverseRestrictedInfo = "UserAndGroupUniverseRestricted";
         internal const string PublicValue = "";

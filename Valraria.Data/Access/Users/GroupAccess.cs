@@ -17,7 +17,7 @@ namespace Valraria.Data
     /// whenever its groups or their rights change. Reading is open to every login; inserting,
     /// changing and deleting take an administrator or the user and group setup right of that kind.
     /// </summary>
-    public class GroupAccess : MxAccess
+    public partial class GroupAccess : MxAccess
     {
         internal GroupAccess(MxSession session) : base(session)
         {

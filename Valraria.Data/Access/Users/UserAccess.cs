@@ -18,7 +18,7 @@ namespace Valraria.Data
     /// effective rights follow UsersRules. Reading is open to every login; a user may change its
     /// own time zone, other changes take an administrator or the user and group setup right.
     /// </summary>
-    public class UserAccess : MxAccess
+    public partial class UserAccess : MxAccess
     {
         internal UserAccess(MxSession session) : base(session)
         {

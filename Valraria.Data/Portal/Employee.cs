@@ -1,0 +1,312 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Data;
+using System.Globalization;
+using System.Collections.Generic;
+using System.Linq;
+using Mono.Data.Sqlite;
+
+// What the Employee portal's pages call that the rest of the library doesn't have.
+namespace Valraria.Data
+{
+    public partial class MxKey
+    {
+        private readonly string key;
+
+        /// <summary>
+        /// The key of a stored record.
+        /// </summary>
+        public MxKey(string key)
+        {
+            this.key = key;
+        }
+
+        /// <summary>
+        /// Whether the key is of a stored record of that kind (the name of a library type:
+        /// "AbEntry" for any entry, "Company", "Opportunity", "CSCase", …).
+        /// </summary>
+        public bool IsForObject(string typeName)
+        {
+            Type wanted = typeof(MxAbObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName && typeof(MxAbObject).IsAssignableFrom(t));
+            if (wanted == null || string.IsNullOrEmpty(key))
+                return false;
+            foreach (MxStore store in MxStore.All().Where(s => s.HasSchema()))
+            {
+                string stored;
+                using (SqliteConnection connection = store.Open())
+                    stored = MxStore.Scalar(connection, "SELECT ObjType FROM MxObjects WHERE ObjKey = @p0", key) as string;
+                if (stored != null)
+                {
+                    Type type = wanted.Assembly.GetTypes().FirstOrDefault(t => t.Name == stored);
+                    return type != null && wanted.IsAssignableFrom(type);
+                }
+            }
+            return false;
+        }
+    }
+
+    public partial class Option
+    {
+        public Option(int optionListId, string displayValue, string fieldValue, string alternateSortValue)
+        {
+            OptionListId = optionListId;
+            DisplayValue = displayValue;
+            FieldValue = fieldValue;
+            AlternateSortValue = alternateSortValue;
+        }
+    }
+
+    public partial class User
+    {
+        /// <summary>
+        /// Makes the user stand for the stored record of that kind and ID (the first address book
+        /// that has one); the key stays null when there is none.
+        /// </summary>
+        public void ComposeKey(string typeName, string id)
+        {
+            Key = null;
+            foreach (MxStore store in MxStore.All().Where(s => s.HasSchema()))
+            {
+                User stored = store.ReadAll<User>().FirstOrDefault(u => string.Equals(u.UserId.Value, id, StringComparison.OrdinalIgnoreCase));
+                if (stored != null && stored.GetType().Name == typeName)
+                {
+                    Key = stored.Key;
+                    return;
+                }
+            }
+        }
+    }
+
+    public partial class Column
+    {
+        /// <summary>
+        /// The column's text with its merge fields "{name}" replaced by the entry's values: a
+        /// field by stored name, "U.&lt;type id&gt;" by the entry's user-defined field of that
+        /// type (read through this process's latest login); a user's, group's or territory's key by its name, a currency's by its short
+        /// name (the currency mask gets its prefix). The result is empty when the entry has none
+        /// of the fields.
+        /// </summary>
+        public void MergeData(MxAbObject entry, object parent, object contact, object extra, Hashtable users, Hashtable currencyInfoHash,
+            Hashtable territoryHash, ref string result, ref string currencyMask, string culture)
+        {
+            result = "";
+            if (entry == null || string.IsNullOrEmpty(Text.Value))
+                return;
+            MxSession latestLogin;
+            try
+            {
+                latestLogin = AddressBookMaster.LatestSession();
+            }
+            catch (MxException)
+            {
+                latestLogin = null;
+            }
+            string text = Text.Value;
+            bool found = false;
+            foreach (string field in MergeFieldsIn(text).Distinct().ToList())
+            {
+                string value = null;
+                if (field.StartsWith("U.", StringComparison.Ordinal))
+                {
+                    int typeId;
+                    if (!string.IsNullOrEmpty(entry.Key) && int.TryParse(field.Substring(2), out typeId) && latestLogin != null)
+                    {
+                        UdfAccess udfs = new UdfAccess(latestLogin);
+                        UdfDefinition definition = udfs.ReadUdfDefinitionAndUdfList(entry.Key, false).Cast<UdfDefinition>().FirstOrDefault(d => d.TypeId == typeId);
+                        if (definition != null)
+                            value = definition.Field.ToString();
+                    }
+                }
+                else if (entry.Fields().Any(f => string.Equals(f.Key, field, StringComparison.OrdinalIgnoreCase)))
+                {
+                    value = entry.GetFieldValue(field) ?? "";
+                }
+                if (value == null)
+                    continue;
+                found = true;
+                if (users != null && value.Length > 0 && users.ContainsKey(value))
+                    value = users[value].ToString();
+                else if (territoryHash != null && value.Length > 0 && territoryHash.ContainsKey(value))
+                    value = territoryHash[value].ToString();
+                else if (currencyInfoHash != null && value.Length > 0 && currencyInfoHash.ContainsKey(value))
+                {
+                    Currency currency = (Currency)currencyInfoHash[value];
+                    currencyMask = currency.Prefix.Value;
+                    value = currency.ShortName.Value;
+                }
+                text = text.Replace("{" + field + "}", value);
+            }
+            if (found)
+                result = text;
+        }
+    }
+
+    public partial class ColumnSetupAccess
+    {
+        /// <summary>
+        /// The user of a login string.
+        /// </summary>
+        public User GetLoggedInUser(string sLoginString)
+        {
+            return MxSession.Find(sLoginString).ReadUser();
+        }
+
+        /// <summary>
+        /// The name of every user and group, by key.
+        /// </summary>
+        public Hashtable GetUsersAndGroupsHash()
+        {
+            Hashtable hash = new Hashtable();
+            foreach (User user in Store.ReadAll<User>())
+                hash[user.Key] = string.IsNullOrEmpty(user.DisplayName) ? user.UserId.Value : user.DisplayName;
+            foreach (Group group in Store.ReadAll<Group>())
+                hash[group.Key] = group.Name.Value ?? group.Id.Value;
+            return hash;
+        }
+
+        /// <summary>
+        /// Every currency, by key.
+        /// </summary>
+        public Hashtable GetCurrencyInfoHash()
+        {
+            Hashtable hash = new Hashtable();
+            foreach (Currency currency in Store.ReadAll<Currency>())
+                hash[currency.Key] = currency;
+            return hash;
+        }
+
+        /// <summary>
+        /// The name of every territory, by key.
+        /// </summary>
+        public Hashtable GetTerritoryHash()
+        {
+            Hashtable hash = new Hashtable();
+            foreach (Territory territory in Store.ReadAll<Territory>())
+                hash[territory.Key] = territory.Name.Value;
+            return hash;
+        }
+    }
+
+    public partial class AbEntryAccess
+    {
+        /// <summary>
+        /// The entries of the search; their user-defined fields (those of typeIdList) are read by
+        /// the caller through UdfAccess, as the list gives the entries' keys.
+        /// </summary>
+        public AbEntryList ReadListFull(string sSearchString, ArrayList typeIdList, int iMaxRecords)
+        {
+            return ReadList(sSearchString, iMaxRecords);
+        }
+    }
+
+    public partial class OpportunityAccess
+    {
+        public OpportunityList ReadListFull(string sSearchString, ArrayList typeIdList, int iMaxRecords)
+        {
+            return ReadList(sSearchString, iMaxRecords);
+        }
+    }
+
+    public partial class CSCaseAccess
+    {
+        public CSCaseList ReadListFull(string sSearchString, ArrayList typeIdList, int iMaxRecords)
+        {
+            return ReadList(sSearchString, iMaxRecords);
+        }
+    }
+
+    /// <summary>The address book takes Windows identities and none was given.</summary>
+    [Serializable]
+    public class MxNtAuthenticationException : MxException
+    {
+        public MxNtAuthenticationException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public partial class AddressBookMaster
+    {
+        /// <summary>
+        /// Logs a user in to the address book this master was made for.
+        /// </summary>
+        public string Login(string sUserId, string sPassword)
+        {
+            return Login(currentAddressBookName, sUserId, sPassword, false);
+        }
+
+        /// <summary>
+        /// Logs the caller's Windows identity in to the address book this master was made for.
+        /// </summary>
+        public string LoginAuth()
+        {
+            return LoginAuth(currentAddressBookName, false);
+        }
+    }
+
+    public partial class ConfigSettingAccess
+    {
+        public ConfigSettingList ReadList(string sSearchString)
+        {
+            return ReadList(sSearchString, 0);
+        }
+    }
+
+    public partial class UserAccess
+    {
+        /// <summary>
+        /// The user's UTC offset (as ReadUtcOffset(userKey) gives it), kept in userOffsetsFromUtc
+        /// by user key when that is given, and read from it on later calls.
+        /// </summary>
+        public double ReadUtcOffset(string userKey, NameValueCollection userOffsetsFromUtc)
+        {
+            string cached = userOffsetsFromUtc == null ? null : userOffsetsFromUtc[userKey];
+            if (cached != null)
+                return double.Parse(cached, CultureInfo.InvariantCulture);
+            double offset = ReadUtcOffset(userKey);
+            if (userOffsetsFromUtc != null)
+                userOffsetsFromUtc[userKey] = offset.ToString(CultureInfo.InvariantCulture);
+            return offset;
+        }
+
+        /// <summary>
+        /// The user's alarms that are due: open tasks (Type 0) and appointments (Type 1) of the
+        /// user with their alarm set whose alarm time (the lead time, or the end of a snooze) has
+        /// come. Columns: Key, Type, Text, ConcerningKeys, IconType, ScheduledTime, FinishTime.
+        /// </summary>
+        public DataTable ReadAlarms(string userKey, NameValueCollection userOffsetsFromUtc)
+        {
+            User user = UsersRules.ReadUser(Store, userKey);
+            DataTable table = new DataTable("Alarms");
+            table.Columns.Add("Key");
+            table.Columns.Add("Type", typeof(int));
+            table.Columns.Add("Text");
+            table.Columns.Add("ConcerningKeys");
+            table.Columns.Add("IconType", typeof(int));
+            table.Columns.Add("ScheduledTime");
+            table.Columns.Add("FinishTime");
+            DateTime now = DateTime.Now;
+            foreach (Task task in Store.ReadAll<Task>())
+            {
+                if (task.Owner.Value != user.Key && task.Owner.Value != user.UserId.Value)
+                    continue;
+                if (task.Alarm.Value != 0 && task.Completed.Value == 0 && Due(task.LeadDateTime, task.SnoozeEndDateTime, now))
+                    table.Rows.Add(task.Key, 0, task.Text.Value, task.ParentKey.Value, task.IconType.Value, task.DateTime.Value, task.DateTime.Value);
+            }
+            foreach (Appointment appointment in Store.ReadAll<Appointment>())
+            {
+                if (appointment.OwnerId.Value != user.Key && appointment.OwnerId.Value != user.UserId.Value)
+                    continue;
+                if (appointment.Alarm.Value != 0 && appointment.Completed.Value == 0 && Due(appointment.LeadDateTime, appointment.SnoozeEndDateTime, now))
+                    table.Rows.Add(appointment.Key, 1, appointment.Text.Value, appointment.ParentKey.Value, appointment.IconType.Value, appointment.DateTime.Value, appointment.EndDateTime.Value);
+            }
+            return table;
+        }
+
+        private static bool Due(MxDateTime lead, MxDateTime snoozeEnd, DateTime now)
+        {
+            DateTime at;
+            if (!string.IsNullOrEmpty(snoozeEnd.Value) && DateTime.TryParse(snoozeEnd.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out at))
+                return at <= now;
+            return !string.IsNullOrEmpty(lead.Value) && DateTime.TryParse(lead.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out at) && at <= now;
+        }
+    }
+}

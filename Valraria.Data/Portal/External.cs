@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+
+namespace Valraria.Data
+{
+    // What the External portal (its login pages, content and admin pages) calls that the service did not.
+
+    /// <summary>
+    /// The errors the portal login pages tell apart; each is an MxException.
+    /// </summary>
+    public class MxForgottenCredentialMandatoryConfigurationException : MxException
+    {
+        public MxForgottenCredentialMandatoryConfigurationException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public class MxForgottenCredentialMandatoryFieldsException : MxException
+    {
+        public MxForgottenCredentialMandatoryFieldsException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public class MxExternalLoginRetrieveException : MxException
+    {
+        public MxExternalLoginRetrieveException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public class MxLoginAddressBookDefinitionException : MxException
+    {
+        public MxLoginAddressBookDefinitionException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public class MxExternalLoginCreateException : MxException
+    {
+        public MxExternalLoginCreateException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public class MxExternalLoginCategoryRequirementException : MxException
+    {
+        public MxExternalLoginCategoryRequirementException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public class MxMaConfigConnectionException : MxException
+    {
+        public MxMaConfigConnectionException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    /// <summary>
+    /// A text longer or shorter than its field allows.
+    /// </summary>
+    public class MxStringCheckCharacterCountException : MxException
+    {
+        public MxStringCheckCharacterCountException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public partial class AbEntry
+    {
+        /// <summary>
+        /// A person's full name from its parts, the empty ones left out: "First Middle Last", or
+        /// with bFirstNameFirst false "Last, First Middle".
+        /// </summary>
+        public static string ConstructFullName(string sFirstName, string sMiddleName, string sLastName, bool bFirstNameFirst)
+        {
+            string given = string.Join(" ", new[] { sFirstName, sMiddleName }.Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s.Trim()));
+            string last = (sLastName ?? "").Trim();
+            if (bFirstNameFirst)
+                return string.Join(" ", new[] { given, last }.Where(s => s.Length > 0));
+            return last.Length == 0 ? given : given.Length == 0 ? last : last + ", " + given;
+        }
+    }
+
+    public partial class MxString
+    {
+        public static explicit operator string(MxString field)
+        {
+            return field == null ? null : field.Value;
+        }
+    }
+
+    public partial class ConfigSettingAccess
+    {
+        public ConfigSettingList ReadList(string sSearchString, FetchStrategy fetchStrategy)
+        {
+            return ReadList(sSearchString, 0);
+        }
+
+        public void Delete(ConfigSetting setting)
+        {
+            if (setting == null || string.IsNullOrEmpty(setting.Key))
+                throw new MxException("The setting to remove has no key.", "Delete needs a stored setting.");
+            Delete(setting.Key);
+        }
+    }
+
+    public partial class NewsItemAccess
+    {
+        public void Delete(NewsItem pNewsItem)
+        {
+            if (pNewsItem == null || string.IsNullOrEmpty(pNewsItem.Key))
+                throw new MxException("The news item to remove has no key.", "Delete needs a stored news item.");
+            Delete(pNewsItem.Key);
+        }
+    }
+
+    public partial class OptionAccess
+    {
+        /// <summary>
+        /// The names of the user-defined fields of address-book entries.
+        /// </summary>
+        public OptionList ReadUdfNames()
+        {
+            OptionList list = new OptionList();
+            foreach (UdfDefinition definition in new UdfAccess(Session).Definitions(null, s => UdfAccess.KindOfSetup(s) == UdfSetupFor.AbEntry))
+                list.Add(NewOption(definition.Key, definition.FieldName));
+            return list;
+        }
+
+        /// <summary>
+        /// The choices of a table field as for a stored record (see the five-argument ReadList).
+        /// </summary>
+        public OptionList ReadList(int iOptionListId, string sFieldName, string sFieldValue, int iVariable)
+        {
+            return ReadList(iOptionListId, sFieldName, sFieldValue, iVariable, false);
+        }
+    }
+}
