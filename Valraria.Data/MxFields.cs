@@ -8,7 +8,7 @@ namespace Valraria.Data
     /// StoredValue converts between the value and that text.
     /// </summary>
     [Serializable]
-    public class MxField
+    public partial class MxField
     {
         public string Key;
         public bool OptionListDefined = false;

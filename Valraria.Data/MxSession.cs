@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using Mono.Data.Sqlite;
 
 namespace Valraria.Data
@@ -79,6 +80,21 @@ namespace Valraria.Data
             return Store.Read<User>(UserKey);
         }
 
+        internal const string WebUserId = "WEBUSER";
+
+        /// <summary>
+        /// The user whose rights the login has: the logged-in user, or for a portal login the
+        /// address book's web user (user ID WEBUSER), which decides what visitors may do; null when
+        /// there is none.
+        /// </summary>
+        internal User ReadActingUser()
+        {
+            User user = ReadUser();
+            if (user != null || Admin || Store.Read<AbEntry>(UserKey) == null)
+                return user;
+            return Store.ReadAll<User>().FirstOrDefault(u => u.UserId.Value == WebUserId);
+        }
+
         /// <summary>
         /// Whether the login is an administrator's: logged in as one, or a user holding the right.
         /// </summary>
@@ -86,7 +102,7 @@ namespace Valraria.Data
         {
             if (Admin)
                 return true;
-            User user = ReadUser();
+            User user = ReadActingUser();
             return user != null && user.Rights.Administrator.Value;
         }
 
@@ -97,7 +113,7 @@ namespace Valraria.Data
         {
             if (IsAdministrator())
                 return;
-            User user = ReadUser();
+            User user = ReadActingUser();
             if (user == null || !right(user.Rights).Value)
                 throw new MxException("You are not allowed to " + what + ".", "The user '" + UserId + "' lacks the right to " + what + ".");
         }

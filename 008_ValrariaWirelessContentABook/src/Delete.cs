@@ -30,7 +30,7 @@ namespace Valraria.Wireless.Content.ABook
 		/// </summary>
 		private void SetInterfaceStrings()
 		{
-			m_StrMgr = (Administrator.StrResourceMgr)Session["StringResourceMgr"];
+			m_StrMgr = (RenvaZa.StrResourceMgr)Session["StringResourceMgr"];
 			interfaceStringDelOk = m_StrMgr.GetString(-1, "GEN_TXT_OK");
 			DataBind();
 		}
@@ -42,7 +42,7 @@ namespace Valraria.Wireless.Content.ABook
 		protected System.Web.UI.MobileControls.Panel deletePanel;
 		protected System.Web.UI.MobileControls.Form Form1;
 		private Encodable CurrentKey;
-		private Administrator.StrResourceMgr m_StrMgr;
+		private RenvaZa.StrResourceMgr m_StrMgr;
 		/// <summary>
 		/// executes the deletion flow
 		/// </summary>

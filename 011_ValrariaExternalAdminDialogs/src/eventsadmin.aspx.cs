@@ -69,7 +69,7 @@ namespace Valraria.External.AdminDialogs
             {
                 // Populate the user dropdown list
                 cbUser.Items.Clear();
-                UserAccess oUsrAcs = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess (Session["loginString"].ToString ());
+                Valraria.Data.UserAccess oUsrAcs = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess (Session["loginString"].ToString ());
                 UserList pegboardUsers = oUsrAcs.ReadPegboardUsersList(0);
                 foreach (User user in pegboardUsers)
                 {

@@ -30,7 +30,7 @@ namespace Valraria.External.AdminDialogs
     protected System.Web.UI.WebControls.Table Table1;
     protected System.Web.UI.WebControls.Panel Panel1;
     protected System.Web.UI.HtmlControls.HtmlForm Form1;
-		private   Administrator.StrResourceMgr m_StrMgr;
+		private   RenvaZa.StrResourceMgr m_StrMgr;
     public string PageCaption;
     public string ErrorLine;
 
@@ -55,7 +55,7 @@ namespace Valraria.External.AdminDialogs
 			#region -Load string table and setup interface strings-
 			// Load string table and setup interface strings
 			// -------------------------------------------------------
-			m_StrMgr = (Administrator.StrResourceMgr) Session["StringResourceManager"];
+			m_StrMgr = (RenvaZa.StrResourceMgr) Session["StringResourceManager"];
 
 			// Dialog Title
 			pageTitle.InnerText			= Server.HtmlDecode(m_StrMgr.GetString(-1, "GEN_ADMIN_NEWS_DIALOG_TITLE"));

@@ -11,7 +11,7 @@ using Valraria.Data;
 using Valraria.License;
 using RenvaZa;
 
-public partial class Content_Users : RenvaZa.MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
+public partial class Content_Users : MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
 {
   const string SessionVar_RecPerPage = "__Users_RecordsPerPage__";
   private StringCollection m_CheckedUsers;

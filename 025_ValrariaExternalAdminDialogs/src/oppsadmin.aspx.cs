@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using RenvaZa;
 using Valraria.Data;
-using Valraria.Script;
 
 namespace Valraria.External.AdminDialogs {
 	public class OppsAdmin : System.Web.UI.Page {

@@ -8,7 +8,7 @@ namespace Valraria.Wireless {
         protected System.Web.UI.MobileControls.Label errorText;
         protected System.Web.UI.MobileControls.Label innererrorText;
         protected System.Web.UI.MobileControls.Form Form1;
-        private Administrator.StrResourceMgr m_StrMgr;
+        private RenvaZa.StrResourceMgr m_StrMgr;
         protected string interfaceStringErrMsg = "";
         protected string interfaceStringErrSrc = "";
         protected string interfaceStringChkLog = "";
@@ -25,7 +25,7 @@ namespace Valraria.Wireless {
         }
         
         private void SetInterfaceStrings() {
-            this.m_StrMgr = ((Administrator.StrResourceMgr)(this.Session["StringResourceMgr"]));
+            this.m_StrMgr = ((RenvaZa.StrResourceMgr)(this.Session["StringResourceMgr"]));
             this.interfaceStringErrMsg = this.m_StrMgr.GetString(- 1, "MSG_ERR");
             this.interfaceStringErrSrc = this.m_StrMgr.GetString(- 1, "GEN_ERR_SOURCE");
             this.interfaceStringChkLog = this.m_StrMgr.GetString(- 1, "MSG_CHK_EVENT_LOG");

@@ -33,7 +33,7 @@ namespace Valraria.Wireless.Content.CSCases
 		private User CurrentUser;
 		private	UserAccess userAccess;
 
-		private Administrator.StrResourceMgr m_StrMgr;
+		private RenvaZa.StrResourceMgr m_StrMgr;
 
 		protected string interfaceStringTitle = "";
 		protected string interfaceStringAssignment = "";
@@ -64,7 +64,7 @@ namespace Valraria.Wireless.Content.CSCases
 		private void SetInterfaceStrings()
 		{
 			
-			m_StrMgr = (Administrator.StrResourceMgr)Session["StringResourceMgr"];
+			m_StrMgr = (RenvaZa.StrResourceMgr)Session["StringResourceMgr"];
 			//Sets the Title of the Form
 			interfaceStringTitle = m_StrMgr.GetString(-1,"GEN_CSCASES_ESCALATE_CASE");
 			interfaceStringAssignment = m_StrMgr.GetString(-1,"GEN_CSCASES_ASSIGNMENT");

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using RenvaZa;
 using Valraria.Data;
-using Valraria.Data.MxException;
 
 public partial class Content_UserPreferences : MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
 {

@@ -37,7 +37,7 @@ namespace Valraria.External.Admin
 		protected System.Web.UI.WebControls.Table MainTable;
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
-		Administrator.StrResourceMgr m_StrMgr;
+		RenvaZa.StrResourceMgr m_StrMgr;
 		private DataView dv;
 
 		protected new System.Web.Profile.DefaultProfile Profile
@@ -60,7 +60,7 @@ namespace Valraria.External.Admin
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			// Every string lookup below depends on this session entry being present.
-			m_StrMgr = (Administrator.StrResourceMgr)Session["StringResourceManager"];
+			m_StrMgr = (RenvaZa.StrResourceMgr)Session["StringResourceManager"];
 
 			// Leave the administrator login page if not already authenticated
 			string sLogin;

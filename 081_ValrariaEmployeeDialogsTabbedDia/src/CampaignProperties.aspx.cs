@@ -30,7 +30,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 		protected Button btnClose;
 		protected HtmlForm Form1;
 
-		private Administrator.StrResourceMgr m_StrResMgr;
+		private RenvaZa.StrResourceMgr m_StrResMgr;
 
 		protected string interfaceStringDialogTitle = "";
 		protected string interfaceStringCreationDetails = "";
@@ -39,7 +39,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 		private void SetInterfaceStrings()
 		{
 			//get interface text
-			m_StrResMgr = (Administrator.StrResourceMgr)Session["StringResourceManager"];
+			m_StrResMgr = (RenvaZa.StrResourceMgr)Session["StringResourceManager"];
 			// The StringResourceManager must already be in session; there is no null check, so a
 			// session without it throws here and the dialog does not load.
 			interfaceStringDialogTitle = m_StrResMgr.GetString(-1, "GEN_CAMP_PROP_DIALOG_TITLE");

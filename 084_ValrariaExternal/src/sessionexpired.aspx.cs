@@ -9,7 +9,6 @@ namespace Valraria.External
 	using System.Web.UI.WebControls ;
 	using System.Web.UI.HtmlControls ;
 	using System.Web.Security ;
-	using Valraria.Security ;
 	using RenvaZa;
 
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Web;
 using System.Web.Caching;
 using System.Web.DynamicData;
-using System.Web.HtmlControls;
 using System.Web.Profile;
 using System.Web.Security;
 using System.Web.SessionState;
@@ -11,8 +10,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.WebControls.DataVisualization;
-using System.Web.UI.WebControls.DataVisualization.Charting;
 
 
 public class Controls_PageTabs : System.Web.UI.UserControl {

@@ -563,7 +563,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
         /// </summary>
         private void InitializeComponent()
         {
-            m_StrResMgr = (Administrator.StrResourceMgr)Session["StringResourceManager"];
+            m_StrResMgr = (RenvaZa.StrResourceMgr)Session["StringResourceManager"];
             this.ddKeyFields.SelectedIndexChanged += new System.EventHandler(this.ddKeyFields_SelectedIndexChanged);
         }
         #region Event Handlers

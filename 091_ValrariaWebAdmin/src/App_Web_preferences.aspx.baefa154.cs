@@ -8,7 +8,6 @@ using RenvaZa;
 using System.Web.Services;
 using System.Collections.Generic;
 using Valraria.Web.UI;
-using Titan;
 
 public partial class Content_Preferences : MaxAdminContentPage, System.Web.SessionState.IRequiresSessionState
 {

@@ -19,7 +19,6 @@ using System.Security.Principal;
 using Valraria;
 using RenvaZa;
 using Valraria.Data;
-using ValrariaWebApplication;
 
 public partial class Content_Preferences : MaxAdminContentPage {
     protected void Page_Load(object sender, System.EventArgs e) {
@@ -399,7 +398,6 @@ public partial class Content_Preferences : MaxAdminContentPage {
         }
     }
 
-    enum ButtonLocation { Top, Bottom, Both }
     private void ClearAbNoItemSelectedMessage(ButtonLocation location) {
         if(location==ButtonLocation.Both || location==ButtonLocation.Top) {
             DeleteAbNoItemSelected.Visible=false;

@@ -11,14 +11,11 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using Valraria.Web.WebControls;
 using Valraria.Data;
-using Valraria.Utility;
 using RenvaZa;
 using RenvaZa.Preferences;
 using RenvaZa.Comparers;
 using RenvaZa.Preferences.KeyFields;
-using RenvaZa.Database_Maintenance;
 
 #endregion
 /// <summary>

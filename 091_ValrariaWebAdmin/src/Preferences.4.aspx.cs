@@ -14,7 +14,6 @@ using System.Xml.Linq;
 
 using RenvaZa;
 using RenvaZa.Preferences.KeyFields;
-using Valraria.Common;
 using Valraria.Data;
 
 

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using Valraria.Data;
-using Content = Valraria.Web.UI.WebForms.Content;
 using PBCBTreeView = RenvaZa.PBCBTreeView;
 using TreeView = RenvaZa.PBCBTreeView;
 using RenvaZa.Comparers;

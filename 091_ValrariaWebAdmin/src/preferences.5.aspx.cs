@@ -241,12 +241,12 @@ public partial class Content_Preferences : MaxAdminContentPage
     private class RootNode
     {
         public TreeNode Node;
-        public CollectionBase MemberList;
+        public IList MemberList;
         public string ItemName;
 
         public RootNode(string NodeText,
             string NodeValue,
-            CollectionBase Members)
+            IList Members)
         {
             Node = new TreeNode(NodeText, NodeValue);
             Node.SelectAction = TreeNodeSelectAction.Expand; // set to auto expand
@@ -257,7 +257,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 
         public RootNode(string NodeText,
             string NodeValue,
-            CollectionBase Members,
+            IList Members,
             string ItemDisplayName)
         {
             Node = new TreeNode(NodeText, NodeValue);
@@ -295,7 +295,7 @@ public partial class Content_Preferences : MaxAdminContentPage
         /// Wraps an existing node as is. ItemName stays null and SelectAction is not changed.
         /// </summary>
         public RootNode(TreeNode ExistingNode,
-            CollectionBase Members)
+            IList Members)
         {
             Node = ExistingNode;
             MemberList = Members;

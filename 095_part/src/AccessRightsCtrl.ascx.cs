@@ -144,7 +144,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
     {
         // Accounting is handled on its own because its Delete box is owned by SetCtrlViewState
         // (always Undefined and disabled). This branch therefore never touches Delete for it.
-        if (permId == RightCodePermissions.prcAccounting)
+        if (permId == RightCodePermissions.Accounting)
         {
             // Rule: Insert, Modify and Delete cannot be stronger than Read. For example, if Read
             // is Unchecked, the other boxes become Unchecked and are locked. If Read is Undefined
@@ -204,67 +204,67 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
     private void InitPermissionGrid()
     {
         DataRow row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcContact;
+        row["Id"] = RightCodePermissions.AddressBook;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcUDF;
+        row["Id"] = RightCodePermissions.UDFs;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcUDFSetup;
+        row["Id"] = RightCodePermissions.UdfSetup;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcNote;
+        row["Id"] = RightCodePermissions.Notes;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcDoc;
+        row["Id"] = RightCodePermissions.Documents;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcMailingAddress;
+        row["Id"] = RightCodePermissions.MailingAddress;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcCompanyLibrary;
+        row["Id"] = RightCodePermissions.CompanyLibrary;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcOrderDesk;
+        row["Id"] = RightCodePermissions.OrderDesk;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcOpportunity;
+        row["Id"] = RightCodePermissions.Opportunities;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcStrategiesLibrary;
+        row["Id"] = RightCodePermissions.StrategyLibrary;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcCampaign;
+        row["Id"] = RightCodePermissions.Campaigns;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcCaseManagement;
+        row["Id"] = RightCodePermissions.CustomerService;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcKnowledgeBase;
+        row["Id"] = RightCodePermissions.KnowledgeBase;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcUserGroupSetup;
+        row["Id"] = RightCodePermissions.UserAndGroupSetup;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcAccounting;
+        row["Id"] = RightCodePermissions.Accounting;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
         row = m_PerTbl.NewRow();
-        row["Id"] = RightCodePermissions.prcActionPlans;
+        row["Id"] = RightCodePermissions.ActionPlanLibrary;
         row["Read"] = row["Insert"] = row["Modify"] = row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
         m_PerTbl.Rows.Add(row);
     }
@@ -275,55 +275,55 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
     private void InitPrivilegeGrid()
     {
         DataRow row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightGlobalEdit;
+        row["Id"] = RightCodePrivileges.AllowGlobalEdit;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightHeadquarters;
+        row["Id"] = RightCodePrivileges.AllowPublicEntries;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightHierarchy;
+        row["Id"] = RightCodePrivileges.AllowPrivateEntries;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightTransfer;
+        row["Id"] = RightCodePrivileges.AllowTransfer;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightImport;
+        row["Id"] = RightCodePrivileges.AllowImport;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightExport;
+        row["Id"] = RightCodePrivileges.AllowExport;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightSync;
+        row["Id"] = RightCodePrivileges.AllowSyncContacts;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightModifyCustomTable;
+        row["Id"] = RightCodePrivileges.ModifySystemTables;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightModifyDistributionField;
+        row["Id"] = RightCodePrivileges.ModifyDistributionField;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightModifyOtherNote;
+        row["Id"] = RightCodePrivileges.ModifyAndDelNotesOfOthers;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightModifyOtherPrivateEntry;
+        row["Id"] = RightCodePrivileges.ModifyPrivateEntriesOfOthers;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightModifyOtherBasicInfo;
+        row["Id"] = RightCodePrivileges.ModifyGeneralInfoOfOthers;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
         row = m_PriTbl.NewRow();
-        row["Id"] = RightCodePrivileges.rightManageCurrency;
+        row["Id"] = RightCodePrivileges.AllowManageCurrrencies;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PriTbl.Rows.Add(row);
     }
@@ -334,27 +334,27 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
     private void InitUserRoleGrid()
     {
         DataRow row = m_RolTbl.NewRow();
-        row["Id"] = RightCodeUserRoles.rtrAdministrator;
+        row["Id"] = RightCodeUserRoles.Administrator;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_RolTbl.Rows.Add(row);
         row = m_RolTbl.NewRow();
-        row["Id"] = RightCodeUserRoles.rtrCSManager;
+        row["Id"] = RightCodeUserRoles.CustomerServiceManager;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_RolTbl.Rows.Add(row);
         row = m_RolTbl.NewRow();
-        row["Id"] = RightCodeUserRoles.rtrCSRepresentative;
+        row["Id"] = RightCodeUserRoles.CustomerServiceRepresentative;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_RolTbl.Rows.Add(row);
         row = m_RolTbl.NewRow();
-        row["Id"] = RightCodeUserRoles.rtrKBApprover;
+        row["Id"] = RightCodeUserRoles.KnowledgeBaseApprover;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_RolTbl.Rows.Add(row);
         row = m_RolTbl.NewRow();
-        row["Id"] = RightCodeUserRoles.rtrSalesManager;
+        row["Id"] = RightCodeUserRoles.SalesManager;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_RolTbl.Rows.Add(row);
         row = m_RolTbl.NewRow();
-        row["Id"] = RightCodeUserRoles.rtrSalesRepresentative;
+        row["Id"] = RightCodeUserRoles.SalesRepresentative;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_RolTbl.Rows.Add(row);
     }
@@ -364,31 +364,31 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
     private void InitPrintingGrid()
     {
         DataRow row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightPrinter;
+        row["Id"] = RightCodePrintings.Printer;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
         row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightFileRTF;
+        row["Id"] = RightCodePrintings.FileRTF;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
         row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightFilePDF;
+        row["Id"] = RightCodePrintings.FilePDF;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
         row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightEmail;
+        row["Id"] = RightCodePrintings.Email;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
         row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightHTML;
+        row["Id"] = RightCodePrintings.HTML;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
         row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightPreview;
+        row["Id"] = RightCodePrintings.Preview;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
         row = m_PrnTbl.NewRow();
-        row["Id"] = RightCodePrintings.rightCustomReport;
+        row["Id"] = RightCodePrintings.CustomReport;
         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
         m_PrnTbl.Rows.Add(row);
     }
@@ -416,7 +416,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 // Accounting has no Delete right. Its Delete box is forced to Undefined and
                 // disabled on every pass, so GetSecurityPermissionList always returns DENY for
                 // Accounting Delete, whatever was loaded.
-                if (iPerm == (int)RightCodePermissions.prcAccounting)
+                if (iPerm == (int)RightCodePermissions.Accounting)
                 {
                     TriStateCheckBox CB = (TriStateCheckBox)row.FindControl("tchPerDelete");
                     if (CB != null)
@@ -427,7 +427,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 }
                 // Contact Read is forced to Checked and locked, even in edit mode. Whatever was
                 // loaded, the returned list always carries ON for Contact Read.
-                if (iPerm == (int)RightCodePermissions.prcContact)
+                if (iPerm == (int)RightCodePermissions.AddressBook)
                 {
                     TriStateCheckBox CB = (TriStateCheckBox)row.FindControl("tchPerRead");
                     if (CB != null)
@@ -564,7 +564,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 // the single row matching the unique key.
                 for (int i = 0; i < m_PerTbl.Rows.Count; i++)
                 {
-                    if ((RightCodePermissions)m_PerTbl.Rows[i]["Id"] == RightCodePermissions.prcKnowledgeBase)
+                    if ((RightCodePermissions)m_PerTbl.Rows[i]["Id"] == RightCodePermissions.KnowledgeBase)
                     {
                         m_PerTbl.Rows[i].Delete();
                         break;
@@ -573,7 +573,7 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
 
                 for (int i = 0; i < m_RolTbl.Rows.Count; i++)
                 {
-                    if ((RightCodeUserRoles)m_RolTbl.Rows[i]["Id"] == RightCodeUserRoles.rtrKBApprover)
+                    if ((RightCodeUserRoles)m_RolTbl.Rows[i]["Id"] == RightCodeUserRoles.KnowledgeBaseApprover)
                     {
                         m_RolTbl.Rows[i].Delete();
                         break;
@@ -687,16 +687,16 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             bool isModifyHierarchy = true;
             foreach (SecurityPrivilege priv in userRightModifyList)
             {
-                if (priv.RightCode == RightCodePrivileges.rightHeadquarters)
+                if (priv.RightCode == RightCodePrivileges.AllowPublicEntries)
                 {
-                    if (priv.Access == RightValues.DENY)
+                    if (priv.Access == RightValues.Deny)
                     {
                         isModifyHeadquarters = false;
                     }
                 }
-                if (priv.RightCode == RightCodePrivileges.rightHierarchy)
+                if (priv.RightCode == RightCodePrivileges.AllowPrivateEntries)
                 {
-                    if (priv.Access == RightValues.DENY)
+                    if (priv.Access == RightValues.Deny)
                     {
                         isModifyHierarchy = false;
                     }
@@ -711,13 +711,13 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 // sees the new Access values as well.
                 foreach (SecurityPrivilege priv in privList)
                 {
-                    if (priv.RightCode == RightCodePrivileges.rightHeadquarters)
+                    if (priv.RightCode == RightCodePrivileges.AllowPublicEntries)
                     {
-                        priv.Access = RightValues.OFF;
+                        priv.Access = RightValues.Default;
                     }
-                    if (priv.RightCode == RightCodePrivileges.rightHierarchy)
+                    if (priv.RightCode == RightCodePrivileges.AllowPrivateEntries)
                     {
-                        priv.Access = RightValues.ON;
+                        priv.Access = RightValues.Grant;
                     }
                 }
             }
@@ -748,49 +748,49 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
                 // The Get methods reverse it, so a load followed by a read-back keeps the values.
                 switch (per.Read)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Read"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Read"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Read"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
                 switch (per.Insert)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Insert"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Insert"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Insert"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
                 switch (per.Modify)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Modify"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Modify"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Modify"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
                 switch (per.Delete)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Delete"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Delete"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Delete"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
@@ -809,13 +809,13 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             {
                 switch (pri.Access)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Access"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Access"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
@@ -834,13 +834,13 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             {
                 switch (rol.Access)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Access"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Access"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
@@ -859,13 +859,13 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             {
                 switch (prn.Access)
                 {
-                    case RightValues.OFF:
+                    case RightValues.Default:
                         row["Access"] = TriStateCheckBox.CheckState.Unchecked;
                         break;
-                    case RightValues.DENY:
+                    case RightValues.Deny:
                         row["Access"] = TriStateCheckBox.CheckState.Undefined;
                         break;
-                    case RightValues.ON:
+                    case RightValues.Grant:
                         row["Access"] = TriStateCheckBox.CheckState.Checked;
                         break;
                 }
@@ -891,62 +891,62 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             switch (((TriStateCheckBox)row.FindControl("tchPerRead")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    permission.Read = RightValues.ON;
+                    permission.Read = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    permission.Read = RightValues.OFF;
+                    permission.Read = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    permission.Read = RightValues.DENY;
+                    permission.Read = RightValues.Deny;
                     break;
                 // Any state outside the three known ones falls back to OFF, never to DENY.
                 default:
-                    permission.Read = RightValues.OFF;
+                    permission.Read = RightValues.Default;
                     break;
             }
             switch (((TriStateCheckBox)row.FindControl("tchPerInsert")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    permission.Insert = RightValues.ON;
+                    permission.Insert = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    permission.Insert = RightValues.OFF;
+                    permission.Insert = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    permission.Insert = RightValues.DENY;
+                    permission.Insert = RightValues.Deny;
                     break;
                 default:
-                    permission.Insert = RightValues.OFF;
+                    permission.Insert = RightValues.Default;
                     break;
             }
             switch (((TriStateCheckBox)row.FindControl("tchPerModify")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    permission.Modify = RightValues.ON;
+                    permission.Modify = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    permission.Modify = RightValues.OFF;
+                    permission.Modify = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    permission.Modify = RightValues.DENY;
+                    permission.Modify = RightValues.Deny;
                     break;
                 default:
-                    permission.Modify = RightValues.OFF;
+                    permission.Modify = RightValues.Default;
                     break;
             }
             switch (((TriStateCheckBox)row.FindControl("tchPerDelete")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    permission.Delete = RightValues.ON;
+                    permission.Delete = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    permission.Delete = RightValues.OFF;
+                    permission.Delete = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    permission.Delete = RightValues.DENY;
+                    permission.Delete = RightValues.Deny;
                     break;
                 default:
-                    permission.Delete = RightValues.OFF;
+                    permission.Delete = RightValues.Default;
                     break;
             }
             m_SecurityPermissionlist.Add(permission);
@@ -965,16 +965,16 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             switch (((TriStateCheckBox)row.FindControl("tchPriAccess")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    privilege.Access = RightValues.ON;
+                    privilege.Access = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    privilege.Access = RightValues.OFF;
+                    privilege.Access = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    privilege.Access = RightValues.DENY;
+                    privilege.Access = RightValues.Deny;
                     break;
                 default:
-                    privilege.Access = RightValues.OFF;
+                    privilege.Access = RightValues.Default;
                     break;
             }
             m_SecurityPrivilegelist.Add(privilege);
@@ -993,16 +993,16 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             switch (((TriStateCheckBox)row.FindControl("tchRolAccess")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    role.Access = RightValues.ON;
+                    role.Access = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    role.Access = RightValues.OFF;
+                    role.Access = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    role.Access = RightValues.DENY;
+                    role.Access = RightValues.Deny;
                     break;
                 default:
-                    role.Access = RightValues.OFF;
+                    role.Access = RightValues.Default;
                     break;
             }
             m_SecurityUserRolelist.Add(role);
@@ -1021,16 +1021,16 @@ public partial class Controls_AccessRightsCtrl : System.Web.UI.UserControl
             switch (((TriStateCheckBox)row.FindControl("tchPrnAccess")).Value)
             {
                 case TriStateCheckBox.CheckState.Checked:
-                    printing.Access = RightValues.ON;
+                    printing.Access = RightValues.Grant;
                     break;
                 case TriStateCheckBox.CheckState.Unchecked:
-                    printing.Access = RightValues.OFF;
+                    printing.Access = RightValues.Default;
                     break;
                 case TriStateCheckBox.CheckState.Undefined:
-                    printing.Access = RightValues.DENY;
+                    printing.Access = RightValues.Deny;
                     break;
                 default:
-                    printing.Access = RightValues.OFF;
+                    printing.Access = RightValues.Default;
                     break;
             }
             m_SecurityPrintinglist.Add(printing);

@@ -75,7 +75,7 @@ namespace Valraria.External.PopupContent.KBase
         private ArticleList oArticleList;
         private static Article oArticle;
 		private static User oUser;
-		private UserAccess oUserAcc;
+		private Valraria.Data.UserAccess oUserAcc;
         private static DetailFieldAccess oUDFAcc;
 		private static string ProductUDFKey;
 		private static string CategoryUDFKey;

@@ -49,14 +49,14 @@ namespace Valraria.Wireless.Content.CSCases
         private UserAccess userAccess;
 
         //String resources.
-        Administrator.StrResourceMgr m_StrMgr;
+        RenvaZa.StrResourceMgr m_StrMgr;
 
         //Load the interface strings from the string resources.
         private void SetInterfaceStrings()
         {
             // The string manager must already be in session. Every label on this page depends on
             // it.
-            m_StrMgr = (Administrator.StrResourceMgr)this.Session["StringResourceMgr"];
+            m_StrMgr = (RenvaZa.StrResourceMgr)this.Session["StringResourceMgr"];
 
             interfaceStringTitle = m_StrMgr.GetString(-1, "GEN_CSCASES_RESOLVE_CASE");
             interfaceStringResolution = m_StrMgr.GetString(-1, "GEN_CSCASES_RESOLUTION_INFO");

@@ -902,16 +902,16 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
                         // The && terms bind tighter than ||, so each half reads "this setting
                         // changed and is now Off". Example: old public On and new public Off sets
                         // the flag; old Off and new Off does not.
-                        if (!(oldAllowPublicEntries_val == allowPublicEntriesRightSet) && (allowPublicEntriesRightSet == RightValues.Off) ||
-                            !(oldAllowPrivateEntries_val == allowPrivateEntriesRightSet) && (allowPrivateEntriesRightSet == RightValues.Off))
+                        if (!(oldAllowPublicEntries_val == allowPublicEntriesRightSet) && (allowPublicEntriesRightSet == RightValues.Default) ||
+                            !(oldAllowPrivateEntries_val == allowPrivateEntriesRightSet) && (allowPrivateEntriesRightSet == RightValues.Default))
                         {
                             bAllowEntriesChanged = true;
                             // When both settings were switched off in one save, only the public
                             // branch is recorded, so existing members get public On and private
                             // Off.
-                            if (allowPublicEntriesRightSet == RightValues.Off)
+                            if (allowPublicEntriesRightSet == RightValues.Default)
                                 bAllowPublicEntriesOff = true;
-                            else if (allowPrivateEntriesRightSet == RightValues.Off)
+                            else if (allowPrivateEntriesRightSet == RightValues.Default)
                                 bAllowPrivateEntriesOff = true;
                         }
                     }
@@ -974,14 +974,14 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
                             // because each match overwrites it.
                             lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ADDUSER_PUBLICCONFLICT");
                             // Auto modify user privilege to modify the conflict
-                            UpdatePrivilegeList(strUserKey, RightValues.On, RightValues.Off);
+                            UpdatePrivilegeList(strUserKey, RightValues.Grant, RightValues.Default);
                         }
                         else if (code == ConflictCode.PrivateAllowanceConflict)
                         {
                             bUserPrivilegesFixed = true;
                             lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ADDUSER_PRIVATECONFLICT");
                             // Auto modify user privilege to modify the conflict
-                            UpdatePrivilegeList(strUserKey, RightValues.Off, RightValues.On);
+                            UpdatePrivilegeList(strUserKey, RightValues.Default, RightValues.Grant);
                         }
                     }
                     // for existing members, adjust their privileges when the group's
@@ -994,13 +994,13 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
                             {
                                 lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ALLOWPUBLIC_OFF");
                                 // Auto modify user privilege to modify the conflict
-                                UpdatePrivilegeList(strUserKey, RightValues.On, RightValues.Off);
+                                UpdatePrivilegeList(strUserKey, RightValues.Grant, RightValues.Default);
                             }
                             else if (bAllowPrivateEntriesOff)
                             {
                                 lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ALLOWPRIVATE_OFF");
                                 // Auto modify user privilege to modify the conflict
-                                UpdatePrivilegeList(strUserKey, RightValues.Off, RightValues.On);
+                                UpdatePrivilegeList(strUserKey, RightValues.Default, RightValues.Grant);
                             }
                         }
                     }
@@ -1110,7 +1110,7 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
         {
             if (priv.RightCode == RightCodePrivileges.AllowPublicEntries)
             {
-                if (priv.Access == RightValues.Off)
+                if (priv.Access == RightValues.Default)
                 {
                     bGrpPublicEntriesOff = true;
                     break;
@@ -1119,7 +1119,7 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
 
             if (priv.RightCode == RightCodePrivileges.AllowPrivateEntries)
             {
-                if (priv.Access == RightValues.Off)
+                if (priv.Access == RightValues.Default)
                 {
                     bGrpPrivateEntriesOff = true;
                     break;

@@ -51,7 +51,7 @@ namespace Valraria.External.AdminDialogs
 
     public string PageCaption;
 		public string ErrorLine;
-		private UserAccess oUserAccess;
+		private Valraria.Data.UserAccess oUserAccess;
 		private StrResourceMgr m_StrResMgr;
 
 		/// <summary>

@@ -48,7 +48,7 @@ namespace Valraria.Wireless.Content.CompanyLibrary
 
         private string selectedFolderKey;
         private Wireless.DetailsOutput.CompanyLibrary.CompanyLibraryDetailsOutputAssistant clDet;
-        private Administrator.StrResourceMgr m_StrMgr;
+        private RenvaZa.StrResourceMgr m_StrMgr;
 
         protected new System.Web.Profile.DefaultProfile Profile
         {
@@ -60,7 +60,7 @@ namespace Valraria.Wireless.Content.CompanyLibrary
         }
         private void SetInterfaceStrings()
         {
-            m_StrMgr = ((Administrator.StrResourceMgr)(Session["StringResourceMgr"]));
+            m_StrMgr = ((RenvaZa.StrResourceMgr)(Session["StringResourceMgr"]));
             DataBind();
 
         }
@@ -74,7 +74,7 @@ namespace Valraria.Wireless.Content.CompanyLibrary
             BackLinkManagement.Clear(this, "blCLibrarySearchPage");
 
             //Localize
-            m_StrMgr = ((Administrator.StrResourceMgr)(this.Session["StringResourceMgr"]));
+            m_StrMgr = ((RenvaZa.StrResourceMgr)(this.Session["StringResourceMgr"]));
 
             //check rights
             bool access;

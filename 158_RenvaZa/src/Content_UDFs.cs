@@ -20,13 +20,13 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 		PutCurrentCloneUdfSetupInSession(null);
 
 		bool defaultAccess = false;
-		UdfSetupFor setupFor = UdfSetupFor.AddressBook;
+		UdfSetupFor setupFor = UdfSetupFor.AbEntry;
 
 		// An unrecognised client value leaves the default of AddressBook. A missing session entry
 		// throws at ToString.
 		if (0 == Session["UdfClient"].ToString().CompareTo("AB"))
 		{
-			setupFor = UdfSetupFor.AddressBook;
+			setupFor = UdfSetupFor.AbEntry;
 		}
 		else if (0 == Session["UdfClient"].ToString().CompareTo("OPP"))
 		{
@@ -34,7 +34,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 		}
 		else if (0 == Session["UdfClient"].ToString().CompareTo("CS"))
 		{
-			setupFor = UdfSetupFor.Case;
+			setupFor = UdfSetupFor.CSCase;
 		}
 		else if (0 == Session["UdfClient"].ToString().CompareTo("CAM"))
 		{
@@ -42,7 +42,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 		}
 		else if (0 == Session["UdfClient"].ToString().CompareTo("USER"))
 		{
-			setupFor = UdfSetupFor.Users;
+			setupFor = UdfSetupFor.User;
 		}
 
 		string currentPath = CurrentSelectedTreeNodeValuePath.Value;
@@ -514,7 +514,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 			else
 			{
 				// The group is deleted. Use the key to compose a display name.
-				displayValue = User.ComposeDeletedUserDisplayName(key);
+				displayValue = Valraria.Data.User.ComposeDeletedUserDisplayName(key);
 			}
 		}
 

@@ -9,9 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Valraria.Data;
-using Telerik.Charting;
-using System.Web.UI.DataVisualization;
-using Valraria.Utilities;
 using Resources;
 
 using RenvaZa;

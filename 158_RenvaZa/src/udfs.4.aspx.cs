@@ -7,10 +7,8 @@ using System.Collections;
 using System;
 using System.Data;
 using Valraria.Data;
-using Valraria.Addins;
 using RenvaZa;
 using Valraria.Web.UI;
-using RenvaZa.Definitions;
 using System.Text;
 
 public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
@@ -33,13 +31,13 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
     private class RootNode
     {
         public TreeNode Node;
-        public CollectionBase MemberList;
+        public IList MemberList;
         public string ItemName;
 
         /// <summary>
         /// ItemName defaults to the node text; the ExistingNode constructor leaves it unset.
         /// </summary>
-        public RootNode(string NodeText, string NodeValue, CollectionBase Members)
+        public RootNode(string NodeText, string NodeValue, IList Members)
         {
             Node = new TreeNode(NodeText, NodeValue);
             Node.SelectAction = TreeNodeSelectAction.Expand;
@@ -50,7 +48,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
         /// <summary>
         /// Lets the display name differ from the node text.
         /// </summary>
-        public RootNode(string NodeText, string NodeValue, CollectionBase Members, string ItemDisplayName)
+        public RootNode(string NodeText, string NodeValue, IList Members, string ItemDisplayName)
         {
             Node = new TreeNode(NodeText, NodeValue);
             Node.SelectAction = TreeNodeSelectAction.Expand;
@@ -58,7 +56,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
             ItemName = ItemDisplayName;
         }
 
-        public RootNode(TreeNode ExistingNode, CollectionBase Members)
+        public RootNode(TreeNode ExistingNode, IList Members)
         {
             Node = ExistingNode;
             MemberList = Members;

@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.Text;
-using Valraria.Data.Udf;
-using Valraria.Admin.Udf;
 using Valraria.Web;
 
 public partial class Content_UDFs : MaxAdminContentPage

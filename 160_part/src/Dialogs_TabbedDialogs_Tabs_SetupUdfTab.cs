@@ -332,9 +332,9 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
 
     private void StartEdit(string type, string nodeKey, bool clone) {
         PutCurrentCloneUdfSetupInSession(null);
-        Valraria.Data.UdfSetupFor ufor = Valraria.Data.UdfSetupFor.AddressBook;
+        Valraria.Data.UdfSetupFor ufor = Valraria.Data.UdfSetupFor.AbEntry;
         if (Session["UdfClient"].ToString().CompareTo("AB") == 0) {
-            ufor = Valraria.Data.UdfSetupFor.AddressBook;
+            ufor = Valraria.Data.UdfSetupFor.AbEntry;
         } else if (Session["UdfClient"].ToString().CompareTo("OPP") == 0) {
             ufor = Valraria.Data.UdfSetupFor.Opportunity;
         } else if (Session["UdfClient"].ToString().CompareTo("CS") == 0) {
@@ -732,10 +732,10 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
     private class RootNode
     {
         public System.Web.UI.WebControls.TreeNode Node;
-        public System.Collections.CollectionBase MemberList;
+        public System.Collections.IList MemberList;
         public string ItemName;
 
-        public RootNode(string NodeText, string NodeValue, System.Collections.CollectionBase Members)
+        public RootNode(string NodeText, string NodeValue, System.Collections.IList Members)
         {
             Node = new System.Web.UI.WebControls.TreeNode(NodeText,NodeValue);
             // Overwrite default mode of NavigateUrl
@@ -744,7 +744,7 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
             ItemName = NodeText;
         }
 
-        public RootNode(string NodeText, string NodeValue, System.Collections.CollectionBase Members, string ItemDisplayName)
+        public RootNode(string NodeText, string NodeValue, System.Collections.IList Members, string ItemDisplayName)
         {
             Node = new System.Web.UI.WebControls.TreeNode(NodeText,NodeValue);
             // Overwrite default mode of NavigateUrl
@@ -753,7 +753,7 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
             ItemName = ItemDisplayName;
         }
 
-        public RootNode(System.Web.UI.WebControls.TreeNode ExistingNode, System.Collections.CollectionBase Members)
+        public RootNode(System.Web.UI.WebControls.TreeNode ExistingNode, System.Collections.IList Members)
         {
             Node = ExistingNode;
             MemberList = Members;

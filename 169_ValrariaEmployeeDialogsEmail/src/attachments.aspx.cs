@@ -27,7 +27,7 @@ namespace Valraria.Employee.Dialogs.Email
         protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
         private string m_sAttachmentDir;
-        private Administrator.StrResourceMgr m_StrResMgr;
+        private RenvaZa.StrResourceMgr m_StrResMgr;
         private string attachmentFileNames;
 
         protected void Page_Load(object sender, System.EventArgs e)
@@ -40,7 +40,7 @@ namespace Valraria.Employee.Dialogs.Email
             System.IO.Directory.CreateDirectory(m_sAttachmentDir);
 
             // Get the string resource manager from the session
-            m_StrResMgr = (Administrator.StrResourceMgr) Session["StringResourceManager"];
+            m_StrResMgr = (RenvaZa.StrResourceMgr) Session["StringResourceManager"];
             pageTitle.Text = m_StrResMgr.GetString(-1, "FLD_EMAIL_ATTACHMENT");
             lblFileBrowseHeader.Text = m_StrResMgr.GetString(-1, "FLD_EMAIL_ATTACHMENT_CHOOSE_FILE");
             lblAddFileToList.Text = m_StrResMgr.GetString(-1, "FLD_EMAIL_ATTACHMENT_ADD_FILE");

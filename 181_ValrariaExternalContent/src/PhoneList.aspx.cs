@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria.Data;
 using RenvaZa;
-using Valraria.Services;
 
 namespace Valraria.External.Content 
 {

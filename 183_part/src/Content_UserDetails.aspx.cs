@@ -743,12 +743,12 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                     if(originallyPublicEnabled)
                     {
                         msgStr = m_StrResMgr.GetString(-1, "MSG_USER_ADDGRP_PRIVATECONFLICT");
-                        UpdatePrivilegeList(ua, u.Key, RightValues.No, RightValues.fsAllowed);
+                        UpdatePrivilegeList(ua, u.Key, RightValues.Default, RightValues.Grant);
                     }
                     else if(originallyPrivateEnabled)
                     {
                         msgStr = m_StrResMgr.GetString(-1,"MSG_USER_ADDGRP_PUBLICCONFLICT");
-                        UpdatePrivilegeList(ua, u.Key, RightValues.fsAllowed, RightValues.No);
+                        UpdatePrivilegeList(ua, u.Key, RightValues.Grant, RightValues.Default);
                     }
                     else
                         Response.Redirect("Users.aspx?CID=user&CurrentKey="+u.Key);
@@ -804,11 +804,11 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
         {
             if(sp.RightCode == RightCodePrivileges.AllowPublicEntries)
             {
-                userPublicVal = (sp.Access == RightValues.fsAllowed);
+                userPublicVal = (sp.Access == RightValues.Grant);
             }
             else if(sp.RightCode == RightCodePrivileges.AllowPrivateEntries)
             {
-                userPrivateVal = (sp.Access == RightValues.fsAllowed);
+                userPrivateVal = (sp.Access == RightValues.Grant);
             }
         }
 
@@ -817,7 +817,7 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
         {
             if(sp.RightCode == RightCodePrivileges.AllowPublicEntries)
             {
-                if(sp.Access == RightValues.fsAllowed)
+                if(sp.Access == RightValues.Grant)
                 {
                     if(userPrivateVal)
                         return ConflictCode.PrivateAllowanceConflict;
@@ -826,7 +826,7 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
 
             if(sp.RightCode == RightCodePrivileges.AllowPrivateEntries)
             {
-                if(sp.Access == RightValues.fsAllowed)
+                if(sp.Access == RightValues.Grant)
                 {
                     if(userPublicVal)
                         return ConflictCode.PublicAllowanceConflict;
@@ -1371,14 +1371,14 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                     //There is possibility for ACTION: 
                     // oldAllowPublic==newAllowPublic==Allow, newAllowPrivate ==Allow! ==>oldAllowPrivate==Prohibit
                     // oldAllowPrivate==newAllowPrivate==Allow, newAllowPublic ==Allow! ==> oldAllowPublic==Prohibit
-                    if((oldAllowPublic != newAllowPublic && newAllowPublic == RightValues.fsAllowed) ||
-                        (oldAllowPrivate != newAllowPrivate && newAllowPrivate == RightValues.fsAllowed))
+                    if((oldAllowPublic != newAllowPublic && newAllowPublic == RightValues.Grant) ||
+                        (oldAllowPrivate != newAllowPrivate && newAllowPrivate == RightValues.Grant))
                     {
                         //Action that needs notification message
                         didPrivilegeUpdated = true;
-                        if(newAllowPublic == RightValues.fsAllowed)
+                        if(newAllowPublic == RightValues.Grant)
                             publicPrivilegeOff = true;
-                        else if(newAllowPrivate == RightValues.fsAllowed)
+                        else if(newAllowPrivate == RightValues.Grant)
                             privatePrivilegeOff = true;
                     }
                 }
@@ -1405,12 +1405,12 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                     if(publicPrivilegeOff)
                     {
                         msg = m_StrResMgr.GetString(-1,"MSG_SG_ALLOWPUBLIC_OFF");
-                        UpdatePrivilegeList(this.m_CurrentUser.Key, RightValues.No, RightValues.fsAllowed);
+                        UpdatePrivilegeList(this.m_CurrentUser.Key, RightValues.Default, RightValues.Grant);
                     }
                     else if(privatePrivilegeOff)
                     {
                         msg = m_StrResMgr.GetString(-1,"MSG_SG_ALLOWPRIVATE_OFF");
-                        UpdatePrivilegeList(this.m_CurrentUser.Key, RightValues.fsAllowed, RightValues.No);
+                        UpdatePrivilegeList(this.m_CurrentUser.Key, RightValues.Grant, RightValues.Default);
                     }
                 }
             }

@@ -13,7 +13,7 @@ namespace BrareTo {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="MaxExchWebServiceTransportSoap", Namespace="BrareTo")]
-    public class MaxExchWebServiceTransport : System.Web.Services.Protocols.SoapHttpClientProtocol {
+    public partial class MaxExchWebServiceTransport : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback HelloWorldOperationCompleted;
         

@@ -52,7 +52,7 @@ namespace Valraria.Wireless.Content.Calendar
         Max.Data.Task CurrentTask;
 
         TaskDetailsOutput taskDet;
-        Max.Administrator.StrResourceMgr m_StrMgr;
+        RenvaZa.StrResourceMgr m_StrMgr;
 
         /// <summary>
         /// Typed access to the profile of the current request. The cast assumes the profile in use
@@ -83,7 +83,7 @@ namespace Valraria.Wireless.Content.Calendar
 
             // Read from the session on every request. DisplayDetailsTask and GetParentName call it
             // without a null check.
-            m_StrMgr = (Max.Administrator.StrResourceMgr)Session["StringResourceMgr"];
+            m_StrMgr = (RenvaZa.StrResourceMgr)Session["StringResourceMgr"];
 
             // Prepare the information from Valraria
             PrepareMaxData();

@@ -4,7 +4,10 @@ public enum PageState
 {
     View,
     AddNew,
-    Modify
+    Modify,
+    Add,
+    ShowOnly,
+    Create
 }
 
 /// <summary>
@@ -14,5 +17,6 @@ public enum MessagePageType
 {
     MP_OK = 0,
     MP_OKCANCEL = 1,
-    MP_YESNO = 2
+    MP_YESNO = 2,
+    Ok = MP_OK, OkCancel = MP_OKCANCEL, YesNo = MP_YESNO
 };

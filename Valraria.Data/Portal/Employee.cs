@@ -115,7 +115,7 @@ namespace Valraria.Data
                         UdfAccess udfs = new UdfAccess(latestLogin);
                         UdfDefinition definition = udfs.ReadUdfDefinitionAndUdfList(entry.Key, false).Cast<UdfDefinition>().FirstOrDefault(d => d.TypeId == typeId);
                         if (definition != null)
-                            value = definition.Field.ToString();
+                            value = definition.Field.StoredValue ?? "";
                     }
                 }
                 else if (entry.Fields().Any(f => string.Equals(f.Key, field, StringComparison.OrdinalIgnoreCase)))
@@ -307,6 +307,63 @@ namespace Valraria.Data
             if (!string.IsNullOrEmpty(snoozeEnd.Value) && DateTime.TryParse(snoozeEnd.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out at))
                 return at <= now;
             return !string.IsNullOrEmpty(lead.Value) && DateTime.TryParse(lead.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out at) && at <= now;
+        }
+    }
+
+    public partial class MxField
+    {
+        /// <summary>
+        /// The value as text, as it is stored ("" for none).
+        /// </summary>
+        public override string ToString()
+        {
+            return StoredValue ?? "";
+        }
+
+        /// <summary>
+        /// The value as a reader of that culture writes it: a date-time as its short date and,
+        /// when it has a time of day, short time; a number in the culture's form; else the text.
+        /// </summary>
+        public string ToFriendlyString(string sCulture)
+        {
+            CultureInfo culture = string.IsNullOrEmpty(sCulture) ? CultureInfo.CurrentCulture : CultureInfo.GetCultureInfo(sCulture);
+            MxDateTime dateTime = this as MxDateTime;
+            if (dateTime != null)
+            {
+                DateTime value;
+                if (!DateTime.TryParse(dateTime.StoredValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
+                    return "";
+                return value.TimeOfDay == TimeSpan.Zero ? value.ToString("d", culture) : value.ToString("d", culture) + " " + value.ToString("t", culture);
+            }
+            if (this is MxDouble)
+                return ((MxDouble)this).Value.ToString(culture);
+            if (this is MxInteger)
+                return ((MxInteger)this).Value.ToString(culture);
+            return ToString();
+        }
+    }
+
+    public partial class UserAccess
+    {
+        /// <summary>
+        /// The login string of a portal page's session; UnauthorizedAccessException (with the
+        /// session's string manager's message) when the session is new or holds none.
+        /// </summary>
+        public static string CheckLogin(System.Web.UI.Page p)
+        {
+            object strResMgr = p.Session["StringResourceManager"];
+            Func<string, string> text = key =>
+            {
+                System.Reflection.MethodInfo getString = strResMgr == null ? null : strResMgr.GetType().GetMethod("GetString", new[] { typeof(int), typeof(string) });
+                return getString == null ? key : (string)getString.Invoke(strResMgr, new object[] { -1, key });
+            };
+            if (p.Session.IsNewSession)
+                throw new UnauthorizedAccessException(text("MSG_EXP_NEW_SESSION_LOGIN_AGAIN"));
+            if (p.Session["loginString"] == null)
+                throw new UnauthorizedAccessException(text("MSG_EXP_STRING_NULL_LOGIN_AGAIN"));
+            if (p.Session["loginString"].ToString().Length == 0)
+                throw new UnauthorizedAccessException(text("MSG_EXP_STRING_EMPTY_LOGIN_AGAIN"));
+            return p.Session["loginString"].ToString();
         }
     }
 }

@@ -1,7 +1,5 @@
-namespace ValrariaWebAdmin {
     using RenvaZa;
     using System.Text;
-    using ValrariaWebAdmin;
     using Valraria.Data;
     using System.Collections;
     using System.Web.UI;
@@ -892,4 +890,3 @@ namespace ValrariaWebAdmin {
         }
         #endregion
     }
-}

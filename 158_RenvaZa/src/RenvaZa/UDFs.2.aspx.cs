@@ -1,5 +1,3 @@
-namespace RenvaZa
-{
 	using System;
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
@@ -7,6 +5,7 @@ namespace RenvaZa
 	using System.Collections;
 
 	using Valraria.Data;
+	using RenvaZa;
 
 	public partial class Content_UDFs : MaxAdminContentPage
 	{
@@ -807,4 +806,3 @@ namespace RenvaZa
             UdfItemTreeView.Enabled = true;
         }
 	}
-}

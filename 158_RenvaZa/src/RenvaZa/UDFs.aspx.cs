@@ -1,5 +1,3 @@
-namespace RenvaZa
-{
 	using System;
 	using System.Collections;
 	using System.ComponentModel;
@@ -12,6 +10,7 @@ namespace RenvaZa
 	using System.Xml;
 
     using Valraria.Data;
+	using RenvaZa;
 
    /// <summary>
 	///		Administration page for user-defined fields.
@@ -229,22 +228,6 @@ namespace RenvaZa
             this.UdfDateMustSelectClientType.Text = "";
             this.UdfTableMustSelectClientType.Visible = false;
             this.UdfTableMustSelectClientType.Text = "";
-        }
-
-        private struct ImageButtonsEnableStatus
-        {
-            public ImageButton ImageButton;
-            public bool WasEnabled;
-            public string ClientID { get { return this.ImageButton.ClientID; } }
-            public bool Enabled { get { return this.WasEnabled; } }
-
-            public ImageButtonsEnableStatus(ImageButton imageButton)
-            {
-                this.ImageButton = imageButton;
-                // The enabled state is captured when the struct is constructed. Later changes to
-                // the button do not affect the generated script.
-                this.WasEnabled = imageButton.Enabled;
-            }
         }
 
         private void CreateEnableButtonsJavascriptMethod()
@@ -634,4 +617,3 @@ namespace RenvaZa
         }
         
 	}
-}

@@ -8,7 +8,6 @@ namespace Valraria.External {
 	using System.Web.UI.HtmlControls;
 	using RenvaZa ;
 	using Valraria.Data ;
-	using Valraria.Commands;
 	using Valraria.Web.UI ;
 	using System.Collections;
 	using Valraria.External.Panels;

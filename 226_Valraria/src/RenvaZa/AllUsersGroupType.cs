@@ -1,6 +1,5 @@
 using System;
 
-using Valraria.Web.Services;
 using Valraria.Web.UI;
 using Valraria.Web.UI.MultiUser;
 using Valraria.Data;

@@ -7,7 +7,7 @@ namespace RenvaZa
 	/// <summary>
 	/// Class MaxField.
 	/// </summary>
-	public class MaxField {
+	public partial class MaxField {
 		/// <summary>
 		/// The m_key
 		/// </summary>

@@ -19,7 +19,7 @@ namespace RenvaZa
         }
     }
 
-    public class SecurityGroupsGroupType : MultiUserGroupType
+    public partial class SecurityGroupsGroupType : MultiUserGroupType
     {
         private GroupAccess groupAccess;
         private UserAccess userAccess;
@@ -40,7 +40,7 @@ namespace RenvaZa
             {
                 groupArrayList.Add(grp);
             }
-            groupArrayList.Sort(new Administrator.Comparers.GroupByNameComparer());
+            groupArrayList.Sort(new RenvaZa.Comparers.GroupByNameComparer());
 
             foreach (Group grp in groupArrayList)
             {

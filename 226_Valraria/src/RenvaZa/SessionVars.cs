@@ -16,7 +16,7 @@ namespace RenvaZa
 	/// Holds the session key names used across the site, plus helpers for the search key list,
 	/// browser alerts, error logging and per-session temp folders.
 	/// </summary>
-	public class SessionVars
+	public partial class SessionVars
 	{
 		// Login Session: 
 		public const string Master = "maxAb";

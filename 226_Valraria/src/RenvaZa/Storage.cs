@@ -6,7 +6,7 @@ namespace RenvaZa
 	/// Typed wrapper over session keys for hotlist and activity filters. The string getters return
 	/// null when a value is unset or not a string.
 	/// </summary>
-	public class Storage 
+	public partial class Storage 
 	{
 		private const string hotlistCustomRangeStart_sessionid = "hotlistCustomRangeStart_sessionId";
 		private const string hotlistCustomRangeEnd_sessionid = "hotlistCustomRangeEnd_sessionId";

@@ -31,9 +31,12 @@ namespace Valraria.Data
             return UsersRules.ReadUser(Store, userKey);
         }
 
+        /// <summary>
+        /// The logged-in user; for a portal login, the address book's web user (WEBUSER).
+        /// </summary>
         public User ReadLoggedInUser()
         {
-            return UsersRules.ReadUser(Store, Session.UserKey);
+            return Session.ReadActingUser() ?? UsersRules.ReadUser(Store, Session.UserKey);
         }
 
         /// <summary>

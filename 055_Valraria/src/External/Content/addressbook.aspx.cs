@@ -16,7 +16,7 @@ namespace Valraria.External.Content
     using Valraria.Data;
     
     using Valraria.Web.UI;
-    using Valraria.External.StaticClasses.Email;
+    using static Valraria.External.StaticClasses.Email;
 
 	/// <summary>
 	/// Address book page.
@@ -441,15 +441,15 @@ namespace Valraria.External.Content
 		{
 			if ( abGrid.CurrentKey == "" ) 
 			{
-				SetEmailParameter( EmailParameterType.None );
+				SetEmailParameter( EmailParameterType.NothingSelected );
 			}
 			else if( abGrid.Selection.Count > 0 ) 
 			{
-				SetEmailParameter( EmailParameterType.Multiple );
+				SetEmailParameter( EmailParameterType.BunchOfKeys );
 			}
 			else 
 			{
-				SetEmailParameter( EmailParameterType.Single );
+				SetEmailParameter( EmailParameterType.OneKey );
 			}
 			openWriteEmailDialog();
 		}
@@ -464,14 +464,14 @@ namespace Valraria.External.Content
 			switch( param ) 
 			{
 					/// none
-				case Valraria.External.StaticClasses.Email.EmailParameterType.None:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.NothingSelected:
 					break;
 					/// 単数
-				case Valraria.External.StaticClasses.Email.EmailParameterType.Single:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.OneKey:
 					Session.Add("EmailParameter", abGrid.CurrentKey );
 					break;
 					/// 複数
-				case Valraria.External.StaticClasses.Email.EmailParameterType.Multiple:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.BunchOfKeys:
 					Session.Add("EmailParameter", abGrid.Selection );
 					break;
 			}

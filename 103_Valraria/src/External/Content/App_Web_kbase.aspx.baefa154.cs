@@ -14,7 +14,6 @@ namespace Valraria.External.Content {
     using RenvaZa;
     using Valraria.Data;
     using Valraria.Web.UI;
-    using GALRAVIO.WebControls;
     
     
     public class KBase : Valraria.Web.UI.MaxPageExternal, System.Web.SessionState.IRequiresSessionState {

@@ -625,7 +625,7 @@ namespace Valraria.External
 		{
 			try
 			{
-				UserAccess oAccess = ((Valraria.Data.AddressBookMaster) Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
+				Valraria.Data.UserAccess oAccess = ((Valraria.Data.AddressBookMaster) Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
 				oCfgAcc = ((Valraria.Data.AddressBookMaster) Session["maxAb"]).CreateConfigSettingAccess(Session["loginString"].ToString());
 				oUser = oAccess.ReadLoggedInUser();
 				Session.Add("loggedInUser", oUser);

@@ -37,7 +37,7 @@ namespace Valraria.Employee.Dialogs
 		private const int DATATYPE_ABENTRY = 0;
 		private const int DATATYPE_CSCASE = 1;
 		
-		private Administrator.StrResourceMgr m_StrResMgr;
+		private RenvaZa.StrResourceMgr m_StrResMgr;
 		private AddressBookMaster addressBookMaster;
 		private FavoriteListAccess oFavoriteListAccess;
 		private OptionAccess oOptionAccess;

@@ -8,9 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Valraria.Data;
-using Valraria.WebAccess;
 using System.Data.OleDb;
-using Valraria.WebAccess.Common;
 using Valraria.License;
 
 namespace RenvaZa.Dialogs

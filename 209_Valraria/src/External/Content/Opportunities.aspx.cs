@@ -7,7 +7,7 @@ namespace Valraria.External.Content
     using Valraria.Data;
     using System.Configuration;
     using System.Web;
-    using Valraria.Web;
+    using Valraria.Web.UI;
 
     public class Opportunities : MaxPageExternal, System.Web.SessionState.IRequiresSessionState
     {

@@ -666,7 +666,7 @@ namespace RenvaZa.Comparers
 
 namespace RenvaZa
 {
-    public class PBCBTreeView : System.Web.UI.WebControls.TreeView
+    public partial class PBCBTreeView : System.Web.UI.WebControls.TreeView
     {
     /// <summary>
     /// Declares the event that is raised when a node's checkbox is clicked. Handlers receive the

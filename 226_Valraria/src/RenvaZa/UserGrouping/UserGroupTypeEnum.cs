@@ -13,6 +13,11 @@ namespace RenvaZa.UserGrouping
         None = 0,
         Department = 1,
         Division = 2,
-        Group = 3
+        Group = 3,
+        /// <summary>
+        /// The group of users with neither department nor division, whose users stand at the top
+        /// of a user tree (WebAdmin's Preferences reads it under this name).
+        /// </summary>
+        Folder = None
     }
 }

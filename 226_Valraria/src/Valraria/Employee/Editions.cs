@@ -33,7 +33,8 @@ namespace Valraria.Employee
             EdProfessionalServer = ED_PRO_SERV,
             EdProfessionalClient = ED_PRO_CLIENT,
             EdEnterpriseServer = ED_ENT_SERV,
-            EdEnterpriseClient = ED_ENT_CLIENT
+            EdEnterpriseClient = ED_ENT_CLIENT,
+            DesktopAssistantValrariaDB, DesktopAssistantSQLServerDB, BUSINESS
         };
 
         /// <summary>

@@ -898,7 +898,7 @@ namespace Valraria.External
 
 					string sAlternateColumnSetupKey = "";
 
-					UserAccess ua = abmaster.CreateUserAccess(sLoginString);
+					Valraria.Data.UserAccess ua = abmaster.CreateUserAccess(sLoginString);
 					OptionAccess oa = abmaster.CreateOptionAccess(sLoginString);
 
 					// Name comparison ignores case. A setup whose owner matches the user id wins.
@@ -991,7 +991,7 @@ namespace Valraria.External
 			if (0 == sCalendarUserKey.Length)
 			{
 				// The user key for the calendar isn't in the session, so...
-				UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+				Valraria.Data.UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 				UserList lsu = ua.ReadList("EQ(UserId,\"MASTER\")", 0);
 				IEnumerator iter = lsu.GetEnumerator();
 				if (iter.MoveNext())
@@ -1039,7 +1039,7 @@ namespace Valraria.External
 			{
 				if (0 < sCustomerServiceInitialAssignedToID.Length)
 				{
-					UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+					Valraria.Data.UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 					sCustomerServiceInitialAssignedToKey = MaxData.GetUserKeyByID(p, ua, sCustomerServiceInitialAssignedToID);
 				}
 			}
@@ -1057,7 +1057,7 @@ namespace Valraria.External
 			{
 				if (0 < sCustomerServiceInitialOwnerID.Length)
 				{
-					UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+					Valraria.Data.UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 					sCustomerServiceInitialOwnerKey = MaxData.GetUserKeyByID(p, ua, sCustomerServiceInitialOwnerID);
 				}
 			}
@@ -1450,7 +1450,7 @@ namespace Valraria.External
 
 			try
 			{
-				UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
+				Valraria.Data.UserAccess ua = ((AddressBookMaster)p.Session["maxAb"]).CreateUserAccess(p.Session["loginString"].ToString());
 				GroupList gl = ua.ReadGroupList((User)p.Session["currentUser"]);
 				string sContext = p.Session["_context"].ToString().ToUpper();
 

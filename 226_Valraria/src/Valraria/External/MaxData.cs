@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Collections;
 using System.Globalization;
-using Valraria.SmartDataAccess;
 
 namespace Valraria.External
 {
@@ -203,12 +202,12 @@ namespace Valraria.External
 		
 		#region Get user name & user key by user ID
 
-		public static string GetUserDisplayNameByKey(Page p, UserAccess uAccess, string UserKey)
+		public static string GetUserDisplayNameByKey(Page p, Valraria.Data.UserAccess uAccess, string UserKey)
 		{
 			string uID = GetUserIDByKey(p, uAccess, UserKey);
 			return GetUserDisplayNameByID(p, uAccess, uID);
 		}
-		public static string GetUserDisplayNameByID(Page p, UserAccess uAccess, string UserID)
+		public static string GetUserDisplayNameByID(Page p, Valraria.Data.UserAccess uAccess, string UserID)
 		{
 			string SessionName = "__SessionDisplayName_" + UserID;
 			if (p.Session[SessionName] != null)
@@ -256,7 +255,7 @@ namespace Valraria.External
 			}
 		}
 			
-		public static string GetUserKeyByID(Page p, UserAccess uAccess, string UserID)
+		public static string GetUserKeyByID(Page p, Valraria.Data.UserAccess uAccess, string UserID)
 		{
 			string SessionName = "__SessionUserKey_" + UserID;
 			if (p.Session[SessionName] != null)
@@ -274,7 +273,7 @@ namespace Valraria.External
 					return "";
 			}
 		}
-		public static string GetUserIDByKey(Page p, UserAccess uAccess, string UserKey)
+		public static string GetUserIDByKey(Page p, Valraria.Data.UserAccess uAccess, string UserKey)
 		{
 			string SessionName = "__SessionUserID_" + UserKey;
 
@@ -305,7 +304,7 @@ namespace Valraria.External
 			}
 		}
 
-		public static User GetUserByID(UserAccess uAccess, string UserID)
+		public static User GetUserByID(Valraria.Data.UserAccess uAccess, string UserID)
 		{
 			UserList userList = uAccess.ReadList("EQ(UserId, " + UserID + ")");
 			if (userList.Count > 0)

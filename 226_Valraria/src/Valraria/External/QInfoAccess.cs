@@ -10,7 +10,6 @@ using System.Text;
 using Valraria;
 using RenvaZa;
 using Valraria.Data;
-using Valraria.Security;
 using Valraria.External;
 
 namespace Valraria.External

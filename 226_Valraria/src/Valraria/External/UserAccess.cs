@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using Valraria;
 using RenvaZa;
 using Valraria.Data;
-using Valraria.Security;
 
 namespace Valraria.External
 {

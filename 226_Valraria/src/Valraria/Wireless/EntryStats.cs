@@ -45,7 +45,7 @@ namespace Valraria.Wireless
 				: -1;
 
 			Counts.DocumentCount = rights.DocumentRead.Value
-				? abMaster.CreateDocumentAccess(loginString).ReadDocumentCount(key)
+				? (int)abMaster.CreateDocumentAccess(loginString).ReadDocumentCount(key)
 				: -1;
 			
 			Counts.TaskCount = abMaster.CreateTaskAccess(loginString).ReadTaskCount(key);

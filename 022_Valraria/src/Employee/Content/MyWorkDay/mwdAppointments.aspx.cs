@@ -33,10 +33,10 @@ namespace Valraria.Employee.Content.MyWorkDay
 		#endregion
 
 		#region set globalization strings
-		private Administrator.StrResourceMgr m_StrResMgr;
+		private RenvaZa.StrResourceMgr m_StrResMgr;
 		private void SetInterfaceStrings() 
 		{
-			m_StrResMgr = (Administrator.StrResourceMgr)Session["StringResourceManager"];
+			m_StrResMgr = (RenvaZa.StrResourceMgr)Session["StringResourceManager"];
 			pageTitle.InnerText = Resources.Internal.GEN_PORTAL_TITLE + ": " + m_StrResMgr.GetString(-1, "GEN_MYWORKDAY_APPT_MODE_TITLE");
 			Label1.Text = m_StrResMgr.GetString(-1, "GEN_MYWORKDAY_APPT");
 		}

@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria.External;
-using Valraria.External.MaxWebControls;
 using RenvaZa;
 using Valraria.Data;
 
@@ -47,7 +46,7 @@ namespace Valraria.External.Content.MyWorkDay
         // Local fields
         string LoginString;
         AddressBookMaster m_maxAb;
-        Administrator.StrResourceMgr m_StrMgr;
+        RenvaZa.StrResourceMgr m_StrMgr;
         protected string interfaceStringFrom = "";
         protected string interfaceStringTo = "";
 

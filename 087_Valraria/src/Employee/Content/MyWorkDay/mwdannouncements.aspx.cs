@@ -37,7 +37,7 @@ using System;using System.Collections;using System.ComponentModel;using System.D
 			
 				try
 				{
-					LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
+					LoginString = Valraria.Data.UserAccess.CheckLogin(this);
 					Valraria.Data.AddressBookMaster masterEx = (Valraria.Data.AddressBookMaster)Session["maxAb"];
 					docAccess = masterEx.CreateDocumentAccess(LoginString);
 					CurrentUser = (Valraria.Data.User)Session["loggedInUser"];

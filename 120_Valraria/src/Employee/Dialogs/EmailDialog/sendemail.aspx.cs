@@ -116,7 +116,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		private void SetInterfaceStrings()
 		{
 			string suffix = " >>";
-			m_StrResMgr = (Administrator.StrResourceMgr)Session["StringResourceManager"];
+			m_StrResMgr = (RenvaZa.StrResourceMgr)Session["StringResourceManager"];
 			pageTitle.InnerText = m_StrResMgr.GetString(-1, "GEN_EMAIL_PAGE_TITLE");
 
 			interfaceStringSessionTimeout = m_StrResMgr.GetString(-1, "MSG_LINK_SESSION_TIME_OUT");

@@ -22,7 +22,7 @@ namespace RenvaZa.Preferences.KeyFields
         }
     };
 
-    public class EntryTypeUdfList
+    public partial class EntryTypeUdfList
     {
         #region constants
 

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.MobileControls;
 using Valraria;
-using Valraria.Configuration;
 using Valraria.Data;
 using RenvaZa;
 using Color = System.Drawing.Color;

@@ -3,16 +3,11 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.MobileControls;
 using System.Text;
-using Valraria.Wireless.Drawing;
 using Valraria.Data;
-using Valraria.Wireless.Administrator;
 using Valraria.Wireless.Content;
 using Valraria.Wireless.Content.ABook;
-using Valraria.Wireless.WebStreams;
-using Valraria.Wireless.Exceptions;
 using RenvaZa;
 using System.Runtime.CompilerServices;
-using MLIC;
 namespace Valraria.Wireless.DetailsOutput.CompanyLibrary {
 	/// <summary>
 	/// Relates to output assitant for document details.

@@ -3,7 +3,6 @@ using Valraria.Data;
 using System.Web.UI.MobileControls;
 using Valraria.Wireless.DetailsOutput;
 
-using Valraria.Wireless.Properties;
 
 namespace Valraria.Wireless.DetailsOutput.Opportunities
 {

@@ -9,8 +9,6 @@ using System.Web.UI.MobileControls;
 using RenvaZa;
 using Valraria.Data;
 using Valraria.Wireless.Comparers;
-using Valraria.Wireless.Properties;
-using Valraria.Wireless.ViewControlers;
 
 namespace Valraria.Wireless.PanelControls.Appointment
 {

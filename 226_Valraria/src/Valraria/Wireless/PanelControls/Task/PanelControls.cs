@@ -25,7 +25,7 @@ namespace Valraria.Wireless.PanelControls.Task
 		public SelectionList FromHour;
 		public SelectionList FromMinute;
 		public SelectionList FromAmPm;
-		public Valraria.Wireless.MiveNex.MultiLineInput Activity;
+		public MiveNex.MultiLineInput Activity;
 		public SelectionList Priority;
 		public SelectionList Completion;
 		public SelectionList ParentLink;
@@ -95,7 +95,7 @@ namespace Valraria.Wireless.PanelControls.Task
             FromHour = (SelectionList)panel.Content.FindControl(FROM_HR_CTRL_ID);
             FromMinute = (SelectionList)panel.Content.FindControl(FROM_MIN_CTRL_ID);
             FromAmPm = (SelectionList)panel.Content.FindControl(FROM_AMPM_CTRL_ID );
-            Activity = (Valraria.Wireless.MiveNex.MultiLineInput )panel.Content.FindControl(ACITIVITY_CTRL_ID);
+            Activity = (MiveNex.MultiLineInput )panel.Content.FindControl(ACITIVITY_CTRL_ID);
             Priority= (SelectionList)panel.Content.FindControl(PRIORITY_CTRL_ID);
             Completion = (SelectionList)panel.Content.FindControl(COMPLETION_CTRL_ID);
             ParentLink = (SelectionList)panel.Content.FindControl(PARENTLINK_CTRL_ID);
@@ -229,7 +229,7 @@ namespace Valraria.Wireless.PanelControls.Task
 			}
 			
 			//// Priorities ////
-			Priority.DataSource = MaxData.ReadOptionList(page, optAccess, new Appointment().Priority);
+			Priority.DataSource = MaxData.ReadOptionList(page, optAccess, new Valraria.Data.Appointment().Priority);
 			Priority.DataValueField = "FieldValue";
 			Priority.DataTextField = "DisplayValue";
 			Priority.DataBind();
