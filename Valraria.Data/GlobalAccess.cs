@@ -60,10 +60,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The version of a loaded module (assembly) by name.
+        /// The version of a loaded module (assembly) by name. This library is also the data access
+        /// (MAACCESS) and configuration (MACONFIG) modules, and answers for them.
         /// </summary>
         public string GetModuleVersionString(string sModuleName)
         {
+            if (string.Equals(sModuleName, "MAACCESS", StringComparison.OrdinalIgnoreCase) || string.Equals(sModuleName, "MACONFIG", StringComparison.OrdinalIgnoreCase))
+                sModuleName = typeof(GlobalAccess).Assembly.GetName().Name;
             foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
                 if (string.Equals(assembly.GetName().Name, sModuleName, StringComparison.OrdinalIgnoreCase))
                     return assembly.GetName().Version.ToString();

@@ -11,7 +11,7 @@ namespace Valraria.Data
     /// and the reading and writing of objects that they share. One made without a login string
     /// works for the latest login of this process.
     /// </summary>
-    public class MxAccess
+    public partial class MxAccess
     {
         internal const string FavoriteListLink = "FavoriteList";
         internal const string GroupMemberLink = "GroupMember";

@@ -96,7 +96,7 @@ namespace Valraria.Data
     /// MxDateTimePattern says.
     /// </summary>
     [Serializable]
-    public class MxDateTime : MxField
+    public partial class MxDateTime : MxField
     {
         public const string DatePattern = "yyyy-MM-dd";
         public const string TimePattern = "HH:mm:ss";

@@ -31,7 +31,7 @@ namespace Valraria.Data
     /// by name. Nested objects' fields are named "Outer.Inner".
     /// </summary>
     [Serializable]
-    public class MxAbObject : MxObject
+    public partial class MxAbObject : MxObject
     {
         public MxAbObject()
         {

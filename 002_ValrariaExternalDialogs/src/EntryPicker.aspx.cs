@@ -14,7 +14,6 @@ namespace Valraria.External.Dialogs
   using Valraria.External.StaticClasses;
   using RenvaZa;
   using Valraria.Data;
-  using Valraria.DataAccess;
 
   public class EntryPicker : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
   {

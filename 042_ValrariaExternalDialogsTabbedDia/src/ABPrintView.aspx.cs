@@ -19,7 +19,7 @@ using Valraria.External.Dialogs.TabbedDialogs.Tabs;
 
 namespace Valraria.External.Dialogs.TabbedDialogs
 {
-	public class ABPrintView: MaxData, System.Web.SessionState.IRequiresSessionState
+	public class ABPrintView: Valraria.Web.MaxData, System.Web.SessionState.IRequiresSessionState
 	{
 		protected System.Web.UI.HtmlControls.HtmlGenericControl pageTitle;
 		protected System.Web.UI.WebControls.Label lblNameAndAddress;

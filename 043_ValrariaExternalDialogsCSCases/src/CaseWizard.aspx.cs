@@ -694,7 +694,7 @@ namespace Valraria.External.Dialogs.CSCases
             // An empty key leaves the admin setting in force.
             if((0 < oWizConfig.DefaultAssignedTo.Length) || (0 < oWizConfig.DefaultOwner.Length))
             {
-                UserAccess oUserAccess = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
+                Valraria.Data.UserAccess oUserAccess = ((AddressBookMaster)Session["maxAb"]).CreateUserAccess(Session["loginString"].ToString());
                 if(0 < oWizConfig.DefaultAssignedTo.Length)
                 {
                     sDefaultAssignedToKey = MaxData.GetUserKeyByID(this, oUserAccess, oWizConfig.DefaultAssignedTo);

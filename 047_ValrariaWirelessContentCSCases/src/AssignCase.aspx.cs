@@ -3,7 +3,6 @@ using System.Data;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
-using System.Web.UI.Mobile;
 using System.Web.UI.MobileControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;

@@ -236,7 +236,7 @@ namespace Valraria.External.Dialogs.KBase
         private void BindList(System.Web.UI.WebControls.DropDownList ddList, Valraria.Data.MxField field)
         {
             Valraria.Data.OptionList options = this.optAccess.ReadSearchList(field);
-            string fieldLabel = field.ToFriendlyString(Valraria.MaxData.GetPortalCultureString(this));
+            string fieldLabel = field.ToFriendlyString(Valraria.External.MaxData.GetPortalCultureString(this));
             // For string fields the label becomes the field's value instead of the
             // culture-formatted text; fieldLabel is not used after this.
             if ((field.GetType().Name.IndexOf("MxString") > -1))
@@ -270,7 +270,7 @@ namespace Valraria.External.Dialogs.KBase
             {
                 // Reads at most one article by key. If the lookup finds nothing, the preview keeps
                 // its earlier text.
-                Valraria.Data.ArticleList list = this.articleAccess.ReadList(Valraria.Search.KEY(SelectedKey), 1);
+                Valraria.Data.ArticleList list = this.articleAccess.ReadList(Valraria.External.Search.KEY(SelectedKey), 1);
                 if (((list != null) 
                             && (list.Count > 0)))
                 {
@@ -338,7 +338,7 @@ namespace Valraria.External.Dialogs.KBase
                         title = (title.Substring(0, 40) + "...");
                     }
                     newRow[0] = article.Key;
-                    newRow[1] = article.ArticleNumber.ToFriendlyString(Valraria.MaxData.GetPortalCultureString(this));
+                    newRow[1] = article.ArticleNumber.ToFriendlyString(Valraria.External.MaxData.GetPortalCultureString(this));
                     newRow[2] = title;
                     newRow[3] = status;
                     dt.Rows.Add(newRow);
@@ -370,18 +370,18 @@ namespace Valraria.External.Dialogs.KBase
             {
                 if ((SearchKeyword.CompareTo("LastModifyDate") == 0))
                 {
-                    string d1 = Valraria.MaxData.ParseStringToMxDate(tBox.Text);
-                    string d2 = Valraria.MaxData.ParseStringToMxDate(tBox.Text);
+                    string d1 = Valraria.External.MaxData.ParseStringToMxDate(tBox.Text);
+                    string d2 = Valraria.External.MaxData.ParseStringToMxDate(tBox.Text);
                     this.ConcatenateSearchString(string.Format("RANGE({0}, {1}, {2})", SearchKeyword, d1, d2));
                 }
                 else if ((SearchKeyword.CompareTo("Owner") == 0))
                 {
-                    string owner = Valraria.MaxData.GetUserIDByKey(this, this.uAccess, tBox.Text);
-                    this.ConcatenateSearchString(Valraria.Search.EQ(SearchKeyword, owner));
+                    string owner = Valraria.External.MaxData.GetUserIDByKey(this, this.uAccess, tBox.Text);
+                    this.ConcatenateSearchString(Valraria.External.Search.EQ(SearchKeyword, owner));
                 }
                 else
                 {
-                    this.ConcatenateSearchString(Valraria.Search.EQ(SearchKeyword, tBox.Text));
+                    this.ConcatenateSearchString(Valraria.External.Search.EQ(SearchKeyword, tBox.Text));
                 }
             }
         }
@@ -390,7 +390,7 @@ namespace Valraria.External.Dialogs.KBase
         {
             if ((this.IsEmpty(ddl) == false))
             {
-                this.ConcatenateSearchString(Valraria.Search.EQ(SearchKeyword, ddl.SelectedValue));
+                this.ConcatenateSearchString(Valraria.External.Search.EQ(SearchKeyword, ddl.SelectedValue));
             }
         }
         
@@ -410,7 +410,7 @@ namespace Valraria.External.Dialogs.KBase
                     {
                         for (int i = 0; (i < udf.Items.Count); i = (i + 1))
                         {
-                            this.ConcatenateSearchString(Valraria.Search.EQ(SearchKeyword, udf.Items.Item(i).FieldValue));
+                            this.ConcatenateSearchString(Valraria.External.Search.EQ(SearchKeyword, udf.Items.Item(i).FieldValue));
                         }
                     }
                     else
@@ -433,7 +433,7 @@ namespace Valraria.External.Dialogs.KBase
             }
             else
             {
-                this.SearchString = Valraria.Search.AND(this.SearchString, ComparisonString);
+                this.SearchString = Valraria.External.Search.AND(this.SearchString, ComparisonString);
             }
         }
         

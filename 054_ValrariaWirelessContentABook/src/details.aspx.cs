@@ -10,7 +10,6 @@ using System.Text;
 
 using RenvaZa;
 using Valraria.Data;
-using ValrariaWireless;
 using Valraria.Wireless;
 using Valraria.Wireless.DetailsOutput;
 using Valraria.Wireless.DetailsOutput.AddressBook;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Security;
 using Valraria.Data;
-using Valraria.Logon;
 using RenvaZa;
 
 namespace Valraria.External.Dialogs.Preferences

@@ -54,7 +54,7 @@ namespace Valraria.External.Dialogs {
             // Master null, so the Create calls throw too. Both cases end in the catch below.
             try {
                 // throws and exception if it fails to validate session
-                LoginString = Valraria.External.Dialogs.UserAccess.CheckLogin(this);
+                LoginString = Valraria.External.UserAccess.CheckLogin(this);
                 // attatch the database objects for default note usage     
                 if (Session["maxAb"] != null) {
                     // Master is only assigned when the session holds it. Otherwise it stays null

@@ -4,7 +4,7 @@ using System.Data;
 
 using RenvaZa;
 using Valraria.Data;
-using Valraria.Employee.Data;
+
 
 namespace Valraria.Employee.Dialogs.AddressBook.MoveContact
 {

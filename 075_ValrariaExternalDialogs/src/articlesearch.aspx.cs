@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using Valraria.Data;
 using RenvaZa;
 using Valraria.External.StaticClasses;
-using Valraria.Common.Controls;
 
 namespace Valraria.External.Dialogs
 {
@@ -110,7 +109,7 @@ namespace Valraria.External.Dialogs
 		private void PopulateCombos() 
 		{
 			AddressBookMaster cAB; 
-			UserAccess cAuthUser; 
+			Valraria.Data.UserAccess cAuthUser; 
 			GroupAccess cAuthGroup; 
 			UserList cUserList; 
 			CSCase cMxField = new CSCase();
@@ -200,7 +199,7 @@ namespace Valraria.External.Dialogs
 			string sDetailedSearchString = "";
 			string sAppendString = "";
 			if(sPhraseSearchString != "" && sDetailedSearchString !="")
-				sAppendString = Valraria.Data.Search.AND(sPhraseSearchString,sDetailedSearchString); 
+				sAppendString = Valraria.External.Search.AND(sPhraseSearchString,sDetailedSearchString); 
 			else if(sDetailedSearchString != "")
 				sAppendString = sDetailedSearchString; 
 			else if(sPhraseSearchString != "")
@@ -242,7 +241,7 @@ namespace Valraria.External.Dialogs
 						// Each word matches either an equal KEYWORDS value or a NAME of the form
 						// "%" plus the word. The terms are joined with commas, with no comma after
 						// the last one.
-						sSearchBody = sSearchBody +Valraria.Data.Search.OR(Valraria.Data.Search.EQ("KEYWORDS",temp[j]),Valraria.Data.Search.EQ("NAME","%"+temp[j]));
+						sSearchBody = sSearchBody +Valraria.External.Search.OR(Valraria.External.Search.EQ("KEYWORDS",temp[j]),Valraria.External.Search.EQ("NAME","%"+temp[j]));
 						if(j<temp.Length-1)	 
 							sSearchBody = sSearchBody + ",";
 					}		
@@ -257,7 +256,7 @@ namespace Valraria.External.Dialogs
 			else
 			{
 				// The exact phrase is passed untrimmed, exactly as the user typed it.
-				sAppendString =Valraria.Data.Search.OR(Valraria.Data.Search.EQ("KEYWORDS",txtPhrase.Text),Valraria.Data.Search.EQ("NAME","%"+txtPhrase.Text)); 
+				sAppendString =Valraria.External.Search.OR(Valraria.External.Search.EQ("KEYWORDS",txtPhrase.Text),Valraria.External.Search.EQ("NAME","%"+txtPhrase.Text)); 
 			}
 			return sAppendString; 
 		}

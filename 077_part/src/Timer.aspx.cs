@@ -710,7 +710,7 @@ public class Content_Timer : System.Web.UI.Page, IRequiresSessionState
         NoteAccess noteAccess = abMaster.CreateNoteAccess(sLoginString);
         NoteList noteList = noteAccess.ReadList(Search.KEY(NoteKey));
 
-        if(((System.Collections.CollectionBase)noteList).Count > 0)
+        if(noteList.Count > 0)
         {
             if(!txtSubject.Text.Equals(string.Empty) || !hidSelectedSubject.Value.Equals(string.Empty))
             {

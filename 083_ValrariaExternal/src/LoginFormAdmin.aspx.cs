@@ -137,9 +137,9 @@ namespace Valraria.External
 			}
 
 			// Drops the trailing separator of the physical path and keeps the last folder with its
-			// leading backslash; for "C:\web\portal\" this gives "\portal".
+			// leading separator; for "C:\web\portal\" this gives "\portal".
 			string fPath=Request.PhysicalApplicationPath.Substring(0,Request.PhysicalApplicationPath.Length-1);
-			string fName=fPath.Substring(fPath.LastIndexOf("\\"));
+			string fName=fPath.Substring(fPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			Images.SetPortalFolderName(fName);
 			bool blAddressBookSelectionNecessary = true;
             string strAbKey = "";

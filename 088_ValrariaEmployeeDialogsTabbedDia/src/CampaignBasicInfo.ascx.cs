@@ -11,7 +11,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria.Employee.Controls;
 
-using Valraria.Exception;
+
 using System.Web.UI.WebControls.WebParts;
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
 	/// <summary>

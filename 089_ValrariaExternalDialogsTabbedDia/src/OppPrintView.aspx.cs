@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using Valraria.Web;
 using Valraria.Web.UI.DataBinding.Renderers;
-using Valraria8.AjaxControlDll;
 using RenvaZa;
 using Valraria.Data;
 using Valraria.External.Dialogs.TabbedDialogs.Tabs;
@@ -14,7 +13,7 @@ using System.Text;
 
 namespace Valraria.External.Dialogs.TabbedDialogs
 {
-    public class OppPrintView : MaxData, IRequiresSessionState
+    public class OppPrintView : Valraria.Web.MaxData, IRequiresSessionState
     {
         protected HtmlGenericControl pageTitle;
         protected Label labelCompany;

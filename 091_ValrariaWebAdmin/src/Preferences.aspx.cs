@@ -672,7 +672,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 
     private void PopulateUDFTreeBranch(RootNode node)
     {
-        UdfSetupTableItemList sortedItems = SortUdfSetupTableItemListByDisplayName(node.MemberList);
+        UdfSetupTableItemList sortedItems = SortUdfSetupTableItemListByDisplayName((UdfSetupTableItemList)node.MemberList);
         if ( CurrentUser.Rights.AllowModifySystemTables.Value )
         {
             //add the "Add new ..." link to the top of the node

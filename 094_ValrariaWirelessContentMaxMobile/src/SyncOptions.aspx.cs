@@ -12,7 +12,6 @@ using System.Web.UI.WebControls.WebParts;
 using Valraria.Data;
 using Valraria.Wireless.DetailsOutput.SyncOptions;
 using RenvaZa;
-using Valraria.DataClasses;
 using Valraria.Wireless.DetailsOutput;
 
 using System.Web.Profile;

@@ -8,14 +8,9 @@ using System.Web.UI.MobileControls;
 
 using Valraria.Data;
 using RenvaZa;
-using Valraria.Wireless.DataAccess;
 using Valraria.Wireless.DetailsOutput;
 using Valraria.Wireless.DetailsOutput.AddressBook;
-using Valraria.Wireless.ListOutput.AddressBook;
-using Valraria.Wireless.ListOutput.GenericList.DataBoundLists;
 using Valraria.Wireless.PanelControls.ABook;
-using Valraria.Wireless.PanelControls.General;
-using Valraria.Wireless.PanelControls.ReadOnly;
 
 
 namespace Valraria.Wireless.Content.ABook

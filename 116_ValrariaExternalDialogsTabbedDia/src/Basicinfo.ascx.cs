@@ -17,7 +17,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 	using System.Collections;
 	using System.Text;
 	using System.Diagnostics;
-	using Valraria.External.TraceAndLog;
 	using RenvaZa;
 
 	/// <summary>

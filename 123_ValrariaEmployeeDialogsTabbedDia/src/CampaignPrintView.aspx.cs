@@ -15,7 +15,7 @@ using Valraria.Web.UI;
 using Valraria.Web.UI.Controls;
 using Valraria.Database;
 using Valraria.Data;
-using Valraria.Debug;
+
 using Valraria.Exceptions;
 using RenvaZa;
 using Valraria.Employee.Dialogs.TabbedDialogs.Tabs;

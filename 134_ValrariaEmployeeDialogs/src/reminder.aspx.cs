@@ -889,7 +889,7 @@ namespace Valraria.Employee.Dialogs
         {
             try
             {
-                m_LoginString = global::UserAccess.CheckLogin(this);
+                m_LoginString = Valraria.Data.UserAccess.CheckLogin(this);
                 m_AbMaster = (AddressBookMaster)Session["maxAb"];
                 m_StrResMgr = (StrResourceMgr)Session["StringResourceManager"];
             }

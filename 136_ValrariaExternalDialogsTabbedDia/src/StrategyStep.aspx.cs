@@ -15,8 +15,6 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 	using System.Web.UI.HtmlControls;
 
 	// Valraria web includes
-	using Actions.Crm.MxCalendar;
-	using Actions.Crm.AddressBook;
 	using RenvaZa;
 
 	/// <summary>

@@ -644,7 +644,7 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
         // get the selected groups and teams from selection page
         StringCollection selectedGroupKeys = null;
         StringCollection selectedTeamKeys = null;
-        ucGroupTeamList.GetSelectedGroupsAndTeams(ref selectedGroupKeys, ref selectedTeamKeys);
+        ucGroupTeamList.GetSelectedGroupsAndTeams(out selectedGroupKeys, out selectedTeamKeys);
 
         StringCollection strlTmpUserKeys = new StringCollection();
         GroupAccess ga = CreateGroupAccess();

@@ -11,8 +11,8 @@ using System.Web.SessionState;
 using RenvaZa;
 using Valraria.Function;
 using Valraria.Data;
-using Valraria.Control;
-using Valraria.Content;
+
+
 using Valraria.Employee.StaticClasses;
 using Valraria.Employee.Content;
 using Valraria.Employee.Function;

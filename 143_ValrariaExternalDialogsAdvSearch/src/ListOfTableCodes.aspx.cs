@@ -1,4 +1,3 @@
-using Com.Valraria.Soap;
 using Valraria.Data;
 using Valraria.External;
 using Valraria.External.StaticClasses;
@@ -78,7 +77,7 @@ namespace Valraria.External.Dialogs.AdvSearch
 			}
 			if (currentField != null)
 			{
-				if (currentField.Type == MxFieldType.UDF)
+				if (currentField.Type == MaxFieldType.UDF)
 				{
 					this.DisplayUDFTableItems(ownerTypeKey);
 				}

@@ -251,7 +251,7 @@ namespace Valraria.Employee.Dialogs.CompanyLibrary
 				// is sent only for a folder-scoped search.
 				string enclosingFolderKey = (isRecursive?"":m_sFolderKey);
 
-				string loginString = UserAccess.CheckLogin(this);
+				string loginString = Valraria.Data.UserAccess.CheckLogin(this);
 				Valraria.Data.AddressBookMaster abMaster = (Valraria.Data.AddressBookMaster) Session["maxAB"];
 				Valraria.Data.DocumentAccess documentAccess = abMaster.CreateDocumentAccess(loginString);
 				System.Collections.Hashtable searchedFilesHash = documentAccess.ReadCompanyLibrarySearchHash(sSearchString, enclosingFolderKey);

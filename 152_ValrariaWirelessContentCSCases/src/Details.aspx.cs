@@ -15,7 +15,6 @@ namespace Valraria.Wireless.Content.CSCases
     
     using RenvaZa;
     using Valraria.Data;
-    using Valraria.Wireless.Controls;
     using Valraria.Wireless.DetailsOutput.CSCases;
     using System.Text;
 

@@ -9,8 +9,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria;
-using Valraria.Utility;
-using Valraria.Controls;
 using Valraria.Data;
 using RenvaZa;
 using Valraria.External.Comparers;

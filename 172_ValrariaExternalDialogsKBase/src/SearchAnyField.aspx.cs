@@ -68,7 +68,7 @@ namespace Valraria.External.Dialogs.KBase
 		private AddressBookMaster m_Ab;
 		private ArticleAccess oArticleAccess;
 		private DetailFieldAccess oUDFAcc;
-		private UserAccess uAccess;
+		private Valraria.Data.UserAccess uAccess;
 		private OptionAccess oOptAccess;
 
       private string PortalRootName;
@@ -159,7 +159,7 @@ namespace Valraria.External.Dialogs.KBase
 				LoginString = UserAccess.CheckLogin(this);
 				m_Ab = (Valraria.Data.AddressBookMaster)(Session["maxAb"]);
 
-                MaxUtils.Images.SetPortalFolderName(Session["PortalRootName"].ToString());
+                Images.SetPortalFolderName(Session["PortalRootName"].ToString());
 
 				oUser = (User)Session["loggedInUser"];
 					

@@ -203,14 +203,14 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated {
         /// <param name="SearchValue"></param>
         private void AddToSearch(String FieldName, String SearchValue) {
             String ThisFieldInfo = String.Empty;
-            ThisFieldInfo = Valraria.Search.EQ(FieldName, SearchValue);
+            ThisFieldInfo = Search.EQ(FieldName, SearchValue);
             // The first term becomes the whole expression. Later terms are joined with AND, so the
             // order of the calls sets the order of the terms.
             if (SearchString == String.Empty) {
                 SearchString = ThisFieldInfo;
             }
             else {
-                SearchString = Valraria.Search.AND(SearchString, ThisFieldInfo);
+                SearchString = Search.AND(SearchString, ThisFieldInfo);
             }
         }
 
@@ -223,12 +223,12 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated {
         private void AddRangeToSearch(String FieldName, DateTime DateFrom, DateTime DateTo) {
             String ThisFieldInfo = String.Empty;
             // The dates are converted to the library's date format before the range is built.
-            ThisFieldInfo = Valraria.Search.RANGE(FieldName, MaxData.ParseDateTimeToMxDate(DateFrom), MaxData.ParseDateTimeToMxDate(DateTo));
+            ThisFieldInfo = Search.RANGE(FieldName, MaxData.ParseDateTimeToMxDate(DateFrom), MaxData.ParseDateTimeToMxDate(DateTo));
             if (SearchString == String.Empty) {
                 SearchString = ThisFieldInfo;
             }
             else {
-                SearchString = Valraria.Search.AND(SearchString, ThisFieldInfo);
+                SearchString = Search.AND(SearchString, ThisFieldInfo);
             }
         }
 

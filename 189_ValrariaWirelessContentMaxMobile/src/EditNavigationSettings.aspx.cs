@@ -9,10 +9,7 @@ namespace Valraria.Wireless.Content.MaxMobile{
 
 	using Valraria;
 	using Valraria.Data;
-    using Valraria.ExceptionHandler;
 	using RenvaZa;
-    using Valraria.Utilities;
-    using Valraria.Globalization;
     using ASP;
     using System.Web.Profile;
 

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.MobileControls;
 using Valraria.Wireless;
 using Valraria.Data;
-using Valraria.Data.VendorInfo;
 using RenvaZa;
 using Label = System.Web.UI.MobileControls.Label;
 using TextBox = System.Web.UI.MobileControls.TextBox;

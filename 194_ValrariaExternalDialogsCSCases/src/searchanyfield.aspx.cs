@@ -80,7 +80,7 @@ namespace Valraria.External.Dialogs.CSCases
         private AddressBookMaster m_Ab;
         private CSCaseAccess oCSCaseAccess;
         private DetailFieldAccess oUDFAcc;
-        private UserAccess uAccess;
+        private Valraria.Data.UserAccess uAccess;
         private OptionAccess oOptAccess;
         private string PortalRootName;
         private User oUser;

@@ -116,7 +116,7 @@ namespace Valraria.External.AdminDialogs
 
 		private void Display()
 		{
-			SessionVars.loadExternalLinks(Session, this);
+			Valraria.External.SessionVars.loadExternalLinks(Session, this);
 			DataSet linksDS = (DataSet)Session["_linksDS"];
 			if (linksDS == null)
 				return;

@@ -9,7 +9,7 @@ using System.Configuration;
 using Valraria.Data;
 using Valraria.Web;
 using RenvaZa;
-using Valraria.Data.Preferences;
+
 using Valraria.Web.Integration.EmployeePortal.Content;
 using Valraria.Web.UI;
 

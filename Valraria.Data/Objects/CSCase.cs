@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class CSCase : MxAbObject
+    public partial class CSCase : MxAbObject
     {
         public string DataMachineName;
         public string ParentKey;

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class Individual : AbEntry
+    public partial class Individual : AbEntry
     {
         public MxString MrMs = new MxString();
         public MxString FirstName = new MxString();

@@ -4,7 +4,7 @@ namespace Valraria.Data
     /// A key field list: a named set of detail fields to fill in, per entry type (the fields
     /// assigned by DetailFieldAccess.ModifyKeyFieldDefinitionList).
     /// </summary>
-    public class KeyFieldDefinitionList : MxAbObject
+    public partial class KeyFieldDefinitionList : MxAbObject
     {
         public MxString Owner = new MxString();
         public MxString Name = new MxString();

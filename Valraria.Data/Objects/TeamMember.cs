@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class TeamMember : MxAbObject
+    public partial class TeamMember : MxAbObject
     {
         public TeamMemberRights MemberRight = TeamMemberRights.Edit;
         public TeamMemberRoles MemberRole = TeamMemberRoles.Member;

@@ -7,7 +7,7 @@ namespace Valraria.Data
     /// its value on the entry. Field is an MxString (alphanumeric), MxDouble (numeric),
     /// MxDateTime (date) or MxTable (table: the chosen items) once the library has filled it.
     /// </summary>
-    public class UdfDefinition
+    public partial class UdfDefinition
     {
         // DataType (and TypeId) of each kind of field.
         public const int dtSTRING = 1;

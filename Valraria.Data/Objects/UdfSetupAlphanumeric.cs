@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class UdfSetupAlphanumeric : UdfSetup
+    public partial class UdfSetupAlphanumeric : UdfSetup
     {
         public MxInteger MaximumCharacters = new MxInteger();
         public MxBoolean Encrypted = new MxBoolean();

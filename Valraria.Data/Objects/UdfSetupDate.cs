@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class UdfSetupDate : UdfSetup
+    public partial class UdfSetupDate : UdfSetup
     {
         public MxBoolean IncludeInHotlist = new MxBoolean();
         public MxBoolean AnnuallyRecurringEvent = new MxBoolean();

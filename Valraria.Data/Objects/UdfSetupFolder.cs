@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class UdfSetupFolder : UdfSetup
+    public partial class UdfSetupFolder : UdfSetup
     {
     }
 }

@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class UdfSetupNumeric : UdfSetup
+    public partial class UdfSetupNumeric : UdfSetup
     {
         public MxInteger DecimalPlaces = new MxInteger();
     }

@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class UdfSetupTable : UdfSetup
+    public partial class UdfSetupTable : UdfSetup
     {
         public UdfSetupTableItemList Items = new UdfSetupTableItemList();
         public MxBoolean SingleSelection = new MxBoolean();

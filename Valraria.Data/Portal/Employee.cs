@@ -321,10 +321,18 @@ namespace Valraria.Data
         }
 
         /// <summary>
+        /// The value as a reader of the current culture writes it.
+        /// </summary>
+        public virtual string ToFriendlyString()
+        {
+            return ToFriendlyString(null);
+        }
+
+        /// <summary>
         /// The value as a reader of that culture writes it: a date-time as its short date and,
         /// when it has a time of day, short time; a number in the culture's form; else the text.
         /// </summary>
-        public string ToFriendlyString(string sCulture)
+        public virtual string ToFriendlyString(string sCulture)
         {
             CultureInfo culture = string.IsNullOrEmpty(sCulture) ? CultureInfo.CurrentCulture : CultureInfo.GetCultureInfo(sCulture);
             MxDateTime dateTime = this as MxDateTime;
@@ -364,6 +372,178 @@ namespace Valraria.Data
             if (p.Session["loginString"].ToString().Length == 0)
                 throw new UnauthorizedAccessException(text("MSG_EXP_STRING_EMPTY_LOGIN_AGAIN"));
             return p.Session["loginString"].ToString();
+        }
+    }
+
+    /// <summary>A column setup's text names a merge field that its records don't have.</summary>
+    [Serializable]
+    public class MxValidMergeFieldException : MxException
+    {
+        public MxValidMergeFieldException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
+
+    public partial class UdfDefinition
+    {
+        /// <summary>The data types of user-defined fields, as DataType holds them.</summary>
+        public enum UdfDataType
+        {
+            UB_DATA_STRING = dtSTRING,
+            UB_DATA_NUMERIC = dtDOUBLE,
+            UB_DATA_DATE = dtDATE,
+            UB_DATA_TABLE = dtTABLE
+        }
+    }
+
+    public partial class AbEntryAccess
+    {
+        /// <summary>
+        /// Puts the name of the entry each e-mail address (upper case) of the hash belongs to in
+        /// its value; addresses of no entry keep theirs.
+        /// </summary>
+        public void PopulateAbEntryNamesInEmailHash(ref Hashtable hashEmailToEntries)
+        {
+            if (hashEmailToEntries == null || hashEmailToEntries.Count == 0)
+                return;
+            foreach (AbEntry entry in ReadList(null, 0))
+            {
+                foreach (KeyValuePair<string, MxField> field in entry.Fields())
+                {
+                    if (field.Key.IndexOf("Email", StringComparison.OrdinalIgnoreCase) < 0)
+                        continue;
+                    string address = (field.Value.StoredValue ?? "").Trim().ToUpperInvariant();
+                    if (address.Length > 0 && hashEmailToEntries.ContainsKey(address))
+                        hashEmailToEntries[address] = entry.FullName.Value;
+                }
+            }
+        }
+    }
+
+    public partial class ColumnSetupAccess
+    {
+        /// <summary>
+        /// The address book entries of the search as the column setup shows them (see View).
+        /// </summary>
+        public DataTable ReadAbEntryView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups)
+        {
+            return View(sColumnSetupKey, new AbEntryAccess(Session).ReadList(sSearchString, iMaxRecords).Cast<MxAbObject>(), usersAndGroups);
+        }
+
+        public DataTable ReadCSCaseView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups)
+        {
+            return View(sColumnSetupKey, new CSCaseAccess(Session).ReadList(sSearchString, iMaxRecords).Cast<MxAbObject>(), usersAndGroups);
+        }
+
+        public DataTable ReadOpportunityView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups)
+        {
+            return View(sColumnSetupKey, new OpportunityAccess(Session).ReadList(sSearchString, iMaxRecords).Cast<MxAbObject>(), usersAndGroups);
+        }
+
+        /// <summary>
+        /// The tasks of the search (and, with showAppointments, the appointments of the user and
+        /// dates of userDateRangeKey, "userKey|start|end"), as the column setup shows them; with
+        /// carryForward also the user's open tasks from before the start. The records read are
+        /// added to tasks and appointments.
+        /// </summary>
+        public DataTable ReadTaskView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups,
+            bool carryForward, ref TaskList tasks, ref AppointmentList appointments, bool showAppointments, string userDateRangeKey)
+        {
+            string[] range = (userDateRangeKey ?? "").Split('|');
+            string userKey = range.Length > 0 ? range[0] : "";
+            string start = range.Length > 1 ? range[1] : "";
+            string end = range.Length > 2 ? range[2] : "";
+            TaskAccess taskAccess = new TaskAccess(Session);
+            List<MxAbObject> records = new List<MxAbObject>();
+            HashSet<string> seen = new HashSet<string>();
+            foreach (Task task in taskAccess.ReadList(sSearchString, iMaxRecords))
+                if (seen.Add(task.Key))
+                {
+                    tasks.Add(task);
+                    records.Add(task);
+                }
+            if (carryForward && start.Length > 0)
+            {
+                string open = MxSearchString.MakeAND(MxSearchString.MakeEQ("Completed", "0"), MxSearchString.MakeRANGE("DateTime", "1900-01-01", start),
+                    userKey.Length > 0 ? MxSearchString.MakeEQ("Owner", userKey) : "");
+                foreach (Task task in taskAccess.ReadList(open, iMaxRecords))
+                    if (seen.Add(task.Key))
+                    {
+                        tasks.Add(task);
+                        records.Add(task);
+                    }
+            }
+            if (showAppointments)
+            {
+                foreach (Appointment appointment in new AppointmentAccess(Session).ReadListSpecial("", userKey, "", start, end, false, iMaxRecords))
+                    if (seen.Add(appointment.Key))
+                    {
+                        appointments.Add(appointment);
+                        records.Add(appointment);
+                    }
+            }
+            return View(sColumnSetupKey, records, usersAndGroups);
+        }
+
+        /// <summary>
+        /// The records as a column setup shows them: column 0 "Key" (the record's key), column 1
+        /// "Type" (the record's kind), then for each column of the setup, in order, "DATA{i}" (its
+        /// text with the record's merge fields, the column's header as caption) and "SORT{i}" (the
+        /// same for sorting: dates as stored, numbers zero-padded). MxValidMergeFieldException
+        /// when a column names a merge field that the records don't have.
+        /// </summary>
+        private DataTable View(string sColumnSetupKey, IEnumerable<MxAbObject> records, Hashtable usersAndGroups)
+        {
+            ColumnList columns;
+            try
+            {
+                columns = ReadColumnList(sColumnSetupKey, false);
+            }
+            catch (MxException)
+            {
+                columns = new ColumnList();
+            }
+            DataTable table = new DataTable("View");
+            table.Columns.Add("Key");
+            table.Columns.Add("Type");
+            for (int i = 0; i < columns.Count; i++)
+            {
+                table.Columns.Add("DATA" + i).Caption = columns[i].Header.Value ?? "";
+                table.Columns.Add("SORT" + i);
+            }
+            Hashtable territories = GetTerritoryHash();
+            Hashtable currencies = GetCurrencyInfoHash();
+            foreach (MxAbObject record in records)
+            {
+                DataRow row = table.NewRow();
+                row[0] = record.Key;
+                row[1] = record.GetType().Name;
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    string text = "", mask = "";
+                    columns[i].MergeData(record, null, null, null, usersAndGroups, currencies, territories, ref text, ref mask, null);
+                    if (text.Length == 0 && Column.MergeFieldsIn(columns[i].Text.Value).Any())
+                    {
+                        string unknown = Column.MergeFieldsIn(columns[i].Text.Value).FirstOrDefault(f => !f.StartsWith("U.", StringComparison.Ordinal)
+                            && !record.Fields().Any(r => string.Equals(r.Key, f, StringComparison.OrdinalIgnoreCase)));
+                        if (unknown != null && !Column.GetMergeFieldList((int)KindOf(record)).Cast<Option>().Any(o => string.Equals(o.FieldValue, unknown, StringComparison.OrdinalIgnoreCase)))
+                            throw new MxValidMergeFieldException("The column setup names an unknown field.", "{" + unknown + "}");
+                    }
+                    row[2 + 2 * i] = text;
+                    double number;
+                    row[3 + 2 * i] = double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
+                        ? number.ToString("000000000000000.0000", CultureInfo.InvariantCulture) : text.ToUpperInvariant();
+                }
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        private static ColumnSetup.ObjectTypeType KindOf(MxAbObject record)
+        {
+            if (record is AbEntry) return ColumnSetup.ObjectTypeType.ADDRESSBOOK;
+            if (record is Opportunity) return ColumnSetup.ObjectTypeType.OPPORTUNITY;
+            if (record is CSCase) return ColumnSetup.ObjectTypeType.CSCASE;
+            if (record is Campaign) return ColumnSetup.ObjectTypeType.CAMPAIGN;
+            return ColumnSetup.ObjectTypeType.TASK;
         }
     }
 }

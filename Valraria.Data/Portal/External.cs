@@ -121,4 +121,57 @@ namespace Valraria.Data
             return ReadList(iOptionListId, sFieldName, sFieldValue, iVariable, false);
         }
     }
+
+    public partial class Email
+    {
+        /// <summary>
+        /// Whether the text is one e-mail address (name@domain), as System.Net.Mail reads it.
+        /// </summary>
+        public static bool IsValidEmailAddress(string sEmailAddress)
+        {
+            if (string.IsNullOrWhiteSpace(sEmailAddress) || sEmailAddress.IndexOfAny(new[] { ',', ';' }) >= 0)
+                return false;
+            try
+            {
+                System.Net.Mail.MailAddress address = new System.Net.Mail.MailAddress(sEmailAddress.Trim());
+                return address.Address == sEmailAddress.Trim() && address.Host.Length > 0;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+        }
+    }
+
+    public partial class UserAccess
+    {
+        /// <summary>
+        /// The users shown on the whereabouts pegboard: those who log in to the address book, at
+        /// most iMaxRecords of them when that is above 0.
+        /// </summary>
+        public UserList ReadPegboardUsersList(int iMaxRecords)
+        {
+            UserList list = new UserList();
+            foreach (User user in ReadList("", 0))
+            {
+                if (!user.Rights.AllowValrariaLogin.Value)
+                    continue;
+                if (iMaxRecords > 0 && list.Count >= iMaxRecords)
+                    break;
+                list.Add(user);
+            }
+            return list;
+        }
+    }
+
+    public partial class UdfAccess
+    {
+        /// <summary>
+        /// The values (fields) of a record that has them.
+        /// </summary>
+        public MxFieldList ReadUdfList(string sParentKey)
+        {
+            return ReadUdfList(sParentKey, null);
+        }
+    }
 }

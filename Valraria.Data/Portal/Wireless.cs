@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 // What the Wireless portal's pages call that the rest of the library doesn't have.
 namespace Valraria.Data
@@ -174,6 +176,25 @@ namespace Valraria.Data
             }
         }
 
+        /// <summary>
+        /// The partners of an entry; each partner's description goes in hashAdditionalInfo under
+        /// the partner's key.
+        /// </summary>
+        public AbEntryList ReadPartnerList(AbEntry entry, ref Hashtable hashAdditionalInfo)
+        {
+            AbEntryList list = new AbEntryList();
+            foreach (string key in Store.Linked(EntriesARules.PartnerLink, entry.Key, null))
+            {
+                AbEntry partner = Store.Read<AbEntry>(key);
+                if (partner == null)
+                    continue;
+                list.Add(partner);
+                if (hashAdditionalInfo != null)
+                    hashAdditionalInfo[partner.Key] = Store.GetInfo(PartnerDescriptionName(entry.Key, partner.Key)) ?? "";
+            }
+            return list;
+        }
+
         private void CheckEntryKey(string sKey)
         {
             if (string.IsNullOrEmpty(sKey) || Store.Read<AbEntry>(sKey) == null)
@@ -181,55 +202,74 @@ namespace Valraria.Data
         }
     }
 
-    /// <summary>
-    /// Field descriptions the Wireless portal asks of objects and UDF definitions.
-    /// </summary>
-    public static class WirelessFieldExtensions
+    public partial class MxAbObject
     {
+        /// <summary>
+        /// Every field of the object, nested objects' included.
+        /// </summary>
+        public List<MxField> FieldList
+        {
+            get { return Fields().Select(f => f.Value).ToList(); }
+        }
+
         /// <summary>
         /// Gives each field without a label its name as label.
         /// </summary>
-        public static void SetFieldLabels(this MxAbObject obj)
+        public void SetFieldLabels()
         {
-            foreach (KeyValuePair<string, MxField> field in obj.Fields())
+            foreach (KeyValuePair<string, MxField> field in Fields())
                 if (field.Value.FieldLabel == null)
                     field.Value.FieldLabel = field.Value.FieldName ?? field.Key;
         }
+    }
 
+    public partial class UdfDefinition
+    {
         /// <summary>
         /// A new field of the definition's data type with no value, keyed by the definition; with
         /// its name, label and flags when bDescribed.
         /// </summary>
-        public static MxField NewEmptyField(this UdfDefinition definition, bool bDescribed)
+        public MxField NewEmptyField(bool bDescribed)
         {
             MxField field;
-            switch (definition.DataType)
+            switch (DataType)
             {
-                case UdfDefinition.dtSTRING:
-                    field = new MxString { MaximumCharacters = definition.MaximumCharacters };
+                case dtSTRING:
+                    field = new MxString { MaximumCharacters = MaximumCharacters };
                     break;
-                case UdfDefinition.dtDOUBLE:
+                case dtDOUBLE:
                     field = new MxDouble();
                     break;
-                case UdfDefinition.dtDATE:
+                case dtDATE:
                     field = new MxDateTime();
                     break;
-                case UdfDefinition.dtTABLE:
+                case dtTABLE:
                     field = new MxTable();
                     break;
                 default:
                     field = new MxField();
                     break;
             }
-            field.Key = definition.Key;
+            field.Key = Key;
             if (bDescribed)
             {
-                field.FieldName = definition.FieldName;
-                field.FieldLabel = definition.FieldName;
-                field.Mandatory = definition.Mandatory;
-                field.Modifiable = definition.Modifiable;
+                field.FieldName = FieldName;
+                field.FieldLabel = FieldName;
+                field.Mandatory = Mandatory;
+                field.Modifiable = Modifiable;
             }
             return field;
+        }
+    }
+
+    public partial class Individual
+    {
+        /// <summary>
+        /// A new individual with the values of the user's default entry.
+        /// </summary>
+        public Individual(DefaultEntry defaultEntry) : this()
+        {
+            ApplyDefaultEntry(defaultEntry);
         }
     }
 }

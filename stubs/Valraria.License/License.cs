@@ -27,6 +27,7 @@ namespace Valraria.License
         LIC_TYPE_WIRELESS
     }
 
+    [System.Serializable]
     public class LicenseDef
     {
         public LicenseType LicenseType;
@@ -90,6 +91,11 @@ namespace Valraria.License
         public bool UpdateUserLicense(string loginString, string userId, LicenseType licenseType, string prefix, bool enable)
         {
             return false;
+        }
+
+        public List<string> GetEnabledUserList(string loginString, LicenseType licenseType, string prefix)
+        {
+            return new List<string>();
         }
     }
 }

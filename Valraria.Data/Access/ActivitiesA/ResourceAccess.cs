@@ -7,7 +7,7 @@ namespace Valraria.Data
     /// The resources and locations appointments book. Each has a name, unique among those of its
     /// type; only administrators add, change or remove them.
     /// </summary>
-    public class ResourceAccess : MxAccess
+    public partial class ResourceAccess : MxAccess
     {
         internal ResourceAccess(MxSession session) : base(session) { }
 

@@ -15,7 +15,7 @@ namespace Valraria.Data
     /// The addresses of address book entries, each stored as the child of its entry. An entry
     /// whose current address is one of them (CurrentAddress.Key) keeps it up to date.
     /// </summary>
-    public class AddressAccess : MxAbAccess
+    public partial class AddressAccess : MxAbAccess
     {
         internal AddressAccess(MxSession session) : base(session) { }
 

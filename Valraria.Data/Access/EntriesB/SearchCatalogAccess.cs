@@ -24,7 +24,7 @@ namespace Valraria.Data
     /// Search catalogs: saved searches, each a named search string with its options, that the
     /// Read…List methods of the other accesses take.
     /// </summary>
-    public class SearchCatalogAccess : MxAccess
+    public partial class SearchCatalogAccess : MxAccess
     {
         internal SearchCatalogAccess(MxSession session) : base(session)
         {

@@ -9,7 +9,7 @@ namespace Valraria.Data
     /// the team with a role and a right; a team has at most one leader. Administrators change
     /// teams; a team's leader may also change its members.
     /// </summary>
-    public class TeamAccess : MxAccess
+    public partial class TeamAccess : MxAccess
     {
         internal TeamAccess(MxSession session) : base(session) { }
 
@@ -27,6 +27,8 @@ namespace Valraria.Data
 
         public Team GetTeam(string teamKey)
         {
+            if (string.IsNullOrEmpty(teamKey))
+                return null;
             return ReadObject<Team>(teamKey);
         }
 
@@ -83,6 +85,8 @@ namespace Valraria.Data
         /// </summary>
         public TeamMemberList GetTeamMemberList(string teamKey)
         {
+            if (string.IsNullOrEmpty(teamKey))
+                return new TeamMemberList();
             ReadObject<Team>(teamKey);
             TeamMemberList members = new TeamMemberList();
             members.AddRange(Members(teamKey).OrderBy(m => m.MemberRole == TeamMemberRoles.Leader ? 0 : 1)

@@ -23,6 +23,8 @@ namespace Valraria.Data
     {
         internal const string UniverseRestrictedInfo = "UserAndGroupUniverseRestricted";
         internal const string PublicValue = "";
+        // The owner choices of a list setup (column setup, favorite list): everyone, and each user.
+        private const int OwnerSpecialList = 22061;
 
         private static readonly string[] UserFields = { "Owner", "Creator", "ModifiedBy", "RequestedBy", "Requestor", "AccountManager", "Leader", "AssignedTo", "LastModifiedBy" };
         private static readonly string[] UserOrGroupFields = { "ReadAccess", "WriteAccess" };
@@ -42,11 +44,17 @@ namespace Valraria.Data
         {
             if (field == null)
                 throw new MxException("No field was given.", "ReadList needs the field whose choices are wanted.");
+            OptionList access = CalendarAccessOptions(field);
+            if (access != null)
+                return access;
             MxString text = field as MxString;
             if (text != null && text.MustBeUserKey)
                 return UserOptions(text.Value, false, field.FieldName == "Owner");
             if (text != null && text.MustBeUserOrGroupKey)
                 return UserOptions(text.Value, true, true);
+            // A field of a record with no table of choices and no users to choose from has no choices yet.
+            if (field.OptionListId <= 0 && !UserFields.Concat(UserOrGroupFields).Contains(field.FieldName ?? "", StringComparer.OrdinalIgnoreCase))
+                return new OptionList();
             return ReadList(field.OptionListId, field.FieldName, field.StoredValue, 0, bNewRecord);
         }
 
@@ -73,6 +81,8 @@ namespace Valraria.Data
                 return items;
             }
             string name = sFieldName ?? "";
+            if (iOptionListId == OwnerSpecialList)
+                return UserOptions(sFieldValue, false, true);
             if (UserOrGroupFields.Contains(name, StringComparer.OrdinalIgnoreCase))
                 return UserOptions(sFieldValue, true, true);
             if (UserFields.Contains(name, StringComparer.OrdinalIgnoreCase))
@@ -226,6 +236,9 @@ namespace Valraria.Data
 
         public int SalesTeamKeyToInt(string sSalesTeamKey)
         {
+            // No team (a single user) is 0.
+            if (string.IsNullOrEmpty(sSalesTeamKey))
+                return 0;
             return UdfAccess.CodeOf(ReadObject<Team>(sSalesTeamKey).Key);
         }
 
@@ -239,6 +252,9 @@ namespace Valraria.Data
         /// </summary>
         public string SalesTeamLeaderKeyToString(string sSalesTeamLeaderKey)
         {
+            // No leader chosen is "".
+            if (string.IsNullOrEmpty(sSalesTeamLeaderKey))
+                return "";
             MxAbObject found = ReadObject<MxAbObject>(sSalesTeamLeaderKey);
             TeamMember member = found as TeamMember;
             User user = member != null ? Store.Read<User>(member.User) : found as User;

@@ -113,6 +113,8 @@ namespace Valraria.Data
 
         public GroupMemberList GetGroupMemberList(string groupKey)
         {
+            if (string.IsNullOrEmpty(groupKey))
+                return new GroupMemberList();
             Group group = UsersRules.ReadGroup(Store, groupKey);
             GroupMemberList members = new GroupMemberList();
             foreach (string userKey in MemberKeys(groupKey))

@@ -18,7 +18,7 @@ using Valraria.External.Comparers;
 
 namespace Valraria.External
 {
-	public class ExternalSessionManagement
+	public partial class ExternalSessionManagement
 	{
 		//Resources
 		private const string CultureForSortingSessionID = "_CultureForSorting";

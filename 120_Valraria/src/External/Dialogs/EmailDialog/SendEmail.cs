@@ -154,27 +154,27 @@ namespace Valraria.External.Dialogs.EmailDialog
 			string emailAddress = Request [ EMAIL_QUERY_STRING_PARAMETER_NAME ];
 			string queryKey = Request [ ENTRY_KEY_QUERY_STRING_PARAMETER_NAME ];
 
-			// The e parameter takes priority over any selection; KeysCollection is chosen only
-			// when hidSelectedValues is not empty, and CurrentPageKey only when no selection
+			// The e parameter takes priority over any selection; BunchOfKeys is chosen only
+			// when hidSelectedValues is not empty, and OneKey only when no selection
 			// exists.
 			if ((emailAddress != null) && (emailAddress != "") )
 				// an email address has been passed in the query string
-				paramType = Valraria.External.StaticClasses.Email.EmailParameterType.EmailAddress;
+				paramType = Valraria.External.StaticClasses.Email.EmailParameterType.KeyAndEmail;
 			else
 			{
 				// GetBunchOfKeys is called here and again in the switch; both calls build separate
 				// lists from the same hidden field.
 				if (GetBunchOfKeys().Count > 0)
 					// emails sent to a specified set of entries separated with "|"
-					paramType = Valraria.External.StaticClasses.Email.EmailParameterType.KeysCollection;
+					paramType = Valraria.External.StaticClasses.Email.EmailParameterType.BunchOfKeys;
 				else
 					if (hidCurrentKey.Value != "")
 						// emails sent to the key value in the current page
-						paramType = Valraria.External.StaticClasses.Email.EmailParameterType.CurrentPageKey;
+						paramType = Valraria.External.StaticClasses.Email.EmailParameterType.OneKey;
 					else
 					{
 						// nothing has been sent - no keys and no email address
-						paramType = Valraria.External.StaticClasses.Email.EmailParameterType.NoRecepient;
+						paramType = Valraria.External.StaticClasses.Email.EmailParameterType.NothingSelected;
 					}
 			}
 
@@ -183,7 +183,7 @@ namespace Valraria.External.Dialogs.EmailDialog
 			switch (paramType) {
 				// With no recipient the To field must be filled by hand, unless a k parameter
 				// names an entry, which is then checked for an email address.
-				case Valraria.External.StaticClasses.Email.EmailParameterType.NoRecepient:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.NothingSelected:
 					// only the entry key from the query string may be used
 					if (queryKey != null && queryKey != "")
 					{
@@ -193,12 +193,12 @@ namespace Valraria.External.Dialogs.EmailDialog
 					break;
 					
 				// we are here if a set of entries has been selected
-				case Valraria.External.StaticClasses.Email.EmailParameterType.KeysCollection:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.BunchOfKeys:
 					// just fill in the list
 					ToKeys = GetBunchOfKeys();
 					break;
 					
-				case Valraria.External.StaticClasses.Email.EmailParameterType.EmailAddress:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.KeyAndEmail:
 					// just fill in the email now
 					ToEmail = emailAddress;
 					// to email is required, but there maybe the entry key specified 
@@ -214,7 +214,7 @@ namespace Valraria.External.Dialogs.EmailDialog
 					CheckIfKeyHasEmail (ToKey);
 					break;
 					
-				case Valraria.External.StaticClasses.Email.EmailParameterType.CurrentPageKey:
+				case Valraria.External.StaticClasses.Email.EmailParameterType.OneKey:
 					// the entry of the current page, or the one from the query string
 					ToKey = hidCurrentKey.Value;
 					if (ToKey == "")
@@ -399,7 +399,7 @@ namespace Valraria.External.Dialogs.EmailDialog
 		{
 			// Session parameters are kept when an explicit address was passed in the query string
 			// and removed otherwise.
-			if (paramType != Valraria.External.StaticClasses.Email.EmailParameterType.EmailAddress)
+			if (paramType != Valraria.External.StaticClasses.Email.EmailParameterType.KeyAndEmail)
 			{
 				Session.Remove("EmailParameter");
 				Session.Remove("EmailParameterType");

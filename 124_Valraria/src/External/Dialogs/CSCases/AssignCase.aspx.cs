@@ -7,9 +7,7 @@ namespace Valraria.External.Dialogs.CSCases {
     using System.Web.UI.HtmlControls;
     using System.Web.SessionState;
     using System.Web.Security;
-    using Valraria.External.WindowsObjects;
     using Valraria.External.StaticClasses;
-    using WebObjects = Valraria.External.WebObjects;
     using Valraria.Data;
     using RenvaZa;
 

@@ -9,10 +9,7 @@ using System.Data;
 using System.Text;
 
 using Valraria;
-using Valraria.CommonErrors;
-using Valraria.Employee;
 using RenvaZa;
-using Valraria.Trace;
 using Valraria.Web;
 using Valraria.Web.UI;
 using Valraria.Web.UI.ActionsFooter;

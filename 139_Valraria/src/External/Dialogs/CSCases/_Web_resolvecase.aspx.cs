@@ -42,7 +42,7 @@ namespace Valraria.External.Dialogs.CSCases
 		string key;
 		AddressBookMaster abMaster;
 		CSCase currentCase;
-		UserAccess uAccess;
+		Valraria.Data.UserAccess uAccess;
 		ArticleAccess artAccess;
         private Valraria.Data.User CurrentUser;
         #endregion

@@ -62,7 +62,7 @@ namespace Valraria.External.Dialogs.AdvSearch
             // rather than showing an empty dialog.
             if (Session["maxAb"] != null)
             {
-                   LoginString = UserAccess.CheckLogin(this);
+                   LoginString = Valraria.External.UserAccess.CheckLogin(this);
                    m_maxAb = (Valraria.Data.AddressBookMaster)Session["maxAb"];
             }
             else
@@ -187,9 +187,9 @@ namespace Valraria.External.Dialogs.AdvSearch
 
         private void RedirectIfTable()
         {
-            if (CurrentField.Type == (int)MaxFieldTypes.UDFLongString && CurrentField.Definition != null)
+            if (CurrentField.Type == MaxFieldType.UDF && CurrentField.Definition != null)
             {
-                if (CurrentField.Definition.DataType == UdfDataType.Number)
+                if (CurrentField.Definition.DataType == UdfDefinition.dtTABLE)
                 {
                     // The whole query string is forwarded so the table dialog receives the same
                     // fc, i and ownertype values.
@@ -198,7 +198,7 @@ namespace Valraria.External.Dialogs.AdvSearch
             }
             else
             {
-                if (CurrentField.Type == (int)MaxFieldTypes.ShortString)
+                if (CurrentField.Type == MaxFieldType.SimpleTable)
                 {
                     Response.Redirect("ValueSetTableDlg.aspx?" + Request.QueryString.ToString());
                 }

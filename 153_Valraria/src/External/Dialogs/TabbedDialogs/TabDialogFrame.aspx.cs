@@ -7,8 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Valraria;
-using Valraria.External.Dialogs.Controls;
-using Valraria.External.Dialogs.IFrameDialogs;
 
 namespace Valraria.External.Dialogs.TabbedDialogs
 {

@@ -7,18 +7,7 @@ namespace Valraria.External.Dialogs {
     using System.Web.UI.HtmlControls;
     using Valraria;
     using Valraria.Web;
-    using Valraria.Structures;
-    using Valraria.Enums;
-    using Valraria.Security;
-    using Valraria.Constants;
-    using Valraria.Interfaces;
-    using Valraria.Collabria.Structures;
-    using Valraria.Services;
-    using Valraria.Data.Serialize;
     using Valraria.Data;
-    using Valraria.Data.Collections;
-    using Valraria.Data.DataSets;
-    using Valraria.Repositories;
 
 
     /// <summary>

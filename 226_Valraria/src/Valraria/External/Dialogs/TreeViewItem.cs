@@ -56,7 +56,7 @@ namespace Valraria.External.Dialogs
 
 		public TreeViewItem( MaxField field )
 		{
-			if ( field.Type == MxFieldType.Key || field.Type == MxFieldType.None )
+			if ( field.Type != MaxFieldType.UDF )
 			{
 				SimpleItem( field.Label, field.Key );
 			}
@@ -93,9 +93,9 @@ namespace Valraria.External.Dialogs
 
 			switch ( udf.DataType )
 			{
-				case UdfDataType.Picklist: return Images.UDF.Table;
-				case UdfDataType.Date: return Images.UDF.Date;
-				case UdfDataType.US: return Images.UDF.Numeric;
+				case UdfDefinition.dtTABLE: return Images.UDF.Table;
+				case UdfDefinition.dtDATE: return Images.UDF.Date;
+				case UdfDefinition.dtDOUBLE: return Images.UDF.Numeric;
 				default: return Images.UDF.AlphaNumeric;
 			}
 		}

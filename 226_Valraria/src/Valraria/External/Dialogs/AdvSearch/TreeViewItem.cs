@@ -98,13 +98,13 @@ namespace Valraria.External.Dialogs.AdvSearch
 			switch( udf.DataType )
 			{
 				case UdfTypeTable:
-					return Valraria.External.Dialogs.AdvSearch.Images.UDF.Table; 
+					return Valraria.External.Images.UDF.Table; 
 				case UdfTypeDate:
-					return Valraria.External.Dialogs.AdvSearch.Images.UDF.Date; 
+					return Valraria.External.Images.UDF.Date; 
 				case UdfTypeNumeric:
-					return Valraria.External.Dialogs.AdvSearch.Images.UDF.Numeric; 
+					return Valraria.External.Images.UDF.Numeric; 
 				default:
-					return Valraria.External.Dialogs.AdvSearch.Images.UDF.AlphaNumeric; 
+					return Valraria.External.Images.UDF.AlphaNumeric; 
 			}
 		}
 	}

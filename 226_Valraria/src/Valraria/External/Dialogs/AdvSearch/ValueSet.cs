@@ -35,10 +35,10 @@ namespace Valraria.External.Dialogs.AdvSearch {
 			FieldName		= maxField.Label;
 			FieldCode		= maxField.Key;
 			Conditions		= false;
-			IsTable			= (maxField.Type == MaxFieldType.Table);
+			IsTable			= (maxField.Type == MaxFieldType.SimpleTable);
 			// A field definition, when present, decides IsTable over the field type.
 			if (maxField.Definition != null)
-				IsTable = (maxField.Definition.DataType == UdfDataType.Table);
+				IsTable = (maxField.Definition.DataType == UdfDefinition.dtTABLE);
 			IsDate			= maxField.IsDate;
 			NoLike			= maxField.NoLike;
 			Values			= new ArrayList();
@@ -51,7 +51,7 @@ namespace Valraria.External.Dialogs.AdvSearch {
 			set { _fieldCode = value; }
 			get 
 			{ 
-				if ((MaxFieldType)_maxFieldType == MaxFieldType.UDF)
+				if (_maxFieldType == MaxFieldType.UDF)
 					return "UDF, \"" + _fieldCode + "\"";
 				else
 					return _fieldCode; 
@@ -92,7 +92,7 @@ namespace Valraria.External.Dialogs.AdvSearch {
 				ValuesRange range = (ValuesRange) Values[i];
 				
 				// Table fields show only the From value; others show the full range.
-				if (_maxFieldType == (int)MaxFieldType.Table || IsTable)
+				if (_maxFieldType == MaxFieldType.SimpleTable || IsTable)
 				{
 					value += range.From.ToString();
 				}

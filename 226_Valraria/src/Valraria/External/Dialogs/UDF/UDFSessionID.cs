@@ -14,25 +14,27 @@ namespace Valraria.External.Dialogs.UDF
 			if(CurrentEntryKey == "" || CurrentEntryKey == null)
 				return "";
 
-			ObjectType.ObjectTypeEnum key = ObjectType.GetObjectType(CurrentEntryKey);
+			int key = ObjectType.GetObjectType(CurrentEntryKey);
 			switch(key)
 			{
-				case ObjectType.ObjectTypeEnum.Activity:
-				case ObjectType.ObjectTypeEnum.Contact:
-				case ObjectType.ObjectTypeEnum.Company:
-				case ObjectType.ObjectTypeEnum.GroupedContact:
-					// Activities, contacts, companies and grouped contacts all share a single
+				case ObjectType.Appointment:
+				case ObjectType.Task:
+				case ObjectType.Contact:
+				case ObjectType.Company:
+				case ObjectType.Individual:
+				case ObjectType.AbEntry:
+					// Activities, contacts, companies and other entries all share a single
 					// field set.
 					return "AbUDFs";				
-				case ObjectType.ObjectTypeEnum.Case :
+				case ObjectType.CsCase :
 					return "CaseUDFs";
-				case ObjectType.ObjectTypeEnum.Opportunity :
+				case ObjectType.Opportunity :
 					return "OppUDFs";
-				case ObjectType.ObjectTypeEnum.Marketing:
+				case ObjectType.Campaign:
 					// The spelling of the name has to match wherever else this session name is
 					// read, so it must not be corrected here alone.
 					return "CampaingUDFs";
-				case ObjectType.ObjectTypeEnum.KnowledgeBaseExpert :
+				case ObjectType.Article :
 					 return "KbUDFs";
 			}
 			return "";

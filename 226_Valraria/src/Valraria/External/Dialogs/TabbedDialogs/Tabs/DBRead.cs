@@ -41,7 +41,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             ParentPage = parentPage.Page;
             UDFDefListSessionID = SessionId;
         }
-        public DBRead(MaxData parentPage, AddressBookMaster master, string loginString, string SessionId)
+        public DBRead(Valraria.Web.MaxData parentPage, AddressBookMaster master, string loginString, string SessionId)
         {
             Master = master;
             LoginString = loginString;

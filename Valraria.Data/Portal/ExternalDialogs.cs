@@ -1,0 +1,190 @@
+using System;
+using System.Globalization;
+using System.Linq;
+
+namespace Valraria.Data
+{
+    // What the External portal's dialogs call that the service did not.
+
+    public partial class AddressAccess
+    {
+        public AddressList ReadList(string sSearchString)
+        {
+            return ReadList(sSearchString, 0);
+        }
+    }
+
+    public partial class AbEntryAccess
+    {
+        public AddressList ReadAddressList(AbEntry entry)
+        {
+            if (entry == null)
+                throw new MxException("No entry was given.", "ReadAddressList needs an entry.");
+            return ReadAddressList(entry.Key);
+        }
+
+        public AbEntryList ReadContactList(AbEntry entry)
+        {
+            if (entry == null)
+                throw new MxException("No entry was given.", "ReadContactList needs an entry.");
+            return ReadContactList(entry.Key);
+        }
+
+        /// <summary>
+        /// The contacts of a company that the user may see.
+        /// </summary>
+        public AbEntryList ReadContactList(string sCompanyKey)
+        {
+            AbEntryList list = new AbEntryList();
+            list.AddRange(ReadContactOnlyList(ComposeSearchStringForContactList(sCompanyKey), 0));
+            return list;
+        }
+    }
+
+    public partial class CSCase
+    {
+        /// <summary>
+        /// A new case of the address-book entry of the key.
+        /// </summary>
+        public CSCase(string sContactKey) : this()
+        {
+            ContactKey.Value = sContactKey;
+        }
+    }
+
+    public partial class CSCaseAccess
+    {
+        /// <summary>
+        /// Assigns (or, with bEscalate, escalates) a stored case to a user with a status of the
+        /// assign (escalate) list; a note text given is added to the case as a note. The four
+        /// flags ask for the notices and follow-ups of the calling page; no notice template is
+        /// kept here, so none is sent. The case then holds what is stored. Needs the right to
+        /// change cases.
+        /// </summary>
+        public void Assign(CSCase oCase, bool bEscalate, int iStatus, string sAssignToKey, string sNote,
+            bool bFlag1, bool bFlag2, bool bFlag3, bool bFlag4)
+        {
+            if (oCase == null || string.IsNullOrEmpty(oCase.Key))
+                throw new MxException("The case to assign has no key.", "Assign needs the key of a stored case.");
+            Session.RequireRight(r => r.CustomerServiceModify, "change cases");
+            CSCase stored = ReadCase(oCase.Key);
+            if (iStatus != 0 && !IsInList(bEscalate ? StatusForEscalateLink : StatusForAssignLink, iStatus))
+                throw new MxException("The status can't be chosen when a case is " + (bEscalate ? "escalated." : "assigned."),
+                    "The status " + iStatus + " is not in the " + (bEscalate ? "escalate" : "assign") + " list.");
+            if (string.IsNullOrEmpty(sAssignToKey))
+                throw new MxException("No user was chosen to assign the case to.", "Assign needs the key of a user.");
+            if (iStatus != 0)
+                stored.Status.Value = iStatus;
+            stored.AssignedTo.Value = sAssignToKey;
+            Check(stored, stored.Key);
+            UpdateObject(stored);
+            if (!string.IsNullOrEmpty(sNote) && sNote.Trim().Length > 0)
+            {
+                Note note = new Note();
+                note.Text.Value = sNote;
+                note.Owner.Value = Session.UserKey;
+                note.DateTime.StoredValue = MxAccess.Now();
+                InsertObject(note, stored.Key);
+            }
+            Complete(stored);
+            oCase.CopyFrom(stored);
+        }
+
+        public void Resolve(CSCase oCase, int iStatus, string sResolvedByKey, int iBillingType, double dFee, double dBillingRate,
+            double dBillableTime, string sArticleNumber, string sResolution, bool bCreateDraftArticle,
+            bool bFlag1, bool bFlag2, bool bFlag3)
+        {
+            Resolve(oCase, iStatus, sResolvedByKey, iBillingType, dFee, dBillingRate, dBillableTime, sArticleNumber, sResolution,
+                bCreateDraftArticle, bFlag1, bFlag2, bFlag3, false, false);
+        }
+
+        /// <summary>
+        /// Resolves a stored case with a status of the resolve list: who resolved it, the billing
+        /// type, fee, rate and time, the article it refers to; the resolution text becomes its
+        /// solution note. The flags ask for the notices of the calling page; no notice template
+        /// is kept here, so none is sent. The case then holds what is stored. Needs the right to
+        /// change cases.
+        /// </summary>
+        public void Resolve(CSCase oCase, int iStatus, string sResolvedByKey, int iBillingType, double dFee, double dBillingRate,
+            double dBillableTime, string sArticleNumber, string sResolution, bool bCreateDraftArticle,
+            bool bFlag1, bool bFlag2, bool bFlag3, bool bFlag4, bool bFlag5)
+        {
+            if (oCase == null || string.IsNullOrEmpty(oCase.Key))
+                throw new MxException("The case to resolve has no key.", "Resolve needs the key of a stored case.");
+            Session.RequireRight(r => r.CustomerServiceModify, "change cases");
+            CSCase stored = ReadCase(oCase.Key);
+            if (!IsInList(StatusForResolveLink, iStatus))
+                throw new MxException("The status can't be chosen when a case is resolved.", "The status " + iStatus + " is not in the resolve list.");
+            stored.Status.Value = iStatus;
+            stored.ResolvedBy.Value = string.IsNullOrEmpty(sResolvedByKey) ? Session.UserKey : sResolvedByKey;
+            stored.ResolvedDate.StoredValue = MxAccess.Now();
+            stored.FeeType.Value = iBillingType;
+            stored.Fee.Value = dFee;
+            stored.BillingRate.Value = dBillingRate;
+            stored.BillableTime.Value = dBillableTime;
+            stored.ArticleNumber.Value = sArticleNumber ?? "";
+            Check(stored, stored.Key);
+            UpdateObject(stored);
+            SetSolutionNote(stored.Key, sResolution);
+            Complete(stored);
+            oCase.CopyFrom(stored);
+        }
+    }
+
+    public partial class UserAccess
+    {
+        public UserList ReadPegboardUsersList()
+        {
+            return ReadPegboardUsersList(0);
+        }
+
+        /// <summary>
+        /// Fills each user's pegboard with the appointment he is in now (its text and icon);
+        /// FoundCurrentName stays empty for a user who is in none.
+        /// </summary>
+        public void UpdatePegboardWithCurrentAppointments(ref UserList users)
+        {
+            if (users == null)
+                return;
+            DateTime now = DateTime.Now;
+            Appointment[] current = Store.ReadAll<Appointment>().Where(a =>
+            {
+                DateTime start, end;
+                return DateTime.TryParseExact(a.DateTime.StoredValue ?? "", MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture, DateTimeStyles.None, out start)
+                    && DateTime.TryParseExact(a.EndDateTime.StoredValue ?? "", MxDateTime.MxDateTimePattern, CultureInfo.InvariantCulture, DateTimeStyles.None, out end)
+                    && start <= now && now < end;
+            }).ToArray();
+            foreach (User user in users)
+            {
+                Appointment appt = current.FirstOrDefault(a => string.Equals(a.OwnerId.Value, user.UserId.Value, StringComparison.OrdinalIgnoreCase));
+                user.Pegboard.FoundCurrentName.Value = appt == null ? "" : appt.Text.Value;
+                user.Pegboard.FoundCurrentRemarks.Value = appt == null ? "" : appt.Text.Value;
+                user.Pegboard.FoundCurrentIcon.Value = appt == null ? 0 : appt.IconType.Value;
+            }
+        }
+    }
+
+    public partial class UdfAccess
+    {
+        /// <summary>
+        /// What the portal's field dialog did to a definition, kept in its UserInt.
+        /// </summary>
+        [System.Flags]
+        public enum UDFAccess_DialogFlag
+        {
+            DIALOG_CREATED = 1,
+            DIALOG_MODIFIED = 2
+        }
+    }
+
+    /// <summary>
+    /// What a news item's story is (NewsItem.LinkType).
+    /// </summary>
+    public enum eNewsLinkType
+    {
+        message = 0,
+        weblink = 1,
+        attachedfile = 2,
+        kblink = 3
+    }
+}
