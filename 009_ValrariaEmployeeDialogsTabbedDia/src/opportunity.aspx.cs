@@ -12,6 +12,7 @@ using Valraria.Employee.Dialogs;
 using Valraria.Web;
 using Valraria.Web.UI;
 using Valraria.Web.UI.WindowTabs;
+using ActionsFooter = Valraria.Web.UI.ActionsFooter;
 
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs

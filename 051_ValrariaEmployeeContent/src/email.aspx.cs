@@ -391,7 +391,7 @@ namespace Valraria.Employee.Content
 			{
 				if (imap == null)
 				{
-					StatusLine = errorMessage;
+					StatusLine = imapErrorMsg;
 					if (StatusLine.Length == 0) StatusLine = m_StrResMgr.GetString(-1, "GEN_EMAIL_LOGIN_STATUS");
 					RegisterHiddenField("StatusLineText", StatusLine);
 				}
@@ -2121,6 +2121,7 @@ namespace Valraria.Employee.Content
 
 			SetFilters();
 
+			string errorMessage = "";
 			Imap imap = ImapUtility.GetImapConnection(this, m_StrResMgr, ref errorMessage);
 
 			if (imap !=null && imap.Connected) 

@@ -359,7 +359,7 @@ namespace Valraria.Employee.Content
 
 					String UnmodifiableEntryKeyList = "";
 
-					foreach (Task task in (CollectionBase)tasksToProcess)  
+					foreach (Task task in tasksToProcess)  
 					{
 						if(!task.IsModifiable)
 						{
@@ -387,7 +387,7 @@ namespace Valraria.Employee.Content
 
 					StringBuilder apptInfoBlockScript = new StringBuilder();
 
-					foreach (Appointment a in (CollectionBase)appointmentsToProcess)
+					foreach (Appointment a in appointmentsToProcess)
 					{
 						if(!a.IsModifiable)
 						{
@@ -550,7 +550,7 @@ namespace Valraria.Employee.Content
 			ParentListManager parentListMgr = new ParentListManager(Master, LoginString, CurrentUser);
 			parentListMgr.Prepare(tasksToProcess);
 
-			foreach (Task task in (CollectionBase) tasksToProcess)
+			foreach (Task task in tasksToProcess)
 			{
 				tasksHash[task.Key] = task;
 #region show calendar icons (which concept)
@@ -575,7 +575,7 @@ namespace Valraria.Employee.Content
 			Hashtable appointmentHash = new Hashtable();
 			parentListMgr.PrepareAppointments(appointmentsToProcess);
 
-			foreach (Appointment appoitment in (CollectionBase) appointmentsToProcess)
+			foreach (Appointment appoitment in appointmentsToProcess)
 			{
 				appointmentHash[appoitment.Key] = appoitment;
 	#region show calendar icons (which user)

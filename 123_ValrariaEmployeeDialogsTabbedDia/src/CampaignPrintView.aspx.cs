@@ -26,7 +26,7 @@ using Valraria.Employee.Dialogs.TabbedDialogs;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs
 {
-	public class CampaignPrintView : MaxData
+	public class CampaignPrintView : Valraria.Web.MaxData
 	{
 		#region InterfaceStrings
 

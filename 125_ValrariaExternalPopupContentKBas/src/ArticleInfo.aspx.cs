@@ -128,7 +128,7 @@ namespace Valraria.External.PopupContent.KBase
             // if it is close the popup
             if ((Session.IsNewSession) || (Session["loginString"]==null)) // session is expired
             {
-                TabbedDialogs.jscript.closeDialog(this, "sessionexpired");
+                Dialogs.TabbedDialogs.jscript.closeDialog(this, "sessionexpired");
                 return ;  
             }
             else

@@ -546,4 +546,19 @@ namespace Valraria.Data
             return ColumnSetup.ObjectTypeType.TASK;
         }
     }
+
+    public partial class ColumnList
+    {
+        /// <summary>The columns in order.</summary>
+        public IList Values
+        {
+            get { return this; }
+        }
+
+        /// <summary>The column at that place.</summary>
+        public Column GetByIndex(int index)
+        {
+            return this[index];
+        }
+    }
 }

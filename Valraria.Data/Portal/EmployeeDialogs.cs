@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 // What the Employee portal's dialogs call that the rest of the library doesn't have.
 namespace Valraria.Data
@@ -36,5 +37,13 @@ namespace Valraria.Data
         {
             SetSearchString(ReadVisible(sSearchCatalogKey), sSearchString);
         }
+    }
+
+    /// <summary>
+    /// Users are bound to lists by their field names (DataTextField "DisplayName", DataValueField "Key").
+    /// </summary>
+    [TypeDescriptionProvider(typeof(FieldsDescriptionProvider))]
+    public partial class User
+    {
     }
 }

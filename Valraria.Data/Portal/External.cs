@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Linq;
 
 namespace Valraria.Data
@@ -172,6 +174,17 @@ namespace Valraria.Data
         public MxFieldList ReadUdfList(string sParentKey)
         {
             return ReadUdfList(sParentKey, null);
+        }
+    }
+
+    public partial class ColumnSetupAccess
+    {
+        /// <summary>
+        /// The campaigns of the search as the column setup shows them (see View).
+        /// </summary>
+        public DataTable ReadCampaignView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups)
+        {
+            return View(sColumnSetupKey, new CampaignAccess(Session).ReadList(sSearchString, iMaxRecords).Cast<MxAbObject>(), usersAndGroups);
         }
     }
 }

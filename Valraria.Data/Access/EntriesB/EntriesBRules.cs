@@ -8,7 +8,7 @@ namespace Valraria.Data
 
     [Serializable] public class FavoriteListList : MxList<FavoriteList> { }
     [Serializable] public class ColumnSetupList : MxList<ColumnSetup> { }
-    [Serializable] public class ColumnList : MxList<Column> { }
+    [Serializable] public partial class ColumnList : MxList<Column> { }
     [Serializable] public class SearchCatalogList : MxList<SearchCatalog> { }
 
     /// <summary>

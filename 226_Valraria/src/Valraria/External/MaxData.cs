@@ -1042,6 +1042,7 @@ namespace Valraria.External
         public const int OpportunityRole = 15;
         public const int OpportunityStep = 16;
         public const int OpportunityActivity = 17;
+        public const int CUSTOM = 18;       // a custom record (custom table row)
 
         public const int CsCase = 2;        // others correspond to the standard Valraria table IDs
         public const int Opportunity = 3;
@@ -1099,6 +1100,8 @@ namespace Valraria.External
                 return OpportunityStep;
             if (mxKey.IsForObject("OpportunityActivity"))
                 return OpportunityActivity;
+            if (mxKey.IsForObject("CustomChild") || mxKey.IsForObject("CustomIndependent"))
+                return CUSTOM;
             return Unknown;
         }
     }

@@ -133,15 +133,15 @@ namespace Valraria.External.TabbedDialogs.Tabs
 			int nObjectType = ObjectType.GetObjectType(entryKey);
 			switch (nObjectType)
 			{
-				case ObjectType.COMPANY:
-				case ObjectType.INDIVIDUAL :
+				case ObjectType.Company:
+				case ObjectType.Individual :
 					Entry = MaxData.getEntryByKey(masterAccess, entryKey);
 					sContactName = MaxData.getEntryName(Entry);
 					
 					DisplayUdfsForEntry(root, sContactName, udfDefList, true, nObjectType, entryKey);
 					break;
 
-				case ObjectType.CONTACT :
+				case ObjectType.Contact :
 					contactObject = (Contact)MaxData.getEntryByKey(masterAccess, entryKey);
 					sContactName = MaxData.getEntryName(contactObject);
 
@@ -157,7 +157,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 					
 					break;
 
-				case ObjectType.CS_CASE :
+				case ObjectType.CsCase :
 					CSCaseAccess casAccess = Master.CreateCSCaseAccess(LoginString);
 					casAccess.SetObjectCulture( MaxData.GetPortalCultureString( this ) );
 					
@@ -180,7 +180,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 						{
 							contactObject = (Contact)MaxData.getEntryByKey(masterAccess, contactKey);
 							string contactName = MaxData.getEntryName(contactObject);
-							DisplayUdfsForEntry(root, contactName, GetUdfList(contactKey), false, ObjectType.CONTACT, contactKey);
+							DisplayUdfsForEntry(root, contactName, GetUdfList(contactKey), false, ObjectType.Contact, contactKey);
 						}
 
 					}
@@ -190,7 +190,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 					DisplayUdfsForEntry(root, "this case", udfDefList, true, nObjectType, entryKey);
 					break;
 
-				case ObjectType.OPPORTUNITY :
+				case ObjectType.Opportunity :
 					OpportunityAccess oppAccess = Master.CreateOpportunityAccess(LoginString);
 					Opportunity oppObject = MaxData.getOppEntryByKey(oppAccess, entryKey);
 					
@@ -205,7 +205,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 					{
 						contactObject = (Contact)MaxData.getEntryByKey(masterAccess, contactKey);
 						string contactName = MaxData.getEntryName(contactObject);
-						DisplayUdfsForEntry(root, contactName, GetUdfList(contactKey), false, ObjectType.CONTACT, contactKey);
+						DisplayUdfsForEntry(root, contactName, GetUdfList(contactKey), false, ObjectType.Contact, contactKey);
 					}
 
 					DisplayUdfsForEntry(root, "this opportunity", udfDefList, true, nObjectType, entryKey);
@@ -400,19 +400,19 @@ namespace Valraria.External.TabbedDialogs.Tabs
 			{
 				switch(objType)
 				{
-					case ObjectType.COMPANY:
+					case ObjectType.Company:
 						retNode.ImageUrl = Images.ABGrid.Company;
 						break;
-					case ObjectType.INDIVIDUAL:
+					case ObjectType.Individual:
 						retNode.ImageUrl = Images.ABGrid.Individual;
 						break;
-					case ObjectType.CONTACT:
+					case ObjectType.Contact:
 						retNode.ImageUrl = Images.ABGrid.Contact;
 						break;
-					case ObjectType.CS_CASE:
+					case ObjectType.CsCase:
 						retNode.ImageUrl = Images.CSCaseGrid.CSCase;
 						break;
-					case ObjectType.OPPORTUNITY:
+					case ObjectType.Opportunity:
 						retNode.ImageUrl = Images.OppGrid.New;
 						break;
 				}

@@ -11,6 +11,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 	using Valraria.Employee.Comparers;
 	using Valraria.Employee.StaticClasses;
 	using Valraria.Web.UI;
+	using ActionsFooter = Valraria.Web.UI.ActionsFooter;
 
 
 	public class ABNotes : Valraria.Web.UI.MaxContentControl
