@@ -5,7 +5,7 @@ namespace Valraria.Data
     // The lists of library objects that the Read…List methods return and objects hold.
 
     [Serializable] public class AddressBookList : MxList<AddressBook> { }
-    [Serializable] public class AppMemberList : MxList<AppMember> { }
+    [Serializable] public partial class AppMemberList : MxList<AppMember> { }
     [Serializable] public class AppointmentList : MxList<Appointment> { }
     [Serializable] public class GroupList : MxList<Group> { }
     [Serializable] public class OpportunityStandingList : MxList<OpportunityStanding> { }

@@ -65,7 +65,7 @@ namespace Valraria.Data
     }
 
     [Serializable]
-    public class MxDouble : MxField
+    public partial class MxDouble : MxField
     {
         public int DecimalPlaces = 0;
         public double MaximumValue = 0;

@@ -6,7 +6,7 @@ using System.Reflection;
 namespace Valraria.Data
 {
     [Serializable]
-    public class MxObject
+    public partial class MxObject
     {
         /// <summary>
         /// Identifier of the record; null until the object is stored.

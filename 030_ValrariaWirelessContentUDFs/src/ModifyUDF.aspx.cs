@@ -690,7 +690,7 @@ namespace Valraria.Wireless.Content.UDFs
 
 			OptionList sorted = new OptionList();
 			ArrayList sortedList = new ArrayList(udfDef.Items);
-			sortedList.Sort(new UDFItemComparerBySortIndex());
+			sortedList.Sort(new RenvaZa.Comparers.UDFItemComparerBySortIndex());
 
 			for (int i = 0; i < sortedList.Count; i++)
 			{

@@ -1680,7 +1680,7 @@ namespace Valraria.Employee.Content
 					// the same row stays current.
 					if (isCurrentRow)
 					{
-						emailGrid.CurrentKey = imo2.Uid;
+						emailGrid.SetCurrentKey(imo2.Uid);
 					}
 				}
 				// The expunge runs once, after all copies have been appended. Running it earlier
@@ -1746,7 +1746,7 @@ namespace Valraria.Employee.Content
 					ImapMessage imo2 = imap.CurrentMailbox.Messages.Add(oM, ImapFlags.Seen, dateInternal);
 					if (isCurrentRow)
 					{
-						emailGrid.CurrentKey = imo2.Uid;
+						emailGrid.SetCurrentKey(imo2.Uid);
 					}
 				}
 				imap.CurrentMailbox.Purge();
@@ -1802,7 +1802,7 @@ namespace Valraria.Employee.Content
 					ImapMessage imo2 = imap.CurrentMailbox.Messages.Add(oM, ImapFlags.Seen, dateInternal);
 					if (isCurrentRow)
 					{
-						emailGrid.CurrentKey = imo2.Uid;
+						emailGrid.SetCurrentKey(imo2.Uid);
 					}
 				}
 				imap.CurrentMailbox.Purge();

@@ -79,12 +79,12 @@ namespace Valraria.Wireless.Content.CSCases
             SetInterfaceStrings();
 
             // Clear out any left over backlink information.
-            Valraria.Wireless.Content.BackLinkManagement.ClearSubst(this);
+            BackLinkManagement.ClearSubst(this);
 
             // Check for the subset information that tells us we are trying
             // to navigate from one level of summary data to the next. If so
             // place the information in there for later use.
-            Valraria.Wireless.Content.BackLinkManagement.SetSubst(this);
+            BackLinkManagement.SetSubst(this);
 
             CurrentKey = null;
             try

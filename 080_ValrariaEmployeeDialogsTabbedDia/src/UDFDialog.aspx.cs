@@ -13,7 +13,7 @@ using Valraria.Web;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
 {
-	public class UDFDialog : Valraria.Web.MaxData, IRequiresSessionState
+	public class UDFDialog : MaxData, IRequiresSessionState
 	{
 		protected System.Web.UI.WebControls.Label HeaderTitleLabel;
 		protected Valraria.Web.UI.ImageLinkButton imgLinkSave;

@@ -11,7 +11,7 @@ using System.Web.SessionState;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs
 {
-	public class CampaignProperties : Valraria.Web.MaxData, IRequiresSessionState
+	public class CampaignProperties : MaxData, IRequiresSessionState
 	{
 		protected Label labelCreationTitle;
 		protected Label labelDateCreated;

@@ -26,7 +26,7 @@ using Valraria.Employee.Dialogs.TabbedDialogs;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs
 {
-	public class CampaignPrintView : Valraria.Web.MaxData
+	public class CampaignPrintView : MaxData
 	{
 		#region InterfaceStrings
 

@@ -332,9 +332,9 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
 
     private void StartEdit(string type, string nodeKey, bool clone) {
         PutCurrentCloneUdfSetupInSession(null);
-        Valraria.Data.UdfSetupFor ufor = Valraria.Data.UdfSetupFor.AbEntry;
+        Valraria.Data.UdfSetupFor ufor = Valraria.Data.UdfSetupFor.AddressBook;
         if (Session["UdfClient"].ToString().CompareTo("AB") == 0) {
-            ufor = Valraria.Data.UdfSetupFor.AbEntry;
+            ufor = Valraria.Data.UdfSetupFor.AddressBook;
         } else if (Session["UdfClient"].ToString().CompareTo("OPP") == 0) {
             ufor = Valraria.Data.UdfSetupFor.Opportunity;
         } else if (Session["UdfClient"].ToString().CompareTo("CS") == 0) {
@@ -732,10 +732,10 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
     private class RootNode
     {
         public System.Web.UI.WebControls.TreeNode Node;
-        public System.Collections.IList MemberList;
+        public System.Collections.CollectionBase MemberList;
         public string ItemName;
 
-        public RootNode(string NodeText, string NodeValue, System.Collections.IList Members)
+        public RootNode(string NodeText, string NodeValue, System.Collections.CollectionBase Members)
         {
             Node = new System.Web.UI.WebControls.TreeNode(NodeText,NodeValue);
             // Overwrite default mode of NavigateUrl
@@ -744,7 +744,7 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
             ItemName = NodeText;
         }
 
-        public RootNode(string NodeText, string NodeValue, System.Collections.IList Members, string ItemDisplayName)
+        public RootNode(string NodeText, string NodeValue, System.Collections.CollectionBase Members, string ItemDisplayName)
         {
             Node = new System.Web.UI.WebControls.TreeNode(NodeText,NodeValue);
             // Overwrite default mode of NavigateUrl
@@ -753,7 +753,7 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
             ItemName = ItemDisplayName;
         }
 
-        public RootNode(System.Web.UI.WebControls.TreeNode ExistingNode, System.Collections.IList Members)
+        public RootNode(System.Web.UI.WebControls.TreeNode ExistingNode, System.Collections.CollectionBase Members)
         {
             Node = ExistingNode;
             MemberList = Members;

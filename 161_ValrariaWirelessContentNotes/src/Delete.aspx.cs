@@ -165,7 +165,7 @@ namespace Valraria.Wireless.Content.Notes
         {
           //Find out who owns this note
           string sOwner = theNoteList[0].Owner.Value;
-          int iOwnerType = Valraria.Data.ObjectType.GetObjectType(sOwner);
+          int iOwnerType = ObjectType.GetObjectType(sOwner);
           // Only owner types 5 and 6 are checked; any other type leaves bIsOwner false and access
           // is refused.
           if (5 == iOwnerType)

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using Valraria.Web.Display;
 using Valraria.Web.UI;
 using Valraria.Data;
 using RenvaZa;

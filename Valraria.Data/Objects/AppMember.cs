@@ -6,7 +6,7 @@ namespace Valraria.Data
     /// A member of an appointment: a user, a resource or a location, by key, with what a calendar
     /// shows of it.
     /// </summary>
-    public class AppMember : MxAbObject
+    public partial class AppMember : MxAbObject
     {
         public string Id;
         public string ColorRef;

@@ -8,7 +8,7 @@ namespace Valraria.Data
     /// appointment share RecordId; the occurrences of a recurring appointment form a recurring set.
     /// The members (users, resources, locations) and entries are kept with each record.
     /// </summary>
-    public class Appointment : MxAbObject
+    public partial class Appointment : MxAbObject
     {
         public MxString OwnerId = new MxString();
         public MxInteger RecordId = new MxInteger();

@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class Contact : AbEntry
+    public partial class Contact : AbEntry
     {
         public MxString MrMs = new MxString();
         public MxString FirstName = new MxString();

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class Note : MxAbObject
+    public partial class Note : MxAbObject
     {
         public MxInteger RecordId = new MxInteger();
         public MxString Owner = new MxString();

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class Task:MxAbObject
+    public partial class Task:MxAbObject
     {
         public MxInteger RecordId=new MxInteger();
         public MxString Owner=new MxString();

@@ -180,6 +180,30 @@ namespace Valraria.Data
     public partial class ColumnSetupAccess
     {
         /// <summary>
+        /// The search over column setups with the portals' terms in the store's: ColumnSetupType
+        /// (AbEntry, Opportunity, CSCase, Campaign, Task) is the setup's ObjectType; VisibilityCheck
+        /// matches every setup (the setups a login may see are the only ones read).
+        /// </summary>
+        private static string SetupSearch(string sSearchString)
+        {
+            if (string.IsNullOrEmpty(sSearchString))
+                return sSearchString;
+            string search = System.Text.RegularExpressions.Regex.Replace(sSearchString, @"EQ\(\s*ColumnSetupType\s*,\s*""?(\w+)""?\s*\)", m =>
+            {
+                switch (m.Groups[1].Value.ToUpperInvariant())
+                {
+                    case "ABENTRY": case "ADDRESSBOOK": return MxSearchString.MakeEQ("ObjectType", ((int)ColumnSetup.ObjectTypeType.ADDRESSBOOK).ToString());
+                    case "OPPORTUNITY": return MxSearchString.MakeEQ("ObjectType", ((int)ColumnSetup.ObjectTypeType.OPPORTUNITY).ToString());
+                    case "CSCASE": return MxSearchString.MakeEQ("ObjectType", ((int)ColumnSetup.ObjectTypeType.CSCASE).ToString());
+                    case "CAMPAIGN": return MxSearchString.MakeEQ("ObjectType", ((int)ColumnSetup.ObjectTypeType.CAMPAIGN).ToString());
+                    case "TASK": return MxSearchString.MakeEQ("ObjectType", ((int)ColumnSetup.ObjectTypeType.TASK).ToString());
+                    default: return m.Value;
+                }
+            }, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return System.Text.RegularExpressions.Regex.Replace(search, @"EQ\(\s*VisibilityCheck\s*,\s*""?\w*""?\s*\)", "AND()", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>
         /// The campaigns of the search as the column setup shows them (see View).
         /// </summary>
         public DataTable ReadCampaignView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups)

@@ -17,7 +17,7 @@ namespace Valraria.Data
     /// user (MaxUserId) and table (SyncTable); a child table's schedule (notes, documents) names
     /// the table it belongs to in MaxExtraInfo.
     /// </summary>
-    public class MECISyncScheduleAccess : MxAccess
+    public partial class MECISyncScheduleAccess : MxAccess
     {
         internal MECISyncScheduleAccess(MxSession session) : base(session) { }
 

@@ -76,7 +76,7 @@ namespace Valraria.Data
         public ColumnSetupList ReadList(string sSearchString = null, int iMaxRecords = 0)
         {
             ColumnSetupList setups = new ColumnSetupList();
-            setups.AddRange(ReadObjects<ColumnSetup>(sSearchString).Where(s => EntriesBRules.CanRead(Session, s)));
+            setups.AddRange(ReadObjects<ColumnSetup>(SetupSearch(sSearchString)).Where(s => EntriesBRules.CanRead(Session, s)));
             if (iMaxRecords > 0 && setups.Count > iMaxRecords)
                 setups.RemoveRange(iMaxRecords, setups.Count - iMaxRecords);
             return setups;

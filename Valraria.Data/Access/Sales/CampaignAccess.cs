@@ -8,7 +8,7 @@ namespace Valraria.Data
     /// Campaigns with their notes, documents and key-field settings; their accounts are the
     /// CampaignAccountAccess's.
     /// </summary>
-    public class CampaignAccess : MxAccess
+    public partial class CampaignAccess : MxAccess
     {
         private const string KeyFieldKind = "Campaign";
 

@@ -1120,7 +1120,7 @@ namespace Valraria.Employee.Content
 					if (cases.CurrentKey != "")
 					{
 						DeleteEntry(cases.CurrentKey);
-						cases.CurrentKey = "";
+						cases.SetCurrentKey("");
 					}
 				}
 			}

@@ -15,7 +15,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
 	using maxdata = Valraria.Web.MaxData;
 	using static_Javascript = Valraria.Employee.StaticClasses.JavaScript;
-	using static_SessionVars = Valraria.Employee.StaticClasses.SessionVars;
+	using static_SessionVars = Valraria.Employee.SessionVars;
 	using RenvaZa;
 
 	/// <summary>

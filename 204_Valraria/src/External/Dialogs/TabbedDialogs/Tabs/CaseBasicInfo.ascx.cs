@@ -984,7 +984,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 		private void CopyField(MxString field, DropDownList ddl) {
 			CopyStringField(field, ddl.SelectedValue);
 		}
-		private void CopyField(MxString field, ComboBox mcmb) {
+		private void CopyField(MxString field, MaxComboBox mcmb) {
 			CopyStringField(field, mcmb.Text);
 		}
 

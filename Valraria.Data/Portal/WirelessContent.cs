@@ -1,0 +1,325 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+
+// What the Wireless portal's content pages call that the rest of the library doesn't have.
+namespace Valraria.Data
+{
+    public partial class AppMember
+    {
+        /// <summary>
+        /// A place given by its name rather than a key (an appointment's "other" location).
+        /// </summary>
+        public static implicit operator AppMember(string placeName)
+        {
+            return new AppMember { DisplayName = placeName };
+        }
+
+        /// <summary>
+        /// The name of a place given by name.
+        /// </summary>
+        public static explicit operator string(AppMember member)
+        {
+            return member == null ? null : member.DisplayName ?? member.Id;
+        }
+    }
+
+    public partial class AppMemberList
+    {
+        /// <summary>
+        /// The member of that key; MxException when the list has none.
+        /// </summary>
+        public AppMember GetItem(string sKey)
+        {
+            AppMember member = this.FirstOrDefault(m => m != null && string.Equals(m.Key, sKey, StringComparison.OrdinalIgnoreCase));
+            if (member == null)
+                throw MxStore.NotFound(sKey);
+            return member;
+        }
+    }
+
+    public partial class Appointment
+    {
+        /// <summary>
+        /// A new appointment of the record of the key (an entry, case or opportunity).
+        /// </summary>
+        public Appointment(string parentKey) : this()
+        {
+            ParentKey.Value = parentKey;
+        }
+    }
+
+    public partial class Task
+    {
+        /// <summary>
+        /// A new task of the record of the key.
+        /// </summary>
+        public Task(string parentKey) : this()
+        {
+            ParentKey.Value = parentKey;
+        }
+    }
+
+    public partial class MxString
+    {
+        public MxString() { }
+
+        /// <summary>
+        /// A field with its value, label, length limits and whether callers may change it.
+        /// </summary>
+        public MxString(string value, string fieldLabel, int minimumCharacters, int maximumCharacters, bool modifiable)
+        {
+            Value = value;
+            FieldLabel = fieldLabel;
+            MinimumCharacters = minimumCharacters;
+            MaximumCharacters = maximumCharacters;
+            Modifiable = modifiable;
+        }
+    }
+
+    public partial class MxDouble
+    {
+        /// <summary>
+        /// An amount as the culture writes numbers (two decimals), after the currency's prefix.
+        /// </summary>
+        public static string ToCurrencyString(double value, string cultureName, string currencyPrefix)
+        {
+            CultureInfo culture;
+            try { culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.InvariantCulture : CultureInfo.GetCultureInfo(cultureName); }
+            catch (ArgumentException) { culture = CultureInfo.InvariantCulture; }
+            return (currencyPrefix ?? "") + value.ToString("N2", culture);
+        }
+    }
+
+    public partial class UdfDefinition
+    {
+        // TypeId of the system fields of products and of categories.
+        public const int tidPROD_UDF = 60028;
+        public const int tidCATEGORY_UDF = 60025;
+
+        public UdfDefinition() { }
+
+        /// <summary>
+        /// A copy of the definition: what the field is and its items, with a field of its own.
+        /// </summary>
+        public UdfDefinition(UdfDefinition source)
+        {
+            UdfAccess.CopyDefinition(source, this);
+        }
+    }
+
+    /// <summary>
+    /// TypeId of the system fields that hold an entry's further e-mail addresses; an address book
+    /// that keeps them as its entries' own fields has no such user-defined field.
+    /// </summary>
+    public enum UdfIdField
+    {
+        EM1 = 60101,
+        EM2 = 60102,
+        EM3 = 60103,
+    }
+
+    public partial class UdfSetupTableItem
+    {
+        /// <summary>
+        /// Whether the option is this item (an item's option has the item's key as its value).
+        /// </summary>
+        public bool CompareWithOption(Option option)
+        {
+            return option != null && !string.IsNullOrEmpty(Key) && string.Equals(option.FieldValue, Key, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+
+    public partial class Note
+    {
+        /// <summary>
+        /// The kinds of note (Type): a plain note is the one with a category.
+        /// </summary>
+        public static class NoteType
+        {
+            public const int NOTE = 0;
+        }
+    }
+
+    public partial class MxObject
+    {
+        /// <summary>
+        /// The kind number of a record that is a person who logs in (a user).
+        /// </summary>
+        public const int PhysPerson = 5;
+    }
+
+    public partial class CSCase
+    {
+        /// <summary>
+        /// What a default case gives no new case: which case it is and who made and changed it.
+        /// </summary>
+        private static readonly HashSet<string> NotDefaulted = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "ParentKey", "DataMachineName", "CaseNumber", "RecordId", "CaseId", "ClientId", "ClientNumber", "ContactKey",
+            "Creator", "ModifiedBy", "ResolvedBy", "CreationDate", "LastModifyDate", "ResolvedDate"
+        };
+
+        /// <summary>
+        /// A new case of the entry of the key, starting with the values the user's default case sets.
+        /// </summary>
+        public CSCase(string sContactKey, DefaultCSCaseEntry defaults) : this(sContactKey)
+        {
+            if (defaults == null)
+                return;
+            Dictionary<string, string> unset = new DefaultCSCaseEntry().GetValues();
+            foreach (KeyValuePair<string, string> value in defaults.GetValues())
+            {
+                string was;
+                if (!NotDefaulted.Contains(value.Key) && !(unset.TryGetValue(value.Key, out was) && (was ?? "") == (value.Value ?? "")))
+                    SetValue(value.Key, value.Value);
+            }
+        }
+    }
+
+    public partial class CSCaseAccess
+    {
+        /// <summary>
+        /// Sets which fields of the case must be filled: the library's rule for cases.
+        /// </summary>
+        public void RefreshMandatoryFieldProperty(CSCase oCase)
+        {
+            Dictionary<string, MxField> rule = new CSCase().Fields().ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
+            foreach (KeyValuePair<string, MxField> field in oCase.Fields())
+            {
+                MxField ruleField;
+                if (rule.TryGetValue(field.Key, out ruleField))
+                    field.Value.Mandatory = ruleField.Mandatory;
+            }
+        }
+    }
+
+    public partial class Contact
+    {
+        /// <summary>
+        /// A new contact of the company, starting with the values of the user's default entry.
+        /// </summary>
+        public Contact(AbEntry company, DefaultEntry defaultEntry) : this()
+        {
+            if (defaultEntry != null)
+                ApplyDefaultEntry(defaultEntry);
+            ParentKey.Value = company.Key;
+        }
+    }
+
+    public partial class AbEntryAccess
+    {
+        /// <summary>
+        /// Stores a new entry whose current address is the stored address of the key.
+        /// </summary>
+        public void Insert(AbEntry entry, string sAddressKey)
+        {
+            UseAddress(entry, sAddressKey);
+            Insert(entry);
+        }
+
+        /// <summary>
+        /// Saves a stored entry, its current address now the stored address of the key.
+        /// </summary>
+        public void Update(AbEntry entry, string sAddressKey)
+        {
+            UseAddress(entry, sAddressKey);
+            Update(entry);
+        }
+
+        private void UseAddress(AbEntry entry, string sAddressKey)
+        {
+            Address address = Store.Read<Address>(sAddressKey);
+            if (address == null)
+                throw MxStore.NotFound(sAddressKey);
+            entry.CurrentAddress = EntriesARules.Clone(address);
+            entry.CurrentAddress.Key = address.Key;
+        }
+    }
+
+    public partial class OpportunityAccess
+    {
+        /// <summary>
+        /// The partners of an opportunity, with each one's comment in comments under its key.
+        /// </summary>
+        public AbEntryList ReadPartnerList(Opportunity opportunity, ref Hashtable comments)
+        {
+            return ReadPartnerList(opportunity.Key, ref comments);
+        }
+    }
+
+    public partial class MECISyncScheduleAccess
+    {
+        private static string MobileSyncSettingName(string sUserId)
+        {
+            return "MobileSyncSetting:" + (sUserId ?? "").ToUpperInvariant();
+        }
+
+        /// <summary>
+        /// What the user has chosen to synchronize with a mobile device; the defaults (nothing) when
+        /// the user has saved nothing or bDefault asks for them.
+        /// </summary>
+        public MobileSyncSetting ReadMobileSyncSetting(string sUserId, bool bDefault)
+        {
+            MobileSyncSetting setting = new MobileSyncSetting();
+            string saved = bDefault ? null : Store.GetInfo(MobileSyncSettingName(sUserId));
+            if (string.IsNullOrEmpty(saved))
+                return setting;
+            Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string line in saved.Split('\n'))
+            {
+                int tab = line.IndexOf('\t');
+                if (tab > 0)
+                    values[line.Substring(0, tab)] = Uri.UnescapeDataString(line.Substring(tab + 1));
+            }
+            setting.SetValues(values.Where(v => v.Key.IndexOf('#') < 0).ToDictionary(v => v.Key, v => v.Value));
+            foreach (FieldInfo list in ListFields())
+            {
+                IList items = (IList)list.GetValue(setting);
+                Type itemType = list.FieldType.BaseType.GetGenericArguments()[0];
+                for (int i = 0; values.ContainsKey(list.Name + "#" + i + ".Key"); i++)
+                {
+                    string prefix = list.Name + "#" + i + ".";
+                    MxAbObject item = (MxAbObject)Activator.CreateInstance(itemType);
+                    item.SetValues(values.Where(v => v.Key.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+                        .ToDictionary(v => v.Key.Substring(prefix.Length), v => v.Value));
+                    item.Key = values[prefix + "Key"];
+                    items.Add(item);
+                }
+            }
+            return setting;
+        }
+
+        /// <summary>
+        /// Keeps what the user has chosen to synchronize with a mobile device.
+        /// </summary>
+        public void SaveMobileSyncSetting(string sUserId, MobileSyncSetting setting)
+        {
+            if (setting == null)
+                throw new MxException("No settings were given.", "SaveMobileSyncSetting needs the settings.");
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, string> value in setting.GetValues())
+                lines.Add(value.Key + "\t" + Uri.EscapeDataString(value.Value ?? ""));
+            foreach (FieldInfo list in ListFields())
+            {
+                int i = 0;
+                foreach (MxAbObject item in (IEnumerable)list.GetValue(setting))
+                {
+                    string prefix = list.Name + "#" + i++ + ".";
+                    lines.Add(prefix + "Key\t" + Uri.EscapeDataString(item.Key ?? ""));
+                    foreach (KeyValuePair<string, string> value in item.GetValues())
+                        lines.Add(prefix + value.Key + "\t" + Uri.EscapeDataString(value.Value ?? ""));
+                }
+            }
+            Store.SetInfo(MobileSyncSettingName(sUserId), string.Join("\n", lines));
+        }
+
+        private static IEnumerable<FieldInfo> ListFields()
+        {
+            return typeof(MobileSyncSetting).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => typeof(IList).IsAssignableFrom(f.FieldType));
+        }
+    }
+}
