@@ -332,7 +332,10 @@ namespace Valraria.Data
                 }
             }
             for (int i = 0; i < result.Count; i++)
+            {
                 result[i].SetValues(values[i]);
+                result[i].BlankUnsetTexts();
+            }
             return result;
         }
 

@@ -14,6 +14,7 @@ using Valraria.Web;
 using Valraria.Web.UI;
 using Valraria.External;
 using Valraria.External.Dialogs.UDF;
+using ActionsFooter = Valraria.Web.UI.ActionsFooter;
 
 namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 {

@@ -48,7 +48,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		private UdfDefinitionList udfDefList;
 		private UdfDefinitionList sysUdfDefList;
 		private Tabs.DBRead dbRead;
-		private UserAccess userAccess;
+		private Valraria.Data.UserAccess userAccess;
 		private UdfAccess eUdfAccess;
 		private GroupAccess groupAccess;
 		private AbEntryAccess abEntryAccess;
@@ -95,7 +95,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 			abEntryAccess = Master.CreateAbEntryAccess(LoginString);
 			// Item(0) assumes the key matches at least one record; an unknown key leaves nothing
 			// to read at index zero.
-			CurrentEntry = abEntryAccess.ReadList(AbEntryAccess.Search.KEY(Request["key"])).Item(0);
+			CurrentEntry = abEntryAccess.ReadList(Search.KEY(Request["key"])).Item(0);
 			dbRead = new Tabs.DBRead(this, Master, LoginString, "AbUDFs");
 			udfDefList = dbRead.GetUdfDefList(CurrentEntry.Key, true, true);
 			sysUdfDefList = dbRead.GetSysUdfDefList(CurrentEntry.Key, true, true);
@@ -375,7 +375,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 
 			MyUdf scorecardUdf = UdfManager.GetMyUdfByID(sysUdfDefList,59900);
 			// Contacts never show the scorecard row.
-			if (!this.IsContact(CurrentEntry))
+			if (!IsContact(CurrentEntry))
 			{
 				if(scorecardUdf!=null&&scorecardUdf.FieldKey != null)
 				{

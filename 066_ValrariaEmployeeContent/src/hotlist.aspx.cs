@@ -293,7 +293,7 @@ namespace Valraria.Employee.Content
 
 			fixedDateRange = OwnerFilter.FilterStringAndDecode(fixedDateRange, this);
 
-			string selectedUserKey = fixedDateRange.Substring(fixedDateRange.IndexOf("OwnerKey") +11);
+			string selectedUserKey = fixedDateRange.Substring(fixedDateRange.IndexOf("Owner") +8);
 			selectedUserKey = selectedUserKey.Substring(0,selectedUserKey.IndexOf("\"))"));
 
 			string userDateRangeKey = SelectedUserKey + "|" + startDate + "|" + endDate;
@@ -1077,7 +1077,7 @@ namespace Valraria.Employee.Content
 					 m_StrResMgr.GetString(-1, "MNU_HOTLIST_USER"),
 					 tmpOwners,
 					 SelectedUserKey);
-				OwnerFilter.FilterFormatString =  Search.EQ("OwnerKey", "{0}");
+				OwnerFilter.FilterFormatString =  Search.EQ("Owner", "{0}");
 				
 				OwnerFilter.AllOption = false;
 				tasks.AddFilter(OwnerFilter);

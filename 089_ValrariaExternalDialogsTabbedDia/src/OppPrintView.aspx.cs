@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.SessionState;
 using Valraria.Web;
-using Valraria.Web.UI.DataBinding.Renderers;
 using RenvaZa;
 using Valraria.Data;
 using Valraria.External.Dialogs.TabbedDialogs.Tabs;
@@ -70,7 +69,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
         UdfDefinitionList udfDefList;
         UdfDefinitionList sysUdfDefList;
         private UdfAccess eUdfAccess;
-        private UserAccess userAccess;
+        private Valraria.Data.UserAccess userAccess;
         private GroupAccess groupAccess;
         private OptionAccess optAccess;
         private AbEntryAccess abEntryAccess;

@@ -10,6 +10,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 	using Valraria.Web.UI;
 	using Valraria.External;
 	using Valraria.Web.UI.ActionsFooter;
+	using UserAccess = Valraria.Data.UserAccess;
 	using Valraria.External.Dialogs.TabbedDialogs;
 	using Valraria.External.Dialogs.TabbedDialogs.Tabs;
 	using Valraria.External.Dialogs.UDF;

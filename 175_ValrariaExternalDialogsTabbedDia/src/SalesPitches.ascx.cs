@@ -62,7 +62,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
            // This tab has no add form, so Add is shown as View.
            if (TabDialog.Mode ==MaxTabbedDialogMode.Add) TabDialog.Mode = MaxTabbedDialogMode.View;
 			CurrentEntry = ((MaxTabbedAbDialog) TabDialog).CurrentEntry;
-			CurrentUser = ((MaxData) TabDialog).CurrentUser;
+			CurrentUser = ((Valraria.Web.MaxData)TabDialog).CurrentUser;
 			panelView.Visible = TabDialog.Mode == MaxTabbedDialogMode.View ;
 			panelEdit.Visible = TabDialog.Mode == MaxTabbedDialogMode.Edit;
 			SecurityAccess();
@@ -75,11 +75,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			TabDialog.EnableAddButton(); 
 			TabDialog.EnableEditButton(); 
 			TabDialog.EnableDeleteButton(); 
-			if(!((MaxData) TabDialog).CurrentUser.Rights.CampaignInsert.Value)
+			if(!((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.CampaignInsert.Value)
 				TabDialog.DisableAddButton();
-			if(!((MaxData) TabDialog).CurrentUser.Rights.CampaignModify.Value)
+			if(!((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.CampaignModify.Value)
 				TabDialog.DisableEditButton();
-			if(!((MaxData) TabDialog).CurrentUser.Rights.CampaignDelete.Value)
+			if(!((Valraria.Web.MaxData)TabDialog).CurrentUser.Rights.CampaignDelete.Value)
 				TabDialog.DisableDeleteButton();
 		}
 
@@ -100,7 +100,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			string AllMyCampaignsKey = Search.KEY(CurrentEntry.Key);
 			if(AllMyCampaignsKey == null)
 				AllMyCampaignsKey = "";
-			ColumnSetupAccess columnSetupAccess = ((MaxData)TabDialog).Master.CreateColumnSetupAccess((((MaxData)TabDialog).LoginString));
+			ColumnSetupAccess columnSetupAccess = ((Valraria.Web.MaxData)TabDialog).Master.CreateColumnSetupAccess((((Valraria.Web.MaxData)TabDialog).LoginString));
 			ColumnSetupList columnSetupList = columnSetupAccess.ReadCampaignColumnSetupList();
 			string currentColumnSetup =  (new Common()).GetColumnSetupKey(campaignsGrid, columnSetupList, "*Default Campaings View",Session["filterSelectionCampaignColumnSetup"] as string);
 			

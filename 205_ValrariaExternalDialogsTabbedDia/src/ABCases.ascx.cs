@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using Valraria.Web.UI;
 using Valraria.Data;
 using RenvaZa;
+using ActionsFooter = Valraria.Web.UI.ActionsFooter;
 
 namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 {

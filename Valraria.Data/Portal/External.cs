@@ -69,6 +69,22 @@ namespace Valraria.Data
         }
     }
 
+    public partial class MxAbObject
+    {
+        /// <summary>
+        /// A stored record's texts that were never set read as empty, as the portals' pages read them.
+        /// </summary>
+        internal void BlankUnsetTexts()
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, MxField> field in Fields())
+            {
+                MxString text = field.Value as MxString;
+                if (text != null && text.Value == null)
+                    text.Value = "";
+            }
+        }
+    }
+
     public partial class MxString
     {
         public static explicit operator string(MxString field)

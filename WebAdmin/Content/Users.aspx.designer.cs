@@ -1,0 +1,63 @@
+// Control fields of Content_Users (Users.aspx), which its code-behind uses but does not declare.
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+public partial class Content_Users
+{
+    protected ScriptManager ScriptManagerUsers;
+    protected Label SectionTitle;
+    protected Label SectionSubTitle;
+    protected MultiView mtvRoot;
+    protected View vueUsers;
+    protected HtmlGenericControl lblUserList;
+    protected Label lblSearch;
+    protected TextBox txtSearch;
+    protected RegularExpressionValidator vreSearch;
+    protected Button btnSearch;
+    protected Button btnSearchAll;
+    protected Button btnAdd;
+    protected Button btnDel;
+    protected Button btnPwd;
+    protected Button btnPref;
+    protected GridView gdvUsers;
+    protected View vuePassword;
+    protected HtmlGenericControl lblChangePswd;
+    protected HiddenField hdfPwdUserKey;
+    protected Label lblPwdUserIdTitle;
+    protected Label lblPwdUserId;
+    protected Label lblPwdOldPwd;
+    protected TextBox txtPwdOldPwd;
+    protected Label lblPwdNewPwd;
+    protected TextBox txtPwdNewPwd;
+    protected Label lblPwdConfirmPwd;
+    protected TextBox txtPwdConfirmPwd;
+    protected Label lblErrMsgPwd;
+    protected Button btnPwdSave;
+    protected Button btnPwdCancel;
+    protected View vueDelUser;
+    protected Label lblDelMainTitle;
+    protected Label lblDelSubTitle;
+    protected HiddenField hdfDelUserKey;
+    protected HiddenField hdfDelStepId;
+    protected HiddenField hdfDelTransNotesTo;
+    protected HiddenField hdfDelTransCasesTo;
+    protected DropDownList ddlDelTransferUserList;
+    protected DropDownList ddlDelTransferCasesUserList;
+    protected Button btnDelYes;
+    protected Button btnDelNo;
+    protected Button btnDelCancel;
+    protected View vueAddUser;
+    protected HtmlGenericControl lblCopyUserProp;
+    protected HiddenField hdfAddUserKey;
+    protected Label lblAddTitle;
+    protected DropDownList ddlAddCopyPropUsers;
+    protected Label lblAddSelProps;
+    protected CheckBox chkAddCopyBasicInfo;
+    protected CheckBox chkAddCopyUDFs;
+    protected CheckBox chkAddCopyRights;
+    protected CheckBox chkAddCopyGroupTeams;
+    protected CheckBox chkAddCopyPrefs;
+    protected Button btnAddOK;
+    protected Button btnAddCancel;
+}

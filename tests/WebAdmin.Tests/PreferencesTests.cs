@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace WebAdmin.Tests
+{
+    [Collection("portal")]
+    public class PreferencesTests
+    {
+        readonly PortalFixture portal;
+        public PreferencesTests(PortalFixture portal) { this.portal = portal; }
+
+        [Fact]
+        public void APreferenceIsSaved()
+        {
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=EMAIL");
+            browser.PostBack("ModifyEmailServerButton");
+            browser.PostBack("SubmitEmailServerButton", new Dictionary<string, string>
+            {
+                ["SMTPServerTextBox"] = "mail.example.test", ["ServerPortTextBox"] = "2525", ["IMAPServerPortTextBox"] = "143",
+            });
+            Assert.Contains("mail.example.test", browser.Html);     // back in the display view
+
+            ConfigSettingList settings = portal.Master.CreateConfigSettingAccess(portal.LoginString).ReadList(
+                MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "MA_EMPLOYEE"), MxSearchString.MakeEQ("KeyCode", "SmtpServer")));
+            Assert.Equal("mail.example.test", settings.Cast<ConfigSetting>().Single().StringValue.Value);
+        }
+    }
+}
