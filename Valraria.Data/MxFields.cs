@@ -104,7 +104,29 @@ namespace Valraria.Data
         public int NullPossible = 0;
         public string TimeValue;
         public string DateValue;
-        public string Value;
+        private string value;
+
+        /// <summary>
+        /// The date and time as text; setting it sets DateValue and TimeValue too (both null when the
+        /// text is no date).
+        /// </summary>
+        public string Value
+        {
+            get { return value; }
+            set
+            {
+                this.value = value;
+                DateTime parsed;
+                if (!string.IsNullOrEmpty(value) && DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed))
+                {
+                    DateValue = parsed.ToString(DatePattern, CultureInfo.InvariantCulture);
+                    TimeValue = parsed.ToString(TimePattern, CultureInfo.InvariantCulture);
+                }
+                else
+                    DateValue = TimeValue = null;
+            }
+        }
+
         public const string MxDateTimePattern = DatePattern + " " + TimePattern;
 
         internal override string StoredValue

@@ -90,7 +90,7 @@ namespace Valraria.Employee.Dialogs
                            "window.close();";
                 // An empty key means a second startup script registered with the same type and
                 // empty key would be ignored.
-                ClientScript.RegisterStartupScript(this.GetType(), "", Valraria.Employee.StaticClasses.SessionVars.ScriptEnclose(jsString));
+                ClientScript.RegisterStartupScript(this.GetType(), "", Valraria.Employee.SessionVars.ScriptEnclose(jsString));
                 return false;   // session expired
             }
             return true;

@@ -77,6 +77,12 @@ namespace Valraria.Data
             CaseAge.Modifiable = false;
             CaseAgeMinutes.Modifiable = false;
             ContactKey.Mandatory = true;
+            Status.OptionListId = OptionAccess.CaseStatusList;
+            FeeType.OptionListId = OptionAccess.CaseBillingTypeList;
+            Origin.OptionListId = OptionAccess.CaseOriginList;
+            Queue.OptionListId = OptionAccess.CaseQueueList;
+            Reason.OptionListId = OptionAccess.CaseReasonList;
+            Type.OptionListId = OptionAccess.CaseTypeList;
             CaseOwner.MustBeUserKey = true;
             AssignedTo.MustBeUserKey = true;
             ResolvedBy.MustBeUserKey = true;

@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class OptionListUser
+    public partial class OptionListUser
     {
         public string sDisplayName;
         public string sUserId;

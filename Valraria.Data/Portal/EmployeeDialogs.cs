@@ -123,4 +123,17 @@ namespace Valraria.Data
             return ReadTaskView(sColumnSetupKey, sSearchString, iMaxRecords, sCulture, usersAndGroups, carryForward, ref tasks, ref appointments, false, null);
         }
     }
+
+    /// <summary>
+    /// Users in a list sort by display name (ignoring case), then by user ID.
+    /// </summary>
+    public partial class OptionListUser : IComparable
+    {
+        public int CompareTo(object obj)
+        {
+            OptionListUser other = (OptionListUser)obj;
+            int byName = string.Compare(sDisplayName, other.sDisplayName, StringComparison.CurrentCultureIgnoreCase);
+            return byName != 0 ? byName : string.Compare(sUserId, other.sUserId, StringComparison.OrdinalIgnoreCase);
+        }
+    }
 }

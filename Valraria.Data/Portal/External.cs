@@ -187,6 +187,23 @@ namespace Valraria.Data
         /// <summary>
         /// The values (fields) of a record that has them.
         /// </summary>
+        /// <summary>
+        /// Whether records of the record's kind have user-defined fields (a knowledge-base article,
+        /// for one, has none).
+        /// </summary>
+        internal static bool HasUdfs(MxAbObject record)
+        {
+            try
+            {
+                KindOf(record);
+                return true;
+            }
+            catch (MxException)
+            {
+                return false;
+            }
+        }
+
         public MxFieldList ReadUdfList(string sParentKey)
         {
             return ReadUdfList(sParentKey, null);
@@ -225,6 +242,27 @@ namespace Valraria.Data
         public DataTable ReadCampaignView(string sColumnSetupKey, string sSearchString, int iMaxRecords, string sCulture, Hashtable usersAndGroups)
         {
             return View(sColumnSetupKey, new CampaignAccess(Session).ReadList(sSearchString, iMaxRecords).Cast<MxAbObject>(), usersAndGroups);
+        }
+    }
+
+    public partial class OpportunityAccess
+    {
+        /// <summary>
+        /// The search with each EQ(PartnerKey,"entry") made the opportunities that entry is a
+        /// partner of (linked as a partner, or its assigned partner), as the partner portal asks.
+        /// </summary>
+        private string PartnerSearch(string sSearchString)
+        {
+            if (string.IsNullOrEmpty(sSearchString) || sSearchString.IndexOf("PartnerKey", StringComparison.OrdinalIgnoreCase) < 0)
+                return sSearchString;
+            return System.Text.RegularExpressions.Regex.Replace(sSearchString, @"EQ\(\s*PartnerKey\s*,\s*""?([^"",)]*)""?\s*\)", m =>
+            {
+                string partner = m.Groups[1].Value.Trim();
+                string[] keys = Store.Linked(PartnerLink, null, partner)
+                    .Concat(Store.ReadAll<Opportunity>().Where(o => o.PartnerAssigned.Value == partner).Select(o => o.Key))
+                    .Distinct().Select(k => MxSearchString.MakeKEY(k)).ToArray();
+                return "OR(" + string.Join(",", keys) + ")";
+            }, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
     }
 }

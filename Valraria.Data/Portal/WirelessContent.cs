@@ -323,3 +323,55 @@ namespace Valraria.Data
         }
     }
 }
+
+namespace Valraria.Data
+{
+    public partial class OptionAccess
+    {
+        // The option lists of a case's table fields (OptionListId): the case statuses, and the system tables whose
+        // items the preferences edit. The choices' values are the ids that the fields hold.
+        internal const int CaseStatusList = 22100;
+        internal const int CaseBillingTypeList = 22101;
+        internal const int CaseOriginList = 22102;
+        internal const int CaseQueueList = 22103;
+        internal const int CaseReasonList = 22104;
+        internal const int CaseTypeList = 22105;
+
+        private static readonly Dictionary<int, string> CaseSystemTables = new Dictionary<int, string>
+        {
+            { CaseBillingTypeList, "CSCaseBillingType" }, { CaseOriginList, "CSCaseOrigin" }, { CaseQueueList, "CSCaseQueue" },
+            { CaseReasonList, "CSCaseReason" }, { CaseTypeList, "CSCaseType" },
+        };
+
+        /// <summary>
+        /// The choices of a case's table field by its option list; null when the list is no case field's. For a new
+        /// case inactive choices are left out; for a stored one the current id stays among them.
+        /// </summary>
+        internal OptionList CaseFieldOptions(int iOptionListId, string sFieldValue, bool bNewRecord)
+        {
+            IEnumerable<UdfSetupTableItem> items;
+            string table;
+            if (iOptionListId == CaseStatusList)
+                items = Store.Linked(CSCaseAccess.StatusMemberLink, CSCaseAccess.StatusLinkOwner, null).Select(k => Store.Read<UdfSetupTableItem>(k)).Where(s => s != null);
+            else if (CaseSystemTables.TryGetValue(iOptionListId, out table))
+            {
+                string tableKey = Store.GetInfo(UdfAccess.SystemSetupInfo + table);
+                items = string.IsNullOrEmpty(tableKey) ? new List<UdfSetupTableItem>() : new UdfAccess(Session).ItemsOf(tableKey);
+            }
+            else
+                return null;
+            OptionList list = new OptionList();
+            foreach (UdfSetupTableItem item in items)
+            {
+                string id = CSCaseAccess.StatusId(item).ToString(CultureInfo.InvariantCulture);
+                if (item.IsInactive.Value && (bNewRecord || id != sFieldValue))
+                    continue;
+                Option option = UdfAccess.ItemOption(item);
+                option.FieldValue = id;
+                option.OptionListId = iOptionListId;
+                list.Add(option);
+            }
+            return list;
+        }
+    }
+}

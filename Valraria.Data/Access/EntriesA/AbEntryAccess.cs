@@ -71,11 +71,11 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// How many contacts a company has (those the user may see).
+        /// How many contacts an entry has (those the user may see); only a company has any.
         /// </summary>
         public int ReadContactCount(string parentKey)
         {
-            EntriesARules.ReadEntry<Company>(Store, parentKey);
+            EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
             Func<AbEntry, bool, bool> viewer = EntriesARules.Viewer(Session);
             return Store.ReadChildren<Contact>(parentKey).Count(c => viewer(c, false));
         }

@@ -601,7 +601,7 @@ namespace Valraria.Data
             oCase.ClientNumber.Value = contact.ContactNumber.Value;
             Contact person = contact as Contact;
             string parentKey = person != null && !string.IsNullOrEmpty(person.ParentKey.Value) ? person.ParentKey.Value : Store.ParentOf(contact.Key);
-            AbEntry parent = string.IsNullOrEmpty(parentKey) ? null : Store.Read<AbEntry>(parentKey);
+            AbEntry parent = string.IsNullOrEmpty(parentKey) ? (person == null ? contact : null) : Store.Read<AbEntry>(parentKey);
             oCase.ParentKey = parent == null ? null : parent.Key;
             oCase.ParentName.Value = parent == null ? null : NameOf(parent);
 

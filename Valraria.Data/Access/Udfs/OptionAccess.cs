@@ -66,6 +66,9 @@ namespace Valraria.Data
         /// </summary>
         public OptionList ReadList(int iOptionListId, string sFieldName, string sFieldValue, int iVariable, bool bNewRecord)
         {
+            OptionList caseChoices = CaseFieldOptions(iOptionListId, sFieldValue, bNewRecord);
+            if (caseChoices != null)
+                return caseChoices;
             UdfSetupTable table = iOptionListId > 0
                 ? Store.ReadAll<UdfSetupTable>().FirstOrDefault(t => UdfAccess.CodeOf(t.Key) == iOptionListId) : null;
             if (table != null)

@@ -69,6 +69,8 @@ namespace Valraria.Data
         {
             MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
+            if (!HasUdfs(record))
+                return list;
             HashSet<UdfDefinition> withValue;
             foreach (UdfDefinition definition in Definitions(record.Key, AppliesTo(record), false, false, out withValue))
             {

@@ -1,0 +1,63 @@
+using System;
+using System.Collections;
+
+namespace Valraria.Employee.Comparers
+{
+	// The Employee pages' sort orders: those the shared RenvaZa code has, under the names the
+	// pages use.
+
+	/// <summary>Address books by display name.</summary>
+	public class AddressBookComparer : RenvaZa.Comparers.AddressBookComparer
+	{
+	}
+}
+
+namespace Valraria.Employee.Comparers
+{
+	/// <summary>Options by display text.</summary>
+	public class OptionsComparer : RenvaZa.Comparers.OptionsComparer
+	{
+	}
+
+	/// <summary>User-defined fields by their sort value.</summary>
+	public class UDFComparer : RenvaZa.Comparers.UDFComparer
+	{
+	}
+
+	/// <summary>Tasks by date.</summary>
+	public class TaskComparer : IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			return Comparer.DefaultInvariant.Compare(DateTime.Parse(((Valraria.Data.Task)x).DateTime.Value).Ticks,
+				DateTime.Parse(((Valraria.Data.Task)y).DateTime.Value).Ticks);
+		}
+	}
+
+	/// <summary>Appointments by date.</summary>
+	public class ApptComparer : IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			return Comparer.DefaultInvariant.Compare(DateTime.Parse(((Valraria.Data.Appointment)x).DateTime.Value).Ticks,
+				DateTime.Parse(((Valraria.Data.Appointment)y).DateTime.Value).Ticks);
+		}
+	}
+
+	/// <summary>Announcements by their sort value, the latest first.</summary>
+	public class AnnouncementsComparer : IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			return Comparer.DefaultInvariant.Compare(((Valraria.Data.Option)y).AlternateSortValue, ((Valraria.Data.Option)x).AlternateSortValue);
+		}
+	}
+}
+
+namespace Valraria.Employee.Comparers
+{
+	/// <summary>Options by display text, descending.</summary>
+	public class OptionsComparerByFieldDisplayValueDesc : RenvaZa.Comparers.OptionsComparerByFieldDisplayValueDesc
+	{
+	}
+}

@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.CompanyLibrary" %>
+<%@ Register TagPrefix="uc" TagName="Header" Src="../Header.ascx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+  <title></title>
+</head>
+<body>
+  <form id="Form1" runat="server">
+    <uc:Header id="header" runat="server" />
+    <asp:PlaceHolder id="WarningPanel" runat="server" />
+    <asp:TreeView id="TreeViewControl" runat="server" />
+    <input type="hidden" id="DocKeyToDownload" runat="server" />
+    <input type="hidden" id="DocFileNameToDownload" runat="server" />
+    <input type="hidden" id="CurrentFolderKey" runat="server" />
+    <div id="lblSearchDocs" runat="server"></div>
+    <select id="SelectedDocList" runat="server"></select>
+    <input type="button" id="DownloadBtn" runat="server" />
+    <div id="ddCompLibSearchFilename" runat="server"></div>
+    <div id="ddCompLibSearchAuthor" runat="server"></div>
+    <div id="ddCompLibSearchCreationDate" runat="server"></div>
+    <div id="ddCompLibSearchLastModifiedDate" runat="server"></div>
+    <div id="ddCompLibClearSearch" runat="server"></div>
+    <div id="ddActions_Download" runat="server"></div>
+    <div id="ACTION_TIMETASK" runat="server"></div>
+    <div id="ddActions_Email" runat="server"></div>
+    <input type="hidden" id="hidTimerStarted" runat="server" />
+  </form>
+</body>
+</html>

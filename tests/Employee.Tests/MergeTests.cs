@@ -1,0 +1,36 @@
+using System.Linq;
+using System.Net;
+using System.Xml.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Tests
+{
+    [Collection("portal")]
+    public class MergeTests
+    {
+        readonly PortalFixture portal;
+        public MergeTests(PortalFixture portal) { this.portal = portal; }
+
+        [Fact]
+        public void MergeAnswersTheFieldValuesOfAnEntry()
+        {
+            Individual person = new Individual();
+            person.FirstName.Value = "Ada";
+            person.LastName.Value = "Merger";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+
+            var client = new PortalClient(portal.BaseUrl);
+            string xml = client.Get("Services/Merge.aspx?LoginString=" + WebUtility.UrlEncode(portal.LoginString)
+                + "&key=" + person.Key + "&listOfFields=FirstName,LastName,Nothing");
+            XElement entry = XElement.Parse(xml).Element("AbEntry");
+            Assert.True(entry != null, xml);
+            Assert.Equal("Ada", Decode((string)entry.Attribute("FirstName")));
+            Assert.Equal("Merger", Decode((string)entry.Attribute("LastName")));
+            Assert.Equal("", (string)entry.Attribute("Nothing"));
+        }
+
+        // The service sends each character of a value as "&#xHHHH;" inside the attribute.
+        static string Decode(string s) => WebUtility.HtmlDecode(s);
+    }
+}

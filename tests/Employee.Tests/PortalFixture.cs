@@ -1,0 +1,254 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Tests
+{
+    /// <summary>
+    /// The Employee portal as ./run serves it, from a test copy of the repository's start and of the
+    /// Employee web root (free PORT, fresh data folder), with one address book "Emp…" whose MASTER
+    /// (password "secret") the tests log in as. Only the copy holds TestLogin.aspx: the page that
+    /// gets behind the licence check by logging in through AddressBookMaster and handing the session
+    /// what the login page would set.
+    /// </summary>
+    public sealed class PortalFixture : IDisposable
+    {
+        readonly string root = FindRoot();
+        readonly string copy = Path.Combine(Path.GetTempPath(), "valraria-emp-" + Guid.NewGuid().ToString("N"));
+        readonly int port = FreePort();
+        readonly StringBuilder output = new StringBuilder();
+        public string DataFolder { get; }
+        public string Book { get; } = "Emp" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public AddressBookMaster Master { get; } = new AddressBookMaster();
+        public string LoginString { get; }
+        public string BaseUrl => "http://127.0.0.1:" + port + "/Employee/";
+
+        public PortalFixture()
+        {
+            DataFolder = Path.Combine(copy, "data");
+            Directory.CreateDirectory(DataFolder);
+            Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", DataFolder);
+            AddressBookMaster.CreateAddressBookDB(Book, Book.ToLowerInvariant(), "(local)", "", "", "");
+            AddressBookMaster.InitializeAddressBook("", Book, Book.ToLowerInvariant(), "(local)", "MASTER", "secret", false);
+            LoginString = Master.Login(Book, "MASTER", "secret", false);
+            // The administrator a new address book gets has no module rights of its own; the pages check them.
+            UserAccess users = Master.CreateUserAccess(LoginString);
+            RightList grants = new RightList();
+            foreach (RightCodePermissions code in new[] { RightCodePermissions.AddressBook, RightCodePermissions.CustomerService, RightCodePermissions.Notes })
+                grants.Add(new SecurityPermissions { RightCode = code, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
+            users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
+
+            File.Copy(Path.Combine(root, "run"), Path.Combine(copy, "run"));
+            CopyTree(Path.Combine(root, "Employee"), Path.Combine(copy, "Employee"));
+            File.WriteAllText(Path.Combine(copy, "Employee", "TestLogin.aspx"), TestLoginPage);
+
+            Process run = Run("");
+            for (DateTime until = DateTime.UtcNow.AddMinutes(3); ; Thread.Sleep(500))
+            {
+                try { new WebClient().DownloadString(BaseUrl + "Services/Merge.aspx"); return; }
+                catch (WebException e) when (e.Response is HttpWebResponse r && r.StatusCode != HttpStatusCode.BadGateway)
+                {
+                    Dispose();
+                    throw new InvalidOperationException("the portal did not serve:\n" + output + new StreamReader(r.GetResponseStream()).ReadToEnd());
+                }
+                catch (WebException) { }
+                if (run.HasExited || DateTime.UtcNow > until)
+                {
+                    Dispose();
+                    throw new InvalidOperationException("./run did not serve " + BaseUrl + ":\n" + output);
+                }
+            }
+        }
+
+        /// <summary>A client whose session (cookie) has logged in as MASTER through TestLogin.aspx.</summary>
+        /// <summary>A client whose session (cookie) has logged in as MASTER through TestLogin.aspx; with the
+        /// session name of a grid page's search (_ab_searchstring, …) and a search string, that page's grid lists
+        /// what the search finds.</summary>
+        public PortalClient LoggedIn(string searchName = null, string searchString = null)
+        {
+            PortalClient client = new PortalClient(BaseUrl);
+            string search = searchName == null ? "" : "&search." + searchName + "=" + WebUtility.UrlEncode(searchString);
+            Assert.Equal("OK", client.Get("TestLogin.aspx?ab=" + Book + "&user=MASTER&pwd=secret" + search).Trim());
+            return client;
+        }
+
+        /// <summary>A column setup of that kind and name whose one column shows the merge field.</summary>
+        public void AddColumnSetup(ColumnSetup.ObjectTypeType kind, string name, string mergeField)
+        {
+            ColumnSetupAccess access = Master.CreateColumnSetupAccess(LoginString);
+            ColumnSetup setup = new ColumnSetup();
+            setup.Name.Value = name;
+            setup.ObjectType.Value = (int)kind;
+            access.Insert(setup);
+            Column column = new Column();
+            column.Header.Value = mergeField;
+            column.Text.Value = "{" + mergeField + "}";
+            column.Width.Value = 100;
+            access.UpdateColumnList(setup.Key, new ColumnList { column });
+        }
+
+        public void Dispose()
+        {
+            Run("stop").WaitForExit(30000);
+            // What "./run stop" leaves running: the start this fixture began, by the ids it wrote.
+            string runDir = Path.Combine(copy, ".run", port.ToString());
+            foreach (string name in new[] { "run", "fastcgi", "nginx" })
+            {
+                string pidFile = Path.Combine(runDir, name + ".pid");
+                if (File.Exists(pidFile))
+                    using (Process kill = Process.Start(new ProcessStartInfo("kill", "-TERM " + File.ReadAllText(pidFile).Trim()) { UseShellExecute = false }))
+                        kill.WaitForExit();
+                for (int i = 0; i < 50 && File.Exists(pidFile); i++)
+                    Thread.Sleep(100);
+            }
+            Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", null);
+            Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
+            try { Directory.Delete(copy, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        // The test-only page: the session keys that LoginForm.aspx sets when a login succeeds.
+        const string TestLoginPage = @"<%@ Page Language=""C#"" %>
+<script runat=""server"">
+void Page_Load(object sender, EventArgs e)
+{
+    string book = Request.QueryString[""ab""];
+    Valraria.Data.AddressBookMaster master = new Valraria.Data.AddressBookMaster(book);
+    string loginString = master.Login(Request.QueryString[""user""], Request.QueryString[""pwd""]);
+    Session[""maxAb""] = master;
+    Session[""loginString""] = loginString;
+    Session[""CurrentAddressBookKey""] = book;
+    Session[""openAddressBookFirstTime""] = ""true"";
+    // The search a user's search would leave for a grid page, in the session name of its search:
+    // search.<name>=<search string>.
+    foreach (string name in Request.QueryString.AllKeys)
+        if (name != null && name.StartsWith(""search.""))
+        {
+            Session[name.Substring(7)] = Request.QueryString[name];
+            Session[""openAddressBookFirstTime""] = ""false"";
+        }
+    if (!string.IsNullOrEmpty(Request.QueryString[""ss""]))
+    {
+        Session[""_ab_searchstring""] = Request.QueryString[""ss""];
+        Session[""openAddressBookFirstTime""] = ""false"";
+    }
+    Session[""WorkspaceDSN""] = master.GetCurrentSqlDatabaseName();
+    Session[""WorkspaceName""] = book;
+    Session[""DBDisplayName""] = master.GetCurrentAddressBookName();
+    Valraria.Data.User user = master.CreateUserAccess(loginString).ReadLoggedInUser();
+    Session[""loggedInUser""] = user;
+    Session[""loggedInUserID""] = user.UserId.Value;
+    Session[""__optionAccessUserCache""] = master.CreateOptionAccess(loginString).GetSortedUserList();
+    Session[""isFullTextSearchingDocs""] = master.CreateDocumentAccess(loginString).IsFullTextSearchingSupported();
+    Session[""isFullTextSearchingNotes""] = master.CreateNoteAccess(loginString).IsFullTextSearchingSupported();
+    Session[""isFullTextSearchingArticles""] = master.CreateArticleAccess(loginString).IsFullTextSearchingSupported();
+    RenvaZa.StrResourceMgr strResMgr = new RenvaZa.StrResourceMgr(RenvaZa.CustomizationModuleType.Employee,
+        Resources.PortalShared.ResourceManager, Resources.Employee.ResourceManager, Context);
+    strResMgr.InitAddressBookCustomizedStrings(master, loginString);
+    Session[""StringResourceManager""] = strResMgr;
+    Session[""PortalRootName""] = Request.ApplicationPath.ToLower();
+    Session[""_CookiesName""] = ""EMPPBetCookies"";
+    Valraria.Data.ConfigSettingAccess cfg = master.CreateConfigSettingAccess(loginString);
+    Session[""MyWorkDayCaption""] = cfg.GetMyWorkDayCaption();
+    Session[""MWDShowAnnouncements""] = cfg.GetMyWorkDayShowAnnouncements(user.Key);
+    Session[""MWDShowTasksAndAppointments""] = cfg.GetMyWorkDayShowTasksAndAppointments(user.Key);
+    Session[""MWDShowDashboards""] = cfg.GetMyWorkDayShowDashboards(user.Key);
+    Session[""userIsInKeyIndicators""] = false;
+    Session[""EnableOptionListCaching""] = true;
+    Session[""ImapServer""] = """"; Session[""SmtpServer""] = """";
+    Valraria.Employee.Preferences prefs = new Valraria.Employee.Preferences(this);
+    prefs.Load(master, loginString, user, true);
+    Response.Write(""OK"");
+}
+</script>
+";
+
+        Process Run(string arg)
+        {
+            var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(copy, "run") + "\" " + arg)
+            {
+                UseShellExecute = false, WorkingDirectory = copy,
+                RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true,
+            };
+            psi.EnvironmentVariables["PORT"] = port.ToString();
+            psi.EnvironmentVariables["VALRARIA_DATA"] = DataFolder;
+            var p = new Process { StartInfo = psi };
+            DataReceivedEventHandler log = (s, e) => { lock (output) output.AppendLine(e.Data); };
+            p.OutputDataReceived += log; p.ErrorDataReceived += log;
+            p.Start();
+            p.StandardInput.Close(); p.BeginOutputReadLine(); p.BeginErrorReadLine();
+            return p;
+        }
+
+        static void CopyTree(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            foreach (string dir in Directory.GetDirectories(from))
+                if (Path.GetFileName(dir) != "obj")
+                    CopyTree(dir, Path.Combine(to, Path.GetFileName(dir)));
+        }
+
+        static string FindRoot()
+        {
+            string d = Path.GetDirectoryName(new Uri(typeof(PortalFixture).Assembly.CodeBase).LocalPath);
+            while (d != null && !(File.Exists(Path.Combine(d, "run")) && Directory.Exists(Path.Combine(d, "Employee"))))
+                d = Path.GetDirectoryName(d);
+            return d ?? throw new InvalidOperationException("no ./run above the test assembly");
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            return p;
+        }
+    }
+
+    /// <summary>Requests with one cookie jar (one ASP.NET session); redirects are not followed.</summary>
+    public sealed class PortalClient
+    {
+        readonly string baseUrl;
+        readonly CookieContainer cookies = new CookieContainer();
+        public HttpStatusCode Status { get; private set; }
+        public string Location { get; private set; }
+
+        public PortalClient(string baseUrl) { this.baseUrl = baseUrl; }
+
+        public string Get(string path) => Send(path, null);
+
+        public string Post(string path, string form) => Send(path, form);
+
+        string Send(string path, string form)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(baseUrl + path);
+            request.CookieContainer = cookies;
+            request.AllowAutoRedirect = false;
+            if (form != null)
+            {
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                byte[] body = Encoding.UTF8.GetBytes(form);
+                using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            }
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+            using (response)
+            {
+                Status = response.StatusCode;
+                Location = response.Headers["Location"];
+                return new StreamReader(response.GetResponseStream()).ReadToEnd();
+            }
+        }
+    }
+
+    [CollectionDefinition("portal")]
+    public class PortalCollection : ICollectionFixture<PortalFixture> { }
+}
