@@ -335,6 +335,7 @@ namespace Valraria.Data
             {
                 result[i].SetValues(values[i]);
                 result[i].BlankUnsetTexts();
+                result[i].BlankUnsetDates();
             }
             return result;
         }

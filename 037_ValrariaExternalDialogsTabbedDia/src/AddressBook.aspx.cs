@@ -100,7 +100,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 					
 					// Only individuals can have a parent company, so the lookup is limited to that
 					// object type.
-					if (ObjectType.GetObjectType(CurrentEntry.Key) == ObjectType.INDIVIDUAL)
+					if (ObjectType.GetObjectType(CurrentEntry.Key) == ObjectType.Contact)
 					{
 						// "Contact" means an aecontact with a company parent
 						// find out whether we have a contact and if so what is his parent company
@@ -479,7 +479,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		private void ContactList_EntryChange(object sender, Valraria.Web.UI.ContactList.MaxContactListEventArgs args)
 		{	
 			// Determine the newParentKey param for a contact:
-			if (ObjectType.GetObjectType(CurrentEntry.Key) == ObjectType.INDIVIDUAL)
+			if (ObjectType.GetObjectType(CurrentEntry.Key) == ObjectType.Contact)
 			{
 				// "Contact" means an aecontact with a company parent
 				// find out whether we have a contact and if so what is his parent company

@@ -316,27 +316,27 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.SetupUDFs
 
 				// The default is address-book entries, so an unknown module code is treated as
 				// "AB".
-				CurrentUdfSetupFor = UdfSetupFor.AbEntries;
+				CurrentUdfSetupFor = UdfSetupFor.AbEntry;
 				switch (module.ToUpper())
 				{
 					case "AB":
-						CurrentUdfSetupFor = UdfSetupFor.AbEntries;
+						CurrentUdfSetupFor = UdfSetupFor.AbEntry;
 						break;
 
 					case "OPP":
-						CurrentUdfSetupFor = UdfSetupFor.Opportunities;
+						CurrentUdfSetupFor = UdfSetupFor.Opportunity;
 						break;
 
 					case "CS":
-						CurrentUdfSetupFor = UdfSetupFor.CsCases;
+						CurrentUdfSetupFor = UdfSetupFor.CSCase;
 						break;
 
 					case "CAM":
-						CurrentUdfSetupFor = UdfSetupFor.Campaigns;
+						CurrentUdfSetupFor = UdfSetupFor.Campaign;
 						break;
 
 					case "USER":
-						CurrentUdfSetupFor = UdfSetupFor.Users;
+						CurrentUdfSetupFor = UdfSetupFor.User;
 						break;
 				}
 			}

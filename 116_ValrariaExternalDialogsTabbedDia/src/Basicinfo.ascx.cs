@@ -11,6 +11,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 	using Valraria.External;
 	using Valraria.Web.UI.ActionsFooter;
 	using UserAccess = Valraria.Data.UserAccess;
+	using SessionVars = Valraria.External.SessionVars;
 	using Valraria.External.Dialogs.TabbedDialogs;
 	using Valraria.External.Dialogs.TabbedDialogs.Tabs;
 	using Valraria.External.Dialogs.UDF;
@@ -234,7 +235,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			if ( GlobalSetupIsDone ) return;
 			GlobalSetupIsDone = true;
 
-			TabDialog = ( MaxTabbedAbDialog ) Parent.Parent.Parent;
+			( ( MaxContentControl ) this ).TabDialog = ( MaxTabbedAbDialog ) Parent.Parent.Parent;
 			if ( TabDialog.Mode == MaxTabbedDialogMode.ReadOnly )
 				TabDialog.Mode = MaxTabbedDialogMode.View;
 
@@ -791,7 +792,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			string onclick = "";
 			if ( definition != null )
 			{
-				if ( definition.DataType != UdfType.TableUdf || definition.SingleSelect )
+				if ( definition.DataType != UdfDefinition.dtTABLE || definition.SingleSelect )
 				{
 					onclick =
 						"return ShowSimpleUDFValue('" + Server.UrlEncode( CurrentEntry.Key )
@@ -1263,13 +1264,13 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 							bool emptyField = false;
 							switch ( udfDef.DataType )
 							{
-							case UdfType.TableUdf:
+							case UdfDefinition.dtTABLE:
 								break;
-							case UdfType.DateUdf:
+							case UdfDefinition.dtDATE:
 								if ( ( ( MxDateTime ) udfDef.Field ).Value == "" )
 									emptyField = true;
 								break;
-							case UdfType.FloatUdf:
+							case UdfDefinition.dtDOUBLE:
 								break;
 							default:
 								if ( ( ( MxString ) udfDef.Field ).Value == "" )
@@ -1559,10 +1560,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			else
 				switch ( ObjectType.GetObjectType( aKey ) )
 				{
-					case ( int ) ObjectTypes.User:
+					case ( int ) ObjectType.User:
 						userName = MaxData.GetUserDisplayNameByKey( Page, userAccess, aKey );
 						break;
-                    case (int)ObjectTypes.Group:
+                    case (int)ObjectType.Group:
 						userName = MaxData.GetGroupDisplayNameByKey( groupAccess, aKey );
 						break;
 					default:

@@ -61,6 +61,7 @@ namespace Valraria.Data
             // The library numbers records, names their users and creator and tells groups and
             // recurring sets.
             OwnerId.Modifiable = false;
+            Text.MaximumCharacters = 255;
             RecordId.Modifiable = false;
             CreationDate.Modifiable = false;
             Creator.Modifiable = false;

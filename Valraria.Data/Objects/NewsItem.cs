@@ -14,6 +14,8 @@ namespace Valraria.Data
         public NewsItem()
         {
             Headline.Mandatory = true;
+            // A new item has no topics (its readers split the lines of KeyWords).
+            KeyWords.Value = "";
         }
     }
 }

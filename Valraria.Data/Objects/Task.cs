@@ -35,6 +35,7 @@ namespace Valraria.Data
             // The library numbers a task and stamps who made it and when.
             RecordId.Modifiable = false;
             Creator.Modifiable = false;
+            Text.MaximumCharacters = 255;
             CreationDate.Modifiable = false;
             Owner.MustBeUserOrGroupKey = true;
         }

@@ -132,11 +132,41 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The choices of a table field as for a stored record (see the five-argument ReadList).
+        /// The choices a field without a table has: a news item's LinkType, the kinds of story
+        /// (a message, a web link, an attached file, a knowledge-base link); none for other fields.
+        /// </summary>
+        private static OptionList FixedChoices(MxField field)
+        {
+            OptionList list = new OptionList();
+            if (string.Equals(field.FieldName, "LinkType", StringComparison.OrdinalIgnoreCase))
+            {
+                string[] kinds = { "Message", "Web link", "Attached file", "Knowledge base link" };
+                for (int i = 0; i < kinds.Length; i++)
+                    list.Add(NewOption(i.ToString(System.Globalization.CultureInfo.InvariantCulture), kinds[i]));
+            }
+            return list;
+        }
+
+        // The news topics: the items of the table field the portal keeps its visitors' interests in.
+        private const int TopicsList = 22032;
+
+        /// <summary>
+        /// The choices of a table field as for a stored record (see the five-argument ReadList);
+        /// for the news topics list, the items of the interests table field numbered iVariable, none
+        /// when the address book has no such field.
         /// </summary>
         public OptionList ReadList(int iOptionListId, string sFieldName, string sFieldValue, int iVariable)
         {
-            return ReadList(iOptionListId, sFieldName, sFieldValue, iVariable, false);
+            if (iOptionListId != TopicsList)
+                return ReadList(iOptionListId, sFieldName, sFieldValue, iVariable, false);
+            try
+            {
+                return ReadList(iVariable, sFieldName, sFieldValue, 0, false);
+            }
+            catch (MxException)
+            {
+                return new OptionList();
+            }
         }
     }
 

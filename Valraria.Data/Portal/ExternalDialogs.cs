@@ -187,4 +187,45 @@ namespace Valraria.Data
         attachedfile = 2,
         kblink = 3
     }
+
+    /// <summary>
+    /// TypeId of the user-defined fields that an entry's dialog shows among its basic details.
+    /// </summary>
+    public static class TypeEnum
+    {
+        public const int EmailUdf1 = 58850;
+        public const int EmailUdf2 = 58851;
+        public const int EmailUdf3 = 58852;
+        public const int EmailUdf4 = 58853;
+        public const int UdfLeadStatus = 57998;
+        public const int ValrariaExchangeControllingUdf = 59900;
+        public const int MaxCategory = 60030;
+        public const int SolicitationCode = 60031;
+    }
+
+    public partial class AbEntry
+    {
+        /// <summary>
+        /// Makes the basic field that holds the value of the given field (the first e-mail address
+        /// for TypeEnum.EmailUdf1) mandatory when the definition is; a field the entry doesn't
+        /// hold among its basic fields, or no definition, leaves the entry as it is.
+        /// </summary>
+        public void SetBasicFieldMandatoryProperty(UdfDefinition definition)
+        {
+            if (definition == null)
+                return;
+            if (definition.TypeId == TypeEnum.EmailUdf1)
+                EmailAddress1.Mandatory = definition.Mandatory;
+        }
+    }
+
+    public partial class AbEntryAccess
+    {
+        public void AddPartnerLink(AbEntry parent, string sPartnerKey, bool bReplace, string sDescription)
+        {
+            if (parent == null)
+                throw new MxException("No entry was given.", "AddPartnerLink needs an entry.");
+            AddPartnerLink(parent.Key, sPartnerKey, bReplace, sDescription);
+        }
+    }
 }

@@ -265,6 +265,7 @@ namespace Valraria.Data
         public MobileSyncSetting ReadMobileSyncSetting(string sUserId, bool bDefault)
         {
             MobileSyncSetting setting = new MobileSyncSetting();
+            setting.BlankUnsetTexts();
             string saved = bDefault ? null : Store.GetInfo(MobileSyncSettingName(sUserId));
             if (string.IsNullOrEmpty(saved))
                 return setting;
@@ -372,6 +373,54 @@ namespace Valraria.Data
                 list.Add(option);
             }
             return list;
+        }
+    }
+}
+
+namespace Valraria.Data
+{
+    public partial class UdfAccess
+    {
+        /// <summary>
+        /// The value of a system field that cases, opportunities and appointments have of their own, by its TypeId:
+        /// the products (tidPROD_UDF) or categories (tidCATEGORY_UDF) of the record; null for any other field or
+        /// record.
+        /// </summary>
+        internal string SystemFieldValue(int iFieldId, string sParentKey, string sSeparator)
+        {
+            if (iFieldId != UdfDefinition.tidPROD_UDF && iFieldId != UdfDefinition.tidCATEGORY_UDF)
+                return null;
+            MxAbObject record = string.IsNullOrEmpty(sParentKey) ? null : Store.Read<MxAbObject>(sParentKey);
+            CSCase oCase = record as CSCase;
+            if (oCase != null)
+                return (iFieldId == UdfDefinition.tidPROD_UDF ? oCase.ProductName.Value : oCase.CategoryName.Value) ?? "";
+            Opportunity opportunity = record as Opportunity;
+            if (opportunity != null)
+                return (iFieldId == UdfDefinition.tidPROD_UDF ? opportunity.ProductName.Value : opportunity.CategoryName.Value) ?? "";
+            if (!(record is Appointment))
+                return null;
+            string kind = iFieldId == UdfDefinition.tidPROD_UDF ? AppointmentAccess.ProductLink : AppointmentAccess.CategoryLink;
+            return string.Join(sSeparator ?? ", ", Store.Linked(kind, record.Key, null)
+                .Select(k => Store.Read<UdfSetupTableItem>(k)).Where(i => i != null).Select(i => i.Name.Value).ToArray());
+        }
+    }
+}
+
+namespace Valraria.Data
+{
+    public partial class MxAbObject
+    {
+        /// <summary>
+        /// A stored record's dates that were never set read as empty text, as its texts do.
+        /// </summary>
+        internal void BlankUnsetDates()
+        {
+            foreach (KeyValuePair<string, MxField> field in Fields())
+            {
+                MxDateTime date = field.Value as MxDateTime;
+                if (date != null && date.Value == null)
+                    date.Value = "";
+            }
         }
     }
 }

@@ -186,6 +186,7 @@ namespace Valraria.Data
             fresh.Owner.Value = user.Key;
             fresh.Creator.Value = user.Key;
             fresh.ReadAccess.Value = "";
+            fresh.BlankUnsetTexts();
             return fresh;
         }
 

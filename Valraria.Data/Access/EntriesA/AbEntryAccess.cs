@@ -66,7 +66,7 @@ namespace Valraria.Data
         /// </summary>
         public string ComposeSearchStringForContactList(string parentKey)
         {
-            EntriesARules.ReadEntry<Company>(Store, parentKey);
+            EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
             return MxSearchString.MakeAND(MxSearchString.MakeEQ("AbEntryType", "Contact"), MxSearchString.MakeEQ("ParentKey", parentKey));
         }
 

@@ -52,9 +52,10 @@ namespace Valraria.Data
                 return UserOptions(text.Value, false, field.FieldName == "Owner");
             if (text != null && text.MustBeUserOrGroupKey)
                 return UserOptions(text.Value, true, true);
-            // A field of a record with no table of choices and no users to choose from has no choices yet.
+            // A field of a record with no table of choices and no users to choose from has its fixed
+            // choices (see FixedChoices), or none yet.
             if (field.OptionListId <= 0 && !UserFields.Concat(UserOrGroupFields).Contains(field.FieldName ?? "", StringComparer.OrdinalIgnoreCase))
-                return new OptionList();
+                return FixedChoices(field);
             return ReadList(field.OptionListId, field.FieldName, field.StoredValue, 0, bNewRecord);
         }
 

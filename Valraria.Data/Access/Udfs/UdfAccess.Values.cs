@@ -118,6 +118,9 @@ namespace Valraria.Data
         /// </summary>
         public string GetFieldValue(int iFieldId, string sParentKey, string sSeparator)
         {
+            string system = SystemFieldValue(iFieldId, sParentKey, sSeparator);
+            if (system != null)
+                return system;
             MxAbObject record = ReadRecord(sParentKey);
             Func<UdfSetup, bool> applies = AppliesTo(record);
             UdfDefinition definition = Definitions(record.Key, s => applies(s) && CodeOf(s.Key) == iFieldId).FirstOrDefault();

@@ -1,0 +1,53 @@
+using System;
+using Valraria.Data;
+
+namespace Valraria.Employee
+{
+	/// <summary>
+	/// Finds a UDF of an entry among its definitions by type id (as the external portal's UdfManager).
+	/// </summary>
+	public class UdfManager
+	{
+		public static UdfDefinition GetUdfDefByID(UdfDefinitionList UdfDefList, int ID)
+		{
+			foreach (UdfDefinition Def in UdfDefList)
+				if (Def.TypeId == ID)
+					return Def;
+			return null;
+		}
+
+		public static MyUdf GetMyUdfByID(UdfDefinitionList UdfDefList, int ID)
+		{
+			return new MyUdf(GetUdfDefByID(UdfDefList, ID));
+		}
+	}
+
+	/// <summary>
+	/// One UDF of an entry: its definition (null when the entry has no such UDF), name, key and
+	/// value as shown in the portal's culture (empty when the entry has no such UDF or no value).
+	/// </summary>
+	public class MyUdf
+	{
+		public UdfDefinition definition;
+		public string DisplayValue;
+		public string Name;
+		public string Key;
+		public string FieldKey;
+
+		public MyUdf(UdfDefinition udfDef)
+		{
+			definition = udfDef;
+			DisplayValue = "";
+			FieldKey = "";
+			if (udfDef == null)
+				return;
+			Name = udfDef.FieldName;
+			Key = udfDef.Key;
+			if (udfDef.Field != null)
+			{
+				DisplayValue = udfDef.Field.ToFriendlyString(MaxData.GetPortalCultureString());
+				FieldKey = udfDef.Field.Key;
+			}
+		}
+	}
+}

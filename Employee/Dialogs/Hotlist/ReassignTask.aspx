@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Hotlist.ReassignTask" %>
+<%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI.MultiUser" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head><title></title></head>
+<body>
+  <form id="Form1" runat="server">
+    <vw1:MultiUserControl id="userList" runat="server" />
+    <asp:Button id="btnOk" runat="server" />
+    <asp:Button id="btnCancel" runat="server" />
+  </form>
+</body>
+</html>

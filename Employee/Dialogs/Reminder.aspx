@@ -1,0 +1,33 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Dialogs_Reminder" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title></title></head>
+<body>
+  <form id="formMain" runat="server">
+    <input type="hidden" id="hdfCommand" runat="server" />
+    <input type="hidden" id="hdfCurrentUserKey" runat="server" />
+    <input type="hidden" id="hdfCurrentAlarmKey" runat="server" />
+    <input type="hidden" id="hdfSelectedAlarmKeys" runat="server" />
+    <asp:LinkButton id="lnkPostBack" runat="server" />
+    <asp:Label id="lblHintMsg" runat="server" />
+    <asp:Label id="lblAlarmDetailsTitle" runat="server" />
+    <asp:GridView id="gdvAlarms" runat="server" />
+    <asp:Label id="lblConcerningTitle" runat="server" />
+    <asp:TextBox id="lblConcerningText" runat="server" />
+    <asp:Label id="lblScheduledFromTitle" runat="server" />
+    <asp:Label id="lblScheduledOnTitle" runat="server" />
+    <asp:TextBox id="lblScheduledFromText" runat="server" />
+    <asp:TextBox id="lblScheduledOnText" runat="server" />
+    <asp:Label id="lblAlarmOptionsTitle" runat="server" />
+    <asp:RadioButton id="rdoApplySelected" runat="server" />
+    <asp:Label id="lblRdoApplySelected" runat="server" />
+    <asp:RadioButton id="rdoApplyAll" runat="server" />
+    <asp:Label id="lblRdoApplyAll" runat="server" />
+    <asp:DropDownList id="ddlSnoozePeriod" runat="server" />
+    <asp:Button id="btnSnooze" runat="server" />
+    <asp:Button id="btnAlarmOff" runat="server" />
+    <asp:Button id="btnComplete" runat="server" />
+    <asp:Button id="btnClose" runat="server" />
+  </form>
+</body>
+</html>

@@ -1,0 +1,35 @@
+using System.IO;
+using Employee.Tests;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    /// <summary>
+    /// A session logged in through the Employee tests' TestLogin.aspx, with the rest of what the login page
+    /// sets before the portal's pages open (the portal root), from a second test-only page written into the
+    /// same test copy of the web root.
+    /// </summary>
+    static class DialogSession
+    {
+        const string Page = @"<%@ Page Language=""C#"" %>
+<script runat=""server"">
+void Page_Load(object sender, EventArgs e)
+{
+    Session[""PortalRootName""] = Request.ApplicationPath.ToLower();
+    Session[""_CookiesName""] = ""ValrariaEmployee"";
+    Response.Write(""OK"");
+}
+</script>
+";
+
+        public static PortalClient LoggedIn(PortalFixture portal)
+        {
+            string page = Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestLoginDialogs.aspx");
+            if (!File.Exists(page))
+                File.WriteAllText(page, Page);
+            PortalClient client = portal.LoggedIn();
+            Assert.Equal("OK", client.Get("TestLoginDialogs.aspx").Trim());
+            return client;
+        }
+    }
+}
