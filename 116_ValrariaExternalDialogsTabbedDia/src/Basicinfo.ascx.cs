@@ -1555,7 +1555,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 		private string GetUserDisplayName( string aKey )
 		{
 			string userName;
-			if ( aKey.Length == 0 )
+			if ( string.IsNullOrEmpty( aKey ) )
 				userName = "Public";
 			else
 				switch ( ObjectType.GetObjectType( aKey ) )

@@ -104,7 +104,7 @@ namespace Valraria.Data
         {
             if (session.Admin)
                 return;
-            User user = session.Store.Read<User>(session.UserKey);
+            User user = session.ReadActingUser();
             if (user != null && (user.Rights.Administrator.Value || right(user.Rights).Value))
                 return;
             throw new MxException("You are not allowed to " + what + ".", "User '" + session.UserId + "' lacks the right to " + what + ".");

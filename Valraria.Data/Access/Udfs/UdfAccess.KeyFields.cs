@@ -110,10 +110,12 @@ namespace Valraria.Data
 
         /// <summary>
         /// The fields of a key-field list in their order, as key-field definitions
-        /// (KeyFieldSortValue 1, 2, …).
+        /// (KeyFieldSortValue 1, 2, …); no list (an empty key, as an empty list box gives) has none.
         /// </summary>
         public UdfDefinitionList ReadKeyFieldList(string sKeyFieldListKey)
         {
+            if (string.IsNullOrEmpty(sKeyFieldListKey))
+                return new UdfDefinitionList();
             ReadObject<KeyFieldDefinitionList>(sKeyFieldListKey);
             UdfDefinitionList list = new UdfDefinitionList();
             Dictionary<string, UdfDefinition> definitions = Definitions(null, s => true, false, true).ToDictionary(d => d.Key);

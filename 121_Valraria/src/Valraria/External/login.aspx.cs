@@ -172,6 +172,7 @@ namespace Valraria.External
 			{
 				m_StrMgr = new RenvaZa.StrResourceMgr(RenvaZa.CustomizationModuleType.CustomerPublishingCenter, Resources.PortalShared.ResourceManager, Resources.External.ResourceManager, this.Context);
 			}
+			SetInterfaceStrings();
 
 			IsEventLoggingOn = false;
 			if (null != System.Configuration.ConfigurationSettings.AppSettings["EventLogging"])

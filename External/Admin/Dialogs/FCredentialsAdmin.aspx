@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.AdminDialogs.FCredentialsAdmin" %>
+<html>
+<head><title></title></head>
+<body>
+<form id="Form1" runat="server">
+<span id="pageTitle" runat="server"></span>
+<asp:Table id="Table2" runat="server" />
+<asp:TextBox id="txtFrom" runat="server" />
+<asp:TextBox id="txtSubject" runat="server" />
+<asp:TextBox id="txtText" runat="server" />
+<asp:Table id="Table3" runat="server" />
+<asp:Table id="Table4" runat="server" />
+<asp:ImageButton id="btnOK" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnOK" />
+<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnCancel" />
+<asp:Table id="Table1" runat="server" />
+<asp:Panel id="Panel1" runat="server"></asp:Panel>
+</form>
+</body>
+</html>

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.AdminDialogs.PortalGenAdmin" %>
+<html>
+<head><title></title></head>
+<body>
+<form id="Form1" runat="server">
+<span id="pageTitle" runat="server"></span>
+<asp:Table id="Table2" runat="server" />
+<asp:TextBox id="txtPortalName" runat="server" />
+<asp:TextBox id="txtUserClassName" runat="server" />
+<asp:CheckBox id="chkNoteLogging" runat="server" />
+<asp:DropDownList id="cbDateUDF" runat="server" />
+<asp:Table id="Table3" runat="server" />
+<asp:Table id="Table4" runat="server" />
+<asp:ImageButton id="btnOK" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnOK" />
+<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnCancel" />
+<asp:Table id="Table1" runat="server" />
+<asp:Panel id="Panel1" runat="server"></asp:Panel>
+</form>
+</body>
+</html>

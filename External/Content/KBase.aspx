@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Content.KBase" %>
+<%@ Register TagPrefix="max" TagName="header" Src="~/header.ascx" %>
+<%@ Register TagPrefix="mx" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<html>
+<head>
+<title>Knowledge Base</title>
+<script type="text/javascript" src="../Scripts/portal.js"></script>
+</head>
+<body>
+<form runat="server">
+<max:header id="hdr" runat="server" />
+<div id="ddmenulist0" class="ddmenulist">
+<div id="ddSearchAny" runat="server" class="ddmenucmd"></div>
+<div id="ddSearchPhrase" runat="server" class="ddmenucmd"></div>
+</div>
+<mx:MaxGridBase id="articles" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Content.Opportunities" %>
+<%@ Register TagPrefix="max" TagName="header" Src="~/header.ascx" %>
+<%@ Register TagPrefix="mx" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<html>
+<head>
+<title>Opportunities</title>
+<script type="text/javascript" src="../Scripts/portal.js"></script>
+</head>
+<body>
+<form runat="server">
+<max:header id="hdr" runat="server" />
+<div id="ddmenulist0" class="ddmenulist">
+<div id="EDIT__ADDNEW" runat="server" class="ddmenucmd"></div>
+<div id="EDIT__DELETE" runat="server" class="ddmenucmd"></div>
+<div id="ddmenucmd008" runat="server" class="ddmenucmd"></div>
+<div id="ddmenucmd009" runat="server" class="ddmenucmd"></div>
+<div id="ddmenucmd010" runat="server" class="ddmenucmd"></div>
+</div>
+<mx:MaxGridBase id="barabu" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.AdvSearch.ListOfFields" %>
+<html>
+<head><title>ListOfFields</title></head>
+<body>
+<form id="FieldsList" runat="server">
+<asp:PlaceHolder id="placeholder" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,36 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.AdvSearchDlg" %>
+<html>
+<head><title>AdvSearchDlg</title></head>
+<body>
+<form id="Form1" runat="server">
+<input type="hidden" id="RowCount" runat="server" />
+<input type="hidden" id="SearchString" runat="server" />
+<input type="hidden" id="hidOwnerType" runat="server" />
+<input type="hidden" id="addResult" runat="server" />
+<asp:ListBox id="SearchInputList" runat="server" />
+<asp:Button id="ActionAdd" runat="server" />
+<asp:Button id="ActionChange" runat="server" />
+<asp:Button id="ActionRemove" runat="server" />
+<asp:Button id="ActionExpression" runat="server" />
+<asp:Table id="SearchInputTable" runat="server" />
+<asp:RadioButtonList id="SearchConditions" runat="server" />
+<asp:CheckBoxList id="FindMatchingStatus1" runat="server" />
+<asp:CheckBoxList id="FindMatchingStatus2" runat="server" />
+<asp:PlaceHolder id="FindMatchingStatusPlaceHolder" runat="server" />
+<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="0">FindMatching 0</asp:ListItem><asp:ListItem Value="1">FindMatching 1</asp:ListItem><asp:ListItem Value="2">FindMatching 2</asp:ListItem></asp:CheckBoxList>
+<asp:PlaceHolder id="FindMatchingPlaceHolder" runat="server" />
+<asp:RadioButtonList id="LeadConditions" runat="server"><asp:ListItem Value="0">LeadConditions 0</asp:ListItem><asp:ListItem Value="1">LeadConditions 1</asp:ListItem><asp:ListItem Value="2">LeadConditions 2</asp:ListItem><asp:ListItem Value="3">LeadConditions 3</asp:ListItem></asp:RadioButtonList>
+<asp:PlaceHolder id="LeadsPlaceHolder" runat="server" />
+<asp:Table id="OptionsTable" runat="server" />
+<asp:Button id="LastSearchButton" runat="server" />
+<asp:Button id="OkButton" runat="server" />
+<asp:Button id="CancelButton" runat="server" />
+<asp:Table id="ButtonsTable" runat="server" />
+<asp:Table id="MainTable" runat="server" />
+<span id="ModifyListMode" runat="server"></span>
+<span id="Tablecell6" runat="server"></span>
+<asp:Table runat="server"><asp:TableRow id="Tablerow4" runat="server" /><asp:TableRow id="Tablerow1" runat="server" /><asp:TableRow id="Tablerow2" runat="server" /><asp:TableRow id="Tablerow3" runat="server" /></asp:Table>
+<asp:Table runat="server"><asp:TableRow runat="server"><asp:TableCell id="Tablecell4" runat="server" /><asp:TableCell id="Tablecell1" runat="server" /><asp:TableCell id="Tablecell8" runat="server" /><asp:TableCell id="Tablecell5" runat="server" /><asp:TableCell id="Tablecell7" runat="server" /><asp:TableCell id="Tablecell2" runat="server" /><asp:TableCell id="Tablecell3" runat="server" /></asp:TableRow></asp:Table>
+</form>
+</body>
+</html>

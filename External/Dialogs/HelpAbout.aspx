@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.HelpAbout" %>
+<html>
+<head><title>HelpAbout</title></head>
+<body>
+<form id="MxAbout" runat="server">
+<span id="pageTitle" runat="server"></span>
+<asp:Image id="imgValraria" runat="server" />
+<asp:Label id="lblAddress" runat="server" />
+<input type="hidden" id="bCustomizationOn" runat="server" />
+<asp:TextBox id="txtAddress" runat="server" />
+<asp:PlaceHolder id="phWeb" runat="server" />
+<asp:Label id="lblHeader" runat="server" />
+<asp:TextBox id="txtMessage" runat="server" />
+<asp:Button id="CloseButton" runat="server" />
+</form>
+</body>
+</html>

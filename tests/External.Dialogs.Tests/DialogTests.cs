@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using External.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace External.Dialogs.Tests
+{
+    [CollectionDefinition("dialogs")]
+    public class DialogsCollection : ICollectionFixture<PortalFixture> { }
+
+    /// <summary>Each dialog opened for a visitor's session on data made through the data library; its OK saves
+    /// what it shows.</summary>
+    [Collection("dialogs")]
+    public class DialogTests
+    {
+        readonly PortalFixture portal;
+        public DialogTests(PortalFixture portal)
+        {
+            this.portal = portal;
+            GrantVisitors(RightCodePermissions.CustomerService, RightCodePermissions.MailingAddress);
+        }
+
+        /// <summary>Gives the web user, whose rights visitors have, the four rights of each permission.</summary>
+        void GrantVisitors(params RightCodePermissions[] codes)
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User web = users.ReadList("", 0).Cast<User>().Single(u => u.UserId.Value == "WEBUSER");
+            var rights = new RightList();
+            foreach (var code in codes)
+                rights.Add(new SecurityPermissions { RightCode = code, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
+            users.UpdateUserRights(web.Key, rights);
+        }
+
+        /// <summary>MASTER with a customer-service role (a manager may be escalated to, a representative assigned); its key.</summary>
+        string Master(RightCodeUserRoles role)
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User master = users.ReadList("", 0).Cast<User>().Single(u => u.UserId.Value == "MASTER");
+            var rights = new RightList();
+            rights.Add(new SecurityRole { RightCode = role, Access = RightValues.Grant });
+            users.UpdateUserRights(master.Key, rights);
+            return master.Key;
+        }
+
+        static void Check(Browser.Response r)
+        {
+            Assert.True(r.Status == 200, r.ToString());
+        }
+
+        static Dictionary<string, string> Fields(params (string, string)[] fields)
+        {
+            var d = new Dictionary<string, string>();
+            foreach (var (k, v) in fields) d[k] = v;
+            return d;
+        }
+
+        /// <summary>A case of the visitor, with a status that escalating (or assigning) may choose.</summary>
+        (CSCase, int) NewCase(bool forAssign)
+        {
+            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
+            var status = new UdfSetupTableItem();
+            status.Name.Value = "Status " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            cases.SaveStatusAvbailability(status, forAssign, !forAssign, false);
+            string id = cases.ReadStatusOptionListForEscalate().Concat(cases.ReadStatusOptionListForAssign())
+                .First(o => o.DisplayValue == status.Name.Value).FieldValue;
+            var oCase = new CSCase(portal.VisitorKey);
+            oCase.Subject.Value = "Printer jam";
+            cases.Insert(oCase);
+            return (oCase, int.Parse(id));
+        }
+
+        [Fact]
+        public void EscalateCaseEscalatesTheCase()
+        {
+            var (oCase, status) = NewCase(false);
+            string manager = Master(RightCodeUserRoles.CustomerServiceManager);
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/CSCases/EscalateCase.aspx?key=" + Uri.EscapeDataString(oCase.Key));
+            Check(page);
+            Assert.Contains(oCase.CaseNumber.Value, page.Body);
+            Assert.Contains("value=\"" + manager + "\"", page.Body);
+            var done = b.Post(page, Fields(("escalateTo", manager), ("status", status.ToString()), ("noteText", "Escalated: still jammed"), ("OkButton", "OK")));
+            Check(done);
+            Assert.Contains("window.close()", done.Body);
+
+            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
+            CSCase saved = cases.ReadList(MxSearchString.MakeKEY(oCase.Key)).Cast<CSCase>().Single();
+            Assert.Equal(manager, saved.AssignedTo.Value);
+            Assert.Equal(status, saved.Status.Value);
+            Assert.Contains(cases.ReadNoteList(oCase.Key).Cast<Note>(), n => n.Text.Value == "Escalated: still jammed");
+        }
+
+        [Fact]
+        public void AssignCaseAssignsTheCase()
+        {
+            var (oCase, status) = NewCase(true);
+            string representative = Master(RightCodeUserRoles.CustomerServiceRepresentative);
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/CSCases/AssignCase.aspx?key=" + Uri.EscapeDataString(oCase.Key));
+            Check(page);
+            Assert.Contains("value=\"" + representative + "\"", page.Body);
+            Check(b.Post(page, Fields(("assignToList", representative), ("status", status.ToString()), ("NoteText", "Over to you"), ("OkButton", "OK"))));
+
+            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
+            CSCase saved = cases.ReadList(MxSearchString.MakeKEY(oCase.Key)).Cast<CSCase>().Single();
+            Assert.Equal(representative, saved.AssignedTo.Value);
+            Assert.Equal(status, saved.Status.Value);
+        }
+
+        [Fact]
+        public void MailingAddressAddsTheEntrysAddress()
+        {
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/ABook/MailingAddress.aspx?entrykey=" + Uri.EscapeDataString(portal.VisitorKey) + "&Mode=new");
+            Check(page);
+            var done = b.Post(page, Fields(("DescriptionTextbox", "Warehouse"), ("Address1Textbox", "12 Dock Road"),
+                ("CityTextbox", "Harbourtown"), ("ZipTextbox", "40210"), ("btnOk", "OK")));
+            Check(done);
+
+            AddressList addresses = portal.Master.CreateAbEntryAccess(portal.LoginString).ReadAddressList(portal.VisitorKey);
+            Address added = addresses.Cast<Address>().Single(a => a.City.Value == "Harbourtown");
+            Assert.Equal("12 Dock Road", added.AddressLine1.Value);
+
+        }
+
+        [Fact]
+        public void AddressInfoSavesTheVisitorsDetails()
+        {
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/Preferences/AddressInfo.aspx");
+            Check(page);
+            Assert.Equal("Vera", Browser.Value(page, "txtIndivFirstName"));
+            Check(b.Post(page, Fields(("txtIndivPosition", "Buyer"), ("txtIndivCity", "Lakeside"), ("btnIndivOK", "OK"))));
+
+            Individual saved = (Individual)portal.Master.CreateAbEntryAccess(portal.LoginString)
+                .ReadList(MxSearchString.MakeKEY(portal.VisitorKey), 1).Cast<AbEntry>().Single();
+            Assert.Equal("Buyer", saved.Position.Value);
+            Assert.Equal("Vera", saved.FirstName.Value);
+        }
+
+        /// <summary>A second visitor, so that changing a password leaves the fixture's visitor as it is.</summary>
+        string NewVisitor(string login, string password)
+        {
+            var entry = new Individual();
+            entry.FirstName.Value = "Paul";
+            entry.LastName.Value = "Partner";
+            entry.EmailAddress1.Value = login + "@example.test";
+            entry.PortalPin.Value = "77" + login.Length;
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(entry);
+            portal.Master.ExternalLoginCreate(PortalFixture.Context, "", "", "Partner", login + "@example.test", entry.PortalPin.Value, login, password);
+            return entry.Key;
+        }
+
+        [Fact]
+        public void ChangePasswordChangesTheVisitorsPassword()
+        {
+            NewVisitor("PAUL", "old-pw");
+            var b = portal.LoggedIn("PAUL", "old-pw");
+            var page = b.Get("Dialogs/Preferences/ChangePassword.aspx");
+            Check(page);
+            var done = b.Post(page, Fields(("txtOldPwd", "old-pw"), ("txtNewPwd", "new-pw"), ("txtConfirmNewPwd", "new-pw"), ("btnOK", "OK")));
+            Check(done);
+            Assert.Contains("<script language=javascript>window.close();</script>", done.Body);
+
+            string key = "";
+            portal.Master.ExternalLogin(PortalFixture.Context, "", "", "PAUL", "new-pw", ref key);
+            Assert.Throws<MxLoginException>(() => portal.Master.ExternalLogin(PortalFixture.Context, "", "", "PAUL", "old-pw", ref key));
+        }
+
+        [Fact]
+        public void ChangePasswordRefusesAWrongOldPassword()
+        {
+            NewVisitor("PETRA", "petra-pw");
+            var b = portal.LoggedIn("PETRA", "petra-pw");
+            var page = b.Get("Dialogs/Preferences/ChangePassword.aspx");
+            var done = b.Post(page, Fields(("txtOldPwd", "wrong"), ("txtNewPwd", "x-pw"), ("txtConfirmNewPwd", "x-pw"), ("btnOK", "OK")));
+            Check(done);
+            Assert.DoesNotContain("<script language=javascript>window.close();</script>", done.Body);
+            Assert.Matches("<p class=\"error\">\\s*\\S", done.Body);
+
+            string key = "";
+            portal.Master.ExternalLogin(PortalFixture.Context, "", "", "PETRA", "petra-pw", ref key);
+        }
+
+        /// <summary>Posts a footer button of a tabbed dialog (1 OK, 2 Save, 5 Edit).</summary>
+        static Browser.Response Footer(Browser b, Browser.Response page, int action, params (string, string)[] fields)
+        {
+            var set = Fields(fields);
+            set["__EVENTTARGET"] = "ActionsFooter";
+            set["__EVENTARGUMENT"] = action.ToString();
+            return b.Post(page, set);
+        }
+
+    }
+}
