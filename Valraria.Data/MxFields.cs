@@ -107,8 +107,7 @@ namespace Valraria.Data
         private string value;
 
         /// <summary>
-        /// The date and time as text; setting it sets DateValue and TimeValue too (both null when the
-        /// text is no date).
+        /// The date and time as text; setting it to a date and time sets DateValue and TimeValue too.
         /// </summary>
         public string Value
         {
@@ -122,8 +121,6 @@ namespace Valraria.Data
                     DateValue = parsed.ToString(DatePattern, CultureInfo.InvariantCulture);
                     TimeValue = parsed.ToString(TimePattern, CultureInfo.InvariantCulture);
                 }
-                else
-                    DateValue = TimeValue = null;
             }
         }
 

@@ -11,6 +11,8 @@ namespace Valraria.External.Dialogs {
 	using RenvaZa;
 	using Valraria.External;
 	using Valraria.External.StaticClasses;
+	using SessionVars = Valraria.External.SessionVars;
+	using UserAccess = Valraria.External.UserAccess;
 
 	public class EditSimpleUDF : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 	{

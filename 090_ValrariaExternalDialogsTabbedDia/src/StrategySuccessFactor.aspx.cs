@@ -12,6 +12,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
   using System.Text;
   using Valraria.Data;
   using RenvaZa;
+  using SessionVars = Valraria.External.SessionVars;
   using Valraria.External;
   using Valraria.External.Comparers;
 

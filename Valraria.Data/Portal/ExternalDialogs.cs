@@ -228,4 +228,99 @@ namespace Valraria.Data
             AddPartnerLink(parent.Key, sPartnerKey, bReplace, sDescription);
         }
     }
+
+    public partial class MxObject
+    {
+        // The kind of record a key names (as the External portal's ObjectType.GetObjectType gives
+        // it): the address book's companies, contacts and individuals, cases, opportunities and
+        // campaigns.
+        public const int CUSTOMER_KT = 10;
+        public const int PROSPECT_KT = 11;
+        public const int SEARCH_EXTENSION_KT = 12;
+        public const int CUSTOMERSERVICE_CASE_KT = 2;
+        public const int OPPORTUNITY_KT = 3;
+        public const int CAMPAIGN_KT = 4;
+    }
+
+    /// <summary>
+    /// The kinds of record a tab of the External portal's dialogs belongs to or names, by the
+    /// numbers of MxObject's key types: an address book entry (of no kind told, a company, a contact
+    /// or an individual), a case, an opportunity, a campaign, a user or a group.
+    /// </summary>
+    public static class MaxEntryType
+    {
+        public const int ADDRESSBOOK = 1;
+        public const int USER = 5;
+        public const int GROUP = 6;
+        public const int MAIN = MxObject.CUSTOMER_KT;
+        public const int TEAM = MxObject.PROSPECT_KT;
+        public const int PERSON = MxObject.SEARCH_EXTENSION_KT;
+        public const int CASE = MxObject.CUSTOMERSERVICE_CASE_KT;
+        public const int OPPORTUNITY = MxObject.OPPORTUNITY_KT;
+        public const int CAMPAIGN = MxObject.CAMPAIGN_KT;
+    }
+
+    /// <summary>
+    /// The document only links to a file kept elsewhere and can't be handed out.
+    /// </summary>
+    [Serializable]
+    public class MxLinkedDocumentException : MxException
+    {
+        public MxLinkedDocumentException(string errorMessage, string errorDetail)
+            : base(errorMessage, errorDetail)
+        {
+        }
+    }
+
+    public partial class UdfDefinition
+    {
+        // What the portal's field dialog is to do with the value (kept in UserInt, as
+        // UdfAccess.UDFAccess_DialogFlag): insert it, update it, or clear it (delete the stored value).
+        public const int USER_INT_PERFORM_INSERT = 1;
+        public const int USER_INT_PERFORM_UPDATE = 2;
+        public const int USER_INT_USE_EMPTY_STRING = 4;
+    }
+
+    public partial class MxDateTime
+    {
+        public MxDateTime() { }
+
+        /// <summary>
+        /// A date and time of the given parts (DatePattern, TimePattern); NullPossible when either
+        /// part may be left empty.
+        /// </summary>
+        public MxDateTime(string sDateValue, string sTimeValue, bool bDateNullPossible, bool bTimeNullPossible)
+        {
+            DateValue = sDateValue;
+            TimeValue = sTimeValue;
+            NullPossible = bDateNullPossible || bTimeNullPossible ? 1 : 0;
+        }
+    }
+
+    public partial class UdfDefinition
+    {
+        /// <summary>
+        /// The data types of a field by the names the case dialog uses: a table field, a date and a
+        /// numeric field (others are alphanumeric).
+        /// </summary>
+        public static class DataTypes
+        {
+            public const int Integer = dtTABLE;
+            public const int DateTime = dtDATE;
+            public const int Memo = dtDOUBLE;
+        }
+    }
+
+    public partial class CSCase
+    {
+        /// <summary>
+        /// A new case of the entry of the key, starting with the values the user's default case
+        /// sets, its fields marked mandatory as the library's rule for cases has them.
+        /// </summary>
+        public CSCase(string sContactKey, DefaultCSCaseEntry defaults, CSCaseAccess access) : this(sContactKey, defaults)
+        {
+            if (access != null)
+                access.RefreshMandatoryFieldProperty(this);
+        }
+    }
 }

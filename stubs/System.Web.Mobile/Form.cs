@@ -32,6 +32,27 @@ namespace System.Web.UI.MobileControls
             set { ViewState["Title"] = value; }
         }
 
+        /// <summary>The controls of the form's header template: the form itself (the stand-in has no templates, so
+        /// the markup writes them in the form).</summary>
+        public Panel Header
+        {
+            get { return this; }
+        }
+
+        /// <summary>The controls of the form's footer template: the form itself, as for <see cref="Header"/>.</summary>
+        public Panel Footer
+        {
+            get { return this; }
+        }
+
+        /// <summary>Whether the form would be split into pages on small devices; the stand-in shows every form on
+        /// one page.</summary>
+        public bool Paginate
+        {
+            get { return ViewState["Paginate"] is bool b && b; }
+            set { ViewState["Paginate"] = value; }
+        }
+
         protected internal override void RenderHtml(HtmlMobileTextWriter writer)
         {
             MobilePage page = MobilePage;

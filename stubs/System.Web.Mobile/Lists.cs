@@ -310,6 +310,8 @@ namespace System.Web.UI.MobileControls
             set
             {
                 MobileListItemCollection list = Items;
+                if (list.Count == 0)
+                    return;     // a list not filled yet (or left empty) has nothing to select
                 if (value < -1 || value >= list.Count)
                     throw new ArgumentOutOfRangeException("SelectedIndex");
                 for (int i = 0; i < list.Count; i++)

@@ -94,6 +94,9 @@ namespace Wireless.Tests
             };
             psi.EnvironmentVariables["PORT"] = port.ToString();
             psi.EnvironmentVariables["VALRARIA_DATA"] = DataFolder;
+            // Mono's cache of configurations by path holds 100; once it evicts, requests fail at random (a
+            // ThreadStateException from the page's end): the many pages the tests open need more.
+            psi.EnvironmentVariables["MONO_ASPNET_WEBCONFIG_CACHESIZE"] = "2000";
             var p = new Process { StartInfo = psi };
             DataReceivedEventHandler log = (s, e) => { lock (output) output.AppendLine(e.Data); };
             p.OutputDataReceived += log; p.ErrorDataReceived += log;

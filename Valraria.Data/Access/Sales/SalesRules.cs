@@ -48,7 +48,7 @@ namespace Valraria.Data
     /// A strategy of the strategy library (no parent) or the strategy that an opportunity follows
     /// (the opportunity's child); its steps are its OpportunityStep children.
     /// </summary>
-    public class OpportunityStrategy : MxAbObject
+    public partial class OpportunityStrategy : MxAbObject
     {
         public MxString Name = new MxString();
         public MxString Description = new MxString();

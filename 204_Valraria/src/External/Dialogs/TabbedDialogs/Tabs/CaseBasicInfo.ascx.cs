@@ -213,7 +213,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 			if( GlobalSetupIsDone ) return;
 			GlobalSetupIsDone = true;
 
-			TabDialog = (MaxTabbedCaseDialog)Parent.Parent.Parent;
+			((MaxContentControl)this).TabDialog = (MaxTabbedCaseDialog)Parent.Parent.Parent;
 			if( TabDialog.Mode == MaxTabbedDialogMode.New ) TabDialog.Mode = MaxTabbedDialogMode.View;
 			CurrentCase = (CSCase)TabDialog.CurrentEntry;
 

@@ -9,6 +9,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy {
 	using Valraria.External;
 	using Valraria.Data;
 	using RenvaZa;
+	using SessionVars = Valraria.External.SessionVars;
 
 	public class ScheduledStrategy : Page, IRequiresSessionState
 	{

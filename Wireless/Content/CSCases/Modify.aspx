@@ -1,0 +1,66 @@
+<%@ Page Language="C#" Inherits="Valraria.Wireless.Content.CSCases.Modify" %>
+<%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls.StandIn" %>
+<%@ Register TagPrefix="miv" Namespace="MiveNex" Assembly="Wireless" %>
+<mobile:Form id="Form1" runat="server">
+  <mobile:DeviceSpecific id="iPhone" runat="server" />
+  <mobile:DeviceSpecific id="DeviceSpecific1" runat="server" />
+  <mobile:Panel id="ModifyDetailsPanel" runat="server">
+    <mobile:Label id="errorLabel" runat="server" />
+    <mobile:TextBox id="txtResolutionDate" runat="server" />
+    <mobile:TextBox id="txtResolutionTime" runat="server" />
+    <miv:MultiLineInput id="txtDescription" runat="server" />
+    <mobile:Label id="warningLabel" runat="server" />
+    <mobile:Label id="lblComIndCaption" runat="server" />
+    <mobile:Label id="lblComInd" runat="server" />
+    <mobile:Label id="lblContactCaption" runat="server" />
+    <mobile:Label id="lblContact" runat="server" />
+    <asp:PlaceHolder id="BR" runat="server" ></asp:PlaceHolder>
+    <mobile:Label id="lblProductsCaption" runat="server" />
+    <mobile:Label id="lblProducts" runat="server" />
+    <mobile:Label id="lblCategoriesCaption" runat="server" />
+    <mobile:Label id="lblCategories" runat="server" />
+    <mobile:Label id="lblResolution" runat="server" Text='<%# interfaceStringResolution %>' />
+    <asp:PlaceHolder id="HR" runat="server" ></asp:PlaceHolder>
+    <mobile:Label id="lblResolutionTime" runat="server" />
+    <asp:PlaceHolder id="BR2" runat="server" ></asp:PlaceHolder>
+    <mobile:Label id="header" runat="server" />
+    <mobile:Label id="lblSubject" runat="server" />
+    <mobile:Label id="lblDescription" runat="server" />
+    <mobile:Label id="lblCaseQueue" runat="server" />
+    <mobile:Label id="lblCaseType" runat="server" />
+    <mobile:Label id="lblCaseReason" runat="server" />
+    <mobile:Label id="lblCaseOrigin" runat="server" />
+    <mobile:Label id="lblDeadline" runat="server" />
+    <mobile:Label id="lblStatus" runat="server" />
+    <mobile:Label id="lblCaseOwner" runat="server" />
+    <mobile:Label id="lblAssignedTo" runat="server" />
+    <mobile:Label id="lblPriority" runat="server" />
+    <mobile:Label id="lblSeverity" runat="server" />
+    <mobile:Label id="lblResolutionDate" runat="server" />
+    <mobile:Label id="lblBillingType" runat="server" />
+    <mobile:Label id="lblBillableTime" runat="server" />
+    <mobile:Label id="lblBillingRate" runat="server" />
+    <mobile:Label id="lblCaseFee" runat="server" />
+    <mobile:TextBox id="txtSubject" runat="server" />
+    <mobile:SelectionList id="ddlCaseQueue" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlCaseType" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlCaseReason" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlCaseOrigin" runat="server" SelectType="DropDown" />
+    <mobile:TextBox id="txtDeadline" runat="server" />
+    <mobile:SelectionList id="ddlStatus" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlCaseOwner" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlAssignedTo" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlPriority" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlSeverity" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="ddlBillingType" runat="server" SelectType="DropDown" />
+    <mobile:TextBox id="txtBillableTime" runat="server" />
+    <mobile:TextBox id="txtBillingRate" runat="server" />
+    <mobile:TextBox id="txtCaseFee" runat="server" />
+  </mobile:Panel>
+  <mobile:Command id="btnOk" runat="server" OnClick="btnOk_OnClick" Text='<%# interfaceStringOk %>' />
+  <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_OnClick" Text='<%# interfaceStringCancel %>' />
+  <mobile:Image id="backLink" runat="server" />
+  <mobile:Image id="mainLink" runat="server" />
+  <mobile:Label id="lblCatCaption" runat="server" />
+  <mobile:Label id="lblCat" runat="server" />
+</mobile:Form>

@@ -1,0 +1,38 @@
+<%@ Page Language="C#" Inherits="Valraria.Wireless.Content.Calendar.EditTask" %>
+<%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls.StandIn" %>
+<%@ Register TagPrefix="miv" Namespace="MiveNex" Assembly="Wireless" %>
+<mobile:Form id="Form1" runat="server">
+  <mobile:DeviceSpecific id="iPhone" runat="server" />
+  <mobile:DeviceSpecific id="devSpec" runat="server" />
+  <mobile:Panel id="detailsTaskPanel" runat="server">
+    <mobile:Label id="header" runat="server" />
+    <mobile:Label id="errorMessage" runat="server" />
+    <mobile:Label id="date" runat="server" Text='<%# interfaceStringDate %>' />
+    <mobile:SelectionList id="dateMonth" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="dateDay" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="dateYear" runat="server" SelectType="DropDown" />
+    <mobile:Label id="time" runat="server" Text='<%# interfaceStringTime %>' />
+    <mobile:SelectionList id="fromHour" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="fromMinute" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="fromAmPm" runat="server" SelectType="DropDown" />
+    <miv:MultiLineInput id="activity" runat="server" />
+    <mobile:SelectionList id="priority" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="completion" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="parentLink" runat="server" SelectType="DropDown" />
+    <mobile:Label id="oppContact" runat="server" />
+    <mobile:Label id="oppLabel" runat="server" />
+    <mobile:Label id="oppParent" runat="server" />
+    <mobile:Label id="oppObjectiveLabel" runat="server" />
+    <mobile:Label id="oppObjective" runat="server" />
+    <mobile:Label id="csCaseContact" runat="server" />
+    <mobile:Label id="csCaseLabel" runat="server" />
+    <mobile:Label id="csCaseParent" runat="server" />
+    <mobile:Label id="csCaseSubjectLabel" runat="server" />
+    <mobile:Label id="csCaseSubject" runat="server" />
+    <mobile:Label id="csCaseDeadlineLabel" runat="server" />
+    <mobile:Label id="csCaseDeadline" runat="server" />
+    <mobile:Label id="personal" runat="server" />
+    <mobile:Command id="okBtn" runat="server" Text='<%# interfaceStringOk %>' />
+    <mobile:Command id="cancelBtn" runat="server" Text='<%# interfaceStringCancel %>' />
+  </mobile:Panel>
+</mobile:Form>

@@ -1,0 +1,29 @@
+<%@ Page Language="C#" Inherits="Valraria.Wireless.Content.UDFs.ModifyUDF" %>
+<%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls.StandIn" %>
+<mobile:Form id="Form1" runat="server">
+  <mobile:DeviceSpecific id="iPhone" runat="server" />
+  <mobile:DeviceSpecific id="Devicespecific2" runat="server" />
+  <mobile:DeviceSpecific id="DeviceSpecific1" runat="server" />
+  <mobile:Panel id="detailsPanel" runat="server">
+  </mobile:Panel>
+  <mobile:Panel id="fieldsPanel" runat="server">
+  </mobile:Panel>
+  <mobile:Label id="lblNote" runat="server" />
+  <mobile:Label id="pageTitle" runat="server" />
+  <mobile:Label id="ProductItemsMessage" runat="server" />
+  <mobile:Command id="btnOk" runat="server" OnClick="btnOk_OnClick" Text='<%# interfaceStringOk %>' />
+  <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_OnClick" Text='<%# interfaceStringCancel %>' />
+  <mobile:Label id="errorLabel" runat="server" />
+  <mobile:Image id="mainLink" runat="server" />
+  <mobile:Image id="backLink" runat="server" />
+  <mobile:SelectionList id="singleSelectTable" runat="server" SelectType="DropDown" />
+  <mobile:SelectionList id="multiSelectTable" runat="server" SelectType="DropDown" />
+  <mobile:TextBox id="alphaNumeric" runat="server" />
+  <mobile:Label id="lblYear" runat="server" />
+  <mobile:Label id="lblMonth" runat="server" />
+  <mobile:Label id="lblDay" runat="server" />
+  <mobile:SelectionList id="ddlYear" runat="server" SelectType="DropDown" />
+  <mobile:SelectionList id="ddlMonth" runat="server" SelectType="DropDown" />
+  <mobile:SelectionList id="ddlDay" runat="server" SelectType="DropDown" />
+  <mobile:SelectionList id="myList" runat="server" SelectType="DropDown" />
+</mobile:Form>
