@@ -19,6 +19,7 @@ using Valraria.Web.Integration.EmployeePortal.Content;
 
 namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 {
+	using AddressBook = Valraria.Web.Integration.EmployeePortal.Content.AddressBook;
 	public class AbGlobalEdit : MaxTabbedAbGlobalEditDialog, IRequiresSessionState
 	{
 		StrResourceMgr m_StrResMgr;

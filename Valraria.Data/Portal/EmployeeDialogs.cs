@@ -136,4 +136,75 @@ namespace Valraria.Data
             return byName != 0 ? byName : string.Compare(sUserId, other.sUserId, StringComparison.OrdinalIgnoreCase);
         }
     }
+    /// <summary>
+    /// TypeId of the user-defined fields that the address book's global edit sets beside the
+    /// entries' basic fields.
+    /// </summary>
+    public enum MxUDF
+    {
+        MXUDF_EMAIL1 = 58850,
+        MXUDF_WEBSITE = 58851,
+        MXUDF_EMAIL2 = 58852,
+        MXUDF_EMAIL3 = 58853,
+        MXUDF_AB_MXEX_DIST = 59900,
+        MXUDF_AB_CATEGORY = 60030,
+        MXUDF_AB_DONOTCONTACT = 60031,
+    }
+
+    /// <summary>
+    /// An entry's TerritoryStatus after a user set its territory or account manager: set by a
+    /// manager, alignment leaves it alone (see TerritoryAccess).
+    /// </summary>
+    public enum MxTerritoryStatusTypes
+    {
+        MX_TERRITORY_ASSIGNED_TO_SELF = TerritoryAccess.StatusAligned,
+        MX_TERRITORY_ASSIGNED_TO_SELF_SALES_MGR = TerritoryAccess.StatusSetByManager,
+    }
+
+    public partial class UdfDefinition
+    {
+        /// <summary>The value the definition holds for a record.</summary>
+        public void SetField(MxField field)
+        {
+            Field = field;
+        }
+    }
+
+    public partial class AbEntryAccess
+    {
+        /// <summary>The partners of the entry with that key (see ReadPartnerList(AbEntry, ...)).</summary>
+        public AbEntryList ReadPartnerList(string sAbEntryKey, ref Hashtable hashAdditionalInfo)
+        {
+            return ReadPartnerList(EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey), ref hashAdditionalInfo);
+        }
+
+        public void DeletePartnerLink(AbEntry parent, AbEntry partner)
+        {
+            DeletePartnerLink(parent.Key, partner.Key);
+        }
+    }
+    public partial class UdfAccess
+    {
+        /// <summary>
+        /// The fields (without values) of a kind of record: "ABENTRY", "OPPORTUNITY", "CSCASE",
+        /// "CAMPAIGN" or "USER"; any other kind has none.
+        /// </summary>
+        public UdfDefinitionList ReadUdfDefinitionListOfKind(string sOwnerType)
+        {
+            UdfDefinitionList list = new UdfDefinitionList();
+            UdfSetupFor kind;
+            switch ((sOwnerType ?? "").ToUpperInvariant())
+            {
+                case "ABENTRY": kind = UdfSetupFor.AbEntry; break;
+                case "OPPORTUNITY": kind = UdfSetupFor.Opportunity; break;
+                case "CSCASE": kind = UdfSetupFor.CSCase; break;
+                case "CAMPAIGN": kind = UdfSetupFor.Campaign; break;
+                case "USER": kind = UdfSetupFor.User; break;
+                default: return list;
+            }
+            foreach (UdfDefinition definition in Definitions(null, s => KindOfSetup(s) == kind))
+                list.Add(definition);
+            return list;
+        }
+    }
 }

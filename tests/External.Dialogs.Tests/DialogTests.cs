@@ -193,5 +193,59 @@ namespace External.Dialogs.Tests
             return b.Post(page, set);
         }
 
+        [Fact]
+        public void AddressBookDialogSavesTheEntrysBasicInfo()
+        {
+            var entry = new Individual();
+            entry.FirstName.Value = "Otto";
+            entry.LastName.Value = "Olsen";
+            AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
+            entries.Insert(entry);
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/TabbedDialogs/AddressBook.aspx?key=" + Uri.EscapeDataString(entry.Key));
+            Check(page);
+            Assert.Contains("Olsen, Otto", page.Body);
+            var edit = Footer(b, page, 5);
+            Check(edit);
+            Assert.Equal("Otto", Browser.Value(edit, "Content$fieldFirstName"));
+            var done = Footer(b, edit, 2, ("Content$fieldPosition", "Buyer"), ("Content$fieldPhone1", "555-0199"));
+            Check(done);
+            Assert.DoesNotContain("Save exception", done.Body);
+
+            Individual saved = (Individual)entries.ReadList(MxSearchString.MakeKEY(entry.Key), 1).Cast<AbEntry>().Single();
+            Assert.Equal("Buyer", saved.Position.Value);
+            Assert.Equal("555-0199", saved.Phone1.Value);
+            Assert.Equal("Olsen", saved.LastName.Value);
+            var partners = new System.Collections.Hashtable();
+            Assert.Equal(portal.VisitorKey, entries.ReadPartnerList(saved, ref partners).Cast<AbEntry>().Single().Key);
+        }
+
+        /// <summary>The portal shows an opportunity's strategy read-only: the step dialog (reached through the strategy
+        /// page, which puts the opportunity's strategy in the session) shows the step and offers no OK.</summary>
+        [Fact]
+        public void StrategyStepShowsTheOpportunitysStep()
+        {
+            var customer = new Company { CompanyName = { Value = "Fleet Co" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(customer);
+            OpportunityAccess opps = portal.Master.CreateOpportunityAccess(portal.LoginString);
+            var opp = new Opportunity { ParentKey = customer.Key, Objective = { Value = "Fleet deal" } };
+            opps.Insert(opp);
+            opps.AddPartnerLink(opp.Key, portal.VisitorKey, false, "");
+            var plan = new OpportunityStrategy { Name = { Value = "Fleet plan" } };
+            plan.Steps.Add(new OpportunityStep { Name = { Value = "Qualify" }, DurationSeconds = { Value = 2 * 86400 } });
+            opps.UpdateOpportunityStrategy(opp, plan);
+            string stepKey = opps.ReadOpportunityStrategy(opp.Key).Steps.Single().Key;
+
+            var b = portal.Visiting();
+            var strategies = b.Get("Dialogs/TabbedDialogs/Tabs/Strategies.aspx?mode=edit&key=" + Uri.EscapeDataString(opp.Key));
+            Check(strategies);
+            Assert.Contains("Fleet plan", strategies.Body);
+            var page = b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyStep.aspx?key=" + Uri.EscapeDataString(stepKey));
+            Check(page);
+            Assert.Equal("Qualify", Browser.Value(page, "StepName"));
+            Assert.Equal("2", Browser.Value(page, "StepDuration"));
+            Assert.Equal("day(s)", Browser.Selected(page, "StepDurationUnit"));
+            Assert.DoesNotContain("name=\"OkButton\"", page.Body);
+        }
     }
 }

@@ -745,11 +745,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 			labelEditCloseDate.Text	= CurrentCase.ResolvedDate.FieldLabel + ":";
 			fieldEditCloseDate.Text = "";
 			fieldEditCloseTime.Text = "";
-			if (CurrentCase.ResolvedDate.DateValue !="" ) 
+			if (!string.IsNullOrEmpty(CurrentCase.ResolvedDate.DateValue)) 
 			{
 				fieldEditCloseDate.Text = System.DateTime.Parse ( CurrentCase.ResolvedDate.DateValue.ToString() ).ToShortDateString();
 			}
-			if (CurrentCase.ResolvedDate.TimeValue !="" ) 
+			if (!string.IsNullOrEmpty(CurrentCase.ResolvedDate.TimeValue)) 
 			{
 				fieldEditCloseTime.Text = System.DateTime.Parse ( CurrentCase.ResolvedDate.TimeValue.ToString() ).ToShortTimeString();
 			}
