@@ -85,3 +85,12 @@ namespace Valraria.Web.Integration.EmployeePortal.Content
         }
     }
 }
+
+namespace Valraria.Web.UI
+{
+    /// <summary>A new record's dialog was opened without the key of the record it belongs to.</summary>
+    public partial class MasterKeyNotFoundException : Exception
+    {
+        public MasterKeyNotFoundException() : base("The dialog was opened without the key of the record the new one belongs to.") { }
+    }
+}

@@ -419,7 +419,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 		{
 			// We need to do some extra processing on save when we are saving opportunity index values
 			// here we check for the flag that somewhere else set in the session.
-			if(args.ActionButton == ActionsFooter.MaxActionEnum.Save && Session["UDFsHaveBeenModifiedFlag"] != null  )
+			if(args.ActionButton == Valraria.Web.UI.ActionsFooter.MaxActionEnum.Save && Session["UDFsHaveBeenModifiedFlag"] != null  )
 			{
 				Session.Remove("UDFsHaveBeenModifiedFlag");
 				Session["ForceOppRead"] = true;
@@ -428,7 +428,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
 			bool success = base.OnActionClick(args);
 
-			if(ActionsFooter.MaxActionEnum.Add == args.ActionButton)
+			if(Valraria.Web.UI.ActionsFooter.MaxActionEnum.Add == args.ActionButton)
 			{
 				// A failed add returns before SwitchMode and RefreshContent, so the footer stays
 				// in its current mode.
@@ -446,7 +446,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                 }
 
 			}
-			else if (ActionsFooter.MaxActionEnum.Edit == args.ActionButton)
+			else if (Valraria.Web.UI.ActionsFooter.MaxActionEnum.Edit == args.ActionButton)
 			{
 				// Override this to make sure the correct currency value is on the active opportunity
 				CurrentEntry = ReadEntry(CurrentEntryKey);

@@ -7,7 +7,7 @@ namespace Valraria.Employee
 	/// The portal's search strings, built by the data library's MxSearchString; an empty operand
 	/// of AND or OR drops out.
 	/// </summary>
-	public class Search
+	public partial class Search
 	{
 		public static String AND(String a, String b)
 		{

@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    public class Opportunity : MxAbObject
+    public partial class Opportunity : MxAbObject
     {
         public string ParentKey;
 

@@ -207,4 +207,36 @@ namespace Valraria.Data
             return list;
         }
     }
+    public partial class Opportunity
+    {
+        private static readonly System.Collections.Generic.HashSet<string> NotDefaulted = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "ParentKey", "ContactKey", "Creator", "ModifiedBy", "CreationDate", "LastModifyDate"
+        };
+
+        public Opportunity() { }
+
+        /// <summary>
+        /// A new opportunity of the entry of the key, starting with the values the user's default
+        /// opportunity sets.
+        /// </summary>
+        public Opportunity(string sParentKey, DefaultOpportunityEntry defaults) : this()
+        {
+            ParentKey = sParentKey;
+            if (defaults == null)
+                return;
+            System.Collections.Generic.Dictionary<string, string> unset = new DefaultOpportunityEntry().GetValues();
+            foreach (System.Collections.Generic.KeyValuePair<string, string> value in defaults.GetValues())
+            {
+                string was;
+                if (!NotDefaulted.Contains(value.Key) && !(unset.TryGetValue(value.Key, out was) && (was ?? "") == (value.Value ?? "")))
+                    SetValue(value.Key, value.Value);
+            }
+        }
+    }
+    /// <summary>Records of another address book could not be read.</summary>
+    public class MxMaAccessReadException : MxException
+    {
+        public MxMaAccessReadException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
+    }
 }

@@ -32,3 +32,27 @@ namespace Valraria.Employee.Comparers
 	{
 	}
 }
+
+namespace Valraria.Employee.Comparers
+{
+	/// <summary>Search fields by label.</summary>
+	public class MaxFieldComparerByName : IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			return Comparer.DefaultInvariant.Compare(((MaxField)x).Label, ((MaxField)y).Label);
+		}
+	}
+
+	/// <summary>User-defined search fields by their sort value, then by label.</summary>
+	public class MaxFieldUDFComparer : IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			MaxField one = (MaxField)x;
+			MaxField two = (MaxField)y;
+			int bySortIndex = Comparer.DefaultInvariant.Compare(one.SortIndex, two.SortIndex);
+			return bySortIndex != 0 ? bySortIndex : Comparer.DefaultInvariant.Compare(one.Label, two.Label);
+		}
+	}
+}

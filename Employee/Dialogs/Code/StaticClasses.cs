@@ -28,3 +28,23 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 	{
 	}
 }
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
+{
+	/// <summary>The strategy dialogs' session state (the external portal's StrategySession).</summary>
+	public class StrategySession : Valraria.External.Dialogs.TabbedDialogs.Tabs.StrategySession
+	{
+	}
+}
+
+namespace Valraria.External
+{
+	/// <summary>
+	/// What the external portal's StrategySession (compiled here for the strategy dialogs) throws when
+	/// the opportunity has no scheduled strategy; the external portal's own is in its GlobalData.cs,
+	/// which needs that portal's preferences and images.
+	/// </summary>
+	public class NoStrategyScheduledException : System.Exception
+	{
+	}
+}

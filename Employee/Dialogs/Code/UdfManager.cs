@@ -20,6 +20,17 @@ namespace Valraria.Employee
 		{
 			return new MyUdf(GetUdfDefByID(UdfDefList, ID));
 		}
+
+		/// <summary>
+		/// The fields of the record ParentKey, or with no key those of every record of the kind
+		/// OwnerType ("ABENTRY", "OPPORTUNITY", "CSCASE", ...).
+		/// </summary>
+		public static UdfDefinitionList ReadUdfDefinitionList(System.Web.SessionState.HttpSessionState Session, UdfAccess Access, string OwnerType, string ParentKey)
+		{
+			if (!string.IsNullOrEmpty(ParentKey))
+				return Access.ReadUdfDefinitionList(ParentKey);
+			return Access.ReadUdfDefinitionListOfKind(OwnerType);
+		}
 	}
 
 	/// <summary>

@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+
+namespace Valraria.Employee
+{
+    /// <summary>
+    /// The search conditions on one field (as SearchStringParser reads them from a search
+    /// string): its values or ranges, equal or not equal, all to match or one of them.
+    /// </summary>
+    [Serializable]
+    public class ValueSet
+    {
+        public string FieldName;
+        public bool IsEqual = true;
+        public bool IsRange;
+        public bool IsAbEntryKey;
+        public bool DoMatchAll;
+        public int MaxFieldID;
+
+        /// <summary>The values (ValueRange) of the conditions.</summary>
+        public ArrayList Values = new ArrayList();
+
+        private readonly string m_FieldCode;
+        private readonly int m_MaxFieldType;
+
+        public ValueSet(MaxField maxField)
+        {
+            MaxFieldID = maxField.ID;
+            m_MaxFieldType = maxField.Type;
+            FieldName = maxField.Label;
+            m_FieldCode = maxField.Key;
+            IsAbEntryKey = maxField.IsAbEntryKey;
+        }
+
+        /// <summary>The field's key as it was given (without the UDF form).</summary>
+        public string FieldCodeClean
+        {
+            get { return m_FieldCode; }
+        }
+
+        public int Count
+        {
+            get { return Values.Count; }
+        }
+    }
+
+    /// <summary>One value, or a range from From to To, of a ValueSet.</summary>
+    [Serializable]
+    public class ValueRange
+    {
+        public object From;
+        public object To;
+
+        public ValueRange(object from, object to)
+        {
+            From = from;
+            To = to;
+        }
+    }
+}
