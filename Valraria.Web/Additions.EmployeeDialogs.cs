@@ -7,6 +7,12 @@ using Valraria.Web.UI.ActionsFooter;
 // doesn't have.
 namespace Valraria.Web.UI
 {
+    public partial class MaxTabbedCaseDialog
+    {
+        /// <summary>The address-book access of the dialog, made when first needed.</summary>
+        protected AbEntryAccess abEntryAccess;
+    }
+
     public partial class MaxTabbedAbGlobalEditDialog
     {
         private AbEntryAccess m_AbEntryAccess;

@@ -82,7 +82,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 		OpportunityStrategy CurrentStrategy = null;
 
 		OpportunityAccess oppAccess = null;
-		UserAccess userAccess = null;
+		Valraria.Data.UserAccess userAccess = null;
 
 		// internal methods
 

@@ -61,17 +61,16 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                 string script;
 
                 // If we want to reweight, bring the current object's Standing value in sync with the slider
-                if (ObjectType.GetObjectType(objectKey) == ObjectType.PersonAccountRole)
+                if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunityRole)
                 {
                     // GetRole returns null when the key is not found, so a key for a role missing
                     // from this strategy throws here.
                     OpportunityRole role = GetRole(currentStrategy, objectKey);
                     role.SetSelectedStanding(standingKey);
                 }
-                else if (ObjectType.GetObjectType(objectKey) == ObjectType.Competitor)
+                else if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunitySuccessFactor)
                 {
-                    // A key of type Competitor is matched against success factors, not a separate
-                    // competitor list.
+                    // A success factor's key is matched against the strategy's success factors.
                     OpportunitySuccessFactor sf = GetSuccessFactor(currentStrategy, objectKey);
                     sf.SetSelectedStanding(standingKey);
                 }
@@ -98,7 +97,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                 string objectKey = Param1.Value;
                 string script;
 
-                if (ObjectType.GetObjectType(objectKey) == ObjectType.PersonAccountRole)
+                if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunityRole)
                 {
                     // Indexes come from a key search over the same collection, and -1 means no
                     // match, so an unknown key deletes nothing but still recalculates.
@@ -106,19 +105,19 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                     if (index > -1)
                         currentStrategy.Roles.Remove(index);
                 }
-                else if (ObjectType.GetObjectType(objectKey) == ObjectType.Competitor)
+                else if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunitySuccessFactor)
                 {
                     int index = GetSuccessFactorIndex(currentStrategy, objectKey);
                     if (index > -1)
                         currentStrategy.SuccessFactors.Remove(index);
                 }
-                else if (ObjectType.GetObjectType(objectKey) == ObjectType.Step)
+                else if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunityStep)
                 {
                     int index = GetStepIndex(currentStrategy, objectKey);
                     if (index > -1)
                         currentStrategy.Steps.Remove(index);
                 }
-                else if (ObjectType.GetObjectType(objectKey) == ObjectType.Activity)
+                else if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunityActivity)
                 {
                     // stepIndex stays -1 unless GetActivityIndex finds the activity, so both
                     // indexes are checked before removing.
@@ -153,11 +152,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
                 createFollowUp = Param3.Value.ToLower() == "true";
 
                 // Only actual activities or follow-up tasks are marked complete
-                if (ObjectType.GetObjectType(objectKey) != ObjectType.Activity && ObjectType.GetObjectType(objectKey) != ObjectType.Task)
+                if (ObjectType.GetObjectType(objectKey) != ObjectType.OpportunityActivity && ObjectType.GetObjectType(objectKey) != ObjectType.Task)
                     return;
 
                 // Set flags
-                if (ObjectType.GetObjectType(objectKey) == ObjectType.Activity)
+                if (ObjectType.GetObjectType(objectKey) == ObjectType.OpportunityActivity)
                 {
                     OpportunityActivity activity = GetActivityByKey(currentStrategy, objectKey);
                     // Only the exact lower-case "true" marks the item complete; anything else sets

@@ -26,6 +26,7 @@ namespace Valraria.Data
             Creator.Modifiable = false;
             Owner.MustBeUserOrGroupKey = true;
             ReadAccess.MustBeUserOrGroupKey = true;
+            Category.OptionListId = OptionAccess.NoteCategoryList;
             Text.MaximumCharacters = 32000;
         }
 

@@ -1,12 +1,53 @@
 using System;
 using System.ComponentModel;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 // What the Employee portal's dialogs call that the rest of the library doesn't have.
 namespace Valraria.Data
 {
+    public partial class OptionAccess
+    {
+        // The option list of a note's Category: the note-category system table of the kind of record the note is
+        // under (iVariable: 1 address-book entry, 2 case, 3 opportunity). The choices' values are the category names
+        // that the field holds.
+        internal const int NoteCategoryList = 22106;
+
+        private static readonly Dictionary<int, string> NoteCategoryTables = new Dictionary<int, string>
+        {
+            { 1, "AbEntryNoteCategory" }, { 2, "CSCaseNoteCategory" }, { 3, "OpportunityNoteCategory" },
+        };
+
+        /// <summary>
+        /// The choices of a note's category for a note under that kind of record, none for another kind; null when
+        /// the list is no note category's. For a new note inactive choices are left out; for a stored one the
+        /// current category stays among them.
+        /// </summary>
+        internal OptionList NoteCategoryOptions(int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
+        {
+            if (iOptionListId != NoteCategoryList)
+                return null;
+            OptionList list = new OptionList();
+            string table;
+            string tableKey = NoteCategoryTables.TryGetValue(iVariable, out table) ? Store.GetInfo(UdfAccess.SystemSetupInfo + table) : null;
+            if (string.IsNullOrEmpty(tableKey))
+                return list;
+            foreach (UdfSetupTableItem item in new UdfAccess(Session).ItemsOf(tableKey))
+            {
+                if (item.IsInactive.Value && (bNewRecord || item.Name.Value != sFieldValue))
+                    continue;
+                Option option = UdfAccess.ItemOption(item);
+                option.FieldValue = item.Name.Value;
+                option.OptionListId = iOptionListId;
+                list.Add(option);
+            }
+            return list;
+        }
+    }
+
     public partial class MxAccess
     {
         /// <summary>

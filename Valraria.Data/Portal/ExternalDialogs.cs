@@ -139,6 +139,24 @@ namespace Valraria.Data
         }
 
         /// <summary>
+        /// The users whose hotlist (tasks) the user of that key may change: himself and each user
+        /// whose HotlistUserModify names him or a group he is a member of.
+        /// </summary>
+        public UserList ReadHotlistUserModifyList(string sUserKey)
+        {
+            UserList list = new UserList();
+            foreach (User user in Store.ReadAll<User>())
+            {
+                bool granted = user.Key == sUserKey;
+                foreach (string key in (user.Calendar.HotlistUserModify.Value ?? "").Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()))
+                    granted |= key == sUserKey || Store.Linked(GroupMemberLink, key, null).Contains(sUserKey);
+                if (granted)
+                    list.Add(user);
+            }
+            return list;
+        }
+
+        /// <summary>
         /// Fills each user's pegboard with the appointment he is in now (its text and icon);
         /// FoundCurrentName stays empty for a user who is in none.
         /// </summary>
@@ -321,6 +339,17 @@ namespace Valraria.Data
         {
             if (access != null)
                 access.RefreshMandatoryFieldProperty(this);
+        }
+    }
+
+    public partial class AppointmentAccess
+    {
+        /// <summary>
+        /// Removes the record alone: the other users' records and the set's other occurrences stay.
+        /// </summary>
+        public void Delete(string sKey)
+        {
+            Delete(sKey, false, false);
         }
     }
 }

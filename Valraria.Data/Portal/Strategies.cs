@@ -341,5 +341,27 @@ namespace Valraria.Data
     public partial class OpportunityActivity
     {
         public MxDouble Cost = new MxDouble();
+        public MxString Name = new MxString();
+        public MxString Description = new MxString();
+        public MxInteger EffortSeconds = new MxInteger();
+        public MxInteger IconType = new MxInteger();
+
+        /// <summary>
+        /// The key of the strategy's role that the activity is for.
+        /// </summary>
+        public MxString RoleKey = new MxString();
+
+        /// <summary>
+        /// The task the activity stands for (when, whose, what, done); stored with the activity.
+        /// </summary>
+        public Task ActivityTask = new Task();
+    }
+
+    /// <summary>
+    /// The icons of tasks and appointments (IconType); None shows no icon.
+    /// </summary>
+    public enum TaskTypeIcon
+    {
+        None = 0
     }
 }

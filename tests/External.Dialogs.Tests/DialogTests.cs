@@ -247,5 +247,57 @@ namespace External.Dialogs.Tests
             Assert.Equal("day(s)", Browser.Selected(page, "StepDurationUnit"));
             Assert.DoesNotContain("name=\"OkButton\"", page.Body);
         }
+        /// <summary>The activity dialog (reached through the strategy page) shows an activity of the opportunity's step,
+        /// with its task's text.</summary>
+        [Fact]
+        public void StrategyActivityShowsTheStepsActivity()
+        {
+            var customer = new Company { CompanyName = { Value = "Rail Co" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(customer);
+            OpportunityAccess opps = portal.Master.CreateOpportunityAccess(portal.LoginString);
+            var opp = new Opportunity { ParentKey = customer.Key, Objective = { Value = "Rail deal" } };
+            opps.Insert(opp);
+            opps.AddPartnerLink(opp.Key, portal.VisitorKey, false, "");
+            var plan = new OpportunityStrategy { Name = { Value = "Rail plan" } };
+            var step = new OpportunityStep { Name = { Value = "Demo" } };
+            var activity = new OpportunityActivity { Name = { Value = "Book the demo room" }, EffortSeconds = { Value = 3600 } };
+            activity.ActivityTask.Text.Value = "Ask facilities";
+            activity.ActivityTask.DateTime.Value = "2026-03-02 10:00:00";
+            step.Activities.Add(activity);
+            plan.Steps.Add(step);
+            opps.UpdateOpportunityStrategy(opp, plan);
+            OpportunityStep storedStep = opps.ReadOpportunityStrategy(opp.Key).Steps.Single();
+            OpportunityActivity stored = storedStep.Activities.Single();
+            Assert.Equal("Ask facilities", stored.ActivityTask.Text.Value);
+
+            var b = portal.Visiting();
+            Check(b.Get("Dialogs/TabbedDialogs/Tabs/Strategies.aspx?mode=edit&key=" + Uri.EscapeDataString(opp.Key)));
+            var page = b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyActivity.aspx?key=" + Uri.EscapeDataString(stored.Key));
+            Check(page);
+            Assert.Equal("Book the demo room", Browser.Value(page, "ActivityName"));
+            Assert.Contains("Ask facilities", page.Body);
+            var tree = b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyTreeView.aspx?mode=view&key=" + Uri.EscapeDataString(opp.Key));
+            Check(tree);
+            Assert.Contains("addActivityToStep(\"" + storedStep.Key + "\", \"" + stored.Key + "\",\"Book the demo room", tree.Body);
+            Check(b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyHiddenFrame.aspx"));
+        }
+        /// <summary>The activities tab of an entry lists, once appointments are shown, an appointment of the entry.</summary>
+        [Fact]
+        public void ActivitiesTabListsTheEntrysAppointment()
+        {
+            var entry = new Individual { FirstName = { Value = "Ada" }, LastName = { Value = "Ames" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(entry);
+            var a = new Appointment { Text = { Value = "Site visit at Ames" }, ParentKey = { Value = entry.Key },
+                DateTime = { Value = DateTime.Today.AddHours(10).ToString("yyyy-MM-dd HH:mm:ss") }, DurationMinutes = { Value = 60 } };
+            portal.Master.CreateAppointmentAccess(portal.LoginString).Insert(a);
+
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + Uri.EscapeDataString(entry.Key));
+            Check(page);
+            Assert.DoesNotContain("Site visit at Ames", page.Body);
+            var shown = b.Post(page, Fields(("__EVENTTARGET", "ActivitiesGrid"), ("__EVENTARGUMENT", "FILTER:ShowAppts"), ("ShowAppts", "on")));
+            Check(shown);
+            Assert.Contains("Site visit at Ames", shown.Body);
+        }
     }
 }

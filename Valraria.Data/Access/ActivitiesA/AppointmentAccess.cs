@@ -25,7 +25,7 @@ namespace Valraria.Data
     /// links of each record. Records are changed by their user, their creator or an
     /// administrator; the alarm of a record is its user's own.
     /// </summary>
-    public class AppointmentAccess : MxAccess
+    public partial class AppointmentAccess : MxAccess
     {
         internal const string UserLink = "AppointmentUser";
         internal const string ResourceLink = "AppointmentResource";

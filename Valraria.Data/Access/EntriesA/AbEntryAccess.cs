@@ -20,7 +20,7 @@ namespace Valraria.Data
     /// notes and documents are its children. Entries have an Owner (who may change them; none:
     /// everyone) and a ReadAccess (who may see them; none: everyone).
     /// </summary>
-    public partial class AbEntryAccess : MxAccess
+    public partial class AbEntryAccess : MxAbAccess
     {
         internal AbEntryAccess(MxSession session) : base(session) { }
 

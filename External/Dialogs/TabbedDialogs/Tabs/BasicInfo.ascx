@@ -132,5 +132,5 @@
 </asp:Panel>
 </asp:Panel>
 <asp:Panel id="panelViewUDFs" runat="server" />
-<asp:Panel id="panelActivities" runat="server" />
+<asp:Panel id="panelActivities" runat="server"><iframe id="ifrActivs" width="100%" height="300" frameborder="0"></iframe></asp:Panel>
 <asp:TextBox id="fieldPartnerHidden" runat="server" />

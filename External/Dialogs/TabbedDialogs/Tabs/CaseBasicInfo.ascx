@@ -89,7 +89,7 @@
 <asp:Panel id="panelEditBasicInfo" runat="server" />
 <asp:Panel id="panelBasicInfo" runat="server" />
 <asp:Panel id="panelViewUDFs" runat="server" />
-<asp:Panel id="panelActivities" runat="server" />
+<asp:Panel id="panelActivities" runat="server"><iframe id="ifrActivs" width="100%" height="300" frameborder="0"></iframe></asp:Panel>
 <asp:Label id="labelCloseDate" runat="server" />
 <asp:Label id="fieldCloseDate" runat="server" />
 <asp:Label id="labelClosedBy" runat="server" />

@@ -318,7 +318,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs {
 			string imgPath = Request.ApplicationPath + "/images/";
 		
 			// Init ultimate spell button
-			spell = InitSpellButton();
+			spell = this.InitSpellButton();
             spell.SpellButton.ToolTip = m_StrResMgr.GetString(-1, "GEN_CHK_SPELLING_DESCRIPTION_FLD_TOOLTIP");
 			OnAfterEnableToolbar += new MaxTabbedDialog.OnAfterEnableToolbarHandler(Dialog_OnAfterEnableToolbar);
 			Toolbar.Controls.Add(new LiteralControl("<div class=toolbar_left_part>"));
