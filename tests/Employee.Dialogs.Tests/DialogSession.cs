@@ -6,7 +6,7 @@ namespace Employee.Dialogs.Tests
 {
     /// <summary>
     /// A session logged in through the Employee tests' TestLogin.aspx, with the rest of what the login page
-    /// sets before the portal's pages open (the portal root), from a second test-only page written into the
+    /// sets before the portal's pages open (the portal root, the preference defaults it gives the session), from a second test-only page written into the
     /// same test copy of the web root.
     /// </summary>
     static class DialogSession
@@ -17,6 +17,10 @@ void Page_Load(object sender, EventArgs e)
 {
     Session[""PortalRootName""] = Request.ApplicationPath.ToLower();
     Session[""_CookiesName""] = ""ValrariaEmployee"";
+    Valraria.Employee.Preferences prefs = new Valraria.Employee.Preferences(this);
+    prefs.Load((Valraria.Data.AddressBookMaster)Session[""maxAb""], (string)Session[""loginString""], (Valraria.Data.User)Session[""loggedInUser""], false);
+    if (prefs.GetSetting(""SearchAllMulti"") == null)
+        prefs.SetSetting(""SearchAllMulti"", ""No"");
     Response.Write(""OK"");
 }
 </script>
@@ -28,7 +32,8 @@ void Page_Load(object sender, EventArgs e)
             if (!File.Exists(page))
                 File.WriteAllText(page, Page);
             PortalClient client = portal.LoggedIn();
-            Assert.Equal("OK", client.Get("TestLoginDialogs.aspx").Trim());
+            string answer = client.Get("TestLoginDialogs.aspx").Trim();
+            Assert.True(answer == "OK", answer);
             return client;
         }
     }

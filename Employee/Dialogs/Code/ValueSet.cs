@@ -42,6 +42,17 @@ namespace Valraria.Employee
         {
             get { return Values.Count; }
         }
+
+        /// <summary>All the values to match (true) or one of them.</summary>
+        public void SetConditions(bool bMatchAll)
+        {
+            DoMatchAll = bMatchAll;
+        }
+
+        public void Add(object from, object to)
+        {
+            Values.Add(new ValueRange(from, to));
+        }
     }
 
     /// <summary>One value, or a range from From to To, of a ValueSet.</summary>
@@ -55,6 +66,25 @@ namespace Valraria.Employee
         {
             From = from;
             To = to;
+        }
+
+        /// <summary>From without the double quotes a search string puts around a value.</summary>
+        public object NonQuotedFrom
+        {
+            get { return NonQuoted(From); }
+        }
+
+        public object NonQuotedTo
+        {
+            get { return NonQuoted(To); }
+        }
+
+        private static object NonQuoted(object value)
+        {
+            string text = value as string;
+            if (text != null && text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"')
+                return text.Substring(1, text.Length - 2);
+            return value;
         }
     }
 }

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.CustomerCase" %>
+<!DOCTYPE html>
+<html>
+<head><title></title></head>
+<body>
+  <form id="Form1" runat="server">
+    <span id="pageTitle" runat="server"></span>
+    <input type="hidden" id="hidDialogKey" runat="server" />
+    <asp:Panel id="ScriptHolder" runat="server" />
+    <asp:Panel id="panelExpiredSession" runat="server" Visible="false"><%= interfaceStringSessionExpired %> <%= interfaceStringExpireReason %></asp:Panel>
+    <asp:Panel id="panelNothingSelected" runat="server" Visible="false"><%= interfaceStringUnableCreateCase %> <%= interfaceStringCreateCaseRequire %></asp:Panel>
+    <asp:Panel id="SavedNoteTextPanel" runat="server" Visible="false"><%= interfaceStringNoteNotSaved %> <%= interfaceStringNoteSaveHint %>
+      <asp:TextBox id="notetext" runat="server" TextMode="MultiLine" />
+    </asp:Panel>
+  </form>
+</body>
+</html>

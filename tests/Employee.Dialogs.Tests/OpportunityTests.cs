@@ -1,0 +1,45 @@
+using System.Net;
+using Employee.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    [Collection("portal")]
+    public class OpportunityTests
+    {
+        readonly PortalFixture portal;
+
+        public OpportunityTests(PortalFixture portal)
+        {
+            this.portal = portal;
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            RightList grants = new RightList();
+            grants.Add(new SecurityPermissions { RightCode = RightCodePermissions.Opportunities, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
+            users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
+        }
+
+        /// <summary>The opportunity dialog opens for an opportunity made through the data library, its notes tab offering the
+        /// opportunity-note categories.</summary>
+        [Fact]
+        public void OpportunityDialogOpens()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Prospect";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Opportunity opportunity = new Opportunity();
+            opportunity.ParentKey = person.Key;
+            opportunity.Objective.Value = "Dialog deal";
+            portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
+
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            UdfSetupTableItem category = new UdfSetupTableItem();
+            category.Name.Value = "Follow-up";
+            udfs.UdfSetupTableItemInsert(udfs.ReadOpportunityNoteCategoryUdfSetup().Key, ref category);
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string html = client.Get("Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && html.Contains(">Follow-up<") && !html.Contains("Exception"), html);
+        }
+    }
+}
