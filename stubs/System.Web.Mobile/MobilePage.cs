@@ -14,6 +14,7 @@ namespace System.Web.UI.MobileControls
         private string clientViewState = "";
         private MobileCapabilities device;
         private PageStatePersister persister;
+        private bool endRequested;
 
         /// <summary>The form that renders: the one set, else the one that posted, else the first.</summary>
         public Form ActiveForm
@@ -68,6 +69,7 @@ namespace System.Web.UI.MobileControls
 
         public virtual void RedirectToMobilePage(string url, bool endResponse)
         {
+            endRequested = endResponse;
             Response.Redirect(url, endResponse);
         }
 
@@ -113,6 +115,13 @@ namespace System.Web.UI.MobileControls
 
         protected override void Render(HtmlTextWriter writer)
         {
+            // A page that caught the end of its redirect (a catch (Exception) around RedirectToMobilePage) runs on
+            // under Mono with that abort still pending, to fire in a later request on this thread: end it here.
+            if (endRequested && (System.Threading.Thread.CurrentThread.ThreadState & System.Threading.ThreadState.AbortRequested) != 0)
+            {
+                System.Threading.Thread.ResetAbort();
+                Response.End();
+            }
             Form form = ActiveForm;
             writer.Write("<!DOCTYPE html>\n<html><head><meta name=\"viewport\" content=\"width=device-width\" />");
             writer.Write("<title>");
