@@ -271,6 +271,21 @@ namespace Wireless.Tests
         }
 
         [Fact]
+        public void The_address_book_search_lists_the_found_entry_with_a_link_to_its_details()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            Browser.Answer form = visitor.Get("Content/ABook/Default.aspx");
+
+            Browser.Answer searched = visitor.Post("Content/ABook/Default.aspx", form, ("searchBy", "2"), ("searchFor", "Acme"), ("findMatching", "0"), ("favoriteList", "0"), ("Command1", "Search"));
+
+            Assert.True(searched.Status == 302, Text(searched.Body));
+            Browser.Answer results = visitor.Get("Content/ABook/SearchResults.aspx");
+            Assert.True(results.Body.Contains("Details.aspx?key=" + K(b.Company)) && results.Body.Contains(">Acme<"), Text(results.Body));
+        }
+
+        [Fact]
         public void Each_content_page_renders_for_a_logged_in_session()
         {
             Book b = NewBook();
@@ -291,6 +306,7 @@ namespace Wireless.Tests
                 "Content/Calendar/EditTask.aspx?key=" + K(b.Task),
                 "Content/Calendar/DatePicker.aspx",
                 "Content/Notes/Default.aspx?key=" + K(b.Individual),
+                "Content/Notes/SearchResults.aspx?key=" + K(b.Individual),
                 "Content/Notes/Details.aspx?key=" + K(b.Note),
                 "Content/Notes/ModifyDetails.aspx?key=" + K(b.Note) + "&parentkey=" + K(b.Individual),
                 "Content/Notes/Delete.aspx?key=" + K(b.Note) + "&parentkey=" + K(b.Individual),
@@ -304,6 +320,7 @@ namespace Wireless.Tests
                 "Content/UDFs/ModifyUDF.aspx?key=" + K(b.Udf) + "&parentKey=" + K(b.Individual),
                 "Content/UDFs/DeleteUDF.aspx?key=" + K(b.Udf) + "&parentKey=" + K(b.Individual),
                 "Content/Opportunities/Default.aspx",
+                "Content/Opportunities/SearchResults.aspx",
                 "Content/Opportunities/Details.aspx?key=" + K(b.Opportunity),
                 "Content/FavoriteLists/ModifyFavoriteList.aspx?key=" + K(b.Individual) + "&type=&mode=ADD",
                 "Content/CompanyLibrary/Default.aspx",
