@@ -144,11 +144,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
                                 CurrentEntry.Text.Value = message.Subject;
                                 if (ImapUtility.IsMessageHtml(message))
                                 {
-                                    DescriptionDefault = ImapUtility.StripHtml(message.Text);
+                                    DescriptionDefault = ImapUtility.StripHtml(ImapUtility.GetMessageText(message));
                                 }
                                 else
                                 {
-                                    DescriptionDefault = message.Text;
+                                    DescriptionDefault = ImapUtility.GetMessageText(message);
                                 }
 
                                 // The description is also kept in the session so it survives the
@@ -235,7 +235,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 				#region UDFs
 				// Clears any user-defined field data cached in the session for this key, so the
 				// dialog starts from the stored values.
-				Session.Remove (UDFSessionID.DefineSystemUDFSessionID (CurrentEntryKey));
+				Session.Remove (UDFSessionID.DefineUDFSessionID (CurrentEntryKey));
 				#endregion
 
 				btnPersonalAppt.Toggled = CurrentEntry.PersonalActivity.Value==1;
@@ -679,7 +679,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
 			User loggedInUser = (User) this.Session["loggedInUser"];
 			mainTab =
-				WindowTabs.LoadFromXML (DialogId, sDialogMetaServerDataLocation, sDlgTabMetaFileLoc, null);
+				WindowTabs.LoadFromXML (DialogId, sDialogMetaServerDataLocation, sDlgTabMetaFileLoc, (MaxWindowTabAccessRight[])null);
 			foreach (MaxWindowTab tab in this.WindowTabs.Controls)
 			{
 				// Get Strings for the Tab

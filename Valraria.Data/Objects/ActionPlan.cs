@@ -1,6 +1,6 @@
 namespace Valraria.Data
 {
-    public class ActionPlan : MxAbObject
+    public partial class ActionPlan : MxAbObject
     {
         public MxString PlanId = new MxString();
         public MxString Name = new MxString();

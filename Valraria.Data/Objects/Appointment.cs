@@ -47,11 +47,11 @@ namespace Valraria.Data
         public MxInteger DateOffset = new MxInteger();
         public MxInteger DateOffsetUnit = new MxInteger();
         public MxInteger PersonalActivity = new MxInteger();
-        public bool IsModifiable;
+        public bool IsModifiable = true;
         public bool IsTemplated;
         public bool IsScheduledActionPlanAppointment;
-        public ArrayList AbEntryNames;
-        public ArrayList AbEntryKeys;
+        public ArrayList AbEntryNames = new ArrayList();
+        public ArrayList AbEntryKeys = new ArrayList();
         public AppMemberList Locations = new AppMemberList();
         public AppMemberList Resources = new AppMemberList();
         public AppMemberList Users = new AppMemberList();

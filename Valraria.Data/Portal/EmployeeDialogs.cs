@@ -280,4 +280,37 @@ namespace Valraria.Data
     {
         public MxMaAccessReadException(string errorMessage, string errorDetail) : base(errorMessage, errorDetail) { }
     }
+
+    public partial class Appointment
+    {
+        /// <summary>A new appointment of the case (the case is its parent record).</summary>
+        public Appointment(CSCase csCase) : this(csCase.Key)
+        {
+        }
+
+        /// <summary>A new appointment of the opportunity.</summary>
+        public Appointment(Opportunity opportunity) : this(opportunity.Key)
+        {
+        }
+
+        /// <summary>A new appointment of the campaign.</summary>
+        public Appointment(Campaign campaign) : this(campaign.Key)
+        {
+        }
+    }
+
+    public partial class ActionPlan
+    {
+        // The member Id that stands for whoever the action plan's activities are given to.
+        private const string GenericCurrentUserId = "@CUSER";
+
+        /// <summary>
+        /// The key of the generic "current user" of an action plan's activities: the placeholder member that
+        /// becomes the user the plan is applied for.
+        /// </summary>
+        public static string ComposeGenericCurrentUserKey()
+        {
+            return GenericCurrentUserId;
+        }
+    }
 }
