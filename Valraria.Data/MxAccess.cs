@@ -68,12 +68,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The key of the currency that is the corporate one; null when none is.
+        /// The key of the currency that is the corporate one; empty when none is (callers test its length).
         /// </summary>
         public string ReadCorporateCurrencyKey()
         {
             Currency corporate = Store.ReadAll<Currency>().FirstOrDefault(c => c.IsCorporateCurrency);
-            return corporate == null ? null : corporate.Key;
+            return corporate == null ? "" : corporate.Key;
         }
 
         /// <summary>

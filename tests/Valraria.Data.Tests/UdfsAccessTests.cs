@@ -250,7 +250,7 @@ namespace Valraria.Data.Tests
             Assert.Throws<MxException>(() => currencies.Delete(home.Key));
             currencies.Delete(euro.Key);
             currencies.Delete(home.Key);
-            Assert.Null(currencies.ReadCorporateCurrencyKey());
+            Assert.Equal("", currencies.ReadCorporateCurrencyKey());
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace Valraria.Data
         {
             UdfAccess.RequireRight(this, r => r.AllowManageCurrencies, "manage currencies");
             CheckCurrency(currency, null);
-            currency.IsCorporateCurrency = ReadCorporateCurrencyKey() == null;
+            currency.IsCorporateCurrency = ReadCorporateCurrencyKey().Length == 0;
             SetRate(currency, rate, effectiveDate);
             if (string.IsNullOrEmpty(currency.Requestor.Value))
                 currency.Requestor.Value = Session.UserKey;
