@@ -32,7 +32,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
 	/// <summary>The strategy dialogs' session state (the external portal's StrategySession).</summary>
-	public class StrategySession : Valraria.External.Dialogs.TabbedDialogs.Tabs.StrategySession
+	public partial class StrategySession : Valraria.External.Dialogs.TabbedDialogs.Tabs.StrategySession
 	{
 	}
 }

@@ -1931,7 +1931,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			if (SelectedContactKey.Value != "" && SelectedContactKey.Value != "undefined") {
 				GlobalSetup ();
             
-				Data.Entry oContactEntry = MaxData.getEntryByKey(abEntryAccess, SelectedContactKey.Value);
+				Data.AbEntry oContactEntry = MaxData.getEntryByKey(abEntryAccess, SelectedContactKey.Value);
 				
 				fieldEditContact.Text = MaxData.getEntryName(oContactEntry);
             

@@ -7,6 +7,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 	using RenvaZa;
+	using SessionVars = Valraria.Employee.SessionVars;
 
 	public class StrategyActivity : System.Web.UI.Page
 	{
@@ -118,7 +119,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
             Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
             
 			// Get a copy of the logged in user's access to addressbook.
-			string serverName = Valraria.Employee.UserAccess.CheckLogin(this);
+			string serverName = Valraria.Data.UserAccess.CheckLogin(this);
 			Valraria.Data.AddressBookMaster ab = (AddressBookMaster)(Session["maxAb"]);
 			optAccess = ab.CreateOptionAccess(serverName);
 			// The sorted user list is cached in session across requests. It is handed to optAccess
