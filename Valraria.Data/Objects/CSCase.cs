@@ -86,6 +86,7 @@ namespace Valraria.Data
             CaseOwner.MustBeUserKey = true;
             AssignedTo.MustBeUserKey = true;
             ResolvedBy.MustBeUserKey = true;
+            SetTextLengths();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 // What the Employee portal's case basic-info tab and strategy dialogs (TabsB) call that the rest of
 // the library doesn't have.
@@ -31,6 +32,21 @@ namespace Valraria.Data
             if (strategy.access == null && !string.IsNullOrEmpty(strategy.Key))
                 strategy = Complete(ReadStrategy(strategy.Key));
             strategy.access = this;
+        }
+    }
+
+    public partial class CSCase
+    {
+        /// <summary>
+        /// The longest text each text field of the case takes: the description 32000 characters,
+        /// the others 255.
+        /// </summary>
+        private void SetTextLengths()
+        {
+            foreach (KeyValuePair<string, MxField> field in Fields())
+                if (field.Value is MxString)
+                    ((MxString)field.Value).MaximumCharacters = 255;
+            Description.MaximumCharacters = 32000;
         }
     }
 

@@ -509,6 +509,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs {
 
 			// After a failed save the controls are disabled and the method returns at once,
 			// skipping refresh, footer switch and toolbar update.
+			if( args.ActionButton == MaxActionEnum.Save && Content != null && !Content.DoAction(MaxActionEnum.ClickSaveButton) )
+				return false;
 			bool bResult = base.OnActionClick(args);
 			if( args.ActionButton == MaxActionEnum.Save ) {
 				if( !bResult ) {

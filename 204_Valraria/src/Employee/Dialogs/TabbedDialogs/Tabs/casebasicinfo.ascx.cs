@@ -1262,9 +1262,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			labelEditCloseDate.Text = (Server.HtmlEncode(CurrentCase.ResolvedDate.FieldLabel)) + ":";
 			fieldEditCloseDate.Text = "";
 			fieldEditCloseTime.Text = "";
-			if (CurrentCase.ResolvedDate.DateValue != "")
+			if (!string.IsNullOrEmpty(CurrentCase.ResolvedDate.DateValue))
 				fieldEditCloseDate.Text = DateTime.Parse(CurrentCase.ResolvedDate.DateValue.ToString()).ToShortDateString();
-			if (CurrentCase.ResolvedDate.TimeValue != "")
+			if (!string.IsNullOrEmpty(CurrentCase.ResolvedDate.TimeValue))
 				fieldEditCloseTime.Text = DateTime.Parse(CurrentCase.ResolvedDate.TimeValue.ToString()).ToShortTimeString();
 
 			labelEditClosedBy.Text = (Server.HtmlEncode(CurrentCase.ResolvedBy.FieldLabel)) + ":";
