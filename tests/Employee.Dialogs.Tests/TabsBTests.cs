@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using Employee.Tests;
 using Valraria.Data;
@@ -26,35 +25,57 @@ namespace Employee.Dialogs.Tests
         [Fact]
         public void CaseBasicInfoSavesTheCase()
         {
+            CSCase oCase = NewCase("Printer jams");
+            string saved = SaveCaseBasicInfo(oCase, "Printer jams daily", "Tray two");
+
+            CSCase read = portal.Master.CreateCSCaseAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(oCase.Key))[0];
+            Assert.True(read.Subject.Value == "Printer jams daily", saved);
+            Assert.Equal("Tray two", read.Description.Value);
+        }
+
+        /// <summary>A subject longer than a case's subject takes is refused with the limit, and the case keeps its own.</summary>
+        [Fact]
+        public void CaseBasicInfoRefusesATooLongSubject()
+        {
+            CSCase oCase = NewCase("Scanner jams");
+            string saved = SaveCaseBasicInfo(oCase, new string('x', 256), "Tray one");
+
+            Assert.True(saved.Contains("[max length=255]"), saved);
+            CSCase read = portal.Master.CreateCSCaseAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(oCase.Key))[0];
+            Assert.Equal("Scanner jams", read.Subject.Value);
+        }
+
+        CSCase NewCase(string subject)
+        {
             Individual person = new Individual();
             person.LastName.Value = "Basicinfo";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
-            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
             CSCase oCase = new CSCase();
             oCase.ContactKey.Value = person.Key;
-            oCase.Subject.Value = "Printer jams";
-            cases.Insert(oCase);
+            oCase.Subject.Value = subject;
+            portal.Master.CreateCSCaseAccess(portal.LoginString).Insert(oCase);
+            return oCase;
+        }
 
+        /// <summary>Opens the case dialog, switches it to editing, types the subject and description and saves.</summary>
+        string SaveCaseBasicInfo(CSCase oCase, string subject, string description)
+        {
             string url = "Dialogs/TabbedDialogs/CustomerCase.aspx?key=" + WebUtility.UrlEncode(oCase.Key);
             PortalClient client = DialogSession.LoggedIn(portal);
             string opened = client.Get(url);
-            Assert.True(client.Status == HttpStatusCode.OK && opened.Contains("Printer jams") && !opened.Contains("Exception"), opened);
+            Assert.True(client.Status == HttpStatusCode.OK && opened.Contains(oCase.Subject.Value) && !opened.Contains("Exception"), opened);
 
             Dictionary<string, string> form = DialogForm.Read(opened);
             form["__EVENTTARGET"] = "ActionsFooter";
             form["__EVENTARGUMENT"] = "5";
             string editing = client.Post(url, DialogForm.Encode(form));
+            Assert.True(editing.Contains("Content$fieldEditDescription"), editing);
             form = DialogForm.Read(editing);
-            Assert.True(form.ContainsKey("Content$fieldEditDescription") || editing.Contains("Content$fieldEditDescription"), editing);
-            form["Content$fieldEditSubject"] = "Printer jams daily";
-            form["Content$fieldEditDescription"] = "Tray two";
+            form["Content$fieldEditSubject"] = subject;
+            form["Content$fieldEditDescription"] = description;
             form["__EVENTTARGET"] = "ActionsFooter";
             form["__EVENTARGUMENT"] = "2";
-            string saved = client.Post(url, DialogForm.Encode(form));
-
-            CSCase read = cases.ReadList(MxSearchString.MakeKEY(oCase.Key))[0];
-            Assert.True(read.Subject.Value == "Printer jams daily", saved);
-            Assert.Equal("Tray two", read.Description.Value);
+            return client.Post(url, DialogForm.Encode(form));
         }
 
         /// <summary>Scheduling a strategy (made through the data library) from a start date dates its step and the step's
@@ -62,9 +83,10 @@ namespace Employee.Dialogs.Tests
         [Fact]
         public void ScheduledStrategyDatesTheActivities()
         {
-            OpportunityActivity activity = StrategyWithActivity("Schedule plan", out string strategyKey);
+            OpportunityStrategy plan = NewStrategy("Schedule plan", true);
+            OpportunityActivity activity = plan.Steps[0].Activities[0];
             PortalClient client = DialogSession.LoggedIn(portal);
-            string url = "Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(strategyKey);
+            string url = "Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(plan.Key);
             string opened = client.Get(url);
             Assert.True(client.Status == HttpStatusCode.OK && opened.Contains("Schedule plan") && !opened.Contains("Exception"), opened);
 
@@ -78,14 +100,25 @@ namespace Employee.Dialogs.Tests
             Assert.True(System.DateTime.Parse(DialogForm.Read(shown)["ActivityDate"]) == new System.DateTime(2027, 3, 1), shown);
         }
 
+        /// <summary>A strategy with no steps has no dates to choose: the dialog schedules it at once and says so.</summary>
+        [Fact]
+        public void ScheduledStrategyWithoutStepsIsScheduledAtOnce()
+        {
+            OpportunityStrategy plan = NewStrategy("Stepless plan", false);
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string html = client.Get("Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(plan.Key));
+            Assert.True(html.Contains("Strategy scheduled") && !html.Contains("name=\"StrategyStartDate\"") && !html.Contains("Exception"), html);
+        }
+
         /// <summary>The activity dialog shows an activity of the strategy the dialogs work on, and its OK keeps what was
         /// typed in that strategy.</summary>
         [Fact]
         public void StrategyActivityKeepsTheEditedActivity()
         {
-            OpportunityActivity activity = StrategyWithActivity("Activity plan", out string strategyKey);
+            OpportunityStrategy plan = NewStrategy("Activity plan", true);
+            OpportunityActivity activity = plan.Steps[0].Activities[0];
             PortalClient client = DialogSession.LoggedIn(portal);
-            client.Get("Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(strategyKey));
+            client.Get("Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(plan.Key));
             string url = "Dialogs/TabbedDialogs/Tabs/Strategy/StrategyActivity.aspx?key=" + WebUtility.UrlEncode(activity.Key);
             string opened = client.Get(url);
             Dictionary<string, string> form = DialogForm.Read(opened);
@@ -102,7 +135,8 @@ namespace Employee.Dialogs.Tests
             Assert.Equal("Visit the buyer", reopened["ActivityName"]);
         }
 
-        OpportunityActivity StrategyWithActivity(string name, out string strategyKey)
+        /// <summary>An opportunity's strategy made through the data library, with a step of two days holding an activity or with no step.</summary>
+        OpportunityStrategy NewStrategy(string name, bool withActivity)
         {
             Individual person = new Individual();
             person.LastName.Value = "Strategist";
@@ -114,18 +148,19 @@ namespace Employee.Dialogs.Tests
             opps.Insert(opportunity);
             OpportunityStrategy plan = new OpportunityStrategy();
             plan.Name.Value = name;
-            OpportunityStep step = new OpportunityStep();
-            step.Name.Value = "Qualify";
-            step.DurationSeconds.Value = 2 * 86400;
-            OpportunityActivity activity = new OpportunityActivity();
-            activity.Name.Value = "Call the buyer";
-            activity.EffortSeconds.Value = 3600;
-            step.Activities.Add(activity);
-            plan.Steps.Add(step);
+            if (withActivity)
+            {
+                OpportunityStep step = new OpportunityStep();
+                step.Name.Value = "Qualify";
+                step.DurationSeconds.Value = 2 * 86400;
+                OpportunityActivity activity = new OpportunityActivity();
+                activity.Name.Value = "Call the buyer";
+                activity.EffortSeconds.Value = 3600;
+                step.Activities.Add(activity);
+                plan.Steps.Add(step);
+            }
             opps.UpdateOpportunityStrategy(opportunity, plan);
-            OpportunityStrategy stored = opps.ReadOpportunityStrategy(opportunity.Key);
-            strategyKey = stored.Key;
-            return stored.Steps.Single().Activities.Single();
+            return opps.ReadOpportunityStrategy(opportunity.Key);
         }
     }
 }
