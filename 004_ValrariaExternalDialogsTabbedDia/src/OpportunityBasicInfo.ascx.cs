@@ -95,7 +95,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         private Opportunity CurrentOpportunity;
         private UdfDefinitionList udfDefList;
         private UdfDefinitionList sysUdfDefList;
-        private UserAccess userAccess;
+        private Valraria.Data.UserAccess userAccess;
         private AbEntryAccess abEntryAccess;
         private GroupAccess groupAccess;
         private OptionAccess optAccess;
@@ -2712,7 +2712,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     // The returned date is not used. The call matters for the
                     // NoStrategyScheduledException it may raise, which skips
                     // UpdateOpportunityStrategy.
-                    string strScheduledDate = StrategySession.get_StrategyScheduleDate(this.Page);
+                    DateTime strScheduledDate = StrategySession.get_StrategyScheduleDate(this.Page);
 
                     if (Session["___strat__CurrentStrategy"] != null)
                         TabDialog.oppAccess.UpdateOpportunityStrategy(CurrentOpportunity, (OpportunityStrategy)Session["___strat__CurrentStrategy"]);

@@ -121,6 +121,7 @@ namespace Valraria.Web.UI
         public new MaxTabbedOpportunityDialog TabDialog
         {
             get { return (MaxTabbedOpportunityDialog)base.TabDialog; }
+            set { base.TabDialog = value; }
         }
 
         public Opportunity CurrentEntry

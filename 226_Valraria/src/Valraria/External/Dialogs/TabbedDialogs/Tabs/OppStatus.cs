@@ -4,7 +4,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 	/// This class abstracts the enumerator of Opportunity Status that the Y3K Kb uses,
 	/// and the enumerator of Opportunity Status that the native app uses.
     /// </summary>
-	public class OppStatus
+	public partial class OppStatus
 	{
 		//an array of the Y3K Kb values, to translate them into the native
 		//values.
