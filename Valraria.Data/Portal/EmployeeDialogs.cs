@@ -255,7 +255,13 @@ namespace Valraria.Data
             "ParentKey", "ContactKey", "Creator", "ModifiedBy", "CreationDate", "LastModifyDate"
         };
 
-        public Opportunity() { }
+        public Opportunity()
+        {
+            // The lengths the dialogs check the objective, description and completion comment against.
+            Objective.MaximumCharacters = 255;
+            Comment.MaximumCharacters = 2000;
+            CompletionComment.MaximumCharacters = 2000;
+        }
 
         /// <summary>
         /// A new opportunity of the entry of the key, starting with the values the user's default
