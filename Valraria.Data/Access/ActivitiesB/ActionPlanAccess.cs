@@ -16,7 +16,7 @@ namespace Valraria.Data
     /// Action plans: templates and the plans scheduled for entries. A plan's tasks and
     /// appointments are stored as its children; reading a plan fills its Tasks and Appointments.
     /// </summary>
-    public class ActionPlanAccess : MxAccess
+    public partial class ActionPlanAccess : MxAccess
     {
         internal ActionPlanAccess(MxSession session) : base(session) { }
 

@@ -1,0 +1,64 @@
+using System;
+using System.Collections;
+using System.Data;
+
+namespace Valraria.Employee
+{
+	/// <summary>
+	/// The e-mail documents the documents tab files under a folder of their own.
+	/// </summary>
+	public partial class ImapUtility
+	{
+		/// <summary>A new message id: a GUID, unique to the message.</summary>
+		public static string GetNewMessageId() { return Guid.NewGuid().ToString("N"); }
+	}
+}
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
+{
+	/// <summary>
+	/// The filter of the action plans the activities tab offers (Session["ActionPlan!_Filter"]): those started
+	/// between two dates (none given: any), of the modules chosen and of the users chosen (none: any user's).
+	/// </summary>
+	[Serializable]
+	public class ActionPlanFilter
+	{
+		public DateTime FromDate;
+		public DateTime UntilDate;
+		public bool ABModule = true;
+		public bool CSCaseModule = true;
+		public bool OpportunityModule = true;
+		public ArrayList Users = new ArrayList();
+	}
+
+	/// <summary>
+	/// The rows of the activities tab (the external portal's DataDisseminator), with the headers of the
+	/// string tables.
+	/// </summary>
+	public class DataDisseminator : Valraria.External.Dialogs.TabbedDialogs.Tabs.DataDisseminator
+	{
+		public DataDisseminator()
+		{
+		}
+
+		public DataDisseminator(DataRow newRow) : base(newRow)
+		{
+		}
+
+		/// <summary>The columns in the same order, each visible one with its "SORT" twin, headed from the string tables.</summary>
+		public DataColumn[] ColumnSet(RenvaZa.StrResourceMgr strResMgr)
+		{
+			DataColumn[] columns = ColumnSet();
+			string[] keys = { null, null, "GEN_HOTLIST_COL_TASK", "GEN_HOTLIST_COL_DATE_TIME", "GEN_TXT_USER", "GEN_HOTLIST_COL_PRIORITY", null };
+			for (int i = 0; i < keys.Length; i++)
+			{
+				string header = keys[i] == null ? null : strResMgr.GetString(-1, keys[i]);
+				if (header == null)
+					continue;
+				columns[2 * i - 1].ColumnName = "SORT" + header;
+				columns[2 * i].ColumnName = header;
+			}
+			return columns;
+		}
+	}
+}
