@@ -45,11 +45,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// A new document of the entry or folder parentKey.
+        /// A new document of the entry or folder parentKey: public ("" owner), with no category.
         /// </summary>
         public Document(string parentKey) : this()
         {
             ParentKey = parentKey;
+            Owner.Value = Category.Value = "";
         }
     }
 }

@@ -193,6 +193,8 @@ namespace Valraria.Web.UI
             m_IsWindowSwitch = true;
             Content = null;
             LoadContent();
+            if (Content != null)
+                Content.RefreshContent();
             OnWindowTabClick();
         }
 

@@ -1,0 +1,31 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Migrated_Activities" %>
+<%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<!DOCTYPE html>
+<html>
+<head><title></title></head>
+<body>
+  <form id="Form1" runat="server">
+    <span id="pageTitle" runat="server"></span>
+    <input type="hidden" id="Command" runat="server" />
+    <input type="hidden" id="Parameter1" runat="server" />
+    <input type="hidden" id="Parameter2" runat="server" />
+    <input type="hidden" id="Parameter3" runat="server" />
+    <input type="hidden" id="Parameter4" runat="server" />
+    <input type="hidden" id="doOpenActivitySelector" runat="server" />
+    <input type="hidden" id="doHideModules" runat="server" />
+    <input type="hidden" id="hidAPOption" runat="server" />
+    <asp:PlaceHolder id="scriptHolder" runat="server" />
+    <asp:Label id="SelectorLabel" runat="server" />
+    <asp:DropDownList id="ActivitiesSelector" runat="server" />
+    <asp:Button id="ActivitiesSelectorButton" runat="server" OnClick="OnActivitiesSelectorSelect" />
+    <asp:Button id="ActivitiesSelectorButtonAsync" runat="server" OnClick="OnActivitiesSelectorSelect" />
+    <asp:Button id="DetailsButton" runat="server" OnClick="DetailsButtonClick" />
+    <asp:Button id="ScheduleButton" runat="server" OnClick="ScheduleButton_Click" />
+    <div id="ddAddAppointment" runat="server"></div>
+    <div id="ddAddTask" runat="server"></div>
+    <div id="ddModify" runat="server"></div>
+    <div id="ddDelete" runat="server"></div>
+    <vw1:MaxGridBase id="ActivitiesGrid" runat="server" />
+  </form>
+</body>
+</html>

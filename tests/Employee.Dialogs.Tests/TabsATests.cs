@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Net;
+using Employee.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    [Collection("portal")]
+    public class TabsATests
+    {
+        readonly PortalFixture portal;
+
+        public TabsATests(PortalFixture portal)
+        {
+            this.portal = portal;
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            RightList grants = new RightList();
+            foreach (RightCodePermissions code in new[] { RightCodePermissions.Opportunities, RightCodePermissions.Documents })
+                grants.Add(new SecurityPermissions { RightCode = code, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
+            users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
+        }
+
+        /// <summary>The activities tab of an entry lists the entry's task, and its complete command marks the task done.</summary>
+        [Fact]
+        public void ActivitiesTabCompletesTheEntrysTask()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Activist";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            TaskAccess tasks = portal.Master.CreateTaskAccess(portal.LoginString);
+            Task task = new Task(person.Key);
+            task.Text.Value = "Send the brochure";
+            tasks.Insert(task);
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string url = "Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + WebUtility.UrlEncode(person.Key);
+            string html = client.Get(url);
+            Assert.True(client.Status == HttpStatusCode.OK && html.Contains("Send the brochure"), html);
+            Dictionary<string, string> form = DialogForm.Read(html);
+            form["Command"] = "COMPLETETASK";
+            form["Parameter1"] = task.Key;
+            form["Parameter2"] = "true";
+            string done = client.Post(url, DialogForm.Encode(form));
+            Assert.True(((Task)tasks.ReadList(MxSearchString.MakeKEY(task.Key))[0]).Completed.Value == 1, done);
+        }
+
+        /// <summary>The documents tab of the opportunity dialog opens a document of the opportunity from its row; its name
+        /// edited and saved, the library reads the new name back.</summary>
+        [Fact]
+        public void OpportunityDocumentsTabSavesTheDocumentsName()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Filer";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Opportunity opportunity = new Opportunity();
+            opportunity.ParentKey = person.Key;
+            opportunity.Objective.Value = "Paper deal";
+            portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
+            DocumentAccess documents = portal.Master.CreateDocumentAccess(portal.LoginString);
+            Document document = new Document(opportunity.Key);
+            document.Description.Value = "Quote draft";
+            document.DateTime.Value = "2026-12-01 09:30:00";
+            documents.Insert(document, "quote.txt", System.Text.Encoding.UTF8.GetBytes("quote"));
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string url = "Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key);
+            string html = client.Get(url);
+            foreach (var click in new[] { ("WindowTabs", "documents"), ("Content$docsGrid", "ROW:" + document.Key) })
+            {
+                Dictionary<string, string> step = DialogForm.Read(html);
+                step["__EVENTTARGET"] = click.Item1;
+                step["__EVENTARGUMENT"] = click.Item2;
+                html = client.Post(url, DialogForm.Encode(step));
+            }
+            Dictionary<string, string> form = DialogForm.Read(html);
+            Assert.True(client.Status == HttpStatusCode.OK && form["Content$docName"] == "Quote draft", html);
+            form["Content$docName"] = "Quote final";
+            form["__EVENTTARGET"] = "ActionsFooter";
+            form["__EVENTARGUMENT"] = "2";
+            string saved = client.Post(url, DialogForm.Encode(form));
+            Assert.True(((Document)documents.ReadList(MxSearchString.MakeKEY(document.Key))[0]).Description.Value == "Quote final", saved);
+        }
+    }
+}
