@@ -89,4 +89,27 @@ namespace Valraria.Data
             return list;
         }
     }
+
+    public partial class OpportunityAccess
+    {
+        /// <summary>
+        /// The search string with KEY(k) of an address book entry k standing for that entry's opportunities (those
+        /// stored under it or naming it as their contact), so that an opportunity answers to the keys of the records
+        /// it belongs to as a task does.
+        /// </summary>
+        private string EntrySearch(string sSearchString)
+        {
+            if (string.IsNullOrEmpty(sSearchString) || sSearchString.IndexOf("KEY", StringComparison.OrdinalIgnoreCase) < 0)
+                return sSearchString;
+            return System.Text.RegularExpressions.Regex.Replace(sSearchString, @"(?<![A-Za-z])KEY\(\s*""?([^"",)]*)""?\s*\)", m =>
+            {
+                string key = m.Groups[1].Value.Trim();
+                if (Store.Read<AbEntry>(key) == null)
+                    return m.Value;
+                string[] keys = Store.ReadAll<Opportunity>().Where(o => Store.ParentOf(o.Key) == key || o.ContactKey.Value == key)
+                    .Select(o => MxSearchString.MakeKEY(o.Key)).Concat(new[] { m.Value }).ToArray();
+                return "OR(" + string.Join(",", keys) + ")";
+            }, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using Employee.Tests;
 using Valraria.Data;
@@ -11,6 +12,27 @@ namespace Employee.Dialogs.Tests
     {
         readonly PortalFixture portal;
 
+        /// <summary>The Employee portal has no address-book entry dialog of its own yet: a test-only page of the test copy
+        /// of the web root hosts the entry's opportunities tab as such a dialog would.</summary>
+        const string AbDialogPage = @"<%@ Page Language=""C#"" Inherits=""Valraria.Web.UI.MaxTabbedAbDialog"" %>
+<script runat=""server"">
+protected override void OnInit(EventArgs e)
+{
+    base.OnInit(e);
+    Valraria.Web.UI.WindowTabs.MaxWindowTab tab = new Valraria.Web.UI.WindowTabs.MaxWindowTab();
+    tab.ID = ""opportunities"";
+    tab.ContentUrl = ""Tabs/ABOpportunities.ascx"";
+    WindowTabs.Controls.Add(tab);
+}
+void Page_Load(object sender, EventArgs e)
+{
+    if (!IsPostBack)
+        CurrentEntry = ReadEntry(Request[""key""]);
+}
+</script>
+<html><body><form id=""Form1"" runat=""server""></form></body></html>
+";
+
         public TabsATests(PortalFixture portal)
         {
             this.portal = portal;
@@ -19,6 +41,25 @@ namespace Employee.Dialogs.Tests
             foreach (RightCodePermissions code in new[] { RightCodePermissions.Opportunities, RightCodePermissions.Documents })
                 grants.Add(new SecurityPermissions { RightCode = code, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
             users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
+        }
+
+        /// <summary>The opportunities tab of an address-book entry lists the entry's opportunity.</summary>
+        [Fact]
+        public void EntryOpportunitiesTabListsTheOpportunity()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Buyer";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Opportunity opportunity = new Opportunity();
+            opportunity.ParentKey = person.Key;
+            opportunity.Objective.Value = "Fleet renewal";
+            portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
+            portal.AddColumnSetup(ColumnSetup.ObjectTypeType.OPPORTUNITY, "*Default Opporrtunities View", "Objective");
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "Dialogs", "TabbedDialogs", "TestAbDialog.aspx"), AbDialogPage);
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string html = client.Get("Dialogs/TabbedDialogs/TestAbDialog.aspx?key=" + WebUtility.UrlEncode(person.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && html.Contains("Fleet renewal"), html);
         }
 
         /// <summary>The activities tab of an entry lists the entry's task, and its complete command marks the task done.</summary>

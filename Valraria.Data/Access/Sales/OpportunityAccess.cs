@@ -74,7 +74,7 @@ namespace Valraria.Data
         public OpportunityList ReadList(string sSearchString, int iMaxRecords = 0)
         {
             OpportunityList list = new OpportunityList();
-            SearchEvaluator search = SearchEvaluator.Parse(PartnerSearch(sSearchString));
+            SearchEvaluator search = SearchEvaluator.Parse(PartnerSearch(EntrySearch(sSearchString)));
             SearchContext context = new SearchContext(Store);
             foreach (Opportunity opportunity in Store.ReadAll<Opportunity>())
             {
