@@ -27,6 +27,7 @@ namespace Valraria.Data
             Owner.MustBeUserOrGroupKey = true;
             ReadAccess.MustBeUserOrGroupKey = true;
             Category.OptionListId = OptionAccess.NoteCategoryList;
+            Type.OptionListId = OptionAccess.NoteTypeList;
             Text.MaximumCharacters = 32000;
         }
 

@@ -10,7 +10,7 @@ namespace Wireless.Tests
 {
     /// <summary>The content pages, for a session logged in behind the licence check, on data made through the data library.</summary>
     [Collection("portal")]
-    public class ContentTests
+    public partial class ContentTests
     {
         readonly PortalFixture portal;
 
@@ -332,6 +332,12 @@ namespace Wireless.Tests
                 "Content/MaxMobile/EditSyncSettings.aspx?setting=ABook",
                 "Content/MaxMobile/EditSyncOptions.aspx?setting=Doc&option=Type",
                 "Content/MaxMobile/EditNavigationSettings.aspx",
+                "Content/Calendar/Default.aspx",
+                "Content/CompanyLibrary/SearchResults.aspx",
+                "Content/Documents/SearchResults.aspx?key=" + K(b.Individual),
+                "Content/Documents/Delete.aspx?parentkey=" + K(b.Individual),
+                "Content/MaxMobile/SyncOptions.aspx?setting=CSCase",
+                "Content/MaxMobile/EditSyncOptions.aspx?setting=Opp&option=Note",
             };
             var failed = pages.Select(p => (p, a: visitor.Get(p))).Where(x => x.a.Status != 200 || !x.a.Body.Contains("<form"))
                 .Select(x => x.p + " -> " + x.a.Status + " " + x.a.Location + " " + Text(x.a.Body)).ToList();

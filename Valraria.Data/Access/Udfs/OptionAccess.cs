@@ -67,7 +67,7 @@ namespace Valraria.Data
         /// </summary>
         public OptionList ReadList(int iOptionListId, string sFieldName, string sFieldValue, int iVariable, bool bNewRecord)
         {
-            OptionList caseChoices = CaseFieldOptions(iOptionListId, sFieldValue, bNewRecord) ?? NoteCategoryOptions(iOptionListId, sFieldValue, iVariable, bNewRecord);
+            OptionList caseChoices = CaseFieldOptions(iOptionListId, sFieldValue, bNewRecord) ?? NoteCategoryOptions(iOptionListId, sFieldValue, iVariable, bNewRecord) ?? NoteTypeOptions(iOptionListId);
             if (caseChoices != null)
                 return caseChoices;
             UdfSetupTable table = iOptionListId > 0

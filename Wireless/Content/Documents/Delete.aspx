@@ -4,6 +4,7 @@
   <mobile:DeviceSpecific id="iPhone" runat="server" />
   <mobile:DeviceSpecific id="DeviceSpecific1" runat="server" />
   <mobile:Panel id="deletePanel" runat="server">
+    <mobile:Label id="lblPrompt" runat="server" />
     <mobile:SelectionList id="rbSelection" runat="server" SelectType="Radio" />
     <mobile:Command id="cmdOk" runat="server" Text='<%# interfaceStringOk %>' />
   </mobile:Panel>

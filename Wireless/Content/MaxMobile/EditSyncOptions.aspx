@@ -9,7 +9,7 @@
     <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_Click" />
     <mobile:Label id="lblSyncOption" runat="server" />
     <mobile:Label id="lblUDFNote" runat="server" />
-    <mobile:Command id="btnUDFShowAll" runat="server" />
+    <mobile:Command id="btnUDFShowAll" runat="server" OnClick="btnShowUDF_Click" />
     <mobile:Label id="lblTopWarningMessage" runat="server" />
     <mobile:SelectionList id="chkItemList" runat="server" SelectType="CheckBox" />
     <mobile:SelectionList id="rblSize" runat="server" SelectType="Radio" />
