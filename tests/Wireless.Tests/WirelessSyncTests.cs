@@ -26,5 +26,12 @@ namespace Wireless.Tests
             Assert.Equal("2,", schedules.ReadMobileSyncSetting(userId, false).AbEntryNoteType.Value);
             Assert.Contains("E-mail", Text(visitor.Get("Content/MaxMobile/SyncOptions.aspx?setting=ABook").Body));
         }
+
+        [Fact]
+        public void The_dashboard_image_page_is_served_beside_the_dashboard_page()
+        {
+            Browser.Answer image = new Browser(portal).Get("Content/Dashboards/Image.aspx");     // no indicator asked: an empty answer
+            Assert.True(image.Status == 200 && image.Body.Length == 0, image.Status + Text(image.Body));
+        }
     }
 }

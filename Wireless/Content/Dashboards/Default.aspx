@@ -5,5 +5,7 @@
   <mobile:DeviceSpecific id="devSpec" runat="server" />
   <mobile:Panel id="DashboardsPanel" runat="server">
     <mobile:SelectionList id="DashboardsMenu" runat="server" SelectType="DropDown" />
+    <mobile:Command id="GetDashboard" runat="server" Text="Get dashboard" />
+    <%# dashboardsData %>
   </mobile:Panel>
 </mobile:Form>
