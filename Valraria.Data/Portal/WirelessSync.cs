@@ -10,7 +10,7 @@ namespace Valraria.Data
         // The option list of a note's Type: the kinds of note that are made. A plain note is Manual (it alone has a
         // category); a printed letter is noted by the merge service; a sent e-mail by EmailAccess. The portals offer
         // "Other" (type 11) themselves.
-        internal const int NoteTypeList = 22107;
+        internal const int NoteTypeList = 22108;
 
         private static readonly Dictionary<int, string> NoteTypes = new Dictionary<int, string>
         {

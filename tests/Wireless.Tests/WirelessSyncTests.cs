@@ -33,5 +33,23 @@ namespace Wireless.Tests
             Browser.Answer image = new Browser(portal).Get("Content/Dashboards/Image.aspx");     // no indicator asked: an empty answer
             Assert.True(image.Status == 200 && image.Body.Length == 0, image.Status + Text(image.Body));
         }
+
+        [Fact]
+        public void The_document_search_lists_the_entrys_documents()
+        {
+            Book b = NewBook();
+            b.Master.CreateDocumentAccess(b.Login).Insert(new Document(b.Individual), "quote.txt", System.Text.Encoding.UTF8.GetBytes("Quote"));
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string page = "Content/Documents/Default.aspx?key=" + K(b.Individual);
+
+            Browser.Answer form = visitor.Get(page);
+            Assert.Contains("name=\"enterLink\"", form.Body);
+
+            Browser.Answer searched = Submit(visitor, page, form, ("name", ""), ("enterLink", "Search"));     // all categories
+
+            Assert.True(searched.Status == 302, Text(searched.Body));
+            Assert.Contains("quote.txt", Text(visitor.Get("Content/Documents/SearchResults.aspx?key=" + K(b.Individual)).Body));
+        }
     }
 }

@@ -9,6 +9,7 @@
     <mobile:SelectionList id="actionsCb2" runat="server" SelectType="CheckBox" />
     <mobile:SelectionList id="actionsCb3" runat="server" SelectType="CheckBox" />
     <mobile:SelectionList id="actionsCb4" runat="server" SelectType="CheckBox" />
+    <mobile:Label id="errorLabel" runat="server" />
   </mobile:Panel>
   <mobile:Command id="btnOk" runat="server" OnClick="btnOk_OnClick" Text='<%# interfaceStringOk %>' />
   <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_OnClick" Text='<%# interfaceStringCancel %>' />

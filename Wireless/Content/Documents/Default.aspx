@@ -8,5 +8,6 @@
     <mobile:SelectionList id="searchCategory" runat="server" SelectType="DropDown" />
     <asp:PlaceHolder id="phCategoryHeader" runat="server" ></asp:PlaceHolder>
     <mobile:TextBox id="name" runat="server" />
+    <mobile:Command id="enterLink" runat="server" Text='<%# interfaceStringSearch %>' />
   </mobile:Panel>
 </mobile:Form>
