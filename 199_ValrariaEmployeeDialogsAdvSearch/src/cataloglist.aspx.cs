@@ -15,6 +15,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 	using Valraria.Employee;
 	using Valraria.Employee.StaticClasses;
 	using Valraria.Web;
+	using SessionVars = Valraria.Employee.SessionVars;
 
 	public class CatalogList : Valraria.Web.MaxData, System.Web.SessionState.IRequiresSessionState
 	{

@@ -390,7 +390,10 @@ namespace Valraria.Data
             UB_DATA_STRING = dtSTRING,
             UB_DATA_NUMERIC = dtDOUBLE,
             UB_DATA_DATE = dtDATE,
-            UB_DATA_TABLE = dtTABLE
+            UB_DATA_TABLE = dtTABLE,
+            UDT_NUMERIC = dtDOUBLE,
+            UDT_DATE = dtDATE,
+            UDT_TABLE = dtTABLE
         }
     }
 

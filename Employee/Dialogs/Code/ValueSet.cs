@@ -8,7 +8,7 @@ namespace Valraria.Employee
     /// string): its values or ranges, equal or not equal, all to match or one of them.
     /// </summary>
     [Serializable]
-    public class ValueSet
+    public partial class ValueSet
     {
         public string FieldName;
         public bool IsEqual = true;
@@ -30,6 +30,7 @@ namespace Valraria.Employee
             FieldName = maxField.Label;
             m_FieldCode = maxField.Key;
             IsAbEntryKey = maxField.IsAbEntryKey;
+            InitKind(maxField);
         }
 
         /// <summary>The field's key as it was given (without the UDF form).</summary>
@@ -57,7 +58,7 @@ namespace Valraria.Employee
 
     /// <summary>One value, or a range from From to To, of a ValueSet.</summary>
     [Serializable]
-    public class ValueRange
+    public partial class ValueRange
     {
         public object From;
         public object To;
@@ -68,21 +69,21 @@ namespace Valraria.Employee
             To = to;
         }
 
-        /// <summary>From without the double quotes a search string puts around a value.</summary>
-        public object NonQuotedFrom
+        /// <summary>From without the quotes (double, or single as the value-set dialog writes them) around a value.</summary>
+        public string NonQuotedFrom
         {
-            get { return NonQuoted(From); }
+            get { return Convert.ToString(NonQuoted(From)); }
         }
 
-        public object NonQuotedTo
+        public string NonQuotedTo
         {
-            get { return NonQuoted(To); }
+            get { return Convert.ToString(NonQuoted(To)); }
         }
 
         private static object NonQuoted(object value)
         {
             string text = value as string;
-            if (text != null && text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"')
+            if (text != null && text.Length >= 2 && (text[0] == '"' || text[0] == '\'') && text[text.Length - 1] == text[0])
                 return text.Substring(1, text.Length - 2);
             return value;
         }

@@ -553,7 +553,7 @@ namespace Valraria.Employee.Dialogs
         private string GetUDFImageURL(UdfDefinition udfDef)
         {
             // Any data type other than table, date or numeric shows the alphanumeric image.
-            switch (udfDef.DataType)
+            switch ((UdfDefinition.UdfDataType)udfDef.DataType)
             {
                 case UdfDefinition.UdfDataType.UDT_TABLE:
                     return Images.UDF.Table;

@@ -130,7 +130,7 @@ namespace Valraria.Employee.Dialogs
 			try
 			{
 				// Get base objects
-				LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
+				LoginString = Valraria.Data.UserAccess.CheckLogin(this);
 				m_maxAb = (Valraria.Data.AddressBookMaster)Session["maxAb"];
 				CurrentUser = (Valraria.Data.User)Session["loggedInUser"];
 			}
@@ -727,7 +727,7 @@ namespace Valraria.Employee.Dialogs
 		{
 			try
 			{
-				LoginString = Valraria.Employee.UserAccess.CheckLogin(this);
+				LoginString = Valraria.Data.UserAccess.CheckLogin(this);
 				m_maxAb = (Valraria.Data.AddressBookMaster)Session["maxAb"];
 				CurrentUser = (Valraria.Data.User)Session["loggedInUser"];
 			}

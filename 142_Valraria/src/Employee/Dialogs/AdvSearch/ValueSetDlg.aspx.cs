@@ -54,7 +54,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
         private string OwnerType = "ABENTRY";
         private ValueSet vsToChange;
         private MaxFields Fields;
-        private MaxField CurrentField;
+        private Valraria.Employee.MaxField CurrentField;
         private AddressBookMaster m_maxAb;
         private User oUser;
         private string m_NoValueCodeVal = "";
