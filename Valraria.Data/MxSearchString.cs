@@ -22,7 +22,7 @@ namespace Valraria.Data
         /// </summary>
         public const string NoValueAssignedValue = "&lt;No Value Assigned&gt;";
 
-        private SearchNode m_Root;
+        private string m_SearchString;
 
         protected MxSearchString()
         {
@@ -140,23 +140,27 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Reads a search string for SetFiltersGeneric; one that is not valid throws MxException.
+        /// Keeps a search string for SetFiltersGeneric, which reads it.
         /// </summary>
         protected void InitString(string SearchString)
         {
-            m_Root = SearchEvaluator.Parse(SearchString).Root;
+            m_SearchString = SearchString;
         }
 
         /// <summary>
         /// Calls the Do...Filter methods for the string given to InitString: DoStartFilter(1) for
         /// AND and (2) for OR, the operands, DoEndFilter; DoKeyFilter for each key of KEY and LIST;
         /// the field conditions with the field as written and as VerifyField returns it, or the UDF
-        /// form when VerifyField returns nothing. FLIST, WNOTE and WDOC call none.
+        /// form when VerifyField returns nothing. FLIST, WNOTE and WDOC call none. A string that is not
+        /// valid throws MxProcessSearchStringException.
         /// </summary>
         protected void SetFiltersGeneric()
         {
-            if (m_Root != null)
-                Walk(m_Root);
+            SearchNode root;
+            try { root = SearchEvaluator.Parse(m_SearchString).Root; }
+            catch (MxException e) { throw new MxProcessSearchStringException(e.ErrorMessage, e.ErrorDetail); }
+            if (root != null)
+                Walk(root);
         }
 
         /// <summary>

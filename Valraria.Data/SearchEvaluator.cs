@@ -60,7 +60,7 @@ namespace Valraria.Data
 
         internal static MxException SearchError(string message, string detail)
         {
-            return new MxProcessSearchStringException("Invalid search string: " + message, detail);
+            return new MxException("Invalid search string: " + message, detail);
         }
 
         /// <summary>

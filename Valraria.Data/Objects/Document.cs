@@ -42,6 +42,7 @@ namespace Valraria.Data
             Description.MaximumCharacters = 255;
             LongDescription.MaximumCharacters = 2000;
             Category.MaximumCharacters = 64;
+            Category.OptionListId = OptionAccess.DocumentCategoryList;
         }
 
         /// <summary>

@@ -67,7 +67,8 @@ namespace Valraria.Data
         /// </summary>
         public OptionList ReadList(int iOptionListId, string sFieldName, string sFieldValue, int iVariable, bool bNewRecord)
         {
-            OptionList caseChoices = CaseFieldOptions(iOptionListId, sFieldValue, bNewRecord) ?? NoteCategoryOptions(iOptionListId, sFieldValue, iVariable, bNewRecord);
+            OptionList caseChoices = CaseFieldOptions(iOptionListId, sFieldValue, bNewRecord) ?? NoteCategoryOptions(iOptionListId, sFieldValue, iVariable, bNewRecord)
+                ?? DocumentCategoryOptions(iOptionListId, sFieldValue, iVariable, bNewRecord);
             if (caseChoices != null)
                 return caseChoices;
             UdfSetupTable table = iOptionListId > 0
