@@ -69,35 +69,66 @@ namespace Employee.Dialogs.Tests
             Assert.Contains("Quarter", catalogs.ReadSearchString(last.Key));
         }
 
-        /// <summary>The document search puts a search string for the entries with a document of that name in the session.</summary>
+        /// <summary>
+        /// The document search puts a search string for the entries with a document of that name and category in
+        /// the session; the categories offered are the address book's document categories.
+        /// </summary>
         [Fact]
-        public void DocumentSearchFindsTheEntryOfADocumentByItsName()
+        public void DocumentSearchFindsTheEntryOfADocumentByItsNameAndCategory()
         {
-            Individual person = new Individual();
-            person.LastName.Value = "Docholder";
-            AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
-            entries.Insert(person);
-            Individual other = new Individual();
-            other.LastName.Value = "Nodocs";
-            entries.Insert(other);
-            Document document = new Document(person.Key);
-            document.Description.Value = "Quarterly report";
-            portal.Master.CreateDocumentAccess(portal.LoginString).Insert(document, "report.txt", Encoding.UTF8.GetBytes("figures"));
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            UdfSetupTableItem finance = new UdfSetupTableItem();
+            finance.Name.Value = "Finance";
+            udfs.UdfSetupTableItemInsert(udfs.ReadAbEntryDocumentCategoryUdfSetup().Key, ref finance);
+            Individual person = Entry("Docholder", "Quarterly report", "Finance");
+            Individual other = Entry("Nocategory", "Quarterly report", "");
 
             PortalClient client = DialogSession.LoggedIn(portal);
+            List<string> found = SearchDocuments(client, "Replace");
+            Assert.Contains(person.Key, found);
+            Assert.DoesNotContain(other.Key, found);
+        }
+
+        /// <summary>Narrowing keeps, of the entries the document search finds, those the current list's search finds.</summary>
+        [Fact]
+        public void DocumentSearchNarrowsTheCurrentList()
+        {
+            Individual kept = Entry("Narrowed", "Quarterly report", "");
+            Individual dropped = Entry("Outside", "Quarterly report", "");
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            SessionValue(client, "_ab_searchstring", MxSearchString.MakeEQ("LastName", "Narrowed"));
+            List<string> found = SearchDocuments(client, "Narrow", "");
+            Assert.Contains(kept.Key, found);
+            Assert.DoesNotContain(dropped.Key, found);
+        }
+
+        Individual Entry(string lastName, string document, string category)
+        {
+            Individual person = new Individual();
+            person.LastName.Value = lastName;
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Document doc = new Document(person.Key);
+            doc.Description.Value = document;
+            doc.Category.Value = category;
+            portal.Master.CreateDocumentAccess(portal.LoginString).Insert(doc, "report.txt", Encoding.UTF8.GetBytes("figures"));
+            return person;
+        }
+
+        /// <summary>The document search's OK for documents named like "quarterly", and the entries the list's search string then finds.</summary>
+        List<string> SearchDocuments(PortalClient client, string modifyCurrentList, string category = "Finance")
+        {
             const string dialog = "Dialogs/AdvSearch/searchdocuments.aspx";
             var form = Read(client.Get(dialog));
             form["txtDocName"] = "quarterly";
+            form["cmbDocCategory"] = category;
             form["chkSearchAllDates"] = "on";
-            form["ModifyCurrentListOptions"] = "Replace";
+            form["ModifyCurrentListOptions"] = modifyCurrentList;
             form["btnOK"] = "OK";
             string done = client.Post(dialog, DialogForm.Encode(form));
             Assert.True(done.Contains("window.returnValue='1'"), done);
-
             string searchString = SessionValue(client, "_ab_searchstring");
-            List<string> found = entries.ReadList(searchString).Cast<AbEntry>().Select(e => e.Key).ToList();
-            Assert.Contains(person.Key, found);
-            Assert.DoesNotContain(other.Key, found);
+            return portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList(searchString).Cast<AbEntry>().Select(e => e.Key).ToList();
         }
 
         /// <summary>The saved-search list and the merge field list render for a logged-in session.</summary>
