@@ -44,6 +44,7 @@ public partial class Dialogs_PhoneDailer_PhoneTimer : System.Web.UI.Page
         this.btnHangup.Click += new EventHandler(btnHangup_Click);
         this.btnCancel.Click += new EventHandler(btnCancel_Click);
         this.btnSave.Click += new EventHandler(btnSave_Click);
+        this.btnResult.Click += new EventHandler(btnResult_Click);
 	}
 
     void btnSave_Click(object sender, EventArgs e)

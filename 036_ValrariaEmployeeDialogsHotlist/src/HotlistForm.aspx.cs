@@ -206,7 +206,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
                     {
                         string emailId = Request["currentEmailId"].ToString();
                         string errorString="";
-                        Imap imap = ImapUtility.GetImapConnection(this, m_StrResMgr, out errorString);
+                        Imap imap = ImapUtility.GetImapConnection(this, m_StrResMgr, ref errorString);
                         if (imap != null && imap.Connected && emailId.Length>0)
                         {
                             ImapMessage message = ImapUtility.FindImapMessageInCollection(imap.CurrentMailbox.Messages, emailId.ToString(), this);
@@ -587,7 +587,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 						{	
 							RelatedToRadio.Items.Add(new ListItem(m_StrResMgr.GetString(-1, "MNU_HOTLIST_PERSONAL_TASK"), TaskType_PersonalTask));
  
-							if (CurrentDialogMode == "new" && !CallerIsDialog && Valraria.Data.MaxData.IsEmpty(aTask.ParentKey.Value))
+							if (CurrentDialogMode == "new" && !CallerIsDialog && MaxData.IsEmpty(aTask.ParentKey.Value))
 							{
 								RelatedToRadio.SelectedIndex = RelatedToRadio.Items.Count-1;
 							}
