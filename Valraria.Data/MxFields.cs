@@ -102,8 +102,8 @@ namespace Valraria.Data
         public const string TimePattern = "HH:mm:ss";
 
         public int NullPossible = 0;
-        public string TimeValue;
-        public string DateValue;
+        public string TimeValue = "";
+        public string DateValue = "";
         private string value;
 
         /// <summary>

@@ -1048,7 +1048,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 
 					///////default for new appt
 					//default owner to current user
-					if (aTask.Owner.Value == string.Empty)
+					if (string.IsNullOrEmpty(aTask.Owner.Value))
 						aTask.Owner.Value = forUser;
 
 					//------------------------for alarm control------------------
