@@ -37,6 +37,35 @@ namespace Employee.Dialogs.Tests
             Assert.True(done.Contains("window.returnValue = '1'") && tasks.Cast<Task>().Any(t => t.Text.Value == "Send the brochure" && t.ParentKey.Value == person.Key), done);
         }
 
+        /// <summary>A task at the time of another task of the user is not saved: the form asks first.</summary>
+        [Fact]
+        public void HotlistFormAsksBeforeATaskAtTheTimeOfAnother()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User me = users.ReadLoggedInUser();
+            me.Calendar.IntervalMinutes.Value = 30;
+            users.Update(me);
+            Individual person = new Individual();
+            person.LastName.Value = "Busy";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Task earlier = new Task();
+            earlier.Text.Value = "Board meeting";
+            earlier.DateTime.Value = System.DateTime.Today.ToString("yyyy-MM-dd") + " 03:17:00";
+            TaskAccess tasks = portal.Master.CreateTaskAccess(portal.LoginString);
+            tasks.Insert(earlier);
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string url = "Dialogs/Hotlist/HotlistTask.aspx?mode=new&key=" + WebUtility.UrlEncode(person.Key);
+            var form = DialogForm.Read(client.Get(url));
+            form["ActivityTextbox"] = "Call at the same time";
+            form["TimeTextBox"] = "03:17";
+            form["RelatedToRadio"] = "";
+            form["btnOk"] = "OK";
+            string asked = client.Post(url, DialogForm.Encode(form));
+
+            Assert.True(asked.Contains("conflicts with another Hotlist task") && tasks.ReadList(MxSearchString.MakeKEY(person.Key)).Count == 0, asked);
+        }
+
         /// <summary>The appointment users dialog lists the users of the appointment being edited and adds the user picked to it.</summary>
         [Fact]
         public void AppointmentUsersAddsTheUserPicked()
