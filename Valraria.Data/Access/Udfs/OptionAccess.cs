@@ -91,7 +91,7 @@ namespace Valraria.Data
                 return UserOptions(sFieldValue, true, true);
             if (UserFields.Contains(name, StringComparer.OrdinalIgnoreCase))
                 return UserOptions(sFieldValue, false, string.Equals(name, "Owner", StringComparison.OrdinalIgnoreCase));
-            throw new MxOptionListDefinedException("The field has no list of choices.", "Option list " + iOptionListId.ToString(CultureInfo.InvariantCulture) + ", field '" + sFieldName + "'.");
+            throw new MxException("The field has no list of choices.", "Option list " + iOptionListId.ToString(CultureInfo.InvariantCulture) + ", field '" + sFieldName + "'.");
         }
 
         /// <summary>
