@@ -105,6 +105,7 @@ namespace Valraria.Data
         public string TimeValue = "";
         public string DateValue = "";
         private string value;
+        private string valueDate = "", valueTime = ""; // DateValue and TimeValue as Value last left them
 
         /// <summary>
         /// The date and time as text; setting it to a date and time sets DateValue and TimeValue too.
@@ -121,6 +122,8 @@ namespace Valraria.Data
                     DateValue = parsed.ToString(DatePattern, CultureInfo.InvariantCulture);
                     TimeValue = parsed.ToString(TimePattern, CultureInfo.InvariantCulture);
                 }
+                valueDate = DateValue;
+                valueTime = TimeValue;
             }
         }
 
@@ -130,7 +133,7 @@ namespace Valraria.Data
         {
             get
             {
-                if (!string.IsNullOrEmpty(Value))
+                if (!string.IsNullOrEmpty(Value) && DateValue == valueDate && TimeValue == valueTime)
                     return Value;
                 if (string.IsNullOrEmpty(DateValue) && string.IsNullOrEmpty(TimeValue))
                     return null;
@@ -138,12 +141,14 @@ namespace Valraria.Data
             }
             set
             {
-                Value = value;
                 DateTime parsed;
                 if (!string.IsNullOrEmpty(value) && DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed))
                     SetValue(parsed);
                 else
+                {
                     DateValue = TimeValue = null;
+                    Value = value;
+                }
             }
         }
 

@@ -144,7 +144,7 @@ namespace Valraria.Data
 
         public class CalendarClass : MxAbObject
         {
-            public MxInteger IntervalMinutes = new MxInteger();
+            public MxInteger IntervalMinutes = new MxInteger { Value = 30 }; // one of the intervals the preferences offer; the calendar lists step by it
             public MxInteger DefaultCalendarView = new MxInteger();
             public MxInteger WorkingHoursFrom = new MxInteger();
             public MxInteger WorkingHoursTo = new MxInteger();

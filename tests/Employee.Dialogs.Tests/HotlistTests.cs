@@ -17,10 +17,6 @@ namespace Employee.Dialogs.Tests
         [Fact]
         public void HotlistFormSavesATaskOfTheEntry()
         {
-            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
-            User me = users.ReadLoggedInUser();
-            me.Calendar.IntervalMinutes.Value = 30;
-            users.Update(me);
             Individual person = new Individual();
             person.LastName.Value = "Hotlisted";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
@@ -41,10 +37,6 @@ namespace Employee.Dialogs.Tests
         [Fact]
         public void HotlistFormAsksBeforeATaskAtTheTimeOfAnother()
         {
-            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
-            User me = users.ReadLoggedInUser();
-            me.Calendar.IntervalMinutes.Value = 30;
-            users.Update(me);
             Individual person = new Individual();
             person.LastName.Value = "Busy";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);

@@ -37,6 +37,10 @@ namespace Valraria.Data.Tests
             Assert.True(read.IsPartnerFieldMandatory);
             Assert.Contains(store.ReadAll<AbEntry>(), e => e.Key == key && e is Company);
             Assert.Null(store.Read<Contact>(key));
+
+            read.CreationDate.DateValue = "2026-02-03";     // a date changed by its parts after it was read
+            store.Update(read);
+            Assert.Equal("2026-02-03 03:04:05", store.Read<Company>(key).CreationDate.Value);
         }
 
         [Fact]
