@@ -310,7 +310,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 				{
 					// A definition with no field shows an empty value rather than failing.
 					return (currentUdfDef.Field != null ?
-						currentUdfDef.Field.ToFriendlyString(this.GetPortalCultureString(this))
+						currentUdfDef.Field.ToFriendlyString(GetPortalCultureString(this))
 						: "");
 				}
 			}
@@ -321,7 +321,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 				if (currentUdfDef.Key == udfDef.Key)
 				{
 					return (currentUdfDef.Field != null ?
-						currentUdfDef.Field.ToFriendlyString(this.GetPortalCultureString(this))
+						currentUdfDef.Field.ToFriendlyString(GetPortalCultureString(this))
 						: "");
 				}
 			}
@@ -337,7 +337,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 		private String KeyFieldLine(MxField field)
 		{
 			return KeyFieldLine(field, 
-				field.ToFriendlyString(this.GetPortalCultureString(this)));
+				field.ToFriendlyString(GetPortalCultureString(this)));
 		}
 
 		/// <summary>
@@ -426,7 +426,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 			MxField field = def.Field;
 			if (field != null)
 			{
-				cellValue = Server.HtmlEncode(field.ToFriendlyString(this.GetPortalCultureString(this)));
+				cellValue = Server.HtmlEncode(field.ToFriendlyString(GetPortalCultureString(this)));
 			}
 
 			// The running counter keeps ids unique when two definitions share a field name, for

@@ -136,6 +136,7 @@ namespace Valraria.Web.UI
         public new MaxTabbedCampaignDialog TabDialog
         {
             get { return (MaxTabbedCampaignDialog)base.TabDialog; }
+            set { base.TabDialog = value; }
         }
 
         public Campaign CurrentEntry
