@@ -16,7 +16,7 @@ namespace Valraria.Data
     /// Detail fields: a UdfAccess (callers use one as the other) for an entry's details, with
     /// the values of fields set by number and text as GetFieldValue gives them.
     /// </summary>
-    public class DetailFieldAccess : UdfAccess
+    public partial class DetailFieldAccess : UdfAccess
     {
         internal DetailFieldAccess(MxSession session) : base(session)
         {

@@ -489,7 +489,7 @@ namespace Valraria.Data
             {
                 field = new MxField();
             }
-            definition.TypeId = definition.DataType;
+            definition.TypeId = SystemFieldTypeId(setup) ?? definition.DataType;
             field.Key = setup.Key;
             field.FieldName = setup.Name.Value;
             field.FieldLabel = PopulateFieldLabels ? setup.Name.Value : null;

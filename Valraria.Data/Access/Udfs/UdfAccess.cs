@@ -654,7 +654,7 @@ namespace Valraria.Data
             UdfSetupList list = new UdfSetupList();
             foreach (UdfSetup setup in ReadObjects<UdfSetup>(searchString))
             {
-                if (KindOfSetup(setup) != kind || (!includeInactive && (setup.Inactive.Value || InInactiveFolder(setup, byKey))))
+                if (!ListedAs(setup, kind, searchString) || (!includeInactive && (setup.Inactive.Value || InInactiveFolder(setup, byKey))))
                     continue;
                 UdfSetupTable table = setup as UdfSetupTable;
                 if (table != null)

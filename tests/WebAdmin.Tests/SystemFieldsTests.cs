@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace WebAdmin.Tests
+{
+    [Collection("portal")]
+    public class SystemFieldsTests
+    {
+        readonly PortalFixture portal;
+        public SystemFieldsTests(PortalFixture portal) { this.portal = portal; }
+
+        [Fact]
+        public void AConfidenceRatingIsAddedInTheOpportunityPreferences()
+        {
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=OPPS");
+            browser.PostBack("OppCategoriesTreeView", null, "sel|1_0");     // the confidence ratings' "add" link
+            browser.PostBack("OppCategorySubmitButton", new Dictionary<string, string> { ["OppCategoryValue"] = "Likely" });
+
+            Assert.Contains("<u>Likely</u>", browser.Html);     // the tree shows the new item
+            Assert.Contains("Likely", portal.Master.CreateUdfAccess(portal.LoginString).ReadOpportunityConfidenceRatingUdfSetup().Items
+                .Cast<UdfSetupTableItem>().Select(i => i.Name.Value));
+        }
+    }
+}
