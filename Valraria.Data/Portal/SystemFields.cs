@@ -8,7 +8,8 @@ namespace Valraria.Data
         /// <summary>The TypeId of each system table that pages look for among the fields.</summary>
         private static readonly Dictionary<string, int> SystemFieldTypeIds = new Dictionary<string, int>
         {
-            { "AbEntryMaxExchangeDistribution", 59900 }, { "AbEntryCategory", 60030 }, { "AbEntryDoNotSolicitBy", 60031 },
+            { "AbEntryMaxExchangeDistribution", (int)MxUDF.MXUDF_AB_MXEX_DIST }, { "AbEntryCategory", (int)MxUDF.MXUDF_AB_CATEGORY },
+            { "AbEntryDoNotSolicitBy", (int)MxUDF.MXUDF_AB_DONOTCONTACT },
             { "CSCaseCategory", UdfDefinition.tidCATEGORY_UDF }, { "CSCaseProduct", UdfDefinition.tidPROD_UDF },
             { "OpportunityConfidenceRating", Opportunity.ConfidenceRatingUdf },
         };
@@ -52,7 +53,7 @@ namespace Valraria.Data
         /// The fields (without values) that records like sParentKey have, or only the field sFieldKey;
         /// with no parentKey, every field of every kind of record and the system fields.
         /// </summary>
-        public new UdfDefinitionList ReadUdfDefinitionList(string sParentKey, string sFieldKey = null)
+        public override UdfDefinitionList ReadUdfDefinitionList(string sParentKey, string sFieldKey = null)
         {
             if (string.IsNullOrEmpty(sParentKey))
                 StoreSystemFields();

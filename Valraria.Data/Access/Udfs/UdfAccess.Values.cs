@@ -50,7 +50,7 @@ namespace Valraria.Data
         /// The fields (without values) that records like parentKey have, or only the field
         /// sFieldKey; with no parentKey, every field of every kind of record.
         /// </summary>
-        public UdfDefinitionList ReadUdfDefinitionList(string sParentKey, string sFieldKey = null)
+        public virtual UdfDefinitionList ReadUdfDefinitionList(string sParentKey, string sFieldKey = null)
         {
             Func<UdfSetup, bool> applies = AppliesTo(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
