@@ -10,20 +10,6 @@ namespace Valraria.Web.UI
     {
     }
 
-    public partial class MaxContentControl
-    {
-        /// <summary>Hides a list (and its label) that has no items or that hide asks to hide; else the label shows the text.</summary>
-        public static void HideEmptyDropDownList(string labelText, Label label, ListControl list, bool hide)
-        {
-            HideEmptyDropDownList(labelText, label, list);
-            if (hide)
-            {
-                list.Visible = false;
-                label.Visible = false;
-            }
-        }
-    }
-
     public partial class MaxCaseContentControl
     {
         /// <summary>
