@@ -488,7 +488,7 @@ namespace Dart.PowerTCP.Mail
     /// A message of a mailbox: its UID, flags and internal date, and (read when first asked for)
     /// the message itself.
     /// </summary>
-    public class ImapMessage
+    public partial class ImapMessage
     {
         private readonly Mailbox mailbox;
         private readonly string flags;

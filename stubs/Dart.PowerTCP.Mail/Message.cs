@@ -73,7 +73,7 @@ namespace Dart.PowerTCP.Mail
         }
     }
 
-    public class MailAddressCollection : IEnumerable
+    public partial class MailAddressCollection : IEnumerable
     {
         private readonly List<MailAddress> addresses = new List<MailAddress>();
 

@@ -34,9 +34,9 @@ namespace Valraria.Employee
                 abMaster = (AddressBookMaster)this.Session["maxAb"];
                 abAccess = abMaster.CreateAbEntryAccess(LoginString);
                 udfAccess = abMaster.CreateUdfAccess(LoginString);
-                udfAccess.SetObjectCulture(Valraria.Data.MaxData.GetPortalCultureString());
+                udfAccess.SetObjectCulture(MaxData.GetPortalCultureString());
                 dfAccess = abMaster.CreateDetailFieldAccess(LoginString);
-                dfAccess.SetObjectCulture(Valraria.Data.MaxData.GetPortalCultureString());
+                dfAccess.SetObjectCulture(MaxData.GetPortalCultureString());
                 userAccess = abMaster.CreateUserAccess(LoginString);
                 groupAccess = abMaster.CreateGroupAccess(LoginString);
             }
@@ -53,7 +53,7 @@ namespace Valraria.Employee
 
 			if (abEntryKey != null && abEntryKey != "")
 			{
-				Valraria.Data.AbEntryList abEntryList = abAccess.ReadList(Valraria.Data.Search.KEY(abEntryKey));
+				Valraria.Data.AbEntryList abEntryList = abAccess.ReadList(Search.KEY(abEntryKey));
 				Valraria.Data.UdfDefinitionList myUDFs = udfAccess.ReadUdfDefinitionAndUdfList(abEntryKey, true);
 				Valraria.Data.UdfDefinitionList myUDFsRO = dfAccess.ReadUdfDefinitionAndUdfList(abEntryKey, true);
 
@@ -456,9 +456,9 @@ namespace Valraria.Employee
 
 							else if (fieldName=="IDentification")
 							{
-								if (Valraria.Data.MaxData.GetIDentification(abEntry) != null)
+								if (MaxData.GetIDentification(abEntry) != null)
 								{
-									mergedText = mergedText.Replace("[" + folderName + "]", Valraria.Data.MaxData.GetIDentification(abEntry));
+									mergedText = mergedText.Replace("[" + folderName + "]", MaxData.GetIDentification(abEntry));
 								}
 								else
 								{
@@ -637,7 +637,7 @@ namespace Valraria.Employee
 				if (o.FieldValue.CompareTo("U.59900") == 0)
 				{
 					Valraria.Data.DetailFieldAccess oDetailFieldAccess = ((Valraria.Data.AddressBookMaster)oPage.Session["maxAb"]).CreateDetailFieldAccess(oPage.Session["loginString"].ToString());
-                    oDetailFieldAccess.SetObjectCulture(Valraria.Data.MaxData.GetPortalCultureString());
+                    oDetailFieldAccess.SetObjectCulture(MaxData.GetPortalCultureString());
 					// Get the MaxExchange Distribution Name - this should be a read-only value
 					Valraria.Data.Option mxDistO = new Valraria.Data.Option(o.OptionListId, oDetailFieldAccess.ReadMaxExchangeDistributionFieldName(), "U.59900", "4");
 					oFieldList.RemoveAt(i);

@@ -786,7 +786,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 							{
 								tempRec = tempRec.Substring( 1, tempRec.Length - 2);
 							}
-							if ( !Email.IsValidEmailAddress( tempRec, true ) )
+							if ( !Valraria.Data.Email.IsValidEmailAddress( tempRec, true ) )
 							{
 								badEmailAdds.Add( tempRec );
 								if ( testRecipient == 0 ) testRecipient = 2;
@@ -804,7 +804,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 							{
 								tempRec = tempRec.Substring( 1, tempRec.Length - 2);
 							}
-							if ( !Email.IsValidEmailAddress( tempRec, true ) )
+							if ( !Valraria.Data.Email.IsValidEmailAddress( tempRec, true ) )
 							{
 								badEmailAdds.Add( tempRec );
 								if ( testRecipient == 0 ) testRecipient = 3;
