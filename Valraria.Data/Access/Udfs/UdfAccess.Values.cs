@@ -146,7 +146,8 @@ namespace Valraria.Data
 
         /// <summary>
         /// For each inactive folder of the list (named by Key, Field.Key or Tag), makes everything
-        /// inside it inactive too. Each entry that names a setup comes back as its definition.
+        /// inside it inactive too. Each entry that names a setup comes back as its definition, with the
+        /// record's value the entry held.
         /// </summary>
         public void PropagateInactiveFolders(UdfDefinitionList list)
         {
@@ -172,6 +173,8 @@ namespace Valraria.Data
                     }
                 }
                 UdfDefinition definition = Definitions(null, s => s.Key == key, true).FirstOrDefault();
+                if (definition != null && list[i].Field != null && list[i].Field.GetType() != typeof(MxField))
+                    definition.Field = list[i].Field;
                 if (definition != null)
                     list[i] = definition;
             }
