@@ -32,6 +32,37 @@ void Page_Load(object sender, EventArgs e)
 
         static string K(string key) => WebUtility.UrlEncode(key);
 
+        /// <summary>The send e-mail dialog's address for a new entry with that e-mail address; the logged-in user has one too.</summary>
+        string DialogForNewEntry(string firstName, string address)
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User me = users.ReadLoggedInUser();
+            me.Details.EmailAddress.Value = "master@example.test";
+            users.Update(me);
+            Individual person = new Individual();
+            person.FirstName.Value = firstName;
+            person.LastName.Value = "Mailer";
+            person.EmailAddress1.Value = address;
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            return "Dialogs/EmailDialog/SendEmail.aspx?e=1&k=" + K(person.Key);
+        }
+
+        /// <summary>The dialog after its first postback, which fills To; a subject and a message written, Send pressed.</summary>
+        static Dictionary<string, string> WrittenMessage(PortalClient client, string url, string to)
+        {
+            var form = DialogForm.Read(client.Get(url));
+            form["fakePostback"] = "postback";
+            string prepared = client.Post(url, DialogForm.Encode(form));
+            form = DialogForm.Read(prepared);
+            // The address's '>' stands unescaped in the value, which DialogForm doesn't read.
+            form["fieldTo"] = WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(prepared, "value=\"([^\"]*)\" name=\"fieldTo\"").Groups[1].Value);
+            Assert.True(form["fieldTo"].Contains(to), prepared);
+            form["fieldSubject"] = "Quarterly report";
+            form["UltimateEditor1"] = "<p>Hello</p>";
+            form["btnSend"] = "Send";
+            return form;
+        }
+
         /// <summary>
         /// The send e-mail dialog, opened for an entry, addresses the entry and sends what the user wrote
         /// to the mail server.
@@ -39,16 +70,7 @@ void Page_Load(object sender, EventArgs e)
         [Fact]
         public void SendEmailSendsTheMessageToTheEntry()
         {
-            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
-            User me = users.ReadLoggedInUser();
-            me.Details.EmailAddress.Value = "master@example.test";
-            users.Update(me);
-            Individual ann = new Individual();
-            ann.FirstName.Value = "Ann";
-            ann.LastName.Value = "Mailer";
-            ann.EmailAddress1.Value = "ann.mailer@example.test";
-            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(ann);
-
+            string url = DialogForNewEntry("Ann", "ann.mailer@example.test");
             PortalClient client = DialogSession.LoggedIn(portal);
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestSmtp.aspx"), SmtpPage);
             using (FakeSmtp smtp = new FakeSmtp())
@@ -56,17 +78,7 @@ void Page_Load(object sender, EventArgs e)
                 Assert.Equal("OK", client.Get("TestSmtp.aspx?port=" + smtp.Port).Trim());
                 try
                 {
-                    string url = "Dialogs/EmailDialog/SendEmail.aspx?e=1&k=" + K(ann.Key);
-                    var form = DialogForm.Read(client.Get(url));
-                    form["fakePostback"] = "postback";
-                    string prepared = client.Post(url, DialogForm.Encode(form));
-                    form = DialogForm.Read(prepared);
-                    // The address's '>' stands unescaped in the value, which DialogForm doesn't read.
-                    form["fieldTo"] = WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(prepared, "value=\"([^\"]*)\" name=\"fieldTo\"").Groups[1].Value);
-                    Assert.True(form["fieldTo"].Contains("ann.mailer@example.test"), prepared);
-                    form["fieldSubject"] = "Quarterly report";
-                    form["UltimateEditor1"] = "<p>Hello Ann</p>";
-                    form["btnSend"] = "Send";
+                    var form = WrittenMessage(client, url, "ann.mailer@example.test");
                     string sent = client.Post(url, DialogForm.Encode(form));
                     Assert.True(sent.Contains("window.returnValue = 'ok'; window.close();"), sent);
                 }
@@ -79,6 +91,21 @@ void Page_Load(object sender, EventArgs e)
                 Assert.Contains("Quarterly report", message);
                 Assert.Contains("master@example.test", message);
             }
+        }
+
+        /// <summary>
+        /// A recipient that is no e-mail address keeps the dialog open, naming it, and nothing is sent.
+        /// </summary>
+        [Fact]
+        public void SendEmailRefusesABadAddress()
+        {
+            string url = DialogForNewEntry("Bob", "bob.mailer@example.test");
+            PortalClient client = DialogSession.LoggedIn(portal);
+            var form = WrittenMessage(client, url, "bob.mailer@example.test");
+            form["fieldCc"] = "bob.example.test";
+            string refused = client.Post(url, DialogForm.Encode(form));
+            Assert.True(refused.Contains("E-mail bad e-mail addresses.") && refused.Contains("- bob.example.test"), refused);
+            Assert.DoesNotContain("window.close()", refused);
         }
 
         /// <summary>
