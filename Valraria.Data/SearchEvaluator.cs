@@ -262,7 +262,7 @@ namespace Valraria.Data
     /// EQ / NEQ, LIKE / NLIKE, RANGE / NRANGE on one field. A field the object doesn't have never
     /// matches the plain form and always the negated one.
     /// </summary>
-    internal sealed class SearchCompare : SearchNode
+    internal sealed partial class SearchCompare : SearchNode
     {
         public readonly SearchCompareKind Kind;
         public readonly bool Negate;
@@ -284,6 +284,8 @@ namespace Valraria.Data
 
         public override bool Matches(SearchFieldView obj, ISearchContext context)
         {
+            if (string.Equals(Field, EmailAddressesField, StringComparison.OrdinalIgnoreCase))
+                return AnyEmailAddressMatches(obj) != Negate;
             string value;
             if (!obj.TryGet(Field, out value))
                 return Negate;

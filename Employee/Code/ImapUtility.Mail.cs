@@ -13,7 +13,7 @@ namespace Valraria.Employee
 	/// </summary>
 	public partial class ImapUtility
 	{
-		private const string ConnectionSessionKey = "__ImapConnection__";
+		private const string ConnectionSessionKey = "ImapConnection";
 
 		/// <summary>
 		/// The session's connection when it is still open; else null.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 // What the Employee portal's e-mail dialogs call that the rest of the library doesn't have: the checks
 // of the send e-mail dialog, and the entry values its merge fields take.
@@ -61,5 +62,16 @@ namespace Valraria.Data
         public const int USER_CLASS_HIDDEN = 1;
         /// <summary>Bit of UserInt: the field was made empty for the page, the record holds no value.</summary>
         public const int IS_FAKE_UDF = 1;
+    }
+
+    internal sealed partial class SearchCompare
+    {
+        /// <summary>The field name that stands for all of an entry's e-mail addresses: it matches when one of them does.</summary>
+        internal const string EmailAddressesField = "EmailAddresses";
+
+        private bool AnyEmailAddressMatches(SearchFieldView obj)
+        {
+            return new[] { "EmailAddress1", "EmailAddress2", "EmailAddress3" }.Select(obj.Get).Where(a => !string.IsNullOrEmpty(a)).Any(Test);
+        }
     }
 }
