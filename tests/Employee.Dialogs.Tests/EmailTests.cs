@@ -64,7 +64,7 @@ void Page_Load(object sender, EventArgs e)
             return "Dialogs/EmailDialog/SendEmail.aspx?e=1&k=" + K(person.Key);
         }
 
-        /// <summary>The dialog after its first postback, which fills To; a subject and a message written, Send pressed.</summary>
+        /// <summary>The dialog after its first postback, which fills To; a subject and a message with a merge field written, Send pressed.</summary>
         static Dictionary<string, string> WrittenMessage(PortalClient client, string url, string to)
         {
             var form = DialogForm.Read(client.Get(url));
@@ -75,14 +75,14 @@ void Page_Load(object sender, EventArgs e)
             form["fieldTo"] = WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(prepared, "value=\"([^\"]*)\" name=\"fieldTo\"").Groups[1].Value);
             Assert.True(form["fieldTo"].Contains(to), prepared);
             form["fieldSubject"] = "Quarterly report";
-            form["UltimateEditor1"] = "<p>Hello</p>";
+            form["UltimateEditor1"] = "<p>Hello [FirstName]</p>";
             form["btnSend"] = "Send";
             return form;
         }
 
         /// <summary>
-        /// The send e-mail dialog, opened for an entry, addresses the entry and sends what the user wrote
-        /// to the mail server.
+        /// The send e-mail dialog, opened for an entry, addresses the entry and sends what the user wrote,
+        /// its merge fields filled from the entry, to the mail server.
         /// </summary>
         [Fact]
         public void SendEmailSendsTheMessageToTheEntry()
@@ -106,6 +106,7 @@ void Page_Load(object sender, EventArgs e)
                 string message = smtp.Messages.Single();
                 Assert.Contains("ann.mailer@example.test", message);
                 Assert.Contains("Quarterly report", message);
+                Assert.True(message.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("<p>Hello Ann</p>"))), message);
                 Assert.Contains("master@example.test", message);
             }
         }
