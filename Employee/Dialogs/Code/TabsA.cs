@@ -2,18 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 
-namespace Valraria.Employee
-{
-	/// <summary>
-	/// The e-mail documents the documents tab files under a folder of their own.
-	/// </summary>
-	public partial class ImapUtility
-	{
-		/// <summary>A new message id: a GUID, unique to the message.</summary>
-		public static string GetNewMessageId() { return Guid.NewGuid().ToString("N"); }
-	}
-}
-
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
 	/// <summary>
