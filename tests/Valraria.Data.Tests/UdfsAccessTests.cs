@@ -217,6 +217,8 @@ namespace Valraria.Data.Tests
             Assert.Equal(UdfAccess.CodeOf(setting.Key), setting.RecordId.Value);
             Assert.Throws<MxException>(() => settings.Insert(new ConfigSetting { ApplicationCode = { Value = app }, KeyCode = { Value = "k" }, KeyName = { Value = "size" } }));
             Assert.Equal(3, settings.ReadList("AND(EQ(ApplicationCode,\"" + app + "\"),EQ(KeyCode,\"K\"))", 0).Single().IntegerValue.Value);
+            settings.Insert(new ConfigSetting { TaskCode = { Value = app }, KeyCode = { Value = "K" }, IntegerValue = { Value = 5 } });     // as the preferences dialog stores a user's number
+            Assert.Equal(5, settings.ReadList("AND(EQ(TaskCode,\"" + app + "\"),EQ(KeyCode,\"K\"))", 0).Single().IntegerValue.Value);
 
             string me = settings.GetLoggedInUserKey();
             Assert.True(settings.GetMyWorkDayShowDashboards(me));

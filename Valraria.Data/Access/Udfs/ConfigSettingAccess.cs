@@ -187,11 +187,11 @@ namespace Valraria.Data
         private void CheckSetting(ConfigSetting setting, string ignoreKey)
         {
             // A text left unset is stored empty, as its readers compare it.
-            foreach (MxString text in new[] { setting.TaskCode, setting.KeyCode, setting.SubKeyCode, setting.KeyName, setting.KeyDescription, setting.StringValue })
+            foreach (MxString text in new[] { setting.ApplicationCode, setting.TaskCode, setting.KeyCode, setting.SubKeyCode, setting.KeyName, setting.KeyDescription, setting.StringValue })
                 if (text.Value == null)
                     text.Value = "";
-            if (string.IsNullOrWhiteSpace(setting.ApplicationCode.Value) || (string.IsNullOrWhiteSpace(setting.KeyName.Value) && string.IsNullOrWhiteSpace(setting.KeyCode.Value)))
-                throw new MxException("A setting needs an application code and a key code or key name.", "ApplicationCode and KeyCode or KeyName must not be empty.");
+            if (string.IsNullOrWhiteSpace(setting.KeyName.Value) && string.IsNullOrWhiteSpace(setting.KeyCode.Value))
+                throw new MxException("A setting needs a key code or key name.", "KeyCode or KeyName must not be empty.");
             bool taken = Store.ReadAll<ConfigSetting>().Any(s => s.Key != ignoreKey
                 && Same(s.ApplicationCode.Value, setting.ApplicationCode.Value) && Same(s.TaskCode.Value, setting.TaskCode.Value)
                 && Same(s.KeyCode.Value, setting.KeyCode.Value) && Same(s.SubKeyCode.Value, setting.SubKeyCode.Value)
