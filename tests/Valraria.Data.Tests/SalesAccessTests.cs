@@ -57,7 +57,7 @@ namespace Valraria.Data.Tests
 
             OpportunityCompletionReason price = new OpportunityCompletionReason();
             price.Name.Value = Unique("Price");
-            price.StatusId.Value = 4;
+            price.StatusId.Value = 11;   // lost
             access.InsertOpportunityCompletionReason(price);
             OpportunityCompletionReason inProgress = new OpportunityCompletionReason();
             inProgress.Name.Value = Unique("Busy");

@@ -49,7 +49,7 @@ namespace WebService.Tests
             Assert.Equal("true", Result(stage));
             Assert.False(string.IsNullOrEmpty((string)stage.Element(Ns + "pStage").Element(Ns + "Key")));
             XElement reason = soap.Call("OpportunityAccessInsertOpportunityCompletionReason", ("sLoginString", login),
-                ("pReason", new object[] { Field("Name", "Price"), Field("StatusId", 4) }));
+                ("pReason", new object[] { Field("Name", "Price"), Field("StatusId", 11) }));
             Assert.Equal("true", Result(reason));
             XElement linked = soap.Call("OpportunityAccessAddCompetitorLink", ("sLoginString", login), ("pParentKey", opportunity),
                 ("sCompetitorKey", rival), ("bReplace", false), ("sDescription", "cheaper"));

@@ -10,7 +10,8 @@ namespace Valraria.Data
     /// Opportunities (children of their address book entry) with their stages, completion
     /// reasons, competitors and partners, sales teams, strategies, notes and documents.
     /// Status numbers: 0 new, 1 update, 2 in progress, 3 won, 4 lost, 5 abandoned, 6 suspended;
-    /// 3 to 6 complete an opportunity and take a completion reason of their status.
+    /// 3 to 6 complete an opportunity and take a completion reason of their completion status
+    /// (CompletionStatusId: 10, 11, 12, 16).
     /// </summary>
     public partial class OpportunityAccess : MxAbAccess
     {
@@ -203,7 +204,7 @@ namespace Valraria.Data
                 OpportunityCompletionReason reason = Store.ReadAll<OpportunityCompletionReason>().FirstOrDefault(r => SalesRules.NumberOf(r.Key) == opportunity.Reason.Value);
                 if (status < FirstCompletedStatus)
                     throw new MxException("Only a completed opportunity has a completion reason.", "Status " + StatusName(status) + " takes no reason.");
-                if (reason == null || reason.StatusId.Value != status)
+                if (reason == null || reason.StatusId.Value != CompletionStatusId(status))
                     throw new MxException("The completion reason does not belong to the status.", "Reason " + opportunity.Reason.Value + " is not a reason of status " + StatusName(status) + ".");
                 opportunity.ReasonName.Value = reason.Name.Value;
             }
@@ -458,7 +459,8 @@ namespace Valraria.Data
         #region Completion reasons
 
         /// <summary>
-        /// The completion reasons of a status (3 to 6), by name.
+        /// The completion reasons of a completion status (10 won, 11 lost, 12 abandoned, 16
+        /// suspended), by name.
         /// </summary>
         public OpportunityCompletionReasonList ReadOpportunityCompletionReasonList(int StatusId)
         {
@@ -469,13 +471,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The completion reasons of a status as options: the field value is the number an
-        /// opportunity's Reason holds.
+        /// The completion reasons of an opportunity status (3 to 6) as options: the field value is
+        /// the number an opportunity's Reason holds.
         /// </summary>
         public OptionList GetReasonListForStatus(int status)
         {
             OptionList options = new OptionList();
-            foreach (OpportunityCompletionReason reason in ReadOpportunityCompletionReasonList(status))
+            foreach (OpportunityCompletionReason reason in ReadOpportunityCompletionReasonList(CompletionStatusId(status)))
                 options.Add(SalesRules.NewOption(reason.Key, reason.Name.Value, SalesRules.NumberOf(reason.Key).ToString(CultureInfo.InvariantCulture)));
             return options;
         }
@@ -489,7 +491,7 @@ namespace Valraria.Data
             Session.RequireAdministrator("change the completion reasons");
             if (string.IsNullOrWhiteSpace(reason.Name.Value))
                 throw new MxException("The reason name is required.", "A completion reason needs a name.");
-            if (reason.StatusId.Value < FirstCompletedStatus || reason.StatusId.Value > LastStatus)
+            if (!CompletionStatusIds.Contains(reason.StatusId.Value))
                 throw new MxException("Completion reasons belong to won, lost, abandoned or suspended opportunities.", "Status " + reason.StatusId.Value + " completes no opportunity.");
             if (ReadOpportunityCompletionReasonList(reason.StatusId.Value).Any(r => SalesRules.Same(r.Name.Value, reason.Name.Value)))
                 throw new MxException("A reason of that name exists for the status.", "The reason '" + reason.Name.Value + "' exists.");
@@ -510,10 +512,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Whether an opportunity gives the reason.
+        /// Whether an opportunity gives the reason; a reason not yet stored (no key) is not given.
         /// </summary>
         public bool IsCompletionReasonActive(string ReasonKey)
         {
+            if (string.IsNullOrEmpty(ReasonKey))
+                return false;
             int number = SalesRules.NumberOf(ReadObject<OpportunityCompletionReason>(ReasonKey).Key);
             return Store.ReadAll<Opportunity>().Any(o => o.GetType() == typeof(Opportunity) && o.Reason.Value == number);
         }

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace WebAdmin.Tests
+{
+    [Collection("portal")]
+    public class CompletionReasonsTests
+    {
+        readonly PortalFixture portal;
+        public CompletionReasonsTests(PortalFixture portal) { this.portal = portal; }
+
+        [Fact]
+        public void ACompletionReasonForLostOpportunitiesIsAddedInTheOpportunityPreferences()
+        {
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=OPPS");
+            browser.PostBack("OppCategoriesTreeView", null, "sel|2_1_0");     // the lost reasons' "add" link
+            browser.PostBack("OppCategorySubmitButton", new Dictionary<string, string> { ["OppCategoryValue"] = "Too dear" });
+
+            Assert.Contains("<u>Too dear</u>", browser.Html);     // the tree shows the new reason
+            Assert.Contains("Too dear", portal.Master.CreateOpportunityAccess(portal.LoginString).GetReasonListForStatus(4)     // lost
+                .Cast<Option>().Select(o => o.DisplayValue));
+        }
+    }
+}
