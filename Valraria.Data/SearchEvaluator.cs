@@ -166,7 +166,7 @@ namespace Valraria.Data
     /// An object's fields by name for one evaluation: stored names, FieldNames and "Key". Unlike
     /// GetFieldValue it tells a field without a value from a field the object doesn't have.
     /// </summary>
-    internal sealed class SearchFieldView
+    internal sealed partial class SearchFieldView
     {
         private readonly MxAbObject m_Object;
         private Dictionary<string, string> m_Values;
@@ -311,7 +311,7 @@ namespace Valraria.Data
     /// <summary>
     /// KEY(k) and LIST(k1,k2,...): the object's key is one of them.
     /// </summary>
-    internal sealed class SearchKeys : SearchNode
+    internal sealed partial class SearchKeys : SearchNode
     {
         public readonly List<string> Keys;
 
@@ -322,6 +322,8 @@ namespace Valraria.Data
 
         public override bool Matches(SearchFieldView obj, ISearchContext context)
         {
+            if (NamesTheKindOf(obj))
+                return true;
             if (obj.Key == null)
                 return false;
             foreach (string key in Keys)

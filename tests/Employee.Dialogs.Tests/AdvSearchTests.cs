@@ -11,7 +11,7 @@ using Xunit;
 namespace Employee.Dialogs.Tests
 {
     [Collection("portal")]
-    public class AdvSearchTests
+    public partial class AdvSearchTests
     {
         readonly PortalFixture portal;
         public AdvSearchTests(PortalFixture portal) { this.portal = portal; }
