@@ -342,6 +342,7 @@ namespace Wireless.Tests
             var failed = pages.Select(p => (p, a: visitor.Get(p))).Where(x => x.a.Status != 200 || !x.a.Body.Contains("<form"))
                 .Select(x => x.p + " -> " + x.a.Status + " " + x.a.Location + " " + Text(x.a.Body)).ToList();
             Assert.True(failed.Count == 0, string.Join("\n\n", failed));
+            Assert.DoesNotContain("name=\"txtSize\"", visitor.Get("Content/MaxMobile/EditSyncOptions.aspx?setting=Doc&option=Type").Body);
         }
     }
 }

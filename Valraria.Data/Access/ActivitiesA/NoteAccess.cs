@@ -51,6 +51,7 @@ namespace Valraria.Data
             if (note.ReadAccess.Value == null)
                 note.ReadAccess.Value = "";
             note.RecordId.Value = Store.NextNumber("Note");
+            note.TypeName.Value = OptionAccess.NoteTypeName(note.Type.Value) ?? note.TypeName.Value;
             InsertObject(note, parentKey);
         }
 
@@ -67,6 +68,7 @@ namespace Valraria.Data
             if (stored.GetType() != note.GetType())
                 throw new MxException("The record is not of that kind.", "'" + note.Key + "' is a " + stored.GetType().Name + ", not a " + note.GetType().Name + ".");
             stored.MergeFrom(note);
+            stored.TypeName.Value = OptionAccess.NoteTypeName(stored.Type.Value) ?? stored.TypeName.Value;
             if (string.IsNullOrEmpty(stored.Text.Value) || stored.Text.Value.Trim().Length == 0)
                 throw new MxException("A note needs text.", "The note's Text is empty.");
             UpdateObject(stored);

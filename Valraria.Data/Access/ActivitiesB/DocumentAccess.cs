@@ -181,15 +181,18 @@ namespace Valraria.Data
 
         /// <summary>
         /// The documents the search string matches. KEY(...) and LIST(...) give the documents of
-        /// those keys and the documents of the entries or folders of those keys.
+        /// those keys and the documents of the entries or folders of those keys; within AND and OR
+        /// a document answers to its own key and to its entry's or folder's.
         /// </summary>
         public DocumentList ReadList(string sSearchString, int iMaxRecords = 0)
         {
             DocumentList list = new DocumentList();
-            SearchKeys keys = SearchEvaluator.Parse(sSearchString).Root as SearchKeys;
+            SearchEvaluator search = SearchEvaluator.Parse(sSearchString);
+            SearchKeys keys = search.Root as SearchKeys;
             if (keys == null)
             {
-                list.AddRange(ReadObjects<Document>(sSearchString, iMaxRecords));
+                SearchContext context = new SearchContext(Store);
+                list.AddRange(Store.ReadAll<Document>().Where(d => ActivityRules.Matches(search, context, d, new string[] { d.Key, Store.ParentOf(d.Key) })).Take(iMaxRecords > 0 ? iMaxRecords : int.MaxValue));
                 return list;
             }
             foreach (string key in keys.Keys)

@@ -7,22 +7,22 @@
   <mobile:Panel id="ModifyDetailsPanel" runat="server">
     <mobile:Label id="errorLabel" runat="server" />
     <mobile:TextBox id="txtResolutionDate" runat="server" />
-    <mobile:TextBox id="txtResolutionTime" runat="server" />
+    <mobile:TextBox id="txtResolutionTime" runat="server" Visible="false" />
     <miv:MultiLineInput id="txtDescription" runat="server" />
-    <mobile:Label id="warningLabel" runat="server" />
-    <mobile:Label id="lblComIndCaption" runat="server" />
-    <mobile:Label id="lblComInd" runat="server" />
-    <mobile:Label id="lblContactCaption" runat="server" />
-    <mobile:Label id="lblContact" runat="server" />
-    <asp:PlaceHolder id="BR" runat="server" ></asp:PlaceHolder>
-    <mobile:Label id="lblProductsCaption" runat="server" />
-    <mobile:Label id="lblProducts" runat="server" />
-    <mobile:Label id="lblCategoriesCaption" runat="server" />
-    <mobile:Label id="lblCategories" runat="server" />
-    <mobile:Label id="lblResolution" runat="server" Text='<%# interfaceStringResolution %>' />
-    <asp:PlaceHolder id="HR" runat="server" ></asp:PlaceHolder>
-    <mobile:Label id="lblResolutionTime" runat="server" />
-    <asp:PlaceHolder id="BR2" runat="server" ></asp:PlaceHolder>
+    <mobile:Label id="warningLabel" runat="server" Visible="false" />
+    <mobile:Label id="lblComIndCaption" runat="server" Visible="false" />
+    <mobile:Label id="lblComInd" runat="server" Visible="false" />
+    <mobile:Label id="lblContactCaption" runat="server" Visible="false" />
+    <mobile:Label id="lblContact" runat="server" Visible="false" />
+    <asp:PlaceHolder id="BR" runat="server" Visible="false" ></asp:PlaceHolder>
+    <mobile:Label id="lblProductsCaption" runat="server" Visible="false" />
+    <mobile:Label id="lblProducts" runat="server" Visible="false" />
+    <mobile:Label id="lblCategoriesCaption" runat="server" Visible="false" />
+    <mobile:Label id="lblCategories" runat="server" Visible="false" />
+    <mobile:Label id="lblResolution" runat="server" Visible="false" Text='<%# interfaceStringResolution %>' />
+    <asp:PlaceHolder id="HR" runat="server" Visible="false" ></asp:PlaceHolder>
+    <mobile:Label id="lblResolutionTime" runat="server" Visible="false" />
+    <asp:PlaceHolder id="BR2" runat="server" Visible="false" ></asp:PlaceHolder>
     <mobile:Label id="header" runat="server" />
     <mobile:Label id="lblSubject" runat="server" />
     <mobile:Label id="lblDescription" runat="server" />

@@ -19,18 +19,18 @@
     <mobile:SelectionList id="priority" runat="server" SelectType="DropDown" />
     <mobile:SelectionList id="completion" runat="server" SelectType="DropDown" />
     <mobile:SelectionList id="parentLink" runat="server" SelectType="DropDown" />
-    <mobile:Label id="oppContact" runat="server" />
-    <mobile:Label id="oppLabel" runat="server" />
-    <mobile:Label id="oppParent" runat="server" />
-    <mobile:Label id="oppObjectiveLabel" runat="server" />
-    <mobile:Label id="oppObjective" runat="server" />
-    <mobile:Label id="csCaseContact" runat="server" />
-    <mobile:Label id="csCaseLabel" runat="server" />
-    <mobile:Label id="csCaseParent" runat="server" />
-    <mobile:Label id="csCaseSubjectLabel" runat="server" />
-    <mobile:Label id="csCaseSubject" runat="server" />
-    <mobile:Label id="csCaseDeadlineLabel" runat="server" />
-    <mobile:Label id="csCaseDeadline" runat="server" />
+    <mobile:Label id="oppContact" runat="server" Visible="false" />
+    <mobile:Label id="oppLabel" runat="server" Visible="false" />
+    <mobile:Label id="oppParent" runat="server" Visible="false" />
+    <mobile:Label id="oppObjectiveLabel" runat="server" Visible="false" />
+    <mobile:Label id="oppObjective" runat="server" Visible="false" />
+    <mobile:Label id="csCaseContact" runat="server" Visible="false" />
+    <mobile:Label id="csCaseLabel" runat="server" Visible="false" />
+    <mobile:Label id="csCaseParent" runat="server" Visible="false" />
+    <mobile:Label id="csCaseSubjectLabel" runat="server" Visible="false" />
+    <mobile:Label id="csCaseSubject" runat="server" Visible="false" />
+    <mobile:Label id="csCaseDeadlineLabel" runat="server" Visible="false" />
+    <mobile:Label id="csCaseDeadline" runat="server" Visible="false" />
     <mobile:Label id="personal" runat="server" />
     <mobile:Command id="okBtn" runat="server" Text='<%# interfaceStringOk %>' />
     <mobile:Command id="cancelBtn" runat="server" Text='<%# interfaceStringCancel %>' />

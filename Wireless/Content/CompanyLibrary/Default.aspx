@@ -7,7 +7,7 @@
   <mobile:DeviceSpecific id="DeviceSpecific1" runat="server" />
   <mobile:Panel id="ActionPanel" runat="server">
     <mobile:SelectionList id="docList" runat="server" SelectType="DropDown" />
-    <mobile:Label id="errorLabel" runat="server" />
+    <mobile:Label id="errorLabel" runat="server" Visible="false" />
   </mobile:Panel>
   <mobile:Panel id="FolderPanel" runat="server">
   </mobile:Panel>

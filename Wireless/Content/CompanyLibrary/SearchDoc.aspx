@@ -5,14 +5,14 @@
   <mobile:DeviceSpecific id="devSpec" runat="server" />
   <mobile:Panel id="SearchPanel" runat="server">
     <mobile:Label id="lblDocumentSearch" runat="server" />
-    <mobile:Label id="lblFileName" runat="server" />
-    <mobile:TextBox id="txtFileName" runat="server" />
-    <mobile:Label id="lblAuthor" runat="server" />
-    <mobile:SelectionList id="ddlAuthor" runat="server" SelectType="DropDown" />
-    <mobile:Label id="lblStartDate" runat="server" />
-    <mobile:TextBox id="txtStartDate" runat="server" />
-    <mobile:Label id="lblEndDate" runat="server" />
-    <mobile:TextBox id="txtEndDate" runat="server" />
+    <mobile:Label id="lblFileName" runat="server" Visible="false" />
+    <mobile:TextBox id="txtFileName" runat="server" Visible="false" />
+    <mobile:Label id="lblAuthor" runat="server" Visible="false" />
+    <mobile:SelectionList id="ddlAuthor" runat="server" Visible="false" SelectType="DropDown" />
+    <mobile:Label id="lblStartDate" runat="server" Visible="false" />
+    <mobile:TextBox id="txtStartDate" runat="server" Visible="false" />
+    <mobile:Label id="lblEndDate" runat="server" Visible="false" />
+    <mobile:TextBox id="txtEndDate" runat="server" Visible="false" />
     <mobile:Label id="lblScope" runat="server" />
     <mobile:SelectionList id="rblScope" runat="server" SelectType="Radio" />
     <mobile:Label id="errorLabel" runat="server" />

@@ -7,7 +7,7 @@
   <mobile:Panel id="SearchResultsPanel" runat="server">
     <mobile:SelectionList id="docList" runat="server" SelectType="DropDown" />
     <mobile:Label id="lblSearchResult" runat="server" />
-    <mobile:Label id="errorLabel" runat="server" />
+    <mobile:Label id="errorLabel" runat="server" Visible="false" />
   </mobile:Panel>
   <mobile:Panel id="DocPanel" runat="server">
   </mobile:Panel>

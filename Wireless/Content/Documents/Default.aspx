@@ -5,8 +5,8 @@
   <mobile:DeviceSpecific id="devSpec" runat="server" />
   <mobile:Panel id="SearchPanel" runat="server">
     <mobile:Label id="Label1" runat="server" />
-    <mobile:SelectionList id="searchCategory" runat="server" SelectType="DropDown" />
-    <asp:PlaceHolder id="phCategoryHeader" runat="server" ></asp:PlaceHolder>
+    <mobile:SelectionList id="searchCategory" runat="server" Visible="false" SelectType="DropDown" />
+    <asp:PlaceHolder id="phCategoryHeader" runat="server" Visible="false" ></asp:PlaceHolder>
     <mobile:TextBox id="name" runat="server" />
     <mobile:Command id="enterLink" runat="server" Text='<%# interfaceStringSearch %>' />
   </mobile:Panel>

@@ -10,17 +10,17 @@
     <mobile:Label id="lblSyncSettings" runat="server" />
     <mobile:SelectionList id="chkSync" runat="server" SelectType="CheckBox"><Item Text="" Value="0" /></mobile:SelectionList>
     <mobile:Label id="lblSyncFrom" runat="server" />
-    <mobile:TextBox id="txtTimeFrom" runat="server" />
-    <mobile:SelectionList id="ddlUnitFrom" runat="server" SelectType="DropDown" />
-    <mobile:Label id="lblBeforeToday" runat="server" />
+    <mobile:TextBox id="txtTimeFrom" runat="server" Visible="false" />
+    <mobile:SelectionList id="ddlUnitFrom" runat="server" Visible="false" SelectType="DropDown" />
+    <mobile:Label id="lblBeforeToday" runat="server" Visible="false" />
     <mobile:Label id="lblSyncTo" runat="server" />
-    <mobile:TextBox id="txtTimeTo" runat="server" />
-    <mobile:SelectionList id="ddlUnitTo" runat="server" SelectType="DropDown" />
-    <mobile:Label id="lblAfterToday" runat="server" />
-    <mobile:SelectionList id="chkInclude" runat="server" SelectType="CheckBox"><Item Text="" Value="0" /></mobile:SelectionList>
-    <mobile:SelectionList id="rblOverride" runat="server" SelectType="Radio"><Item Text="" Value="0" /><Item Text="" Value="1" /></mobile:SelectionList>
+    <mobile:TextBox id="txtTimeTo" runat="server" Visible="false" />
+    <mobile:SelectionList id="ddlUnitTo" runat="server" Visible="false" SelectType="DropDown" />
+    <mobile:Label id="lblAfterToday" runat="server" Visible="false" />
+    <mobile:SelectionList id="chkInclude" runat="server" Visible="false" SelectType="CheckBox"><Item Text="" Value="0" /></mobile:SelectionList>
+    <mobile:SelectionList id="rblOverride" runat="server" Visible="false" SelectType="Radio" />
     <mobile:SelectionList id="ddlSyncFavList" runat="server" SelectType="DropDown" />
-    <mobile:Label id="lblWarningMessage" runat="server" />
+    <mobile:Label id="lblWarningMessage" runat="server" Visible="false" />
   </mobile:Panel>
   <mobile:Panel id="ButtonPanel" runat="server">
   </mobile:Panel>

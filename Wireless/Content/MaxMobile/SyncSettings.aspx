@@ -12,7 +12,7 @@
     <mobile:Label id="lblSyncOnOff" runat="server" />
     <mobile:Link id="linkSyncOptions" runat="server" />
     <mobile:Label id="lblSyncFavList" runat="server" />
-    <mobile:Label id="lblSyncTo" runat="server" />
-    <mobile:Label id="lblInclude" runat="server" />
+    <mobile:Label id="lblSyncTo" runat="server" Visible="false" />
+    <mobile:Label id="lblInclude" runat="server" Visible="false" />
   </mobile:Panel>
 </mobile:Form>

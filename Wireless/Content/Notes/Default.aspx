@@ -10,7 +10,7 @@
     <mobile:Label id="lblType" runat="server" Text='<%# interfaceStringType %>' />
     <mobile:SelectionList id="searchBy" runat="server" SelectType="DropDown" />
     <asp:PlaceHolder id="phCategoryHeader" runat="server" Visible="false"><mobile:Label id="lblCategory" runat="server" Text='<%# interfaceStringCategory %>' /></asp:PlaceHolder>
-    <mobile:SelectionList id="searchCategory" runat="server" SelectType="DropDown" />
+    <mobile:SelectionList id="searchCategory" runat="server" Visible="false" SelectType="DropDown" />
     <mobile:Command id="enterLink" runat="server" Text='<%# interfaceStringSearch %>' />
   </mobile:Panel>
 </mobile:Form>

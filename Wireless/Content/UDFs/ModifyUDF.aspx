@@ -8,22 +8,21 @@
   </mobile:Panel>
   <mobile:Panel id="fieldsPanel" runat="server">
   </mobile:Panel>
-  <mobile:Label id="lblNote" runat="server" />
+  <mobile:Label id="lblNote" runat="server" Visible="false" />
   <mobile:Label id="pageTitle" runat="server" />
-  <mobile:Label id="ProductItemsMessage" runat="server" />
+  <mobile:Label id="ProductItemsMessage" runat="server" Visible="false" />
   <mobile:Command id="btnOk" runat="server" OnClick="btnOk_OnClick" Text='<%# interfaceStringOk %>' />
   <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_OnClick" Text='<%# interfaceStringCancel %>' />
-  <mobile:Label id="errorLabel" runat="server" />
+  <mobile:Label id="errorLabel" runat="server" Visible="false" />
   <mobile:Image id="mainLink" runat="server" />
   <mobile:Image id="backLink" runat="server" />
-  <mobile:SelectionList id="singleSelectTable" runat="server" SelectType="DropDown" />
-  <mobile:SelectionList id="multiSelectTable" runat="server" SelectType="DropDown" />
-  <mobile:TextBox id="alphaNumeric" runat="server" />
-  <mobile:Label id="lblYear" runat="server" />
-  <mobile:Label id="lblMonth" runat="server" />
-  <mobile:Label id="lblDay" runat="server" />
-  <mobile:SelectionList id="ddlYear" runat="server" SelectType="DropDown" />
-  <mobile:SelectionList id="ddlMonth" runat="server" SelectType="DropDown" />
-  <mobile:SelectionList id="ddlDay" runat="server" SelectType="DropDown" />
-  <mobile:SelectionList id="myList" runat="server" SelectType="DropDown" />
+  <mobile:SelectionList id="singleSelectTable" runat="server" Visible="false" SelectType="DropDown" />
+  <mobile:SelectionList id="multiSelectTable" runat="server" Visible="false" SelectType="CheckBox" />
+  <mobile:TextBox id="alphaNumeric" runat="server" Visible="false" />
+  <mobile:Label id="lblYear" runat="server" Visible="false" />
+  <mobile:Label id="lblMonth" runat="server" Visible="false" />
+  <mobile:Label id="lblDay" runat="server" Visible="false" />
+  <mobile:SelectionList id="ddlYear" runat="server" Visible="false" SelectType="DropDown" />
+  <mobile:SelectionList id="ddlMonth" runat="server" Visible="false" SelectType="DropDown" />
+  <mobile:SelectionList id="ddlDay" runat="server" Visible="false" SelectType="DropDown" />
 </mobile:Form>

@@ -1,0 +1,43 @@
+using System.Linq;
+using Valraria.Data;
+using Xunit;
+
+namespace Wireless.Tests
+{
+    public partial class ContentTests
+    {
+        [Fact]
+        public void A_note_added_on_the_note_form_shows_its_type_in_its_details()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string page = "Content/Notes/ModifyDetails.aspx?parentkey=" + K(b.Individual);
+            Browser.Answer saved = Submit(visitor, page, visitor.Get(page), ("txtText", "Sent the quote"), ("btnOk", "OK"));
+            Assert.True(saved.Status == 302, Text(saved.Body));
+            Note note = b.Master.CreateNoteAccess(b.Login).ReadList("KEY(\"" + b.Individual + "\")").Cast<Note>().Single(n => n.Text.Value == "Sent the quote");
+
+            Browser.Answer details = visitor.Get("Content/Notes/Details.aspx?key=" + K(note.Key) + "&parentkey=" + K(b.Individual));
+
+            Assert.True(details.Body.Contains("Manual"), Text(details.Body));
+        }
+
+        [Fact]
+        public void The_document_search_by_name_finds_only_the_named_document()
+        {
+            Book b = NewBook();
+            DocumentAccess documents = b.Master.CreateDocumentAccess(b.Login);
+            documents.Insert(new Document(b.Individual), "quote.txt", System.Text.Encoding.UTF8.GetBytes("Quote"));
+            documents.Insert(new Document(b.Individual), "invoice.txt", System.Text.Encoding.UTF8.GetBytes("Invoice"));
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string page = "Content/Documents/Default.aspx?key=" + K(b.Individual);
+
+            Browser.Answer searched = Submit(visitor, page, visitor.Get(page), ("name", "quo"), ("enterLink", "Search"));
+
+            Assert.True(searched.Status == 302, Text(searched.Body));
+            string results = Text(visitor.Get("Content/Documents/SearchResults.aspx?key=" + K(b.Individual)).Body);
+            Assert.True(results.Contains("quote.txt") && !results.Contains("invoice.txt"), results);
+        }
+    }
+}
