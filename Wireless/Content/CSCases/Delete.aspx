@@ -8,5 +8,4 @@
     <mobile:SelectionList id="rbSelection" runat="server" SelectType="Radio" />
     <mobile:Command id="cmdOk" runat="server" Text='<%# interfaceStringDelOk %>' />
   </mobile:Panel>
-  <mobile:List id="CurrentCaseList" runat="server" />
 </mobile:Form>

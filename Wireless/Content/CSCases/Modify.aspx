@@ -61,6 +61,4 @@
   <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_OnClick" Text='<%# interfaceStringCancel %>' />
   <mobile:Image id="backLink" runat="server" />
   <mobile:Image id="mainLink" runat="server" />
-  <mobile:Label id="lblCatCaption" runat="server" />
-  <mobile:Label id="lblCat" runat="server" />
 </mobile:Form>

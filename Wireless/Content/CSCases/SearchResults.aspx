@@ -7,5 +7,4 @@
     <mobile:Image id="backLink" runat="server" />
     <mobile:Label id="SearchResultLabel" runat="server" />
   </mobile:Panel>
-  <mobile:List id="sCaseList" runat="server" />
 </mobile:Form>

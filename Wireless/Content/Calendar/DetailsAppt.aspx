@@ -18,5 +18,4 @@
   <mobile:Image id="mainCLibraryLink" runat="server" />
   <mobile:Label id="lblDashBoardsSpace" runat="server" />
   <mobile:Image id="mainDashboardsLink" runat="server" />
-  <mobile:List id="udfDefs" runat="server" />
 </mobile:Form>

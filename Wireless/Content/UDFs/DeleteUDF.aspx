@@ -8,5 +8,4 @@
     <mobile:SelectionList id="rbSelection" runat="server" SelectType="Radio" />
     <mobile:Command id="cmdOk" runat="server" Text='<%# interfaceStringOk %>' />
   </mobile:Panel>
-  <mobile:List id="udfDefinitions" runat="server" />
 </mobile:Form>
