@@ -24,29 +24,12 @@ namespace Valraria.Data
         };
 
         /// <summary>
-        /// The choices of a document's category for a document under that kind of record, none for another kind;
-        /// null when the list is no document category's. For a new document inactive choices are left out; for a
-        /// stored one the current category stays among them.
+        /// The choices of a document's category, as NoteCategoryOptions gives a note's; null when the list is no
+        /// document category's.
         /// </summary>
         internal OptionList DocumentCategoryOptions(int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
         {
-            if (iOptionListId != DocumentCategoryList)
-                return null;
-            OptionList list = new OptionList();
-            string table;
-            string tableKey = DocumentCategoryTables.TryGetValue(iVariable, out table) ? Store.GetInfo(UdfAccess.SystemSetupInfo + table) : null;
-            if (string.IsNullOrEmpty(tableKey))
-                return list;
-            foreach (UdfSetupTableItem item in new UdfAccess(Session).ItemsOf(tableKey))
-            {
-                if (item.IsInactive.Value && (bNewRecord || item.Name.Value != sFieldValue))
-                    continue;
-                Option option = UdfAccess.ItemOption(item);
-                option.FieldValue = item.Name.Value;
-                option.OptionListId = iOptionListId;
-                list.Add(option);
-            }
-            return list;
+            return iOptionListId == DocumentCategoryList ? CategoryOptions(DocumentCategoryTables, iOptionListId, sFieldValue, iVariable, bNewRecord) : null;
         }
     }
 }

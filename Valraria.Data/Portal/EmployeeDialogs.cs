@@ -28,11 +28,15 @@ namespace Valraria.Data
         /// </summary>
         internal OptionList NoteCategoryOptions(int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
         {
-            if (iOptionListId != NoteCategoryList)
-                return null;
+            return iOptionListId == NoteCategoryList ? CategoryOptions(NoteCategoryTables, iOptionListId, sFieldValue, iVariable, bNewRecord) : null;
+        }
+
+        /// <summary>The choices of a category list over the system tables of the kinds of record.</summary>
+        private OptionList CategoryOptions(Dictionary<int, string> tables, int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
+        {
             OptionList list = new OptionList();
             string table;
-            string tableKey = NoteCategoryTables.TryGetValue(iVariable, out table) ? Store.GetInfo(UdfAccess.SystemSetupInfo + table) : null;
+            string tableKey = tables.TryGetValue(iVariable, out table) ? Store.GetInfo(UdfAccess.SystemSetupInfo + table) : null;
             if (string.IsNullOrEmpty(tableKey))
                 return list;
             foreach (UdfSetupTableItem item in new UdfAccess(Session).ItemsOf(tableKey))
