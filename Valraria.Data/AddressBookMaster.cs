@@ -114,6 +114,7 @@ namespace Valraria.Data
             admin.Rights.AllowWirelessLogin.Value = true;
             store.Update(admin);
             SetPassword(store, admin, resetPwd);
+            StoreSystemGroups(store);
         }
 
         /// <summary>
