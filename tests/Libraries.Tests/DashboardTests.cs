@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using BrileDor;
 using Valraria.Data;
@@ -29,10 +30,7 @@ namespace Libraries.Tests
             string login = master.Login("Dash", "MASTER", "secret", false);
 
             GroupAccess groups = master.CreateGroupAccess(login);
-            Valraria.Data.Group keyIndicators = new Valraria.Data.Group();
-            keyIndicators.Name.Value = "Key indicators";
-            keyIndicators.Id.Value = "KEYIND";
-            groups.Insert(keyIndicators);
+            Valraria.Data.Group keyIndicators = groups.GetSystemGroupList().Cast<Valraria.Data.Group>().Single(g => g.InternalGroupId.Value == ".KEYIND00");
             groups.AddGroupMember(keyIndicators.Key, master.CreateUserAccess(login).ReadLoggedInUser().Key);
 
             DocumentAccess documents = master.CreateDocumentAccess(login);
