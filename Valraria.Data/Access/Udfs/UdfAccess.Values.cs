@@ -147,11 +147,13 @@ namespace Valraria.Data
         /// <summary>
         /// For each inactive folder of the list (named by Key, Field.Key or Tag), makes everything
         /// inside it inactive too. Each entry that names a setup comes back as its definition, with the
-        /// record's value the entry held.
+        /// record's value the entry held. Reading needs no setup right: making an active folder
+        /// inactive needs the right to change user-defined fields, and only a user who has it stores
+        /// the inactive state on what an inactive folder holds (the definitions show it either way).
         /// </summary>
         public void PropagateInactiveFolders(UdfDefinitionList list)
         {
-            RequireRight(r => r.SetupUdfModify, "change user-defined fields");
+            bool maySetUp = HasRight(this, r => r.SetupUdfModify);
             Dictionary<string, UdfSetup> byKey = Store.ReadAll<UdfSetup>().ToDictionary(s => s.Key);
             for (int i = 0; i < list.Count; i++)
             {
@@ -163,10 +165,11 @@ namespace Valraria.Data
                 {
                     if (!setup.Inactive.Value)
                     {
+                        RequireRight(r => r.SetupUdfModify, "change user-defined fields");
                         setup.Inactive.Value = true;
                         Store.Update(setup);
                     }
-                    foreach (UdfSetup inside in Descendants(setup).Where(d => !d.Inactive.Value))
+                    foreach (UdfSetup inside in Descendants(setup).Where(d => maySetUp && !d.Inactive.Value))
                     {
                         inside.Inactive.Value = true;
                         Store.Update(inside);
