@@ -332,15 +332,15 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
 
     private void StartEdit(string type, string nodeKey, bool clone) {
         PutCurrentCloneUdfSetupInSession(null);
-        Valraria.Data.UdfSetupFor ufor = Valraria.Data.UdfSetupFor.AddressBook;
+        Valraria.Data.UdfSetupFor ufor = Valraria.Data.UdfSetupFor.AbEntry;
         if (Session["UdfClient"].ToString().CompareTo("AB") == 0) {
-            ufor = Valraria.Data.UdfSetupFor.AddressBook;
+            ufor = Valraria.Data.UdfSetupFor.AbEntry;
         } else if (Session["UdfClient"].ToString().CompareTo("OPP") == 0) {
             ufor = Valraria.Data.UdfSetupFor.Opportunity;
         } else if (Session["UdfClient"].ToString().CompareTo("CS") == 0) {
-            ufor = Valraria.Data.UdfSetupFor.ServiceCenter;
+            ufor = Valraria.Data.UdfSetupFor.CSCase;
         } else if (Session["UdfClient"].ToString().CompareTo("CAM") == 0) {
-            ufor = Valraria.Data.UdfSetupFor.SelectonCampaign;
+            ufor = Valraria.Data.UdfSetupFor.Campaign;
         } else if (Session["UdfClient"].ToString().CompareTo("USER") == 0) {
             ufor = Valraria.Data.UdfSetupFor.User;
         }

@@ -516,6 +516,9 @@ namespace Valraria.Data
             foreach (MxString text in setup.Fields().Select(f => f.Value).OfType<MxString>())
                 if (text.Value == null)
                     text.Value = string.Empty;
+            foreach (MxDateTime date in setup.Fields().Select(f => f.Value).OfType<MxDateTime>())
+                if (date.Value == null)
+                    date.Value = string.Empty;
         }
 
         /// <summary>

@@ -6,8 +6,8 @@ using System.Web.UI.WebControls;
 namespace Valraria.Web.UI
 {
     /// <summary>
-    /// A toolbar button of the tabbed dialogs and content tabs: an image (and text) that runs a
-    /// client script (OnClickMethod) or posts back and raises Click. A disabled button, or one the
+    /// A toolbar button of the tabbed dialogs and content tabs: an image (and text) that runs its
+    /// client script (OnClickMethod), if any, then posts back and raises Click. A disabled button, or one the
     /// user lacks the right for (DisabledAccess), shows its disabled image and does nothing.
     /// </summary>
     public partial class MaxToolbarButton : WebControl, IPostBackEventHandler
@@ -45,7 +45,7 @@ namespace Valraria.Web.UI
             set { ViewState["Tooltip"] = value; }
         }
 
-        /// <summary>Client script run on a click instead of a post back.</summary>
+        /// <summary>Client script run on a click before the post back; it returns false to stop the post back.</summary>
         public string OnClickMethod
         {
             get { return (string)ViewState["OnClickMethod"] ?? ""; }
@@ -72,9 +72,8 @@ namespace Valraria.Web.UI
 
         protected virtual string ClickScript()
         {
-            if (OnClickMethod.Length > 0)
-                return OnClickMethod.TrimEnd().EndsWith(";") ? OnClickMethod + " return false;" : OnClickMethod + "; return false;";
-            return Page.ClientScript.GetPostBackEventReference(this, "") + "; return false;";
+            string postBack = Page.ClientScript.GetPostBackEventReference(this, "") + "; return false;";
+            return OnClickMethod.Length > 0 ? OnClickMethod.TrimEnd().TrimEnd(';') + "; " + postBack : postBack;
         }
 
         protected virtual string CurrentImageUrl
@@ -242,7 +241,7 @@ namespace Valraria.Web.UI
         }
     }
 
-    /// <summary>One command of a toolbar dropdown: runs OnClickMethod on the client, or posts back and raises Click.</summary>
+    /// <summary>One command of a toolbar dropdown: runs OnClickMethod on the client, if any, then posts back and raises Click.</summary>
     public partial class MaxToolbarDropdownCommand : WebControl, IPostBackEventHandler
     {
         public event EventHandler Click;
@@ -265,8 +264,8 @@ namespace Valraria.Web.UI
             if (!Disabled)
             {
                 writer.AddAttribute(HtmlTextWriterAttribute.Href, "#");
-                string script = OnClickMethod.Length > 0 ? OnClickMethod : Page.ClientScript.GetPostBackEventReference(this, "");
-                writer.AddAttribute(HtmlTextWriterAttribute.Onclick, script.TrimEnd().TrimEnd(';') + "; return false;");
+                string script = (OnClickMethod.Length > 0 ? OnClickMethod.TrimEnd().TrimEnd(';') + "; " : "") + Page.ClientScript.GetPostBackEventReference(this, "");
+                writer.AddAttribute(HtmlTextWriterAttribute.Onclick, script + "; return false;");
             }
             writer.RenderBeginTag(Disabled ? HtmlTextWriterTag.Span : HtmlTextWriterTag.A);
             if (ImageUrl.Length > 0)

@@ -197,6 +197,8 @@ namespace Valraria.Data
 
         public string GetUdfSetupDescription(string udfSetupKey)
         {
+            if (string.IsNullOrEmpty(udfSetupKey))
+                return string.Empty; // a setup not stored yet has none
             return GetDescription(ReadSetup(udfSetupKey).Key);
         }
 
@@ -656,6 +658,7 @@ namespace Valraria.Data
             {
                 if (!ListedAs(setup, kind, searchString) || (!includeInactive && (setup.Inactive.Value || InInactiveFolder(setup, byKey))))
                     continue;
+                setup.Deletable = SystemFieldTypeId(setup) == null; // a system table stays
                 UdfSetupTable table = setup as UdfSetupTable;
                 if (table != null)
                     table.Items.AddRange(ItemsOf(table.Key));

@@ -103,13 +103,13 @@ namespace Valraria.Data
 
         /// <summary>
         /// The friendly name of a user, or of each of a comma separated list of users, joined by
-        /// ", ".
+        /// ", "; a key that names no user (none, or a group's) adds no name, so it may come back "".
         /// </summary>
         public string GetUsersFriendlyNameByKey(string userKey)
         {
             if (userKey == null)
                 throw new MxException("The user was not found.", "No user key was given.");
-            return string.Join(", ", userKey.Split(',').Select(k => UsersRules.FriendlyName(UsersRules.ReadUser(Store, k.Trim()))));
+            return string.Join(", ", userKey.Split(',').Select(k => k.Trim().Length == 0 ? null : Store.Read<User>(k.Trim())).Where(u => u != null).Select(UsersRules.FriendlyName));
         }
 
         /// <summary>

@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Employee.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    [Collection("portal")]
+    public class SetupUdfTests
+    {
+        readonly PortalFixture portal;
+        public SetupUdfTests(PortalFixture portal)
+        {
+            this.portal = portal;
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            RightList grants = new RightList();
+            grants.Add(new SecurityPermissions { RightCode = RightCodePermissions.UdfSetup, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
+            users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
+        }
+
+        const string Url = "Dialogs/SetupUdf/SetupUDF.aspx";
+
+        UdfSetupAlphanumeric NewField(string name)
+        {
+            var field = new UdfSetupAlphanumeric { Name = { Value = name + Guid.NewGuid().ToString("N").Substring(0, 6) }, ForAbEntry = true, ParentFolder = { Value = "" } };
+            portal.Master.CreateUdfAccess(portal.LoginString).UdfSetupInsert(field);
+            return field;
+        }
+
+        /// <summary>
+        /// The UDF setup dialog opens on its address book tab, listing the address book's fields; the
+        /// field dialog its "add alphanumeric" opens saves a new field, read back through the library.
+        /// </summary>
+        [Fact]
+        public void SetupUdfListsTheFieldsAndAddsOne()
+        {
+            UdfSetupAlphanumeric existing = NewField("Existing");
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string html = client.Get(Url);
+            Assert.True(html.Contains(existing.Name.Value) && html.Contains("Address book"), html);
+
+            string add = "Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?ut=AN&module=AB&s=%40";
+            string page = client.Get(add);
+            var form = DialogForm.Read(page);
+            string name = "Added" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            form["Name"] = name;
+            form["AbTypesChecks$0"] = "COMPANY";
+
+            form["__EVENTTARGET"] = "imgLinkSave";
+            form["__EVENTARGUMENT"] = "";
+            string saved = client.Post(add, DialogForm.Encode(form));
+
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            Assert.True(udfs.ReadAbEntryUdfSetupList().Cast<UdfSetup>().Any(s => s.Name.Value == name), saved);
+        }
+
+        /// <summary>
+        /// The dialog's delete button runs its confirmation and then posts back; that post deletes the
+        /// chosen field.
+        /// </summary>
+        [Fact]
+        public void SetupUdfDeleteButtonPostsBackAndDeletes()
+        {
+            UdfSetupAlphanumeric doomed = NewField("Doomed");
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string html = client.Get(Url);
+            Match button = Regex.Match(html, "<a id=\"[^\"]*btn_delete\"[^>]*onclick=\"([^\"]*)\"");
+            string onclick = WebUtility.HtmlDecode(button.Groups[1].Value);
+            Match postBack = Regex.Match(onclick, @"confirmDelete\(.*\)\) return false; __doPostBack\('([^']+)',''\)");
+            Assert.True(postBack.Success, onclick + "\n" + html);
+
+            var form = DialogForm.Read(html);
+            form["CurrentFieldKey"] = doomed.Key;
+            form["__EVENTTARGET"] = postBack.Groups[1].Value;
+            form["__EVENTARGUMENT"] = "";
+            string deleted = client.Post(Url, DialogForm.Encode(form));
+
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            Assert.True(udfs.ReadAbEntryUdfSetupList().Cast<UdfSetup>().All(s => s.Key != doomed.Key), deleted);
+        }
+    }
+}
