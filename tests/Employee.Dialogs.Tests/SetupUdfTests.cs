@@ -30,31 +30,37 @@ namespace Employee.Dialogs.Tests
             return field;
         }
 
+        /// <summary>The field dialog at that address, its name written and Save pressed (a field for companies).</summary>
+        static string SaveInFieldDialog(PortalClient client, string url, string name)
+        {
+            var form = DialogForm.Read(client.Get(url));
+            form["Name"] = name;
+            form["AbTypesChecks$0"] = "COMPANY";
+            form["__EVENTTARGET"] = "imgLinkSave";
+            form["__EVENTARGUMENT"] = "";
+            return client.Post(url, DialogForm.Encode(form));
+        }
+
         /// <summary>
         /// The UDF setup dialog opens on its address book tab, listing the address book's fields; the
-        /// field dialog its "add alphanumeric" opens saves a new field, read back through the library.
+        /// field dialog that its "add alphanumeric" and a click on a field open saves a new field and a
+        /// renamed one, read back through the library.
         /// </summary>
         [Fact]
-        public void SetupUdfListsTheFieldsAndAddsOne()
+        public void SetupUdfListsTheFieldsAddsAndChangesOne()
         {
             UdfSetupAlphanumeric existing = NewField("Existing");
             PortalClient client = DialogSession.LoggedIn(portal);
             string html = client.Get(Url);
             Assert.True(html.Contains(existing.Name.Value) && html.Contains("Address book"), html);
 
-            string add = "Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?ut=AN&module=AB&s=%40";
-            string page = client.Get(add);
-            var form = DialogForm.Read(page);
             string name = "Added" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            form["Name"] = name;
-            form["AbTypesChecks$0"] = "COMPANY";
+            string added = SaveInFieldDialog(client, "Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?ut=AN&module=AB&s=%40", name);
+            string changed = SaveInFieldDialog(client, "Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?key=" + WebUtility.UrlEncode(existing.Key), "Renamed" + name);
 
-            form["__EVENTTARGET"] = "imgLinkSave";
-            form["__EVENTARGUMENT"] = "";
-            string saved = client.Post(add, DialogForm.Encode(form));
-
-            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
-            Assert.True(udfs.ReadAbEntryUdfSetupList().Cast<UdfSetup>().Any(s => s.Name.Value == name), saved);
+            var fields = portal.Master.CreateUdfAccess(portal.LoginString).ReadAbEntryUdfSetupList().Cast<UdfSetup>().ToList();
+            Assert.True(fields.Any(s => s.Name.Value == name), added);
+            Assert.True(fields.Single(s => s.Key == existing.Key).Name.Value == "Renamed" + name, changed);
         }
 
         /// <summary>
