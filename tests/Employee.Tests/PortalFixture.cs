@@ -1,11 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Valraria.Data;
+using Valraria.Tests;
 using Xunit;
 
 namespace Employee.Tests
@@ -19,21 +16,15 @@ namespace Employee.Tests
     /// </summary>
     public sealed class PortalFixture : IDisposable
     {
-        readonly string root = FindRoot();
-        readonly string copy = Path.Combine(Path.GetTempPath(), "valraria-emp-" + Guid.NewGuid().ToString("N"));
-        readonly int port = FreePort();
-        readonly StringBuilder output = new StringBuilder();
-        public string DataFolder { get; }
+        readonly ServerFixture server = new ServerFixture("valraria-emp-", "Employee", true);
+        public string DataFolder => server.DataFolder;
         public string Book { get; } = "Emp" + Guid.NewGuid().ToString("N").Substring(0, 8);
         public AddressBookMaster Master { get; } = new AddressBookMaster();
         public string LoginString { get; }
-        public string BaseUrl => "http://127.0.0.1:" + port + "/Employee/";
+        public string BaseUrl => server.BaseUrl + "Employee/";
 
         public PortalFixture()
         {
-            DataFolder = Path.Combine(copy, "data");
-            Directory.CreateDirectory(DataFolder);
-            Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", DataFolder);
             AddressBookMaster.CreateAddressBookDB(Book, Book.ToLowerInvariant(), "(local)", "", "", "");
             AddressBookMaster.InitializeAddressBook("", Book, Book.ToLowerInvariant(), "(local)", "MASTER", "secret", false);
             LoginString = Master.Login(Book, "MASTER", "secret", false);
@@ -44,29 +35,10 @@ namespace Employee.Tests
                 grants.Add(new SecurityPermissions { RightCode = code, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
             users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
 
-            File.Copy(Path.Combine(root, "run"), Path.Combine(copy, "run"));
-            CopyTree(Path.Combine(root, "Employee"), Path.Combine(copy, "Employee"));
-            File.WriteAllText(Path.Combine(copy, "Employee", "TestLogin.aspx"), TestLoginPage);
-
-            Process run = Run("");
-            for (DateTime until = DateTime.UtcNow.AddMinutes(3); ; Thread.Sleep(500))
-            {
-                try { new WebClient().DownloadString(BaseUrl + "Services/Merge.aspx"); return; }
-                catch (WebException e) when (e.Response is HttpWebResponse r && r.StatusCode != HttpStatusCode.BadGateway)
-                {
-                    Dispose();
-                    throw new InvalidOperationException("the portal did not serve:\n" + output + new StreamReader(r.GetResponseStream()).ReadToEnd());
-                }
-                catch (WebException) { }
-                if (run.HasExited || DateTime.UtcNow > until)
-                {
-                    Dispose();
-                    throw new InvalidOperationException("./run did not serve " + BaseUrl + ":\n" + output);
-                }
-            }
+            File.WriteAllText(Path.Combine(server.Root, "Employee", "TestLogin.aspx"), TestLoginPage);
+            server.Start("Employee/Services/Merge.aspx");
         }
 
-        /// <summary>A client whose session (cookie) has logged in as MASTER through TestLogin.aspx.</summary>
         /// <summary>A client whose session (cookie) has logged in as MASTER through TestLogin.aspx; with the
         /// session name of a grid page's search (_ab_searchstring, …) and a search string, that page's grid lists
         /// what the search finds.</summary>
@@ -95,21 +67,9 @@ namespace Employee.Tests
 
         public void Dispose()
         {
-            Run("stop").WaitForExit(30000);
-            // What "./run stop" leaves running: the start this fixture began, by the ids it wrote.
-            string runDir = Path.Combine(copy, ".run", port.ToString());
-            foreach (string name in new[] { "run", "fastcgi", "nginx" })
-            {
-                string pidFile = Path.Combine(runDir, name + ".pid");
-                if (File.Exists(pidFile))
-                    using (Process kill = Process.Start(new ProcessStartInfo("kill", "-TERM " + File.ReadAllText(pidFile).Trim()) { UseShellExecute = false }))
-                        kill.WaitForExit();
-                for (int i = 0; i < 50 && File.Exists(pidFile); i++)
-                    Thread.Sleep(100);
-            }
             Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", null);
             Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
-            try { Directory.Delete(copy, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+            server.Dispose();
         }
 
         // The test-only page: the session keys that LoginForm.aspx sets when a login succeeds.
@@ -163,52 +123,12 @@ void Page_Load(object sender, EventArgs e)
     Session[""ImapServer""] = """"; Session[""SmtpServer""] = """";
     Valraria.Employee.Preferences prefs = new Valraria.Employee.Preferences(this);
     prefs.Load(master, loginString, user, true);
+    if (prefs.GetSetting(""SearchAllMulti"") == null)
+        prefs.SetSetting(""SearchAllMulti"", ""No"");
     Response.Write(""OK"");
 }
 </script>
 ";
-
-        Process Run(string arg)
-        {
-            var psi = new ProcessStartInfo("bash", "\"" + Path.Combine(copy, "run") + "\" " + arg)
-            {
-                UseShellExecute = false, WorkingDirectory = copy,
-                RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true,
-            };
-            psi.EnvironmentVariables["PORT"] = port.ToString();
-            psi.EnvironmentVariables["VALRARIA_DATA"] = DataFolder;
-            var p = new Process { StartInfo = psi };
-            DataReceivedEventHandler log = (s, e) => { lock (output) output.AppendLine(e.Data); };
-            p.OutputDataReceived += log; p.ErrorDataReceived += log;
-            p.Start();
-            p.StandardInput.Close(); p.BeginOutputReadLine(); p.BeginErrorReadLine();
-            return p;
-        }
-
-        static void CopyTree(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            foreach (string dir in Directory.GetDirectories(from))
-                if (Path.GetFileName(dir) != "obj")
-                    CopyTree(dir, Path.Combine(to, Path.GetFileName(dir)));
-        }
-
-        static string FindRoot()
-        {
-            string d = Path.GetDirectoryName(new Uri(typeof(PortalFixture).Assembly.CodeBase).LocalPath);
-            while (d != null && !(File.Exists(Path.Combine(d, "run")) && Directory.Exists(Path.Combine(d, "Employee"))))
-                d = Path.GetDirectoryName(d);
-            return d ?? throw new InvalidOperationException("no ./run above the test assembly");
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-            return p;
-        }
     }
 
     /// <summary>Requests with one cookie jar (one ASP.NET session); redirects are not followed.</summary>
@@ -227,25 +147,10 @@ void Page_Load(object sender, EventArgs e)
 
         string Send(string path, string form)
         {
-            var request = (HttpWebRequest)WebRequest.Create(baseUrl + path);
-            request.CookieContainer = cookies;
-            request.AllowAutoRedirect = false;
-            if (form != null)
-            {
-                request.Method = "POST";
-                request.ContentType = "application/x-www-form-urlencoded";
-                byte[] body = Encoding.UTF8.GetBytes(form);
-                using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-            }
-            HttpWebResponse response;
-            try { response = (HttpWebResponse)request.GetResponse(); }
-            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
-            using (response)
-            {
-                Status = response.StatusCode;
-                Location = response.Headers["Location"];
-                return new StreamReader(response.GetResponseStream()).ReadToEnd();
-            }
+            var answer = ServerFixture.Send(baseUrl + path, cookies, form);
+            Status = (HttpStatusCode)answer.Status;
+            Location = answer.Location;
+            return answer.Body;
         }
     }
 

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
+using Valraria.Tests;
 
 namespace External.Tests
 {
@@ -116,23 +115,8 @@ namespace External.Tests
         Response Send(string path, string form)
         {
             string url = path.StartsWith("http") ? path : baseUrl + path;
-            var req = (HttpWebRequest)WebRequest.Create(url);
-            req.CookieContainer = cookies;
-            req.AllowAutoRedirect = false;
-            req.Timeout = 120000;
-            if (form != null)
-            {
-                req.Method = "POST";
-                req.ContentType = "application/x-www-form-urlencoded";
-                byte[] data = Encoding.UTF8.GetBytes(form);
-                using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-            }
-            HttpWebResponse resp;
-            try { resp = (HttpWebResponse)req.GetResponse(); }
-            catch (WebException e) when (e.Response is HttpWebResponse r) { resp = r; }
-            using (resp)
-            using (var reader = new StreamReader(resp.GetResponseStream()))
-                return new Response { Status = (int)resp.StatusCode, Location = resp.Headers["Location"], Body = reader.ReadToEnd(), Url = url };
+            var answer = ServerFixture.Send(url, cookies, form, 120000);
+            return new Response { Status = answer.Status, Location = answer.Location, Body = answer.Body, Url = url };
         }
     }
 }

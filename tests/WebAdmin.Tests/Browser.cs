@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
+using Valraria.Tests;
 
 namespace WebAdmin.Tests
 {
@@ -116,34 +115,18 @@ namespace WebAdmin.Tests
         {
             for (int hops = 0; ; hops++)
             {
-                var request = (HttpWebRequest)WebRequest.Create(url);
-                request.CookieContainer = cookies;
-                request.AllowAutoRedirect = false;
-                if (body != null)
+                var response = ServerFixture.Send(url, cookies, body);
+                if (response.Status >= 300 && response.Status < 400 && hops < 5)
                 {
-                    request.Method = "POST";
-                    request.ContentType = "application/x-www-form-urlencoded";
-                    byte[] bytes = Encoding.UTF8.GetBytes(body);
-                    using (Stream s = request.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
+                    url = new Uri(new Uri(url), response.Location).ToString();
+                    body = null;
+                    continue;
                 }
-                HttpWebResponse response;
-                try { response = (HttpWebResponse)request.GetResponse(); }
-                catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
-                using (response)
-                {
-                    string text = new StreamReader(response.GetResponseStream()).ReadToEnd();
-                    if ((int)response.StatusCode >= 300 && (int)response.StatusCode < 400 && hops < 5)
-                    {
-                        url = new Uri(new Uri(url), response.Headers["Location"]).ToString();
-                        body = null;
-                        continue;
-                    }
-                    Url = url;
-                    Html = text;
-                    if ((int)response.StatusCode >= 500)
-                        throw new InvalidOperationException(url + " failed:\n" + Regex.Replace(Regex.Replace(Regex.Replace(text, "<(style|script)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline), "<[^>]*>", " "), "\\s+", " "));
-                    return text;
-                }
+                Url = url;
+                Html = response.Body;
+                if (response.Status >= 500)
+                    throw new InvalidOperationException(url + " failed:\n" + Regex.Replace(Regex.Replace(Regex.Replace(Html, "<(style|script)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline), "<[^>]*>", " "), "\\s+", " "));
+                return Html;
             }
         }
     }
