@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using Employee.Tests;
 using Valraria.Data;
+using Valraria.Tests;
 using Xunit;
 
 namespace Employee.Dialogs.Tests
@@ -247,64 +248,6 @@ void Page_Load(object sender, EventArgs e)
                         else if (command == "UID FETCH 7 (BODY.PEEK[])")
                             writer.WriteLine("* 1 FETCH (UID 7 BODY[] {" + Encoding.ASCII.GetByteCount(message) + "}\r\n" + message + ")");
                         writer.WriteLine(tag + " OK done");
-                    }
-                }
-            }
-
-            public void Dispose() => listener.Stop();
-        }
-
-        /// <summary>A mail server on 127.0.0.1 that keeps what it is sent.</summary>
-        sealed class FakeSmtp : IDisposable
-        {
-            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            public readonly List<string> Messages = new List<string>();
-            public readonly int Port;
-
-            public FakeSmtp()
-            {
-                listener.Start();
-                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                System.Threading.Tasks.Task.Run(() => Serve());
-            }
-
-            void Serve()
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    using (client)
-                    using (NetworkStream stream = client.GetStream())
-                    {
-                        StreamReader reader = new StreamReader(stream);
-                        StreamWriter writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" };
-                        writer.WriteLine("220 fake");
-                        StringBuilder data = null;
-                        for (string line; (line = reader.ReadLine()) != null;)
-                        {
-                            if (data != null && line != ".")
-                                data.AppendLine(line);
-                            else if (data != null)
-                            {
-                                lock (Messages) Messages.Add(data.ToString());
-                                data = null;
-                                writer.WriteLine("250 ok");
-                            }
-                            else if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
-                            {
-                                data = new StringBuilder();
-                                writer.WriteLine("354 go on");
-                            }
-                            else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
-                            {
-                                writer.WriteLine("221 bye");
-                                break;
-                            }
-                            else
-                                writer.WriteLine("250 ok");
-                        }
                     }
                 }
             }

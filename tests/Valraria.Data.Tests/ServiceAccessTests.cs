@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using Valraria.Tests;
 using Xunit;
 
 namespace Valraria.Data.Tests
@@ -339,67 +340,6 @@ namespace Valraria.Data.Tests
                 string entryKey = null;
                 Assert.NotNull(fixture.Master.ExternalLogin("MA_CUSTOMER", "", "", loginId, password, ref entryKey));
                 Assert.Equal(person.Key, entryKey);
-            }
-        }
-
-        /// <summary>A mail server on 127.0.0.1 that keeps what it is sent.</summary>
-        private sealed class FakeSmtp : IDisposable
-        {
-            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            public readonly List<string> Messages = new List<string>();
-            public readonly int Port;
-
-            public FakeSmtp()
-            {
-                listener.Start();
-                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                System.Threading.Tasks.Task.Run(() => Serve());
-            }
-
-            private void Serve()
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = listener.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    using (client)
-                    using (NetworkStream stream = client.GetStream())
-                    {
-                        StreamReader reader = new StreamReader(stream);
-                        StreamWriter writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" };
-                        writer.WriteLine("220 fake");
-                        StringBuilder data = null;
-                        for (string line; (line = reader.ReadLine()) != null;)
-                        {
-                            if (data != null && line != ".")
-                                data.AppendLine(line);
-                            else if (data != null)
-                            {
-                                lock (Messages) Messages.Add(data.ToString());
-                                data = null;
-                                writer.WriteLine("250 ok");
-                            }
-                            else if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
-                            {
-                                data = new StringBuilder();
-                                writer.WriteLine("354 go on");
-                            }
-                            else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
-                            {
-                                writer.WriteLine("221 bye");
-                                break;
-                            }
-                            else
-                                writer.WriteLine("250 ok");
-                        }
-                    }
-                }
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
             }
         }
     }
