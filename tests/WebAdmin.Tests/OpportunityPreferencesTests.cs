@@ -6,10 +6,23 @@ using Xunit;
 namespace WebAdmin.Tests
 {
     [Collection("portal")]
-    public class CompletionReasonsTests
+    public class OpportunityPreferencesTests
     {
         readonly PortalFixture portal;
-        public CompletionReasonsTests(PortalFixture portal) { this.portal = portal; }
+        public OpportunityPreferencesTests(PortalFixture portal) { this.portal = portal; }
+
+        [Fact]
+        public void AConfidenceRatingIsAddedInTheOpportunityPreferences()
+        {
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=OPPS");
+            browser.PostBack("OppCategoriesTreeView", null, "sel|1_0");     // the confidence ratings' "add" link
+            browser.PostBack("OppCategorySubmitButton", new Dictionary<string, string> { ["OppCategoryValue"] = "Likely" });
+
+            Assert.Contains("<u>Likely</u>", browser.Html);     // the tree shows the new item
+            Assert.Contains("Likely", portal.Master.CreateUdfAccess(portal.LoginString).ReadOpportunityConfidenceRatingUdfSetup().Items
+                .Cast<UdfSetupTableItem>().Select(i => i.Name.Value));
+        }
 
         [Fact]
         public void ACompletionReasonForLostOpportunitiesIsAddedInTheOpportunityPreferences()
