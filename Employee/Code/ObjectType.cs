@@ -6,7 +6,8 @@ namespace Valraria.Employee
 	/// <summary>
 	/// The kind of record a key names, by the numbers the pages compare against (those of the
 	/// external portal's ObjectType), under each of the names the Employee pages use. An address
-	/// book entry is its own kind: Company, Contact or Individual (AbEntry for any other entry).
+	/// book entry is its own kind: Company, Contact or Individual (AbEntry for any other entry); so is
+	/// an action plan's appointment (ActionPlanAppointment, before the Appointment it also is).
 	/// </summary>
 	public class ObjectType
 	{
@@ -29,6 +30,7 @@ namespace Valraria.Employee
 		public const int OpportunityStep = 16;
 		public const int OpportunityActivity = 17;
 		public const int ActionPlan = 18;
+		public const int ActionPlanAppointment = 19;
 
 		public const int AddressBook = AbEntry;
 		public const int Case = CsCase;
@@ -68,10 +70,10 @@ namespace Valraria.Employee
 		}
 
 		private static readonly string[] TypeNames = { "Company", "Contact", "Individual", "AbEntry", "CSCase", "Opportunity", "Campaign",
-			"User", "Group", "Note", "Appointment", "Task", "Article", "OpportunitySuccessFactor", "OpportunityRole", "OpportunityStep",
+			"User", "Group", "Note", "ActionPlanAppointment", "Appointment", "Task", "Article", "OpportunitySuccessFactor", "OpportunityRole", "OpportunityStep",
 			"OpportunityActivity", "ActionPlan" };
 		private static readonly int[] Types = { Company, Contact, Individual, AbEntry, CsCase, Opportunity, Campaign,
-			User, Group, Note, Appointment, Task, Article, OpportunitySuccessFactor, OpportunityRole, OpportunityStep,
+			User, Group, Note, ActionPlanAppointment, Appointment, Task, Article, OpportunitySuccessFactor, OpportunityRole, OpportunityStep,
 			OpportunityActivity, ActionPlan };
 
 		public static int GetObjectType(string key)

@@ -8,9 +8,9 @@ using Valraria.Data;
 namespace Valraria.Employee
 {
 	/// <summary>
-	/// The record kinds by the names the hotlist form compares ObjectType.GetObjectType with. A
-	/// key names no action plan task or group entry apart from a task or an entry, so no key gives
-	/// those two.
+	/// The record kinds by the names the hotlist form compares ObjectType.GetObjectType with. The
+	/// library keeps an action plan's task as a Task (only an action plan's appointment has a type
+	/// of its own) and has no group entry record, so no key gives those two.
 	/// </summary>
 	public enum MxObjType
 	{

@@ -113,10 +113,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Whether a MaxSync schedule runs for the user (names it as its Valraria user).
+        /// Whether a MaxSync schedule runs for the user (names it as its Valraria user); never for the
+        /// generic current user of action plans.
         /// </summary>
         public bool IsMaxSyncUser(string userKey)
         {
+            if (ActionPlan.IsGenericCurrentUser(userKey))
+                return false;
             User user = UsersRules.ReadUser(Store, userKey);
             return Store.ReadAll<MECISyncSchedule>().Any(s => s.MaxUserId.Value == userKey
                 || string.Equals(s.MaxUserId.Value, user.UserId.Value, StringComparison.OrdinalIgnoreCase));
