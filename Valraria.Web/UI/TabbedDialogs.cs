@@ -639,9 +639,24 @@ namespace Valraria.Web.UI
         private CampaignAccess m_CampAccess;
         private Valraria.Data.UserAccess m_UserAccess;
 
+        /// <summary>
+        /// The appointment the dialog works on, kept in the session; opened for editing, the stored appointment of
+        /// CurrentEntryKey until the dialog holds it.
+        /// </summary>
         public Appointment CurrentEntry
         {
-            get { return Session[SessionVars.CurrentAppointment] as Appointment; }
+            get
+            {
+                Appointment entry = Session[SessionVars.CurrentAppointment] as Appointment;
+                if (AppointmentMode == AppointmentDialogMode.Edit && CurrentEntryKey.Length > 0 && (entry == null || entry.Key != CurrentEntryKey))
+                {
+                    AppointmentList list = ApptAccess.ReadListSpecial(CurrentEntryKey, "", "", "", "", false, 1);
+                    if (list.Count == 0)
+                        throw new UnavailableEntryException();
+                    Session[SessionVars.CurrentAppointment] = entry = list[0];
+                }
+                return entry;
+            }
             set { Session[SessionVars.CurrentAppointment] = value; if (value != null && value.Key != null) CurrentEntryKey = value.Key; }
         }
 

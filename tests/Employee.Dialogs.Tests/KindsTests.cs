@@ -1,4 +1,3 @@
-using System.IO;
 using System.Net;
 using Employee.Tests;
 using Valraria.Data;
@@ -12,7 +11,7 @@ namespace Employee.Dialogs.Tests
         readonly PortalFixture portal;
         public KindsTests(PortalFixture portal) { this.portal = portal; }
 
-        /// <summary>The appointment users dialog of an action plan's appointment asks its attendees for no reply.</summary>
+        /// <summary>The appointment dialog opens a stored action plan appointment for editing, and its users dialog asks its attendees for no reply.</summary>
         [Fact]
         public void AppointmentUsersAsksNoReplyForAnActionPlanAppointment()
         {
@@ -21,24 +20,12 @@ namespace Employee.Dialogs.Tests
             appt.DateTime.Value = System.DateTime.Today.ToString("yyyy-MM-dd") + " 10:00:00";
             appt.DurationMinutes.Value = 30;
             portal.Master.CreateAppointmentAccess(portal.LoginString).Insert(appt);
-            File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestOpenAppointment.aspx"), OpenAppointmentPage);
 
             PortalClient client = DialogSession.LoggedIn(portal);
-            Assert.Equal("OK", client.Get("TestOpenAppointment.aspx?key=" + WebUtility.UrlEncode(appt.Key)).Trim());
+            string dialog = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=" + WebUtility.UrlEncode(appt.Key));     // opened for editing
+            Assert.True(client.Status == HttpStatusCode.OK && !dialog.Contains("Exception"), dialog);
             string html = client.Get("Dialogs/TabbedDialogs/Tabs/Appointment/AppointmentUsers.aspx");
             Assert.True(html.Contains("<td>False</td><td>MASTER</td>"), html);
         }
-
-        // Test-only page: hands the session the stored appointment as an opened appointment dialog keeps it
-        // (the build's dialog does not read a stored appointment by its key).
-        const string OpenAppointmentPage = @"<%@ Page Language=""C#"" %>
-<script runat=""server"">
-void Page_Load(object sender, EventArgs e)
-{
-    Valraria.Data.AppointmentAccess access = ((Valraria.Data.AddressBookMaster)Session[""maxAb""]).CreateAppointmentAccess((string)Session[""loginstring""]);
-    Session[""CurrentAppointment""] = access.ReadListSpecial(Request.QueryString[""key""], """", """", """", """", false, 0)[0];
-    Response.Write(""OK"");
-}
-</script>";
     }
 }
