@@ -41,11 +41,11 @@ namespace RenvaZa.Preferences.KeyFields
     {
         /// <summary>
         /// Type ids (UdfDefinition.TypeId) of basic detail fields, numbered after the data types
-        /// of user-defined fields (UdfDefinition.dtSTRING … dtTABLE), which are their type ids.
+        /// of user-defined fields (UdfDefinition.dtTABLE … dtSTRING), which are their type ids.
         /// </summary>
         private enum UdfTypeIdEnum
         {
-            EntrySource = UdfDefinition.dtTABLE + 1,
+            EntrySource = UdfDefinition.dtSTRING + 1,
             County,
             IndBirthday,
             VisitDate,

@@ -9,11 +9,12 @@ namespace Valraria.Data
     /// </summary>
     public partial class UdfDefinition
     {
-        // DataType (and TypeId) of each kind of field.
-        public const int dtSTRING = 1;
+        // DataType (and TypeId) of each kind of field, as the pages number them: 0 table, 1 date,
+        // 2 numeric, 3 alphanumeric.
+        public const int dtTABLE = 0;
+        public const int dtDATE = 1;
         public const int dtDOUBLE = 2;
-        public const int dtDATE = 3;
-        public const int dtTABLE = 4;
+        public const int dtSTRING = 3;
         public const int DATATYPE_ALPHANUMERIC = dtSTRING;
         public const int DATATYPE_NUMERIC = dtDOUBLE;
         public const int DATATYPE_DATE = dtDATE;
