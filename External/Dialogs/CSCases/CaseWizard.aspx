@@ -5,7 +5,7 @@
 <form id="CaseWizardForm" runat="server">
 <p><%= interfaceStringWhatHappened %></p>
 <span id="pageTitle" runat="server"></span>
-<input type="hidden" id="CurrentPage" runat="server" />
+<input type="hidden" id="CurrentPage" runat="server" value="0" />
 <input type="hidden" id="CurrentMode" runat="server" />
 <asp:Label id="lblStep" runat="server" />
 <asp:DropDownList id="cmbOrigin" runat="server" />

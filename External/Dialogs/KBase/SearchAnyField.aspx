@@ -32,7 +32,7 @@
 <asp:TextBox id="txtCategory" runat="server" />
 <asp:Button id="btnCategory" runat="server" />
 <asp:Table id="tableDescription" runat="server" />
-<asp:CompareValidator id="LastModifyDateValidator" runat="server" />
+<asp:CompareValidator id="LastModifyDateValidator" runat="server" ControlToValidate="txtLastModified" Operator="DataTypeCheck" Type="Date" />
 <asp:Button id="btnOK1" runat="server" />
 <asp:Button id="btnCancel1" runat="server" />
 <asp:Table id="TableButtonsInfo" runat="server" />

@@ -500,7 +500,7 @@ namespace Valraria.Data
 
         private User CurrentUser()
         {
-            User user = Store.Read<User>(Session.UserKey);
+            User user = Session.ReadActingUser();   // a portal login acts as the web user
             if (user == null)
                 throw MxStore.NotFound(Session.UserKey);
             return user;

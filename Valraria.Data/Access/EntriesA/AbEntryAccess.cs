@@ -95,11 +95,11 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Whether the user may change the entry.
+        /// Whether the user may change the entry; a new one (no key yet) is the user's to fill in.
         /// </summary>
         public bool IsFullAccessGranted(string sAbEntryKey)
         {
-            return EntriesARules.HasFullAccess(Session, EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey));
+            return string.IsNullOrEmpty(sAbEntryKey) || EntriesARules.HasFullAccess(Session, EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey));
         }
 
         /// <summary>

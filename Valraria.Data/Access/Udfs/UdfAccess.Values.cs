@@ -67,6 +67,8 @@ namespace Valraria.Data
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
         {
+            if (string.IsNullOrEmpty(sParentKey))   // no record (a new one): no values; the active fields as ReadUdfDefinitionList gives them
+                return bEvenEmpty ? ActiveOnly(ReadUdfDefinitionList(sParentKey)) : new UdfDefinitionList();
             MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
             if (!HasUdfs(record))
@@ -78,6 +80,15 @@ namespace Valraria.Data
                 if ((bEvenEmpty || hasValue) && (hasValue || !(definition.Inactive || definition.InInactiveFolder)))
                     list.Add(definition);
             }
+            return list;
+        }
+
+        private static UdfDefinitionList ActiveOnly(UdfDefinitionList all)
+        {
+            UdfDefinitionList list = new UdfDefinitionList();
+            foreach (UdfDefinition definition in all)
+                if (!(definition.Inactive || definition.InInactiveFolder))
+                    list.Add(definition);
             return list;
         }
 
