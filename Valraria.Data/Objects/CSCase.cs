@@ -65,6 +65,7 @@ namespace Valraria.Data
             RecordId.Modifiable = false;
             CaseNumber.Modifiable = false;
             CaseId.Modifiable = false;
+            CaseId.Value = "";   // none until stored, as the case dialog tells a new case by
             Creator.Modifiable = false;
             ModifiedBy.Modifiable = false;
             CreationDate.Modifiable = false;

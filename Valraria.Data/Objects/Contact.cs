@@ -18,6 +18,7 @@ namespace Valraria.Data
         public Contact()
         {
             AbEntryType = "Contact";
+            ReportsTo.Value = "";   // reports to no one, as a stored contact without one reads
         }
     }
 }

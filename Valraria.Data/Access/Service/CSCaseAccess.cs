@@ -208,8 +208,8 @@ namespace Valraria.Data
         {
             if (oCase == null)
                 throw new MxException("No case was given.", "GetSolutionNote needs a case.");
-            // A default entry that was never saved has no solution note yet.
-            if (string.IsNullOrEmpty(oCase.Key) && oCase is DefaultCSCaseEntry)
+            // A case (or default entry) that was never saved has no solution note yet.
+            if (string.IsNullOrEmpty(oCase.Key))
                 return "";
             return GetSolutionNote(oCase.Key);
         }
