@@ -83,8 +83,7 @@ namespace Valraria.Employee
 		}
 
 		/// <summary>
-		/// The key of the grid's column setup; an MxException when the address book has none for
-		/// it.
+		/// The key of the grid's column setup; empty when the address book has none for it.
 		/// </summary>
 		public string Get(Grid grid, string defaultName)
 		{
@@ -103,7 +102,7 @@ namespace Valraria.Employee
 					return setup.Key;
 			if (setups.Count > 0)
 				return setups[0].Key;
-			throw new MxException("No column setup was found.", "The address book has no column setup for the " + grid + " grid.");
+			return "";
 		}
 
 		/// <summary>

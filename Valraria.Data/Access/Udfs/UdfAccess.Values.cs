@@ -63,12 +63,19 @@ namespace Valraria.Data
 
         /// <summary>
         /// The active fields of a record with their values; those without a value only when
-        /// bEvenEmpty.
+        /// bEvenEmpty. With no key (a record not yet stored) the fields of every kind, none with a value.
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
         {
-            MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
+            if (string.IsNullOrEmpty(sParentKey))
+            {
+                foreach (UdfDefinition definition in Definitions(null, s => bEvenEmpty))
+                    if (!(definition.Inactive || definition.InInactiveFolder))
+                        list.Add(definition);
+                return list;
+            }
+            MxAbObject record = ReadRecord(sParentKey);
             if (!HasUdfs(record))
                 return list;
             HashSet<UdfDefinition> withValue;

@@ -1,0 +1,30 @@
+using System.Net;
+using Employee.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    [Collection("portal")]
+    public class SweepTests
+    {
+        readonly PortalFixture portal;
+        public SweepTests(PortalFixture portal) { this.portal = portal; }
+
+        /// <summary>The cases page opens for an address book with no case column setup, and the address book's
+        /// global edit opens its form for a new (unstored) entry.</summary>
+        [Fact]
+        public void PagesOpenWithoutColumnSetupOrStoredEntry()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Sweepable";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string cases = client.Get("Content/CSCases.aspx");
+            Assert.True(client.Status == HttpStatusCode.OK && cases.Contains("<form") && !cases.Contains("Exception"), cases);
+            string edit = client.Get("Dialogs/TabbedDialogs/GlobalEdit/AddrBook/AbGlobalEdit.aspx?key=" + WebUtility.UrlEncode(person.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && edit.Contains("mcbCity") && !edit.Contains("Exception"), edit);
+        }
+    }
+}
