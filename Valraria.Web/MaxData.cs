@@ -339,7 +339,7 @@ namespace Valraria.Web
 
 		public static Valraria.Data.User GetUserByID(Valraria.Data.UserAccess uAccess, string UserID)
 		{
-			UserList userList = uAccess.ReadList("EQ(UserId, " + UserID + ")");
+			UserList userList = uAccess.ReadList(Valraria.Data.MxSearchString.MakeEQ("UserId", UserID));
 			if (userList.Count > 0)
 			{
 				return (Valraria.Data.User)userList[0];

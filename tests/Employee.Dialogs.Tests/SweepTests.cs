@@ -12,9 +12,10 @@ namespace Employee.Dialogs.Tests
         public SweepTests(PortalFixture portal) { this.portal = portal; }
 
         /// <summary>The cases page opens for an address book with no case column setup, and the address book's
-        /// global edit opens its form for a new (unstored) entry.</summary>
+        /// global edit opens its form for a new (unstored) entry, and the activities tab's appointment dialog (no
+        /// calendar user given) opens.</summary>
         [Fact]
-        public void PagesOpenWithoutColumnSetupOrStoredEntry()
+        public void PagesOpenWithoutColumnSetupStoredEntryOrCalendarUser()
         {
             Individual person = new Individual();
             person.LastName.Value = "Sweepable";
@@ -25,6 +26,8 @@ namespace Employee.Dialogs.Tests
             Assert.True(client.Status == HttpStatusCode.OK && cases.Contains("<form") && !cases.Contains("Exception"), cases);
             string edit = client.Get("Dialogs/TabbedDialogs/GlobalEdit/AddrBook/AbGlobalEdit.aspx?key=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && edit.Contains("mcbCity") && !edit.Contains("Exception"), edit);
+            string appointment = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?forActivities=1&s=Appointment&linkKey=" + WebUtility.UrlEncode(person.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && appointment.Contains("TabbedAppointmentForm") && !appointment.Contains("Exception"), appointment);
         }
     }
 }
