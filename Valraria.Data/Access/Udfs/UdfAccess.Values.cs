@@ -63,7 +63,7 @@ namespace Valraria.Data
 
         /// <summary>
         /// The active fields of a record with their values; those without a value only when
-        /// bEvenEmpty.
+        /// bEvenEmpty. With no key (a record not yet stored) the fields of every kind, none with a value.
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
         {
