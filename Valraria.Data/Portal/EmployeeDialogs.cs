@@ -274,6 +274,7 @@ namespace Valraria.Data
         public Opportunity(string sParentKey, DefaultOpportunityEntry defaults) : this()
         {
             ParentKey = sParentKey;
+            BlankUnsetTexts();
             if (defaults == null)
                 return;
             System.Collections.Generic.Dictionary<string, string> unset = new DefaultOpportunityEntry().GetValues();

@@ -168,6 +168,7 @@ namespace Valraria.Data
         /// </summary>
         public CSCase(string sContactKey, DefaultCSCaseEntry defaults) : this(sContactKey)
         {
+            BlankUnsetTexts();
             if (defaults == null)
                 return;
             Dictionary<string, string> unset = new DefaultCSCaseEntry().GetValues();

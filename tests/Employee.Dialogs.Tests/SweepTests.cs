@@ -29,5 +29,22 @@ namespace Employee.Dialogs.Tests
             string appointment = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?forActivities=1&s=Appointment&linkKey=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && appointment.Contains("TabbedAppointmentForm") && !appointment.Contains("Exception"), appointment);
         }
+
+        /// <summary>The case dialog opens a new case of a contact (made from the user's case defaults).</summary>
+        [Fact]
+        public void CaseDialogOpensANewCaseOfAContact()
+        {
+            Company company = new Company();
+            company.CompanyName.Value = "Casework Co";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            Contact contact = new Contact();
+            contact.ParentKey.Value = company.Key;
+            contact.LastName.Value = "Caller";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(contact);
+
+            PortalClient client = DialogSession.LoggedIn(portal);
+            string dialog = client.Get("Dialogs/TabbedDialogs/CustomerCase.aspx?masterKey=" + WebUtility.UrlEncode(contact.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && !dialog.Contains("Exception"), dialog);
+        }
     }
 }
