@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-
 // What the Employee portal's campaign dialogs and global edit tabs call that the rest of the library doesn't have.
 namespace Valraria.Data
 {
@@ -18,13 +14,7 @@ namespace Valraria.Data
         /// </summary>
         public void RefreshMandatoryFieldProperty(Opportunity opportunity)
         {
-            Dictionary<string, MxField> rule = new Opportunity().Fields().ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
-            foreach (KeyValuePair<string, MxField> field in opportunity.Fields())
-            {
-                MxField ruleField;
-                if (rule.TryGetValue(field.Key, out ruleField))
-                    field.Value.Mandatory = ruleField.Mandatory;
-            }
+            opportunity.TakeMandatoryFrom(new Opportunity());
         }
     }
 

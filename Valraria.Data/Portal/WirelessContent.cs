@@ -188,11 +188,20 @@ namespace Valraria.Data
         /// </summary>
         public void RefreshMandatoryFieldProperty(CSCase oCase)
         {
-            Dictionary<string, MxField> rule = new CSCase().Fields().ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
-            foreach (KeyValuePair<string, MxField> field in oCase.Fields())
+            oCase.TakeMandatoryFrom(new CSCase());
+        }
+    }
+
+    public partial class MxAbObject
+    {
+        /// <summary>Marks the fields that must be filled as they are marked on rule, a new record of the same kind.</summary>
+        internal void TakeMandatoryFrom(MxAbObject rule)
+        {
+            Dictionary<string, MxField> ruleFields = rule.Fields().ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
+            foreach (KeyValuePair<string, MxField> field in Fields())
             {
                 MxField ruleField;
-                if (rule.TryGetValue(field.Key, out ruleField))
+                if (ruleFields.TryGetValue(field.Key, out ruleField))
                     field.Value.Mandatory = ruleField.Mandatory;
             }
         }
