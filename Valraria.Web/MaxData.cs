@@ -252,7 +252,7 @@ namespace Valraria.Web
 
 				try
 				{
-					userList = uAccess.ReadList("EQ(UserId, " + UserID + ")");
+					userList = uAccess.ReadList(MxSearchString.MakeEQ("UserId", UserID));
 					if (userList.Count > 0)
 					{
 						string result = ((Valraria.Data.User)userList[0]).DisplayName;
@@ -294,7 +294,7 @@ namespace Valraria.Web
 				return (string)p.Session[SessionName];
 			else
 			{
-				UserList userList = uAccess.ReadList("EQ(UserId, " + UserID + ")");
+				UserList userList = uAccess.ReadList(MxSearchString.MakeEQ("UserId", UserID));
 				if (userList.Count > 0)
 				{
 					string result = userList[0].Key;
@@ -592,7 +592,7 @@ namespace Valraria.Web
 
         public static string ParseDateTimeToMxDate(DateTime date)
         {
-            return date.ToString(MXDATE_FORMAT);
+            return date.ToString(MXDATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public static string ParseStringToMxDateTime(string userInput)
@@ -648,8 +648,10 @@ namespace Valraria.Web
             return optList2;
         }
 
+		/// <summary>Lets the text box take only a number with decimals (checked in the browser).</summary>
 		public static void RestrictInputForDouble(TextBox textBox)
 		{
+			textBox.Attributes.Add("onkeypress", "return (event.keyCode >= 48 && event.keyCode <= 57) || event.keyCode == 46 || event.keyCode == 44 || event.keyCode == 45;");
 		}
 
         public static void AllowDeleteOnly(TextBox textBox)

@@ -25,32 +25,18 @@ namespace Valraria.Employee.Comparers
 	}
 
 	/// <summary>Tasks by date.</summary>
-	public class TaskComparer : IComparer
+	public class TaskComparer : RenvaZa.Comparers.TaskComparer
 	{
-		public int Compare(object x, object y)
-		{
-			return Comparer.DefaultInvariant.Compare(DateTime.Parse(((Valraria.Data.Task)x).DateTime.Value).Ticks,
-				DateTime.Parse(((Valraria.Data.Task)y).DateTime.Value).Ticks);
-		}
 	}
 
 	/// <summary>Appointments by date.</summary>
-	public class ApptComparer : IComparer
+	public class ApptComparer : RenvaZa.Comparers.ApptComparer
 	{
-		public int Compare(object x, object y)
-		{
-			return Comparer.DefaultInvariant.Compare(DateTime.Parse(((Valraria.Data.Appointment)x).DateTime.Value).Ticks,
-				DateTime.Parse(((Valraria.Data.Appointment)y).DateTime.Value).Ticks);
-		}
 	}
 
 	/// <summary>Announcements by their sort value, the latest first.</summary>
-	public class AnnouncementsComparer : IComparer
+	public class AnnouncementsComparer : RenvaZa.Comparers.AnnouncementsComparer
 	{
-		public int Compare(object x, object y)
-		{
-			return Comparer.DefaultInvariant.Compare(((Valraria.Data.Option)y).AlternateSortValue, ((Valraria.Data.Option)x).AlternateSortValue);
-		}
 	}
 }
 

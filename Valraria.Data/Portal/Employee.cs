@@ -145,14 +145,6 @@ namespace Valraria.Data
     public partial class ColumnSetupAccess
     {
         /// <summary>
-        /// The user of a login string.
-        /// </summary>
-        public User GetLoggedInUser(string sLoginString)
-        {
-            return MxSession.Find(sLoginString).ReadUser();
-        }
-
-        /// <summary>
         /// The name of every user and group, by key.
         /// </summary>
         public Hashtable GetUsersAndGroupsHash()

@@ -333,8 +333,7 @@ namespace Valraria.Data
         /// </summary>
         public OpportunityStanding(OpportunityStanding source)
         {
-            SetValues(source.GetValues());
-            Key = source.Key;
+            CopyFrom(source);
         }
     }
 

@@ -182,8 +182,7 @@ namespace Valraria.Data
         public KeyFieldDefinitionList(KeyFieldDefinitionList keyFieldList, string parentKey, bool isLead)
             : this()
         {
-            SetValues(keyFieldList.GetValues());
-            ResetKey(keyFieldList.Key);
+            CopyFrom(keyFieldList);
             DisplayName = keyFieldList.DisplayName;
             EntryType = keyFieldList.EntryType;
         }
@@ -495,14 +494,6 @@ namespace Valraria.Data
     {
         internal const string SystemSetupInfo = "SystemUdfSetup.";
 
-        /// <summary>
-        /// The user of a login string.
-        /// </summary>
-        public User GetLoggedInUser(string sLoginString)
-        {
-            return MxSession.Find(sLoginString).ReadUser();
-        }
-
         public void Dispose()
         {
         }
@@ -513,12 +504,8 @@ namespace Valraria.Data
         internal static void ForKind(UdfSetup setup, UdfSetupFor kind)
         {
             SetFor(setup, kind);
-            foreach (MxString text in setup.Fields().Select(f => f.Value).OfType<MxString>())
-                if (text.Value == null)
-                    text.Value = string.Empty;
-            foreach (MxDateTime date in setup.Fields().Select(f => f.Value).OfType<MxDateTime>())
-                if (date.Value == null)
-                    date.Value = string.Empty;
+            setup.BlankUnsetTexts();
+            setup.BlankUnsetDates();
         }
 
         /// <summary>

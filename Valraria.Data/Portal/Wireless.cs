@@ -81,14 +81,6 @@ namespace Valraria.Data
         {
             return ReadList(sSearchString, 0);
         }
-
-        /// <summary>
-        /// The user of a login string.
-        /// </summary>
-        public User GetLoggedInUser(string sLoginString)
-        {
-            return MxSession.Find(sLoginString).ReadUser();
-        }
     }
 
     public partial class GroupAccess
@@ -164,16 +156,7 @@ namespace Valraria.Data
         /// </summary>
         public void RefreshMandatoryFieldProperty(AbEntry entry)
         {
-            MxAbObject rule = (MxAbObject)Activator.CreateInstance(entry.GetType());
-            Dictionary<string, MxField> ruleFields = new Dictionary<string, MxField>();
-            foreach (KeyValuePair<string, MxField> field in rule.Fields())
-                ruleFields[field.Key] = field.Value;
-            foreach (KeyValuePair<string, MxField> field in entry.Fields())
-            {
-                MxField ruleField;
-                if (ruleFields.TryGetValue(field.Key, out ruleField))
-                    field.Value.Mandatory = ruleField.Mandatory;
-            }
+            entry.TakeMandatoryFrom((MxAbObject)Activator.CreateInstance(entry.GetType()));
         }
 
         /// <summary>

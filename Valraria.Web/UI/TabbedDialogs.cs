@@ -174,6 +174,12 @@ namespace Valraria.Web.UI
         }
 
         /// <summary>Loads the content control of the selected tab.</summary>
+        /// <summary>Adds the portal's custom actions (config/CustomActions.xml) to the dialog's action menu.</summary>
+        protected void LoadCustomActions(string menuListId)
+        {
+            MaxPage.LoadCustomActionsInto(this, menuListId);
+        }
+
         protected virtual void LoadContent()
         {
             MaxWindowTab tab = CurrentTab;
@@ -527,11 +533,6 @@ namespace Valraria.Web.UI
             return list[0];
         }
 
-        /// <summary>Adds the portal's custom actions (config/CustomActions.xml) to the dialog's action menu.</summary>
-        protected void LoadCustomActions(string menuListId)
-        {
-            MaxPage.LoadCustomActionsInto(this, menuListId);
-        }
     }
 
     /// <summary>The opportunity dialog.</summary>
@@ -599,11 +600,6 @@ namespace Valraria.Web.UI
             if (list.Count == 0)
                 throw new UnavailableEntryException();
             return list[0];
-        }
-
-        protected void LoadCustomActions(string menuListId)
-        {
-            MaxPage.LoadCustomActionsInto(this, menuListId);
         }
     }
 

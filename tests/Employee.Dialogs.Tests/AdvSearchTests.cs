@@ -31,8 +31,8 @@ namespace Employee.Dialogs.Tests
             entries.Insert(person);
             entries.Insert(other);
 
-            WithCorporateCurrency();
-            PortalClient client = DialogSession.LoggedIn(portal);
+            portal.EnsureCorporateCurrency();
+            PortalClient client = portal.LoggedIn();
             string fields = client.Get("Dialogs/AdvSearch/ListOfFields.aspx?ownertype=ABENTRY");
             Match lastName = Regex.Match(fields, @"displayField\((?:&quot;|"")(_\d+)(?:&quot;|""),(?:&quot;|"")Last ?Name(?:&quot;|"")");
             Assert.True(lastName.Success, fields);
@@ -83,7 +83,7 @@ namespace Employee.Dialogs.Tests
             Individual person = Entry("Docholder", "Quarterly report", "Finance");
             Individual other = Entry("Nocategory", "Quarterly report", "");
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             List<string> found = SearchDocuments(client, "Replace");
             Assert.Contains(person.Key, found);
             Assert.DoesNotContain(other.Key, found);
@@ -96,7 +96,7 @@ namespace Employee.Dialogs.Tests
             Individual kept = Entry("Narrowed", "Quarterly report", "");
             Individual dropped = Entry("Outside", "Quarterly report", "");
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             SessionValue(client, "_ab_searchstring", MxSearchString.MakeEQ("LastName", "Narrowed"));
             List<string> found = SearchDocuments(client, "Narrow", "");
             Assert.Contains(kept.Key, found);
@@ -137,18 +137,10 @@ namespace Employee.Dialogs.Tests
         [InlineData("Dialogs/mergefieldlist.aspx?ownertype=1", "displayField(")]
         public void DialogOpens(string url, string shows)
         {
-            WithCorporateCurrency();
-            PortalClient client = DialogSession.LoggedIn(portal);
+            portal.EnsureCorporateCurrency();
+            PortalClient client = portal.LoggedIn();
             string html = client.Get(url);
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains(shows) && !html.Contains("Exception"), html);
-        }
-
-        /// <summary>The lists of fields read the corporate currency's key, which the data library gives only when there is one.</summary>
-        void WithCorporateCurrency()
-        {
-            CurrencyAccess currencies = portal.Master.CreateCurrencyAccess(portal.LoginString);
-            if (currencies.ReadCorporateCurrencyKey() == null)
-                currencies.Insert(new Currency { ShortName = { Value = "CAD" }, Name = { Value = "Dollar" } }, 1, new System.DateTime(2020, 1, 1));
         }
 
         /// <summary>The dialog's form as DialogForm reads it, with its checked check boxes and radio buttons.</summary>

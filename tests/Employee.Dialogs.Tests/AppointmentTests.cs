@@ -23,7 +23,7 @@ namespace Employee.Dialogs.Tests
             person.LastName.Value = "Attendee";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?linkKey=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains("TabbedAppointmentForm") && !html.Contains("Exception"), html);
         }

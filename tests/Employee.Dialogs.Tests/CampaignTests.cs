@@ -41,7 +41,7 @@ protected override void LoadContent()
         public void PrintViewShowsTheCampaign()
         {
             Campaign campaign = NewCampaign("Printed campaign");
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/TabbedDialogs/CampaignPrintView.aspx?key=" + WebUtility.UrlEncode(campaign.Key));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains(">Printed campaign<") && html.Contains(">Spring mailing<") && !html.Contains("Exception"), html);
         }
@@ -51,7 +51,7 @@ protected override void LoadContent()
         {
             Campaign campaign = NewCampaign("Tabbed campaign");
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestCampaignDialog.aspx"), CampaignHost);
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("TestCampaignDialog.aspx?key=" + WebUtility.UrlEncode(campaign.Key));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains(">Tabbed campaign<") && html.Contains(">Spring mailing<") && !html.Contains("Exception"), html);
         }

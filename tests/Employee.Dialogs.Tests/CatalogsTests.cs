@@ -15,8 +15,8 @@ namespace Employee.Dialogs.Tests
         [Fact]
         public void LastSearchIsListedFoundAndReused()
         {
-            WithCorporateCurrency();
-            PortalClient client = DialogSession.LoggedIn(portal);
+            portal.EnsureCorporateCurrency();
+            PortalClient client = portal.LoggedIn();
             Search(client, "Firstsearch");
             Assert.Contains(">*Last Search</option>", client.Get("Dialogs/AdvSearch/cataloglist.aspx?ot=ABENTRY&matchall=0&mcl=2&findmatch=1,1,1&leads=1"));
             Search(client, "Secondsearch");

@@ -15,7 +15,7 @@ namespace Employee.Dialogs.Tests
         public void PropertiesDialogSavesANewSetupWithTheColumnAdded()
         {
             const string url = "Dialogs/ColumnSetupsProperties.aspx?mode=ADD&wm=1";
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             var form = DialogForm.Read(client.Get(url));
             form["AddButton"] = "Add";
             string added = client.Post(url, DialogForm.Encode(form));

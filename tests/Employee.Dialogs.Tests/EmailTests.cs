@@ -89,7 +89,7 @@ void Page_Load(object sender, EventArgs e)
         public void SendEmailSendsTheMessageToTheEntry()
         {
             string url = DialogForNewEntry("Ann", "ann.mailer@example.test");
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestSmtp.aspx"), SmtpPage);
             using (FakeSmtp smtp = new FakeSmtp())
             {
@@ -119,7 +119,7 @@ void Page_Load(object sender, EventArgs e)
         public void SendEmailRefusesABadAddress()
         {
             string url = DialogForNewEntry("Bob", "bob.mailer@example.test");
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             var form = WrittenMessage(client, url, "bob.mailer@example.test");
             form["fieldCc"] = "bob.example.test";
             string refused = client.Post(url, DialogForm.Encode(form));
@@ -140,7 +140,7 @@ void Page_Load(object sender, EventArgs e)
             carl.EmailAddress1.Value = address;
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(carl);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestImap.aspx"), ImapPage);
             using (FakeImap imap = new FakeImap("From: Carl Sender <" + address + ">\r\nTo: master@example.test\r\nSubject: Hi\r\n\r\nHello\r\n"))
             {
@@ -157,7 +157,7 @@ void Page_Load(object sender, EventArgs e)
         [Fact]
         public void ViewEntryWithoutAMailboxSaysItFindsNoEntry()
         {
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/Email/ViewEntry.aspx?key=7");
             Assert.True(client.Status == HttpStatusCode.OK, html);
             Assert.Contains("id=\"lblMessage\"", html);
@@ -178,7 +178,7 @@ void Page_Load(object sender, EventArgs e)
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(acme);
             udfs.Insert(new MxString { Key = pastime.Key, Value = "Regatta" }, acme.Key);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/TabbedDialogs/Tabs/UDFs_Contents.aspx?key=" + K(acme.Key));
             Assert.True(html.Contains(pastime.Name.Value) && html.Contains("Regatta"), html);
         }
@@ -196,7 +196,7 @@ void Page_Load(object sender, EventArgs e)
             udfs.UdfSetupInsert(first);
             udfs.UdfSetupInsert(second);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/SetupUdf/SetupUDF.aspx";
             string html = client.Get(url);
             var form = DialogForm.Read(html);

@@ -18,7 +18,7 @@ namespace Employee.Dialogs.Tests
             person.LastName.Value = "Favorite";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/FavoriteListsProperties.aspx?mode=ADD");
             var form = DialogForm.Read(html);
             Assert.True(form.ContainsKey("__VIEWSTATE"), html);

@@ -21,7 +21,7 @@ namespace Employee.Dialogs.Tests
             access.Insert(person);
 
             string url = "Dialogs/TabbedDialogs/GlobalEdit/AddrBook/AbGlobalEdit.aspx?key=" + System.Uri.EscapeDataString(person.Key);
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string opened = client.Get(url);
             Dictionary<string, string> form = DialogForm.Read(opened);
             form["Content$mcbCity"] = "Springfield";
@@ -46,7 +46,7 @@ namespace Employee.Dialogs.Tests
             access.Insert(person);
 
             string url = "Dialogs/TabbedDialogs/GlobalEdit/AddrBook/AbGlobalEdit.aspx?key=" + System.Uri.EscapeDataString(person.Key);
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             Dictionary<string, string> form = DialogForm.Read(client.Get(url));
             form["Content$mcbDept"] = "___RemoveItem___";
             form["__EVENTTARGET"] = "ActionsFooter";

@@ -21,7 +21,7 @@ namespace Employee.Dialogs.Tests
             person.LastName.Value = "Hotlisted";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/Hotlist/HotlistTask.aspx?mode=new&key=" + WebUtility.UrlEncode(person.Key);
             var form = DialogForm.Read(client.Get(url));
             form["ActivityTextbox"] = "Send the brochure";
@@ -46,7 +46,7 @@ namespace Employee.Dialogs.Tests
             TaskAccess tasks = portal.Master.CreateTaskAccess(portal.LoginString);
             tasks.Insert(earlier);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/Hotlist/HotlistTask.aspx?mode=new&key=" + WebUtility.UrlEncode(person.Key);
             var form = DialogForm.Read(client.Get(url));
             form["ActivityTextbox"] = "Call at the same time";
@@ -71,7 +71,7 @@ namespace Employee.Dialogs.Tests
             person.LastName.Value = "Visited";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?linkKey=" + WebUtility.UrlEncode(person.Key));
             string url = "Dialogs/TabbedDialogs/Tabs/Appointment/AppointmentUsers.aspx";
             string html = client.Get(url);
@@ -101,7 +101,7 @@ namespace Employee.Dialogs.Tests
             person.LastName.Value = "Rung";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/PhoneDailer/PhoneTimer.aspx?gridID=ABGRID&selectedEntryKey=" + WebUtility.UrlEncode(person.Key);
             var form = DialogForm.Read(client.Get(url));
             Assert.Equal(person.Key, form["hidCurrentAbEntryKey"]);

@@ -21,7 +21,7 @@ namespace Employee.Dialogs.Tests
             appt.DurationMinutes.Value = 30;
             portal.Master.CreateAppointmentAccess(portal.LoginString).Insert(appt);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string dialog = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=" + WebUtility.UrlEncode(appt.Key));     // opened for editing
             Assert.True(client.Status == HttpStatusCode.OK && !dialog.Contains("Exception"), dialog);
             string html = client.Get("Dialogs/TabbedDialogs/Tabs/Appointment/AppointmentUsers.aspx");

@@ -37,7 +37,7 @@ namespace Employee.Dialogs.Tests
             category.Name.Value = "Follow-up";
             udfs.UdfSetupTableItemInsert(udfs.ReadOpportunityNoteCategoryUdfSetup().Key, ref category);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains(">Follow-up<") && !html.Contains("Exception"), html);
         }

@@ -24,7 +24,7 @@ namespace Employee.Dialogs.Tests
             AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
             entries.Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/PhoneDailer/PhoneCallPrompt.aspx?gridID=ABGRID&selectedEntryKey=" + System.Net.WebUtility.UrlEncode(person.Key);
             var form = DialogForm.Read(client.Get(url));
             form["btnBusy"] = "Busy";

@@ -28,7 +28,7 @@ namespace Employee.Dialogs.Tests
             TaskAccess tasks = portal.Master.CreateTaskAccess(portal.LoginString);
             tasks.Insert(task);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/Hotlist/ReassignTask.aspx?key=" + System.Net.WebUtility.UrlEncode(task.Key) + "&currentUser=" + System.Net.WebUtility.UrlEncode(task.Owner.Value);
             string html = client.Get(url);
             Match node = Regex.Match(html, @"__doPostBack\(&#39;userList&#39;,&#39;([^&]*)&#39;\)[^>]*>[^<]*Colleague", RegexOptions.IgnoreCase);

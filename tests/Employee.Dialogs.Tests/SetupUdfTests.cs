@@ -50,7 +50,7 @@ namespace Employee.Dialogs.Tests
         public void SetupUdfListsTheFieldsAddsAndChangesOne()
         {
             UdfSetupAlphanumeric existing = NewField("Existing");
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get(Url);
             Assert.True(html.Contains(existing.Name.Value) && html.Contains("Address book"), html);
 
@@ -71,7 +71,7 @@ namespace Employee.Dialogs.Tests
         public void SetupUdfDeleteButtonPostsBackAndDeletes()
         {
             UdfSetupAlphanumeric doomed = NewField("Doomed");
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get(Url);
             Match button = Regex.Match(html, "<a id=\"[^\"]*btn_delete\"[^>]*onclick=\"([^\"]*)\"");
             string onclick = WebUtility.HtmlDecode(button.Groups[1].Value);

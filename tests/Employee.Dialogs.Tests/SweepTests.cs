@@ -21,7 +21,7 @@ namespace Employee.Dialogs.Tests
             person.LastName.Value = "Sweepable";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string cases = client.Get("Content/CSCases.aspx");
             Assert.True(client.Status == HttpStatusCode.OK && cases.Contains("<form") && !cases.Contains("Exception"), cases);
             string edit = client.Get("Dialogs/TabbedDialogs/GlobalEdit/AddrBook/AbGlobalEdit.aspx?key=" + WebUtility.UrlEncode(person.Key));
@@ -42,7 +42,7 @@ namespace Employee.Dialogs.Tests
             contact.LastName.Value = "Caller";
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(contact);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string dialog = client.Get("Dialogs/TabbedDialogs/CustomerCase.aspx?masterKey=" + WebUtility.UrlEncode(contact.Key));
             Assert.True(client.Status == HttpStatusCode.OK && !dialog.Contains("Exception"), dialog);
         }

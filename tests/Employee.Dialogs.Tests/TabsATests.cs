@@ -57,7 +57,7 @@ void Page_Load(object sender, EventArgs e)
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.OPPORTUNITY, "*Default Opporrtunities View", "Objective");
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "Dialogs", "TabbedDialogs", "TestAbDialog.aspx"), AbDialogPage);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/TabbedDialogs/TestAbDialog.aspx?key=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains("Fleet renewal"), html);
         }
@@ -74,7 +74,7 @@ void Page_Load(object sender, EventArgs e)
             task.Text.Value = "Send the brochure";
             tasks.Insert(task);
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + WebUtility.UrlEncode(person.Key);
             string html = client.Get(url);
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains("Send the brochure"), html);
@@ -104,7 +104,7 @@ void Page_Load(object sender, EventArgs e)
             document.DateTime.Value = "2026-12-01 09:30:00";
             documents.Insert(document, "quote.txt", System.Text.Encoding.UTF8.GetBytes("quote"));
 
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key);
             string html = client.Get(url);
             foreach (var click in new[] { ("WindowTabs", "documents"), ("Content$docsGrid", "ROW:" + document.Key) })

@@ -61,7 +61,7 @@ namespace Employee.Dialogs.Tests
         string SaveCaseBasicInfo(CSCase oCase, string subject, string description)
         {
             string url = "Dialogs/TabbedDialogs/CustomerCase.aspx?key=" + WebUtility.UrlEncode(oCase.Key);
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string opened = client.Get(url);
             Assert.True(client.Status == HttpStatusCode.OK && opened.Contains(oCase.Subject.Value) && !opened.Contains("Exception"), opened);
 
@@ -85,7 +85,7 @@ namespace Employee.Dialogs.Tests
         {
             OpportunityStrategy plan = NewStrategy("Schedule plan", true);
             OpportunityActivity activity = plan.Steps[0].Activities[0];
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string url = "Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(plan.Key);
             string opened = client.Get(url);
             Assert.True(client.Status == HttpStatusCode.OK && opened.Contains("Schedule plan") && !opened.Contains("Exception"), opened);
@@ -105,7 +105,7 @@ namespace Employee.Dialogs.Tests
         public void ScheduledStrategyWithoutStepsIsScheduledAtOnce()
         {
             OpportunityStrategy plan = NewStrategy("Stepless plan", false);
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             string html = client.Get("Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(plan.Key));
             Assert.True(html.Contains("Strategy scheduled") && !html.Contains("name=\"StrategyStartDate\"") && !html.Contains("Exception"), html);
         }
@@ -117,7 +117,7 @@ namespace Employee.Dialogs.Tests
         {
             OpportunityStrategy plan = NewStrategy("Activity plan", true);
             OpportunityActivity activity = plan.Steps[0].Activities[0];
-            PortalClient client = DialogSession.LoggedIn(portal);
+            PortalClient client = portal.LoggedIn();
             client.Get("Dialogs/TabbedDialogs/Tabs/Strategy/ScheduledStrategy.aspx?key=" + WebUtility.UrlEncode(plan.Key));
             string url = "Dialogs/TabbedDialogs/Tabs/Strategy/StrategyActivity.aspx?key=" + WebUtility.UrlEncode(activity.Key);
             string opened = client.Get(url);

@@ -42,6 +42,14 @@ namespace Employee.Tests
         /// <summary>A client whose session (cookie) has logged in as MASTER through TestLogin.aspx; with the
         /// session name of a grid page's search (_ab_searchstring, …) and a search string, that page's grid lists
         /// what the search finds.</summary>
+        /// <summary>Makes a corporate currency when there is none (the lists of fields read its key).</summary>
+        public void EnsureCorporateCurrency()
+        {
+            CurrencyAccess currencies = Master.CreateCurrencyAccess(LoginString);
+            if (currencies.ReadCorporateCurrencyKey().Length == 0)
+                currencies.Insert(new Currency { ShortName = { Value = "CAD" }, Name = { Value = "Dollar" } }, 1, new System.DateTime(2020, 1, 1));
+        }
+
         public PortalClient LoggedIn(string searchName = null, string searchString = null)
         {
             PortalClient client = new PortalClient(BaseUrl);

@@ -153,7 +153,7 @@ namespace Valraria.Data
             entry = new DefaultOpportunityEntry();
             entry.Status.Value = StatusInProgress;
             entry.StatusName.Value = StatusName(StatusInProgress);
-            entry.RevenueCurrencyKey.Value = ReadCorporateCurrencyKey() ?? "";
+            entry.RevenueCurrencyKey.Value = ReadCorporateCurrencyKey();
             return entry;
         }
 
@@ -221,7 +221,7 @@ namespace Valraria.Data
                 opportunity.StrategyName.Value = ReadStrategy(opportunity.Strategy.Value).Name.Value;
 
             if (string.IsNullOrEmpty(opportunity.RevenueCurrencyKey.Value))
-                opportunity.RevenueCurrencyKey.Value = ReadCorporateCurrencyKey() ?? "";
+                opportunity.RevenueCurrencyKey.Value = ReadCorporateCurrencyKey();
             if (string.IsNullOrEmpty(opportunity.RevenueCurrencyKey.Value))
             {
                 opportunity.CorporateActualRevenue.Value = opportunity.ActualRevenue.Value;

@@ -187,9 +187,7 @@ namespace Valraria.Data
         private void CheckSetting(ConfigSetting setting, string ignoreKey)
         {
             // A text left unset is stored empty, as its readers compare it.
-            foreach (MxString text in new[] { setting.ApplicationCode, setting.TaskCode, setting.KeyCode, setting.SubKeyCode, setting.KeyName, setting.KeyDescription, setting.StringValue })
-                if (text.Value == null)
-                    text.Value = "";
+            setting.BlankUnsetTexts();
             if (string.IsNullOrWhiteSpace(setting.KeyName.Value) && string.IsNullOrWhiteSpace(setting.KeyCode.Value))
                 throw new MxException("A setting needs a key code or key name.", "KeyCode or KeyName must not be empty.");
             bool taken = Store.ReadAll<ConfigSetting>().Any(s => s.Key != ignoreKey
