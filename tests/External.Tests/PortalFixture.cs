@@ -85,9 +85,6 @@ namespace External.Tests
             return b;
         }
 
-        string FastCgiLog => Path.Combine(server.Root, ".run", server.Port.ToString(), "fastcgi.log");
-        public string Log => File.Exists(FastCgiLog) ? File.ReadAllText(FastCgiLog) : "";
-
         public void Dispose()
         {
             Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
