@@ -484,7 +484,7 @@ namespace Valraria.Employee.Services {
             Note printNote = new Note(key);
             printNote.Type.Value     = 1;
             printNote.Text.Value     = "Letter Printed: " + note;
-            TimeZoneUtility.RefreshTimeZoneOffset(master.CreateUserAccess(loginString), ((User)Session["loggedInUser"]).UserId.ToString(), this);
+            TimeZoneUtility.RefreshTimeZoneOffset(master.CreateUserAccess(loginString), ((User)Session["loggedInUser"] ?? master.CreateUserAccess(loginString).ReadLoggedInUser()).UserId.ToString(), this);
             printNote.DateTime.Value = TimeZoneUtility.ApplyTimeZoneOffset(DateTime.Now, this).ToString(MxDateTime.MxDateTimePattern);
             noteAccess.Insert(printNote);
           }

@@ -30,6 +30,19 @@ namespace Employee.Tests
             Assert.Equal("", (string)entry.Attribute("Nothing"));
         }
 
+        [Fact]
+        public void A_print_note_asked_for_with_a_login_string_and_no_session_is_stored_on_the_entry()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Printed";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+
+            new PortalClient(portal.BaseUrl).Get("Services/Merge.aspx?LoginString=" + WebUtility.UrlEncode(portal.LoginString)
+                + "&request=NotePrint&key=" + person.Key + "&note=Renewal%20letter");
+            NoteList notes = portal.Master.CreateNoteAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(person.Key));
+            Assert.Equal("Letter Printed: Renewal letter", Assert.Single(notes.Cast<Note>()).Text.Value);
+        }
+
         // The service sends each character of a value as "&#xHHHH;" inside the attribute.
         static string Decode(string s) => WebUtility.HtmlDecode(s);
     }
