@@ -18,7 +18,8 @@ namespace RenvaZa.Tests
     {
         private static readonly string Root = FindRoot();
         private static readonly Regex KeyLiteral = new Regex("\"((?:GEN|MSG|FLD|MNU|GET)_\\w*[A-Za-z0-9])\"");
-        private static readonly Regex FormatCall = new Regex("Format\\s*\\(\\s*(?:[\\w.]+\\s*\\(\\s*)?(?:[\\w.]+\\.)?GetString\\s*\\(\\s*[^\"();]*\"(\\w+)\"\\s*\\)");
+        // A format string read through the manager (key in group 1) or a designer class (table and key in groups 2 and 3).
+        private static readonly Regex FormatCall = new Regex("Format\\s*\\(\\s*(?:Resources\\.(?<table>\\w+)\\.(?<key>\\w+)|(?:[\\w.]+\\s*\\(\\s*)?(?:[\\w.]+\\.)?GetString\\s*\\(\\s*[^\"();]*\"(?<key>\\w+)\"\\s*\\))");
 
         // Each portal's folder and the string table its manager reads before the shared one.
         private static readonly string[,] Portals = { { "Employee", "Employee" }, { "External", "External" }, { "Wireless", "Wireless" }, { "WebAdmin", "RenvaZa" } };
@@ -107,10 +108,11 @@ namespace RenvaZa.Tests
                     foreach (Match m in FormatCall.Matches(text))
                     {
                         int filled = FilledArguments(text, m.Index + m.Length, m.Value.IndexOf('(', m.Value.IndexOf('(') + 1) < m.Value.IndexOf("GetString"));
-                        string value = mgr.GetString(-1, m.Groups[1].Value);
+                        string key = m.Groups["key"].Value;
+                        string value = m.Groups["table"].Success ? Manager(m.Groups["table"].Value).GetString(-1, key) : mgr.GetString(-1, key);
                         for (int i = 0; i < filled; i++)
                             if (!Regex.IsMatch(value, "\\{" + i + "[}:,]"))
-                                wrong.Add(Portals[p, 0] + ": " + m.Groups[1].Value + " lacks {" + i + "}: " + value);
+                                wrong.Add(Portals[p, 0] + ": " + key + " lacks {" + i + "}: " + value);
                     }
             }
             Assert.Empty(wrong.Distinct());
