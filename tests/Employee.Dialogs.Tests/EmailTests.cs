@@ -123,7 +123,7 @@ void Page_Load(object sender, EventArgs e)
             var form = WrittenMessage(client, url, "bob.mailer@example.test");
             form["fieldCc"] = "bob.example.test";
             string refused = client.Post(url, DialogForm.Encode(form));
-            Assert.True(refused.Contains("E-mail bad e-mail addresses.") && refused.Contains("- bob.example.test"), refused);
+            Assert.True(refused.Contains("These e-mail addresses are not valid:") && refused.Contains("- bob.example.test"), refused);
             Assert.DoesNotContain("window.close()", refused);
         }
 

@@ -25,7 +25,7 @@ namespace Wireless.Tests
 
             Browser.Answer trial = visitor.Get("TrialStatus.aspx");
             Assert.Equal(200, trial.Status);
-            Assert.Contains("There are 0 days left on this trial period.", trial.Body);
+            Assert.Contains("The trial period is 0 days long; this is day 2.", trial.Body);
             Assert.DoesNotContain("btnContinue", trial.Body);
         }
 
