@@ -68,7 +68,7 @@ namespace Valraria.Data
     public partial class MxDouble : MxField
     {
         public int DecimalPlaces = 0;
-        public double MaximumValue = 0;
+        public double MaximumValue = double.MaxValue;   // no upper bound unless a field sets one
         public double MinimumValue = 0;
         public double Value;
 

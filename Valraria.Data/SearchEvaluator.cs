@@ -515,7 +515,8 @@ namespace Valraria.Data
                 case "EQ":
                 case "NEQ":
                     Count(op, args, 2, 2, argsAt);
-                    return new SearchCompare(SearchCompareKind.Equal, op == "NEQ", Field(op, args, argsAt), args[1], null);
+                    // A '%' in an EQ value is a wildcard, as in LIKE (the knowledge-base search's EQ(NAME,"%word")).
+                    return new SearchCompare(args[1].IndexOf('%') >= 0 ? SearchCompareKind.Like : SearchCompareKind.Equal, op == "NEQ", Field(op, args, argsAt), args[1], null);
                 case "LIKE":
                 case "NLIKE":
                     Count(op, args, 2, 2, argsAt);

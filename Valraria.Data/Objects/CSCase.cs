@@ -84,6 +84,10 @@ namespace Valraria.Data
             Queue.OptionListId = OptionAccess.CaseQueueList;
             Reason.OptionListId = OptionAccess.CaseReasonList;
             Type.OptionListId = OptionAccess.CaseTypeList;
+            Product.OptionListId = OptionAccess.CaseProductList;
+            Category.OptionListId = OptionAccess.CaseCategoryList;
+            Priority.OptionListId = OptionAccess.CasePriorityList;
+            Severity.OptionListId = OptionAccess.CaseSeverityList;
             CaseOwner.MustBeUserKey = true;
             AssignedTo.MustBeUserKey = true;
             ResolvedBy.MustBeUserKey = true;

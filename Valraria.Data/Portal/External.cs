@@ -285,7 +285,7 @@ namespace Valraria.Data
         {
             if (string.IsNullOrEmpty(sSearchString) || sSearchString.IndexOf("PartnerKey", StringComparison.OrdinalIgnoreCase) < 0)
                 return sSearchString;
-            return System.Text.RegularExpressions.Regex.Replace(sSearchString, @"EQ\(\s*PartnerKey\s*,\s*""?([^"",)]*)""?\s*\)", m =>
+            return System.Text.RegularExpressions.Regex.Replace(sSearchString, @"EQ\(\s*""?PartnerKey""?\s*,\s*""?([^"",)]*)""?\s*\)", m =>
             {
                 string partner = m.Groups[1].Value.Trim();
                 string[] keys = Store.Linked(PartnerLink, null, partner)

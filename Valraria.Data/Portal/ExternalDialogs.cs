@@ -56,10 +56,11 @@ namespace Valraria.Data
     {
         /// <summary>
         /// Assigns (or, with bEscalate, escalates) a stored case to a user with a status of the
-        /// assign (escalate) list; a note text given is added to the case as a note. The four
-        /// flags ask for the notices and follow-ups of the calling page; no notice template is
-        /// kept here, so none is sent. The case then holds what is stored. Needs the right to
-        /// change cases.
+        /// assign (escalate) list; a note text given is added to the case as a note. The flags, as
+        /// the Employee dialog passes them: notify the assignee, notify the case owner, notify the
+        /// customer (from the customer notification template of the action; MxFindObjectException
+        /// when none is kept) and add a task to follow the case up in the user's hotlist. The case
+        /// then holds what is stored. Needs the right to change cases.
         /// </summary>
         public void Assign(CSCase oCase, bool bEscalate, int iStatus, string sAssignToKey, string sNote,
             bool bFlag1, bool bFlag2, bool bFlag3, bool bFlag4)
@@ -73,6 +74,8 @@ namespace Valraria.Data
                     "The status " + iStatus + " is not in the " + (bEscalate ? "escalate" : "assign") + " list.");
             if (string.IsNullOrEmpty(sAssignToKey))
                 throw new MxException("No user was chosen to assign the case to.", "Assign needs the key of a user.");
+            string action = bEscalate ? "Escalate" : "Assign";
+            TemplateDocument customerTemplate = CustomerTemplate(action, bFlag3);
             if (iStatus != 0)
                 stored.Status.Value = iStatus;
             stored.AssignedTo.Value = sAssignToKey;
@@ -86,8 +89,11 @@ namespace Valraria.Data
                 note.DateTime.StoredValue = MxAccess.Now();
                 InsertObject(note, stored.Key);
             }
+            if (bFlag4)
+                AddFollowUpTask(stored);
             Complete(stored);
             oCase.CopyFrom(stored);
+            SendNotices(stored, action, new[] { bFlag1 ? sAssignToKey : null, bFlag2 ? stored.CaseOwner.Value : null }, customerTemplate, null, false, false);
         }
 
         public void Resolve(CSCase oCase, int iStatus, string sResolvedByKey, int iBillingType, double dFee, double dBillingRate,
@@ -101,9 +107,11 @@ namespace Valraria.Data
         /// <summary>
         /// Resolves a stored case with a status of the resolve list: who resolved it, the billing
         /// type, fee, rate and time, the article it refers to; the resolution text becomes its
-        /// solution note. The flags ask for the notices of the calling page; no notice template
-        /// is kept here, so none is sent. The case then holds what is stored. Needs the right to
-        /// change cases.
+        /// solution note. With bCreateDraftArticle a draft article is made from the case and its
+        /// resolution, and the case refers to it. The flags, in the Employee dialog's order: notify
+        /// the assignee, notify the case owner, notify the customer (as for Assign), and give the
+        /// users' and the customer's notices the article. The case then holds what is stored.
+        /// Needs the right to change cases.
         /// </summary>
         public void Resolve(CSCase oCase, int iStatus, string sResolvedByKey, int iBillingType, double dFee, double dBillingRate,
             double dBillableTime, string sArticleNumber, string sResolution, bool bCreateDraftArticle,
@@ -115,6 +123,9 @@ namespace Valraria.Data
             CSCase stored = ReadCase(oCase.Key);
             if (!IsInList(StatusForResolveLink, iStatus))
                 throw new MxException("The status can't be chosen when a case is resolved.", "The status " + iStatus + " is not in the resolve list.");
+            TemplateDocument customerTemplate = CustomerTemplate("Resolve", bFlag3);
+            if (bCreateDraftArticle)
+                sArticleNumber = AddDraftArticle(stored, sResolution).ArticleNumber.Value;
             stored.Status.Value = iStatus;
             stored.ResolvedBy.Value = string.IsNullOrEmpty(sResolvedByKey) ? Session.UserKey : sResolvedByKey;
             stored.ResolvedDate.StoredValue = MxAccess.Now();
@@ -128,6 +139,9 @@ namespace Valraria.Data
             SetSolutionNote(stored.Key, sResolution);
             Complete(stored);
             oCase.CopyFrom(stored);
+            Article article = string.IsNullOrEmpty(stored.ArticleNumber.Value) ? null
+                : Store.ReadAll<Article>().FirstOrDefault(a => string.Equals(a.ArticleNumber.Value, stored.ArticleNumber.Value, StringComparison.OrdinalIgnoreCase));
+            SendNotices(stored, "Resolve", new[] { bFlag1 ? stored.AssignedTo.Value : null, bFlag2 ? stored.CaseOwner.Value : null }, customerTemplate, article, bFlag4, bFlag5);
         }
     }
 

@@ -129,13 +129,14 @@ namespace Valraria.Data
     public partial class AbEntryAccess
     {
         /// <summary>
-        /// The cases of an address-book entry; MxKeyTypeException when the key is not an entry's.
+        /// The cases of an address-book entry, those whose contact or parent it is; MxKeyTypeException
+        /// when the key is not an entry's.
         /// </summary>
         public CSCaseList ReadCSCaseList(string sAbEntryKey)
         {
             CheckEntryKey(sAbEntryKey);
             CSCaseList list = new CSCaseList();
-            list.AddRange(Store.ReadChildren<CSCase>(sAbEntryKey));
+            list.AddRange(Store.ReadAll<CSCase>().Where(c => c.GetType() == typeof(CSCase) && (c.ContactKey.Value == sAbEntryKey || c.ParentKey == sAbEntryKey)));
             return list;
         }
 

@@ -347,12 +347,19 @@ namespace Valraria.Data
         internal const int CaseQueueList = 22103;
         internal const int CaseReasonList = 22104;
         internal const int CaseTypeList = 22105;
+        internal const int CaseProductList = 22110;
+        internal const int CaseCategoryList = 22111;
+        internal const int CasePriorityList = 22112;
+        internal const int CaseSeverityList = 22113;
 
         private static readonly Dictionary<int, string> CaseSystemTables = new Dictionary<int, string>
         {
             { CaseBillingTypeList, "CSCaseBillingType" }, { CaseOriginList, "CSCaseOrigin" }, { CaseQueueList, "CSCaseQueue" },
-            { CaseReasonList, "CSCaseReason" }, { CaseTypeList, "CSCaseType" },
+            { CaseReasonList, "CSCaseReason" }, { CaseTypeList, "CSCaseType" }, { CaseProductList, "CSCaseProduct" }, { CaseCategoryList, "CSCaseCategory" },
         };
+
+        /// <summary>The fixed levels of a case's priority and severity, by id (the External case wizard's default is "Medium").</summary>
+        internal static readonly string[] CaseLevels = { "", "Low", "Medium", "High" };
 
         /// <summary>
         /// The choices of a case's table field by its option list; null when the list is no case field's. For a new
@@ -362,6 +369,13 @@ namespace Valraria.Data
         {
             IEnumerable<UdfSetupTableItem> items;
             string table;
+            if (iOptionListId == CasePriorityList || iOptionListId == CaseSeverityList)
+            {
+                OptionList levels = new OptionList();
+                for (int i = 1; i < CaseLevels.Length; i++)
+                    levels.Add(NewOption(i.ToString(CultureInfo.InvariantCulture), CaseLevels[i]));
+                return levels;
+            }
             if (iOptionListId == CaseStatusList)
                 items = Store.Linked(CSCaseAccess.StatusMemberLink, CSCaseAccess.StatusLinkOwner, null).Select(k => Store.Read<UdfSetupTableItem>(k)).Where(s => s != null);
             else if (CaseSystemTables.TryGetValue(iOptionListId, out table))

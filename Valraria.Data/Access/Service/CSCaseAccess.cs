@@ -629,6 +629,8 @@ namespace Valraria.Data
                 oCase.StatusName.Value = RequireStatus(oCase.Status.Value).Name.Value;
             else
                 oCase.StatusName.Value = null;
+            oCase.PriorityName.Value = OptionAccess.CaseLevels.ElementAtOrDefault(oCase.Priority.Value) ?? "";
+            oCase.SeverityName.Value = OptionAccess.CaseLevels.ElementAtOrDefault(oCase.Severity.Value) ?? "";
             RequireUserOrEmpty(oCase.CaseOwner.Value, "owner");
             RequireUserOrEmpty(oCase.AssignedTo.Value, "assignee");
             RequireUserOrEmpty(oCase.ResolvedBy.Value, "resolver");
