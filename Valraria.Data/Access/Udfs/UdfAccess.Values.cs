@@ -71,6 +71,7 @@ namespace Valraria.Data
                 return bEvenEmpty ? ActiveOnly(ReadUdfDefinitionList(sParentKey)) : new UdfDefinitionList();
             MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
+            AddProductAndCategory(record, list);
             if (!HasUdfs(record))
                 return list;
             HashSet<UdfDefinition> withValue;
@@ -380,7 +381,7 @@ namespace Valraria.Data
         private Func<UdfSetup, bool> AppliesTo(string recordKey)
         {
             if (string.IsNullOrEmpty(recordKey))
-                return s => true;
+                return s => this is DetailFieldAccess || SystemFieldTypeId(s) == null;   // system fields are detail fields
             return AppliesTo(ReadRecord(recordKey));
         }
 
@@ -558,6 +559,8 @@ namespace Valraria.Data
         {
             UdfSetup setup = SetupOfField(field);
             MxAbObject record = ReadRecord(parentKey);
+            if (WriteProductOrCategory(setup, field, record))
+                return;
             CheckApplies(setup, record);
             Dictionary<string, UdfSetup> byKey = Store.ReadAll<UdfSetup>().ToDictionary(s => s.Key);
             if (setup.Inactive.Value || InInactiveFolder(setup, byKey))
