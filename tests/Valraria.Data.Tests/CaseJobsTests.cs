@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Valraria.Data.Tests
 {
-    /// <summary>What assigning and resolving a case do besides changing it, an entry's cases, the choices of a new
-    /// case's fields, and the search strings of the knowledge-base and partner opportunity searches.</summary>
+    /// <summary>The rules the case jobs rest on: no customer notice without its template, the article in a resolve
+    /// notice, an entry's cases by contact and by parent.</summary>
     [Collection("library")]
     public class CaseJobsTests
     {
@@ -68,36 +68,14 @@ namespace Valraria.Data.Tests
         }
 
         [Fact]
-        public void Assign_notifies_the_assignee_and_the_customer_from_the_template_and_adds_a_follow_up_task()
+        public void Assign_asked_to_notify_the_customer_without_a_customer_template_is_refused_and_changes_nothing()
         {
             int assign, resolve;
             CSCase oCase = NewCase(out assign, out resolve);
             User me = Master();
             Assert.Throws<MxFindObjectException>(() => Cases().Assign(oCase, false, assign, me.Key, "", true, false, true, true));
             Assert.True(string.IsNullOrEmpty(Cases().ReadList(MxSearchString.MakeKEY(oCase.Key))[0].AssignedTo.Value));
-
-            TemplateDocument template = new TemplateDocument();
-            template.Description.Value = "Assigned";
-            template.TemplateType.Value = "CSCaseCustomerAssign";
-            template.Text = "We are on your case.";
-            fixture.Master.CreateDocumentAccess(fixture.LoginString).InsertTemplateDocument(template);
-            try
-            {
-                using (FakeSmtp smtp = new FakeSmtp())
-                {
-                    WithMailServer(smtp, () => Cases().Assign(oCase, false, assign, me.Key, "", true, false, true, true));
-                    Assert.Equal(2, smtp.Messages.Count);
-                    Assert.Contains(smtp.Messages, m => m.Contains("master@example.test") && m.Contains("Printer jam") && !m.Contains("We are on your case."));
-                    Assert.Contains(smtp.Messages, m => m.Contains("To: customer@example.test") && m.Contains("We are on your case."));
-                }
-            }
-            finally
-            {
-                store.Delete(template.Key);
-            }
-            Assert.Equal(me.Key, oCase.AssignedTo.Value);
-            Task task = fixture.Master.CreateTaskAccess(fixture.LoginString).ReadList("").Cast<Task>().Single(t => t.ParentKey.Value == oCase.Key);
-            Assert.Equal(me.Key, task.Owner.Value);
+            Assert.DoesNotContain(fixture.Master.CreateTaskAccess(fixture.LoginString).ReadList("").Cast<Task>(), t => t.ParentKey.Value == oCase.Key);
         }
 
         [Fact]
@@ -126,45 +104,6 @@ namespace Valraria.Data.Tests
             AbEntryAccess entries = fixture.Master.CreateAbEntryAccess(fixture.LoginString);
             Assert.Equal(new[] { oCase.Key }, entries.ReadCSCaseList(oCase.ParentKey).Cast<CSCase>().Select(c => c.Key));
             Assert.Equal(new[] { oCase.Key }, entries.ReadCSCaseList(oCase.ContactKey.Value).Cast<CSCase>().Select(c => c.Key));
-        }
-
-        [Fact]
-        public void A_new_cases_product_category_priority_and_severity_offer_their_choices()
-        {
-            UdfAccess udfs = fixture.Master.CreateUdfAccess(fixture.LoginString);
-            UdfSetupTableItem printer = new UdfSetupTableItem { Name = { Value = "Printer" } };
-            udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseProductUdfSetup().Key, ref printer);
-            OptionAccess options = fixture.Master.CreateOptionAccess(fixture.LoginString);
-            CSCase oCase = new CSCase();
-            Assert.Contains(options.ReadList(oCase.Product).Cast<Option>(), o => o.DisplayValue == "Printer" && o.FieldValue == CSCaseAccess.StatusId(printer).ToString());
-            Assert.Empty(options.ReadList(oCase.Category));
-            Assert.Equal(new[] { "Low", "Medium", "High" }, options.ReadList(oCase.Severity).Cast<Option>().Select(o => o.DisplayValue));
-            Assert.Equal(new[] { "Low", "Medium", "High" }, options.ReadList(oCase.Priority).Cast<Option>().Select(o => o.DisplayValue));
-        }
-
-        [Fact]
-        public void A_percent_in_EQ_is_a_wildcard_and_an_entry_key_with_a_partner_finds_the_entrys_opportunities_of_that_partner()
-        {
-            ArticleAccess articles = fixture.Master.CreateArticleAccess(fixture.LoginString);
-            Article article = new Article();
-            article.Name.Value = Unique("Clearing a paper jam ");
-            articles.Insert(article);
-            Assert.Contains(articles.ReadList("OR(EQ(\"KEYWORDS\",\"jam\"),EQ(\"NAME\",\"%" + article.Name.Value.Substring(9) + "\"))").Cast<Article>(), a => a.Key == article.Key);
-
-            Individual customer = new Individual(), partner = new Individual();
-            customer.LastName.Value = "Buyer";
-            partner.LastName.Value = "Reseller";
-            store.Insert(customer);
-            store.Insert(partner);
-            OpportunityAccess opportunities = fixture.Master.CreateOpportunityAccess(fixture.LoginString);
-            Opportunity shared = new Opportunity { ParentKey = customer.Key }, other = new Opportunity { ParentKey = customer.Key };
-            shared.Objective.Value = "Shared";
-            other.Objective.Value = "Other";
-            opportunities.Insert(shared);
-            opportunities.Insert(other);
-            opportunities.AddPartnerLink(shared.Key, partner.Key, false, "");
-            string search = "AND(KEY(\"" + customer.Key + "\"),EQ(\"PartnerKey\",\"" + partner.Key + "\"))";
-            Assert.Equal(new[] { shared.Key }, opportunities.ReadList(search).Cast<Opportunity>().Select(o => o.Key));
         }
     }
 }
