@@ -112,6 +112,9 @@ namespace Valraria.Data
             admin.Rights.AllowValrariaLogin.Value = true;
             admin.Rights.AllowPortalLogin.Value = true;
             admin.Rights.AllowWirelessLogin.Value = true;
+            foreach (System.Reflection.FieldInfo right in typeof(User.RightsClass).GetFields())    // a new book's administrator has every right
+                if (!isPartialReset && right.FieldType == typeof(MxBoolean))
+                    ((MxBoolean)right.GetValue(admin.Rights)).Value = true;
             store.Update(admin);
             SetPassword(store, admin, resetPwd);
             StoreSystemGroups(store);

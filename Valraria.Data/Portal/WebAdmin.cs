@@ -251,8 +251,8 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Stores a new user; its user ID must be new to the address book. It can log in once a
-        /// password is set (ChangePassword).
+        /// Stores a new user; its user ID must be new to the address book. Its password is VALRARIA
+        /// until ChangePassword sets another.
         /// </summary>
         public void Insert(User user)
         {
@@ -264,6 +264,7 @@ namespace Valraria.Data
                 throw new MxDupKeyInsertException("A user with that user ID exists.", "The user ID '" + userId + "' is taken.");
             user.UserId.Value = userId;
             InsertObject(user);
+            AddressBookMaster.SetPassword(Store, user, "VALRARIA");
         }
 
         /// <summary>

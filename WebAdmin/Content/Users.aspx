@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/LeftPanelMenu.master" Inherits="Content_Users" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" MasterPageFile="~/LeftPanelMenu.master" Inherits="Content_Users" %>
 <%@ Register TagPrefix="uc" TagName="MaxGridViewPagger" Src="~/Controls/MaxGridViewPagger.ascx" %>
 <asp:Content ContentPlaceHolderID="MaxAdminContent" runat="server">
   <asp:ScriptManager ID="ScriptManagerUsers" runat="server" OnAsyncPostBackError="ScriptManagerUsers_OnAsyncPostBackError" />
@@ -29,7 +29,13 @@
             </ItemTemplate>
           </asp:TemplateField>
           <asp:BoundField DataField="DATA0001" SortExpression="SORT0001" />
-          <asp:BoundField DataField="DisplayName" SortExpression="DisplayName" />
+          <asp:TemplateField SortExpression="DisplayName">
+            <ItemTemplate>
+              <asp:HyperLink ID="lnkUser" runat="server" Visible='<%# (bool)Eval("IsLnkButton") %>' Text='<%# Server.HtmlEncode(Eval("DisplayName").ToString()) %>'
+                  NavigateUrl='<%# "UserDetails.aspx?CID=user&Flag=0&Key=" + Eval("Key") %>' onclick="event.cancelBubble = true;" />
+              <asp:Label ID="lblUser" runat="server" Visible='<%# !(bool)Eval("IsLnkButton") %>' Text='<%# Server.HtmlEncode(Eval("DisplayName").ToString()) %>' />
+            </ItemTemplate>
+          </asp:TemplateField>
       <asp:BoundField DataField="DATA0003" SortExpression="SORT0003" />
       <asp:BoundField DataField="DATA0004" SortExpression="SORT0004" />
       <asp:BoundField DataField="DATA0005" SortExpression="SORT0005" />

@@ -246,7 +246,8 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The user's own permissions: one of each code, Default, Grant or Deny.
+        /// The user's own permissions: one of each code, Default, Grant or Deny; each is stored, so
+        /// its key names it when it is passed back to UpdateUserRights (as the service passes rights).
         /// </summary>
         public RightList GetUserPermissionRights(string userKey)
         {
@@ -283,7 +284,7 @@ namespace Valraria.Data
         private RightList UserRights(string userKey, Type kind)
         {
             User user = UsersRules.ReadUser(Store, userKey);
-            return UsersRules.Complete(UsersRules.OwnRights(Store, user, false), kind);
+            return UsersRules.Complete(UsersRules.OwnRights(Store, user, true), kind);
         }
 
         #endregion
