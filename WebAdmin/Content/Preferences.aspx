@@ -503,11 +503,13 @@
 </ContentTemplate></asp:UpdatePanel>
 </asp:View>
 <asp:View ID="UserGroupOptionsSettingsView" runat="server">
-<asp:Panel ID="panViewTM" runat="server">
+<asp:MultiView ID="UserGroupOptionsView" runat="server" ActiveViewIndex="0">
+<asp:View ID="DisplayUserGroupOptionsView" runat="server">
 <asp:Label ID="UserGroupOptionsFormHeaderLabel" runat="server" />
 <max:ImageLinkButton ID="ModifyUserGroupOptionsButton" runat="server" CausesValidation="false" OnClick="ModifyUserGroupOptionsButton_OnClick" />
 <asp:CheckBox ID="ShowOnlyMemberUsersCheckBox" runat="server" />
 <asp:Label ID="ShowOnlyMemberUsersLabel" runat="server" />
+<asp:Panel ID="panViewTM" runat="server">
 <asp:Label ID="lblTMOptions" runat="server" />
 <asp:CheckBox ID="ckUseDST" runat="server" />
 <asp:Label ID="lblUseDST" runat="server" />
@@ -516,16 +518,13 @@
 <asp:Label ID="lnbApplySDT" runat="server" />
 <asp:Label ID="lblApplySDT" runat="server" />
 </asp:Panel>
-<asp:MultiView ID="UserGroupOptionsView" runat="server" ActiveViewIndex="0">
-<asp:View ID="DisplayUserGroupOptionsView" runat="server">
-
 </asp:View>
 <asp:View ID="ModifyUserGroupOptionsView" runat="server">
-<asp:Panel ID="panEditTM" runat="server">
 <asp:Label ID="ModifyUserGroupOptionsViewErrorLabel" runat="server" />
 <max:ImageLinkButton ID="SubmitUserGroupOptionsButton" runat="server" OnClick="SubmitUserGroupOptionsButton_OnClick" />
 <max:ImageLinkButton ID="CancelUserGroupOptionsButton" runat="server" OnClick="CancelUserGroupOptionsButton_OnClick" CausesValidation="false" />
 <asp:CheckBox ID="ShowOnlyMemberUsersCheckBox2" runat="server" />
+<asp:Panel ID="panEditTM" runat="server">
 <asp:Label ID="lblTMOptions_EV" runat="server" />
 <asp:CheckBox ID="ckUseDST_EV" runat="server" />
 <asp:Label ID="lblUseDST_EV" runat="server" />
