@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
 using System.Security.Cryptography;
@@ -8,17 +9,20 @@ namespace Valraria.Data
     /// <summary>
     /// The logins of address-book entries to the portals (the partner and customer publishing
     /// centers, context MA_PARTNER or MA_CUSTOMER, and the e-store): each context has its own login
-    /// ids, each standing for one entry; the password is the entry's portal password.
+    /// ids, each standing for one entry; the password is the entry's portal password. A sub-context
+    /// (a portal's SubContext) has login ids of its own, and a portal that names a required category
+    /// (AlternateRequiredCategory) lets in only entries holding a table item of that name.
     /// </summary>
     public partial class AddressBookMaster
     {
         public string ExternalLogin(string sContext, string sSubContext, string sAlternateRequiredCategory, string sUserId, string sPassword, ref string sLoggedInAbEntryKey)
         {
             MxStore store = CurrentStore();
-            string entryKey = ExternalEntryKey(store, sContext, sUserId);
+            string entryKey = ExternalEntryKey(store, sContext + sSubContext, sUserId);
             AbEntry entry = entryKey == null ? null : store.Read<AbEntry>(entryKey);
             if (entry == null || !EntriesARules.CheckExternalPassword(store, entry, sPassword))
                 throw new MxLoginException("The user ID or password is not correct.", "Portal login to '" + sContext + "' failed for '" + sUserId + "'.");
+            CheckCategory(store, entryKey, sAlternateRequiredCategory);
             return OpenExternal(store, entryKey, sUserId, ref sLoggedInAbEntryKey);
         }
 
@@ -29,7 +33,7 @@ namespace Valraria.Data
         {
             MxStore store = CurrentStore();
             string userId = WindowsIdentityName();
-            string entryKey = ExternalEntryKey(store, sContext, userId);
+            string entryKey = ExternalEntryKey(store, sContext + sSubContext, userId);
             if (entryKey == null)
                 throw new MxException("You have no portal login.", "The Windows identity '" + userId + "' is not a login of '" + sContext + "'.");
             return OpenExternal(store, entryKey, userId, ref sLoggedInAbEntryKey);
@@ -48,7 +52,8 @@ namespace Valraria.Data
                 && SameText(e.EmailAddress1.Value, sEmailAddress) && SameText(e.GetFieldValue("LastName"), sLastName));
             if (entry == null)
                 throw new MxException("No entry has that last name, e-mail address and PIN.", "No entry matched for '" + sEmailAddress + "'.");
-            CreateExternalLogin(store, sContext, sUserId, entry.Key, sPassword);
+            CheckCategory(store, entry.Key, sAlternateRequiredCategory);
+            CreateExternalLogin(store, sContext + sSubContext, sUserId, entry.Key, sPassword);
         }
 
         public void EStoreLogin(string sContext, string sSubContext, string sAlternateRequiredCategory, string sUserId, string sPassword, ref string sLoggedInAbEntryKey, ref string sLoginString)
@@ -57,21 +62,30 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// A new customer of the e-store: a new company or individual entry with the login id and
-        /// password, logged in.
+        /// A new customer of the e-store: a new company or individual entry with a client ID, the login
+        /// id and password, and the categories sAlternateRequiredCategory names (table items of those
+        /// names, separated by commas or semicolons), logged in.
         /// </summary>
         public void EStoreLoginCreate(string sContext, string sSubContext, string sAlternateRequiredCategory, bool bIsCompany, string sUserId, string sPassword, ref string sLoggedInAbEntryKey, ref string sLoginString)
         {
             MxStore store = CurrentStore();
-            if (ExternalEntryKey(store, sContext, sUserId) != null)
+            if (ExternalEntryKey(store, sContext + sSubContext, sUserId) != null)
                 throw new MxExternalLoginUniqueIdException("That user ID is taken.", "'" + sUserId + "' is a login of '" + sContext + "' already.");
             AbEntry entry = bIsCompany ? (AbEntry)new Company() : new Individual();
             entry.FullName.Value = sUserId;
             entry.SetValue(bIsCompany ? "CompanyName" : "LastName", sUserId);
             entry.CreationDate.SetValue(DateTime.Now);
             entry.LastModifyDate.SetValue(DateTime.Now);
+            entry.ClientId.Value = AbEntryAccess.NextClientId(store);
+            List<string> categories = (sAlternateRequiredCategory ?? "").Split(',', ';').Where(c => c.Trim().Length > 0).ToList();
+            List<UdfSetupTableItem> items = store.ReadAll<UdfSetupTableItem>().Where(i => categories.Any(c => SameText(c, i.Name.Value))).ToList();
+            string unknown = categories.FirstOrDefault(c => !items.Any(i => SameText(c, i.Name.Value)));
+            if (unknown != null)
+                throw new MxException("A category for new accounts is not known.", "No table field has the item '" + unknown.Trim() + "'.");
             store.Insert(entry);
-            CreateExternalLogin(store, sContext, sUserId, entry.Key, sPassword);
+            foreach (UdfSetupTableItem item in items)
+                store.Link(UdfAccess.TableValueLink, entry.Key, item.Key);
+            CreateExternalLogin(store, sContext + sSubContext, sUserId, entry.Key, sPassword);
             sLoginString = OpenExternal(store, entry.Key, sUserId, ref sLoggedInAbEntryKey);
         }
 
@@ -88,7 +102,7 @@ namespace Valraria.Data
         public void EmailForgottenCredentials2(string sContext, string sSubContext, string sAlternateRequiredCategory, string sAddressBookKey, string sLastName, string sLoginId, string sEmailAddress, string sEmailFrom, string sEmailSubject, string sEmailBody)
         {
             MxStore store = StoreNamed(sAddressBookKey);
-            string entryKey = ExternalEntryKey(store, sContext, sLoginId);
+            string entryKey = ExternalEntryKey(store, sContext + sSubContext, sLoginId);
             AbEntry entry = entryKey == null ? null : store.Read<AbEntry>(entryKey);
             if (entry == null || !SameText(entry.EmailAddress1.Value, sEmailAddress) || !SameText(entry.GetFieldValue("LastName"), sLastName))
                 throw new MxException("No login has that user ID, last name and e-mail address.", "No portal login of '" + sContext + "' matched '" + sLoginId + "'.");
@@ -136,6 +150,18 @@ namespace Valraria.Data
                 throw new MxExternalLoginUniqueIdException("That user ID is taken.", "'" + userId + "' is a login of '" + context + "' already.");
             SetLogin(store, ExternalLoginId(context, userId), entryKey, password);
             EntriesARules.SetExternalPassword(store, entryKey, password);
+        }
+
+        /// <summary>
+        /// Refuses an entry that holds no table item named category, when one is named.
+        /// </summary>
+        private static void CheckCategory(MxStore store, string entryKey, string category)
+        {
+            if (string.IsNullOrWhiteSpace(category))
+                return;
+            HashSet<string> chosen = new HashSet<string>(store.Linked(UdfAccess.TableValueLink, entryKey, null));
+            if (!store.ReadAll<UdfSetupTableItem>().Any(i => chosen.Contains(i.Key) && SameText(i.Name.Value, category)))
+                throw new MxLoginException("You may not log in to this portal.", "The entry '" + entryKey + "' is not in the category '" + category + "'.");
         }
 
         private static string ExternalEntryKey(MxStore store, string context, string userId)

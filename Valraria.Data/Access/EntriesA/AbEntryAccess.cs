@@ -142,7 +142,7 @@ namespace Valraria.Data
             {
                 entry.ContactNumber.Value = 0;
                 if (string.IsNullOrWhiteSpace(entry.ClientId.Value))
-                    entry.ClientId.Value = NextClientId();
+                    entry.ClientId.Value = NextClientId(Store);
             }
             if (!IsAddingDuplicatesAllowedForLoggedInUser() && FindDuplicate(entry, parentKey) != null)
                 throw new MxException("An entry with this name exists.", "'" + entry.FullName.Value + "' is in the address book and you may not add duplicates.");
@@ -206,11 +206,11 @@ namespace Valraria.Data
             Store.Delete(sKey);
         }
 
-        private string NextClientId()
+        internal static string NextClientId(MxStore store)
         {
             int last;
-            int.TryParse(Store.GetInfo("LastClientId"), NumberStyles.Integer, CultureInfo.InvariantCulture, out last);
-            HashSet<string> taken = new HashSet<string>(Store.ReadAll<AbEntry>().Select(e => e.ClientId.Value ?? ""), StringComparer.OrdinalIgnoreCase);
+            int.TryParse(store.GetInfo("LastClientId"), NumberStyles.Integer, CultureInfo.InvariantCulture, out last);
+            HashSet<string> taken = new HashSet<string>(store.ReadAll<AbEntry>().Select(e => e.ClientId.Value ?? ""), StringComparer.OrdinalIgnoreCase);
             string id;
             do
             {
@@ -218,7 +218,7 @@ namespace Valraria.Data
                 id = last.ToString("D6", CultureInfo.InvariantCulture);
             }
             while (taken.Contains(id));
-            Store.SetInfo("LastClientId", last.ToString(CultureInfo.InvariantCulture));
+            store.SetInfo("LastClientId", last.ToString(CultureInfo.InvariantCulture));
             return id;
         }
 
