@@ -177,7 +177,9 @@ namespace Valraria.Data
     {
         /// <summary>
         /// The key field list as it stands for the entry type its parent key names (a lead one for
-        /// the lead variants): the list's own values and key.
+        /// the lead variants): the list's own values, under a key of its own that names the list,
+        /// the parent key and the lead variant (and is new each time, as records like parentKey may
+        /// have no key yet).
         /// </summary>
         public KeyFieldDefinitionList(KeyFieldDefinitionList keyFieldList, string parentKey, bool isLead)
             : this()
@@ -185,6 +187,7 @@ namespace Valraria.Data
             CopyFrom(keyFieldList);
             DisplayName = keyFieldList.DisplayName;
             EntryType = keyFieldList.EntryType;
+            Key = string.Join("|", keyFieldList.Key, parentKey, isLead ? "lead" : "", Guid.NewGuid().ToString("N"));
         }
     }
 
@@ -439,7 +442,7 @@ namespace Valraria.Data
         /// </summary>
         public OptionList ReadKeyFieldListList(AbEntry entry)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, entry);
         }
     }
 
@@ -459,7 +462,7 @@ namespace Valraria.Data
     {
         public OptionList ReadKeyFieldListList(Opportunity opportunity)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, opportunity);
         }
 
         /// <summary>
@@ -487,7 +490,7 @@ namespace Valraria.Data
     {
         public OptionList ReadKeyFieldListList(CSCase csCase)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, csCase);
         }
     }
 

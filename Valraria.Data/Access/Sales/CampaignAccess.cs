@@ -93,7 +93,7 @@ namespace Valraria.Data
         /// </summary>
         public OptionList ReadKeyFieldListList(Campaign campaign)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, campaign);
         }
 
         private void Check(Campaign campaign)

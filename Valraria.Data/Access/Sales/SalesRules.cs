@@ -191,15 +191,16 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The key-field lists that the logged-in user may choose: the public ones (no owner),
-        /// their own and their groups'; all for an administrator. Sorted by name.
+        /// The key-field lists for records like record that the logged-in user may choose: the
+        /// public ones (no owner), their own and their groups'; all for an administrator. Sorted by name.
         /// </summary>
-        internal static OptionList KeyFieldListOptions(MxSession session)
+        internal static OptionList KeyFieldListOptions(MxSession session, MxAbObject record)
         {
+            int entryType = UdfAccess.KeyFieldEntryType(record);
             bool admin = session.IsAdministrator();
             HashSet<string> groups = new HashSet<string>(session.Store.Linked(MxAccess.GroupMemberLink, null, session.UserKey));
             OptionList options = new OptionList();
-            foreach (KeyFieldDefinitionList list in session.Store.ReadAll<KeyFieldDefinitionList>()
+            foreach (KeyFieldDefinitionList list in session.Store.ReadAll<KeyFieldDefinitionList>().Where(l => l.EntryType == entryType)
                 .Where(l => admin || string.IsNullOrEmpty(l.Owner.Value) || l.Owner.Value == session.UserKey || groups.Contains(l.Owner.Value))
                 .OrderBy(l => l.Name.Value, StringComparer.CurrentCultureIgnoreCase))
                 options.Add(NewOption(list.Key, list.Name.Value, list.Key));

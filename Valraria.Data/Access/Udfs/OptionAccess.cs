@@ -115,24 +115,27 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Every key-field list.
+        /// Every key-field list (not those made from one for its other entry types).
         /// </summary>
         public OptionList ReadAllKeyFieldListLists()
         {
             OptionList list = new OptionList();
-            foreach (KeyFieldDefinitionList keyList in new UdfAccess(Session).KeyFieldLists(null))
+            foreach (KeyFieldDefinitionList keyList in new UdfAccess(Session).KeyFieldLists(null).Where(l => string.IsNullOrEmpty(Store.ParentOf(l.Key))))
                 list.Add(NewOption(keyList.Key, keyList.Name.Value));
             return list;
         }
 
         /// <summary>
-        /// The key-field lists for the same kind of entry as sKeyFieldListKey, it included.
+        /// The key-field list and those made from it for its other entry types (none for no key, a
+        /// list being made).
         /// </summary>
         public OptionList ReadRelatedKeyFieldListList(string sKeyFieldListKey)
         {
-            KeyFieldDefinitionList related = ReadObject<KeyFieldDefinitionList>(sKeyFieldListKey);
             OptionList list = new OptionList();
-            foreach (KeyFieldDefinitionList keyList in new UdfAccess(Session).KeyFieldLists(related.EntryType))
+            if (string.IsNullOrEmpty(sKeyFieldListKey))
+                return list;
+            KeyFieldDefinitionList related = ReadObject<KeyFieldDefinitionList>(sKeyFieldListKey);
+            foreach (KeyFieldDefinitionList keyList in new[] { related }.Concat(Store.ReadChildren<KeyFieldDefinitionList>(related.Key)))
                 list.Add(NewOption(keyList.Key, keyList.Name.Value));
             return list;
         }

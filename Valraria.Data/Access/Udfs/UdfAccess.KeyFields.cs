@@ -22,11 +22,19 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Saves a stored key-field list's name and owners; its kind of entry stays.
+        /// The entry type that stands for any kind of entry when a key-field list is read.
+        /// </summary>
+        internal const int AnyEntryType = 9999;
+
+        /// <summary>
+        /// Saves a stored key-field list's name and owners; its kind of entry stays. A list not
+        /// stored yet is refused with MxFindObjectException.
         /// </summary>
         public void UpdateKeyFieldDefinitionList(KeyFieldDefinitionList list)
         {
-            KeyFieldDefinitionList stored = ReadObject<KeyFieldDefinitionList>(list.Key);
+            KeyFieldDefinitionList stored = string.IsNullOrEmpty(list.Key) ? null : Store.Read<KeyFieldDefinitionList>(list.Key);
+            if (stored == null)
+                throw new MxFindObjectException("The key-field list was not found.", "No key-field list has the key '" + list.Key + "'.");
             list.EntryType = stored.EntryType;
             CheckKeyFieldList(list, list.Key);
             list.Creator.Value = stored.Creator.Value;
@@ -46,14 +54,16 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Stores a key-field list (a new one when it has no key) for the kind of entry iEntryType
-        /// (a UdfSetupFor value) with the fields of AssignedUdfList, in that order. Each assigned
-        /// definition names its field by Key, Field.Key or Tag, and comes back as the field's
-        /// key-field definition.
+        /// Stores a key-field list (a new one when it has no key) for the entry type iEntryType (as
+        /// KeyFieldEntryType numbers them) with the fields of AssignedUdfList, in that order. Each
+        /// assigned definition names its field by Key, Field.Key or Tag, and comes back as the
+        /// field's key-field definition. The fields for another entry type than a stored list's go
+        /// to the list made from it for that type (its child, of its name and owners), which is made
+        /// when it gets fields and removed when it has none.
         /// </summary>
         public void ModifyKeyFieldDefinitionList(KeyFieldDefinitionList list, int iEntryType, UdfDefinitionList AssignedUdfList)
         {
-            if (!Enum.IsDefined(typeof(UdfSetupFor), iEntryType))
+            if (iEntryType < 0 || iEntryType > 8)
                 throw new MxException("Unknown kind of entry.", "Entry type " + iEntryType.ToString(CultureInfo.InvariantCulture) + ".");
             Dictionary<string, UdfSetup> byKey = Store.ReadAll<UdfSetup>().ToDictionary(s => s.Key);
             List<string> keys = new List<string>();
@@ -61,14 +71,35 @@ namespace Valraria.Data
             {
                 string key = assigned == null ? null : IdentityOf(assigned);
                 UdfSetup setup;
-                if (key == null || !byKey.TryGetValue(key, out setup) || setup is UdfSetupFolder || KindOfSetup(setup) != (UdfSetupFor)iEntryType)
-                    throw new MxException("A key field is not a user-defined field of this kind of entry.", "'" + key + "' is no field of " + (UdfSetupFor)iEntryType + " records.");
+                if (key == null || !byKey.TryGetValue(key, out setup) || setup is UdfSetupFolder || KindOfSetup(setup) != KindOfEntryType(iEntryType))
+                    throw new MxException("A key field is not a user-defined field of this kind of entry.", "'" + key + "' is no field of " + KindOfEntryType(iEntryType) + " records.");
                 if (keys.Contains(key))
                     throw new MxException("A field is in the key-field list twice.", "'" + byKey[key].Name.Value + "'.");
                 keys.Add(key);
             }
+            KeyFieldDefinitionList family = string.IsNullOrEmpty(list.Key) ? null : Store.Read<KeyFieldDefinitionList>(list.Key);
+            if (family != null && family.EntryType != iEntryType)
+            {
+                KeyFieldDefinitionList made = Store.ReadChildren<KeyFieldDefinitionList>(family.Key).FirstOrDefault(l => l.EntryType == iEntryType);
+                if (made != null && keys.Count == 0)
+                    Store.Delete(made.Key);
+                if (keys.Count == 0)
+                    return;
+                if (made == null)
+                    made = new KeyFieldDefinitionList { EntryType = iEntryType };
+                made.Name.Value = family.Name.Value;
+                made.Owner.Value = family.Owner.Value;
+                made.RequestedBy.Value = family.RequestedBy.Value;
+                made.DisplayName = family.Name.Value;
+                if (string.IsNullOrEmpty(made.Key))
+                    InsertObject(made, family.Key);
+                else
+                    UpdateObject(made);
+                StoreKeyFields(made.Key, keys, AssignedUdfList);
+                return;
+            }
             list.EntryType = iEntryType;
-            if (string.IsNullOrEmpty(list.Key) || Store.Read<KeyFieldDefinitionList>(list.Key) == null)
+            if (family == null)
             {
                 list.Key = null;
                 InsertKeyFieldDefinitionList(list);
@@ -82,28 +113,57 @@ namespace Valraria.Data
                 list.DisplayName = list.Name.Value;
                 UpdateObject(list);
             }
-            foreach (KeyFieldEntry old in Store.ReadChildren<KeyFieldEntry>(list.Key))
+            StoreKeyFields(list.Key, keys, AssignedUdfList);
+        }
+
+        private void StoreKeyFields(string listKey, List<string> keys, UdfDefinitionList AssignedUdfList)
+        {
+            foreach (KeyFieldEntry old in Store.ReadChildren<KeyFieldEntry>(listKey))
                 Store.Delete(old.Key);
             for (int i = 0; i < keys.Count; i++)
             {
                 KeyFieldEntry entry = new KeyFieldEntry();
                 entry.SetupKey.Value = keys[i];
                 entry.Position.Value = i + 1;
-                Store.Insert(entry, list.Key);
+                Store.Insert(entry, listKey);
             }
-            UdfDefinitionList stored2 = ReadKeyFieldList(list.Key);
+            UdfDefinitionList stored2 = ReadKeyFieldList(listKey);
             for (int i = 0; i < AssignedUdfList.Count && i < stored2.Count; i++)
                 AssignedUdfList[i] = stored2[i];
         }
 
         /// <summary>
-        /// A stored key-field list, which must be for the kind of entry iEntryType.
+        /// The entry type of the key-field lists for records like record: 0 to 5 a company, an
+        /// individual or a contact, each a lead (the even number) or not; 6 an opportunity, 7 a
+        /// campaign, 8 a case (as the preferences page numbers them).
+        /// </summary>
+        internal static int KeyFieldEntryType(MxAbObject record)
+        {
+            AbEntry entry = record as AbEntry;
+            if (entry != null)
+                return (entry is Contact ? 4 : entry is Individual ? 2 : 0) + (entry.LeadStatus.Value == 1 ? 0 : 1);
+            return record is Opportunity ? 6 : record is Campaign ? 7 : 8;
+        }
+
+        /// <summary>
+        /// The kind of record whose fields a key-field list of that entry type holds.
+        /// </summary>
+        internal static UdfSetupFor KindOfEntryType(int entryType)
+        {
+            return entryType < 6 ? UdfSetupFor.AbEntry : entryType == 6 ? UdfSetupFor.Opportunity : entryType == 7 ? UdfSetupFor.Campaign : UdfSetupFor.CSCase;
+        }
+
+        /// <summary>
+        /// A stored key-field list, which must be for the entry type iEntryType unless that is
+        /// 9999 (any); with 9999, no key (a list being made) gives a new list.
         /// </summary>
         public KeyFieldDefinitionList ReadKeyFieldDefinitionList(string sKeyFieldListKey, int iEntryType)
         {
+            if (string.IsNullOrEmpty(sKeyFieldListKey) && iEntryType == AnyEntryType)
+                return new KeyFieldDefinitionList();
             KeyFieldDefinitionList list = ReadObject<KeyFieldDefinitionList>(sKeyFieldListKey);
-            if (list.EntryType != iEntryType)
-                throw new MxException("The key-field list is for another kind of entry.", "'" + list.Name.Value + "' is for " + (UdfSetupFor)list.EntryType + " records.");
+            if (list.EntryType != iEntryType && iEntryType != AnyEntryType)
+                throw new MxException("The key-field list is for another kind of entry.", "'" + list.Name.Value + "' is for entry type " + list.EntryType + ".");
             list.DisplayName = list.Name.Value;
             return list;
         }

@@ -201,7 +201,7 @@ namespace Valraria.Data
         public UdfDefinitionList ReadUdfDefinitionListForKeyFields(string sParentKey)
         {
             KeyFieldDefinitionList keyList = string.IsNullOrEmpty(sParentKey) ? null : Store.Read<KeyFieldDefinitionList>(sParentKey);
-            Func<UdfSetup, bool> applies = keyList != null ? (s => KindOfSetup(s) == (UdfSetupFor)keyList.EntryType) : AppliesTo(sParentKey);
+            Func<UdfSetup, bool> applies = keyList != null ? (s => KindOfSetup(s) == KindOfEntryType(keyList.EntryType)) : AppliesTo(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
             int position = 0;
             foreach (UdfDefinition definition in Definitions(null, applies, false, true))
