@@ -12,7 +12,7 @@ namespace LoginEStore.Tests
         public void ANewAccountIsPostedBackWithItsClientId()
         {
             Shopper shopper = new Shopper(store.BaseUrl).Arrive(store.Book).Submit(("btnCreateAccount", "Create Account"));
-            shopper.Submit(("ddlUserType", "0"), ("txtUserId", "eve"), ("txtUserPwd", "pw"), ("txtUserPwd2", "pw"), ("btnNext", "Next"));
+            shopper.Submit(("ddlUserType", "0"), ("txtUserId", "ivy"), ("txtUserPwd", "pw"), ("txtUserPwd2", "pw"), ("btnNext", "Next"));
             shopper.Submit(("txtFirstName", "Eve"), ("txtLastName", "Ray"), ("txtAddress1", "2 Main St"), ("txtCity", "Troy"),
                 ("ddlState", "NY"), ("ddlCountry", "USA"), ("txtZip", "12180"), ("txtPhone", "555-0103"), ("txtEmail", "eve@example.com"),
                 ("btnNext", "Next"));
