@@ -177,7 +177,9 @@ namespace Valraria.Data
     {
         /// <summary>
         /// The key field list as it stands for the entry type its parent key names (a lead one for
-        /// the lead variants): the list's own values and key.
+        /// the lead variants): the list's own values, under a key of its own that names the list,
+        /// the parent key and the lead variant (and is new each time, as records like parentKey may
+        /// have no key yet).
         /// </summary>
         public KeyFieldDefinitionList(KeyFieldDefinitionList keyFieldList, string parentKey, bool isLead)
             : this()
@@ -185,6 +187,7 @@ namespace Valraria.Data
             CopyFrom(keyFieldList);
             DisplayName = keyFieldList.DisplayName;
             EntryType = keyFieldList.EntryType;
+            Key = string.Join("|", keyFieldList.Key, parentKey, isLead ? "lead" : "", Guid.NewGuid().ToString("N"));
         }
     }
 
@@ -251,8 +254,8 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Stores a new user; its user ID must be new to the address book. It can log in once a
-        /// password is set (ChangePassword).
+        /// Stores a new user; its user ID must be new to the address book. Its password is VALRARIA
+        /// until ChangePassword sets another.
         /// </summary>
         public void Insert(User user)
         {
@@ -264,6 +267,7 @@ namespace Valraria.Data
                 throw new MxDupKeyInsertException("A user with that user ID exists.", "The user ID '" + userId + "' is taken.");
             user.UserId.Value = userId;
             InsertObject(user);
+            AddressBookMaster.SetPassword(Store, user, "VALRARIA");
         }
 
         /// <summary>
@@ -438,7 +442,7 @@ namespace Valraria.Data
         /// </summary>
         public OptionList ReadKeyFieldListList(AbEntry entry)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, entry);
         }
     }
 
@@ -458,7 +462,7 @@ namespace Valraria.Data
     {
         public OptionList ReadKeyFieldListList(Opportunity opportunity)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, opportunity);
         }
 
         /// <summary>
@@ -486,7 +490,7 @@ namespace Valraria.Data
     {
         public OptionList ReadKeyFieldListList(CSCase csCase)
         {
-            return SalesRules.KeyFieldListOptions(Session);
+            return SalesRules.KeyFieldListOptions(Session, csCase);
         }
     }
 
