@@ -39,8 +39,8 @@ namespace Wireless.Tests
             string login = master.Login(book, "MASTER", "secret", false);
             string masterKey = master.CreateUserAccess(login).ReadLoggedInUser().Key;
             RightAccess rights = master.CreateRightAccess(login);
-            foreach (RightCodePermissions code in readable)
-                rights.Insert(masterKey, new SecurityPermissions { RightCode = code, Read = RightValues.Grant });
+            foreach (RightCodePermissions code in Enum.GetValues(typeof(RightCodePermissions)))    // a new book's administrator may do all: keep only these
+                rights.Insert(masterKey, new SecurityPermissions { RightCode = code, Read = readable.Contains(code) ? RightValues.Grant : RightValues.Deny });
             return book;
         }
 
