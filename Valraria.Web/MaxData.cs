@@ -58,16 +58,17 @@ namespace Valraria.Web
 
         private static class Images
         {
-            private const string Folder = "../images/ABGrid/";
+            // The application's images, from a page at any depth (the recent entries list sits at its root).
+            private static readonly string Folder = (HttpRuntime.AppDomainAppVirtualPath ?? "").TrimEnd('/') + "/images/ABGrid/";
             public static string Tag(string imageUrl) { return "<img src='" + imageUrl + "' border=0>"; }
             public static class ABGrid
             {
-                public const string Individual = Folder + "ico_individual.gif";
-                public const string Contact = Folder + "ico_contact.gif";
-                public const string Company = Folder + "ico_company.gif";
-                public const string IndividualLead = Folder + "lead_individual.gif";
-                public const string ContactLead = Folder + "lead_contact.gif";
-                public const string CompanyLead = Folder + "lead_company.gif";
+                public static readonly string Individual = Folder + "ico_individual.gif";
+                public static readonly string Contact = Folder + "ico_contact.gif";
+                public static readonly string Company = Folder + "ico_company.gif";
+                public static readonly string IndividualLead = Folder + "lead_individual.gif";
+                public static readonly string ContactLead = Folder + "lead_contact.gif";
+                public static readonly string CompanyLead = Folder + "lead_company.gif";
             }
         }
 

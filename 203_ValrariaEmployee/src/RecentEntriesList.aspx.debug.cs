@@ -49,7 +49,7 @@ namespace Valraria.Employee {
                 }
                 // The Length > 7 test means a bare "LIST(" prefix with almost nothing after it
                 // starts a new list instead.
-                if (searchString.StartsWith("LIST(") && (searchString.Length > 7)) {
+                if (searchString.ToUpper().StartsWith("LIST(") && (searchString.Length > 7)) {
 					// is there already a list on the go for this search
                     if (0 > searchString.IndexOf(sKey)) {
                         oBuilder.Append("List(");

@@ -7,7 +7,7 @@ namespace Valraria.Employee
 	/// <summary>
 	/// The Employee portal's application (Global.asax): each new session gets the string manager
 	/// the pages read back as "StringResourceManager"; the LCID cookie the login page writes sets
-	/// the culture of each request.
+	/// the culture of each request. A page asked for after the session ended sends the user to the login page.
 	/// </summary>
 	public class Global : System.Web.HttpApplication
 	{
@@ -16,6 +16,12 @@ namespace Valraria.Employee
 			RenvaZa.StrResourceMgr strResMgr = new RenvaZa.StrResourceMgr(RenvaZa.CustomizationModuleType.Employee,
 				Resources.PortalShared.ResourceManager, Resources.Employee.ResourceManager, Context);
 			Session["StringResourceManager"] = strResMgr;
+		}
+
+		protected void Application_Error(Object sender, EventArgs e)
+		{
+			if (Server.GetLastError().InnerException is RenvaZa.SessionExpiredException)
+				Response.Redirect(Request.ApplicationPath + "/LoginForm.aspx");
 		}
 
 		protected void Application_BeginRequest(Object sender, EventArgs e)

@@ -19,12 +19,13 @@ namespace Valraria.Employee
 		}
 
 		/// <summary>
-		/// The images folder becomes "{root}/images/"; null leaves it as it is.
+		/// The images folder becomes the application's "images/" folder; null leaves it as it is. (The
+		/// session's root is the application's path in lower case, which the server would not find.)
 		/// </summary>
 		public static void SetPortalFolderName(object s)
 		{
 			if (s != null)
-				GeneralImagesFolder = s.ToString() + "/images/";
+				GeneralImagesFolder = (System.Web.HttpRuntime.AppDomainAppVirtualPath ?? s.ToString()).TrimEnd('/') + "/images/";
 		}
 
 		public static string Tag(string imageUrl)

@@ -78,7 +78,7 @@ namespace Valraria.Web.UI
         /// <summary>The columns of the current column setup (headers, widths).</summary>
         public ColumnList ColumnList { get; set; }
 
-        /// <summary>Column properties (Column objects) that replace the column setup's for this grid.</summary>
+        /// <summary>Column properties (Column objects, or "header|width" strings) that replace the column setup's for this grid.</summary>
         public ArrayList ColumnPropertyOverride { get; set; }
 
         public ColumnSetupList ColumnSetupList { get; set; }
@@ -403,7 +403,20 @@ namespace Valraria.Web.UI
         private Column ColumnProperties(int index)
         {
             if (ColumnPropertyOverride != null)
-                return index < ColumnPropertyOverride.Count ? ColumnPropertyOverride[index] as Column : null;
+            {
+                object item = index < ColumnPropertyOverride.Count ? ColumnPropertyOverride[index] : null;
+                string spec = item as string;
+                if (spec == null)
+                    return item as Column;
+                // "text|width": a header and its width.
+                Column column = new Column();
+                int bar = spec.LastIndexOf('|');
+                int width;
+                column.Header.Value = bar < 0 ? spec : spec.Substring(0, bar);
+                if (bar >= 0 && int.TryParse(spec.Substring(bar + 1), out width))
+                    column.Width.Value = width;
+                return column;
+            }
             if (ColumnList == null || index >= ColumnList.Count)
                 return null;
             int i = 0;

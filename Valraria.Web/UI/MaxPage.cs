@@ -105,7 +105,8 @@ namespace Valraria.Web.UI
         /// <summary>
         /// The session name of this page's search string, where the search dialogs put the search
         /// for the page: _ab_searchstring (address book), _cs_searchstring (cases),
-        /// _opp_searchstring (opportunities), _kb_searchstring (knowledge base), else
+        /// _opp_searchstring (opportunities), _kb_searchstring (knowledge base), _hot_searchstring
+        /// (hotlist: the page keeps its rows' keys in _hotlist_searchstring), else
         /// _&lt;page&gt;_searchstring.
         /// </summary>
         public string SearchStringSessionID
@@ -119,6 +120,7 @@ namespace Valraria.Web.UI
                     case "cscases": page = "cs"; break;
                     case "opportunities": page = "opp"; break;
                     case "kbase": page = "kb"; break;
+                    case "hotlist": page = "hot"; break;
                 }
                 return "_" + page + "_searchstring";
             }

@@ -54,7 +54,7 @@ namespace Valraria.Employee
                 {
                     LiteralControl expertAdvice =
                         new LiteralControl(
-                            "<a href=\"http://www.vendor.example/help/expertadvice.html\" target=\"_blank\"><img style=\"padding-left:5px;vertical-align:top;\" src=\"../images/ExpertAdvice_Small.gif\" border=0/><span style=\"padding-left:5px;font-family:Tahoma; font-size:8pt; color:Black;\"><b>Expert Advice</b></span></a>");
+                            "<a href=\"http://www.vendor.example/help/expertadvice.html\" target=\"_blank\"><img style=\"padding-left:5px;vertical-align:top;\" src=\"images/ExpertAdvice_Small.gif\" border=0/><span style=\"padding-left:5px;font-family:Tahoma; font-size:8pt; color:Black;\"><b>Expert Advice</b></span></a>");
                     phEa.Controls.Add(expertAdvice);
                 }
 

@@ -74,9 +74,9 @@ namespace Valraria.External
 			Exception objErr = Server.GetLastError();
 			string strMessage = objErr.Message;
 
-			// Only an inner exception with message "SessionExpired" redirects; other errors go on
+			// Only an expired session (RenvaZa.SessionExpiredException) redirects; other errors go on
 			// as before.
-			if (objErr.InnerException != null && objErr.InnerException.Message == "SessionExpired")
+			if (objErr.InnerException is RenvaZa.SessionExpiredException)
 				// external portal
 				Response.Redirect(Request.ApplicationPath + "/SessionExpired.aspx");
 		}
