@@ -1113,7 +1113,7 @@ namespace Valraria.Employee.Content
 			{
 				btnExportToExcel = new MaxGridToolbarButton("ExportToExcel", "..\\images\\Grid\\btn_exportToExcel.gif", m_StrResMgr.GetString(-1, "MNU_EXPORTTO_EXCEL"), "ExportToExcel('Hotlist')");
 				btnExportToExcel.Disabled = false;
-				btnExportToExcel.DisabledImageUrl = @"\images\Grid\btn_exportToExcel.gif";
+				btnExportToExcel.DisabledImageUrl = @"..\images\Grid\btn_exportToExcel.gif";
 				tasks.AddToolbarButton(btnExportToExcel);
 			}
 
@@ -1121,7 +1121,7 @@ namespace Valraria.Employee.Content
 			{
 				btnAdvExportToExcel = new MaxGridToolbarButton("ExportToExcel", "..\\images\\Grid\\btn_advExportToExcel.gif", m_StrResMgr.GetString(-1, "MNU_EXPORTTO_EXCEL_WITHFORMAT"), "ExportToExcel('Hotlist', 'true')");
 				btnAdvExportToExcel.Disabled = false;
-				btnAdvExportToExcel.DisabledImageUrl = @"\images\Grid\btn_exportToExcel.gif";
+				btnAdvExportToExcel.DisabledImageUrl = @"..\images\Grid\btn_exportToExcel.gif";
 				tasks.AddToolbarButton(btnAdvExportToExcel);
 			} 
 			

@@ -1148,10 +1148,10 @@ public partial class Dialogs_Preferences : System.Web.UI.Page, IRequiresSessionS
 
     private void SaveEmailCredentials()
     {
-        // The session password keys must already be set. The ToString calls throw on missing keys,
-        // and that exception aborts the save through SaveCurrentUser's catch.
-        Session["ImapPassword"] = Session["CurrentIMAPPassword"].ToString();
-        Session["SmtpPassword"] = Session["CurrentSMTPPassword"].ToString();
+        // A password changed through ChangePassword is the current one; else the stored one that
+        // GetCredentials read into the session stays.
+        Session["ImapPassword"] = (Session["CurrentIMAPPassword"] ?? Session["ImapPassword"] ?? "").ToString();
+        Session["SmtpPassword"] = (Session["CurrentSMTPPassword"] ?? Session["SmtpPassword"] ?? "").ToString();
         ImapUtility.SetImapUserId(this, IMAPUserID.Text);
         ImapUtility.SetSmtpUserId(this, SMTPUserID.Text);
         ImapUtility.WriteEmailCredentialsFromSessionToDatabase(this, true, true);

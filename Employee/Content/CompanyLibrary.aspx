@@ -16,14 +16,18 @@
     <div id="lblSearchDocs" runat="server"></div>
     <select id="SelectedDocList" runat="server"></select>
     <input type="button" id="DownloadBtn" runat="server" />
-    <div id="ddCompLibSearchFilename" runat="server"></div>
-    <div id="ddCompLibSearchAuthor" runat="server"></div>
-    <div id="ddCompLibSearchCreationDate" runat="server"></div>
-    <div id="ddCompLibSearchLastModifiedDate" runat="server"></div>
-    <div id="ddCompLibClearSearch" runat="server"></div>
-    <div id="ddActions_Download" runat="server"></div>
-    <div id="ACTION_TIMETASK" runat="server"></div>
-    <div id="ddActions_Email" runat="server"></div>
+    <div id="ddmenulist0" class="ddmenulist">
+      <div id="ddCompLibSearchFilename" runat="server" class="ddmenucmd"></div>
+      <div id="ddCompLibSearchAuthor" runat="server" class="ddmenucmd"></div>
+      <div id="ddCompLibSearchCreationDate" runat="server" class="ddmenucmd"></div>
+      <div id="ddCompLibSearchLastModifiedDate" runat="server" class="ddmenucmd"></div>
+      <div id="ddCompLibClearSearch" runat="server" class="ddmenucmd"></div>
+    </div>
+    <div id="ddmenulist1" class="ddmenulist">
+      <div id="ddActions_Download" runat="server" class="ddmenucmd"></div>
+      <div id="ACTION_TIMETASK" runat="server" class="ddmenucmd"></div>
+      <div id="ddActions_Email" runat="server" class="ddmenucmd"></div>
+    </div>
     <input type="hidden" id="hidTimerStarted" runat="server" />
   </form>
 </body>

@@ -24,42 +24,48 @@
     <asp:Label id="lblUserID" runat="server" />
     <asp:TextBox id="txtUserId" runat="server" />
     <asp:Label id="lblPassword" runat="server" />
-    <asp:TextBox id="txtPassword" runat="server" />
+    <asp:TextBox id="txtPassword" runat="server" TextMode="Password" />
     <asp:Panel id="panelIMAPLogin" runat="server" />
     <asp:Label id="lblSMTPServer" runat="server" />
     <asp:TextBox id="txtSMTPServer" runat="server" />
     <asp:Label id="lblSMTPUserID" runat="server" />
     <asp:TextBox id="txtSMTPUserId" runat="server" />
     <asp:Label id="lblSMTPPassword" runat="server" />
-    <asp:TextBox id="txtSMTPPassword" runat="server" />
+    <asp:TextBox id="txtSMTPPassword" runat="server" TextMode="Password" />
     <asp:Panel id="panelSMTPLogin" runat="server" />
     <asp:Button id="btnLogin" runat="server" />
     <asp:Panel id="panelLogin" runat="server" />
-    <div id="EDIT_COMPOSE" runat="server"></div>
-    <div id="EDIT_DELETE" runat="server"></div>
-    <div id="EDIT_REPLY" runat="server"></div>
-    <div id="EDIT_REPLYALL" runat="server"></div>
-    <div id="EDIT_FORWARD" runat="server"></div>
-    <div id="EDIT_MARKASREAD" runat="server"></div>
-    <div id="EDIT_MARKASUNREAD" runat="server"></div>
-    <div id="EDIT_MOVETO" runat="server"></div>
-    <div id="EDIT_FLAGMESSAGE" runat="server"></div>
-    <div id="EDIT_FLAGCOMPLETE" runat="server"></div>
-    <div id="EDIT_CLEARFLAG" runat="server"></div>
-    <div id="EDIT_OPENABENTRY" runat="server"></div>
-    <div id="EDIT_SELECTALL" runat="server"></div>
-    <div id="EDIT_DESELECTALL" runat="server"></div>
-    <div id="EDIT_INVERTSELECTION" runat="server"></div>
-    <div id="PRINT_MESSAGE" runat="server"></div>
-    <div id="SAVE_SELEMAILMSG" runat="server"></div>
-    <div id="SAVE_SELEMAILMSGTOCASE" runat="server"></div>
-    <div id="SAVE_ASNEWABENTRY" runat="server"></div>
-    <div id="CREATE_CASE_FROM_EMAIL" runat="server"></div>
-    <div id="CREATE_APPT" runat="server"></div>
-    <div id="CREATE_TASK" runat="server"></div>
-    <div id="CREATE_PERSONALAPPT" runat="server"></div>
-    <div id="CREATE_PERSONALTASK" runat="server"></div>
-    <div id="ACTION_TIMETASK" runat="server"></div>
+    <div id="ddmenulist0" class="ddmenulist">
+      <div id="EDIT_COMPOSE" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_DELETE" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_REPLY" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_REPLYALL" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_FORWARD" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_MARKASREAD" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_MARKASUNREAD" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_MOVETO" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_FLAGMESSAGE" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_FLAGCOMPLETE" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_CLEARFLAG" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_OPENABENTRY" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_SELECTALL" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_DESELECTALL" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_INVERTSELECTION" runat="server" class="ddmenucmd"></div>
+    </div>
+    <div id="ddmenulist1" class="ddmenulist">
+      <div id="PRINT_MESSAGE" runat="server" class="ddmenucmd"></div>
+    </div>
+    <div id="ddmenulist2" class="ddmenulist">
+      <div id="SAVE_SELEMAILMSG" runat="server" class="ddmenucmd"></div>
+      <div id="SAVE_SELEMAILMSGTOCASE" runat="server" class="ddmenucmd"></div>
+      <div id="SAVE_ASNEWABENTRY" runat="server" class="ddmenucmd"></div>
+      <div id="CREATE_CASE_FROM_EMAIL" runat="server" class="ddmenucmd"></div>
+      <div id="CREATE_APPT" runat="server" class="ddmenucmd"></div>
+      <div id="CREATE_TASK" runat="server" class="ddmenucmd"></div>
+      <div id="CREATE_PERSONALAPPT" runat="server" class="ddmenucmd"></div>
+      <div id="CREATE_PERSONALTASK" runat="server" class="ddmenucmd"></div>
+      <div id="ACTION_TIMETASK" runat="server" class="ddmenucmd"></div>
+    </div>
     <input type="hidden" id="hidTimerStarted" runat="server" />
     <input type="hidden" id="hidPreviousShowAbEntryFilter" runat="server" />
     <input type="hidden" id="hidFolderColumnWidth" runat="server" />

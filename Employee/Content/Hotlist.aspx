@@ -13,18 +13,24 @@
     <input type="hidden" id="EndDateOfFilterRange" runat="server" />
     <mx:MaxGridBase id="tasks" runat="server" />
     <asp:PlaceHolder id="ActiveXHolder" runat="server" />
-    <div id="ddAddTask" runat="server"></div>
-    <div id="ddDelete" runat="server"></div>
-    <div id="ddReassign" runat="server"></div>
-    <div id="ddMarkCompleted" runat="server"></div>
-    <div id="ddmenucmd005" runat="server"></div>
-    <div id="ddmenucmd006" runat="server"></div>
-    <div id="ddmenucmd007" runat="server"></div>
-    <div id="ddCarryForward" runat="server"></div>
-    <div id="VIEW_COLUMNSETUP" runat="server"></div>
-    <div id="ACTION_MAKECALL" runat="server"></div>
-    <div id="ACTION_RECVCALL" runat="server"></div>
-    <div id="ACTION_TIMETASK" runat="server"></div>
+    <div id="ddmenulist0" class="ddmenulist">
+      <div id="ddAddTask" runat="server" class="ddmenucmd"></div>
+      <div id="ddDelete" runat="server" class="ddmenucmd"></div>
+      <div id="ddReassign" runat="server" class="ddmenucmd"></div>
+      <div id="ddMarkCompleted" runat="server" class="ddmenucmd"></div>
+      <div id="ddmenucmd005" runat="server" class="ddmenucmd"></div>
+      <div id="ddmenucmd006" runat="server" class="ddmenucmd"></div>
+      <div id="ddmenucmd007" runat="server" class="ddmenucmd"></div>
+    </div>
+    <div id="ddmenulist1" class="ddmenulist">
+      <div id="ddCarryForward" runat="server" class="ddmenucmd"></div>
+      <div id="VIEW_COLUMNSETUP" runat="server" class="ddmenucmd"></div>
+    </div>
+    <div id="ddmenulist2" class="ddmenulist">
+      <div id="ACTION_MAKECALL" runat="server" class="ddmenucmd"></div>
+      <div id="ACTION_RECVCALL" runat="server" class="ddmenucmd"></div>
+      <div id="ACTION_TIMETASK" runat="server" class="ddmenucmd"></div>
+    </div>
     <input type="hidden" id="hidContactSwitched" runat="server" />
     <input type="hidden" id="hidCurrentSortExpression" runat="server" />
     <input type="hidden" id="hidTimerStarted" runat="server" />

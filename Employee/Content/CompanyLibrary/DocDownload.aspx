@@ -1,6 +1,4 @@
-<%@ Page Language="C#" %>
-<%-- A company-library document (key), opened from the library's tree: its file, or a note's text. --%>
-<script runat="server">
+<%@ Page Language="C#" %><%-- A company-library document (key), opened from the library's tree: its file, or a note's text. --%><script runat="server">
 void Page_Load(object sender, EventArgs e)
 {
     Valraria.Data.AddressBookMaster master = Session["maxAb"] as Valraria.Data.AddressBookMaster;

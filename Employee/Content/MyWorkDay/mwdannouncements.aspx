@@ -2,6 +2,8 @@
 <!DOCTYPE html>
 <html>
 <head><title id="pageTitle" runat="server"></title>
+<link rel="stylesheet" type="text/css" href="../../styles/portal.css" />
+<script type="text/javascript" src="../../javascript/portal.js"></script>
 </head>
 <body>
   <form id="Form1" runat="server">

@@ -395,7 +395,7 @@ namespace Valraria.Employee.Content
 			{
 				btnExportToExcel = new MaxGridToolbarButton("ExportToExcel", "..\\images\\Grid\\btn_exportToExcel.gif", m_StrResMgr.GetString(-1, "MNU_EXPORTTO_EXCEL"), "ExportToExcel('Address Book')");
 				btnExportToExcel.Disabled = false;
-				btnExportToExcel.DisabledImageUrl = @"\images\Grid\btn_exportToExcel.gif";
+				btnExportToExcel.DisabledImageUrl = @"..\images\Grid\btn_exportToExcel.gif";
 				abGrid.AddToolbarButton(btnExportToExcel);
 				// With no column setup there is nothing to export, so the button is hidden.
 				if (abGrid.CurrentColumnSetup == "")
@@ -416,7 +416,7 @@ namespace Valraria.Employee.Content
 			{
 				btnExportToWord = new MaxGridToolbarButton("ExportToWord", "..\\images\\Grid\\btn_exportToWord.gif", m_StrResMgr.GetString(-1, "MNU_OPEN_WORD"), "OpenWord()");
 				btnExportToWord.Disabled = false;
-				btnExportToWord.DisabledImageUrl = @"\images\Grid\btn_exportToWord.gif";
+				btnExportToWord.DisabledImageUrl = @"..\images\Grid\btn_exportToWord.gif";
 				abGrid.AddToolbarButton(btnExportToWord);
 			}
 			#endregion

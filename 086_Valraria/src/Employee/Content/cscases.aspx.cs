@@ -799,7 +799,7 @@ namespace Valraria.Employee.Content
 			{
 				this.btnExportToExcel = new MaxGridToolbarButton("ExportToExcel", "..\\images\\Grid\\btn_exportToExcel.gif", m_StrResMgr.GetString("MNU_EXPORTTO_EXCEL"), "ExportToExcel('Cases')");
 				this.btnExportToExcel.Disabled = false;
-				this.btnExportToExcel.DisabledImageUrl = "\\images\\Grid\\btn_exportToExcel.gif";
+				this.btnExportToExcel.DisabledImageUrl = "..\\images\\Grid\\btn_exportToExcel.gif";
 				this.cases.AddToolbarButton(this.btnExportToExcel);
 			}
 
@@ -810,7 +810,7 @@ namespace Valraria.Employee.Content
 				// passes 'true' for the formatted export.
 				this.btnAdvExportToExcel = new MaxGridToolbarButton("ExportToExcel", "..\\images\\Grid\\btn_advExportToExcel.gif", m_StrResMgr.GetString("MNU_EXPORTTO_EXCEL_WITHFORMAT"), "ExportToExcel('Cases', 'true')");
 				this.btnAdvExportToExcel.Disabled = false;
-				this.btnAdvExportToExcel.DisabledImageUrl = "\\images\\Grid\\btn_exportToExcel.gif";
+				this.btnAdvExportToExcel.DisabledImageUrl = "..\\images\\Grid\\btn_exportToExcel.gif";
 				this.cases.AddToolbarButton(this.btnAdvExportToExcel);
 			}
 
@@ -819,7 +819,7 @@ namespace Valraria.Employee.Content
 			{
 				this.btnExportToWord = new MaxGridToolbarButton("ExportToWord", "..\\images\\Grid\\btn_exportToWord.gif", m_StrResMgr.GetString("MNU_OPEN_WORD"), "OpenWord()");
 				this.btnExportToWord.Disabled = false;
-				this.btnExportToWord.DisabledImageUrl = "\\images\\Grid\\btn_exportToWord.gif";
+				this.btnExportToWord.DisabledImageUrl = "..\\images\\Grid\\btn_exportToWord.gif";
 				this.cases.AddToolbarButton(this.btnExportToWord);
 			}
 		}

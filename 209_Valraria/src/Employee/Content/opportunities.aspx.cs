@@ -729,7 +729,7 @@ namespace Valraria.Employee.Content
 					m_StrResMgr.GetString(-1, "MNU_EXPORTTO_EXCEL"),
 					"ExportToExcel('Opportunities')" );
 				btnExportToExcel.Disabled = false;
-				btnExportToExcel.DisabledImageUrl = "\\images\\Grid\\btn_exportToExcel.gif";
+				btnExportToExcel.DisabledImageUrl = "..\\images\\Grid\\btn_exportToExcel.gif";
 
 				oppGrid.AddToolbarButton( (MaxGridToolbarObject)btnExportToExcel );
 			}
@@ -742,7 +742,7 @@ namespace Valraria.Employee.Content
 					m_StrResMgr.GetString(-1, "MNU_EXPORTTO_EXCEL_WITHFORMAT"),
 					"ExportToExcel('Opportunities', 'true')");
 				btnAdvExportToExcel.Disabled = false;
-				btnAdvExportToExcel.DisabledImageUrl = "\\images\\Grid\\btn_exportToExcel.gif";
+				btnAdvExportToExcel.DisabledImageUrl = "..\\images\\Grid\\btn_exportToExcel.gif";
 				oppGrid.AddToolbarButton((MaxGridToolbarObject)btnAdvExportToExcel);
 			}
 			if (btnExportToWord == null && WordIntegrationEnabled())
@@ -752,7 +752,7 @@ namespace Valraria.Employee.Content
 					m_StrResMgr.GetString(-1, "MNU_OPEN_WORD"),
 					"OpenWord()"		);
 				btnExportToWord.Disabled = false;
-				btnExportToWord.DisabledImageUrl = "\\images\\Grid\\btn_exportToWord.gif";
+				btnExportToWord.DisabledImageUrl = "..\\images\\Grid\\btn_exportToWord.gif";
 
 				oppGrid.AddToolbarButton( (MaxGridToolbarObject)btnExportToWord );
 			}

@@ -1,0 +1,229 @@
+// The Employee portal's browser functions: the header's menus and help, log out, the side panels,
+// the grids' toolbar commands, the hotlist, e-mail, case and My Work Day commands, the recent
+// entries and links panels. Header.ascx and the portal's frame pages include it; the shortcuts are
+// in shortcuts.js and the module tabs in switchmodule.js, beside it.
+var portalRoot = (document.currentScript ? document.currentScript.src : '').replace(/\/javascript\/[^\/]*$/, '')
+    .replace(/^[a-z]+:\/\/[^\/]+/i, '');
+
+function GBI(id) { return document.getElementById(id); }
+
+// Opens a page of the portal (path from the application's root) in a dialog window; onClose runs when it closes.
+function dialog(path, width, height, onClose) {
+    var w = window.open(path.charAt(0) == '/' ? path : portalRoot + '/' + path, '_blank',
+        'width=' + (width || 640) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
+    if (w && onClose) var t = setInterval(function () { if (w.closed) { clearInterval(t); onClose(); } }, 500);
+    return w;
+}
+
+// Browsers without showModalDialog (the first-commit pages call it) open the dialog in a window.
+if (!window.showModalDialog) window.showModalDialog = function (url, args, features) {
+    var m = /dialogWidth:(\d+)/.exec(features || ''), n = /dialogHeight:(\d+)/.exec(features || '');
+    window.dialogArguments = args;
+    var w = window.open(url, '_blank', 'width=' + (m ? m[1] : 640) + ',height=' + (n ? n[1] : 480) + ',resizable=yes,scrollbars=yes');
+    if (w) w.dialogArguments = args;
+};
+
+// Posts the page back with a menu command (MaxPage raises MenuPostBack), or reloads a page that has none.
+function postCommand(id) {
+    if (typeof maxMenuCommand == 'function') maxMenuCommand(id);
+    else if (document.forms.length > 0) document.forms[0].submit();
+    else location.reload();
+}
+
+// The current row's key of the page's grid.
+function currentKey() { var f = document.querySelector('input[name$="$current"]'); return f ? f.value : ''; }
+
+// ---- Menus: a head opens its list (ddmenulist…); a command of a list runs ddmenucmd(its id).
+function closeddmenus() {
+    var lists = document.querySelectorAll('.ddmenulist');
+    for (var i = 0; i < lists.length; i++) lists[i].style.display = 'none';
+}
+function openddmenu(head, listId) {
+    var list = GBI(listId);
+    if (!list) return false;
+    var open = list.style.display == 'block';
+    closeddmenus();
+    if (open) return false;
+    var r = head.getBoundingClientRect();
+    list.style.position = 'absolute';
+    list.style.left = (r.left + window.pageXOffset) + 'px';
+    list.style.top = (r.bottom + window.pageYOffset) + 'px';
+    list.style.display = 'block';
+    if (window.event) window.event.cancelBubble = true;
+    return false;
+}
+function ddmh(head, state) {
+    head.className = head.className.replace(/ ddmh_over/g, '') + (state == 'over' ? ' ddmh_over' : '');
+}
+function ddmenucheck(id, checked) {
+    var e = GBI(id);
+    if (e) e.className = e.className.replace(/ ddmenucmd_checked/g, '') + (checked ? ' ddmenucmd_checked' : '');
+}
+function enableMenuCommand(id, enabled) {
+    var e = GBI(id);
+    if (!e) return;
+    if (enabled) { e.removeAttribute('disabled'); e.className = e.className.replace(/ ddmenucmd_disabled/g, ''); }
+    else { e.setAttribute('disabled', 'disabled'); e.className += ' ddmenucmd_disabled'; }
+}
+function ddmenucmd(id) {
+    var e = GBI(id);
+    if (e && e.getAttribute('disabled')) return false;
+    closeddmenus();
+    // The module drop-down's items ddmenucmd_s001…003 show a module's shortcuts (switchmodule.js).
+    if (id.indexOf('ddmenucmd_s00') == 0 && window.switchmodule) return window.switchmodule(parseInt(id.substring(13), 10) - 1);
+    // The hotlist's carry-forward item turns the carrying forward on or off.
+    if (id == 'ddCarryForward') id += / ddmenucmd_checked/.test(e.className) ? 'Off' : 'On';
+    return menuAction(id);
+}
+document.addEventListener('click', function (ev) {
+    for (var e = ev.target; e && e != document; e = e.parentNode)
+        if (e.id && e.parentNode && / ?ddmenulist/.test(e.parentNode.className || '') && !e.onclick) { ddmenucmd(e.id); return; }
+        else if (/ddmenuhead/.test(e.className || '')) return;
+    closeddmenus();
+});
+
+// The portal's commands: those that open a dialog open it; the page posts back the others.
+var menuDialogs = {
+    PREFERENCES: ['Dialogs/Preferences/Preferences.aspx', 720, 560],
+    SETUP: ['Dialogs/SetupUdf/SetupUDF.aspx', 760, 560],
+    VIEW_COLUMNSETUP: ['Dialogs/ColumnSetupsProperties.aspx', 640, 520],
+    VIEW_FAVLIST: ['Dialogs/FavoriteLists.aspx', 520, 420],
+    ACTION_CREATETASK: ['Dialogs/Hotlist/HotlistTask.aspx', 640, 520],
+    ddAddTask: ['Dialogs/Hotlist/HotlistTask.aspx', 640, 520],
+    EDIT_ADD_CASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx', 760, 560],
+    EDIT__ADDNEW: ['Dialogs/TabbedDialogs/Opportunity.aspx', 760, 560],
+    EDIT_COMPOSE: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600],
+    ACTION_CREATEAPPT: ['Dialogs/TabbedDialogs/AppointmentDialog.aspx', 760, 560],
+    ACTION_CREATECASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx', 760, 560],
+    ACTION_CREATEOPP: ['Dialogs/TabbedDialogs/Opportunity.aspx', 760, 560],
+    ACTION_WRITEEMAIL: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600]
+};
+function menuAction(id) {
+    var d = menuDialogs[id];
+    if (d) dialog(d[0], d[1], d[2], function () { postCommand('REFRESHLIST'); });
+    else postCommand(id);
+    return false;
+}
+
+// ---- Header: log out ('o', the page to go to) and about ('a'), and the side panel's full or compact mode.
+function HM(what, url) {
+    if (what == 'o') {
+        var parts = (url || '..').split('?');
+        location.href = parts[0].replace(/\/?$/, '/') + 'LoginForm.aspx' + (parts.length > 1 ? '?' + parts[1] : '');
+    }
+    else if (what == 'a') dialog('TrialStatus.aspx', 480, 320);
+    return false;
+}
+var mp = {
+    switchMode: function () {
+        var full = GBI('menupanelFull'), compact = GBI('menupanelCompact');
+        if (!full || !compact) return;
+        var toCompact = full.style.display != 'none';
+        full.style.display = toCompact ? 'none' : '';
+        compact.style.display = toCompact ? '' : 'none';
+    }
+};
+// A block of the side panel opens or closes (its link ml{id}).
+function sh(id, linkId) {
+    var c = GBI('menublockcontent' + id);
+    if (c) c.style.display = c.style.display == 'none' ? '' : 'none';
+    return false;
+}
+function showProgressPanel() {
+    var p = GBI('__pleasewait');
+    if (!p) { p = document.createElement('div'); p.id = '__pleasewait'; p.className = 'progress'; p.appendChild(document.createTextNode('Please wait…')); document.body.appendChild(p); }
+    p.style.display = 'block';
+    return true;
+}
+
+// ---- Grids' toolbars.
+// The grid as a spreadsheet file (name.xls): with its formatting, or its cells' text only.
+function ExportToExcel(name, withFormat) {
+    var t = document.querySelector('table.maxgrid');
+    if (!t) return false;
+    var html = t.outerHTML;
+    if (String(withFormat) != 'true') {
+        html = '<table>';
+        for (var i = 0; i < t.rows.length; i++) {
+            html += '<tr>';
+            for (var j = 0; j < t.rows[i].cells.length; j++)
+                html += '<td>' + t.rows[i].cells[j].textContent.replace(/&/g, '&amp;').replace(/</g, '&lt;') + '</td>';
+            html += '</tr>';
+        }
+        html += '</table>';
+    }
+    var a = document.createElement('a');
+    a.href = URL.createObjectURL(new Blob(['<html><head><meta charset="utf-8"></head><body>' + html + '</body></html>'], { type: 'application/vnd.ms-excel' }));
+    a.download = name + '.xls';
+    document.body.appendChild(a); a.click(); document.body.removeChild(a);
+    return false;
+}
+// The merge fields for the word processor, of the current record (0 address book, 1 opportunity, 2 case).
+function OpenWord() {
+    var type = /opportunities/i.test(location.pathname) ? 1 : /cscases/i.test(location.pathname) ? 2 : 0;
+    dialog('Dialogs/SelectMergeFieldsDlg.aspx?ownertype=' + type + '&abentrykey=' + encodeURIComponent(currentKey()), 520, 480);
+    return false;
+}
+function columnSetupDlg() { return menuAction('VIEW_COLUMNSETUP'); }
+function buildListDialogButton() { dialog('Dialogs/Hotlist/BuildHotlist.aspx', 640, 520, function () { postCommand('REFRESHLIST'); }); return false; }
+function resolveCaseHandler() { dialog('Dialogs/CSCases/Resolve.aspx?key=' + encodeURIComponent(currentKey()), 560, 480, function () { postCommand('ResolveCase'); }); return false; }
+function assignCaseHandler() { dialog('Dialogs/CSCases/AssignCase.aspx?key=' + encodeURIComponent(currentKey()), 560, 480, function () { postCommand('AssignCase'); }); return false; }
+function escalateCaseHandler() { postCommand('EscalateCase'); return false; }
+// E-mail: a new message (0) or a reply (1), reply to all (2) or forward (3) of the current one.
+function composeDialog(mode, key) {
+    dialog('Dialogs/EmailDialog/SendEmail.aspx?mode=' + mode + (key ? '&key=' + encodeURIComponent(key) : ''), 760, 600);
+    return false;
+}
+function composeDialogForCurrent(mode) { return composeDialog(mode, currentKey()); }
+function createAppt() { return menuAction('ACTION_CREATEAPPT'); }
+function createTask() { return menuAction('ACTION_CREATETASK'); }
+function loadPreview() { var f = GBI('previewPaneIFrame'); if (f) f.src = f.src; }
+// The address book's hooks (appSettings HookAddressBookOpen/Add): the page opened for an entry.
+var entryHooks = {};
+function RegisterOpenEntryHook(path, width, height) { entryHooks.open = [path, width, height]; }
+function RegisterAddEntryHook(path, width, height) { entryHooks.add = [path, width, height]; }
+function openAbEntry(key) {
+    var h = entryHooks.open;
+    if (h) dialog(h[0] + (h[0].indexOf('?') < 0 ? '?' : '&') + 'key=' + encodeURIComponent(key), h[1], h[2]);
+    else location.href = portalRoot + '/Content/AddressBook.aspx';
+    return false;
+}
+// The company library's next (or previous) document that the search found.
+var searchResultIndex = -1;
+function MoveToNextSearchResult(forward) {
+    var found = document.querySelectorAll('font[color="blue"] b');
+    if (found.length == 0) return false;
+    searchResultIndex = (searchResultIndex + (forward === false ? found.length - 1 : 1)) % found.length;
+    found[searchResultIndex].scrollIntoView();
+    return false;
+}
+
+// ---- My Work Day.
+function deleteTab(i) {
+    var tabs = GBI('mwdTabs');
+    if (!tabs) return;
+    var items = tabs.querySelectorAll('.mwdtab');
+    if (i < items.length) {
+        var pane = GBI(items[i].getAttribute('data-pane'));
+        if (pane) pane.parentNode.removeChild(pane);
+        items[i].parentNode.removeChild(items[i]);
+    }
+}
+function openTask(key) { dialog('Dialogs/Hotlist/HotlistTask.aspx?Key=' + key, 640, 520, function () { location.reload(); }); return false; }
+function openApp(key) { dialog('Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=' + key, 760, 560, function () { location.reload(); }); return false; }
+function completeTask(key) { GBI('taskToComplete').value = key; document.forms[0].submit(); return false; }
+// A group or recurring appointment asks whether the change is for every user and every occurrence.
+function completeAppt(key, id) {
+    GBI('appToComplete').value = key;
+    GBI('forAllUsers').value = (typeof GroupApps != 'undefined' && GroupApps.indexOf(id) >= 0) ? String(confirm('Change the appointment for all its users?')) : 'false';
+    GBI('forAllOccurences').value = (typeof RecApps != 'undefined' && RecApps.indexOf(id) >= 0) ? String(confirm('Change every occurrence of the appointment?')) : 'false';
+    document.forms[0].submit();
+    return false;
+}
+
+// ---- Side panels' pages: a recent entry picked shows the address book's list; the links editor.
+function retrieverecent() { if (window.top != window) window.top.location.href = portalRoot + '/Content/AddressBook.aspx'; }
+function showLinksEditor() { return true; }
+
+// ---- Text boxes that take only a deletion.
+function allowDeleteOnly(box) { var k = window.event ? window.event.keyCode : 0; return k == 8 || k == 46; }

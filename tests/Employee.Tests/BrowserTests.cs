@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Tests
+{
+    /// <summary>The Employee portal's jobs as a browser asks for them: pages, post backs, scripts and images.</summary>
+    [Collection("portal")]
+    public class BrowserTests
+    {
+        readonly PortalFixture portal;
+        public BrowserTests(PortalFixture portal) { this.portal = portal; }
+
+        /// <summary>The page's hidden fields (view state, …) with the fields given, as a form to post back.</summary>
+        static string PostBack(string page, string fields)
+        {
+            var form = Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*>").Cast<Match>()
+                .Select(m => (Name: Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value, Value: Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value))
+                .Where(f => f.Name.StartsWith("__") && !fields.Contains(f.Name + "="))
+                .Select(f => f.Name + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(f.Value)));
+            return string.Join("&", form) + "&" + fields;
+        }
+
+        Task TodaysTask(string text)
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Busy";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Task task = new Task(person.Key, "");
+            task.Text.Value = text;
+            task.DateTime.Value = DateTime.Today.ToString("yyyy-MM-dd") + " 09:00:00";
+            task.Owner.Value = portal.Master.CreateUserAccess(portal.LoginString).ReadLoggedInUser().Key;
+            portal.Master.CreateTaskAccess(portal.LoginString).Insert(task);
+            return task;
+        }
+
+        [Fact]
+        public void AfterTheLoginLoggingSendsTheUserToTheSectionPage()
+        {
+            PortalClient client = portal.LoggedIn();
+            client.Get("Logging.aspx?r=Content/AddressBook.aspx");
+            Assert.Equal(HttpStatusCode.Found, client.Status);
+            Assert.EndsWith("Content/AddressBook.aspx", client.Location);
+        }
+
+        [Fact]
+        public void AContentPageAfterTheSessionEndedSendsTheUserToTheLoginPage()
+        {
+            PortalClient client = new PortalClient(portal.BaseUrl);
+            client.Get("Content/Hotlist.aspx");
+            Assert.Equal(HttpStatusCode.Found, client.Status);
+            Assert.EndsWith("/Employee/LoginForm.aspx", client.Location);
+        }
+
+        [Fact]
+        public void TheHotlistPostsBackAfterItListedItsTasks()
+        {
+            portal.AddColumnSetup(ColumnSetup.ObjectTypeType.TASK, "*Default Hotlist View", "Text");
+            TodaysTask("Posted back task");
+            PortalClient client = portal.LoggedIn();
+            string page = client.Get("Content/Hotlist.aspx");
+            Assert.Contains("Posted back task", page);
+            page = client.Post("Content/Hotlist.aspx", PostBack(page, "__MAXMENUCMD=REFRESHLIST"));
+            Assert.DoesNotContain("Invalid search string", page);
+            Assert.Contains("Posted back task", page);
+        }
+
+        [Fact]
+        public void TheKnowledgeBaseNamesItsColumns()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            users.UpdateUserRights(users.ReadLoggedInUser().Key, new RightList { new SecurityPermissions { RightCode = RightCodePermissions.KnowledgeBase, Read = RightValues.Grant } });
+            string page = portal.LoggedIn().Get("Content/KBase.aspx");
+            Assert.DoesNotContain(">DATA0001<", page);
+            Assert.Contains("Knowledge base column article number", page);
+        }
+
+        [Fact]
+        public void ACompanyLibraryDocumentOpens()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Librarian";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Document doc = new Document(person.Key);
+            portal.Master.CreateDocumentAccess(portal.LoginString).Insert(doc, "minutes.txt", System.Text.Encoding.UTF8.GetBytes("Minutes of the meeting"));
+            PortalClient client = portal.LoggedIn();
+            string file = client.Get("Content/CompanyLibrary/DocDownload.aspx?key=" + WebUtility.UrlEncode(doc.Key));
+            Assert.Equal(HttpStatusCode.OK, client.Status);
+            Assert.Equal("Minutes of the meeting", file);
+        }
+
+        [Fact]
+        public void MyWorkDayShowsTodaysTasksInItsFrames()
+        {
+            TodaysTask("Water the plants");
+            PortalClient client = portal.LoggedIn();
+            string page = client.Get("Content/MyWorkDay/MyWorkDay.aspx");
+            foreach (string id in new[] { "curDate", "tasksCell", "announcementsCell", "dashbds" })
+                Assert.Contains("id=\"" + id + "\"", page);
+            Assert.Contains("src=\"mwdTasks.aspx\"", page);
+            Assert.Contains("Water the plants", client.Get("Content/MyWorkDay/mwdTasks.aspx"));
+            client.Get("Content/MyWorkDay/Noannouncements.html");
+            Assert.Equal(HttpStatusCode.OK, client.Status);
+        }
+
+        [Fact]
+        public void PersonalSetupOpensTheWordProcessorPageAndItsDownload()
+        {
+            PortalClient client = portal.LoggedIn();
+            string page = client.Get("Content/PersonalSetup.aspx");
+            Assert.DoesNotContain("btnDownload", page);
+            page = client.Post("Content/PersonalSetup.aspx", PostBack(page, "__EVENTTARGET=lnbMSWord&__EVENTARGUMENT="));
+            Assert.Matches("name=\"btnDownload\" value=\"[^\"]+\"", page);
+            page = client.Post("Content/PersonalSetup.aspx", PostBack(page, "btnDownload=Download"));
+            Assert.Contains("does not exist on the server", page);
+        }
+
+        [Fact]
+        public void ASecondRecentEntryIsAddedToTheList()
+        {
+            portal.AddColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "LastName");
+            AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
+            Individual first = new Individual(), second = new Individual();
+            first.LastName.Value = "Recentfirst";
+            second.LastName.Value = "Recentsecond";
+            entries.Insert(first);
+            entries.Insert(second);
+            PortalClient client = portal.LoggedIn("_ab_searchstring", MxSearchString.MakeKEY(first.Key));
+            client.Get("RecentEntriesList.aspx?selectedkey=" + WebUtility.UrlEncode(first.Key));
+            client.Get("RecentEntriesList.aspx?selectedkey=" + WebUtility.UrlEncode(second.Key));
+            string page = client.Get("Content/AddressBook.aspx");
+            Assert.Contains("Recentfirst", page);
+            Assert.Contains("Recentsecond", page);
+        }
+
+        /// <summary>Each page's scripts define every browser function its code calls, and each script,
+        /// style sheet and image it names answers.</summary>
+        [Fact]
+        public void EveryFunctionAPageCallsIsDefinedAndEveryFileItNamesAnswers()
+        {
+            portal.AddColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "LastName");
+            PortalClient client = portal.LoggedIn();
+            string[] pages = { "Content/MyWorkDay/MyWorkDay.aspx", "Content/AddressBook.aspx", "Content/Hotlist.aspx", "Content/CSCases.aspx",
+                "Content/CompanyLibrary.aspx", "Content/PersonalSetup.aspx", "LinksTree.aspx", "RecentEntriesList.aspx", "Content/MyWorkDay/mwdTasks.aspx" };
+            var missing = new List<string>();
+            foreach (string path in pages)
+            {
+                string page = client.Get(path);
+                Uri at = new Uri(new Uri(portal.BaseUrl), path);
+                string scripts = string.Concat(Regex.Matches(page, "<script[^>]*>(.*?)</script>", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value));
+                var urls = Regex.Matches(page, "(?:src|href)=[\"']([^\"'#]+\\.(?:js|css|gif|jpg|png|html|aspx)[^\"']*)[\"']").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups[1].Value).Replace('\\', '/')).Where(u => !u.StartsWith("http")).Distinct();
+                foreach (string url in urls)
+                {
+                    string body = client.Get(new Uri(at, url).PathAndQuery.Substring("/Employee/".Length));
+                    if (client.Status != HttpStatusCode.OK)
+                        missing.Add(path + ": " + url + " " + client.Status);
+                    else if (url.EndsWith(".js"))
+                        scripts += body;
+                }
+                scripts = Regex.Replace(scripts, "(?m)^\\s*//.*$", "");
+                string handlers = string.Concat(Regex.Matches(page, "\\son[a-z]+=\"([^\"]*)\"|href=\"javascript:([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value + m.Groups[2].Value + ";"))
+                    + scripts;
+                foreach (string name in Regex.Matches(WebUtility.HtmlDecode(handlers), "(?<![\\w.$'\"])([A-Za-z_]\\w*)\\s*\\(").Cast<Match>().Select(m => m.Groups[1].Value).Distinct())
+                    if (!Regex.IsMatch(scripts, "function\\s+" + name + "\\b|\\b" + name + "\\s*=|function\\s*\\w*\\s*\\([^)]*\\b" + name + "\\b")
+                        && !BrowserNames.Contains(name) && !name.StartsWith("WebForm_") && !name.StartsWith("TreeView_"))
+                        missing.Add(path + ": function " + name);
+            }
+            Assert.True(missing.Count == 0, string.Join("\n", missing));
+        }
+
+        static readonly HashSet<string> BrowserNames = new HashSet<string>(("if for while switch return function catch typeof alert confirm parseInt String Date Array Blob RegExp Object "
+            + "setTimeout setInterval clearInterval encodeURIComponent escape WebForm_PostBackOptions WebForm_DoPostBackWithOptions __doPostBack").Split(' '));
+    }
+}
