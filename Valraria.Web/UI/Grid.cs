@@ -805,6 +805,8 @@ namespace Valraria.Web.UI
             writer.AddAttribute(HtmlTextWriterAttribute.Border, "0");
             writer.RenderBeginTag(HtmlTextWriterTag.Img);
             writer.RenderEndTag();
+            // The button's text too, so that it can be found where its image is a blank placeholder.
+            writer.Write(" " + HttpUtility.HtmlEncode(Tooltip ?? ""));
             writer.RenderEndTag();
         }
     }

@@ -25,6 +25,24 @@ namespace Employee.Tests
             return string.Join("&", form) + "&" + fields;
         }
 
+        /// <summary>The page's form as a browser posts it (its text, hidden, ticked and chosen fields) with the fields given.</summary>
+        static string Submit(string page, string fields)
+        {
+            var form = new List<string>();
+            foreach (Match input in Regex.Matches(page, "<input[^>]*>"))
+            {
+                string name = Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value, type = Regex.Match(input.Value, "type=\"([^\"]*)\"").Groups[1].Value;
+                if (name.Length > 0 && type != "submit" && type != "image" && type != "button" && !((type == "checkbox" || type == "radio") && !input.Value.Contains("checked")) && !fields.Contains(name + "="))
+                    form.Add(name + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value)));
+            }
+            foreach (Match select in Regex.Matches(page, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+            {
+                Match option = Regex.Match(select.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"");
+                form.Add(select.Groups[1].Value + "=" + WebUtility.UrlEncode(WebUtility.HtmlDecode(option.Groups[1].Value + option.Groups[2].Value)));
+            }
+            return string.Join("&", form) + "&" + fields;
+        }
+
         Task TodaysTask(string text)
         {
             Individual person = new Individual();
@@ -117,6 +135,15 @@ namespace Employee.Tests
             Assert.Matches("name=\"btnDownload\" value=\"[^\"]+\"", page);
             page = client.Post("Content/PersonalSetup.aspx", PostBack(page, "btnDownload=Download"));
             Assert.Contains("does not exist on the server", page);
+        }
+
+        [Fact]
+        public void ThePreferencesDialogSavesAndCloses()
+        {
+            PortalClient client = portal.LoggedIn();
+            string page = client.Get("Dialogs/Preferences/Preferences.aspx");
+            page = client.Post("Dialogs/Preferences/Preferences.aspx", Submit(page, "btnOk=OK"));
+            Assert.Contains("preferencesClosed", page);
         }
 
         [Fact]
