@@ -147,6 +147,22 @@ namespace Employee.Tests
         }
 
         [Fact]
+        public void TheFirstAddressBookVisitAsksForTheStartupList()
+        {
+            AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
+            PortalClient client = portal.LoggedIn();
+            Assert.Contains("../Dialogs/AddressBook/StartupList/StartupList.aspx?windowmode=4", client.Get("Content/AddressBook.aspx"));
+            string page = client.Get("Dialogs/AddressBook/StartupList/StartupList.aspx?windowmode=4");
+            Assert.Equal(HttpStatusCode.OK, client.Status);
+            try
+            {
+                Assert.Contains("window.close()", client.Post("Dialogs/AddressBook/StartupList/StartupList.aspx?windowmode=4", Submit(page, "choice=EMPTYLIST&btnOK=OK")));
+                Assert.Equal("EMPTYLIST", entries.ReadDefaultStartupViewOption());
+            }
+            finally { entries.ClearDefaultStartupView(); }
+        }
+
+        [Fact]
         public void ASecondRecentEntryIsAddedToTheList()
         {
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "LastName");

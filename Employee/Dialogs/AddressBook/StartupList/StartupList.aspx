@@ -11,16 +11,24 @@ void Page_Load(object sender, EventArgs e)
     {
         foreach (Valraria.Data.SearchCatalog catalog in master.CreateSearchCatalogAccess(loginString).ReadList())
             catalogs.Items.Add(new ListItem(catalog.Name.Value, catalog.Key));
-        choice.Items[2].Enabled = catalogs.Items.Count > 0;
+        choice.Items[1].Enabled = choice.Items[2].Enabled = catalogs.Items.Count > 0;
         return;
     }
     Valraria.Data.AbEntryAccess entries = master.CreateAbEntryAccess(loginString);
-    if (choice.SelectedValue == "LASTSEARCHCATALOG")
-        entries.SetDefaultStartupViewLastSearchCatalog();
-    else if (choice.SelectedValue == "SEARCHCATALOG" && catalogs.SelectedValue.Length > 0)
-        entries.SetDefaultStartupViewSearchCatalog(catalogs.SelectedValue);
-    else
-        entries.SetDefaultStartupViewEmptyList();
+    try
+    {
+        if (choice.SelectedValue == "LASTSEARCHCATALOG")
+            entries.SetDefaultStartupViewLastSearchCatalog();
+        else if (choice.SelectedValue == "SEARCHCATALOG" && catalogs.SelectedValue.Length > 0)
+            entries.SetDefaultStartupViewSearchCatalog(catalogs.SelectedValue);
+        else
+            entries.SetDefaultStartupViewEmptyList();
+    }
+    catch (Valraria.Data.MxException ex)
+    {
+        message.Text = Server.HtmlEncode(ex.ErrorMessage);
+        return;
+    }
     ClientScript.RegisterStartupScript(GetType(), "close", "window.close();", true);
 }
 </script>
@@ -36,6 +44,7 @@ void Page_Load(object sender, EventArgs e)
       <asp:ListItem Value="SEARCHCATALOG">This search catalog:</asp:ListItem>
     </asp:RadioButtonList>
     <asp:DropDownList id="catalogs" runat="server" />
+    <p><asp:Label id="message" runat="server" ForeColor="#a00000" /></p>
     <p><asp:Button id="btnOK" runat="server" Text="OK" /></p>
   </form>
 </body>
