@@ -188,7 +188,7 @@ namespace Employee.Tests
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "LastName");
             PortalClient client = portal.LoggedIn();
             string[] pages = { "Content/MyWorkDay/MyWorkDay.aspx", "Content/AddressBook.aspx", "Content/Hotlist.aspx", "Content/CSCases.aspx",
-                "Content/CompanyLibrary.aspx", "Content/PersonalSetup.aspx", "LinksTree.aspx", "RecentEntriesList.aspx", "Content/MyWorkDay/mwdTasks.aspx" };
+                "Content/CompanyLibrary.aspx", "Content/PersonalSetup.aspx", "Content/Opportunities.aspx", "Content/KBase.aspx", "Content/Email.aspx", "LinksTree.aspx", "RecentEntriesList.aspx", "Content/MyWorkDay/mwdTasks.aspx" };
             var missing = new List<string>();
             foreach (string path in pages)
             {
