@@ -12,6 +12,18 @@ void Page_Init(object sender, EventArgs e)
         Page.Header.Controls.Add(new LiteralControl("<script type=\"text/javascript\" src=\"" + ResolveUrl("~/javascript/" + script + ".js") + "\"></" + "script>\n"));
 }
 
+// The page adds its menus (AddMenu) in its own OnInit, which runs after its controls' init: the header
+// is built once the page's init is complete.
+protected override void OnInit(EventArgs e)
+{
+    Page.InitComplete += BuildHeader;
+}
+
+void BuildHeader(object sender, EventArgs e)
+{
+    base.OnInit(e);
+}
+
 // The header's images ("../images/…") are the application's, from a page at any depth (My Work Day's is two deep).
 protected override void Render(HtmlTextWriter writer)
 {

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" %>
-<%-- The login page's last step: it sends the user on to the section page named in r, a page of this application. --%>
+<%-- The login page's last step: it sends the user on to the section page named in r, a page of this site (no other host or scheme). --%>
 <% string r = Request.QueryString["r"] ?? "";
-   Response.Redirect(r.Length == 0 || r.IndexOf(':') >= 0 || r.StartsWith("/") || r.StartsWith("\\") ? "Content/MyWorkDay/MyWorkDay.aspx" : r); %>
+   bool local = r.Length > 0 && r.IndexOf(':') < 0 && r.IndexOf('\\') < 0 && !r.StartsWith("//");
+   Response.Redirect(local ? r : "Content/MyWorkDay/MyWorkDay.aspx"); %>

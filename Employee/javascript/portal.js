@@ -169,12 +169,10 @@ function buildListDialogButton() { dialog('Dialogs/Hotlist/BuildHotlist.aspx', 6
 function resolveCaseHandler() { dialog('Dialogs/CSCases/Resolve.aspx?key=' + encodeURIComponent(currentKey()), 560, 480, function () { postCommand('ResolveCase'); }); return false; }
 function assignCaseHandler() { dialog('Dialogs/CSCases/AssignCase.aspx?key=' + encodeURIComponent(currentKey()), 560, 480, function () { postCommand('AssignCase'); }); return false; }
 function escalateCaseHandler() { postCommand('EscalateCase'); return false; }
-// E-mail: a new message (0) or a reply (1), reply to all (2) or forward (3) of the current one.
-function composeDialog(mode, key) {
-    dialog('Dialogs/EmailDialog/SendEmail.aspx?mode=' + mode + (key ? '&key=' + encodeURIComponent(key) : ''), 760, 600);
-    return false;
-}
-function composeDialogForCurrent(mode) { return composeDialog(mode, currentKey()); }
+// E-mail: a new message (0) or a reply (1), reply to all (2) or forward (3) of the current one; the
+// portal's only compose dialog is the send e-mail dialog, which starts a new message.
+function composeDialog(mode) { return menuAction('EDIT_COMPOSE'); }
+function composeDialogForCurrent(mode) { return composeDialog(mode); }
 function createAppt() { return menuAction('ACTION_CREATEAPPT'); }
 function createTask() { return menuAction('ACTION_CREATETASK'); }
 function loadPreview() { var f = GBI('previewPaneIFrame'); if (f) f.src = f.src; }

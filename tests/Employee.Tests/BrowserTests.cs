@@ -180,8 +180,8 @@ namespace Employee.Tests
             Assert.Contains("Recentsecond", page);
         }
 
-        /// <summary>Each page's scripts define every browser function its code calls, and each script,
-        /// style sheet and image it names answers.</summary>
+        /// <summary>Each page shows its menus, its scripts define every browser function its code calls, and
+        /// each script, style sheet and image it names answers.</summary>
         [Fact]
         public void EveryFunctionAPageCallsIsDefinedAndEveryFileItNamesAnswers()
         {
@@ -193,6 +193,12 @@ namespace Employee.Tests
             foreach (string path in pages)
             {
                 string page = client.Get(path);
+                // The menus: each head opens a list that the page holds.
+                foreach (Match list in Regex.Matches(page, "openddmenu\\(this, '([^']+)'\\)"))
+                    if (!page.Contains("id=\"" + list.Groups[1].Value + "\""))
+                        missing.Add(path + ": menu list " + list.Groups[1].Value);
+                if (path.StartsWith("Content/") && path != "Content/PersonalSetup.aspx" && !path.Contains("mwd") && !page.Contains("'ddmenulist0'"))
+                    missing.Add(path + ": no menus");
                 Uri at = new Uri(new Uri(portal.BaseUrl), path);
                 string scripts = string.Concat(Regex.Matches(page, "<script[^>]*>(.*?)</script>", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value));
                 var urls = Regex.Matches(page, "(?:src|href)=[\"']([^\"'#]+\\.(?:js|css|gif|jpg|png|html|aspx)[^\"']*)[\"']").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups[1].Value).Replace('\\', '/')).Where(u => !u.StartsWith("http")).Distinct();
