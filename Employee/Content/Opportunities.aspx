@@ -6,7 +6,7 @@
 <head runat="server">
   <title></title>
 </head>
-<body>
+<body onload="if (window.OnLoad_MyPage) window.OnLoad_MyPage();">
   <form id="Form1" runat="server">
     <uc:Header id="header" runat="server" />
     <mx:MaxGridBase id="oppGrid" runat="server" />

@@ -76,9 +76,13 @@ function ddmenucmd(id) {
     return menuAction(id);
 }
 document.addEventListener('click', function (ev) {
-    for (var e = ev.target; e && e != document; e = e.parentNode)
-        if (e.id && e.parentNode && / ?ddmenulist/.test(e.parentNode.className || '') && !e.onclick) { ddmenucmd(e.id); return; }
-        else if (/ddmenuhead/.test(e.className || '')) return;
+    for (var e = ev.target; e && e != document; e = e.parentNode) {
+        if (/menuhead/.test(e.className || '')) return;
+        if (e.id && e.parentNode && /(^| )ddmenulist/.test(e.parentNode.className || '')) {
+            if (!e.onclick) ddmenucmd(e.id);
+            break;
+        }
+    }
     closeddmenus();
 });
 
@@ -108,8 +112,9 @@ function menuAction(id) {
 // ---- Header: log out ('o', the page to go to) and about ('a'), and the side panel's full or compact mode.
 function HM(what, url) {
     if (what == 'o') {
+        // The login page logs the user out; '..' (the default) is the application's folder.
         var parts = (url || '..').split('?');
-        location.href = parts[0].replace(/\/?$/, '/') + 'LoginForm.aspx' + (parts.length > 1 ? '?' + parts[1] : '');
+        location.href = (parts[0] == '..' ? portalRoot : parts[0].replace(/\/$/, '')) + '/LoginForm.aspx' + (parts.length > 1 ? '?' + parts[1] : '');
     }
     else if (what == 'a') dialog('TrialStatus.aspx', 480, 320);
     return false;
@@ -120,7 +125,7 @@ var mp = {
         if (!full || !compact) return;
         var toCompact = full.style.display != 'none';
         full.style.display = toCompact ? 'none' : '';
-        compact.style.display = toCompact ? '' : 'none';
+        compact.style.display = toCompact ? 'block' : 'none';
     }
 };
 // A block of the side panel opens or closes (its link ml{id}).
@@ -180,10 +185,11 @@ function loadPreview() { var f = GBI('previewPaneIFrame'); if (f) f.src = f.src;
 var entryHooks = {};
 function RegisterOpenEntryHook(path, width, height) { entryHooks.open = [path, width, height]; }
 function RegisterAddEntryHook(path, width, height) { entryHooks.add = [path, width, height]; }
+// An entry (its key URL-encoded) opens through the hook, else in the address book's list (as a recent entry picked).
 function openAbEntry(key) {
     var h = entryHooks.open;
-    if (h) dialog(h[0] + (h[0].indexOf('?') < 0 ? '?' : '&') + 'key=' + encodeURIComponent(key), h[1], h[2]);
-    else location.href = portalRoot + '/Content/AddressBook.aspx';
+    if (h) dialog(h[0] + (h[0].indexOf('?') < 0 ? '?' : '&') + 'key=' + key, h[1], h[2]);
+    else location.href = portalRoot + '/RecentEntriesList.aspx?selectedkey=' + key;
     return false;
 }
 // The company library's next (or previous) document that the search found.
@@ -220,7 +226,7 @@ function completeAppt(key, id) {
 }
 
 // ---- Side panels' pages: a recent entry picked shows the address book's list; the links editor.
-function retrieverecent() { if (window.top != window) window.top.location.href = portalRoot + '/Content/AddressBook.aspx'; }
+function retrieverecent() { window.top.location.href = portalRoot + '/Content/AddressBook.aspx'; }
 function showLinksEditor() { return true; }
 
 // ---- Text boxes that take only a deletion.
