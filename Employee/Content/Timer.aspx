@@ -3,6 +3,8 @@
 <html>
 <head runat="server">
   <title id="pageTitle" runat="server"></title>
+  <link rel="stylesheet" type="text/css" href="../styles/portal.css" />
+  <script type="text/javascript" src="../javascript/portal.js"></script>
 </head>
 <body>
   <form id="form1" runat="server">

@@ -103,6 +103,12 @@ var menuDialogs = {
     ACTION_WRITEEMAIL: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600]
 };
 function menuAction(id) {
+    // Time a task: the timer for the grid's current record (My Work Day's last entry elsewhere).
+    if (id == 'ACTION_TIMETASK') {
+        var grid = document.querySelector('table.maxgrid');
+        dialog('Content/Timer.aspx?startTimer=true&gridID=' + (grid ? grid.id : 'MYWORKDAY') + '&selectedEntryKey=' + encodeURIComponent(currentKey()), 460, 320);
+        return false;
+    }
     var d = menuDialogs[id];
     if (d) dialog(d[0], d[1], d[2], function () { postCommand('REFRESHLIST'); });
     else postCommand(id);
@@ -223,6 +229,29 @@ function completeAppt(key, id) {
     GBI('forAllOccurences').value = (typeof RecApps != 'undefined' && RecApps.indexOf(id) >= 0) ? String(confirm('Change every occurrence of the appointment?')) : 'false';
     document.forms[0].submit();
     return false;
+}
+
+// ---- The timer (Content/Timer.aspx): it started at tStart; a pause began at tPaused; totalPausedTime (ms)
+// was paused so far. Its time (hh:mm:ss) is the page's title and the field hidTimer; the hidden fields
+// keep the start, the pause and the mode (1 started, 3 stopped) for the page's post backs.
+var tStart = null, tPaused = null, totalPausedTime = 0, timerStopped = false;
+function Start() {
+    tStart = new Date(); tPaused = null; totalPausedTime = 0; timerStopped = false;
+    GBI('hidStartTime').value = tStart.getTime();
+    GBI('hidTotalPausedTime').value = 0;
+    GBI('hidDialogMode').value = 1;
+    UpdateTimer();
+    return true;
+}
+function onStart() { return Start(); }
+function onStop() { UpdateTimer(); timerStopped = true; GBI('hidDialogMode').value = 3; return true; }
+function UpdateTimer() {
+    if (!tStart || timerStopped) return;
+    var s = Math.floor(((tPaused || new Date()).getTime() - tStart.getTime() - totalPausedTime) / 1000);
+    var text = [Math.floor(s / 3600), Math.floor(s / 60) % 60, s % 60].map(function (n) { return (n < 10 ? '0' : '') + n; }).join(':');
+    GBI('hidTimer').value = text;
+    document.title = text;
+    if (!tPaused) setTimeout('UpdateTimer()', 1000);
 }
 
 // ---- Side panels' pages: a recent entry picked shows the address book's list; the links editor.

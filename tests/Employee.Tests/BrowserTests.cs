@@ -188,16 +188,18 @@ namespace Employee.Tests
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "LastName");
             PortalClient client = portal.LoggedIn();
             string[] pages = { "Content/MyWorkDay/MyWorkDay.aspx", "Content/AddressBook.aspx", "Content/Hotlist.aspx", "Content/CSCases.aspx",
-                "Content/CompanyLibrary.aspx", "Content/PersonalSetup.aspx", "Content/Opportunities.aspx", "Content/KBase.aspx", "Content/Email.aspx", "LinksTree.aspx", "RecentEntriesList.aspx", "Content/MyWorkDay/mwdTasks.aspx" };
+                "Content/CompanyLibrary.aspx", "Content/PersonalSetup.aspx", "Content/Opportunities.aspx", "Content/KBase.aspx", "Content/Email.aspx", "LinksTree.aspx", "RecentEntriesList.aspx", "Content/MyWorkDay/mwdTasks.aspx", "Content/Timer.aspx?gridID=abGrid&startTimer=true" };
             var missing = new List<string>();
             foreach (string path in pages)
             {
                 string page = client.Get(path);
+                if (client.Status != HttpStatusCode.OK)
+                    missing.Add(path + ": " + client.Status);
                 // The menus: each head opens a list that the page holds.
                 foreach (Match list in Regex.Matches(page, "openddmenu\\(this, '([^']+)'\\)"))
                     if (!page.Contains("id=\"" + list.Groups[1].Value + "\""))
                         missing.Add(path + ": menu list " + list.Groups[1].Value);
-                if (path.StartsWith("Content/") && path != "Content/PersonalSetup.aspx" && !path.Contains("mwd") && !page.Contains("'ddmenulist0'"))
+                if (path.StartsWith("Content/") && path != "Content/PersonalSetup.aspx" && !path.Contains("mwd") && !path.Contains("Timer") && !page.Contains("'ddmenulist0'"))
                     missing.Add(path + ": no menus");
                 Uri at = new Uri(new Uri(portal.BaseUrl), path);
                 string scripts = string.Concat(Regex.Matches(page, "<script[^>]*>(.*?)</script>", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value));
