@@ -59,7 +59,7 @@ namespace Valraria.Web
         private static class Images
         {
             // The application's images, from a page at any depth (the recent entries list sits at its root).
-            private static readonly string Folder = (HttpRuntime.AppDomainAppVirtualPath ?? "").TrimEnd('/') + "/images/ABGrid/";
+            private static readonly string Folder = (HttpRuntime.AppDomainAppVirtualPath ?? "").TrimEnd('/') + "/images/AbGrid/";
             public static string Tag(string imageUrl) { return "<img src='" + imageUrl + "' border=0>"; }
             public static class ABGrid
             {

@@ -77,15 +77,15 @@ namespace Valraria.Employee
 
 		public class ABGrid
 		{
-			public static string Unknown { get { return GeneralImagesFolder + "ABGrid/ico_unknown.gif"; } }
-			public static string CollapseIcon { get { return GeneralImagesFolder + "ABGrid/collapse.gif"; } }
-			public static string ExpandIcon { get { return GeneralImagesFolder + "ABGrid/expand.gif"; } }
-			public static string Individual { get { return GeneralImagesFolder + "ABGrid/ico_individual.gif"; } }
-			public static string Contact { get { return GeneralImagesFolder + "ABGrid/ico_contact.gif"; } }
-			public static string Company { get { return GeneralImagesFolder + "ABGrid/ico_company.gif"; } }
-			public static string IndividualLead { get { return GeneralImagesFolder + "ABGrid/lead_individual.gif"; } }
-			public static string ContactLead { get { return GeneralImagesFolder + "ABGrid/lead_contact.gif"; } }
-			public static string CompanyLead { get { return GeneralImagesFolder + "ABGrid/lead_company.gif"; } }
+			public static string Unknown { get { return GeneralImagesFolder + "AbGrid/ico_unknown.gif"; } }
+			public static string CollapseIcon { get { return GeneralImagesFolder + "AbGrid/collapse.gif"; } }
+			public static string ExpandIcon { get { return GeneralImagesFolder + "AbGrid/expand.gif"; } }
+			public static string Individual { get { return GeneralImagesFolder + "AbGrid/ico_individual.gif"; } }
+			public static string Contact { get { return GeneralImagesFolder + "AbGrid/ico_contact.gif"; } }
+			public static string Company { get { return GeneralImagesFolder + "AbGrid/ico_company.gif"; } }
+			public static string IndividualLead { get { return GeneralImagesFolder + "AbGrid/lead_individual.gif"; } }
+			public static string ContactLead { get { return GeneralImagesFolder + "AbGrid/lead_contact.gif"; } }
+			public static string CompanyLead { get { return GeneralImagesFolder + "AbGrid/lead_company.gif"; } }
 		}
 
 		public class CompanyLibrary
