@@ -19,12 +19,13 @@ namespace Valraria.Employee
 		}
 
 		/// <summary>
-		/// The images folder becomes "{root}/images/"; null leaves it as it is.
+		/// The images folder becomes the application's "images/" folder; null leaves it as it is. (The
+		/// session's root is the application's path in lower case, which the server would not find.)
 		/// </summary>
 		public static void SetPortalFolderName(object s)
 		{
 			if (s != null)
-				GeneralImagesFolder = s.ToString() + "/images/";
+				GeneralImagesFolder = (System.Web.HttpRuntime.AppDomainAppVirtualPath ?? s.ToString()).TrimEnd('/') + "/images/";
 		}
 
 		public static string Tag(string imageUrl)
@@ -76,15 +77,15 @@ namespace Valraria.Employee
 
 		public class ABGrid
 		{
-			public static string Unknown { get { return GeneralImagesFolder + "ABGrid/ico_unknown.gif"; } }
-			public static string CollapseIcon { get { return GeneralImagesFolder + "ABGrid/collapse.gif"; } }
-			public static string ExpandIcon { get { return GeneralImagesFolder + "ABGrid/expand.gif"; } }
-			public static string Individual { get { return GeneralImagesFolder + "ABGrid/ico_individual.gif"; } }
-			public static string Contact { get { return GeneralImagesFolder + "ABGrid/ico_contact.gif"; } }
-			public static string Company { get { return GeneralImagesFolder + "ABGrid/ico_company.gif"; } }
-			public static string IndividualLead { get { return GeneralImagesFolder + "ABGrid/lead_individual.gif"; } }
-			public static string ContactLead { get { return GeneralImagesFolder + "ABGrid/lead_contact.gif"; } }
-			public static string CompanyLead { get { return GeneralImagesFolder + "ABGrid/lead_company.gif"; } }
+			public static string Unknown { get { return GeneralImagesFolder + "AbGrid/ico_unknown.gif"; } }
+			public static string CollapseIcon { get { return GeneralImagesFolder + "AbGrid/collapse.gif"; } }
+			public static string ExpandIcon { get { return GeneralImagesFolder + "AbGrid/expand.gif"; } }
+			public static string Individual { get { return GeneralImagesFolder + "AbGrid/ico_individual.gif"; } }
+			public static string Contact { get { return GeneralImagesFolder + "AbGrid/ico_contact.gif"; } }
+			public static string Company { get { return GeneralImagesFolder + "AbGrid/ico_company.gif"; } }
+			public static string IndividualLead { get { return GeneralImagesFolder + "AbGrid/lead_individual.gif"; } }
+			public static string ContactLead { get { return GeneralImagesFolder + "AbGrid/lead_contact.gif"; } }
+			public static string CompanyLead { get { return GeneralImagesFolder + "AbGrid/lead_company.gif"; } }
 		}
 
 		public class CompanyLibrary
