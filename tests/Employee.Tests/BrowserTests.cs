@@ -94,7 +94,7 @@ namespace Employee.Tests
             users.UpdateUserRights(users.ReadLoggedInUser().Key, new RightList { new SecurityPermissions { RightCode = RightCodePermissions.KnowledgeBase, Read = RightValues.Grant } });
             string page = portal.LoggedIn().Get("Content/KBase.aspx");
             Assert.DoesNotContain(">DATA0001<", page);
-            Assert.Contains("Knowledge base column article number", page);
+            Assert.Contains("Article number", page);
         }
 
         [Fact]
