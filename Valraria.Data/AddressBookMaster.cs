@@ -22,6 +22,7 @@ namespace Valraria.Data
         internal const string SchemaVersion = "1";
         internal const string WindowsAuthenticationInfo = "WindowsAuthentication";
         internal const string MaxSyncInfo = "MaxSyncEnabled";
+        internal const string CredentialInfo = "LoginCredential:";
 
         internal static ResourceManager FieldStrings;
         internal static ResourceManager CommonStrings;
@@ -281,12 +282,15 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The encrypted form of a login's credentials belongs to an encryption library that is not
-        /// part of this one: there is nothing to give.
+        /// The password of the login string source, encrypted by the web encryption component
+        /// (WebPCrypLib) when the user logged in; a login made without a password has none.
         /// </summary>
         public string AnalyzeString(string source)
         {
-            throw new MxException("The string can't be analyzed.", "No encryption of login credentials is available.");
+            string encrypted = MxSession.Find(source).Store.GetInfo(CredentialInfo + source);
+            if (encrypted == null)
+                throw new MxException("The string can't be analyzed.", "The login was made without a password.");
+            return encrypted;
         }
 
         /// <summary>
@@ -322,7 +326,9 @@ namespace Valraria.Data
             User user = CheckPassword(store, sUserId, sPassword);
             if (user == null)
                 throw new MxException("The user ID or password is not correct.", "Login to '" + sAddressBookKey + "' failed for '" + sUserId + "'.");
-            return Open(store, user, bAdminAuthentication);
+            string login = Open(store, user, bAdminAuthentication);
+            store.SetInfo(CredentialInfo + login, new WebPCrypLib.CryptAxFoClass().MxEncrypt(sPassword).ToString());
+            return login;
         }
 
         /// <summary>

@@ -74,14 +74,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Whether the address book has its dashboards switched on.
+        /// Whether the address book of the database dbName has its dashboards switched on:
+        /// DashboardEnabled=1 in the database's section of the configuration file.
         /// </summary>
-        public bool IsDashboardEnabled(string addressBookName)
+        public bool IsDashboardEnabled(string dbName)
         {
-            MxStore store = AddressBookMaster.FindStore(addressBookName);
-            if (store == null)
-                throw new MxException("The address book was not found.", "No address book is named '" + addressBookName + "'.");
-            return store.GetInfo(DashboardInfo) == "1";
+            AddressBookMaster.ExistingStore(dbName);
+            return GetMaConfigString(null, dbName, DashboardInfo) == "1";
         }
 
         /// <summary>
