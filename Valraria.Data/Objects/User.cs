@@ -150,11 +150,11 @@ namespace Valraria.Data
             public MxInteger WorkingHoursTo = new MxInteger();
             public MxInteger StartOfWeekDay = new MxInteger();
             public MxBoolean WorkSunday = new MxBoolean();
-            public MxBoolean WorkMonday = new MxBoolean();
-            public MxBoolean WorkTuesday = new MxBoolean();
-            public MxBoolean WorkWednesday = new MxBoolean();
-            public MxBoolean WorkThursday = new MxBoolean();
-            public MxBoolean WorkFriday = new MxBoolean();
+            public MxBoolean WorkMonday = new MxBoolean { Value = true }; // a new user works Monday to Friday
+            public MxBoolean WorkTuesday = new MxBoolean { Value = true };
+            public MxBoolean WorkWednesday = new MxBoolean { Value = true };
+            public MxBoolean WorkThursday = new MxBoolean { Value = true };
+            public MxBoolean WorkFriday = new MxBoolean { Value = true };
             public MxBoolean WorkSaturday = new MxBoolean();
             public MxInteger DefaultAlarmOn = new MxInteger();
             public MxInteger DefaultAlarmLeadValue = new MxInteger();

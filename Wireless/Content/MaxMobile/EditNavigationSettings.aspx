@@ -8,7 +8,7 @@
     <mobile:Command id="btnOk" runat="server" OnClick="btnOk_Click" />
     <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_Click" />
     <mobile:Label id="lblNavigationSettings" runat="server" />
-    <mobile:SelectionList id="chkViewActionsAsLinks" runat="server" SelectType="CheckBox"><Item Text="" Value="0" /></mobile:SelectionList>
+    <mobile:SelectionList id="chkViewActionsAsLinks" runat="server" SelectType="CheckBox" />
   </mobile:Panel>
   <mobile:Panel id="ButtonPanel" runat="server">
   </mobile:Panel>

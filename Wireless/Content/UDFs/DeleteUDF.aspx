@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="Valraria.Wireless.Content.UDFs.DeleteUDF" %>
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="Valraria.Wireless.Content.UDFs.DeleteUDF" %>
 <%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls.StandIn" %>
 <mobile:Form id="Form1" runat="server">
   <mobile:DeviceSpecific id="iPhone" runat="server" />
