@@ -6,20 +6,40 @@
   <mobile:Panel id="modifyDetailsPanel" runat="server">
     <mobile:Label id="errorLabel" runat="server" />
     <mobile:Label id="header" runat="server" />
+    <mobile:Label id="lblMrMs" runat="server" />
     <mobile:SelectionList id="cbMrMs" runat="server" SelectType="DropDown" />
+    <mobile:Label id="lblFirstName" runat="server" />
     <mobile:TextBox id="txtFirstName" runat="server" />
+    <mobile:Label id="lblMiddleName" runat="server" />
     <mobile:TextBox id="txtMiddleName" runat="server" />
+    <mobile:Label id="lblLastName" runat="server" />
     <mobile:TextBox id="txtLastName" runat="server" />
+    <mobile:Label id="lblPosition" runat="server" />
     <mobile:TextBox id="txtPosition" runat="server" />
+    <mobile:Label id="lblCompanyName" runat="server" />
+    <mobile:Label id="lblParentAddress1" runat="server" />
+    <mobile:Label id="lblParentAddress2" runat="server" />
+    <mobile:Label id="lblParentCityStateZip" runat="server" />
+    <mobile:Label id="lblParentCountry" runat="server" />
+    <mobile:Label id="lblDepartment" runat="server" />
     <mobile:TextBox id="txtDepartment" runat="server" />
+    <mobile:Label id="lblDivision" runat="server" />
     <mobile:TextBox id="txtDivision" runat="server" />
+    <mobile:Label id="lblAddressDesignator" runat="server" />
     <mobile:SelectionList id="cbAddressDesignator" runat="server" SelectType="DropDown" />
+    <mobile:Label id="lblAddressLine1" runat="server" />
     <mobile:TextBox id="txtAddressLine1" runat="server" />
+    <mobile:Label id="lblAddressLine2" runat="server" />
     <mobile:TextBox id="txtAddressLine2" runat="server" />
+    <mobile:Label id="lblCity" runat="server" />
     <mobile:TextBox id="txtCity" runat="server" />
+    <mobile:Label id="lblStateProvince" runat="server" />
     <mobile:TextBox id="txtStateProvince" runat="server" />
+    <mobile:Label id="lblZipCode" runat="server" />
     <mobile:TextBox id="txtZipCode" runat="server" />
+    <mobile:Label id="lblCountry" runat="server" />
     <mobile:SelectionList id="cbCountry" runat="server" SelectType="DropDown" />
+    <mobile:Label id="lblWebsite" runat="server" />
     <mobile:TextBox id="txtWebsite" runat="server" />
     <mobile:SelectionList id="cbPhone1Description" runat="server" SelectType="DropDown" />
     <mobile:TextBox id="txtPh1" runat="server" />
@@ -39,34 +59,14 @@
     <mobile:TextBox id="txtEmailAddress2" runat="server" />
     <mobile:SelectionList id="cbEmailAddress3Description" runat="server" SelectType="DropDown" />
     <mobile:TextBox id="txtEmailAddress3" runat="server" />
-    <mobile:SelectionList id="cbOwner" runat="server" SelectType="DropDown" />
-    <mobile:SelectionList id="cbReadAccess" runat="server" SelectType="DropDown" />
-    <mobile:SelectionList id="cbSalesLead" runat="server" SelectType="DropDown" />
-    <mobile:SelectionList id="cbLeadStatus" runat="server" SelectType="DropDown" />
-    <mobile:Label id="lblMrMs" runat="server" />
-    <mobile:Label id="lblFirstName" runat="server" />
-    <mobile:Label id="lblMiddleName" runat="server" />
-    <mobile:Label id="lblLastName" runat="server" />
-    <mobile:Label id="lblPosition" runat="server" />
-    <mobile:Label id="lblCompanyName" runat="server" />
-    <mobile:Label id="lblParentAddress1" runat="server" />
-    <mobile:Label id="lblParentAddress2" runat="server" />
-    <mobile:Label id="lblParentCityStateZip" runat="server" />
-    <mobile:Label id="lblParentCountry" runat="server" />
-    <mobile:Label id="lblAddressDesignator" runat="server" />
-    <mobile:Label id="lblDepartment" runat="server" />
-    <mobile:Label id="lblDivision" runat="server" />
-    <mobile:Label id="lblAddressLine1" runat="server" />
-    <mobile:Label id="lblAddressLine2" runat="server" />
-    <mobile:Label id="lblCity" runat="server" />
-    <mobile:Label id="lblStateProvince" runat="server" />
-    <mobile:Label id="lblZipCode" runat="server" />
-    <mobile:Label id="lblCountry" runat="server" />
-    <mobile:Label id="lblWebsite" runat="server" />
     <mobile:Label id="lblOwner" runat="server" />
+    <mobile:SelectionList id="cbOwner" runat="server" SelectType="DropDown" />
     <mobile:Label id="lblReadAccess" runat="server" />
+    <mobile:SelectionList id="cbReadAccess" runat="server" SelectType="DropDown" />
     <mobile:Label id="lblSalesLead" runat="server" />
+    <mobile:SelectionList id="cbSalesLead" runat="server" SelectType="DropDown" />
     <mobile:Label id="lblLeadStatus" runat="server" />
+    <mobile:SelectionList id="cbLeadStatus" runat="server" SelectType="DropDown" />
   </mobile:Panel>
   <mobile:Command id="btnOk" runat="server" OnClick="btnOk_OnClick" Text='<%# interfaceStringOk %>' />
   <mobile:Command id="btnCancel" runat="server" OnClick="btnCancel_OnClick" Text='<%# interfaceStringCancel %>' />

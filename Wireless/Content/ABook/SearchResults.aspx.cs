@@ -8,7 +8,8 @@ namespace Valraria.Wireless.Content.ABook
 {
 	/// <summary>
 	/// Mobile page that runs the address book search the portal, the intro page or the address book
-	/// search form saved in the session under "__ab_srchstr" and lists each entry as a link to its details.
+	/// search form saved in the session under "__ab_srchstr" (or an entry's contacts search, "__ab_cntctssrchstr",
+	/// with contacts=1) and lists each entry as a link to its details.
 	/// </summary>
 	public class SearchResults : MobilePage
 	{
@@ -30,8 +31,10 @@ namespace Valraria.Wireless.Content.ABook
 				return;
 			}
 
-			if (Session["__ab_srchstr"] != null)
-				DisplaySearchResults((string) Session["__ab_srchstr"]);
+			// contacts=1: the contacts of the entry whose details linked here, which it saved as "__ab_cntctssrchstr".
+			string searchString = (string) Session[Request.QueryString["contacts"] == "1" ? "__ab_cntctssrchstr" : "__ab_srchstr"];
+			if (searchString != null)
+				DisplaySearchResults(searchString);
 		}
 
 		private void DisplaySearchResults(string SearchString)

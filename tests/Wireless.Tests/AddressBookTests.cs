@@ -1,0 +1,45 @@
+using System.Text.RegularExpressions;
+using Valraria.Data;
+using Xunit;
+
+namespace Wireless.Tests
+{
+    public partial class ContentTests
+    {
+        [Fact]
+        public void The_company_details_modify_action_opens_the_company_form_which_saves_the_new_name()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string details = "Content/ABook/Details.aspx?key=" + K(b.Company);
+            Browser.Answer shown = visitor.Get(details);
+            Browser.Answer modify = visitor.Post(details, shown, ("_actDD_", Option(shown, "_actDD_", "Modify")), (Regex.Match(shown.Body, "<input type=\"submit\" id=\"\\w+\" name=\"(\\w+)\"").Groups[1].Value, "Go"));
+            Assert.True(modify.Status == 302, Text(modify.Body));
+            string page = modify.Location.Substring(modify.Location.IndexOf("Content/"));
+            Browser.Answer form = visitor.Get(page);
+            Assert.True(form.Status == 200 && form.Body.Contains("value=\"Acme\""), Text(form.Body));
+
+            Browser.Answer saved = Submit(visitor, page, form, ("txtCompanyName", "Acme Inc"), ("btnOk", "OK"));
+
+            Assert.True(saved.Status == 302, Text(saved.Body));
+            Assert.Equal("Acme Inc", ((Company)b.Master.CreateAbEntryAccess(b.Login).ReadList("KEY(\"" + b.Company + "\")")[0]).CompanyName.Value);
+        }
+
+        [Fact]
+        public void The_companys_contacts_link_lists_its_contacts_after_another_search()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            Browser.Answer search = visitor.Get("Content/ABook/Default.aspx");
+            visitor.Post("Content/ABook/Default.aspx", search, ("searchBy", "2"), ("searchFor", "Acme"), ("findMatching", "0"), ("favoriteList", "0"), ("Command1", "Search"));
+            Browser.Answer details = visitor.Get("Content/ABook/Details.aspx?key=" + K(b.Company));
+            Assert.Contains("href=\"SearchResults.aspx?contacts=1\"", details.Body);
+
+            string contacts = Text(visitor.Get("Content/ABook/SearchResults.aspx?contacts=1").Body);
+
+            Assert.True(contacts.Contains("Carl Contact") && !contacts.Contains("Acme"), contacts);
+        }
+    }
+}
