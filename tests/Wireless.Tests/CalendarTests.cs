@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Wireless.Tests
@@ -15,6 +17,29 @@ namespace Wireless.Tests
             string week = Text(visitor.Get("Content/Calendar/Default.aspx?y=2025&m=6&d=10").Body);
 
             Assert.True(week.Contains("Mon, Jun 09, 2025") && week.Contains("Fri, Jun 13, 2025") && !week.Contains("Sun, Jun 08, 2025") && week.Contains("Visit"), week);
+        }
+
+        /// <summary>The images of the week view and of the company library's folders are served (blank where the art is missing).</summary>
+        [Fact]
+        public void The_week_view_and_company_library_images_are_served()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            foreach (string page in new[] { "Content/Calendar/Default.aspx?y=2025&m=6&d=10", "Content/CompanyLibrary/Default.aspx" })
+            {
+                string[] images = Regex.Matches(visitor.Get(page).Body, "<img [^>]*src=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToArray();
+                string folder = page.Substring(0, page.LastIndexOf('/') + 1);
+                var missing = images.Where(src => visitor.Get(folder + src).Status != 200).ToList();
+                Assert.True(images.Length > 0 && missing.Count == 0, page + ": " + string.Join(", ", missing));
+            }
+        }
+
+        [Fact]
+        public void The_request_timeout_page_links_to_the_portal_home()
+        {
+            Browser.Answer page = new Browser(portal).Get("RequestTimeout.aspx");
+            Assert.True(page.Status == 200 && page.Body.Contains("href=\"PortalNav.aspx\""), page.Status + Text(page.Body));
         }
     }
 }
