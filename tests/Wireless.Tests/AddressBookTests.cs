@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Valraria.Data;
 using Xunit;
@@ -40,6 +41,22 @@ namespace Wireless.Tests
             string contacts = Text(visitor.Get("Content/ABook/SearchResults.aspx?contacts=1").Body);
 
             Assert.True(contacts.Contains("Carl Contact") && !contacts.Contains("Acme"), contacts);
+        }
+
+        /// <summary>Each label of the entry and case forms stands just before its field (lblX before txtX, cbX or ddlX).</summary>
+        [Fact]
+        public void The_entry_and_case_forms_show_each_label_by_its_field()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            foreach (string page in new[] { "Content/ABook/ModifyDetailsIndividual.aspx?key=" + K(b.Individual), "Content/ABook/ModifyDetailsContact.aspx?key=" + K(b.Contact), "Content/CSCases/Modify.aspx?key=" + K(b.Case) })
+            {
+                string[] ids = Regex.Matches(visitor.Get(page).Body, "id=\"(lbl|txt|cb|ddl)(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value + m.Groups[2].Value).ToArray();
+                var apart = ids.Where(id => id.StartsWith("lbl") && ids.Any(f => f != id && f.EndsWith(id.Substring(3)) && !f.StartsWith("lbl")))
+                    .Where(id => System.Array.IndexOf(ids, id) + 1 == ids.Length || !ids[System.Array.IndexOf(ids, id) + 1].EndsWith(id.Substring(3))).ToList();
+                Assert.True(apart.Count == 0, page + ": " + string.Join(", ", apart));
+            }
         }
     }
 }
