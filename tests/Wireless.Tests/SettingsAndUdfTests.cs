@@ -15,7 +15,7 @@ namespace Wireless.Tests
             visitor.LogIn(b.Name);
             string page = "Content/MaxMobile/EditNavigationSettings.aspx";
             Browser.Answer form = visitor.Get(page);
-            string box = Regex.Match(form.Body, "name=\"chkViewActionsAsLinks\" value=\"(\\d+)\"[^>]*/>\\w").Groups[1].Value;
+            string box = Regex.Match(form.Body, "name=\"chkViewActionsAsLinks\" value=\"(\\d+)\"[^>]*/>[A-Za-z]").Groups[1].Value;
 
             Browser.Answer saved = visitor.Post(page, form, ("chkViewActionsAsLinks", box), ("btnOk", "OK"));
 
