@@ -328,6 +328,9 @@ namespace Valraria.Data
                 throw new MxException("The user ID or password is not correct.", "Login to '" + sAddressBookKey + "' failed for '" + sUserId + "'.");
             string login = Open(store, user, bAdminAuthentication);
             store.SetInfo(CredentialInfo + login, new WebPCrypLib.CryptAxFoClass().MxEncrypt(sPassword).ToString());
+            using (SqliteConnection connection = store.Open())     // the credentials of ended logins go
+                MxStore.Execute(connection, "DELETE FROM MxInfo WHERE Name LIKE @p0 AND substr(Name, @p1) NOT IN (SELECT LoginString FROM MxSessions)",
+                    CredentialInfo + "%", CredentialInfo.Length + 1);
             return login;
         }
 
