@@ -11,7 +11,8 @@ namespace Wireless.Tests
     public partial class ContentTests
     {
         /// <summary>A document found by the document search opens its details, whose E-mail document action opens the
-        /// e-mail form with the document attached; sent, it reaches the configured mail server.</summary>
+        /// e-mail form with the document attached; sent to a recipient written as the entry picker writes one, it
+        /// reaches the configured mail server.</summary>
         [Fact]
         public void A_document_opened_from_the_search_is_e_mailed_through_the_mail_server()
         {
@@ -44,11 +45,11 @@ namespace Wireless.Tests
                 Browser.Answer email = visitor.Post(details, shown, ("_actDD_", Regex.Match(shown.Body, "<option value=\"(\\d+)\">[^<]*E-mail document<").Groups[1].Value), (Regex.Match(shown.Body, "<input type=\"submit\" id=\"\\w+\" name=\"(\\w+)\"").Groups[1].Value, "Go"));
                 Assert.True(email.Status == 302 && email.Location.Contains("/Content/ABook/WriteEmail.aspx?"), email.Location + Text(email.Body));
                 string page = email.Location.Substring(email.Location.IndexOf("Content/"));
-                Browser.Answer sent = Submit(visitor, page, visitor.Get(page), ("to", "ann@example.test"), ("subject", "The quote"), ("body", "Here it is."), ("btnOk", "Send"));
+                Browser.Answer sent = Submit(visitor, page, visitor.Get(page), ("to", "\"Ann Lee\" <ann@example.test>"), ("subject", "The quote"), ("body", "Here it is."), ("btnOk", "Send"));
 
                 Assert.True(sent.Status == 302 && sent.Location.Contains("/Content/Documents/Details.aspx?"), sent.Location + Text(sent.Body));
                 string message = Assert.Single(smtp.Messages);
-                Assert.True(message.Contains("To: ann@example.test") && message.Contains("Subject: The quote") && message.Contains("quote.txt"), message);
+                Assert.True(message.Contains("To: \"Ann Lee\" <ann@example.test>") && message.Contains("Subject: The quote") && message.Contains("quote.txt"), message);
             }
         }
 

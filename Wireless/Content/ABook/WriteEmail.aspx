@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="Valraria.Wireless.Content.ABook.WriteEmail" %>
+<%@ Page Language="C#" ValidateRequest="false" Inherits="Valraria.Wireless.Content.ABook.WriteEmail" %>
 <%@ Register TagPrefix="mobile" Namespace="System.Web.UI.MobileControls" Assembly="MobileControls.StandIn" %>
 <%@ Register TagPrefix="miv" Namespace="MiveNex" Assembly="Wireless" %>
 <mobile:Form id="Form1" runat="server">

@@ -172,11 +172,11 @@ namespace Valraria.Wireless.Content.ABook
 			}
 		}
 
-		/// <summary>The addresses of a recipients box, separated by semicolons or commas.</summary>
+		/// <summary>The addresses of a recipients box, separated by semicolons (as EntryPicker adds them).</summary>
 		private static ArrayList Addresses(string text)
 		{
 			ArrayList list = new ArrayList();
-			foreach (string address in (text ?? "").Split(';', ','))
+			foreach (string address in (text ?? "").Split(';'))
 				if (address.Trim().Length > 0)
 					list.Add(address.Trim());
 			return list;
