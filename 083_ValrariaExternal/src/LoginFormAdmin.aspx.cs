@@ -273,7 +273,7 @@ namespace Valraria.External
                     Session["loginUserID"] = LoginName.Text;
                     Session.Add("blIsAdminMode", true);
 
-                    Session["urlBase"] = Request.Url.AbsolutePath.ToLower().Replace("/default.aspx", "");
+                    Session["urlBase"] = System.Text.RegularExpressions.Regex.Replace(Request.Url.AbsolutePath, "/default.aspx", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
 					// Membership is checked only after the login string and user ID are in
 					// session, as the check reads them from there; on failure the session is

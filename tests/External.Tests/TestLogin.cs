@@ -44,7 +44,7 @@ namespace External.Tests
                     session["currentUser"] = master.CreateUserAccess(loginString).ReadLoggedInUser();
                     session["visitorKey"] = "";
                     session["blIsAdminMode"] = true;
-                    session["urlBase"] = c.Request.ApplicationPath.ToLower() + "/admin";
+                    session["urlBase"] = c.Request.ApplicationPath + "/Admin";
                 }
                 else
                 {
@@ -54,8 +54,8 @@ namespace External.Tests
                         : RenvaZa.CustomizationModuleType.CustomerPublishingCenter, Resources.PortalShared.ResourceManager, Resources.External.ResourceManager, c);
                     session["visitorKey"] = visitorKey;
                     session["visitorParentKey"] = visitorKey;
-                    session["PortalRootName"] = c.Request.ApplicationPath.ToLower();
-                    session["urlBase"] = c.Request.ApplicationPath.ToLower();
+                    session["PortalRootName"] = c.Request.ApplicationPath;
+                    session["urlBase"] = c.Request.ApplicationPath;
                     foreach (string section in new[] { "newsVisible", "oppsVisible", "leadsVisible", "linksVisible", "customerSvcVisible",
                         "eventsVisible", "quickInfoVisible", "knowledgeBaseVisible", "helpVisible", "personalizationVisible" })
                         session[section] = true;

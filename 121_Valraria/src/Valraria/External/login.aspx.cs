@@ -206,10 +206,10 @@ namespace Valraria.External
 			// set the virtual folder name - for internal portal this is the full path (which is empty in this case)
 			// for external portal this is the actual visible path to the pages.
 			String foldername = Request.Url.AbsolutePath.ToLower();
-			// The request path must contain "default.aspx" in lower case; for
-			// "/portal/default.aspx" this gives "/portal/". If it is absent, IndexOf returns -1
+			// The request path must contain "default.aspx" in any case; for
+			// "/Portal/Default.aspx" this gives "/Portal/". If it is absent, IndexOf returns -1
 			// and Substring throws.
-			foldername = foldername.Substring(0,foldername.IndexOf("default.aspx"));
+			foldername = Request.Url.AbsolutePath.Substring(0,foldername.IndexOf("default.aspx"));
 			Images.SetPortalFolderName(foldername);
 
 
@@ -304,7 +304,7 @@ namespace Valraria.External
 
 						Session["visitorKey"] = visitorKey;	
 						Session["_subcontext"] = eSubContext;
-						Session["PortalRootName"] = Request.Url.AbsolutePath.ToLower().Replace("/default.aspx","");
+						Session["PortalRootName"] = System.Text.RegularExpressions.Regex.Replace(Request.Url.AbsolutePath, "/default.aspx", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 					}
 					catch(Valraria.Data.MxCompatibleDbVersionException dbEx)
 					{
@@ -357,7 +357,7 @@ namespace Valraria.External
 				WriteSessionForVisitorParentKey();
 				Session["loginUserID"] = LoginName.Text;
 				
-				Session["urlBase"] = Request.Url.AbsolutePath.ToLower().Replace("/default.aspx","");
+				Session["urlBase"] = System.Text.RegularExpressions.Regex.Replace(Request.Url.AbsolutePath, "/default.aspx", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				// ReadConfigSettings must run before EnvironmentSetup, because EnterThePortal
 				// picks its target from the section flags it stores in the session.
 				ReadConfigSettings();

@@ -22,7 +22,7 @@ namespace Valraria.External
 		/// <summary>
 		/// Loads the IIS MIME map once per session and caches it, so the first call needs access to
 		/// the IIS metabase. Keys are extensions with the leading dot, for example ".pdf"; an
-		/// unknown extension gives null.
+		/// extension the metabase lacks (or every one, where there is no metabase) takes the framework's MIME type.
 		/// </summary>
 		public static string GetMimeType(string extension, Page page)
 		{
@@ -30,15 +30,22 @@ namespace Valraria.External
 			if(page.Session[SessionKey] == null)
 			{
 				mimeTypes = new NameValueCollection();
-				DirectoryEntry mimeMapEntry = new DirectoryEntry("IIS://LocalHost/MimeMap");
-				PropertyValueCollection mimeMap = mimeMapEntry.Properties["MimeMap"];
-				foreach(object item in mimeMap)
+				try
 				{
-					IISOle.IISMimeType mimeType = item as IISOle.IISMimeType;
-					if(mimeType != null)
+					DirectoryEntry mimeMapEntry = new DirectoryEntry("IIS://LocalHost/MimeMap");
+					PropertyValueCollection mimeMap = mimeMapEntry.Properties["MimeMap"];
+					foreach(object item in mimeMap)
 					{
-						mimeTypes.Add(mimeType.Extension, mimeType.MimeType);
+						IISOle.IISMimeType mimeType = item as IISOle.IISMimeType;
+						if(mimeType != null)
+						{
+							mimeTypes.Add(mimeType.Extension, mimeType.MimeType);
+						}
 					}
+				}
+				catch(Exception)
+				{
+					// No IIS metabase here (not IIS): the map stays empty and the framework's map answers below.
 				}
 				page.Session.Add(SessionKey, mimeTypes);
 			}
@@ -46,7 +53,7 @@ namespace Valraria.External
 			{
 				mimeTypes = (NameValueCollection)page.Session[SessionKey];
 			}
-			return mimeTypes[extension];
+			return mimeTypes[extension] ?? System.Web.MimeMapping.GetMimeMapping(extension);
 		}
 
 		/// <summary>
