@@ -17,9 +17,9 @@
 <asp:CheckBoxList id="FindMatchingStatus1" runat="server" />
 <asp:CheckBoxList id="FindMatchingStatus2" runat="server" />
 <asp:PlaceHolder id="FindMatchingStatusPlaceHolder" runat="server" />
-<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="0">FindMatching 0</asp:ListItem><asp:ListItem Value="1">FindMatching 1</asp:ListItem><asp:ListItem Value="2">FindMatching 2</asp:ListItem></asp:CheckBoxList>
+<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="Company" Selected="True">Companies</asp:ListItem><asp:ListItem Value="Individual" Selected="True">Individuals</asp:ListItem><asp:ListItem Value="Contact" Selected="True">Contacts</asp:ListItem></asp:CheckBoxList>
 <asp:PlaceHolder id="FindMatchingPlaceHolder" runat="server" />
-<asp:RadioButtonList id="LeadConditions" runat="server"><asp:ListItem Value="0">LeadConditions 0</asp:ListItem><asp:ListItem Value="1">LeadConditions 1</asp:ListItem><asp:ListItem Value="2">LeadConditions 2</asp:ListItem><asp:ListItem Value="3">LeadConditions 3</asp:ListItem></asp:RadioButtonList>
+<asp:RadioButtonList id="LeadConditions" runat="server"><asp:ListItem Value="NonLeads" Selected="True">Entries that are not leads</asp:ListItem><asp:ListItem Value="AllEntries">All entries</asp:ListItem><asp:ListItem Value="LeadsOnly">Leads</asp:ListItem><asp:ListItem Value="MyLeadsOnly">My leads</asp:ListItem></asp:RadioButtonList>
 <asp:PlaceHolder id="LeadsPlaceHolder" runat="server" />
 <asp:Table id="OptionsTable" runat="server" />
 <asp:Button id="LastSearchButton" runat="server" />

@@ -7,7 +7,7 @@
 <asp:Label id="dlgSearchBy" runat="server" />
 <asp:TextBox id="dlgSearchText" runat="server" />
 <asp:DropDownList id="dlgOwnerList" runat="server" />
-<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="0">FindMatching 0</asp:ListItem><asp:ListItem Value="1">FindMatching 1</asp:ListItem><asp:ListItem Value="2">FindMatching 2</asp:ListItem></asp:CheckBoxList>
+<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="Company" Selected="True">Companies</asp:ListItem><asp:ListItem Value="Individual" Selected="True">Individuals</asp:ListItem><asp:ListItem Value="Contact" Selected="True">Contacts</asp:ListItem></asp:CheckBoxList>
 <asp:RadioButtonList id="LeadConditions" runat="server" />
 <asp:Button id="searchButton" runat="server" />
 <asp:Button id="cancelButton" runat="server" />

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using External.Tests;
+using Xunit;
+
+namespace External.Dialogs.Tests
+{
+    /// <summary>Dialogs as a browser uses them: the functions their buttons call are defined, and a step they post
+    /// shows what it should.</summary>
+    [Collection("dialogs")]
+    public class BrowserDialogTests
+    {
+        readonly PortalFixture portal;
+        public BrowserDialogTests(PortalFixture portal) { this.portal = portal; }
+
+        static void Defines(Browser b, Browser.Response page)
+        {
+            Assert.True(page.Status == 200, page.ToString());
+            Assert.Equal(new string[0], PageScripts.Undefined(b, page));
+        }
+
+        [Fact]
+        public void CaseWizardNextShowsTheDescriptionStep()
+        {
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/CSCases/CaseWizard.aspx");
+            Defines(b, page);
+            Assert.Contains("SetCurrPage('1','false')", System.Net.WebUtility.HtmlDecode(page.Body));
+            var step2 = b.Post(page, new Dictionary<string, string> { ["CurrentPage"] = "1", ["btnNext"] = "Next >" });
+            Defines(b, step2);
+            Assert.Contains("name=\"txtSummary\"", step2.Body);
+            Assert.DoesNotContain("name=\"cmbOrigin\"", step2.Body);
+        }
+
+        [Fact]
+        public void QuickSearchFindsTheCompany()
+        {
+            portal.NewColumnSetup(Valraria.Data.ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "FullName");
+            var company = new Valraria.Data.Company { CompanyName = { Value = "Quickfind " + Guid.NewGuid().ToString("N").Substring(0, 6) } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/QuickSearchDlg.aspx?s=Company&c=CompanyName");
+            Assert.Equal(200, b.Post(page, new Dictionary<string, string> { ["dlgSearchText"] = "Quickfind", ["searchButton"] = "Search" }).Status);
+            var list = b.Get("Content/AddressBook.aspx");
+            Assert.True(list.Body.Contains(company.CompanyName.Value), list.ToString());
+        }
+    }
+}
