@@ -1,6 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.HelpAbout" %>
 <html>
-<head><title>HelpAbout</title></head>
+<head><title>HelpAbout</title>
+<script type="text/javascript">
+// A double click on the address turns customization off when the dialog closes.
+function DisableCustomization() { document.getElementById("bCustomizationOn").value = ""; }
+</script>
+</head>
 <body>
 <form id="MxAbout" runat="server">
 <span id="pageTitle" runat="server"></span>

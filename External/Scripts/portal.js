@@ -17,8 +17,14 @@ function ddmh(head, state) { head.className = state == "over" ? "ddmenuhead ddme
 function HM(what, url) {
   if (what == "o") { window.location = url; return false; }
   if (what == "h") { window.open("../Help/", "help"); return false; }
-  if (what == "a") { alert(document.title); return false; }
+  if (what == "a") { window.open("../Dialogs/HelpAbout.aspx", "about", "width=460,height=420,resizable=yes"); return false; }
   return false;
+}
+
+// A menu block's title: its content shows or hides.
+function sh(id, linkId) {
+  var content = document.getElementById("menublockcontent" + id);
+  if (content) content.style.display = content.style.display == "none" ? "" : "none";
 }
 
 // Shortcuts: the images swap with the mouse, a click goes to the shortcut's page.

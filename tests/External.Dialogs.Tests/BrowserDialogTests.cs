@@ -44,5 +44,43 @@ namespace External.Dialogs.Tests
             var list = b.Get("Content/AddressBook.aspx");
             Assert.True(list.Body.Contains(company.CompanyName.Value), list.ToString());
         }
+
+        [Fact]
+        public void CaseDialogsLabelTheirOptions()
+        {
+            var c = new Valraria.Data.CSCase(portal.VisitorKey) { Subject = { Value = "Labels" } };
+            portal.Master.CreateCSCaseAccess(portal.LoginString).Insert(c);
+            var b = portal.Visiting();
+            var assign = b.Get("Dialogs/CSCases/AssignCase.aspx?key=" + Uri.EscapeDataString(c.Key));
+            Defines(b, assign);
+            Assert.Contains(">Create a follow-up for myself</label>", assign.Body);
+            var resolve = b.Get("Dialogs/CSCases/ResolveCase.aspx?key=" + Uri.EscapeDataString(c.Key));
+            Defines(b, resolve);
+            Assert.Contains(">Send the case owner an e-mail</label>", resolve.Body);
+        }
+
+        [Fact]
+        public void TabDialogFrameLoadsTheAddressBookDialog()
+        {
+            var entry = new Valraria.Data.Individual { FirstName = { Value = "Fay" }, LastName = { Value = "Frame" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(entry);
+            var b = portal.Visiting();
+            var frame = b.Get("Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=AddressBook&key=" + Uri.EscapeDataString(entry.Key));
+            Defines(b, frame);
+            Assert.Contains("<iframe id=\"ifrm\"", frame.Body);
+            var m = System.Text.RegularExpressions.Regex.Match(frame.Body, @"getElementById\('ifrm'\).src='([^']*)'");
+            var dialog = b.Get(new Uri(new Uri(frame.Url), m.Groups[1].Value.Replace("\\u0026", "&")).ToString());
+            Assert.True(dialog.Status == 200 && dialog.Body.Contains("Frame, Fay"), dialog.ToString());
+            Assert.DoesNotContain("Your session has timed out", dialog.Body);
+        }
+
+        [Fact]
+        public void AutoFormAndHelpAboutOpen()
+        {
+            var b = portal.Visiting();
+            var form = b.Get("Dialogs/AutoForm.aspx");
+            Assert.True(form.Status == 200 && form.Body.Contains("CompanyName"), form.ToString());
+            Defines(b, b.Get("Dialogs/HelpAbout.aspx"));
+        }
     }
 }

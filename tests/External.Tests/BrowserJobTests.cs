@@ -19,7 +19,7 @@ namespace External.Tests
         {
             Match m = Regex.Match(page.Body, pattern);
             Assert.True(m.Success, page.ToString());
-            return b.Get(new Uri(new Uri(portal.BaseUrl), m.Groups[1].Value).ToString());
+            return b.Get(new Uri(new Uri(page.Url), m.Groups[1].Value).ToString());
         }
 
         [Fact]
@@ -41,6 +41,17 @@ namespace External.Tests
             var posted = b.Post(page, new Dictionary<string, string> { ["currMode"] = "download", ["btnDownLoad"] = "Download" });
             var file = Follow(b, posted, "window.open\\('([^']*)'");
             Assert.True(file.Body == "%PDF-1.4 wiring", file.ToString());
+        }
+
+        [Fact]
+        public void ContentPageShowsItsMenusAndDefinesItsFunctions()
+        {
+            var b = portal.Visiting();
+            var page = b.Get("Content/KBase.aspx");
+            Assert.Contains("openddmenu(this, &#39;ddmenulist0&#39;)", page.Body.Replace("'", "&#39;"));
+            Assert.Equal(new string[0], PageScripts.Undefined(b, page));
+            var about = Follow(b, new Browser.Response { Url = page.Url, Body = b.Get("Scripts/portal.js").Body }, "window.open\\(\"([^\"]*HelpAbout.aspx)\"");
+            Assert.Equal(200, about.Status);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace External.Tests
             {
                 Match src = Regex.Match(m.Groups[1].Value, @"src\s*=\s*[""']([^""']+)", RegexOptions.IgnoreCase);
                 if (src.Success) defined += b.Get(new Uri(new Uri(page.Url), WebUtility.HtmlDecode(src.Groups[1].Value)).ToString()).Body;
-                else code.Add(Regex.Replace(m.Groups[2].Value, @"""(?:\\.|[^""\\])*""|'(?:\\.|[^'\\])*'", "''"));
+                else code.Add(Regex.Replace(Regex.Replace(m.Groups[2].Value, @"""(?:\\.|[^""\\])*""|'(?:\\.|[^'\\])*'", "''"), @"//[^\n]*|/\*.*?\*/", "", RegexOptions.Singleline));
             }
             var called = new HashSet<string>();
             foreach (string c in code)

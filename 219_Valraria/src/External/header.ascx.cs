@@ -583,17 +583,22 @@ namespace Valraria.External {
 
 			//Main HTML - this gives the tabs etc.
 			Literal menuEntries = new Literal();			
-			// The whole header markup is built once during OnInit, so every session flag that
-			// hides a menu, block or shortcut is read here rather than at render time.
+			// The header markup is built during OnInit, so every session flag that hides a block
+			// or shortcut is read here rather than at render time. The top menus are written at
+			// PreRender: the page adds them in its own OnInit, which runs after this one.
 			menuEntries.Text = 
 				"<div style='display:inline'>" 
-				+ asp_Header()
-				+ asp_topMenus()
-				+ asp_menuPanelBlocks()
+				+ asp_Header();
+			Literal topMenus = new Literal();
+			PreRender += delegate { topMenus.Text = asp_topMenus(); };
+			Literal menuPanel = new Literal();
+			menuPanel.Text = asp_menuPanelBlocks()
 				+ asp_Resizer()
 			  + "</div>";
 			
 			placeholder.Controls.Add(menuEntries);
+			placeholder.Controls.Add(topMenus);
+			placeholder.Controls.Add(menuPanel);
 
 			base.OnInit(e);
 		}

@@ -7,11 +7,12 @@
 <head><title>AddressBook</title></head>
 <body>
 <form id="Form1" runat="server">
+<span id="pageTitle" runat="server"></span>
+<asp:Panel id="panelExpiredSession" runat="server" Visible="false">
 <p><%= interfaceStringSessionTimeout %></p>
 <p><%= interfaceStringSessionExpired %></p>
 <p><%= interfaceStringExpireReason %></p>
-<span id="pageTitle" runat="server"></span>
-<asp:Panel id="panelExpiredSession" runat="server" Visible="false" />
+</asp:Panel>
 <asp:PlaceHolder id="Toolbar" runat="server" />
 <mx2:MaxContactList id="ContactList" runat="server" />
 <mx3:MaxWindowTabs id="WindowTabs" runat="server" />
