@@ -474,6 +474,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		protected override void OnWindowTabClick()
 		{
 			base.OnWindowTabClick ();			
+			// The new tab may have set the dialog's mode (the opportunities tab views): the footer follows it.
+			ActionsFooter.SwitchMode();
 		}
 		 
 		private void ContactList_EntryChange(object sender, Valraria.Web.UI.ContactList.MaxContactListEventArgs args)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using External.Tests;
 using Xunit;
 
@@ -81,6 +82,41 @@ namespace External.Dialogs.Tests
             var form = b.Get("Dialogs/AutoForm.aspx");
             Assert.True(form.Status == 200 && form.Body.Contains("CompanyName"), form.ToString());
             Defines(b, b.Get("Dialogs/HelpAbout.aspx"));
+        }
+
+        /// <summary>A partner's address-book dialog: the Opportunities tab offers Add and Edit, Add opening the opportunity
+        /// dialog through the tabbed-dialog frame; the opportunity dialog edits and saves an opportunity.</summary>
+        [Fact]
+        public void PartnerEditsAnOpportunityInItsDialog()
+        {
+            var company = new Valraria.Data.Company { CompanyName = { Value = "Opp Co " + Guid.NewGuid().ToString("N").Substring(0, 6) } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            var opps = portal.Master.CreateOpportunityAccess(portal.LoginString);
+            var opp = new Valraria.Data.Opportunity { ParentKey = company.Key, Objective = { Value = "Fleet deal" } };
+            opps.Insert(opp);
+            opps.AddPartnerLink(opp.Key, portal.VisitorKey, false, "");
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/TabbedDialogs/AddressBook.aspx?key=" + Uri.EscapeDataString(company.Key));
+            var tab = b.Post(page, new Dictionary<string, string> { ["__EVENTTARGET"] = "WindowTabs", ["__EVENTARGUMENT"] = "opportunities" });
+            Defines(b, tab);
+            string html = System.Net.WebUtility.HtmlDecode(tab.Body);
+            Assert.Contains("id=\"ActionsFooter_5\"", html);
+            var add = System.Text.RegularExpressions.Regex.Match(html, @"<input type=""button"" id=""ActionsFooter_6""[^>]*openDialog\(""([^""]+)""");
+            Assert.True(add.Success, tab.ToString());
+            var frame = b.Get(new Uri(new Uri(tab.Url), add.Groups[1].Value).ToString());
+            Defines(b, frame);
+            Assert.Contains("src='./Opportunity.aspx?TabDialog=Opportunity", frame.Body);
+
+            var dialog = b.Get("Dialogs/TabbedDialogs/Opportunity.aspx?TabDialog=Opportunity&key=" + Uri.EscapeDataString(opp.Key));
+            Defines(b, dialog);
+            Assert.Contains("Fleet deal", dialog.Body);
+            var edit = b.Post(dialog, new Dictionary<string, string> { ["__EVENTTARGET"] = "ActionsFooter", ["__EVENTARGUMENT"] = "5" });
+            Defines(b, edit);
+            Assert.Equal("Fleet deal", Browser.Value(edit, "Content$fieldEditObjective"));
+            var saved = b.Post(edit, new Dictionary<string, string> { ["__EVENTTARGET"] = "ActionsFooter", ["__EVENTARGUMENT"] = "2",
+                ["Content$fieldEditObjective"] = "Fleet deal, phase 2" });
+            Assert.True(saved.Status == 200, saved.ToString());
+            Assert.Equal("Fleet deal, phase 2", opps.ReadList(Valraria.Data.MxSearchString.MakeKEY(opp.Key), 1).Cast<Valraria.Data.Opportunity>().Single().Objective.Value);
         }
     }
 }

@@ -4,7 +4,9 @@
 <%@ Register TagPrefix="mx3" Namespace="Valraria.Web.UI.WindowTabs" Assembly="Valraria.Web" %>
 <%@ Register TagPrefix="mx4" Namespace="Valraria.Web.UI.ActionsFooter" Assembly="Valraria.Web" %>
 <html>
-<head><title>AddressBook</title></head>
+<head><title>AddressBook</title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>
