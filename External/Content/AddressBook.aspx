@@ -10,12 +10,12 @@
 <form runat="server">
 <max:header id="hdr" runat="server" />
 <div id="ddmenulist0" class="ddmenulist">
-<div id="EDIT_ADDCOMPANYLEAD" runat="server" class="ddmenucmd"></div>
-<div id="EDIT_ADDINDIVIDUALLEAD" runat="server" class="ddmenucmd"></div>
-<div id="EDIT_ADDCONTACTLEAD" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd008" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd009" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd010" runat="server" class="ddmenucmd"></div>
+<div id="EDIT_ADDCOMPANYLEAD" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=AddressBook&amp;entryType=Valraria.Data.Company&amp;isLead=1', 680, 570, 'REFRESH')"></div>
+<div id="EDIT_ADDINDIVIDUALLEAD" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=AddressBook&amp;entryType=Valraria.Data.Individual&amp;isLead=1', 680, 570, 'REFRESH')"></div>
+<div id="EDIT_ADDCONTACTLEAD" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=AddressBook&amp;masterkey=' + MG2_getCurrentxKey('') + '&amp;isLead=1', 680, 570, 'REFRESH')"></div>
+<div id="ddmenucmd008" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('all')"></div>
+<div id="ddmenucmd009" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('none')"></div>
+<div id="ddmenucmd010" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('invert')"></div>
 </div>
 <div id="ddmenulist1" class="ddmenulist">
 <div id="ddmenucmd201" runat="server" class="ddmenucmd"></div>

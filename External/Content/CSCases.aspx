@@ -11,7 +11,7 @@
 <max:header id="hdr" runat="server" />
 <div id="ddmenulist0" class="ddmenulist"></div>
 <div id="ddmenulist1" class="ddmenulist">
-<div id="ddSearchAny" runat="server" class="ddmenucmd"></div>
+<div id="ddSearchAny" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/CSCases/SearchAnyField.aspx', 560, 480, 'ddSearchAny')"></div>
 </div>
 <mx:MaxGridBase id="cases" runat="server" />
 </form>

@@ -10,13 +10,13 @@
 <form runat="server">
 <max:header id="hdr" runat="server" />
 <div id="ddmenulist0" class="ddmenulist">
-<div id="ddDeleteCamp" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd005" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd006" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd007" runat="server" class="ddmenucmd"></div>
+<div id="ddDeleteCamp" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; maxMenuCommand('ddDeleteCamp')"></div>
+<div id="ddmenucmd005" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('all')"></div>
+<div id="ddmenucmd006" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('none')"></div>
+<div id="ddmenucmd007" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('invert')"></div>
 </div>
 <div id="ddmenulist1" class="ddmenulist">
-<div id="VIEW_COLUMNSETUP" runat="server" class="ddmenucmd"></div>
+<div id="VIEW_COLUMNSETUP" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/ColumnSetups.aspx?windowmode=4', 520, 460, 'VIEW_COLUMNSETUP')"></div>
 </div>
 <mx:MaxGridBase id="campaigns" runat="server" />
 </form>

@@ -10,8 +10,8 @@
 <form runat="server">
 <max:header id="hdr" runat="server" />
 <div id="ddmenulist0" class="ddmenulist">
-<div id="ddSearchAny" runat="server" class="ddmenucmd"></div>
-<div id="ddSearchPhrase" runat="server" class="ddmenucmd"></div>
+<div id="ddSearchAny" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/KBase/SearchAnyField.aspx', 560, 480, 'ddSearchAny')"></div>
+<div id="ddSearchPhrase" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/ArticleSearch.aspx', 480, 320, 'ddSearchPhrase')"></div>
 </div>
 <mx:MaxGridBase id="articles" runat="server" />
 </form>

@@ -10,11 +10,11 @@
 <form runat="server">
 <max:header id="hdr" runat="server" />
 <div id="ddmenulist0" class="ddmenulist">
-<div id="EDIT__ADDNEW" runat="server" class="ddmenucmd"></div>
-<div id="EDIT__DELETE" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd008" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd009" runat="server" class="ddmenucmd"></div>
-<div id="ddmenucmd010" runat="server" class="ddmenucmd"></div>
+<div id="EDIT__ADDNEW" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=Opportunity', 680, 570, 'REFRESH')"></div>
+<div id="EDIT__DELETE" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; maxMenuCommand('EDIT__DELETE')"></div>
+<div id="ddmenucmd008" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('all')"></div>
+<div id="ddmenucmd009" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('none')"></div>
+<div id="ddmenucmd010" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('invert')"></div>
 </div>
 <mx:MaxGridBase id="barabu" runat="server" />
 </form>

@@ -49,3 +49,34 @@ var mp = {
     compact.style.display = showFull ? "none" : "";
   }
 };
+
+// Menu commands. A command the page greys out does nothing.
+function menuOn(div) { return !div.getAttribute("disabled"); }
+// Opens a dialog page; once it is closed, then() runs.
+function openDialogThen(url, width, height, then) {
+  if (window.showModalDialog) {
+    window.showModalDialog(url, window, "help:no;resizable:yes;dialogWidth:" + width + "px;dialogHeight:" + height + "px");
+    if (then) then();
+    return;
+  }
+  var win = window.open(url, "_blank", "width=" + width + ",height=" + height + ",resizable=yes,scrollbars=yes");
+  if (then && win) var timer = setInterval(function () { if (win.closed) { clearInterval(timer); then(); } }, 500);
+}
+// A command whose dialog stores what the page shows next (a search, a new record): the page posts the command
+// back once the dialog is closed.
+function menuDialog(url, width, height, command) { openDialogThen(url, width, height, function () { maxMenuCommand(command); }); }
+// The list's selection boxes: all, none or the others ("invert").
+function gridSelect(how) {
+  var inputs = document.getElementsByTagName("input");
+  for (var i = 0; i < inputs.length; i++)
+    if (inputs[i].type == "checkbox" && /\$sel$/.test(inputs[i].name))
+      inputs[i].checked = how == "all" ? true : how == "none" ? false : !inputs[i].checked;
+  return false;
+}
+// The key of the list's current row (its hidden field <grid>$current), written into an address.
+function MG2_getCurrentxKey(gridId) {
+  var inputs = document.getElementsByTagName("input");
+  for (var i = 0; i < inputs.length; i++)
+    if (/\$current$/.test(inputs[i].name) && (!gridId || inputs[i].name.indexOf(gridId) >= 0)) return encodeURIComponent(inputs[i].value);
+  return "";
+}

@@ -44,13 +44,22 @@ namespace External.Tests
         }
 
         [Fact]
-        public void ContentPageShowsItsMenusAndDefinesItsFunctions()
+        public void ContentPagesShowTheirMenusAndDefineTheirFunctions()
         {
             var b = portal.Visiting();
-            var page = b.Get("Content/KBase.aspx");
-            Assert.Contains("openddmenu(this, &#39;ddmenulist0&#39;)", page.Body.Replace("'", "&#39;"));
-            Assert.Equal(new string[0], PageScripts.Undefined(b, page));
-            var about = Follow(b, new Browser.Response { Url = page.Url, Body = b.Get("Scripts/portal.js").Body }, "window.open\\(\"([^\"]*HelpAbout.aspx)\"");
+            foreach (string name in new[] { "AddressBook", "KBase", "CSCases", "Opportunities", "Campaigns" })
+            {
+                var page = b.Get("Content/" + name + ".aspx");
+                var heads = Regex.Matches(System.Net.WebUtility.HtmlDecode(page.Body), @"openddmenu\(this, 'ddmenulist(\d+)'\)");
+                Assert.True(page.Status == 200 && heads.Count > 0, page.ToString());
+                Assert.Equal(new string[0], PageScripts.Undefined(b, page));
+                foreach (Match head in heads)   // each command of a menu shown does something
+                    Assert.DoesNotMatch("class=\"ddmenucmd\"(?! onclick)", Regex.Match(page.Body,
+                        "id=\"ddmenulist" + head.Groups[1].Value + "\" class=\"ddmenulist\">(\\s*<div [^>]*>[^<]*</div>)*").Value);
+            }
+            var kbase = System.Net.WebUtility.HtmlDecode(b.Get("Content/KBase.aspx").Body);
+            Assert.Contains("menuOn(this) && menuDialog('../Dialogs/KBase/SearchAnyField.aspx'", kbase);
+            var about = Follow(b, new Browser.Response { Url = portal.BaseUrl + "Content/KBase.aspx", Body = b.Get("Scripts/portal.js").Body }, "window.open\\(\"([^\"]*HelpAbout.aspx)\"");
             Assert.Equal(200, about.Status);
         }
     }
