@@ -19,7 +19,7 @@ function SetMode(mode) { document.getElementById("sMode").value = mode; }
 <%= interfaceStringLoginUserID %> <asp:TextBox id="LoginName" runat="server" /><br />
 <%= interfaceStringLoginPSWD %> <asp:TextBox id="LoginPassword" runat="server" TextMode="Password" /><br />
 <asp:CheckBox id="cbRememberMe" runat="server" /><br />
-<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="images/spacer.gif" AlternateText="Login" />
+<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="~/images/buttons/btnLogin.gif" AlternateText="Login" ToolTip="Login" />
 <asp:Button id="btnSubmit" runat="server" Text="Login" /><br />
 <asp:LinkButton id="btnForgottenPwd" runat="server"><%= interfaceStringLoginForgotCredential %></asp:LinkButton>
 <asp:LinkButton id="btnCreateAccount" runat="server"><%= interfaceStringLoginRegisterNow %></asp:LinkButton>
@@ -37,8 +37,8 @@ function SetMode(mode) { document.getElementById("sMode").value = mode; }
 <%= interfaceStringRegisterUserID %> <asp:TextBox id="txtUID" runat="server" /><br />
 <%= interfaceStringRegisterPSWD %> <asp:TextBox id="txtPwd" runat="server" TextMode="Password" /><br />
 <%= interfaceStringRegisterCofirmPSWD %> <asp:TextBox id="txtConfirmPwd" runat="server" TextMode="Password" /><br />
-<asp:ImageButton id="btnOK" runat="server" ImageUrl="images/spacer.gif" AlternateText="OK" />
-<asp:ImageButton id="btnCancel" runat="server" ImageUrl="images/spacer.gif" AlternateText="Cancel" />
+<asp:ImageButton id="btnOK" runat="server" ImageUrl="~/images/buttons/btnOK.gif" AlternateText="OK" ToolTip="OK" />
+<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/buttons/btnCancel.gif" AlternateText="Cancel" ToolTip="Cancel" />
 </asp:Panel>
 <asp:Panel id="panelForgottenPwd" runat="server" Visible="false">
 <h2><%= interfaceStringForgetCredentialTitle %></h2>
@@ -50,8 +50,8 @@ function SetMode(mode) { document.getElementById("sMode").value = mode; }
 <%= interfaceStringForgetLName %> <asp:TextBox id="txtForgottenPwdLastName" runat="server" /><br />
 <%= interfaceStringForgetUserID %> <asp:TextBox id="txtForgottenPwdUserID" runat="server" /><br />
 <%= interfaceStringForgetEmail %> <asp:TextBox id="txtForgottenPwdEmail" runat="server" /><br />
-<asp:ImageButton id="btnForgottenPwdOK" runat="server" ImageUrl="images/spacer.gif" AlternateText="OK" />
-<asp:ImageButton id="btnForgottenPwdCancel" runat="server" ImageUrl="images/spacer.gif" AlternateText="Cancel" />
+<asp:ImageButton id="btnForgottenPwdOK" runat="server" ImageUrl="~/images/buttons/btnOK.gif" AlternateText="OK" ToolTip="OK" />
+<asp:ImageButton id="btnForgottenPwdCancel" runat="server" ImageUrl="~/images/buttons/btnCancel.gif" AlternateText="Cancel" ToolTip="Cancel" />
 </asp:Panel>
 </form>
 </body>

@@ -10,7 +10,7 @@
 <button id="btnNewsMgr" runat="server"></button>
 <button id="btnConfigs" runat="server"></button>
 <asp:Table id="MainTable" runat="server" />
-<asp:ImageButton id="btnLinkMgr" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnLinkMgr" />
+<asp:ImageButton id="btnLinkMgr" runat="server" ImageUrl="~/images/buttons/btnLinkMgr.gif" AlternateText="Link manager" ToolTip="Link manager" />
 </form>
 </body>
 </html>

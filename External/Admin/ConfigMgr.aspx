@@ -9,7 +9,7 @@
 <asp:TableCell id="MenuCell" runat="server">
 <asp:Table id="Table1" runat="server" />
 <img id="imgViewPortal" runat="server" alt="View portal" />
-<asp:ImageButton id="btnBack1" runat="server" ImageUrl="../images/spacer.gif" AlternateText="Back" />
+<asp:ImageButton id="btnBack1" runat="server" ImageUrl="~/images/buttons/btnBack.gif" AlternateText="Back" ToolTip="Back" />
 </asp:TableCell>
 <asp:TableCell id="ContentCell" runat="server">
 <h1 id="pageTitle" runat="server"></h1>

@@ -11,7 +11,7 @@
 <%= interfaceStringUserID %> <asp:TextBox id="LoginName" runat="server" /><br />
 <%= interfaceStringPassword %> <asp:TextBox id="LoginPassword" runat="server" TextMode="Password" /><br />
 <asp:CheckBox id="cbRememberMe" runat="server" Text="Remember me" /><br />
-<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="../images/spacer.gif" AlternateText="Login" />
+<asp:ImageButton id="ImageButton1" runat="server" ImageUrl="~/images/buttons/btnLogin.gif" AlternateText="Login" ToolTip="Login" />
 <asp:Button id="btnSubmit" runat="server" Text="Login" />
 </asp:Panel>
 <asp:TextBox id="txtUID" runat="server" Visible="false" />

@@ -17,15 +17,15 @@ function deleteSelected(id) { document.getElementById("ActionMode").value = "Del
 <asp:TableCell id="MenuCell" runat="server">
 <asp:Table id="Table1" runat="server" />
 <img id="imgViewPortal" runat="server" alt="View portal" />
-<asp:ImageButton id="btnBack" runat="server" ImageUrl="../images/spacer.gif" AlternateText="Back" />
+<asp:ImageButton id="btnBack" runat="server" ImageUrl="~/images/buttons/btnBack.gif" AlternateText="Back" ToolTip="Back" />
 </asp:TableCell>
 <asp:TableCell id="ContentCell" runat="server">
 <h1 id="pageTitle" runat="server"></h1>
 <asp:Label id="Label1" runat="server" /> <asp:Label id="Label2" runat="server" />
 <asp:Table id="Table2" runat="server" />
-<asp:ImageButton id="btnAddStory" runat="server" ImageUrl="../images/spacer.gif" AlternateText="Add" />
-<asp:ImageButton id="btnDelStory" runat="server" ImageUrl="../images/spacer.gif" AlternateText="Delete" />
-<asp:ImageButton id="btnPurge" runat="server" ImageUrl="../images/spacer.gif" AlternateText="Purge" />
+<asp:ImageButton id="btnAddStory" runat="server" ImageUrl="~/images/buttons/btnAdd.gif" AlternateText="Add" ToolTip="Add" />
+<asp:ImageButton id="btnDelStory" runat="server" ImageUrl="~/images/buttons/btnDelete.gif" AlternateText="Delete" ToolTip="Delete" />
+<asp:ImageButton id="btnPurge" runat="server" ImageUrl="~/images/buttons/btnPurge.gif" AlternateText="Purge" ToolTip="Purge" />
 <asp:DataGrid id="DataGrid1" runat="server" AllowSorting="true" AllowPaging="true" PageSize="10">
 <Columns>
 <asp:TemplateColumn><ItemTemplate><asp:CheckBox id="chkSelection" runat="server" /><asp:Label id="chkLabel" runat="server" Style="display:none" /></ItemTemplate></asp:TemplateColumn>

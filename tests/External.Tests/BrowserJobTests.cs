@@ -62,5 +62,26 @@ namespace External.Tests
             var about = Follow(b, new Browser.Response { Url = portal.BaseUrl + "Content/KBase.aspx", Body = b.Get("Scripts/portal.js").Body }, "window.open\\(\"([^\"]*HelpAbout.aspx)\"");
             Assert.Equal(200, about.Status);
         }
+
+        /// <summary>Each image button of the page shows an image of a button's size and says what it does.</summary>
+        void ButtonsShowTheirImages(Browser b, string path)
+        {
+            var page = b.Get(path);
+            var buttons = Regex.Matches(page.Body, @"<input type=""image""[^>]*>");
+            Assert.True(page.Status == 200 && buttons.Count > 0, page.ToString());
+            foreach (Match button in buttons)
+            {
+                Assert.Matches(@"alt=""(?!btn)[A-Z][^""]+""", button.Value);
+                var image = b.Get(new Uri(new Uri(page.Url), System.Net.WebUtility.HtmlDecode(Regex.Match(button.Value, @"src=""([^""]+)""").Groups[1].Value)).ToString());
+                Assert.True(image.Status == 200 && image.Body.StartsWith("GIF") && image.Body[6] >= 16, button.Value);
+            }
+        }
+
+        [Fact]
+        public void ImageButtonsShowTheirImages()
+        {
+            ButtonsShowTheirImages(portal.Visiting(), "Content/MyWorkDay/mwdappointments.aspx");
+            ButtonsShowTheirImages(portal.Administering(), "Admin/Dialogs/EventsAdmin.aspx");
+        }
     }
 }

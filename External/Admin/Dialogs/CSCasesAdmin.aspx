@@ -20,8 +20,8 @@
 <asp:CheckBoxList id="cklistKeyFieldLists" runat="server" />
 <asp:Table id="Table5" runat="server" />
 <asp:Table id="Table4" runat="server" />
-<asp:ImageButton id="btnOK" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnOK" />
-<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnCancel" />
+<asp:ImageButton id="btnOK" runat="server" ImageUrl="~/images/buttons/btnOK.gif" AlternateText="OK" ToolTip="OK" />
+<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/buttons/btnCancel.gif" AlternateText="Cancel" ToolTip="Cancel" />
 <asp:Table id="Table1" runat="server" />
 <asp:Panel id="Panel1" runat="server"></asp:Panel>
 </form>

@@ -27,8 +27,8 @@
 </asp:TableCell></asp:TableRow>
 <asp:TableRow runat="server"><asp:TableCell id="chkAlertsCell" runat="server" ColumnSpan="2"><asp:CheckBox id="chkAlerts" runat="server" /></asp:TableCell></asp:TableRow>
 </asp:Table>
-<asp:ImageButton id="btnSave" runat="server" ImageUrl="../../images/spacer.gif" AlternateText="Save" />
-<asp:ImageButton id="btnCancel" runat="server" ImageUrl="../../images/spacer.gif" AlternateText="Cancel" OnClientClick="window.close(); return false;" />
+<asp:ImageButton id="btnSave" runat="server" ImageUrl="~/images/buttons/btnSave.gif" AlternateText="Save" ToolTip="Save" />
+<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/buttons/btnCancel.gif" AlternateText="Cancel" ToolTip="Cancel" OnClientClick="window.close(); return false;" />
 </asp:Panel>
 </form>
 </body>

@@ -19,8 +19,8 @@ Older than <asp:TextBox id="txtDays" runat="server" /> days
 <asp:CompareValidator id="Comparevalidator2" runat="server" ControlToValidate="txtDays" Operator="GreaterThanEqual" ValueToCompare="0" Type="Integer" ErrorMessage="*" />
 <asp:CompareValidator id="Comparevalidator4" runat="server" ControlToValidate="txtDays" Operator="LessThan" ValueToCompare="100000" Type="Integer" ErrorMessage="*" />
 with importance <asp:CheckBoxList id="ckblImportanceValues" runat="server" />
-<asp:ImageButton id="btnSave" runat="server" ImageUrl="../../images/spacer.gif" AlternateText="OK" />
-<asp:ImageButton id="btnCancel" runat="server" ImageUrl="../../images/spacer.gif" AlternateText="Cancel" />
+<asp:ImageButton id="btnSave" runat="server" ImageUrl="~/images/buttons/btnOK.gif" AlternateText="OK" ToolTip="OK" />
+<asp:ImageButton id="btnCancel" runat="server" ImageUrl="~/images/buttons/btnCancel.gif" AlternateText="Cancel" ToolTip="Cancel" />
 </asp:Panel>
 </form>
 </body>

@@ -31,7 +31,7 @@
 <asp:Table runat="server"><asp:TableRow id="BottomRow" runat="server" /></asp:Table>
 <asp:Table id="MainTable" runat="server" />
 <asp:Panel id="panelView" runat="server"></asp:Panel>
-<asp:ImageButton id="btnClose" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnClose" />
+<asp:ImageButton id="btnClose" runat="server" ImageUrl="~/images/buttons/btnClose.gif" AlternateText="Close" ToolTip="Close" />
 <asp:Label id="Label1" runat="server" />
 <asp:Label id="txtLabel" runat="server" />
 <asp:Label id="txtUDFLabel" runat="server" />

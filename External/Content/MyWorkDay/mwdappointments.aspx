@@ -10,7 +10,7 @@
 <asp:Label id="lblEvent" runat="server" />
 <asp:TextBox id="txtFrom" runat="server" />
 <asp:TextBox id="txtTo" runat="server" />
-<asp:ImageButton id="btnRefresh" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnRefresh" />
+<asp:ImageButton id="btnRefresh" runat="server" ImageUrl="~/images/buttons/btnRefresh.gif" AlternateText="Refresh" ToolTip="Refresh" />
 <asp:Label id="lblStatus" runat="server" />
 <asp:DataGrid id="apptsGrid" runat="server" />
 </form>
