@@ -1,6 +1,30 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.AdvSearchDlg" %>
 <html>
-<head><title>AdvSearchDlg</title></head>
+<head><title>AdvSearchDlg</title>
+<script type="text/javascript" src="../Scripts/dialogs.js"></script>
+<script type="text/javascript">
+// Change and Remove need a condition chosen in the list.
+function enableButtons() {
+  var none = document.getElementById("SearchInputList").selectedIndex < 0;
+  document.getElementById("ActionChange").disabled = none;
+  document.getElementById("ActionRemove").disabled = none;
+}
+function setListBoxIndex(i) { document.getElementById("SearchInputList").selectedIndex = i; enableButtons(); }
+// Add: the fields to search are chosen, then each one's values; the button's post adds them to the list.
+function callValueSetDlg(index, ownerType) {
+  var fields = openDialog("AdvSearch/SelectFieldsDlg.aspx?ownertype=" + ownerType, 560, 440);
+  if (!fields || fields == "sessionexpired") return;
+  var codes = fields.split(",");
+  for (var i = 0; i < codes.length; i++)
+    openDialog("AdvSearch/ValueSetDlg.aspx?ownertype=" + ownerType + "&fc=" + encodeURIComponent(codes[i]) + "&i=" + index, 460, 420);
+}
+// Change: the values of the condition chosen.
+function callValueSetChangeDlg(ownerType) {
+  var i = document.getElementById("SearchInputList").selectedIndex;
+  if (i >= 0) openDialog("AdvSearch/ValueSetDlg.aspx?ownertype=" + ownerType + "&i=" + i, 460, 420);
+}
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="RowCount" runat="server" />

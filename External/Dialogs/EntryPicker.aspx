@@ -1,6 +1,23 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.EntryPicker" %>
 <html>
-<head><title><%= interfaceStringDialogTitle %></title></head>
+<head><title><%= interfaceStringDialogTitle %></title>
+<script type="text/javascript">
+// Typing into a search box chooses its kind of search.
+function selectListItem(i) { var r = document.getElementById("searchForEntry_" + i); if (r) r.checked = true; }
+function showStatus() { window.status = "Searching..."; return true; }
+// A row clicked is the entry chosen.
+var selectedRow = null;
+function selectEntry(key, i) {
+  document.getElementById("currentKey").value = key;
+  if (selectedRow) selectedRow.style.backgroundColor = "";
+  var rows = document.getElementsByTagName("tr");
+  for (var r = 0; r < rows.length; r++) if (/row\d+$/.test(rows[r].id) && rows[r].id.replace(/^.*row/, "") == String(i)) selectedRow = rows[r];
+  if (selectedRow) selectedRow.style.backgroundColor = "#dde8f5";
+}
+// OK: the entry chosen goes back to the opener.
+function submit() { window.returnValue = document.getElementById("currentKey").value; window.close(); }
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <p><%= interfaceStringEntriesAvailable %></p>

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.MergeFieldList" %>
 <html>
-<head><title>MergeFieldList</title></head>
+<head><title>MergeFieldList</title>
+<script type="text/javascript" src="../Scripts/fieldtree.js"></script>
+</head>
 <body>
 <form id="FieldsList" runat="server">
 <asp:PlaceHolder id="placeholder" runat="server" />

@@ -105,3 +105,23 @@ function allowDeleteOnly(box) {
   if (key == 8 || key == 46) box.value = "";
   return false;
 }
+
+// A search dialog's product or category (which: "Product" or "Category"): the value chosen goes into its box.
+function showUDFItems(url, which, product, category) {
+  var value = openDialog(url, 420, 380);
+  if (value && value != "sessionexpired" && GBI("txt" + which)) GBI("txt" + which).value = value;
+  return false;
+}
+// Opens a dialog page (its url, the opener, the features of a modal dialog).
+function openModalWindow_Gen(url, opener, features) {
+  var w = /dialogWidth:(\d+)/.exec(features), h = /dialogHeight:(\d+)/.exec(features);
+  return openDialog(url, w ? w[1] : 600, h ? h[1] : 500);
+}
+// A case's status: a resolving one (of resolving) makes the resolution's article fields usable.
+function OnStatusChange(list, resolving) {
+  var resolved = false;
+  for (var i = 0; i < resolving.length; i++) if (resolving[i] == list.value) resolved = true;
+  var names = ["fieldEditArticleNumber", "btnBrowse"];
+  for (var n = 0; n < names.length; n++) { var e = GBI(list.id.replace(/[^_]*$/, names[n])); if (e) e.disabled = !resolved; }
+}
+function setFocus(id) { var e = GBI(id); if (e && e.focus) e.focus(); }

@@ -118,5 +118,27 @@ namespace External.Dialogs.Tests
             Assert.True(saved.Status == 200, saved.ToString());
             Assert.Equal("Fleet deal, phase 2", opps.ReadList(Valraria.Data.MxSearchString.MakeKEY(opp.Key), 1).Cast<Valraria.Data.Opportunity>().Single().Objective.Value);
         }
+
+        /// <summary>The dialogs define every function they call (their buttons, rows, lists and startup scripts).</summary>
+        [Fact]
+        public void DialogsDefineTheFunctionsTheyCall()
+        {
+            var company = new Valraria.Data.Company { CompanyName = { Value = "Script Co" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            var c = new Valraria.Data.CSCase(portal.VisitorKey) { Subject = { Value = "Scripts" } };
+            portal.Master.CreateCSCaseAccess(portal.LoginString).Insert(c);
+            var a = new Valraria.Data.Article { Name = { Value = "Scripts" }, Status = { Value = 1 } };
+            portal.Master.CreateArticleAccess(portal.LoginString).Insert(a);
+            var b = portal.Visiting();
+            foreach (string page in new[] { "Dialogs/TabbedDialogs/CustomerCase.aspx?key=" + Uri.EscapeDataString(c.Key),
+                "Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + Uri.EscapeDataString(company.Key),
+                "Dialogs/CSCases/SearchAnyField.aspx", "Dialogs/KBase/SearchAnyField.aspx", "Dialogs/KBase/CaseArticleBrowse.aspx",
+                "Dialogs/AdvSearchDlg.aspx?OwnerType=ABENTRY", "Dialogs/AdvSearch/SelectFieldsDlg.aspx?ownertype=ABENTRY",
+                "Dialogs/EntryPicker.aspx", "Dialogs/WAbout/WhereaboutsIFrame.aspx",
+                "PopupContent/KBase/ArticleInfo.aspx?mode=edit&_key=" + Uri.EscapeDataString(a.Key) })
+                Defines(b, b.Get(page));
+            var admin = portal.Administering();
+            Defines(admin, admin.Get("Admin/Dialogs/QInfo.aspx"));
+        }
     }
 }

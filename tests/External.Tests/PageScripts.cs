@@ -12,7 +12,7 @@ namespace External.Tests
     {
         static readonly HashSet<string> BuiltIn = new HashSet<string>(("if for while switch return function typeof new void catch with " +
             "alert confirm prompt setTimeout setInterval clearTimeout parseInt parseFloat isNaN escape unescape encodeURIComponent " +
-            "decodeURIComponent eval String Number Array Date RegExp Object Boolean Math").Split(' '));
+            "decodeURIComponent eval String Number Array Date RegExp Object Boolean Math Option").Split(' '));
 
         public static string[] Undefined(Browser b, Browser.Response page)
         {

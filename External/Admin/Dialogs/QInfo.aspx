@@ -1,6 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="Valraria.External.AdminDialogs.QInfo" %>
 <html>
-<head><title></title></head>
+<head><title></title>
+<script type="text/javascript">
+// Delete: the group's links are listed for deleting.
+function deleteLinks() {
+  switchLeftMenu(document.getElementById("groupID").value, document.getElementById("groupName").value, "delLink", "Del", "");
+}
+</script>
+</head>
 <body>
 <form runat="server">
 <span id="pageTitle" runat="server"></span>

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.CSCases.SearchAnyField" %>
 <html>
-<head><title><%= interfaceStringDialogTitle %></title></head>
+<head><title><%= interfaceStringDialogTitle %></title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <p><%= interfaceStringCaseDetails %></p>

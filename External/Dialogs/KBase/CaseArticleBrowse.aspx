@@ -1,7 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.KBase.CaseArticleBrowse" %>
 <%@ Register TagPrefix="mx1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <html>
-<head><title>CaseArticleBrowse</title></head>
+<head><title>CaseArticleBrowse</title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <asp:Label id="Label1" runat="server" />

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.KBase.SearchAnyField" %>
 <html>
-<head><title><%= interfaceStringTitle %></title></head>
+<head><title><%= interfaceStringTitle %></title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <p><%= interfaceStringArtDetails %></p>

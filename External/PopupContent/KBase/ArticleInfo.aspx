@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.PopupContent.KBase.AricleInfo" %>
 <html>
-<head><title></title></head>
+<head><title></title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <span id="pageTitle" runat="server"></span>
