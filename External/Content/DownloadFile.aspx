@@ -1,8 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Content_DownloadFile" %>
-<html>
-<head><title></title></head>
-<body>
-<form runat="server">
-</form>
-</body>
-</html>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Content_DownloadFile" %><%-- The page writes the file asked for and nothing else. --%>

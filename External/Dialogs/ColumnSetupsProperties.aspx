@@ -1,7 +1,17 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.ColumnSetupProperties" %>
 <%@ Register TagPrefix="mx1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <html>
-<head><title>ColumnSetupProperties</title></head>
+<head><title>ColumnSetupProperties</title>
+<script type="text/javascript" src="../Scripts/dialogs.js"></script>
+<script type="text/javascript">
+// Merge field: the field chosen from the record kind's fields (window mode) goes into the column's text.
+function callMergeFieldDlg(windowMode) {
+  var field = openDialog("MergeFieldList.aspx?ownertype=" + windowMode, 300, 440);
+  var text = GBI("txtTemplate");
+  if (field && field != "sessionexpired" && text) text.value += "{" + field + "}";
+}
+</script>
+</head>
 <body>
 <form id="ColumnSetupsProperties" runat="server">
 <input type="hidden" id="hidSelectedValues" runat="server" />

@@ -1,5 +1,5 @@
 // The field trees (Dialogs/MergeFieldList.aspx, Dialogs/AdvSearch/ListOfFields.aspx): folders open and close, a field
-// clicked goes to the page that shows the list (its addSelectedField) or back to the window that opened it.
+// clicked goes to the page that shows the list (its addSelectedField) or, by its name, back to the window that opened it.
 
 function byIdEnd(id) {
   var e = document.getElementById(id);
@@ -17,6 +17,6 @@ function expand(code) {
 }
 function __updateCaller(item, title, id) {
   if (window.parent != window && parent.addSelectedField) { parent.addSelectedField(title, id); return; }
-  window.returnValue = id;
+  window.returnValue = title;
   window.close();
 }

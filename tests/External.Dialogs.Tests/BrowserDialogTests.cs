@@ -134,7 +134,7 @@ namespace External.Dialogs.Tests
                 "Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + Uri.EscapeDataString(company.Key),
                 "Dialogs/CSCases/SearchAnyField.aspx", "Dialogs/KBase/SearchAnyField.aspx", "Dialogs/KBase/CaseArticleBrowse.aspx",
                 "Dialogs/AdvSearchDlg.aspx?OwnerType=ABENTRY", "Dialogs/AdvSearch/SelectFieldsDlg.aspx?ownertype=ABENTRY",
-                "Dialogs/EntryPicker.aspx", "Dialogs/WAbout/WhereaboutsIFrame.aspx",
+                "Dialogs/EntryPicker.aspx", "Dialogs/WAbout/WhereaboutsIFrame.aspx", "Dialogs/ColumnSetupsProperties.aspx",
                 "PopupContent/KBase/ArticleInfo.aspx?mode=edit&_key=" + Uri.EscapeDataString(a.Key) })
                 Defines(b, b.Get(page));
             var admin = portal.Administering();
