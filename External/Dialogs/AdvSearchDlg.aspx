@@ -1,6 +1,30 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.External.Dialogs.AdvSearchDlg" %>
 <html>
-<head><title>AdvSearchDlg</title></head>
+<head><title>AdvSearchDlg</title>
+<script type="text/javascript" src="../Scripts/dialogs.js"></script>
+<script type="text/javascript">
+// Change and Remove need a condition chosen in the list.
+function enableButtons() {
+  var none = document.getElementById("SearchInputList").selectedIndex < 0;
+  document.getElementById("ActionChange").disabled = none;
+  document.getElementById("ActionRemove").disabled = none;
+}
+function setListBoxIndex(i) { document.getElementById("SearchInputList").selectedIndex = i; enableButtons(); }
+// Add: the fields to search are chosen, then each one's values; the button's post adds them to the list.
+function callValueSetDlg(index, ownerType) {
+  var fields = openDialog("AdvSearch/SelectFieldsDlg.aspx?ownertype=" + ownerType, 560, 440);
+  if (!fields || fields == "sessionexpired") return;
+  var codes = fields.split(",");
+  for (var i = 0; i < codes.length; i++)
+    openDialog("AdvSearch/ValueSetDlg.aspx?ownertype=" + ownerType + "&fc=" + encodeURIComponent(codes[i]) + "&i=" + index, 460, 420);
+}
+// Change: the values of the condition chosen.
+function callValueSetChangeDlg(ownerType) {
+  var i = document.getElementById("SearchInputList").selectedIndex;
+  if (i >= 0) openDialog("AdvSearch/ValueSetDlg.aspx?ownertype=" + ownerType + "&i=" + i, 460, 420);
+}
+</script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="RowCount" runat="server" />
@@ -17,9 +41,9 @@
 <asp:CheckBoxList id="FindMatchingStatus1" runat="server" />
 <asp:CheckBoxList id="FindMatchingStatus2" runat="server" />
 <asp:PlaceHolder id="FindMatchingStatusPlaceHolder" runat="server" />
-<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="0">FindMatching 0</asp:ListItem><asp:ListItem Value="1">FindMatching 1</asp:ListItem><asp:ListItem Value="2">FindMatching 2</asp:ListItem></asp:CheckBoxList>
+<asp:CheckBoxList id="FindMatching" runat="server"><asp:ListItem Value="Company" Selected="True">Companies</asp:ListItem><asp:ListItem Value="Individual" Selected="True">Individuals</asp:ListItem><asp:ListItem Value="Contact" Selected="True">Contacts</asp:ListItem></asp:CheckBoxList>
 <asp:PlaceHolder id="FindMatchingPlaceHolder" runat="server" />
-<asp:RadioButtonList id="LeadConditions" runat="server"><asp:ListItem Value="0">LeadConditions 0</asp:ListItem><asp:ListItem Value="1">LeadConditions 1</asp:ListItem><asp:ListItem Value="2">LeadConditions 2</asp:ListItem><asp:ListItem Value="3">LeadConditions 3</asp:ListItem></asp:RadioButtonList>
+<asp:RadioButtonList id="LeadConditions" runat="server"><asp:ListItem Value="NonLeads" Selected="True">Entries that are not leads</asp:ListItem><asp:ListItem Value="AllEntries">All entries</asp:ListItem><asp:ListItem Value="LeadsOnly">Leads</asp:ListItem><asp:ListItem Value="MyLeadsOnly">My leads</asp:ListItem></asp:RadioButtonList>
 <asp:PlaceHolder id="LeadsPlaceHolder" runat="server" />
 <asp:Table id="OptionsTable" runat="server" />
 <asp:Button id="LastSearchButton" runat="server" />

@@ -1,6 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="Valraria.External.AdminDialogs.QInfo" %>
 <html>
-<head><title></title></head>
+<head><title></title>
+<script type="text/javascript">
+// Delete: the group's links are listed for deleting.
+function deleteLinks() {
+  switchLeftMenu(document.getElementById("groupID").value, document.getElementById("groupName").value, "delLink", "Del", "");
+}
+</script>
+</head>
 <body>
 <form runat="server">
 <span id="pageTitle" runat="server"></span>
@@ -31,7 +38,7 @@
 <asp:Table runat="server"><asp:TableRow id="BottomRow" runat="server" /></asp:Table>
 <asp:Table id="MainTable" runat="server" />
 <asp:Panel id="panelView" runat="server"></asp:Panel>
-<asp:ImageButton id="btnClose" runat="server" ImageUrl="~/images/spacer.gif" AlternateText="btnClose" />
+<asp:ImageButton id="btnClose" runat="server" ImageUrl="~/images/buttons/btnClose.gif" AlternateText="Close" ToolTip="Close" />
 <asp:Label id="Label1" runat="server" />
 <asp:Label id="txtLabel" runat="server" />
 <asp:Label id="txtUDFLabel" runat="server" />

@@ -4,14 +4,17 @@
 <%@ Register TagPrefix="mx3" Namespace="Valraria.Web.UI.WindowTabs" Assembly="Valraria.Web" %>
 <%@ Register TagPrefix="mx4" Namespace="Valraria.Web.UI.ActionsFooter" Assembly="Valraria.Web" %>
 <html>
-<head><title>AddressBook</title></head>
+<head><title>AddressBook</title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
+<span id="pageTitle" runat="server"></span>
+<asp:Panel id="panelExpiredSession" runat="server" Visible="false">
 <p><%= interfaceStringSessionTimeout %></p>
 <p><%= interfaceStringSessionExpired %></p>
 <p><%= interfaceStringExpireReason %></p>
-<span id="pageTitle" runat="server"></span>
-<asp:Panel id="panelExpiredSession" runat="server" Visible="false" />
+</asp:Panel>
 <asp:PlaceHolder id="Toolbar" runat="server" />
 <mx2:MaxContactList id="ContactList" runat="server" />
 <mx3:MaxWindowTabs id="WindowTabs" runat="server" />
