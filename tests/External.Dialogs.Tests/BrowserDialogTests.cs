@@ -119,6 +119,21 @@ namespace External.Dialogs.Tests
             Assert.Equal("Fleet deal, phase 2", opps.ReadList(Valraria.Data.MxSearchString.MakeKEY(opp.Key), 1).Cast<Valraria.Data.Opportunity>().Single().Objective.Value);
         }
 
+        [Fact]
+        public void PartnerAddsAnOpportunityInItsDialog()
+        {
+            var company = new Valraria.Data.Company { CompanyName = { Value = "New Opp Co " + Guid.NewGuid().ToString("N").Substring(0, 6) } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            var b = portal.Visiting();
+            var dialog = b.Get("Dialogs/TabbedDialogs/Opportunity.aspx?TabDialog=Opportunity&masterKey=" + Uri.EscapeDataString(company.Key));
+            Assert.True(dialog.Status == 200, dialog.ToString());
+            var saved = b.Post(dialog, new Dictionary<string, string> { ["__EVENTTARGET"] = "ActionsFooter", ["__EVENTARGUMENT"] = "2",
+                ["Content$fieldEditObjective"] = "Fleet renewal" });
+            Assert.True(saved.Status == 200, saved.ToString());
+            Assert.Contains(portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList(Valraria.Data.MxSearchString.MakeEQ("ParentKey", company.Key), 0)
+                .Cast<Valraria.Data.Opportunity>(), o => o.Objective.Value == "Fleet renewal");
+        }
+
         /// <summary>The dialogs define every function they call (their buttons, rows, lists and startup scripts).</summary>
         [Fact]
         public void DialogsDefineTheFunctionsTheyCall()

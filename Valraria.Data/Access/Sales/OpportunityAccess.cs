@@ -133,6 +133,8 @@ namespace Valraria.Data
         /// </summary>
         public bool ReadIsOpportunityScheduled(string sOpportunityKey)
         {
+            if (!IsStored(sOpportunityKey))
+                return false;   // not stored yet: nothing is scheduled for it
             ReadOpportunity(sOpportunityKey);
             return Store.ReadAll<Task>().Any(t => t.ParentKey.Value == sOpportunityKey)
                 || Store.ReadAll<Appointment>().Any(a => a.ParentKey.Value == sOpportunityKey)
@@ -297,10 +299,12 @@ namespace Valraria.Data
 
         private AbEntryList ReadRelated(string kind, string opportunityKey, ref Hashtable comments)
         {
-            ReadOpportunity(opportunityKey);
             if (comments == null)
                 comments = new Hashtable();
             AbEntryList entries = new AbEntryList();
+            if (!IsStored(opportunityKey))
+                return entries;   // a new opportunity has none yet
+            ReadOpportunity(opportunityKey);
             foreach (string entryKey in Store.Linked(kind, opportunityKey, null))
             {
                 AbEntry entry = Store.Read<AbEntry>(entryKey);
@@ -310,6 +314,12 @@ namespace Valraria.Data
                 comments[entry.Key] = Store.GetInfo(CommentName(kind, opportunityKey, entryKey)) ?? "";
             }
             return entries;
+        }
+
+        /// <summary>Whether the opportunity of the key is stored (a new one, not yet saved, is not).</summary>
+        private bool IsStored(string opportunityKey)
+        {
+            return !string.IsNullOrEmpty(opportunityKey) && Store.Read<Opportunity>(opportunityKey) != null;
         }
 
         private void AddRelation(string kind, string opportunityKey, string entryKey, bool replace, string description)
