@@ -1,0 +1,209 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Valraria.Data;
+using Valraria.Web.UI;
+using Valraria.Web.UI.ActionsFooter;
+using Valraria.Web.UI.WindowTabs;
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs
+{
+    /// <summary>
+    /// The address book entry dialog (TabDialogFrame.aspx?TabDialog=AddressBook&amp;key=…): the tabs of "ab" in
+    /// config/DialogTabs.xml on the entry of the key.
+    /// </summary>
+    public class AddressBookDialog : MaxTabbedAbDialog
+    {
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            User user = (User)Session["loggedInUser"];
+            WindowTabs.LoadFromXML("ab", Request.PhysicalApplicationPath + "/config/DialogTabs.xml", "Tabs/", new MaxWindowTabAccessRight[] {
+                new MaxWindowTabAccessRight("opp", user.Rights.OpportunityRead.Value),
+                new MaxWindowTabAccessRight("cs", user.Rights.CustomerServiceRead.Value) });
+            pageID = "ab";
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                CurrentEntry = ReadEntry(Request["key"]);
+                Mode = MaxTabbedDialogMode.View;
+            }
+            base.OnLoad(e);
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            ActionsFooter.SwitchMode();
+            base.OnPreRender(e);
+        }
+    }
+
+    /// <summary>The campaign dialog (TabDialogFrame.aspx?TabDialog=Campaign&amp;key=…): the tabs of "cam" on the campaign of the key.</summary>
+    public class CampaignDialog : MaxTabbedCampaignDialog
+    {
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            WindowTabs.LoadFromXML("cam", Request.PhysicalApplicationPath + "/config/DialogTabs.xml", "Tabs/", (MaxWindowTabAccessRight[])null);
+            pageID = "cam";
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            if (!IsPostBack)
+                CurrentEntry = campAccess.ReadList(MxSearchString.MakeKEY(Request["key"] ?? ""), 1)[0];
+            base.OnLoad(e);
+        }
+    }
+}
+
+namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
+{
+    /// <summary>
+    /// A tab that shows fields of its dialog's record (FieldNames, "Field:Caption"; a field the record lacks is left
+    /// out): as text while the dialog views the record, as input boxes while it edits or adds it. Save or OK puts the
+    /// boxes into the record and stores it (Store).
+    /// </summary>
+    public abstract class RecordFieldsTab : MaxContentControl
+    {
+        protected abstract MxObject Record { get; }
+        protected abstract string[] FieldNames { get; }
+        protected abstract void Store();
+
+        private bool Editing
+        {
+            get { return TabDialog.Mode == MaxTabbedDialogMode.New || TabDialog.Mode == MaxTabbedDialogMode.Edit; }
+        }
+
+        private MxField Field(string name)
+        {
+            FieldInfo info = Record.GetType().GetField(name);
+            return info == null ? null : info.GetValue(Record) as MxField;
+        }
+
+        private static string Text(MxField field)
+        {
+            if (field is MxString) return ((MxString)field).Value ?? "";
+            if (field is MxInteger) return ((MxInteger)field).Value.ToString(CultureInfo.InvariantCulture);
+            if (field is MxDouble) return ((MxDouble)field).Value.ToString(CultureInfo.InvariantCulture);
+            if (field is MxDateTime) return ((MxDateTime)field).Value ?? "";
+            return "";
+        }
+
+        private static void SetText(MxField field, string text)
+        {
+            if (field is MxString) ((MxString)field).Value = text;
+            else if (field is MxInteger) ((MxInteger)field).Value = text.Length == 0 ? 0 : int.Parse(text, CultureInfo.InvariantCulture);
+            else if (field is MxDouble) ((MxDouble)field).Value = text.Length == 0 ? 0 : double.Parse(text, CultureInfo.InvariantCulture);
+            else if (field is MxDateTime) ((MxDateTime)field).Value = text;
+        }
+
+        public override bool DoAction(MaxActionEnum Action)
+        {
+            if ((Action != MaxActionEnum.Save && Action != MaxActionEnum.OK) || !Editing || Record == null)
+                return true;
+            try
+            {
+                foreach (string name in FieldNames)
+                {
+                    MxField field = Field(name.Split(':')[0]);
+                    string text = Request.Form[UniqueID + "$f" + name.Split(':')[0]];
+                    if (field != null && field.Modifiable && text != null)
+                        SetText(field, text.Trim());
+                }
+                Store();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Controls.Add(new LiteralControl("<p class=\"error\">" + Server.HtmlEncode(ex is MxException ? ((MxException)ex).ErrorMessage : ex.Message) + "</p>"));
+                return false;
+            }
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            if (Record == null)
+                return;
+            Table table = new Table();
+            foreach (string name in FieldNames)
+            {
+                string[] parts = name.Split(':');
+                MxField field = Field(parts[0]);
+                if (field == null)
+                    continue;
+                TableRow row = new TableRow();
+                row.Cells.Add(new TableCell { Text = Server.HtmlEncode(parts[parts.Length - 1]) });
+                TableCell value = new TableCell();
+                if (Editing && field.Modifiable)
+                    value.Controls.Add(new TextBox { ID = "f" + parts[0], Text = Text(field) });
+                else
+                    value.Text = Server.HtmlEncode(Text(field));
+                row.Cells.Add(value);
+                table.Rows.Add(row);
+            }
+            Controls.Add(table);
+        }
+    }
+
+    /// <summary>The entry dialog's basic info: the entry's names, phones and e-mail address.</summary>
+    public class AbBasicInfo : RecordFieldsTab
+    {
+        private MaxTabbedAbDialog Dialog { get { return (MaxTabbedAbDialog)TabDialog; } }
+        protected override MxObject Record { get { return Dialog.CurrentEntry; } }
+        protected override string[] FieldNames
+        {
+            get { return new[] { "CompanyName:Company", "MrMs:Mr/Ms", "FirstName:First name", "LastName:Last name", "Position:Position", "Department:Department",
+                "Phone1:Phone 1", "Phone2:Phone 2", "Phone3:Phone 3", "Phone4:Phone 4", "EmailAddress1:E-mail" }; }
+        }
+        protected override void Store() { Dialog.abEntryAccess.Update(Dialog.CurrentEntry); }
+    }
+
+    /// <summary>The opportunity dialog's own fields: a new opportunity is stored by its first save.</summary>
+    public class OpportunityBasicInfo : RecordFieldsTab
+    {
+        private MaxTabbedOpportunityDialog Dialog { get { return (MaxTabbedOpportunityDialog)TabDialog; } }
+        protected override MxObject Record { get { return Dialog.CurrentEntry; } }
+        protected override string[] FieldNames
+        {
+            get { return new[] { "Objective:Objective", "Comment:Comment", "ForecastRevenue:Forecast revenue", "ActualRevenue:Actual revenue",
+                "ProbabilityClosing:Probability of closing (%)", "StartDate:Start date", "EstimatedCloseDate:Estimated close date", "NextAction:Next action" }; }
+        }
+        protected override void Store()
+        {
+            Opportunity opportunity = Dialog.CurrentEntry;
+            if (string.IsNullOrEmpty(opportunity.Key))
+                Dialog.oppAccess.Insert(opportunity);
+            else
+                Dialog.oppAccess.Update(opportunity);
+            Dialog.CurrentEntry = opportunity;
+        }
+    }
+
+    /// <summary>The appointment dialog's basic info: subject, start and length; a new appointment is stored by its first save.</summary>
+    public class AppointmentBasicInfo : RecordFieldsTab
+    {
+        private MaxTabbedAppointmentDialog Dialog { get { return (MaxTabbedAppointmentDialog)TabDialog; } }
+        protected override MxObject Record { get { return Dialog.CurrentEntry; } }
+        protected override string[] FieldNames
+        {
+            get { return new[] { "Text:Subject", "DateTime:Start (yyyy-MM-dd HH:mm:ss)", "DurationMinutes:Duration (minutes)" }; }
+        }
+        protected override void Store()
+        {
+            Appointment appointment = Dialog.CurrentEntry;
+            if (string.IsNullOrEmpty(appointment.Key))
+                Dialog.ApptAccess.Insert(appointment);
+            else
+                Dialog.ApptAccess.Update(appointment, false, false);
+            Dialog.CurrentEntry = appointment;
+            Dialog.AppointmentMode = MaxTabbedAppointmentDialog.AppointmentDialogMode.Edit;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title id="pageTitle" runat="server"></title></head>
+<body>
+  <form id="TabbedAppointmentForm" runat="server">
+    <asp:HiddenField id="CurrentAppointmentKey" runat="server" />
+    <asp:Panel id="panelExpiredSession" runat="server" Visible="false"><%= interfaceStringSessionExpired %> <%= interfaceStringExpireReason %></asp:Panel>
+    <asp:Panel id="panelNotModifiable" runat="server" Visible="false"><%= interfaceStringAppointmentNotModifiable %></asp:Panel>
+  </form>
+</body>
+</html>
