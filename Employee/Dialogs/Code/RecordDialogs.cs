@@ -75,7 +75,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected abstract string[] FieldNames { get; }
         protected abstract void Store();
 
-        private bool Editing
+        protected virtual bool Editing
         {
             get { return TabDialog.Mode == MaxTabbedDialogMode.New || TabDialog.Mode == MaxTabbedDialogMode.Edit; }
         }
@@ -194,6 +194,16 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected override string[] FieldNames
         {
             get { return new[] { "Text:Subject", "DateTime:Start (yyyy-MM-dd HH:mm:ss)", "DurationMinutes:Duration (minutes)" }; }
+        }
+
+        /// <summary>The appointment dialog has no view of its own: a new or stored appointment is edited as it opens.</summary>
+        protected override bool Editing { get { return Record != null && Dialog.CurrentEntry.IsModifiable; } }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Dialog.Mode = Dialog.AppointmentMode == MaxTabbedAppointmentDialog.AppointmentDialogMode.New ? MaxTabbedDialogMode.New : MaxTabbedDialogMode.Edit;
+            ((MaxActionsFooter)Page.Form.FindControl("ActionsFooter")).SwitchMode();
         }
         protected override void Store()
         {

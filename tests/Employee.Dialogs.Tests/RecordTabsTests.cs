@@ -1,0 +1,67 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using Employee.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    [Collection("portal")]
+    public class RecordTabsTests
+    {
+        readonly PortalFixture portal;
+
+        public RecordTabsTests(PortalFixture portal)
+        {
+            this.portal = portal;
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            RightList grants = new RightList();
+            grants.Add(new SecurityPermissions { RightCode = RightCodePermissions.Opportunities, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant, Delete = RightValues.Grant });
+            users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
+        }
+
+        /// <summary>An opportunity's objective changed on the opportunity dialog's basic info is stored.</summary>
+        [Fact]
+        public void OpportunityDialogSavesTheObjective()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Buyer";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Opportunity opportunity = new Opportunity();
+            opportunity.ParentKey = person.Key;
+            opportunity.Objective.Value = "Old deal";
+            portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
+
+            string saved = Save("Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key), "Content$fObjective", "New deal", "2");
+            Opportunity read = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(opportunity.Key))[0];
+            Assert.True(read.Objective.Value == "New deal", saved);
+        }
+
+        /// <summary>A stored appointment opened by its key is moved to another start.</summary>
+        [Fact]
+        public void AppointmentDialogMovesTheAppointment()
+        {
+            AppointmentAccess appointments = portal.Master.CreateAppointmentAccess(portal.LoginString);
+            string key = appointments.QuickInsert("2030-05-06 10:00:00", 30, "Review", new ArrayList(), new ArrayList(), "", new ArrayList(),
+                new ArrayList(), new ArrayList(), "", false, false, "", 0, 0, 0);
+
+            string saved = Save("Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=" + WebUtility.UrlEncode(key), "Content$fDateTime", "2030-05-07 14:00:00", "1");
+            Appointment read = appointments.ReadListSpecial(key, "", "", "", "", false, 1)[0];
+            Assert.True(read.DateTime.Value.StartsWith("2030-05-07 14:00"), read.DateTime.Value + "\n" + saved);
+        }
+
+        /// <summary>Opens the dialog, types the value into the box and posts the footer's action.</summary>
+        string Save(string url, string box, string value, string action)
+        {
+            PortalClient client = portal.LoggedIn();
+            string html = client.Get(url);
+            Dictionary<string, string> form = DialogForm.Read(html);
+            Assert.True(client.Status == HttpStatusCode.OK && form.ContainsKey(box), html);
+            form[box] = value;
+            form["__EVENTTARGET"] = "ActionsFooter";
+            form["__EVENTARGUMENT"] = action;
+            return client.Post(url, DialogForm.Encode(form));
+        }
+    }
+}
