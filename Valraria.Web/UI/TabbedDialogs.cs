@@ -216,7 +216,8 @@ namespace Valraria.Web.UI
         }
 
         /// <summary>
-        /// Carries out a footer action on the content: Edit and Add start editing, Save and OK
+        /// Carries out a footer action on the content: Edit and Add start editing (the content sees the mode it lays
+        /// itself out for; a refused Edit keeps the mode it had), Save and OK
         /// keep editing when the content fails to save and otherwise return to viewing, Cancel
         /// returns to viewing, Close closes the dialog; the others go to the content as they are.
         /// </summary>
@@ -229,10 +230,12 @@ namespace Valraria.Web.UI
                     Close();
                     return true;
                 case MaxActionEnum.Edit:
+                    MaxTabbedDialogMode before = Mode;
+                    Mode = MaxTabbedDialogMode.Edit;
                     if (Content != null)
                         result = Content.DoAction(args.ActionButton);
-                    if (result)
-                        Mode = MaxTabbedDialogMode.Edit;
+                    if (!result)
+                        Mode = before;
                     break;
                 case MaxActionEnum.Add:
                     Mode = MaxTabbedDialogMode.New;

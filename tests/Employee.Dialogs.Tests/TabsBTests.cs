@@ -71,7 +71,7 @@ namespace Employee.Dialogs.Tests
             string editing = client.Post(url, DialogForm.Encode(form));
             Assert.True(editing.Contains("Content$fieldEditDescription"), editing);
             form = DialogForm.Read(editing);
-            form["Content$fieldEditSubject"] = subject;
+            form["Content$fieldEditDefaultSubject"] = subject;
             form["Content$fieldEditDescription"] = description;
             form["__EVENTTARGET"] = "ActionsFooter";
             form["__EVENTARGUMENT"] = "2";

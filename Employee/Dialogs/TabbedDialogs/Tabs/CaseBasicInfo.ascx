@@ -36,7 +36,7 @@
     <asp:Label id="labelEditCategory" runat="server" /> <asp:TextBox id="fieldEditCategory" runat="server" />
     <asp:Button id="btnEditCategory" runat="server" />
     <div><%= interfaceStringCaseDescription %></div>
-    <asp:Label id="labelEditSubject" runat="server" /> <asp:TextBox id="fieldEditSubject" runat="server" />
+    <asp:Label id="labelEditSubject" runat="server" /> <asp:TextBox id="fieldEditSubject" runat="server" Visible="false" />
     <vw1:MaxComboBox id="fieldEditDefaultSubject" runat="server" />
     <asp:Label id="labelEditDescription" runat="server" /> <asp:TextBox id="fieldEditDescription" runat="server" TextMode="MultiLine" />
     <asp:Label id="lblEditKeyFieldsLabel" runat="server" /> <asp:DropDownList id="ddEditKeyFields" runat="server" AutoPostBack="true" />

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Net;
+using Employee.Tests;
+using Valraria.Data;
+using Xunit;
+
+namespace Employee.Dialogs.Tests
+{
+    [Collection("portal")]
+    public class CaseDialogTests
+    {
+        readonly PortalFixture portal;
+        public CaseDialogTests(PortalFixture portal) { this.portal = portal; }
+
+        /// <summary>A new case for an entry (?masterKey=) is edited after Edit and saved with what was typed.</summary>
+        [Fact]
+        public void NewCaseIsSavedWithWhatItShows()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Caller";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            string url = "Dialogs/TabbedDialogs/CustomerCase.aspx?masterKey=" + WebUtility.UrlEncode(person.Key);
+            PortalClient client = portal.LoggedIn();
+            string html = client.Get(url);
+            Assert.True(client.Status == HttpStatusCode.OK, html);
+            Dictionary<string, string> form = DialogForm.Read(html);
+            form["__EVENTTARGET"] = "ActionsFooter";
+            form["__EVENTARGUMENT"] = "5";
+            html = client.Post(url, DialogForm.Encode(form));
+            form = DialogForm.Read(html);
+            Assert.True(html.Contains("Content$fieldEditDescription"), html);
+            form["Content$fieldEditDefaultSubject"] = "Fax is down";
+            form["Content$fieldEditDescription"] = "Since Monday";
+            form["__EVENTTARGET"] = "ActionsFooter";
+            form["__EVENTARGUMENT"] = "2";
+            html = client.Post(url, DialogForm.Encode(form));
+            CSCaseList cases = portal.Master.CreateCSCaseAccess(portal.LoginString).ReadList(MxSearchString.MakeEQ("Subject", "Fax is down"));
+            Assert.True(cases.Count == 1 && cases[0].Description.Value == "Since Monday" && cases[0].ContactKey.Value == person.Key, html);
+        }
+    }
+}
