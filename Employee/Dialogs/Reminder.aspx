@@ -11,7 +11,21 @@
     <asp:LinkButton id="lnkPostBack" runat="server" />
     <asp:Label id="lblHintMsg" runat="server" />
     <asp:Label id="lblAlarmDetailsTitle" runat="server" />
-    <asp:GridView id="gdvAlarms" runat="server" />
+    <asp:GridView id="gdvAlarms" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"
+        OnRowDataBound="gdvAlarms_RowDataBound" OnSelectedIndexChanged="gdvAlarms_SelectedIndexChanged" OnPageIndexChanging="gdvAlarms_PageIndexChanging">
+      <Columns>
+        <asp:TemplateField><ItemTemplate>
+          <asp:CheckBox id="chkItemSelected" runat="server" AutoPostBack="true" OnCheckedChanged="chkItemSelected_CheckedChanged" />
+          <asp:HiddenField id="hdfItemKey" runat="server" Value='<%# Eval("Key") %>' />
+          <asp:HiddenField id="hdfItemConcerning" runat="server" Value='<%# Eval("Concerning") %>' />
+          <asp:HiddenField id="hdfItemScheduledTime" runat="server" Value='<%# Eval("ScheduledTime") %>' />
+          <asp:HiddenField id="hdfItemFinishTime" runat="server" Value='<%# Eval("FinishTime") %>' />
+          <asp:HiddenField id="hdfItemTooltip" runat="server" Value='<%# Eval("AlarmTooltip") %>' />
+        </ItemTemplate></asp:TemplateField>
+        <asp:TemplateField><ItemTemplate><asp:Image id="imgItemType" runat="server" ImageUrl='<%# Eval("AlarmTypeImage") %>' AlternateText='<%# Eval("AlarmTypeName") %>' /></ItemTemplate></asp:TemplateField>
+        <asp:TemplateField><ItemTemplate><asp:LinkButton id="lnbItemText" runat="server" Text='<%# Eval("AlarmText") %>' OnClick="lnbItemText_Click" /></ItemTemplate></asp:TemplateField>
+      </Columns>
+    </asp:GridView>
     <asp:Label id="lblConcerningTitle" runat="server" />
     <asp:TextBox id="lblConcerningText" runat="server" />
     <asp:Label id="lblScheduledFromTitle" runat="server" />
