@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Dialogs_Reminder" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title></title></head>
+<head id="Head1" runat="server"><title></title><script type="text/javascript" src="Scripts/dialogs.js"></script></head>
 <body>
   <form id="formMain" runat="server">
     <input type="hidden" id="hdfCommand" runat="server" />

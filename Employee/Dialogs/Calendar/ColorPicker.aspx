@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Calendar.ColorPicker" %>
 <!DOCTYPE html>
 <html>
-<head><title></title></head>
+<head><title></title><script type="text/javascript" src="../Scripts/dialogs.js"></script></head>
 <body>
   <form id="Form1" runat="server">
     <input type="hidden" id="ColorSelection" runat="server" />

@@ -1,1 +1,98 @@
-// The Employee dialogs' browser functions (included by the dialog pages that call them).
+// The Employee dialogs' browser functions: each dialog page that calls them includes this file
+// (Dialogs/Scripts/dialogs.js). Keys the pages hand over are URL-encoded already.
+
+function GBI(id) { return document.getElementById(id); }
+
+// The dialog's base folder (Dialogs/) from the including page, as the page names this file.
+function dialogsRoot() {
+  var scripts = document.getElementsByTagName('script');
+  for (var i = 0; i < scripts.length; i++) {
+    var src = scripts[i].getAttribute('src') || '';
+    if (src.indexOf('Scripts/dialogs.js') >= 0) return src.substring(0, src.indexOf('Scripts/dialogs.js'));
+  }
+  return '';
+}
+
+// Opens a page (relative to the calling page) in a dialog window of that size.
+function openDialog(url, width, height) {
+  return window.open(url, '_blank', 'width=' + (width || 600) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
+}
+
+// Opens a dialog and reloads this page once the dialog is closed, so it shows what the dialog changed.
+function openDialogAndReload(url, width, height) {
+  var w = openDialog(url, width, height);
+  var t = setInterval(function () { if (!w || w.closed) { clearInterval(t); window.location.reload(); } }, 500);
+  return w;
+}
+
+// Hides a toolbar dropdown's list (the dropdown's ID).
+function HideMenu(id) { var l = GBI(id + '_list'); if (l) l.style.display = 'none'; }
+
+// Whether the open record was changed since it was shown (the notes tab's Close asks first when it was).
+var bEdited = false;
+
+// Closing a record that is not saved: asks first.
+function ConfirmClose() { return confirm('Close without saving?'); }
+
+// Case and opportunity dialogs: a task, an appointment or an opportunity for the record, the case resolved.
+function createTask(key) { openDialog(dialogsRoot() + 'Hotlist/HotlistTask.aspx?mode=new&key=' + key, 600, 520); return false; }
+function createAppt(key, emailKey) { openDialog(dialogsRoot() + 'TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&linkKey=' + key, 740, 560); return false; }
+function createOpp(key, contactKey) { openDialog(dialogsRoot() + 'TabbedDialogs/TabDialogFrame.aspx?TabDialog=Opportunity&masterKey=' + (contactKey || key), 682, 570); return false; }
+function ResolveCaseDialog(key) { openDialogAndReload(dialogsRoot() + 'CSCases/Resolve.aspx?key=' + key, 500, 420); return false; }
+
+// Phone calls from a record's dialog: the dialer for a call made, the timer for a call received, the task timer.
+function openPhoneMakeCallFromDialog(key, gridId) { openDialog(dialogsRoot() + 'PhoneDailer/PhoneCallPrompt.aspx?gridID=' + gridId + '&selectedEntryKey=' + key, 420, 300); return false; }
+function openPhoneTimerFromDialog(key, gridId) { openDialog(dialogsRoot() + 'PhoneDailer/PhoneTimer.aspx?mode=receive&fromDialog=true&gridID=' + gridId + '&selectedEntryKey=' + key, 520, 420); return false; }
+function openTimerHelperDialog(gridId, key) { openDialog(dialogsRoot() + '../Content/Timer.aspx?gridID=' + gridId + '&selectedEntryKey=' + key, 420, 300); return true; }
+
+// Appointment dialog: its options (alarm, privacy, …) are on its own tabs.
+function showOptionsDlg() { return true; }
+
+// Reminder: opens the task or appointment of a due alarm (type 0 a task).
+function ShowAlarmDialog(type, key, userKey) {
+  if (type == '0') openDialog(dialogsRoot() + 'Hotlist/HotlistTask.aspx?key=' + encodeURIComponent(key), 600, 520);
+  else openDialog(dialogsRoot() + 'TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&key=' + encodeURIComponent(key) + '&forUser=' + encodeURIComponent(userKey), 740, 560);
+}
+
+// Calendar: the go-to-date dialog hands the date (kept in the session) to its opener, which shows it.
+function DoSubmit() {
+  var d = GBI('gotodate');
+  window.returnValue = d ? d.value : '';
+  try { if (window.opener && !window.opener.closed) window.opener.location.reload(); } catch (e) { }
+  window.close();
+}
+
+// Colour picker: a click on a colour chooses it (RRGGBB) and marks its cell.
+function selectColor(color) {
+  var h = GBI('ColorSelection');
+  if (h && h.value && GBI('color' + h.value.replace('#', ''))) GBI('color' + h.value.replace('#', '')).style.outline = '';
+  if (h) h.value = '#' + color;
+  if (GBI('color' + color)) GBI('color' + color).style.outline = '2px solid black';
+}
+
+// Column setups: a column list is being read, merge fields are picked for a column, the view is previewed.
+function ShowProgress(control) { document.body.style.cursor = 'wait'; return true; }
+function callMergeFieldDlg(mode, key) {
+  openDialog(dialogsRoot() + 'SelectMergeFieldsDlg.aspx?ownertype=' + mode + (key ? '&abentrykey=' + encodeURIComponent(key) : ''), 560, 480);
+  return false;
+}
+function onPreview(msgSaveFirst, msgNeedOneColumn, readOnly) {
+  var dirty = GBI('hidColListDirty');
+  if (dirty && dirty.value == 'true' && !readOnly) { alert(msgSaveFirst); return false; }
+  return true;
+}
+
+// Favourite lists and e-mail templates: Save and Delete ask first (the page's JSS_ strings).
+function OnSaveButtonClick() { return typeof JSS_MsgSaveConfirm == 'undefined' || confirm(JSS_MsgSaveConfirm); }
+function OnDeleteButtonClick() { return typeof JSS_MsgDelConfirm == 'undefined' || confirm(JSS_MsgDelConfirm); }
+
+// UDF table items (CurrentUdfKey and CurrentItemKey name the page's hidden fields): an item is added or
+// edited in the UDF dialog, which stores it; the list is read again when that dialog is closed.
+function addUdfItem() { openDialogAndReload('UDFDialog.aspx?table=' + encodeURIComponent(GBI(CurrentUdfKey).value), 460, 420); return false; }
+function editItem(udfKey, itemKey, index) { openDialogAndReload('UDFDialog.aspx?table=' + udfKey + '&item=' + itemKey, 460, 420); }
+function selectRow(key) {
+  GBI(CurrentItemKey).value = key;
+  var rows = document.getElementsByTagName('tr');
+  for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = (rows[i].getAttribute('onclick') || '').indexOf("'" + key + "'") >= 0 ? '#dde8f5' : '';
+}
+function confirmDelete() { var m = GBI('DeleteMessage'); return GBI(CurrentItemKey).value != '' && confirm(m && m.value ? m.value : 'Delete the item?'); }

@@ -4,7 +4,7 @@
 <head runat="server"><title><%= interfaceStringDialogTitle %></title>
 <script type="text/javascript">
 function GBI(id) { return document.getElementById(id); }
-function HideMenu(id) { var m = GBI(id + '_menu'); if (m) m.style.display = 'none'; }
+function HideMenu(id) { var m = GBI(id + '_list'); if (m) m.style.display = 'none'; }
 // A new field or folder is set up in the UDF setup dialog, for the records of the current tab.
 // The selected field or folder (its key in CurrentFieldKey) is named "text@key" there.
 function openUdfDialog(query) { window.open('../TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?' + query + '&s=' + encodeURIComponent('@' + GBI(CurrentFieldKey).value), 'udfsetup'); }
@@ -14,7 +14,7 @@ function addDate(module, folder) { openUdfDialog('ut=DA&module=' + module); }
 function addTable(module, folder) { openUdfDialog('ut=TA&module=' + module); }
 function addFolder(module) { openUdfDialog('ut=FO&module=' + module); }
 function UdfSaveAs(module) { window.open('../TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?module=' + module + '&master=' + encodeURIComponent('@' + GBI(CurrentFieldKey).value), 'udfsetup'); }
-function showItems() { window.open('../TabbedDialogs/Tabs/SetupUDFs/UDFTableItems.aspx?table=' + encodeURIComponent(GBI(CurrentFieldKey).value), 'udfitems'); }
+function showItems() { window.open('../TabbedDialogs/Tabs/SetupUDFs/UDFTableItems.aspx?key=' + encodeURIComponent(GBI(CurrentFieldKey).value), 'udfitems'); }
 function confirmDelete(msg, subFolderMsg) { return GBI(CurrentFieldKey).value != '' && confirm(msg); }
 function copyField() { return GBI(CurrentFieldKey).value != ''; }
 function moveToDialog() { return GBI(CurrentFieldKey).value != ''; }

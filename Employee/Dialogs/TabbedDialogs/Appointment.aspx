@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.AppointmentDialog" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server"></title></head>
+<head runat="server"><title id="pageTitle" runat="server"></title><script type="text/javascript" src="../Scripts/dialogs.js"></script></head>
 <body>
   <form id="TabbedAppointmentForm" runat="server">
     <asp:HiddenField id="CurrentAppointmentKey" runat="server" />

@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server"></title></head>
+<head runat="server"><title id="pageTitle" runat="server"></title><script type="text/javascript" src="../../../Scripts/dialogs.js"></script></head>
 <body>
   <form id="UdfDialogForm" runat="server">
     <asp:ScriptManager id="scriptManager" runat="server" />
