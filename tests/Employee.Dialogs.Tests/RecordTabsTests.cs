@@ -51,6 +51,18 @@ namespace Employee.Dialogs.Tests
             Assert.True(read.DateTime.Value.StartsWith("2030-05-07 14:00"), read.DateTime.Value + "\n" + saved);
         }
 
+        /// <summary>A new opportunity for an entry (?masterKey=) is stored with the objective typed on its basic info.</summary>
+        [Fact]
+        public void NewOpportunityIsStored()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Newbuyer";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            string saved = Save("Dialogs/TabbedDialogs/Opportunity.aspx?masterKey=" + WebUtility.UrlEncode(person.Key), "Content$fObjective", "First deal", "2");
+            OpportunityList read = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList(MxSearchString.MakeEQ("Objective", "First deal"));
+            Assert.True(read.Count == 1, saved);
+        }
+
         /// <summary>Opens the dialog, types the value into the box and posts the footer's action.</summary>
         string Save(string url, string box, string value, string action)
         {
