@@ -811,7 +811,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 					" window.onload=function() {{ alert( \"{0}\" ); }} "+
 					"</script>",this.m_StrResMgr.GetString(-1,"MSG_ABOOK_CHG_SECURITY_LEVEL"));
 
-				this.Page.RegisterStartupScript("ABOOK_SECURITY_LEVEL_MSG",infoStr);
+				// Only a global edit that changed the access lists (SetSecurityFlag) tells of the security level.
+				if (bShowSecurityMsg.Value == "true")
+					this.Page.RegisterStartupScript("ABOOK_SECURITY_LEVEL_MSG",infoStr);
 
 				this.DoGlobalEdit();
 				Session["ForceAbRead"] = true;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Net;
+using System.Text.RegularExpressions;
 using Employee.Tests;
 using Valraria.Data;
 using Xunit;
@@ -36,6 +37,28 @@ namespace Employee.Dialogs.Tests
             html = client.Post(url, DialogForm.Encode(form));
             CSCaseList cases = portal.Master.CreateCSCaseAccess(portal.LoginString).ReadList(MxSearchString.MakeEQ("Subject", "Fax is down"));
             Assert.True(cases.Count == 1 && cases[0].Description.Value == "Since Monday" && cases[0].ContactKey.Value == person.Key, html);
+        }
+    
+        /// <summary>The case's user-defined fields sub-tab loads the UDFs page into its frame.</summary>
+        [Fact]
+        public void CaseUdfSubTabLoadsItsPage()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Udfcaller";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            CSCase oCase = new CSCase();
+            oCase.ContactKey.Value = person.Key;
+            oCase.Subject.Value = "Udf case";
+            portal.Master.CreateCSCaseAccess(portal.LoginString).Insert(oCase);
+            string url = "Dialogs/TabbedDialogs/CustomerCase.aspx?key=" + WebUtility.UrlEncode(oCase.Key);
+            PortalClient client = portal.LoggedIn();
+            Dictionary<string, string> form = DialogForm.Read(client.Get(url));
+            form["Content$btnSubTabUDFs"] = "UDFs";
+            string html = client.Post(url, DialogForm.Encode(form));
+            Match src = Regex.Match(html, "getElementById\\(\"ifrUDFs\"\\); if \\( ifr \\) ifr.src = \"([^\"]+)\"");
+            Assert.True(src.Success && html.Contains("id=\"ifrUDFs\""), html);
+            string udfs = client.Get("Dialogs/TabbedDialogs/" + src.Groups[1].Value.Replace("&amp;", "&"));
+            Assert.True(client.Status == HttpStatusCode.OK && udfs.Contains("contentUDFListForm"), udfs);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		public DataColumn[] ColumnSet(RenvaZa.StrResourceMgr strResMgr)
 		{
 			DataColumn[] columns = ColumnSet();
-			string[] keys = { null, null, "GEN_HOTLIST_COL_TASK", "GEN_HOTLIST_COL_DATE_TIME", "GEN_TXT_USER", "GEN_HOTLIST_COL_PRIORITY", null };
+			string[] keys = { null, null, "GEN_HOTLIST_COL_TASK", "GEN_HOTLIST_COL_DATE_TIME", "GEN_TXT_USER", "GEN_HOTLIST_COL_PRIORITY", "GEN_HOTLIST_COL_COMPL" };
 			for (int i = 0; i < keys.Length; i++)
 			{
 				string header = keys[i] == null ? null : strResMgr.GetString(-1, keys[i]);
@@ -47,6 +47,21 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				columns[2 * i].ColumnName = header;
 			}
 			return columns;
+		}
+	}
+
+	/// <summary>
+	/// The activities tab's grid: the last column of its rows (DataDisseminator's complete column) holds the check
+	/// box markup the tab makes for each activity, shown as a check box.
+	/// </summary>
+	public class ActivitiesGridBase : Valraria.Web.UI.MaxGridBase
+	{
+		protected override void OnDataBinding(EventArgs e)
+		{
+			DataView view = DataSource as DataView;
+			if (view != null)
+				SetColumnNoEncode(view.Table.Columns.Count - 1);
+			base.OnDataBinding(e);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Migrated_Activities" %>
 <%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
+<%@ Register TagPrefix="emp" Namespace="Valraria.Employee.Dialogs.TabbedDialogs.Tabs" Assembly="Employee" %>
 <!DOCTYPE html>
 <html>
 <head><title></title></head>
@@ -25,7 +26,7 @@
     <div id="ddAddTask" runat="server"></div>
     <div id="ddModify" runat="server"></div>
     <div id="ddDelete" runat="server"></div>
-    <vw1:MaxGridBase id="ActivitiesGrid" runat="server" />
+    <emp:ActivitiesGridBase id="ActivitiesGrid" runat="server" />
   </form>
 </body>
 </html>

@@ -63,8 +63,8 @@
     <asp:Label id="labelEditSeverity" runat="server" /> <asp:DropDownList id="fieldEditSeverity" runat="server" />
   </asp:Panel>
 </asp:Panel>
-<asp:Panel id="panelViewUDFs" runat="server" />
-<asp:Panel id="panelActivities" runat="server" />
+<asp:Panel id="panelViewUDFs" runat="server"><iframe id="ifrUDFs" style="width:100%;height:320px;border:0"></iframe></asp:Panel>
+<asp:Panel id="panelActivities" runat="server"><iframe id="ifrActivs" style="width:100%;height:320px;border:0"></iframe></asp:Panel>
 <asp:Panel id="panelResBil" runat="server">
   <asp:Panel id="panelViewResBil" runat="server">
     <div><%= interfaceStringCaseClosureInfo %></div>

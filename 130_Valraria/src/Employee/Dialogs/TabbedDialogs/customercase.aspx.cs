@@ -731,17 +731,17 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs {
 		}
 
 		private void ddCmd1_Click(object sender, System.EventArgs e) {
-			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?usgctx=1&key=" + Server.UrlEncode(CurrentEntry.Key), favListWidth, favListHeihgt);
+			jscript.openDialog(this, "../FavoriteLists.aspx?usgctx=1&key=" + Server.UrlEncode(CurrentEntry.Key), favListWidth, favListHeihgt);
 			Content.RefreshContent();
 		}
 
 		private void ddCmd2_Click(object sender, System.EventArgs e) {
-			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?usgctx=1&mode=add&key=" + Server.UrlEncode(CurrentEntry.Key), favListWidth, favListHeihgt);
+			jscript.openDialog(this, "../FavoriteLists.aspx?usgctx=1&mode=add&key=" + Server.UrlEncode(CurrentEntry.Key), favListWidth, favListHeihgt);
 			Content.RefreshContent();
 		}
 
 		private void ddCmd3_Click(object sender, System.EventArgs e) {
-			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?usgctx=1&mode=remove&key=" + Server.UrlEncode(CurrentEntry.Key), favListWidth, favListHeihgt);
+			jscript.openDialog(this, "../FavoriteLists.aspx?usgctx=1&mode=remove&key=" + Server.UrlEncode(CurrentEntry.Key), favListWidth, favListHeihgt);
 			Content.RefreshContent();
 		}
 

@@ -1199,7 +1199,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			GlobalSetup();
 			
 			string script = "<script language=javascript>var ifr = document.getElementById(\"ifrUDFs\"); if ( ifr ) ifr.src = \"{0}\"</script>";
-			string src = "Tabs/UDFs.aspx?ShowBlank={0}&mode={1}&key={2}";
+			string src = "Tabs/UDFs_Contents.aspx?ShowBlank={0}&mode={1}&key={2}";
 
 			string key = "";
 			string mode_s = (TabDialog.Mode == MaxTabbedDialogMode.Edit) ? "edit" : "view";
