@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_PhoneDailer_PhoneTimer" %>
 <!DOCTYPE html>
 <html>
-<head><title><asp:Literal id="pageTitle" runat="server" /></title></head>
+<head><title><asp:Literal id="pageTitle" runat="server" /></title><script type="text/javascript" src="../Scripts/dialogs.js"></script></head>
 <body>
   <form id="form1" runat="server">
     <asp:Panel id="panelExpiredSession" runat="server" Visible="false"><%= interfaceStringSessionExpired %> <%= interfaceStringExpireReason %></asp:Panel>
@@ -13,9 +13,9 @@
         <asp:Label id="lblDoNotSolicit" runat="server" />
       </td><td>
         <asp:Button id="btnHangup" runat="server" />
-        <asp:Button id="btnPause" runat="server" UseSubmitBehavior="false" OnClientClick="return false;" />
-        <asp:Button id="btnReset" runat="server" UseSubmitBehavior="false" OnClientClick="return false;" />
-        <asp:Button id="btnTransfer" runat="server" UseSubmitBehavior="false" OnClientClick="return false;" />
+        <asp:Button id="btnPause" runat="server" UseSubmitBehavior="false" OnClientClick="return pauseTimer();" />
+        <asp:Button id="btnReset" runat="server" UseSubmitBehavior="false" OnClientClick="return resetTimer();" />
+        <asp:Button id="btnTransfer" runat="server" UseSubmitBehavior="false" OnClientClick="return transferCall();" />
         <asp:Button id="btnResult" runat="server" />
         <asp:Button id="btnSave" runat="server" Visible="false" />
         <asp:Button id="btnCancel" runat="server" />

@@ -96,3 +96,72 @@ function selectRow(key) {
   for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = (rows[i].getAttribute('onclick') || '').indexOf("'" + key + "'") >= 0 ? '#dde8f5' : '';
 }
 function confirmDelete() { var m = GBI('DeleteMessage'); return GBI(CurrentItemKey).value != '' && confirm(m && m.value ? m.value : 'Delete the item?'); }
+
+// Phone timer: the call's clock (hidTimer, the window's title) runs from the page's opening until the hang-up;
+// Pause stops and resumes it, Reset starts it again, Transfer saves the note of a call passed on.
+var phoneSeconds = 0, phonePaused = false, phoneClock = null;
+function phoneTimerTick() {
+  if (phonePaused) return;
+  phoneSeconds++;
+  var h = Math.floor(phoneSeconds / 3600), m = Math.floor(phoneSeconds / 60) % 60, s = phoneSeconds % 60;
+  var text = (h < 10 ? '0' : '') + h + ':' + (m < 10 ? '0' : '') + m + ':' + (s < 10 ? '0' : '') + s;
+  if (GBI('hidTimer')) GBI('hidTimer').value = text;
+  document.title = text;
+}
+function startPhoneTimer() {
+  var t = GBI('hidTimer');
+  if (!t || phoneClock || !GBI('btnReset')) return;
+  var p = (t.value || '').split(':');
+  if (p.length == 3) phoneSeconds = (+p[0]) * 3600 + (+p[1]) * 60 + (+p[2]);
+  phoneClock = setInterval(phoneTimerTick, 1000);
+}
+function pauseTimer() {
+  phonePaused = !phonePaused;
+  var b = GBI('btnPause');
+  if (b && typeof JSS_BtnTextResume != 'undefined') b.value = phonePaused ? JSS_BtnTextResume : JSS_BtnTextPause;
+  return false;
+}
+function resetTimer() { phoneSeconds = -1; phonePaused = false; phoneTimerTick(); return false; }
+function transferCall() {
+  GBI('txtNote').value = (typeof JSS_CallTransferFrom != 'undefined' ? JSS_CallTransferFrom : 'Call transferred from') + ' '
+    + GBI('hidCurrentUserName').value + '\r\n' + GBI('txtNote').value;
+  GBI('hidSaveResponse').value = '__discardAfterTransfer';
+  document.forms[0].submit();
+  return false;
+}
+if (window.addEventListener) window.addEventListener('load', startPhoneTimer);
+function onHangup() { if (phoneClock) { clearInterval(phoneClock); phoneClock = null; } }
+// Logs the call (PhoneLog.aspx: a phone-call note on the record, switched: the record switched to during the call),
+// then shows the result choices when the user has them shown on hang-up, and closes the timer.
+function onSave(switched, showResult) {
+  onHangup();
+  var x = new XMLHttpRequest();
+  x.open('POST', 'PhoneLog.aspx', false);
+  x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+  x.send('switched=' + encodeURIComponent(switched) + '&key=' + encodeURIComponent(GBI('hidCurrentEntryKey').value)
+    + '&duration=' + encodeURIComponent(GBI('hidTimer').value) + '&note=' + encodeURIComponent(GBI('txtNote').value));
+  if (x.status != 200 || x.responseText != 'OK') { alert(typeof JSS_NoteNotSaved != 'undefined' ? JSS_NoteNotSaved : 'The note was not saved.'); return; }
+  if (String(showResult).toLowerCase() == 'true') selectPhoneResultOnly();
+  window.close();
+}
+// In the knowledge base the note goes back to the page that opened the timer.
+function onSaveInKB() { window.returnValue = GBI('txtNote').value; if (window.opener && window.opener.phoneNote !== undefined) window.opener.phoneNote = window.returnValue; window.close(); }
+// The call's result (answered, busy, no answer, message) is chosen in the dialer's dialog, which logs it.
+function selectPhoneResultOnly() {
+  var q = window.location.search.match(/[?&]gridID=([^&]*)/);
+  openDialog('PhoneCallPrompt.aspx?gridID=' + (q ? q[1] : 'ABGRID') + '&selectedEntryKey=' + encodeURIComponent(GBI('hidCurrentEntryKey').value), 420, 300);
+}
+// Cancel during the call or after it: closing drops the note, so it asks first.
+function onCancel(state) {
+  var msg = typeof JSS_CloseWithoutSave != 'undefined' ? JSS_CloseWithoutSave : 'Close without saving?';
+  if (!confirm(msg)) return;
+  onHangup();
+  GBI('hidSaveResponse').value = '__discard';
+  var x = new XMLHttpRequest();
+  x.open('POST', window.location.href, false);
+  x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+  var f = document.forms[0], data = [];
+  for (var i = 0; i < f.elements.length; i++) if (f.elements[i].name && f.elements[i].type == 'hidden') data.push(encodeURIComponent(f.elements[i].name) + '=' + encodeURIComponent(f.elements[i].value));
+  x.send(data.join('&'));
+  window.close();
+}
