@@ -19,7 +19,7 @@ namespace Employee.Dialogs.Tests
             users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
         }
 
-        /// <summary>The opportunity dialog opens for an opportunity made through the data library, its notes tab offering the
+        /// <summary>The opportunity dialog opens for an opportunity made through the data library, its notes tab (chosen) offering the
         /// opportunity-note categories.</summary>
         [Fact]
         public void OpportunityDialogOpens()
@@ -38,7 +38,11 @@ namespace Employee.Dialogs.Tests
             udfs.UdfSetupTableItemInsert(udfs.ReadOpportunityNoteCategoryUdfSetup().Key, ref category);
 
             PortalClient client = portal.LoggedIn();
-            string html = client.Get("Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key));
+            string url = "Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key);
+            var form = DialogForm.Read(client.Get(url));
+            form["__EVENTTARGET"] = "WindowTabs";
+            form["__EVENTARGUMENT"] = "notes";
+            string html = client.Post(url, DialogForm.Encode(form));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains(">Follow-up<") && !html.Contains("Exception"), html);
         }
     }
