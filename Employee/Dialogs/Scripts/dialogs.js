@@ -165,3 +165,22 @@ function onCancel(state) {
   x.send(data.join('&'));
   window.close();
 }
+
+// The value of a record's user-defined field (UDF/UdfValue.aspx): done runs once its window is closed.
+function openUdfValue(objKey, udfKey, mode, done) {
+  var w = openDialog(dialogsRoot() + 'UDF/UdfValue.aspx?entrykey=' + objKey + '&defkey=' + udfKey + '&mode=' + mode, 420, 360);
+  var t = setInterval(function () { if (!w || w.closed) { clearInterval(t); done(); } }, 500);
+}
+// The UDFs tab shows the field's new value once it is chosen.
+function ShowSimpleUDFValue(objKey, udfKey, mode, nodeId) { openUdfValue(objKey, udfKey, mode, function () { window.location.reload(); }); return false; }
+function ShowTableUDFValue(objKey, udfKey, mode, nodeId) { return ShowSimpleUDFValue(objKey, udfKey, mode, nodeId); }
+// Global edit: once the value is chosen, the button that asked for it posts back, and the tab takes the value.
+var udfValueChosen = false;
+function openUdfValueThenPost(objKey, udfKey, mode) {
+  if (udfValueChosen) { udfValueChosen = false; return true; }
+  var button = window.event ? (window.event.target || window.event.srcElement) : null;
+  openUdfValue(objKey, udfKey, mode, function () { udfValueChosen = true; if (button) button.click(); });
+  return false;
+}
+function OpenTableUDFValueDlg(objKey, udfKey, mode, fieldId) { return openUdfValueThenPost(objKey, udfKey, mode); }
+function OpenSimpleUDFValueDlg(objKey, udfKey, mode, fieldId) { return openUdfValueThenPost(objKey, udfKey, mode); }

@@ -5,10 +5,8 @@
 <script type="text/javascript">
 function selectUdfTreeNode(row) { row.style.backgroundColor = '#dde8f5'; }
 function deselectUdfTreeNode(row) { row.style.backgroundColor = ''; }
-// The portal has no value dialogs for user-defined fields: a click on a field does nothing.
-function ShowSimpleUDFValue(objKey, udfKey, mode, nodeId) { return false; }
-function ShowTableUDFValue(objKey, udfKey, mode, nodeId) { return false; }
 </script>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
 </head>
 <body>
   <form id="contentUDFListForm" runat="server">

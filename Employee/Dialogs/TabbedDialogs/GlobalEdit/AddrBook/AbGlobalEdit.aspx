@@ -10,11 +10,10 @@ function confirmGlobalEdit(msgSelected, msgAll) { return confirm(GBI('bUpdateSel
 // The access lists were changed: the security message is shown before OK posts back.
 function SetSecurityFlag(fullAccessId, readAccessId) { GBI('bShowSecurityMsg').value = 'true'; }
 function alertSecurityMsg(msg) { if (GBI('bShowSecurityMsg').value == 'true') alert(msg); return true; }
-// The portal has no value dialogs for user-defined fields or an entry picker: the buttons post back only.
-function OpenTableUDFValueDlg() { return true; }
-function OpenSimpleUDFValueDlg() { return false; }
+// The portal has no entry picker: the button posts back only.
 function OpenContactIndividualPickerDlg() { return true; }
 </script>
+<script type="text/javascript" src="../../../Scripts/dialogs.js"></script>
 </head>
 <body>
   <form id="CsGlobalEditForm" runat="server">
