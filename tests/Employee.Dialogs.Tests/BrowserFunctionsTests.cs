@@ -24,6 +24,7 @@ namespace Employee.Dialogs.Tests
         [InlineData("Dialogs/TabbedDialogs/CustomerCase.aspx?key=", "openDialog createTask createAppt createOpp ResolveCaseDialog HideMenu ConfirmClose openPhoneTimerFromDialog openPhoneMakeCallFromDialog")]
         [InlineData("Dialogs/TabbedDialogs/Opportunity.aspx?key=", "openDialog ConfirmClose openPhoneTimerFromDialog openPhoneMakeCallFromDialog")]
         [InlineData("Dialogs/TabbedDialogs/AppointmentDialog.aspx", "showOptionsDlg")]
+        [InlineData("Dialogs/Preferences/Preferences.aspx", "ChangePassword ValidateWorkingHourSelection")]
         [InlineData("Dialogs/PhoneDailer/PhoneTimer.aspx", "onSave onHangup onSaveInKB selectPhoneResultOnly onCancel pauseTimer resetTimer transferCall")]
         [InlineData("Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFTableItems.aspx?key=", "addUdfItem editItem selectRow confirmDelete")]
         public void PageDefinesItsFunctions(string url, string functions)

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_Preferences" %>
 <!DOCTYPE html>
 <html>
-<head><title></title></head>
+<head><title></title><script type="text/javascript" src="../Scripts/dialogs.js"></script></head>
 <body>
   <form runat="server">
     <asp:Label id="MyWorkDayOptionsLabel" runat="server" />

@@ -184,3 +184,17 @@ function openUdfValueThenPost(objKey, udfKey, mode) {
 }
 function OpenTableUDFValueDlg(objKey, udfKey, mode, fieldId) { return openUdfValueThenPost(objKey, udfKey, mode); }
 function OpenSimpleUDFValueDlg(objKey, udfKey, mode, fieldId) { return openUdfValueThenPost(objKey, udfKey, mode); }
+
+// Preferences: a new e-mail (IMAP or SMTP) password is typed in its own dialog; the working hours keep the last
+// choice that starts before they end.
+function ChangePassword(protocol) { openDialog(dialogsRoot() + 'Preferences/EmailPassword.aspx?protocol=' + protocol, 360, 220); return false; }
+function ValidateWorkingHourSelection() {
+  var from = GBI('ddlWorkingHoursFrom'), to = GBI('ddlWorkingHoursTo');
+  if (!from || !to) return true;
+  if (from.selectedIndex >= to.selectedIndex) {
+    from.selectedIndex = lastGoodSelectionWorkHourFrom; to.selectedIndex = lastGoodSelectionWorkHourTo;
+    return false;
+  }
+  lastGoodSelectionWorkHourFrom = from.selectedIndex; lastGoodSelectionWorkHourTo = to.selectedIndex;
+  return true;
+}
