@@ -14,8 +14,8 @@ function CreateLinkAfterClick() { openDialog('../Email/CreateLink.aspx', 'create
 function HighPriorityAfterClick() { GBI('hidPriority').value = GBI('hidPriority').value == 'HIGH' ? '' : 'HIGH'; }
 function LowPriorityAfterClick() { GBI('hidPriority').value = GBI('hidPriority').value == 'LOW' ? '' : 'LOW'; }
 function callMergeFieldDlg(mode, key) { openDialog('../SelectMergeFieldsDlg.aspx?ownertype=' + mode + '&abentrykey=' + encodeURIComponent(key), 'mergefields'); }
-// The portal has no logging details dialog: the details stay as the dialog made them.
-function ShowLoggingDetailsDialog() { }
+// The logging details (for each entry among the recipients: log a note, save in documents) are chosen in their dialog.
+function ShowLoggingDetailsDialog() { openDialog('LoggingDetails.aspx?id=' + encodeURIComponent(GBI('hidLoggingDetailTempSessionId').value), 'loggingdetails'); }
 function refresh(cmd) { GBI('hidRefreshCmd').value = cmd; document.forms[0].submit(); }
 function SwitchFromSeparatelyToOneEmail(hasMergeFields) {
   if (!hasMergeFields) refresh('SwitchToOneEmailNoMergeField');
