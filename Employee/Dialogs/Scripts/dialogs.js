@@ -3,6 +3,10 @@
 
 function GBI(id) { return document.getElementById(id); }
 
+// A dialog loaded into the tabbed-dialog frame (TabDialogFrame.aspx) closes the frame's window.
+if (window.parent && window.parent !== window && window.parent.document.getElementById('ifrm'))
+  window.close = function () { window.parent.close(); };
+
 // The dialog's base folder (Dialogs/) from the including page, as the page names this file.
 function dialogsRoot() {
   var scripts = document.getElementsByTagName('script');

@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title><%= interfaceStringDialogTitle %></title>
+<script type="text/javascript" src="../Scripts/dialogs.js"></script>
 <script type="text/javascript">
 function GBI(id) { return document.getElementById(id); }
 function HideMenu(id) { var m = GBI(id + '_list'); if (m) m.style.display = 'none'; }
