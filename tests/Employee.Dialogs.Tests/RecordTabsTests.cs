@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using Employee.Tests;
 using Valraria.Data;
@@ -49,6 +50,24 @@ namespace Employee.Dialogs.Tests
             string saved = Save("Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=" + WebUtility.UrlEncode(key), "Content$fDateTime", "2030-05-07 14:00:00", "1");
             Appointment read = appointments.ReadListSpecial(key, "", "", "", "", false, 1)[0];
             Assert.True(read.DateTime.Value.StartsWith("2030-05-07 14:00"), read.DateTime.Value + "\n" + saved);
+        }
+
+        /// <summary>A new appointment typed in the appointment dialog is stored.</summary>
+        [Fact]
+        public void AppointmentDialogStoresANewAppointment()
+        {
+            string url = "Dialogs/TabbedDialogs/Appointment.aspx";
+            PortalClient client = portal.LoggedIn();
+            Dictionary<string, string> form = DialogForm.Read(client.Get(url));
+            Assert.True(form.ContainsKey("Content$fText"), string.Join(",", form.Keys));
+            form["Content$fText"] = "Site visit";
+            form["Content$fDateTime"] = "2030-06-01 09:00:00";
+            form["__EVENTTARGET"] = "ActionsFooter";
+            form["__EVENTARGUMENT"] = "1";
+            string saved = client.Post(url, DialogForm.Encode(form));
+            string me = portal.Master.CreateUserAccess(portal.LoginString).ReadLoggedInUser().Key;
+            var read = portal.Master.CreateAppointmentAccess(portal.LoginString).ReadListSpecial("", me, "", "", "", false, 0).Cast<Appointment>().Where(a => a.Text.Value == "Site visit").ToList();
+            Assert.True(read.Count == 1 && read[0].DateTime.Value.StartsWith("2030-06-01 09:00"), saved);
         }
 
         /// <summary>A new opportunity for an entry (?masterKey=) is stored with the objective typed on its basic info.</summary>
