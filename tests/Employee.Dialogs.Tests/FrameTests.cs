@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using Employee.Tests;
@@ -55,6 +56,27 @@ namespace Employee.Dialogs.Tests
             html = client.Post(url, DialogForm.Encode(form));
             AbEntry read = portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(person.Key))[0];
             Assert.True(read.Phone1.Value == "555-0101", html);
+        }
+
+        /// <summary>A note added on the entry dialog's notes tab is stored as a note of the entry.</summary>
+        [Fact]
+        public void EntryDialogAddsANote()
+        {
+            Individual person = NewPerson("Noted");
+            string url = "Dialogs/TabbedDialogs/AddressBook.aspx?TabDialog=AddressBook&key=" + WebUtility.UrlEncode(person.Key);
+            PortalClient client = portal.LoggedIn();
+            string html = client.Get(url);
+            foreach (string[] step in new[] { new[] { "WindowTabs", "notes" }, new[] { "ActionsFooter", "6" }, new[] { "ActionsFooter", "2" } })
+            {
+                Dictionary<string, string> form = DialogForm.Read(html);
+                form["__EVENTTARGET"] = step[0];
+                form["__EVENTARGUMENT"] = step[1];
+                if (step[1] == "2")
+                    form["Content$noteText"] = "Called about the renewal";
+                html = client.Post(url, DialogForm.Encode(form));
+            }
+            var notes = portal.Master.CreateAbEntryAccess(portal.LoginString).ReadNoteList(person.Key).Cast<Note>().ToList();
+            Assert.True(notes.Count == 1 && notes[0].Text.Value == "Called about the renewal", html);
         }
 
         Individual NewPerson(string lastName)

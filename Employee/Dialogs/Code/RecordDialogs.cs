@@ -36,6 +36,15 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             base.OnLoad(e);
         }
 
+        /// <summary>After a footer action the tab shows its record again (as the case and opportunity dialogs have it).</summary>
+        protected override bool OnActionClick(MaxActionEventArgs args)
+        {
+            bool result = base.OnActionClick(args);
+            if (Content != null)
+                Content.RefreshContent();
+            return result;
+        }
+
         protected override void OnPreRender(EventArgs e)
         {
             ActionsFooter.SwitchMode();
