@@ -202,3 +202,30 @@ function ValidateWorkingHourSelection() {
   lastGoodSelectionWorkHourFrom = from.selectedIndex; lastGoodSelectionWorkHourTo = to.selectedIndex;
   return true;
 }
+
+// Case basic info: the contact box takes no typing (Delete or Backspace clears it); a typed article number drops
+// the article's title; the fee is time by rate; a status among the resolving ones marks the case resolved (NewStatus).
+function allowDeleteOnly(box) {
+  var k = window.event ? window.event.keyCode : 0;
+  if (k == 8 || k == 46) { box.value = ''; return false; }
+  return k == 9;
+}
+function clearArticleData() { if (typeof fieldEditArticleTitle != 'undefined' && GBI(fieldEditArticleTitle)) GBI(fieldEditArticleTitle).value = ''; return true; }
+function calculateCaseFee(time, rate, fee) {
+  var t = parseFloat(time.value), r = parseFloat(rate.value);
+  if (!isNaN(t) && !isNaN(r)) fee.value = Math.round(t * r * 100) / 100;
+}
+function OnStatusChange(select, statuses) {
+  var resolved = false;
+  for (var i = 0; i < statuses.length; i++) if (statuses[i] == select.value) resolved = true;
+  if (typeof NewStatus != 'undefined' && GBI(NewStatus)) GBI(NewStatus).value = resolved ? '1' : '0';
+  return true;
+}
+
+// Column setups: a setup the user may only read keeps its inputs read-only.
+function controlReadAccess(readOnly) {
+  if (String(readOnly).toLowerCase() != 'true') return true;
+  var f = document.forms[0];
+  for (var i = 0; i < f.elements.length; i++) if (f.elements[i].type == 'text' || f.elements[i].tagName == 'SELECT') f.elements[i].disabled = true;
+  return true;
+}
