@@ -36,7 +36,7 @@
     <asp:Label id="labelEditCategory" runat="server" /> <asp:TextBox id="fieldEditCategory" runat="server" />
     <asp:Button id="btnEditCategory" runat="server" />
     <div><%= interfaceStringCaseDescription %></div>
-    <asp:Label id="labelEditSubject" runat="server" /> <asp:TextBox id="fieldEditSubject" runat="server" />
+    <asp:Label id="labelEditSubject" runat="server" /> <asp:TextBox id="fieldEditSubject" runat="server" Visible="false" />
     <vw1:MaxComboBox id="fieldEditDefaultSubject" runat="server" />
     <asp:Label id="labelEditDescription" runat="server" /> <asp:TextBox id="fieldEditDescription" runat="server" TextMode="MultiLine" />
     <asp:Label id="lblEditKeyFieldsLabel" runat="server" /> <asp:DropDownList id="ddEditKeyFields" runat="server" AutoPostBack="true" />
@@ -63,8 +63,8 @@
     <asp:Label id="labelEditSeverity" runat="server" /> <asp:DropDownList id="fieldEditSeverity" runat="server" />
   </asp:Panel>
 </asp:Panel>
-<asp:Panel id="panelViewUDFs" runat="server" />
-<asp:Panel id="panelActivities" runat="server" />
+<asp:Panel id="panelViewUDFs" runat="server"><iframe id="ifrUDFs" style="width:100%;height:320px;border:0"></iframe></asp:Panel>
+<asp:Panel id="panelActivities" runat="server"><iframe id="ifrActivs" style="width:100%;height:320px;border:0"></iframe></asp:Panel>
 <asp:Panel id="panelResBil" runat="server">
   <asp:Panel id="panelViewResBil" runat="server">
     <div><%= interfaceStringCaseClosureInfo %></div>
