@@ -237,6 +237,8 @@ namespace Valraria.Web
 		public static string GetUserDisplayNameByKey(Page p, Valraria.Data.UserAccess uAccess, string UserKey)
 		{
 			string uID = GetUserIDByKey(p, uAccess, UserKey);
+			if (uID == Valraria.Data.User.ComposeDeletedUserDisplayName(UserKey))
+				return uID;		// a deleted user is named once
 			return GetUserDisplayNameByID(p, uAccess, uID);
 		}
 
@@ -310,6 +312,8 @@ namespace Valraria.Web
 		public static string GetUserIDByKey(Page p, Valraria.Data.UserAccess uAccess, string UserKey)
 		{
 			string SessionName = "__SessionUserID_" + UserKey;
+			if (string.IsNullOrEmpty(UserKey) || UserKey == "0")
+				return "";		// no user
 
 			if (p.Session[SessionName] != null)
 			{

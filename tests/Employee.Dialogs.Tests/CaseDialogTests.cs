@@ -39,6 +39,18 @@ namespace Employee.Dialogs.Tests
             Assert.True(cases.Count == 1 && cases[0].Description.Value == "Since Monday" && cases[0].ContactKey.Value == person.Key, html);
         }
     
+        /// <summary>A new case's empty user fields name no user (no "(deleted user …)").</summary>
+        [Fact]
+        public void NewCaseNamesNoDeletedUser()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Nouser";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            PortalClient client = portal.LoggedIn();
+            string html = client.Get("Dialogs/TabbedDialogs/CustomerCase.aspx?masterKey=" + WebUtility.UrlEncode(person.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && !html.Contains("(deleted"), html);
+        }
+
         /// <summary>The case's user-defined fields sub-tab loads the UDFs page into its frame.</summary>
         [Fact]
         public void CaseUdfSubTabLoadsItsPage()
