@@ -2244,7 +2244,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			}
 			catch (Exception ex)
 			{
-				ErrorLog (m_StrResMgr.GetString(-1,"MSG_CS_SAVING_CASE") + ex.Message);
+				ErrorLog (string.Format(m_StrResMgr.GetString(-1,"MSG_CS_SAVING_CASE"), ex.Message));
 				return false;
 			}
 
