@@ -123,7 +123,6 @@ namespace Valraria.Data
         private string OpenExternal(MxStore store, string entryKey, string userId, ref string loggedInAbEntryKey)
         {
             MxSession session = MxSession.Open(store, entryKey, userId, false);
-            latestLogin = session.LoginString;
             loggedInAbEntryKey = entryKey;
             return session.LoginString;
         }

@@ -28,7 +28,6 @@ namespace Valraria.Data
         internal static ResourceManager ExceptionStrings;
 
         private string currentAddressBookName;
-        private static string latestLogin;
 
         public AddressBookMaster()
         {
@@ -411,7 +410,6 @@ namespace Valraria.Data
                 throw new MxException("You need administrator rights for this.", "'" + user.UserId.Value + "' is not an administrator.");
             currentAddressBookName = store.GetInfo(NameInfo);
             MxSession session = MxSession.Open(store, user.Key, user.UserId.Value, admin);
-            latestLogin = session.LoginString;
             return session.LoginString;
         }
 
@@ -535,15 +533,6 @@ namespace Valraria.Data
         {
             using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(password ?? "", salt, 10000))
                 return Convert.ToBase64String(derive.GetBytes(32));
-        }
-
-        /// <summary>
-        /// The session of this process's latest login, for access objects made without a login
-        /// string; MxException when there is none or it has lapsed.
-        /// </summary>
-        internal static MxSession LatestSession()
-        {
-            return MxSession.Find(latestLogin);
         }
 
         /// <summary>

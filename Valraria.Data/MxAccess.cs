@@ -9,7 +9,7 @@ namespace Valraria.Data
     /// <summary>
     /// Base of the access classes: the login they work for, what every one of them offers about it,
     /// and the reading and writing of objects that they share. One made without a login string
-    /// works for the latest login of this process.
+    /// works for no login: what needs one is refused.
     /// </summary>
     public partial class MxAccess
     {
@@ -34,7 +34,7 @@ namespace Valraria.Data
             get
             {
                 if (session == null)
-                    session = AddressBookMaster.LatestSession();
+                    throw new MxException("You are not logged in. Please log in again.", "The access was made without a login string.");
                 return session;
             }
         }

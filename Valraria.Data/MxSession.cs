@@ -30,6 +30,14 @@ namespace Valraria.Data
             Admin = admin;
         }
 
+        /// <summary>
+        /// A reading of an address book for no login: what a record found by its key holds.
+        /// </summary>
+        internal static MxSession ForStore(MxStore store)
+        {
+            return new MxSession(store, null, null, null, false);
+        }
+
         internal static MxSession Open(MxStore store, string userKey, string userId, bool admin)
         {
             string loginString = Guid.NewGuid().ToString("N") + Separator + store.DbName;

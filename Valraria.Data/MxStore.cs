@@ -59,6 +59,20 @@ namespace Valraria.Data
                 .Select(f => new MxStore(f));
         }
 
+        /// <summary>
+        /// The address book that holds the record of that key; null when none does.
+        /// </summary>
+        internal static MxStore Holding(string key)
+        {
+            if (string.IsNullOrEmpty(key))
+                return null;
+            foreach (MxStore store in All().Where(s => s.HasSchema()))
+                using (SqliteConnection connection = store.Open())
+                    if (Scalar(connection, "SELECT 1 FROM MxObjects WHERE ObjKey = @p0", key) != null)
+                        return store;
+            return null;
+        }
+
         internal string DbName
         {
             get { return Path.GetFileNameWithoutExtension(FilePath); }

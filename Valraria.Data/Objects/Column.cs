@@ -23,6 +23,7 @@ namespace Valraria.Data
         {
             Width.MinimumValue = 0;
             ColumnSetupId.Modifiable = false;
+            BlankUnsetTexts(); // a new column's texts read "" as a stored one's do
         }
 
         /// <summary>

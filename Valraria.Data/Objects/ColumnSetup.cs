@@ -20,7 +20,8 @@ namespace Valraria.Data
         public MxString Owner = new MxString();
         public MxString ReadAccess = new MxString();
         public MxInteger ColumnSetupId = new MxInteger();
-        public string DisplayValue;
+        /// <summary>The name a list of setups shows (data binding reads it as a property).</summary>
+        public string DisplayValue { get { return Name.Value; } }
 
         public ColumnSetup()
         {

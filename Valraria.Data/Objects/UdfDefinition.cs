@@ -9,8 +9,8 @@ namespace Valraria.Data
     /// </summary>
     public partial class UdfDefinition
     {
-        // DataType (and TypeId) of each kind of field, as the pages number them: 0 table, 1 date,
-        // 2 numeric, 3 alphanumeric.
+        // DataType of each kind of field, as the pages number them: 0 table, 1 date, 2 numeric,
+        // 3 alphanumeric. TypeId is the field's own number (a system field's fixed one).
         public const int dtTABLE = 0;
         public const int dtDATE = 1;
         public const int dtDOUBLE = 2;

@@ -83,7 +83,7 @@ namespace Valraria.Data
         /// <summary>
         /// The column's text with its merge fields "{name}" replaced by the entry's values: a
         /// field by stored name, "U.&lt;type id&gt;" by the entry's user-defined field of that
-        /// type (read through this process's latest login); a user's, group's or territory's key by its name, a currency's by its short
+        /// type and "UDF:&lt;key&gt;" by the field of that key (read from the entry's address book); a user's, group's or territory's key by its name, a currency's by its short
         /// name (the currency mask gets its prefix). The result is empty when the entry has none
         /// of the fields.
         /// </summary>
@@ -93,29 +93,24 @@ namespace Valraria.Data
             result = "";
             if (entry == null || string.IsNullOrEmpty(Text.Value))
                 return;
-            MxSession latestLogin;
-            try
-            {
-                latestLogin = AddressBookMaster.LatestSession();
-            }
-            catch (MxException)
-            {
-                latestLogin = null;
-            }
+            MxStore store = MxStore.Holding(entry.Key);
             string text = Text.Value;
             bool found = false;
             foreach (string field in MergeFieldsIn(text).Distinct().ToList())
             {
                 string value = null;
-                if (field.StartsWith("U.", StringComparison.Ordinal))
+                bool byKey = field.StartsWith(ColumnSetupAccess.UdfMergeFieldPrefix, StringComparison.Ordinal);
+                if (byKey || field.StartsWith("U.", StringComparison.Ordinal))
                 {
-                    int typeId;
-                    if (!string.IsNullOrEmpty(entry.Key) && int.TryParse(field.Substring(2), out typeId) && latestLogin != null)
+                    int typeId = 0;
+                    if (store != null && (byKey || int.TryParse(field.Substring(2), out typeId)))
                     {
-                        UdfAccess udfs = new UdfAccess(latestLogin);
-                        UdfDefinition definition = udfs.ReadUdfDefinitionAndUdfList(entry.Key, false).Cast<UdfDefinition>().FirstOrDefault(d => d.TypeId == typeId);
+                        UdfAccess udfs = new UdfAccess(MxSession.ForStore(store));
+                        UdfDefinition definition = udfs.ReadUdfDefinitionAndUdfList(entry.Key, byKey).Cast<UdfDefinition>()
+                            .FirstOrDefault(d => byKey ? d.Key == field.Substring(ColumnSetupAccess.UdfMergeFieldPrefix.Length) : d.TypeId == typeId);
+                        MxTable table = definition == null ? null : definition.Field as MxTable;
                         if (definition != null)
-                            value = definition.Field.StoredValue ?? "";
+                            value = table != null ? string.Join(", ", table.Items.Select(o => o.DisplayValue)) : definition.Field.StoredValue ?? "";
                     }
                 }
                 else if (entry.Fields().Any(f => string.Equals(f.Key, field, StringComparison.OrdinalIgnoreCase)))
@@ -517,7 +512,7 @@ namespace Valraria.Data
                     columns[i].MergeData(record, null, null, null, usersAndGroups, currencies, territories, ref text, ref mask, null);
                     if (text.Length == 0 && Column.MergeFieldsIn(columns[i].Text.Value).Any())
                     {
-                        string unknown = Column.MergeFieldsIn(columns[i].Text.Value).FirstOrDefault(f => !f.StartsWith("U.", StringComparison.Ordinal)
+                        string unknown = Column.MergeFieldsIn(columns[i].Text.Value).FirstOrDefault(f => !f.StartsWith("U.", StringComparison.Ordinal) && !f.StartsWith(UdfMergeFieldPrefix, StringComparison.Ordinal)
                             && !record.Fields().Any(r => string.Equals(r.Key, f, StringComparison.OrdinalIgnoreCase)));
                         if (unknown != null && !Column.GetMergeFieldList((int)KindOf(record)).Cast<Option>().Any(o => string.Equals(o.FieldValue, unknown, StringComparison.OrdinalIgnoreCase)))
                             throw new MxValidMergeFieldException("The column setup names an unknown field.", "{" + unknown + "}");

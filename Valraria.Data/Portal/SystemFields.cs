@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 // The system fields: the system tables that pages find among the field definitions by their TypeId.
 namespace Valraria.Data
@@ -12,18 +13,44 @@ namespace Valraria.Data
             { "AbEntryDoNotSolicitBy", (int)MxUDF.MXUDF_AB_DONOTCONTACT },
             { "CSCaseCategory", UdfDefinition.tidCATEGORY_UDF }, { "CSCaseProduct", UdfDefinition.tidPROD_UDF },
             { "OpportunityConfidenceRating", Opportunity.ConfidenceRatingUdf },
+            { CustomerInterests, 57995 }, { PartnerInterests, 57996 },
         };
+
+        // The portals' interests (customer, partner): system fields that are fields of address-book
+        // entries too; the other system fields are for no kind.
+        internal const string CustomerInterests = "AbEntryCustomerInterests", PartnerInterests = "AbEntryPartnerInterests";
+        private static readonly string[] EntrySystemFields = { CustomerInterests, PartnerInterests };
 
         /// <summary>
         /// The TypeId of a system table's definition; null for any other setup (a user-defined field,
-        /// which is for a kind of record, has its data type as TypeId).
+        /// which has its own number, its CodeId, as TypeId).
         /// </summary>
         internal static int? SystemFieldTypeId(UdfSetup setup)
         {
             int typeId;
-            if (setup is UdfSetupTable && KindOfSetup(setup) == null && SystemFieldTypeIds.TryGetValue(setup.Name.Value ?? "", out typeId))
+            string name = setup.Name.Value ?? "";
+            UdfSetupFor? kind = EntrySystemFields.Contains(name) ? UdfSetupFor.AbEntry : (UdfSetupFor?)null;
+            if (setup is UdfSetupTable && KindOfSetup(setup) == kind && SystemFieldTypeIds.TryGetValue(name, out typeId))
                 return typeId;
             return null;
+        }
+
+        /// <summary>
+        /// The number pages find a field or table by: a system field's TypeId, else its CodeId.
+        /// </summary>
+        internal static int NumberOf(UdfSetup setup)
+        {
+            return SystemFieldTypeId(setup) ?? CodeOf(setup.Key);
+        }
+
+        /// <summary>
+        /// Stores the system fields of address-book entries that no read has stored yet.
+        /// </summary>
+        internal void StoreEntrySystemFields()
+        {
+            foreach (string name in EntrySystemFields)
+                if (string.IsNullOrEmpty(Store.GetInfo(SystemSetupInfo + name)))
+                    SystemTable(name);
         }
 
         /// <summary>

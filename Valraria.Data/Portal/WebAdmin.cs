@@ -577,6 +577,7 @@ namespace Valraria.Data
             {
                 table = new UdfSetupTable();
                 table.Name.Value = name;
+                table.ForAbEntry = EntrySystemFields.Contains(name);
                 table.Owner.Value = Session.UserKey;
                 Store.Insert(table);
                 Store.SetInfo(SystemSetupInfo + name, table.Key);

@@ -23,6 +23,7 @@ namespace Valraria.Data
         internal const string UdfMergeFieldPrefix = "UDF:";
 
         private ArrayList sortedUserList;
+        private int mergeFieldsType; // the list whose UDF merge fields were read last: a new setup of no type is for it
 
         internal ColumnSetupAccess(MxSession session) : base(session)
         {
@@ -32,12 +33,14 @@ namespace Valraria.Data
 
         /// <summary>
         /// Stores a new setup, owned by the user it names (the logged-in user when none), and
-        /// gives it its ColumnSetupId.
+        /// gives it its ColumnSetupId. One of no ObjectType is for the list whose UDF merge fields
+        /// this access read last (the properties dialog reads those of its list).
         /// </summary>
         public void Insert(ColumnSetup pColumnSetup)
         {
+            if (pColumnSetup.ObjectType.Value == 0)
+                pColumnSetup.ObjectType.Value = mergeFieldsType;
             Check(pColumnSetup);
-            pColumnSetup.DisplayValue = pColumnSetup.Name.Value;
             InsertObject(pColumnSetup);
             pColumnSetup.ColumnSetupId.Value = EntriesBRules.SequenceOf(pColumnSetup.Key);
             Store.Update(pColumnSetup);
@@ -55,7 +58,6 @@ namespace Valraria.Data
                 pColumnSetup.ObjectType.Value = current.ObjectType.Value;
             ColumnSetup stored = EntriesBRules.Merge(this, pColumnSetup);
             Check(stored);
-            stored.DisplayValue = stored.Name.Value;
             UpdateObject(stored);
             EntriesBRules.CopyBack(stored, pColumnSetup);
         }
@@ -252,6 +254,7 @@ namespace Valraria.Data
         /// </summary>
         private OptionList UdfMergeFields(int objectType)
         {
+            mergeFieldsType = objectType;
             OptionList options = new OptionList();
             foreach (UdfSetup udf in Store.ReadAll<UdfSetup>())
             {

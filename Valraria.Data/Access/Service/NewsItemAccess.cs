@@ -153,7 +153,7 @@ namespace Valraria.Data
         /// </summary>
         private List<string> AlertRecipients(NewsItem item, string category, int interestsTypeId)
         {
-            UdfSetupTable interests = Store.ReadAll<UdfSetupTable>().FirstOrDefault(t => UdfAccess.CodeOf(t.Key) == interestsTypeId);
+            UdfSetupTable interests = Store.ReadAll<UdfSetupTable>().FirstOrDefault(t => UdfAccess.NumberOf(t) == interestsTypeId);
             if (interests == null)
                 throw new MxException("The interests field was not found.", "No table field is numbered " + interestsTypeId + ".");
             HashSet<string> topics = new HashSet<string>(Topics(item), StringComparer.CurrentCultureIgnoreCase);

@@ -61,7 +61,7 @@ namespace Valraria.Data
 
         /// <summary>
         /// The choices of a field: a table field's items (iOptionListId is the table's number,
-        /// its CodeId), or by the field's name the users (Owner, Creator, …) or the users and
+        /// its CodeId or TypeId), or by the field's name the users (Owner, Creator, …) or the users and
         /// groups (ReadAccess). For a new record inactive choices are left out; for a stored one
         /// the current value sFieldValue stays among them.
         /// </summary>
@@ -72,7 +72,7 @@ namespace Valraria.Data
             if (caseChoices != null)
                 return caseChoices;
             UdfSetupTable table = iOptionListId > 0
-                ? Store.ReadAll<UdfSetupTable>().FirstOrDefault(t => UdfAccess.CodeOf(t.Key) == iOptionListId) : null;
+                ? Store.ReadAll<UdfSetupTable>().FirstOrDefault(t => UdfAccess.CodeOf(t.Key) == iOptionListId || UdfAccess.NumberOf(t) == iOptionListId) : null;
             if (table != null)
             {
                 OptionList items = new OptionList();
@@ -269,12 +269,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The ID of a user or group by key, in the address book of the latest login.
+        /// The ID of a user or group by key, in the address book that holds it.
         /// </summary>
         public static string UserOrGroupKeyToId(string sKey)
         {
-            MxStore store = AddressBookMaster.LatestSession().Store;
-            MxAbObject found = string.IsNullOrEmpty(sKey) ? null : store.Read<MxAbObject>(sKey);
+            MxStore store = MxStore.Holding(sKey);
+            MxAbObject found = store == null ? null : store.Read<MxAbObject>(sKey);
             if (found is User)
                 return ((User)found).UserId.Value;
             if (found is Group)

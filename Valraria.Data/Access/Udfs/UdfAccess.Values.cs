@@ -9,7 +9,6 @@ namespace Valraria.Data
     public partial class UdfAccess
     {
         internal const string ShowTreeViewSetting = "ShowTreeView";
-        internal const string ExchangeDistributionFieldInfo = "MaxExchangeDistributionField";
 
         #region Values on records
 
@@ -248,14 +247,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The name of the address-book field that holds the Exchange distribution list; empty
-        /// when none is named.
+        /// The name of the address-book field that holds the Exchange distribution list: the
+        /// system table the preferences edit (ReadAbEntryMaxExchangeDistributionUdfSetup).
         /// </summary>
         public string ReadMaxExchangeDistributionFieldName()
         {
-            string key = Store.GetInfo(ExchangeDistributionFieldInfo);
-            UdfSetup setup = string.IsNullOrEmpty(key) ? null : Store.Read<UdfSetup>(key);
-            return setup == null ? "" : setup.Name.Value ?? "";
+            return ReadAbEntryMaxExchangeDistributionUdfSetup().Name.Value ?? "";
         }
 
         /// <summary>
@@ -404,6 +401,7 @@ namespace Valraria.Data
         private List<UdfDefinition> Definitions(string recordKey, Func<UdfSetup, bool> filter, bool includeFolders, bool asKeyFields, out HashSet<UdfDefinition> withValue)
         {
             withValue = new HashSet<UdfDefinition>();
+            StoreEntrySystemFields();
             List<UdfSetup> all = Store.ReadAll<UdfSetup>();
             Dictionary<string, UdfSetup> byKey = all.ToDictionary(s => s.Key);
             Dictionary<string, string> values = new Dictionary<string, string>();
@@ -506,7 +504,7 @@ namespace Valraria.Data
             {
                 field = new MxField();
             }
-            definition.TypeId = SystemFieldTypeId(setup) ?? definition.DataType;
+            definition.TypeId = NumberOf(setup);
             field.Key = setup.Key;
             field.FieldName = setup.Name.Value;
             field.FieldLabel = PopulateFieldLabels ? setup.Name.Value : null;

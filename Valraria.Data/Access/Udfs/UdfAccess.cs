@@ -652,6 +652,8 @@ namespace Valraria.Data
 
         private UdfSetupList ReadSetupList(UdfSetupFor kind, string searchString, bool includeInactive)
         {
+            if (kind == UdfSetupFor.AbEntry)
+                StoreEntrySystemFields();
             Dictionary<string, UdfSetup> byKey = Store.ReadAll<UdfSetup>().ToDictionary(s => s.Key);
             UdfSetupList list = new UdfSetupList();
             foreach (UdfSetup setup in ReadObjects<UdfSetup>(searchString))
