@@ -1,5 +1,9 @@
 namespace Valraria.Data
 {
+    /// <summary>
+    /// Setups are bound to lists by their field names (DataTextField "DisplayValue", DataValueField "Key").
+    /// </summary>
+    [System.ComponentModel.TypeDescriptionProvider(typeof(FieldsDescriptionProvider))]
     public class ColumnSetup : MxAbObject
     {
         /// <summary>

@@ -34,7 +34,7 @@ namespace Valraria.Data
         /// </summary>
         internal static bool CanRead(MxSession session, string owner, string readAccess)
         {
-            if (session.Admin || string.IsNullOrEmpty(readAccess) || Same(owner, session.UserKey) || Same(readAccess, session.UserKey))
+            if (session.Admin || string.IsNullOrEmpty(readAccess) || IsSessionUser(session, owner) || IsSessionUser(session, readAccess))
                 return true;
             return session.Store.Linked(MxAccess.GroupMemberLink, null, session.UserKey).Any(g => Same(g, readAccess));
         }
@@ -51,18 +51,19 @@ namespace Valraria.Data
         internal static void CheckModify(MxSession session, MxAbObject obj, string what)
         {
             string owner = obj.GetFieldValue("Owner");
-            if (!session.Admin && !string.IsNullOrEmpty(owner) && !Same(owner, session.UserKey))
+            if (!session.Admin && !string.IsNullOrEmpty(owner) && !IsSessionUser(session, owner))
                 throw new MxException("You are not allowed to change this " + what + ".", "The " + what + " '" + obj.Key + "' belongs to '" + owner + "'.");
         }
 
         /// <summary>
         /// Checks the owner (a user) and read access (a user or a group, or none) of a record; an
-        /// empty owner becomes the session's user.
+        /// empty owner becomes the session's user (a portal login's: the web user it acts as).
         /// </summary>
         internal static void CheckOwnerAndReadAccess(MxSession session, MxString owner, MxString readAccess)
         {
+            User acting = string.IsNullOrEmpty(owner.Value) ? session.ReadActingUser() : null;
             if (string.IsNullOrEmpty(owner.Value))
-                owner.Value = session.UserKey;
+                owner.Value = acting == null ? session.UserKey : acting.Key;
             if (session.Store.Read<User>(owner.Value) == null)
                 throw new MxException("The owner must be a user.", "'" + owner.Value + "' is not the key of a user.");
             if (readAccess != null && !string.IsNullOrEmpty(readAccess.Value)
@@ -150,6 +151,18 @@ namespace Valraria.Data
             uint machine, sequence;
             MxStore.SplitKey(key, out machine, out sequence);
             return (int)sequence;
+        }
+
+        /// <summary>
+        /// Whether the key is the session's user: the logged-in user, or for a portal login the
+        /// web user whose rights it has.
+        /// </summary>
+        private static bool IsSessionUser(MxSession session, string key)
+        {
+            if (string.IsNullOrEmpty(key) || Same(key, session.UserKey))
+                return !string.IsNullOrEmpty(key);
+            User acting = session.ReadActingUser();
+            return acting != null && Same(key, acting.Key);
         }
 
         internal static bool Same(string a, string b)
