@@ -9,7 +9,9 @@ namespace Valraria.Data
     public partial class MxObject
     {
         /// <summary>
-        /// Identifier of the record; null until the object is stored.
+        /// Identifier of the record. Until the object is stored, an entry, opportunity or case (not
+        /// a default one) has a new record's key, which tells its kind (MxKey.IsForObject); other
+        /// objects have none.
         /// </summary>
         public string Key;
 
@@ -38,6 +40,8 @@ namespace Valraria.Data
             foreach (KeyValuePair<string, MxField> field in Fields())
                 if (field.Value.FieldName == null)
                     field.Value.FieldName = field.Key;
+            if ((this is AbEntry || this is Opportunity || this is CSCase) && !(this is DefaultEntry || this is DefaultOpportunityEntry || this is DefaultCSCaseEntry))
+                Key = MxKey.NewKeyOf(GetType()); // a user's default entries are no records
         }
 
         /// <summary>

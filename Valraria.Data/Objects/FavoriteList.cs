@@ -6,6 +6,7 @@ namespace Valraria.Data
         public MxString ReadAccess = new MxString();
         public MxString Name = new MxString();
         public string DisplayName;
+        public string RecordKind; // the kind of record it is kept for; none: every kind
         public MxString Creator = new MxString();
         public MxDateTime CreationDate = new MxDateTime();
 
@@ -19,11 +20,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// A new list of the type that the key of a stored one names; there is one type of
-        /// favourite list, so any key (or none) gives a plain one.
+        /// A new list for the kind of record that a new record's key tells (new AbEntry().Key,
+        /// new CSCase().Key, …); with any other key (or none), for every kind.
         /// </summary>
         public FavoriteList(string sKeyToSpecifyType) : this()
         {
+            System.Type kind = MxKey.NewKindOf(sKeyToSpecifyType);
+            RecordKind = kind == null ? null : kind.Name;
         }
     }
 }

@@ -6,6 +6,7 @@ namespace Valraria.Data
         public MxString ReadAccess = new MxString();
         public MxString Name = new MxString();
         public string DisplayName;
+        public string RecordKind; // the kind of record it is kept for; none: every kind
         public MxInteger MaximumNumberOfRecords = new MxInteger();
         public MxInteger ModifyCurrentListOption = new MxInteger();
 
@@ -38,11 +39,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// A new catalog of the type that the key of a stored one names; there is one type of
-        /// search catalog, so any key (or none) gives a plain one.
+        /// A new catalog for the kind of record that a new record's key tells (new AbEntry().Key,
+        /// new CSCase().Key, …); with any other key (or none), for every kind.
         /// </summary>
         public SearchCatalog(string sKeyToSpecifyType) : this()
         {
+            System.Type kind = MxKey.NewKindOf(sKeyToSpecifyType);
+            RecordKind = kind == null ? null : kind.Name;
         }
     }
 }

@@ -31,6 +31,9 @@ namespace Valraria.Data
             Type wanted = typeof(MxAbObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName && typeof(MxAbObject).IsAssignableFrom(t));
             if (wanted == null || string.IsNullOrEmpty(key))
                 return false;
+            Type newKind = NewKindOf(key);
+            if (newKind != null)
+                return wanted.IsAssignableFrom(newKind);
             foreach (MxStore store in MxStore.All().Where(s => s.HasSchema()))
             {
                 string stored;
@@ -43,6 +46,31 @@ namespace Valraria.Data
                 }
             }
             return false;
+        }
+    }
+
+    public partial class MxKey
+    {
+        private const string NewKeyPrefix = "NEW-";
+
+        /// <summary>
+        /// The key a new record of that type has until it is stored: it tells the record's kind
+        /// and names no stored record.
+        /// </summary>
+        internal static string NewKeyOf(Type type)
+        {
+            return NewKeyPrefix + type.Name;
+        }
+
+        /// <summary>
+        /// The type of record a new record's key tells; null for any other key.
+        /// </summary>
+        internal static Type NewKindOf(string key)
+        {
+            if (key == null || !key.StartsWith(NewKeyPrefix, StringComparison.Ordinal))
+                return null;
+            string name = key.Substring(NewKeyPrefix.Length);
+            return typeof(MxAbObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && typeof(MxAbObject).IsAssignableFrom(t));
         }
     }
 
@@ -61,11 +89,12 @@ namespace Valraria.Data
     {
         /// <summary>
         /// Makes the user stand for the stored record of that kind and ID (the first address book
-        /// that has one); the key stays null when there is none.
+        /// that has one); when there is none, the key is a new record's of that kind.
         /// </summary>
         public void ComposeKey(string typeName, string id)
         {
-            Key = null;
+            Type kind = typeof(MxAbObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName && typeof(User).IsAssignableFrom(t));
+            Key = kind == null ? null : MxKey.NewKeyOf(kind);
             foreach (MxStore store in MxStore.All().Where(s => s.HasSchema()))
             {
                 User stored = store.ReadAll<User>().FirstOrDefault(u => string.Equals(u.UserId.Value, id, StringComparison.OrdinalIgnoreCase));

@@ -121,13 +121,18 @@ namespace Valraria.Data
     public partial class OptionAccess
     {
         /// <summary>
-        /// The names of the user-defined fields of address-book entries.
+        /// The names of the user-defined fields of address-book entries; an option's FieldValue is
+        /// the field's TypeId, which the quick-info links name their field by.
         /// </summary>
         public OptionList ReadUdfNames()
         {
             OptionList list = new OptionList();
             foreach (UdfDefinition definition in new UdfAccess(Session).Definitions(null, s => UdfAccess.KindOfSetup(s) == UdfSetupFor.AbEntry))
-                list.Add(NewOption(definition.Key, definition.FieldName));
+            {
+                Option option = NewOption(definition.Key, definition.FieldName);
+                option.FieldValue = definition.TypeId.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                list.Add(option);
+            }
             return list;
         }
 

@@ -78,10 +78,12 @@ namespace Valraria.Data
     {
         /// <summary>
         /// The fields (without values) that records like sParentKey have, or only the field sFieldKey;
-        /// with no parentKey, every field of every kind of record and the system fields.
+        /// with no parentKey (or a new record's), every field of every kind of record and the system fields.
         /// </summary>
         public override UdfDefinitionList ReadUdfDefinitionList(string sParentKey, string sFieldKey = null)
         {
+            if (MxKey.NewKindOf(sParentKey) != null)
+                sParentKey = null;
             if (string.IsNullOrEmpty(sParentKey))
                 StoreSystemFields();
             return base.ReadUdfDefinitionList(sParentKey, sFieldKey);

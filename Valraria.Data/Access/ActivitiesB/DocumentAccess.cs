@@ -215,7 +215,7 @@ namespace Valraria.Data
         {
             if (string.IsNullOrEmpty(parentKey))
                 return Store.ReadAll<Document>().Count;
-            if (Store.Read<MxAbObject>(parentKey) == null)
+            if (Store.Read<MxAbObject>(parentKey) == null && MxKey.NewKindOf(parentKey) == null) // a new record has none
                 throw MxStore.NotFound(parentKey);
             return Store.ReadChildren<Document>(parentKey).Count;
         }

@@ -66,7 +66,8 @@ namespace Valraria.Data
         /// </summary>
         public string ComposeSearchStringForContactList(string parentKey)
         {
-            EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
+            if (MxKey.NewKindOf(parentKey) == null) // a new record's key: no contacts yet
+                EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
             return MxSearchString.MakeAND(MxSearchString.MakeEQ("AbEntryType", "Contact"), MxSearchString.MakeEQ("ParentKey", parentKey));
         }
 
@@ -75,7 +76,8 @@ namespace Valraria.Data
         /// </summary>
         public int ReadContactCount(string parentKey)
         {
-            EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
+            if (MxKey.NewKindOf(parentKey) == null) // a new record's key: no contacts yet
+                EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
             Func<AbEntry, bool, bool> viewer = EntriesARules.Viewer(Session);
             return Store.ReadChildren<Contact>(parentKey).Count(c => viewer(c, false));
         }
@@ -99,7 +101,7 @@ namespace Valraria.Data
         /// </summary>
         public bool IsFullAccessGranted(string sAbEntryKey)
         {
-            return string.IsNullOrEmpty(sAbEntryKey) || EntriesARules.HasFullAccess(Session, EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey));
+            return string.IsNullOrEmpty(sAbEntryKey) || MxKey.NewKindOf(sAbEntryKey) != null || EntriesARules.HasFullAccess(Session, EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey));
         }
 
         /// <summary>

@@ -209,7 +209,7 @@ namespace Valraria.Data
             if (oCase == null)
                 throw new MxException("No case was given.", "GetSolutionNote needs a case.");
             // A case (or default entry) that was never saved has no solution note yet.
-            if (string.IsNullOrEmpty(oCase.Key))
+            if (string.IsNullOrEmpty(oCase.Key) || MxKey.NewKindOf(oCase.Key) != null)
                 return "";
             return GetSolutionNote(oCase.Key);
         }

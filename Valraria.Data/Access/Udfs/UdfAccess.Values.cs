@@ -66,7 +66,7 @@ namespace Valraria.Data
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
         {
-            if (string.IsNullOrEmpty(sParentKey))   // no record (a new one): no values; the active fields as ReadUdfDefinitionList gives them
+            if (string.IsNullOrEmpty(sParentKey) || MxKey.NewKindOf(sParentKey) != null)   // no record (a new one): no values; the active fields as ReadUdfDefinitionList gives them
                 return bEvenEmpty ? ActiveOnly(ReadUdfDefinitionList(sParentKey)) : new UdfDefinitionList();
             MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
@@ -368,7 +368,7 @@ namespace Valraria.Data
             {
                 if (KindOfSetup(s) != kind)
                     return false;
-                if (kind != UdfSetupFor.AbEntry || !(s.Company.Value || s.Individual.Value || s.Contact.Value))
+                if (kind != UdfSetupFor.AbEntry || !(s.Company.Value || s.Individual.Value || s.Contact.Value) || record.GetType() == typeof(AbEntry))
                     return true;
                 return record is Company ? s.Company.Value : record is Contact ? s.Contact.Value : s.Individual.Value;
             };
@@ -378,7 +378,8 @@ namespace Valraria.Data
         {
             if (string.IsNullOrEmpty(recordKey))
                 return s => true;
-            return AppliesTo(ReadRecord(recordKey));
+            Type newKind = MxKey.NewKindOf(recordKey); // a new record's key: the fields of its kind
+            return AppliesTo(newKind != null ? (MxAbObject)Activator.CreateInstance(newKind) : ReadRecord(recordKey));
         }
 
         private static void CheckApplies(UdfSetup setup, MxAbObject record)
