@@ -1,5 +1,9 @@
 namespace Valraria.Data
 {
+    /// <summary>
+    /// Setups are bound to lists by their field names (DataTextField "DisplayValue", DataValueField "Key").
+    /// </summary>
+    [System.ComponentModel.TypeDescriptionProvider(typeof(FieldsDescriptionProvider))]
     public class ColumnSetup : MxAbObject
     {
         /// <summary>
@@ -20,7 +24,8 @@ namespace Valraria.Data
         public MxString Owner = new MxString();
         public MxString ReadAccess = new MxString();
         public MxInteger ColumnSetupId = new MxInteger();
-        public string DisplayValue;
+        /// <summary>The name a list of setups shows (data binding reads it as a property).</summary>
+        public string DisplayValue { get { return Name.Value; } }
 
         public ColumnSetup()
         {

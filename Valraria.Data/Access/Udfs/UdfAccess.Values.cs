@@ -9,7 +9,6 @@ namespace Valraria.Data
     public partial class UdfAccess
     {
         internal const string ShowTreeViewSetting = "ShowTreeView";
-        internal const string ExchangeDistributionFieldInfo = "MaxExchangeDistributionField";
 
         #region Values on records
 
@@ -67,7 +66,7 @@ namespace Valraria.Data
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
         {
-            if (string.IsNullOrEmpty(sParentKey))   // no record (a new one): no values; the active fields as ReadUdfDefinitionList gives them
+            if (string.IsNullOrEmpty(sParentKey) || MxKey.NewKindOf(sParentKey) != null)   // no record (a new one): no values; the active fields as ReadUdfDefinitionList gives them
                 return bEvenEmpty ? ActiveOnly(ReadUdfDefinitionList(sParentKey)) : new UdfDefinitionList();
             MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
@@ -249,14 +248,12 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// The name of the address-book field that holds the Exchange distribution list; empty
-        /// when none is named.
+        /// The name of the address-book field that holds the Exchange distribution list: the
+        /// system table the preferences edit (ReadAbEntryMaxExchangeDistributionUdfSetup).
         /// </summary>
         public string ReadMaxExchangeDistributionFieldName()
         {
-            string key = Store.GetInfo(ExchangeDistributionFieldInfo);
-            UdfSetup setup = string.IsNullOrEmpty(key) ? null : Store.Read<UdfSetup>(key);
-            return setup == null ? "" : setup.Name.Value ?? "";
+            return ReadAbEntryMaxExchangeDistributionUdfSetup().Name.Value ?? "";
         }
 
         /// <summary>
@@ -372,7 +369,7 @@ namespace Valraria.Data
             {
                 if (KindOfSetup(s) != kind)
                     return false;
-                if (kind != UdfSetupFor.AbEntry || !(s.Company.Value || s.Individual.Value || s.Contact.Value))
+                if (kind != UdfSetupFor.AbEntry || !(s.Company.Value || s.Individual.Value || s.Contact.Value) || record.GetType() == typeof(AbEntry))
                     return true;
                 return record is Company ? s.Company.Value : record is Contact ? s.Contact.Value : s.Individual.Value;
             };
@@ -382,7 +379,8 @@ namespace Valraria.Data
         {
             if (string.IsNullOrEmpty(recordKey))
                 return s => this is DetailFieldAccess || SystemFieldTypeId(s) == null;   // system fields are detail fields
-            return AppliesTo(ReadRecord(recordKey));
+            Type newKind = MxKey.NewKindOf(recordKey); // a new record's key: the fields of its kind
+            return AppliesTo(newKind != null ? (MxAbObject)Activator.CreateInstance(newKind) : ReadRecord(recordKey));
         }
 
         private static void CheckApplies(UdfSetup setup, MxAbObject record)
@@ -405,6 +403,7 @@ namespace Valraria.Data
         private List<UdfDefinition> Definitions(string recordKey, Func<UdfSetup, bool> filter, bool includeFolders, bool asKeyFields, out HashSet<UdfDefinition> withValue)
         {
             withValue = new HashSet<UdfDefinition>();
+            StoreEntrySystemFields();
             List<UdfSetup> all = Store.ReadAll<UdfSetup>();
             Dictionary<string, UdfSetup> byKey = all.ToDictionary(s => s.Key);
             Dictionary<string, string> values = new Dictionary<string, string>();
@@ -507,7 +506,7 @@ namespace Valraria.Data
             {
                 field = new MxField();
             }
-            definition.TypeId = SystemFieldTypeId(setup) ?? definition.DataType;
+            definition.TypeId = NumberOf(setup);
             field.Key = setup.Key;
             field.FieldName = setup.Name.Value;
             field.FieldLabel = PopulateFieldLabels ? setup.Name.Value : null;
