@@ -15,7 +15,7 @@ namespace Wireless.Tests
             var visitor = new Browser(portal);
             visitor.LogIn(b.Name);
             Browser.Answer details = visitor.Get("Content/ABook/Details.aspx?key=" + K(b.Individual));
-            Assert.True(details.Body.Contains("Format cases: 1"), Text(details.Body));
+            Assert.True(details.Body.Contains("Cases (1)"), Text(details.Body));
         }
 
         [Fact]

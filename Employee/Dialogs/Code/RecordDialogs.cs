@@ -187,7 +187,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected override void Store()
         {
             Opportunity opportunity = Dialog.CurrentEntry;
-            if (string.IsNullOrEmpty(opportunity.Key))
+            if (string.IsNullOrEmpty(opportunity.Key) || opportunity.Key == new Opportunity().Key)   // not stored yet
                 Dialog.oppAccess.Insert(opportunity);
             else
                 Dialog.oppAccess.Update(opportunity);
