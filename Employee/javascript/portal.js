@@ -30,6 +30,13 @@ function postCommand(id) {
     else location.reload();
 }
 
+// A date-range filter's change (hotlist, cases): "Custom" asks for the range first (the activities filter dialog
+// stores it), then the page's own onDateRangeFilterChange posts the filter back.
+function onCustomDateRange() {
+    if (this.value == 'Custom') dialog('Dialogs/Hotlist/ActivitiesFilter.aspx', 420, 300, onDateRangeFilterChange);
+    else onDateRangeFilterChange();
+}
+
 // The current row's key of the page's grid.
 function currentKey() { var f = document.querySelector('input[name$="$current"]'); return f ? f.value : ''; }
 
