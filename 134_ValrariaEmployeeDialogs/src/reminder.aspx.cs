@@ -507,7 +507,7 @@ namespace Valraria.Employee.Dialogs
                 
                 alarmRow["Key"] = drvSource["Type"].ToString() + "-" +  drvSource["Key"];
                 alarmRow["AlarmTypeName"] = (drvSource["Type"].ToString() == "0" ? "Task" : "Appointment");
-                alarmRow["AlarmTypeImage"] = (drvSource["Type"].ToString() == "0" ? "../../../Images/iconTask.gif" : "../../../Images/iconAppointment.gif");
+                alarmRow["AlarmTypeImage"] = (drvSource["Type"].ToString() == "0" ? "../images/iconTask.gif" : "../images/iconAppointment.gif");
                 alarmRow["AlarmIconImage"] = drvSource["Text"].ToString();
                 if (drvSource["Type"].ToString() == "0")
                 {
@@ -521,11 +521,11 @@ namespace Valraria.Employee.Dialogs
                 short iconIndex = Convert.ToInt16(drvSource["IconType"]);
                 if (0 == iconIndex)
                 {
-                    alarmRow["AlarmIconImage"] = "../../../Images/spacer.gif";
+                    alarmRow["AlarmIconImage"] = "../images/spacer.gif";
                 }
                 else
                 {
-                    alarmRow["AlarmIconImage"] = "../../../Images/calendar/icon" + iconIndex.ToString() + "_off.gif";
+                    alarmRow["AlarmIconImage"] = "../images/calendar/icon" + iconIndex.ToString() + "_off.gif";
                 }
 
                 alarmRow["AlarmText"] = Server.HtmlEncode(TrimText(drvSource["Text"].ToString(), 40));

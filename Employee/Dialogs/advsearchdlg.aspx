@@ -6,7 +6,10 @@
 function dialog(url) { return window.showModalDialog ? window.showModalDialog(url, null, '') : window.open(url); }
 function callValueSetDlg(fc, ownerType, askThere) { dialog('AdvSearch/ListOfFields.aspx?ownertype=' + ownerType); return true; }
 function callValueSetChangeDlg(ownerType) { var l = document.getElementById('SearchInputList'); dialog('AdvSearch/ValueSetDlg.aspx?ownertype=' + ownerType + '&i=' + l.selectedIndex); return true; }
-function showCatalog(ownerType) { dialog('AdvSearch/CatalogList.aspx?ot=' + ownerType); return true; }
+// The saved-search list takes the dialog's options: the index chosen in each list and the find-matching boxes (1 ticked).
+function chosen(name) { var l = document.getElementsByName(name); for (var i = 0; i < l.length; i++) if (l[i].checked) return i; return -1; }
+function ticks(id) { var t = [], l = document.getElementById(id); l = l ? l.getElementsByTagName('input') : []; for (var i = 0; i < l.length; i++) t.push(l[i].checked ? 1 : 0); return t.join(','); }
+function showCatalog(ownerType) { dialog('AdvSearch/cataloglist.aspx?ot=' + ownerType + '&matchall=' + chosen('SearchConditions') + '&mcl=' + chosen('ModifyCurrentListOptions') + '&findmatch=' + ticks(ownerType == 'OPPORTUNITY' ? 'FindMatchingOppStatus' : 'FindMatching') + '&leads=' + chosen('LeadConditions')); return true; }
 function enableButtons() { var none = document.getElementById('SearchInputList').selectedIndex < 0; document.getElementById('ActionChange').disabled = none; document.getElementById('ActionRemove').disabled = none; document.getElementById('ActionExpression').disabled = none; }
 function setListBoxIndex(i) { document.getElementById('SearchInputList').selectedIndex = i; enableButtons(); }
 </script>

@@ -3,7 +3,18 @@
 <%@ Register TagPrefix="emp" Namespace="Valraria.Employee.Dialogs.TabbedDialogs.Tabs" Assembly="Employee" %>
 <!DOCTYPE html>
 <html>
-<head><title></title></head>
+<head><title></title>
+<script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+<script type="text/javascript">
+// A click in the grid: Modify and Delete are offered for the row chosen when its activity may be changed (jModDelArr holds key, "True"/"False").
+function CheckModDel() {
+  var current = document.getElementsByName('ActivitiesGrid$current'), key = current.length ? current[0].value : '', ok = false;
+  for (var i = 0; window.jModDelArr && i + 1 < jModDelArr.length; i += 2) if (jModDelArr[i] == key) ok = jModDelArr[i + 1] == 'True';
+  var items = [GBI('ddModify'), GBI('ddDelete')];
+  for (var j = 0; j < items.length; j++) { items[j].disabled = !ok; items[j].className = ok ? 'ddmenucommand' : 'ddmenucommanddisabled'; }
+}
+</script>
+</head>
 <body>
   <form id="Form1" runat="server">
     <span id="pageTitle" runat="server"></span>
