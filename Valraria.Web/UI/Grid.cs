@@ -800,11 +800,14 @@ namespace Valraria.Web.UI
             }
             writer.AddAttribute(HtmlTextWriterAttribute.Title, Tooltip ?? "");
             writer.RenderBeginTag(Disabled ? HtmlTextWriterTag.Span : HtmlTextWriterTag.A);
-            writer.AddAttribute(HtmlTextWriterAttribute.Src, image ?? "");
-            writer.AddAttribute(HtmlTextWriterAttribute.Alt, Tooltip ?? "");
-            writer.AddAttribute(HtmlTextWriterAttribute.Border, "0");
-            writer.RenderBeginTag(HtmlTextWriterTag.Img);
-            writer.RenderEndTag();
+            if (!string.IsNullOrEmpty(image))   // a text button has none
+            {
+                writer.AddAttribute(HtmlTextWriterAttribute.Src, image);
+                writer.AddAttribute(HtmlTextWriterAttribute.Alt, Tooltip ?? "");
+                writer.AddAttribute(HtmlTextWriterAttribute.Border, "0");
+                writer.RenderBeginTag(HtmlTextWriterTag.Img);
+                writer.RenderEndTag();
+            }
             // The button's text too, so that it can be found where its image is a blank placeholder.
             writer.Write(" " + HttpUtility.HtmlEncode(Tooltip ?? ""));
             writer.RenderEndTag();

@@ -34,6 +34,7 @@ namespace Employee.Dialogs.Tests
             PortalClient client = portal.LoggedIn();
             string html = client.Get(url);
             Assert.True(client.Status == HttpStatusCode.OK, html);
+            Assert.False(Regex.IsMatch(html, "<img[^>]*src=\"\""), "an image with no file in " + url);   // a text button shows its text
             StringBuilder scripts = new StringBuilder(html);
             Uri page = new Uri(new Uri(portal.BaseUrl), url);
             foreach (Match src in Regex.Matches(html, "<script[^>]*src=\"([^\"]+)\"", RegexOptions.IgnoreCase))
