@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/LeftPanelMenu.master" Inherits="Content_Preferences" %>
 <asp:Content ContentPlaceHolderID="MaxAdminContent" runat="server">
+<script type="text/javascript" src="<%= ResolveUrl("~/scripts/udfs.js") %>"></script>
 <asp:ScriptManager ID="ScrManager" runat="server" />
 <asp:UpdatePanel ID="TitlePanel" runat="server" UpdateMode="Conditional"><ContentTemplate>
 <asp:PlaceHolder ID="ScriptPlaceHolder" runat="server"></asp:PlaceHolder>

@@ -36,5 +36,14 @@ namespace WebAdmin.Tests
             Assert.Contains("Too dear", portal.Master.CreateOpportunityAccess(portal.LoginString).GetReasonListForStatus(4)     // lost
                 .Cast<Option>().Select(o => o.DisplayValue));
         }
+
+        [Fact]
+        public void TheStageTreeIncludesTheScriptItsNodesCall()
+        {
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=OPPS");
+            Assert.Contains("selectTreeViewTableNode(", browser.Html);
+            Assert.Contains("/scripts/udfs.js\"", browser.Html);
+        }
     }
 }
