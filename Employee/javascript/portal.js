@@ -33,8 +33,9 @@ function postCommand(id) {
 // A date-range filter's change (hotlist, cases): "Custom" asks for the range first (the activities filter dialog
 // stores it), then the page's own onDateRangeFilterChange posts the filter back.
 function onCustomDateRange() {
-    if (this.value == 'Custom') dialog('Dialogs/Hotlist/ActivitiesFilter.aspx', 420, 300, onDateRangeFilterChange);
-    else onDateRangeFilterChange();
+    var post = function () { window.onDateRangeFilterChange(); };   // the page's own, written beside the filter
+    if (this.value == 'Custom') dialog('Dialogs/Hotlist/ActivitiesFilter.aspx', 420, 300, post);
+    else post();
 }
 
 // The current row's key of the page's grid.
