@@ -22,10 +22,10 @@ function openDialog(url, width, height) {
   return window.open(url, '_blank', 'width=' + (width || 600) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
 }
 
-// Opens a dialog and reloads this page once the dialog is closed, so it shows what the dialog changed.
-function openDialogAndReload(url, width, height) {
+// Opens a dialog and reloads this page once the dialog is closed, so it shows what the dialog changed (or runs done).
+function openDialogAndReload(url, width, height, done) {
   var w = openDialog(url, width, height);
-  var t = setInterval(function () { if (!w || w.closed) { clearInterval(t); window.location.reload(); } }, 500);
+  var t = setInterval(function () { if (!w || w.closed) { clearInterval(t); if (done) done(); else window.location.reload(); } }, 500);
   return w;
 }
 
@@ -48,6 +48,27 @@ function ResolveCaseDialog(key) { openDialogAndReload(dialogsRoot() + 'CSCases/R
 function openPhoneMakeCallFromDialog(key, gridId) { openDialog(dialogsRoot() + 'PhoneDailer/PhoneCallPrompt.aspx?gridID=' + gridId + '&selectedEntryKey=' + key, 420, 300); return false; }
 function openPhoneTimerFromDialog(key, gridId) { openDialog(dialogsRoot() + 'PhoneDailer/PhoneTimer.aspx?mode=receive&fromDialog=true&gridID=' + gridId + '&selectedEntryKey=' + key, 520, 420); return false; }
 function openTimerHelperDialog(gridId, key) { openDialog(dialogsRoot() + '../Content/Timer.aspx?gridID=' + gridId + '&selectedEntryKey=' + key, 420, 300); return true; }
+
+// Grids: the key of the grid's current row (its hidden field <grid>$current); a click in a row makes that row current first.
+function MG2_getCurrentKey(gridId) {
+  var e = window.event, row = e && e.target && e.target.closest ? e.target.closest('tr[onclick]') : null;
+  if (row) row.onclick();
+  var f = document.getElementsByName(gridId + '$current');
+  return f.length ? f[0].value : '';
+}
+
+// Activities: the features of the task and appointment dialogs; a group appointment asks whether to change it for
+// all its attendees, a recurring one whether for the whole series (OK) or this occurrence only (Cancel).
+var global_IE6 = false;
+var taskDialogParams = 'edge:raised;help:no;resizable:yes;status:yes;scroll:no;dialogWidth:600px;dialogHeight:520px;';
+var apptDialogParams = 'edge:raised;help:no;resizable:yes;status:yes;scroll:no;dialogWidth:740px;dialogHeight:560px;';
+function apptListed(list, id) { for (var i = 0; list && i < list.length; i++) if (list[i] == id) return true; return false; }
+function apptText(id) {
+  for (var i = 0; window.ApptInfo && i < ApptInfo.length; i++) if (ApptInfo[i].split('|')[0] == id) return ApptInfo[i].substring(ApptInfo[i].indexOf('|') + 1);
+  return '';
+}
+function askAboutGroup(id, verb) { return apptListed(window.GroupApps, id) && confirm('This is a group appointment: ' + verb + ' it for all its attendees (OK) or for you only (Cancel)?\n' + apptText(id)); }
+function askAboutReccurring(id, verb) { return apptListed(window.RecApps, id) && confirm('This is a recurring appointment: ' + verb + ' the whole series (OK) or this occurrence only (Cancel)?\n' + apptText(id)); }
 
 // Appointment dialog: its options (alarm, privacy, …) are on its own tabs.
 function showOptionsDlg() { return true; }

@@ -13,6 +13,26 @@ function CheckModDel() {
   var items = [GBI('ddModify'), GBI('ddDelete')];
   for (var j = 0; j < items.length; j++) { items[j].disabled = !ok; items[j].className = ok ? 'ddmenucommand' : 'ddmenucommanddisabled'; }
 }
+var GridID = 'ActivitiesGrid';
+// Modify opens the chosen task (key "T…") or appointment ("A…") in its dialog and shows the list again once it is closed.
+function modifyActivity(item) {
+  var key = MG2_getCurrentKey(GridID);
+  if (item.disabled) return false;
+  if (!key) { alert(JSS_MsgSelEntryToMod); return false; }
+  var task = key.charAt(0) == 'T';
+  openDialogAndReload(dialogsRoot() + (task ? 'Hotlist/HotlistTask.aspx?key=' : 'TabbedDialogs/TabDialogFrame.aspx?TabDialog=Appointment&key=') + encodeURIComponent(key.substring(1)),
+    task ? 600 : 740, task ? 520 : 560, function () { activityCommand('REFRESH'); });
+  return false;
+}
+// Posts back a command of the page's code (ddDelete deletes the chosen activity once confirmed, REFRESH lists again).
+function activityCommand(cmd, item) {
+  if (item && item.disabled) return false;
+  if (cmd == 'ddDelete' && !MG2_getCurrentKey(GridID)) { alert(JSS_MsgSelEntryToDel); return false; }
+  if (cmd == 'ddDelete' && !confirm(JSS_MsgConfirmDelEntry)) return false;
+  GBI('Command').value = cmd;
+  fakepostback('searchButton');
+  return false;
+}
 </script>
 </head>
 <body>
@@ -35,8 +55,8 @@ function CheckModDel() {
     <asp:Button id="ScheduleButton" runat="server" OnClick="ScheduleButton_Click" />
     <div id="ddAddAppointment" runat="server"></div>
     <div id="ddAddTask" runat="server"></div>
-    <div id="ddModify" runat="server"></div>
-    <div id="ddDelete" runat="server"></div>
+    <div id="ddModify" runat="server" onclick="modifyActivity(this)"></div>
+    <div id="ddDelete" runat="server" onclick="activityCommand('ddDelete', this)"></div>
     <emp:ActivitiesGridBase id="ActivitiesGrid" runat="server" />
   </form>
 </body>
