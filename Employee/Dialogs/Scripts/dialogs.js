@@ -22,6 +22,13 @@ function openDialog(url, width, height) {
   return window.open(url, '_blank', 'width=' + (width || 600) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
 }
 
+// Browsers without showModalDialog (the first-commit dialog code calls it) open the dialog in a window of its size.
+if (!window.showModalDialog) window.showModalDialog = function (url, args, features) {
+  var w = /dialogWidth:\s*(\d+)/.exec(features || ''), h = /dialogHeight:\s*(\d+)/.exec(features || '');
+  var opened = openDialog(url, w ? w[1] : 600, h ? h[1] : 480);
+  if (opened) opened.dialogArguments = args;
+};
+
 // Opens a dialog and reloads this page once the dialog is closed, so it shows what the dialog changed (or runs done).
 function openDialogAndReload(url, width, height, done) {
   var w = openDialog(url, width, height);
