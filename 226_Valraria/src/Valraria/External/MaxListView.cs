@@ -29,7 +29,7 @@ namespace Valraria.External
             ArrayList fs = new ArrayList();
             foreach (MaxField f in Fields)
             {
-				if (f.IsBasic)
+				if (f.IsBasic && !f.IsReserved)
 					fs.Add(f);
             }
             return fs.GetEnumerator();
@@ -80,7 +80,7 @@ namespace Valraria.External
             int i = 0;
             foreach (MaxField f in Fields)
             {
-                if (f.Key.CompareTo(fieldToFind.Key) == 0)
+                if (f.Key != null && f.Key.CompareTo(fieldToFind.Key) == 0)
                 {
                     return i;
                 }
@@ -379,6 +379,7 @@ namespace Valraria.External
         public MaxField(int udfTypeID)
         {
             UdfTypeId = udfTypeID;
+            SortIndex = "";
             bReserved = true;
         }
 
