@@ -53,8 +53,9 @@ namespace External.Dialogs.Tests
             var done = b.Post(added, new Dictionary<string, string> { ["LeadConditions"] = "AllEntries", ["OkButton"] = "OK" });
             Match returned = Regex.Match(done.Body, @"window\.returnValue='((?:[^'\\]|\\.)*)'");
             Assert.True(returned.Success, done.ToString());
-            List<string> found = entries.ReadList(Regex.Unescape(returned.Groups[1].Value)).Cast<AbEntry>().Select(e => e.Key).ToList();
-            Assert.Contains(person.Key, found);
+            string search = Regex.Unescape(returned.Groups[1].Value);
+            List<string> found = entries.ReadList(search).Cast<AbEntry>().Select(e => e.Key).ToList();
+            Assert.True(found.Contains(person.Key), search);
             Assert.DoesNotContain(other.Key, found);
         }
     }

@@ -521,9 +521,9 @@ namespace Valraria.External.Dialogs
 		{
 			string searchString = "";
 			string retVal		= vs.IsEqual ? "LIKE" : "NLIKE";
-			// NoLike set to false switches to exact EQ/NEQ with no trailing wildcard. Otherwise
+			// NoLike set to true switches to exact EQ/NEQ with no trailing wildcard. Otherwise
 			// LIKE/NLIKE is used with a trailing %.
-			if(!vs.NoLike)
+			if(vs.NoLike)
 				retVal = vs.IsEqual ? "EQ" : "NEQ";
 
 			for (int i=0; i < vs.Count; i++)
@@ -545,7 +545,7 @@ namespace Valraria.External.Dialogs
 					string v	= ((ValuesRange)vs.Values[i]).NonQuotedFrom.ToString().Replace("*", "%");
 					string pre	= "";
 					string post	= "%";
-					if(!vs.NoLike)
+					if(vs.NoLike)
 					{
 						post = "";
 					}
