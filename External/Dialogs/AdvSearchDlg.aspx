@@ -32,12 +32,12 @@ function callValueSetChangeDlg(ownerType) {
 <input type="hidden" id="hidOwnerType" runat="server" />
 <input type="hidden" id="addResult" runat="server" />
 <asp:ListBox id="SearchInputList" runat="server" />
-<asp:Button id="ActionAdd" runat="server" />
-<asp:Button id="ActionChange" runat="server" />
-<asp:Button id="ActionRemove" runat="server" />
-<asp:Button id="ActionExpression" runat="server" />
+<asp:Button id="ActionAdd" runat="server" Text="Add..." />
+<asp:Button id="ActionChange" runat="server" Text="Change..." />
+<asp:Button id="ActionRemove" runat="server" Text="Remove" />
+<asp:Button id="ActionExpression" runat="server" Text="Not Equal" />
 <asp:Table id="SearchInputTable" runat="server" />
-<asp:RadioButtonList id="SearchConditions" runat="server" />
+<asp:RadioButtonList id="SearchConditions" runat="server"><asp:ListItem Value="True" Selected="True">Match all conditions</asp:ListItem><asp:ListItem Value="False">Match any condition</asp:ListItem></asp:RadioButtonList>
 <asp:CheckBoxList id="FindMatchingStatus1" runat="server" />
 <asp:CheckBoxList id="FindMatchingStatus2" runat="server" />
 <asp:PlaceHolder id="FindMatchingStatusPlaceHolder" runat="server" />
@@ -46,9 +46,9 @@ function callValueSetChangeDlg(ownerType) {
 <asp:RadioButtonList id="LeadConditions" runat="server"><asp:ListItem Value="NonLeads" Selected="True">Entries that are not leads</asp:ListItem><asp:ListItem Value="AllEntries">All entries</asp:ListItem><asp:ListItem Value="LeadsOnly">Leads</asp:ListItem><asp:ListItem Value="MyLeadsOnly">My leads</asp:ListItem></asp:RadioButtonList>
 <asp:PlaceHolder id="LeadsPlaceHolder" runat="server" />
 <asp:Table id="OptionsTable" runat="server" />
-<asp:Button id="LastSearchButton" runat="server" />
-<asp:Button id="OkButton" runat="server" />
-<asp:Button id="CancelButton" runat="server" />
+<asp:Button id="LastSearchButton" runat="server" Text="Last Search" />
+<asp:Button id="OkButton" runat="server" Text="OK" />
+<asp:Button id="CancelButton" runat="server" Text="Cancel" />
 <asp:Table id="ButtonsTable" runat="server" />
 <asp:Table id="MainTable" runat="server" />
 <span id="ModifyListMode" runat="server"></span>

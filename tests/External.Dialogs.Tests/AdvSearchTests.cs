@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using External.Tests;
 using Valraria.Data;
@@ -57,6 +58,45 @@ namespace External.Dialogs.Tests
             List<string> found = entries.ReadList(search).Cast<AbEntry>().Select(e => e.Key).ToList();
             Assert.True(found.Contains(person.Key), search);
             Assert.DoesNotContain(other.Key, found);
+        }
+
+        /// <summary>Table fields: the address-book category (a system table) lists its items in the table dialog's frame;
+        /// a creator checked there and OK'd is added as a row, and the search finds the entries that user made.</summary>
+        [Fact]
+        public void TableValueDialogListsCodesAndFindsByTheCodeChecked()
+        {
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            var gold = new UdfSetupTableItem { Name = { Value = "Goldtier" } };
+            udfs.UdfSetupTableItemInsert(udfs.ReadAbEntryCategoryUdfSetup().Key, ref gold);
+            var company = new Company { CompanyName = { Value = "Creator Co" } };
+            AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
+            entries.Insert(company);
+            var b = portal.Visiting();
+            var list = b.Get("Dialogs/AdvSearch/ListOfFields.aspx?ownertype=ABENTRY");
+            string Id(string label) => Regex.Match(list.Body, @"\\" + label + @"(?:&quot;|""), (?:&quot;|"")(_\d+)").Groups[1].Value;
+            Browser.Response Codes(Browser.Response dialog) =>
+                b.Get("Dialogs/AdvSearch/" + WebUtility.HtmlDecode(Regex.Match(dialog.Body, @"src=""(ListOfTableCodes[^""]*)""").Groups[1].Value));
+
+            var category = b.Get("Dialogs/AdvSearch/ValueSetTableDlg.aspx?ownertype=ABENTRY&fc=" + Id("AbEntryCategory") + "&i=");
+            Check(category);
+            var categories = Codes(category);
+            Check(categories);
+            Assert.Contains("Goldtier", categories.Body);
+
+            string creator = Id("Creator");
+            var select = b.Get("Dialogs/AdvSearch/SelectFieldsDlg.aspx?ownertype=ABENTRY");
+            b.Post(select, new Dictionary<string, string> { ["dlgResult"] = creator, ["OkButton"] = "OK" });
+            var table = b.Get("Dialogs/AdvSearch/ValueSetTableDlg.aspx?ownertype=ABENTRY&fc=" + creator + "&i=");
+            Match master = Regex.Match(Codes(table).Body, @"id=""FV([^""]+)""[^>]*__updateParent\(this, &#39;MASTER&#39;");
+            Assert.True(master.Success);
+            var closed = b.Post(table, new Dictionary<string, string> { ["dlgResult"] = "MASTER~" + master.Groups[1].Value, ["OkButton"] = "OK" });
+            Check(closed);
+            var dialog = b.Get("Dialogs/AdvSearchDlg.aspx?OwnerType=ABENTRY");
+            var added = b.Post(dialog, new Dictionary<string, string> { ["ActionAdd"] = "Add" });
+            var done = b.Post(added, new Dictionary<string, string> { ["LeadConditions"] = "AllEntries", ["OkButton"] = "OK" });
+            Match returned = Regex.Match(done.Body, @"window\.returnValue='((?:[^'\\]|\\.)*)'");
+            Assert.True(returned.Success, done.ToString());
+            Assert.Contains(company.Key, entries.ReadList(Regex.Unescape(returned.Groups[1].Value)).Cast<AbEntry>().Select(e => e.Key));
         }
     }
 }

@@ -26,8 +26,8 @@ function doCancel() { window.returnValue = ""; window.close(); }
 <asp:ListBox id="FieldsList" runat="server" />
 <asp:PlaceHolder id="IFramePlaceHolder" runat="server" />
 <asp:ListBox id="SelectedList" runat="server" />
-<asp:Button id="OkButton" runat="server" />
-<asp:Button id="CancelButton" runat="server" />
+<asp:Button id="OkButton" runat="server" Text="OK" />
+<asp:Button id="CancelButton" runat="server" Text="Cancel" />
 </form>
 </body>
 </html>

@@ -47,7 +47,8 @@ namespace Valraria.Data
 
         /// <summary>
         /// The fields (without values) that records like parentKey have, or only the field
-        /// sFieldKey; with no parentKey, every field of every kind of record.
+        /// sFieldKey (none when it is no field of theirs: callers then ask the detail fields);
+        /// with no parentKey, every field of every kind of record.
         /// </summary>
         public virtual UdfDefinitionList ReadUdfDefinitionList(string sParentKey, string sFieldKey = null)
         {
@@ -55,8 +56,6 @@ namespace Valraria.Data
             UdfDefinitionList list = new UdfDefinitionList();
             foreach (UdfDefinition definition in Definitions(null, s => applies(s) && (string.IsNullOrEmpty(sFieldKey) || s.Key == sFieldKey)))
                 list.Add(definition);
-            if (!string.IsNullOrEmpty(sFieldKey) && list.Count == 0)
-                throw new MxException("The user-defined field was not found.", "'" + sFieldKey + "' is no field of this kind of record.");
             return list;
         }
 
