@@ -21,8 +21,9 @@ namespace Valraria.External
         }
 
         /// <summary>
-        /// Basic fields are those of class 1, or of type 0 or 2; the caller gets an enumerator over
-        /// a fresh list, so changing Fields later does not disturb it.
+        /// Basic fields are those of class 1, or of type 0 or 2, less reserved placeholders that no
+        /// detail field filled; the caller gets an enumerator over a fresh list, so changing Fields
+        /// later does not disturb it.
         /// </summary>
         public IEnumerator GetBasicFields()
         {
@@ -73,7 +74,7 @@ namespace Valraria.External
         }
         /// <summary>
         /// Returns the current position, which can differ from the stored ID once Sort has
-        /// reordered the list; -1 when not found.
+        /// reordered the list; -1 when not found. Placeholders not yet filled (no Key) match nothing.
         /// </summary>
         private int GetFieldIndex(MaxField fieldToFind)
         {
