@@ -21,15 +21,16 @@ namespace Valraria.External
         }
 
         /// <summary>
-        /// Basic fields are those of class 1, or of type 0 or 2; the caller gets an enumerator over
-        /// a fresh list, so changing Fields later does not disturb it.
+        /// Basic fields are those of class 1, or of type 0 or 2, less reserved placeholders that no
+        /// detail field filled; the caller gets an enumerator over a fresh list, so changing Fields
+        /// later does not disturb it.
         /// </summary>
         public IEnumerator GetBasicFields()
         {
             ArrayList fs = new ArrayList();
             foreach (MaxField f in Fields)
             {
-				if (f.IsBasic)
+				if (f.IsBasic && !f.IsReserved)
 					fs.Add(f);
             }
             return fs.GetEnumerator();
@@ -73,14 +74,14 @@ namespace Valraria.External
         }
         /// <summary>
         /// Returns the current position, which can differ from the stored ID once Sort has
-        /// reordered the list; -1 when not found.
+        /// reordered the list; -1 when not found. Placeholders not yet filled (no Key) match nothing.
         /// </summary>
         private int GetFieldIndex(MaxField fieldToFind)
         {
             int i = 0;
             foreach (MaxField f in Fields)
             {
-                if (f.Key.CompareTo(fieldToFind.Key) == 0)
+                if (f.Key != null && f.Key.CompareTo(fieldToFind.Key) == 0)
                 {
                     return i;
                 }
@@ -379,6 +380,7 @@ namespace Valraria.External
         public MaxField(int udfTypeID)
         {
             UdfTypeId = udfTypeID;
+            SortIndex = "";
             bReserved = true;
         }
 
