@@ -197,8 +197,8 @@ namespace Valraria.Data
     }
 
     /// <summary>
-    /// What a search string may ask beyond an object's own fields: favourite lists, notes and
-    /// documents, from the store.
+    /// What a search string may ask beyond an object's own fields: favourite lists, notes,
+    /// documents and user-defined field values, from the store.
     /// </summary>
     internal sealed class SearchContext : ISearchContext
     {
@@ -222,6 +222,13 @@ namespace Valraria.Data
         public IEnumerable<MxAbObject> DocumentsOf(string objectKey)
         {
             return store.ReadChildren<Document>(objectKey);
+        }
+
+        public IEnumerable<string> UdfValuesOf(string objectKey, string fieldKey)
+        {
+            HashSet<string> items = new HashSet<string>(store.ReadChildren<UdfSetupTableItem>(fieldKey).Select(i => i.Key));
+            return store.ReadChildren<UdfValue>(objectKey).Where(v => v.SetupKey.Value == fieldKey).Select(v => v.Value.Value)
+                .Concat(store.Linked(UdfAccess.TableValueLink, objectKey, null).Where(items.Contains));
         }
     }
 

@@ -151,8 +151,8 @@ namespace Valraria.Data
         /// Calls the Do...Filter methods for the string given to InitString: DoStartFilter(1) for
         /// AND and (2) for OR, the operands, DoEndFilter; DoKeyFilter for each key of KEY and LIST;
         /// the field conditions with the field as written and as VerifyField returns it, or the UDF
-        /// form when VerifyField returns nothing. FLIST, WNOTE and WDOC call none. A string that is not
-        /// valid throws MxProcessSearchStringException.
+        /// form (with the field key) for OP(UDF,"key",...) and when VerifyField returns nothing. FLIST,
+        /// WNOTE and WDOC call none. A string that is not valid throws MxProcessSearchStringException.
         /// </summary>
         protected void SetFiltersGeneric()
         {
@@ -228,7 +228,7 @@ namespace Valraria.Data
             SearchCompare compare = node as SearchCompare;
             if (compare == null)
                 return;
-            string field = VerifyField(compare.Field, 0);
+            string field = compare.Udf ? null : VerifyField(compare.Field, 0);
             bool udf = string.IsNullOrEmpty(field);
             switch (compare.Kind)
             {

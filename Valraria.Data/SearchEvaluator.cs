@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -14,12 +15,13 @@ namespace Valraria.Data
         bool IsInFavoriteList(string favoriteListKey, string objectKey);   // FLIST
         IEnumerable<MxAbObject> NotesOf(string objectKey);                  // WNOTE / NWNOTE (Note objects)
         IEnumerable<MxAbObject> DocumentsOf(string objectKey);              // WDOC / NWDOC (Document objects)
+        IEnumerable<string> UdfValuesOf(string objectKey, string fieldKey); // OP(UDF,"key",...): the value, a table field's chosen item keys
     }
 
     /// <summary>
     /// The one evaluator of search strings as MxSearchString builds them: OP(arg,"value",...).
     /// Operators: AND, OR (conditions); EQ, NEQ, LIKE, NLIKE (field, value); RANGE, NRANGE (field,
-    /// low, high); KEY (key); LIST (keys); FLIST (favorite list key); WNOTE, NWNOTE (text, start,
+    /// low, high), where the field may be UDF,"field key" (a user-defined or detail field); KEY (key); LIST (keys); FLIST (favorite list key); WNOTE, NWNOTE (text, start,
     /// end, types, creator, owner); WDOC, NWDOC (the same, or text, start, end, name, minimum size
     /// in KB, creator, owner, category). Operator names ignore case; a value is "quoted" or 'quoted'
     /// with the quote doubled inside, or bare text up to the next ',' or ')', trimmed.
@@ -260,7 +262,8 @@ namespace Valraria.Data
 
     /// <summary>
     /// EQ / NEQ, LIKE / NLIKE, RANGE / NRANGE on one field. A field the object doesn't have never
-    /// matches the plain form and always the negated one.
+    /// matches the plain form and always the negated one. Udf: Field is a user-defined field's key;
+    /// the plain form matches when one of its values (a table field's chosen items) does.
     /// </summary>
     internal sealed partial class SearchCompare : SearchNode
     {
@@ -269,6 +272,7 @@ namespace Valraria.Data
         public readonly string Field;
         public readonly string Value;     // EQ, LIKE; RANGE: low bound
         public readonly string High;      // RANGE: high bound
+        public bool Udf;
         private readonly Regex m_Like;
 
         public SearchCompare(SearchCompareKind kind, bool negate, string field, string value, string high)
@@ -286,6 +290,8 @@ namespace Valraria.Data
         {
             if (string.Equals(Field, EmailAddressesField, StringComparison.OrdinalIgnoreCase))
                 return AnyEmailAddressMatches(obj) != Negate;
+            if (Udf)
+                return Need(context, "UDF").UdfValuesOf(obj.Key, Field).DefaultIfEmpty(null).Any(Test) != Negate;
             string value;
             if (!obj.TryGet(Field, out value))
                 return Negate;
@@ -510,21 +516,24 @@ namespace Valraria.Data
 
             int argsAt = m_Pos;
             List<string> args = ParseValues();
+            bool udf = Regex.IsMatch(op, "^N?(EQ|LIKE|RANGE)$") && args.Count == (op.EndsWith("RANGE") ? 4 : 3) && string.Equals(args[0], "UDF", StringComparison.OrdinalIgnoreCase);
+            if (udf)
+                args.RemoveAt(0);
             switch (op)
             {
                 case "EQ":
                 case "NEQ":
                     Count(op, args, 2, 2, argsAt);
                     // A '%' in an EQ value is a wildcard, as in LIKE (the knowledge-base search's EQ(NAME,"%word")).
-                    return new SearchCompare(args[1].IndexOf('%') >= 0 ? SearchCompareKind.Like : SearchCompareKind.Equal, op == "NEQ", Field(op, args, argsAt), args[1], null);
+                    return new SearchCompare(args[1].IndexOf('%') >= 0 ? SearchCompareKind.Like : SearchCompareKind.Equal, op == "NEQ", Field(op, args, argsAt), args[1], null) { Udf = udf };
                 case "LIKE":
                 case "NLIKE":
                     Count(op, args, 2, 2, argsAt);
-                    return new SearchCompare(SearchCompareKind.Like, op == "NLIKE", Field(op, args, argsAt), args[1], null);
+                    return new SearchCompare(SearchCompareKind.Like, op == "NLIKE", Field(op, args, argsAt), args[1], null) { Udf = udf };
                 case "RANGE":
                 case "NRANGE":
                     Count(op, args, 3, 3, argsAt);
-                    return new SearchCompare(SearchCompareKind.Range, op == "NRANGE", Field(op, args, argsAt), args[1], args[2]);
+                    return new SearchCompare(SearchCompareKind.Range, op == "NRANGE", Field(op, args, argsAt), args[1], args[2]) { Udf = udf };
                 case "KEY":
                     Count(op, args, 1, 1, argsAt);
                     return new SearchKeys(args);

@@ -126,6 +126,7 @@ namespace Valraria.Data.Tests
 
         private sealed class FakeContext : ISearchContext
         {
+            public IEnumerable<string> UdfValuesOf(string objectKey, string fieldKey) { return new string[0]; }
             public readonly Dictionary<string, List<MxAbObject>> Notes = new Dictionary<string, List<MxAbObject>>();
 
             public bool IsInFavoriteList(string favoriteListKey, string objectKey)
