@@ -23,8 +23,9 @@ namespace Valraria.Data
     /// Operators: AND, OR (conditions); EQ, NEQ, LIKE, NLIKE (field, value); RANGE, NRANGE (field,
     /// low, high), where the field may be UDF,"field key" (a user-defined or detail field); KEY (key);
     /// LIST (keys); FLIST (favorite list key); WNOTE, NWNOTE (text, start, end, types, creator, owner);
-    /// WDOC, NWDOC (the same, or text, start, end, name, minimum size in KB, creator, owner, category). Operator names ignore case; a value is "quoted" or 'quoted'
-    /// with the quote doubled inside, or bare text up to the next ',' or ')', trimmed.
+    /// WDOC, NWDOC (the same, or text, start, end, name, minimum size in KB, creator, owner, category).
+    /// Operator names ignore case; a value is "quoted" or 'quoted' with the quote doubled inside, or
+    /// bare text up to the next ',' or ')', trimmed.
     /// </summary>
     internal sealed class SearchEvaluator
     {
