@@ -93,8 +93,28 @@ document.addEventListener('click', function (ev) {
     closeddmenus();
 });
 
-// The portal's commands: those that open a dialog open it; the page posts back the others.
+// The portal's commands: those that open a dialog open it, and when it closes the page posts back its fourth
+// item (REFRESHLIST when none; a command without a dialog posts that item instead of its id). In a path {key} is
+// the grid's current row and {grid} the grid (as the phone dialer names it); "Page:ID" is page Page's only.
+var abEntryDialog = 'Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=AddressBook&entryType=Valraria.Data.';
 var menuDialogs = {
+    EDIT_ADDCOMPANY: [abEntryDialog + 'Company', 680, 570],
+    EDIT_ADDINDIVIDUAL: [abEntryDialog + 'Individual', 680, 570],
+    EDIT_ADDCONTACT: [abEntryDialog + 'Contact&masterkey={key}', 680, 570],
+    EDIT_ADDCOMPANYLEAD: [abEntryDialog + 'Company&isLead=1', 680, 570],
+    EDIT_ADDINDIVIDUALLEAD: [abEntryDialog + 'Individual&isLead=1', 680, 570],
+    EDIT_ADDCONTACTLEAD: [abEntryDialog + 'Contact&masterkey={key}&isLead=1', 680, 570],
+    'AddressBook:EDIT__GLOBAL_EDIT': ['Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=GlobalEdit/AddrBook/AbGlobalEdit&key={key}', 760, 560],
+    'AddressBook:SEARCH_DOCUMENTS': ['Dialogs/AdvSearch/searchdocuments.aspx?ctx=0', 640, 480],
+    'Opportunities:SEARCH_DOCUMENTS': ['Dialogs/AdvSearch/searchdocuments.aspx?ctx=1', 640, 480, 'SEARCH_DOCUMENTS'],
+    ACTION_MAKECALL: ['Dialogs/PhoneDailer/PhoneCallPrompt.aspx?gridID={grid}&selectedEntryKey={key}', 420, 300],
+    ACTION_RECVCALL: ['Dialogs/PhoneDailer/PhoneTimer.aspx?mode=receive&gridID={grid}&selectedEntryKey={key}', 520, 420],
+    ddReassign: ['Dialogs/Hotlist/ReassignTask.aspx?key={key}', 420, 360, 'ddReassign'],
+    ddCompLibSearchFilename: ['Dialogs/CompanyLibrary/SearchCompanyLibrary.aspx?fld=fn', 480, 320, 'search'],
+    ddCompLibSearchAuthor: ['Dialogs/CompanyLibrary/SearchCompanyLibrary.aspx?fld=au', 480, 320, 'search'],
+    ddCompLibSearchCreationDate: ['Dialogs/CompanyLibrary/SearchCompanyLibrary.aspx?fld=cd', 480, 320, 'search'],
+    ddCompLibSearchLastModifiedDate: ['Dialogs/CompanyLibrary/SearchCompanyLibrary.aspx?fld=md', 480, 320, 'search'],
+    ddCompLibClearSearch: [null, 0, 0, 'clearsearch'],
     PREFERENCES: ['Dialogs/Preferences/Preferences.aspx', 720, 560],
     SETUP: ['Dialogs/SetupUdf/SetupUDF.aspx', 760, 560],
     VIEW_COLUMNSETUP: ['Dialogs/ColumnSetupsProperties.aspx', 640, 520],
@@ -110,15 +130,16 @@ var menuDialogs = {
     ACTION_WRITEEMAIL: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600]
 };
 function menuAction(id) {
+    var grid = document.querySelector('table.maxgrid');
     // Time a task: the timer for the grid's current record (My Work Day's last entry elsewhere).
     if (id == 'ACTION_TIMETASK') {
-        var grid = document.querySelector('table.maxgrid');
         dialog('Content/Timer.aspx?startTimer=true&gridID=' + (grid ? grid.id : 'MYWORKDAY') + '&selectedEntryKey=' + encodeURIComponent(currentKey()), 460, 320);
         return false;
     }
-    var d = menuDialogs[id];
-    if (d) dialog(d[0], d[1], d[2], function () { postCommand('REFRESHLIST'); });
-    else postCommand(id);
+    var d = menuDialogs[location.pathname.replace(/^.*\/|\.aspx$/gi, '') + ':' + id] || menuDialogs[id];
+    if (d && d[0]) dialog(d[0].replace('{key}', encodeURIComponent(currentKey())).replace('{grid}', grid ? grid.id.toUpperCase() : ''),
+        d[1], d[2], function () { postCommand(d[3] || 'REFRESHLIST'); });
+    else postCommand(d ? d[3] : id);
     return false;
 }
 

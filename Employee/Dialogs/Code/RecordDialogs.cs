@@ -12,7 +12,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 {
     /// <summary>
     /// The address book entry dialog (TabDialogFrame.aspx?TabDialog=AddressBook&amp;key=…): the tabs of "ab" in
-    /// config/DialogTabs.xml on the entry of the key.
+    /// config/DialogTabs.xml on the entry of the key, or on a new entry (entryType, masterkey, isLead).
     /// </summary>
     public class AddressBookDialog : MaxTabbedAbDialog
     {
@@ -28,7 +28,20 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
         protected override void OnLoad(EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack && string.IsNullOrEmpty(Request["key"]))
+            {
+                // A new entry of "entryType" (else a contact, of the company of "masterkey"), a lead when "isLead" says so.
+                if (!string.IsNullOrEmpty(Request["masterkey"]))
+                {
+                    CurrentEntry = ReadEntry(Request["masterkey"]);
+                    SetParentEntry();
+                    ContactParentKey = ParentEntry == null ? null : ParentEntry.Key;
+                }
+                PrepareNewAbEntry(Request["entryType"] == "Valraria.Data.Company" ? MaxTabbedAbDialogNewEntryMode.NewCompany
+                    : Request["entryType"] == "Valraria.Data.Individual" ? MaxTabbedAbDialogNewEntryMode.NewIndividual : MaxTabbedAbDialogNewEntryMode.NewContact);
+                if (Request["isLead"] != null) CurrentEntry.LeadStatus.Value = Convert.ToInt32(Request["isLead"]);
+            }
+            else if (!IsPostBack)
             {
                 CurrentEntry = ReadEntry(Request["key"]);
                 Mode = MaxTabbedDialogMode.View;
@@ -171,7 +184,19 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             get { return new[] { "CompanyName:Company", "MrMs:Mr/Ms", "FirstName:First name", "LastName:Last name", "Position:Position", "Department:Department",
                 "Phone1:Phone 1", "Phone2:Phone 2", "Phone3:Phone 3", "Phone4:Phone 4", "EmailAddress1:E-mail" }; }
         }
-        protected override void Store() { Dialog.abEntryAccess.Update(Dialog.CurrentEntry); }
+        /// <summary>A new entry is stored by its first save.</summary>
+        protected override void Store()
+        {
+            if (Dialog.CurrentNewEntryMode == MaxTabbedAbDialogNewEntryMode.NotNew)
+                Dialog.abEntryAccess.Update(Dialog.CurrentEntry);
+            else
+            {
+                AbEntry entry = Dialog.CurrentEntry;
+                Dialog.abEntryAccess.Insert(entry);
+                Dialog.CurrentEntry = entry;   // the dialog keeps its key
+                Dialog.CurrentNewEntryMode = MaxTabbedAbDialogNewEntryMode.NotNew;
+            }
+        }
     }
 
     /// <summary>The opportunity dialog's own fields: a new opportunity is stored by its first save.</summary>
