@@ -118,6 +118,7 @@ namespace Valraria.Data
             store.Update(admin);
             SetPassword(store, admin, resetPwd);
             StoreSystemGroups(store);
+            StoreSystemStatuses(store, admin.Key);
         }
 
         /// <summary>

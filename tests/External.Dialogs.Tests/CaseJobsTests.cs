@@ -32,8 +32,11 @@ namespace External.Dialogs.Tests
             var summary = b.Post(wizard, Fields(("CurrentPage", "2"), ("cmbProduct", Browser.Option(wizard, "cmbProduct", product)), ("txtSummary", "Scanner jams")));
             Assert.True(summary.Status == 200 && summary.Body.Contains("Medium"), summary.ToString());
 
-            // Finish then takes the product (the case is refused later, for the initial status 57999 the portal's settings give).
-            Assert.DoesNotContain("No products are defined", b.Post(summary, Fields(("btnFinish", "Finish"))).Body);
+            // Finish stores the case with the product and the initial status 57999 the portal's settings give (unassigned).
+            var finish = b.Post(summary, Fields(("btnFinish", "Finish")));
+            Assert.True(finish.Body.Contains("window.returnValue='1'"), finish.ToString());
+            CSCase stored = portal.Master.CreateCSCaseAccess(portal.LoginString).ReadList("EQ(ContactKey,\"" + portal.VisitorKey + "\")").Cast<CSCase>().Single(c => c.ProductName.Value == product);
+            Assert.Equal(57999, stored.Status.Value);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace Valraria.Data
     /// Customer-service cases. A case belongs to an address-book entry (its ContactKey) and keeps
     /// its notes, documents and solution note as children. Case statuses are table items
     /// (UdfSetupTableItem): a status's id, the value of CSCase.Status, is the sequence number of
-    /// the item's key, and which statuses may be chosen when a case is assigned, escalated or
+    /// the item's key (the built-in statuses' keys have their fixed ids), and which statuses may be chosen when a case is assigned, escalated or
     /// resolved is kept as links. Users keep a default case entry each; the address book keeps the
     /// default status, the default response time and whether status and assignee may be changed
     /// directly.
@@ -52,7 +52,7 @@ namespace Valraria.Data
         /// <summary>
         /// Stores a new case for the address-book entry of its ContactKey, with the names of its
         /// product and category when they are given. The case gets its key and number, the
-        /// logged-in user as owner when it has none, the default status when it has none and a
+        /// logged-in user (a portal login's web user) as owner when it has none, the default status when it has none and a
         /// deadline from the default response time when it has none. Needs the right to add cases.
         /// </summary>
         public void Insert(CSCase oCase, string sProductDesc, string sCategoryDesc)
@@ -67,7 +67,7 @@ namespace Valraria.Data
             if (!string.IsNullOrEmpty(sCategoryDesc))
                 oCase.CategoryName.Value = sCategoryDesc;
             if (string.IsNullOrEmpty(oCase.CaseOwner.Value))
-                oCase.CaseOwner.Value = Session.UserKey;
+                oCase.CaseOwner.Value = Session.ReadActingUser()?.Key ?? Session.UserKey;
             if (oCase.Status.Value == 0)
                 oCase.Status.Value = GetCSCaseDefaultStatus();
             if (string.IsNullOrEmpty(oCase.DeadlineDate.StoredValue))
