@@ -10,16 +10,16 @@ namespace Valraria.Data
         private static readonly Dictionary<string, int> SystemFieldTypeIds = new Dictionary<string, int>
         {
             { "AbEntryMaxExchangeDistribution", (int)MxUDF.MXUDF_AB_MXEX_DIST }, { "AbEntryCategory", (int)MxUDF.MXUDF_AB_CATEGORY },
-            { "AbEntryDoNotSolicitBy", (int)MxUDF.MXUDF_AB_DONOTCONTACT },
+            { DoNotSolicitBy, (int)MxUDF.MXUDF_AB_DONOTCONTACT },
             { "CSCaseCategory", UdfDefinition.tidCATEGORY_UDF }, { "CSCaseProduct", UdfDefinition.tidPROD_UDF },
             { "OpportunityConfidenceRating", Opportunity.ConfidenceRatingUdf },
             { CustomerInterests, 57995 }, { PartnerInterests, 57996 },
         };
 
-        // The portals' interests (customer, partner): system fields that are fields of address-book
-        // entries too; the other system fields are for no kind.
-        internal const string CustomerInterests = "AbEntryCustomerInterests", PartnerInterests = "AbEntryPartnerInterests";
-        private static readonly string[] EntrySystemFields = { CustomerInterests, PartnerInterests };
+        // The portals' interests (customer, partner) and "Do Not Solicit By" (which External Personalize finds by that
+        // name): system fields that are fields of address-book entries too; the other system fields are for no kind.
+        internal const string CustomerInterests = "AbEntryCustomerInterests", PartnerInterests = "AbEntryPartnerInterests", DoNotSolicitBy = "Do Not Solicit By";
+        private static readonly string[] EntrySystemFields = { CustomerInterests, PartnerInterests, DoNotSolicitBy };
 
         /// <summary>
         /// The TypeId of a system table's definition; null for any other setup (a user-defined field,

@@ -549,7 +549,7 @@ namespace Valraria.Data
         public UdfSetupTable ReadAbEntryCategoryUdfSetup() { return SystemTable("AbEntryCategory"); }
         public UdfSetupTable ReadAbEntryNoteCategoryUdfSetup() { return SystemTable("AbEntryNoteCategory"); }
         public UdfSetupTable ReadAbEntryDocumentCategoryUdfSetup() { return SystemTable("AbEntryDocumentCategory"); }
-        public UdfSetupTable ReadAbEntryDoNotSolicitByUdfSetup() { return SystemTable("AbEntryDoNotSolicitBy"); }
+        public UdfSetupTable ReadAbEntryDoNotSolicitByUdfSetup() { return SystemTable(DoNotSolicitBy); }
         public UdfSetupTable ReadAbEntryMaxExchangeDistributionUdfSetup() { return SystemTable("AbEntryMaxExchangeDistribution"); }
         public UdfSetupTable ReadCampaignNoteCategoryUdfSetup() { return SystemTable("CampaignNoteCategory"); }
         public UdfSetupTable ReadCampaignDocumentCategoryUdfSetup() { return SystemTable("CampaignDocumentCategory"); }
