@@ -62,7 +62,8 @@ namespace Valraria.Data
 
         /// <summary>
         /// The active fields of a record with their values; those without a value only when
-        /// bEvenEmpty. With no key (a record not yet stored) the fields of every kind, none with a value.
+        /// bEvenEmpty (a detail-field read of an entry with its system fields). With no key (a record not yet stored) the
+        /// fields of every kind, none with a value.
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
         {
@@ -74,7 +75,11 @@ namespace Valraria.Data
             if (!HasUdfs(record))
                 return list;
             HashSet<UdfDefinition> withValue;
-            foreach (UdfDefinition definition in Definitions(record.Key, AppliesTo(record), false, false, out withValue))
+            Func<UdfSetup, bool> applies = AppliesTo(record);
+            bool details = this is DetailFieldAccess && record is AbEntry;
+            if (details)
+                StoreSystemFields();
+            foreach (UdfDefinition definition in Definitions(record.Key, s => applies(s) || (details && IsEntrySystemField(s, record)), false, false, out withValue))
             {
                 bool hasValue = withValue.Contains(definition);
                 if ((bEvenEmpty || hasValue) && (hasValue || !(definition.Inactive || definition.InInactiveFolder)))
@@ -385,7 +390,7 @@ namespace Valraria.Data
 
         private static void CheckApplies(UdfSetup setup, MxAbObject record)
         {
-            if (!AppliesTo(record)(setup))
+            if (!AppliesTo(record)(setup) && !IsEntrySystemField(setup, record))
                 throw new MxException("The user-defined field is not a field of this record.", "'" + setup.Name.Value + "' is for " + KindOfSetup(setup) + " records; '" + record.Key + "' is a " + record.GetType().Name + ".");
         }
 
