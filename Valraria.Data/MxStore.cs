@@ -145,19 +145,18 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Stores a new object, the child of parentKey when that is given, under a new key, which
-        /// the object gets; with a sequence number, under that one, or not at all (null) when it is taken.
+        /// Stores a new object, the child of parentKey when that is given, under a new key (or the fixed
+        /// key given), which the object gets.
         /// </summary>
-        internal string Insert(MxAbObject obj, string parentKey = null, long? sequenceNumber = null)
+        internal string Insert(MxAbObject obj, string parentKey = null, string fixedKey = null)
         {
             using (SqliteConnection connection = Open())
             using (SqliteTransaction transaction = connection.BeginTransaction())
             {
                 string machine = DataMachineId(connection).ToString(CultureInfo.InvariantCulture);
-                if (Execute(connection, "INSERT OR IGNORE INTO MxObjects (Seq, ObjKey, ObjType, ParentKey) VALUES (@p3, @p0, @p1, @p2)", Guid.NewGuid().ToString("N"), obj.TypeName, parentKey, sequenceNumber) == 0)
-                    return null;
+                Execute(connection, "INSERT INTO MxObjects (ObjKey, ObjType, ParentKey) VALUES (@p0, @p1, @p2)", Guid.NewGuid().ToString("N"), obj.TypeName, parentKey);
                 long seq = Convert.ToInt64(Scalar(connection, "SELECT last_insert_rowid()"));
-                obj.Key = machine + "-" + seq.ToString(CultureInfo.InvariantCulture);
+                obj.Key = fixedKey ?? machine + "-" + seq.ToString(CultureInfo.InvariantCulture);
                 Execute(connection, "UPDATE MxObjects SET ObjKey = @p0 WHERE Seq = @p1", obj.Key, seq);
                 WriteValues(connection, obj);
                 transaction.Commit();

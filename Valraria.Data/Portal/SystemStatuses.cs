@@ -16,8 +16,9 @@ namespace Valraria.Data
         };
 
         /// <summary>
-        /// Stores each built-in case status as a system item of the case-status table whose key's sequence number
-        /// is its id, unless that number is taken (by the status stored before).
+        /// Stores each built-in case status that the address book lacks as a system item of the case-status table, under
+        /// the key whose sequence number is its id and whose data machine id, 0, no other record's key has (user-defined
+        /// fields keep their numbers, the sequence numbers, below those the pages treat as built-in).
         /// </summary>
         private static void StoreSystemStatuses(MxStore store, string ownerKey)
         {
@@ -29,8 +30,10 @@ namespace Valraria.Data
                 status.AlternateSortValue.Value = (i + 1).ToString(CultureInfo.InvariantCulture);
                 status.IsSystemField.Value = true;
                 status.Owner.Value = ownerKey;
-                if (store.Insert(status, tableKey, (int)SystemStatuses[i][0]) == null)
+                string key = "0-" + ((int)SystemStatuses[i][0]).ToString(CultureInfo.InvariantCulture);
+                if (store.Read<UdfSetupTableItem>(key) != null)
                     continue;
+                store.Insert(status, tableKey, key);
                 store.Link(CSCaseAccess.StatusMemberLink, CSCaseAccess.StatusLinkOwner, status.Key);
                 if (SystemStatuses[i][2] != null)
                     store.Link((string)SystemStatuses[i][2], CSCaseAccess.StatusLinkOwner, status.Key);
