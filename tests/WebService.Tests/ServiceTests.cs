@@ -34,7 +34,7 @@ namespace WebService.Tests
             Assert.Equal("true", Result(saved));
             string statusKey = (string)saved.Element(Ns + "CaseStatus").Element(Ns + "Key");
             XElement status = soap.Call("CSCaseAccessReadStatusOptionListForAssign", ("sLoginString", login))
-                .Element(Ns + "ReturnValue").Elements().Single();
+                .Element(Ns + "ReturnValue").Elements().Single(o => (string)o.Element(Ns + "DisplayValue") == "In progress");
             Assert.Equal(statusKey, (string)status.Element(Ns + "Key"));
             Assert.Equal("In progress", (string)status.Element(Ns + "DisplayValue"));
 

@@ -47,7 +47,7 @@ namespace Wireless.Tests
             CSCaseAccess cases = b.Master.CreateCSCaseAccess(b.Login);
             cases.SaveStatusAvbailability(new UdfSetupTableItem { Name = { Value = "Open" } }, true, true, false);
             cases.SaveStatusAvbailability(new UdfSetupTableItem { Name = { Value = "Resolved" } }, false, false, true);
-            cases.SetCSCaseDefaultStatus(int.Parse(cases.ReadStatusOptionListForAssign()[0].FieldValue));
+            cases.SetCSCaseDefaultStatus(int.Parse(cases.ReadStatusOptionListForAssign().Single(o => o.DisplayValue == "Open").FieldValue));
             UdfAccess udfs = b.Master.CreateUdfAccess(b.Login);
             var hourly = new UdfSetupTableItem { Name = { Value = "Hourly" } };
             udfs.UdfSetupTableItemInsert(udfs.ReadCSCaseBillingTypeUdfSetup().Key, ref hourly);
