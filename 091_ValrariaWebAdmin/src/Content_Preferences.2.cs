@@ -698,6 +698,7 @@ public partial class Content_Preferences : MaxAdminContentPage {
             //adding a space so that when the hightlighting is removed the text is in the middle of the cell (with padding)
             //(can't find another way to center text; the TreeNodeStyle.HorizontalPadding causes hightlighting bleed-thru when not empty
             TreeNode headerTreeNode=new TreeNode();
+            headerTreeNode.SelectAction=TreeNodeSelectAction.None;    // the header row is no item
             // A null stage produces the header row instead of a stage row.
             headerTreeNode.Text = GetOpportunityStageNameHTML(null, headerTreeNode);
             node.Node.ChildNodes.Add(headerTreeNode);

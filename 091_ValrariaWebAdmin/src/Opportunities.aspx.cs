@@ -902,6 +902,7 @@ public partial class Content_Preferences : MaxAdminContentPage
                 
                 // item count
                 TreeNode itemCountNode = new TreeNode();
+                itemCountNode.SelectAction = TreeNodeSelectAction.None;    // the header row is no item
                 itemCountNode.Text = GetOpportunityStageNameHTML(null, itemCountNode);
                 parentNode.ChildNodes.Add(itemCountNode);
                               

@@ -2,6 +2,7 @@
 <%@ Register TagPrefix="uc" TagName="PageTabs" Src="~/Controls/PageTabs.ascx" %>
 <%@ Register TagPrefix="uc" TagName="AccessRightsCtrl" Src="~/Controls/AccessRightsCtrl.ascx" %>
 <asp:Content ContentPlaceHolderID="MaxAdminContent" runat="server">
+<script type="text/javascript" src="<%= ResolveUrl("~/scripts/users.js") %>"></script>
 <asp:ScriptManager ID="ScriptManagerUsers" runat="server" />
 <input type="hidden" id="hidDebugMsg" runat="server" />
 <input type="hidden" id="hidTMRegionIndex" runat="server" />
@@ -36,7 +37,7 @@
 <asp:Label ID="lblSalution" runat="server" /><br />
 <asp:TextBox ID="txtUserId" runat="server" /><br />
 <asp:RequiredFieldValidator ID="vrfGeneralUserId" runat="server" ControlToValidate="txtUserId" Display="Dynamic" Text="*" /><br />
-<asp:RegularExpressionValidator ID="vreGeneralUserId" runat="server" ControlToValidate="txtUserId" Display="Dynamic" Text="*" /><br />
+<asp:RegularExpressionValidator ID="vreGeneralUserId" runat="server" ControlToValidate="txtUserId" ValidationExpression=".*" Display="Dynamic" Text="*" /><br />
 <asp:TextBox ID="txtMrMs" runat="server" /><br />
 <asp:TextBox ID="txtFirstName" runat="server" /><br />
 <asp:TextBox ID="txtInitial" runat="server" /><br />
