@@ -38,12 +38,21 @@ namespace WebAdmin.Tests
         }
 
         [Fact]
-        public void TheStageTreeIncludesTheScriptItsNodesCall()
+        public void AStageIsAddedAndOpenedByClickingTheStageTree()
         {
-            var browser = portal.LoggedIn();
-            browser.Get("Content/Preferences.aspx?CID=OPPS");
-            Assert.Contains("selectTreeViewTableNode(", browser.Html);
-            Assert.Contains("/scripts/udfs.js\"", browser.Html);
+            var run = portal.Click(@"
+                await page.goto(base + 'Content/Preferences.aspx?CID=OPPS');
+                await page.click('[id$=OppCategoriesTreeView] table[width=""30%""] >> nth=0');     // the stage table's header row
+                await page.click('[id$=OppCategoriesTreeView_0_0_txt]');             // the stages' ""add"" link
+                await page.fill('[id$=StageRangeFromText]', '10', { timeout: 10000 });
+                await page.fill('[id$=StageRangeToText]', '30');
+                await page.fill('[id$=OppCategoryValue]', 'Qualified');
+                await page.click('[id$=OppCategorySubmitButton]');
+                await page.click('[id$=OppCategoriesTreeView] span:text-is(""Qualified"")', { timeout: 10000 });
+                await page.waitForFunction(() => document.querySelector('[id$=OppCategoryValue]'));
+                return await page.inputValue('[id$=OppCategoryValue]');");
+            Assert.True(run.Errors.Count == 0, run.ToString());
+            Assert.Equal("Qualified", run.Result);
         }
     }
 }

@@ -58,6 +58,13 @@ namespace WebAdmin.Tests
             return browser;
         }
 
+        /// <summary>Steps in headless Chromium (with page and base, the portal's URL) after the test module has logged
+        /// the browser in as the administrator.</summary>
+        internal Chromium.Run Click(string steps)
+        {
+            return Chromium.Steps(BaseUrl, "await page.goto(base + 'default.aspx?testBook=" + Book + "&testUser=" + AdminId + "&testPassword=" + Password + "');\n" + steps);
+        }
+
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("VALRARIA_DATA_FOLDER", null);

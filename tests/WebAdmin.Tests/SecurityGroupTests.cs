@@ -35,6 +35,24 @@ namespace WebAdmin.Tests
         }
 
         [Fact]
+        public void ASecurityGroupWithAMemberIsAddedByClickingItsTabs()
+        {
+            var run = portal.Click(@"
+                await page.goto(base + 'Content/SecurityGroups.aspx?CID=secgrp');
+                await Promise.all([page.waitForURL(/SecurityGroupDetails/), page.click('[id$=btnAdd]')]);
+                await page.fill('[id$=txtName]', 'Clickers');
+                await page.fill('[id$=txtID]', 'CLK');
+                await page.click('[id$=menuTabs] a:text-is(""Members"")');
+                await page.check('[id$=tvwUsers] td:has(a:text-is(""MASTER"")) input[type=checkbox]', { timeout: 10000 });
+                await page.click('[id$=btnMemAdd]');
+                await page.waitForSelector('[id$=gdvGroupMembers] a:text-is(""MASTER"")');
+                await Promise.all([page.waitForURL(/SecurityGroups\.aspx/), page.click('[id$=btnGrpMemSave]')]);");
+            Assert.True(run.Errors.Count == 0, run.ToString());
+
+            Assert.Contains("Clickers", portal.Master.CreateUserAccess(portal.LoginString).ReadGroupList(portal.AdminKey).Cast<Group>().Select(g => g.Name.Value));
+        }
+
+        [Fact]
         public void DenyingReadDeniesInsertModifyAndDeleteToo()
         {
             Group group = new Group();

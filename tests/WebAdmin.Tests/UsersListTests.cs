@@ -43,6 +43,25 @@ namespace WebAdmin.Tests
         }
 
         [Fact]
+        public void AUserIsAddedByClickingAndItsNamesPromptItsDisplayName()
+        {
+            var run = portal.Click(@"
+                await page.goto(base + 'Content/Users.aspx');
+                await page.click('[id$=btnAdd]');
+                await Promise.all([page.waitForURL(/UserDetails/), page.click('[id$=btnAddOK]')]);
+                await page.fill('[id$=txtUserId]', 'CLICKER');
+                await page.fill('[id$=txtFirstName]', 'Cleo');
+                await page.fill('[id$=txtLastName]', 'Clicker');
+                await page.press('[id$=txtLastName]', 'Tab');
+                await page.click('[id$=btnUserGenSave]');
+                await page.waitForSelector('text=VALRARIA', { timeout: 10000 });");
+            Assert.True(run.Errors.Count == 0, run.ToString());
+
+            var master = new AddressBookMaster();
+            Assert.Equal("Cleo Clicker", master.CreateUserAccess(master.Login(PortalFixture.Book, "CLICKER", "VALRARIA", false)).ReadLoggedInUser().AlternateDisplayName.Value);
+        }
+
+        [Fact]
         public void ANewAddressBooksAdministratorMayAddUsers()
         {
             AddressBookMaster.CreateAddressBookDB("Fresh", "fresh", "(local)", "", "", "");
