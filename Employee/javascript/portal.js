@@ -9,18 +9,38 @@ function GBI(id) { return document.getElementById(id); }
 
 // Opens a page of the portal (path from the application's root) in a dialog window; onClose runs when it closes.
 function dialog(path, width, height, onClose) {
-    var w = window.open(path.charAt(0) == '/' ? path : portalRoot + '/' + path, '_blank',
-        'width=' + (width || 640) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
+    return openWindow(path.charAt(0) == '/' ? path : portalRoot + '/' + path, width, height, onClose);
+}
+function openWindow(url, width, height, onClose) {
+    var w = window.open(url, '_blank', 'width=' + (width || 640) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
     if (w && onClose) var t = setInterval(function () { if (w.closed) { clearInterval(t); onClose(); } }, 500);
     return w;
 }
 
-// Browsers without showModalDialog (the first-commit pages call it) open the dialog in a window.
+// A modal dialog in a window: each page the window loads gets the argument as dialogArguments; when it closes,
+// onClose gets the value the dialog returned (window.returnValue), and then the menu commands asked for
+// while it was open run.
+var modalWindow = null, afterModal = [];
+function modalDialog(url, args, width, height, onClose) {
+    var w = openWindow(url, width, height, function () {
+        var value = w.returnValue;
+        modalWindow = null;
+        if (onClose) onClose(value);
+        while (afterModal.length > 0 && !modalWindow) afterModal.shift()();
+    });
+    if (!w) return null;
+    modalWindow = w;
+    var t = setInterval(function () {
+        if (w.closed) clearInterval(t);
+        else if (w.dialogArguments === undefined) w.dialogArguments = args;
+    }, 50);
+    w.dialogArguments = args;
+    return w;
+}
+// Browsers without showModalDialog: the dialog opens as a modal dialog in a window (modalDialog).
 if (!window.showModalDialog) window.showModalDialog = function (url, args, features) {
-    var m = /dialogWidth:(\d+)/.exec(features || ''), n = /dialogHeight:(\d+)/.exec(features || '');
-    window.dialogArguments = args;
-    var w = window.open(url, '_blank', 'width=' + (m ? m[1] : 640) + ',height=' + (n ? n[1] : 480) + ',resizable=yes,scrollbars=yes');
-    if (w) w.dialogArguments = args;
+    var m = /dialogWidth:\s*(\d+)/.exec(features || ''), n = /dialogHeight:\s*(\d+)/.exec(features || '');
+    modalDialog(url, args, m ? m[1] : 640, n ? n[1] : 480);
 };
 
 // Posts the page back with a menu command (MaxPage raises MenuPostBack), or reloads a page that has none.
@@ -30,16 +50,26 @@ function postCommand(id) {
     else location.reload();
 }
 
-// A date-range filter's change (hotlist, cases): "Custom" asks for the range first (the activities filter dialog
-// stores it), then the page's own onDateRangeFilterChange posts the filter back.
+// A date-range filter's change (hotlist, cases): the page's own onDateRangeFilterChange posts the filter back.
+// "Custom" asks for the range first: the activities filter dialog stores it and returns '1'; on anything else
+// (Cancel '0', no dates '2') the filter shows its former choice again.
 function onCustomDateRange() {
-    var post = function () { window.onDateRangeFilterChange(); };   // the page's own, written beside the filter
-    if (this.value == 'Custom') dialog('Dialogs/Hotlist/ActivitiesFilter.aspx', 420, 300, post);
-    else post();
+    var filter = this;
+    if (filter.value != 'Custom') return window.onDateRangeFilterChange();
+    modalDialog(portalRoot + '/Dialogs/Hotlist/ActivitiesFilter.aspx', window, 280, 300, function (value) {
+        if (value == '1') window.onDateRangeFilterChange();
+        else for (var i = 0; i < filter.options.length; i++) filter.options[i].selected = filter.options[i].defaultSelected;
+    });
 }
 
 // The current row's key of the page's grid.
 function currentKey() { var f = document.querySelector('input[name$="$current"]'); return f ? f.value : ''; }
+// The keys of the rows ticked in the page's grid, separated by '|' (the favourite lists read them).
+function GetSelectedKeys() {
+    var boxes = document.querySelectorAll('input[name$="$sel"]:checked'), keys = [];
+    for (var i = 0; i < boxes.length; i++) keys.push(boxes[i].value);
+    return keys.join('|');
+}
 
 // ---- Menus: a head opens its list (ddmenulist…); a command of a list runs ddmenucmd(its id).
 function closeddmenus() {
@@ -96,7 +126,8 @@ document.addEventListener('click', function (ev) {
 
 // The portal's commands: those that open a dialog open it, and when it closes the page posts back its fourth
 // item (REFRESHLIST when none; a command without a dialog posts that item instead of its id). In a path {key} is
-// the grid's current row and {grid} the grid (as the phone dialer names it); "Page:ID" is page Page's only.
+// the grid's current row, {grid} the grid (as the phone dialer names it) and {setup} its column setup (ADD when it
+// has none); "Page:ID" is page Page's only. A dialog opens as a modal dialog with this window as its argument.
 var abEntryDialog = 'Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=AddressBook&entryType=Valraria.Data.';
 var menuDialogs = {
     EDIT_ADDCOMPANY: [abEntryDialog + 'Company', 680, 570],
@@ -118,28 +149,51 @@ var menuDialogs = {
     ddCompLibClearSearch: [null, 0, 0, 'clearsearch'],
     PREFERENCES: ['Dialogs/Preferences/Preferences.aspx', 720, 560],
     SETUP: ['Dialogs/SetupUdf/SetupUDF.aspx', 760, 560],
-    VIEW_COLUMNSETUP: ['Dialogs/ColumnSetupsProperties.aspx', 640, 520],
-    VIEW_FAVLIST: ['Dialogs/FavoriteLists.aspx', 520, 420],
-    ACTION_CREATETASK: ['Dialogs/Hotlist/HotlistTask.aspx', 640, 520],
-    ddAddTask: ['Dialogs/Hotlist/HotlistTask.aspx', 640, 520],
+    'AddressBook:VIEW_COLUMNSETUP': ['Dialogs/ColumnSetupsProperties.aspx?wm=1&{setup}', 540, 580, 'VIEW_COLUMNSETUP'],
+    'Opportunities:VIEW_COLUMNSETUP': ['Dialogs/ColumnSetupsProperties.aspx?wm=2&{setup}', 540, 580, 'VIEW_COLUMNSETUP'],
+    'CSCases:VIEW_COLUMNSETUP': ['Dialogs/ColumnSetupsProperties.aspx?wm=3&{setup}', 540, 580, 'VIEW_COLUMNSETUP'],
+    'Hotlist:VIEW_COLUMNSETUP': ['Dialogs/ColumnSetupsProperties.aspx?wm=5&{setup}', 540, 580, 'VIEW_COLUMNSETUP'],
+    VIEW_FAVLIST: ['Dialogs/FavoriteLists.aspx', 520, 420, 'VIEW_FAVLIST'],
+    'CSCases:VIEW_FAVLIST': ['Dialogs/FavoriteLists.aspx?usgctx=1', 520, 420, 'VIEW_FAVLIST'],
+    ACTION_CREATETASK: ['Dialogs/Hotlist/HotlistTask.aspx?mode=new&key={key}', 640, 520],
+    ddAddTask: ['Dialogs/Hotlist/HotlistTask.aspx?mode=new&src=HOTLIST', 640, 520],
     EDIT_ADD_CASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx', 760, 560],
     EDIT__ADDNEW: ['Dialogs/TabbedDialogs/Opportunity.aspx', 760, 560],
     EDIT_COMPOSE: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600],
     ACTION_CREATEAPPT: ['Dialogs/TabbedDialogs/AppointmentDialog.aspx', 760, 560],
-    ACTION_CREATECASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx', 760, 560],
-    ACTION_CREATEOPP: ['Dialogs/TabbedDialogs/Opportunity.aspx', 760, 560],
+    ACTION_CREATECASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx?masterKey={key}', 760, 560],
+    ACTION_CREATEOPP: ['Dialogs/TabbedDialogs/Opportunity.aspx?masterKey={key}', 760, 560],
     ACTION_WRITEEMAIL: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600]
 };
+// The delete commands ask first, in the texts the page declares (JSS_…): for the ticked rows, else the current one.
+var deleteTexts = {
+    EDIT__DELETE: ['JSS_MsgConfirmDelEntries', 'JSS_MsgConfirmDelEntry', 'JSS_MsgDelEntrySelNone'],
+    'Opportunities:EDIT__DELETE': ['JSS_MsgConfirmDelOpps', 'JSS_MsgConfirmDelOpp', 'JSS_MsgDelOppNoneSel'],
+    EDIT_DELETE_CASE: ['JSS_MsgConfimDelCases', 'JSS_MsgConfimDelCase', 'JSS_MsgDelCaseNoneSel'],
+    ddDelete: ['JSS_MsgConfrimDelTasks', 'JSS_MsgConfrimDelTask', 'JSS_MsgDelTaskSelNone']
+};
+function deleteConfirmed(texts) {
+    var ticked = document.querySelectorAll('input[name$="$sel"]:checked').length;
+    if (ticked == 0 && !currentKey()) { alert(window[texts[2]]); return false; }
+    return confirm(window[texts[ticked > 1 ? 0 : 1]]);
+}
 function menuAction(id) {
+    // A modal dialog is open: the command runs once it is closed.
+    if (modalWindow && !modalWindow.closed) { afterModal.push(function () { menuAction(id); }); return false; }
+    var page = location.pathname.replace(/^.*\/|\.aspx$/gi, '') + ':';
+    var texts = deleteTexts[page + id] || deleteTexts[id];
+    if (texts && !deleteConfirmed(texts)) return false;
     var grid = document.querySelector('table.maxgrid');
     // Time a task: the timer for the grid's current record (My Work Day's last entry elsewhere).
     if (id == 'ACTION_TIMETASK') {
         dialog('Content/Timer.aspx?startTimer=true&gridID=' + (grid ? grid.id : 'MYWORKDAY') + '&selectedEntryKey=' + encodeURIComponent(currentKey()), 460, 320);
         return false;
     }
-    var d = menuDialogs[location.pathname.replace(/^.*\/|\.aspx$/gi, '') + ':' + id] || menuDialogs[id];
-    if (d && d[0]) dialog(d[0].replace('{key}', encodeURIComponent(currentKey())).replace('{grid}', grid ? grid.id.toUpperCase() : ''),
-        d[1], d[2], function () { postCommand(d[3] || 'REFRESHLIST'); });
+    var d = menuDialogs[page + id] || menuDialogs[id];
+    var setup = document.querySelector('select[name$="$columnsetup"]');
+    if (d && d[0]) modalDialog(portalRoot + '/' + d[0].replace('{key}', encodeURIComponent(currentKey())).replace('{grid}', grid ? grid.id.toUpperCase() : '')
+        .replace('{setup}', setup && setup.value ? 'mode=PROP&key=' + encodeURIComponent(setup.value) : 'mode=ADD'),
+        window, d[1], d[2], function () { postCommand(d[3] || 'REFRESHLIST'); });
     else postCommand(d ? d[3] : id);
     return false;
 }
@@ -171,7 +225,7 @@ function sh(id, linkId) {
 }
 function showProgressPanel() {
     var p = GBI('__pleasewait');
-    if (!p) { p = document.createElement('div'); p.id = '__pleasewait'; p.className = 'progress'; p.appendChild(document.createTextNode('Please wait…')); document.body.appendChild(p); }
+    if (!p) { p = document.createElement('div'); p.id = '__pleasewait'; p.className = 'progress'; p.appendChild(document.createTextNode(window.JSS_MsgPleaseWait || '')); document.body.appendChild(p); }
     p.style.display = 'block';
     return true;
 }
@@ -251,11 +305,12 @@ function deleteTab(i) {
 function openTask(key) { dialog('Dialogs/Hotlist/HotlistTask.aspx?Key=' + key, 640, 520, function () { location.reload(); }); return false; }
 function openApp(key) { dialog('Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=' + key, 760, 560, function () { location.reload(); }); return false; }
 function completeTask(key) { GBI('taskToComplete').value = key; document.forms[0].submit(); return false; }
-// A group or recurring appointment asks whether the change is for every user and every occurrence.
+// A group or recurring appointment asks whether the change is for every user and every occurrence (the texts the
+// page declares).
 function completeAppt(key, id) {
     GBI('appToComplete').value = key;
-    GBI('forAllUsers').value = (typeof GroupApps != 'undefined' && GroupApps.indexOf(id) >= 0) ? String(confirm('Change the appointment for all its users?')) : 'false';
-    GBI('forAllOccurences').value = (typeof RecApps != 'undefined' && RecApps.indexOf(id) >= 0) ? String(confirm('Change every occurrence of the appointment?')) : 'false';
+    GBI('forAllUsers').value = (typeof GroupApps != 'undefined' && GroupApps.indexOf(id) >= 0) ? String(confirm(JSS_MsgApptAllUsers)) : 'false';
+    GBI('forAllOccurences').value = (typeof RecApps != 'undefined' && RecApps.indexOf(id) >= 0) ? String(confirm(JSS_MsgApptAllOccurrences)) : 'false';
     document.forms[0].submit();
     return false;
 }

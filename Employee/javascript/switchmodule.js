@@ -16,3 +16,11 @@ function switchmodule(module) {
 document.addEventListener('DOMContentLoaded', function () {
     if (document.getElementById('shortcuts0')) switchmodule(typeof FIRSTENABLEDMODULE == 'number' ? FIRSTENABLEDMODULE : 0);
 });
+// The module tabs are <button>s, which would submit the page's form: a click only shows the module (the compact
+// panel's buttons, which have no handler of their own, too).
+document.addEventListener('click', function (ev) {
+    var button = ev.target.closest ? ev.target.closest('button[id^="shortcutTriTab"]') : null;
+    if (!button) return;
+    ev.preventDefault();
+    if (button.id.indexOf('shortcutTriTabCompact') == 0) switchmodule(parseInt(button.id.substring(21), 10));
+});

@@ -773,7 +773,8 @@ namespace Valraria.Web.UI
         }
     }
 
-    /// <summary>An image button of a grid's toolbar: runs its client method, else raises the grid's ToolbarButtonClick.</summary>
+    /// <summary>An image button of a grid's toolbar: runs its client method, and raises the grid's ToolbarButtonClick when
+    /// there is none or it answers true.</summary>
     public partial class MaxGridToolbarButton : MaxGridToolbarObject
     {
         public MaxGridToolbarButton(string id, string imageUrl, string tooltip, string onClickClientMethod)
@@ -793,8 +794,10 @@ namespace Valraria.Web.UI
             string image = Disabled && DisabledImageUrl.Length > 0 ? DisabledImageUrl : ImageUrl;
             if (!Disabled)
             {
-                string script = OnClickClientMethod.Length > 0 ? OnClickClientMethod
-                    : (Grid != null ? Page.ClientScript.GetPostBackEventReference(Grid, Grid.ButtonPostBackArgument(ID)) : "");
+                // A client method that answers true goes on to the post back ("true": post back at once).
+                string postBack = Grid != null ? Page.ClientScript.GetPostBackEventReference(Grid, Grid.ButtonPostBackArgument(ID)) : "";
+                string script = OnClickClientMethod.Length == 0 ? postBack
+                    : postBack.Length > 0 ? "if (" + OnClickClientMethod.TrimEnd().TrimEnd(';') + ") " + postBack : OnClickClientMethod;
                 writer.AddAttribute(HtmlTextWriterAttribute.Href, "#");
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, script.TrimEnd().TrimEnd(';') + "; return false;");
             }

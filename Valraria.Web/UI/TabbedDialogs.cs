@@ -169,7 +169,9 @@ namespace Valraria.Web.UI
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (Content == null)
+            // A dialog that shows its "nothing selected" notice has no record for a tab to show.
+            Control nothingSelected = FindControl("panelNothingSelected");
+            if (Content == null && (nothingSelected == null || !nothingSelected.Visible))
                 LoadContent();
         }
 

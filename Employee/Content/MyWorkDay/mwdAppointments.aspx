@@ -1,4 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Content.MyWorkDay.mwdAppointments" %>
+<script runat="server">
+// The questions completeAppt (portal.js) asks of a group or recurring appointment, from the string table.
+protected override void OnPreRender(EventArgs e)
+{
+    base.OnPreRender(e);
+    ClientScript.RegisterClientScriptBlock(typeof(JSStringBuilder), "__JSSTRING_SCRIPT__", new JSStringBuilder(new string[,] {
+        { "JSS_MsgApptAllUsers", "MSG_MWD_APPT_ALL_USERS" }, { "JSS_MsgApptAllOccurrences", "MSG_MWD_APPT_ALL_OCCURRENCES" } })
+        .GetGeneratedString(Session["StringResourceManager"] as RenvaZa.StrResourceMgr, true));
+}
+</script>
 <!DOCTYPE html>
 <html>
 <head><title id="pageTitle" runat="server"></title>
