@@ -2,6 +2,10 @@ using System;
 
 namespace Valraria.Data
 {
+    /// <summary>
+    /// Address books are bound to lists by their field names (DataTextField "DisplayName", DataValueField "Key").
+    /// </summary>
+    [System.ComponentModel.TypeDescriptionProvider(typeof(FieldsDescriptionProvider))]
     public class AddressBook : MxAbObject
     {
         public string DisplayName;

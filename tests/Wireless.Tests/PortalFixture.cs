@@ -13,7 +13,7 @@ namespace Wireless.Tests
 {
     /// <summary>
     /// The Wireless portal as ./run serves it, from a test copy of the repository's run script and Wireless web root
-    /// (plus WebRoot/TestLogin.aspx, which only this copy has), on a free PORT and a fresh data folder; stopped by
+    /// (plus the pages of WebRoot, which only this copy has), on a free PORT and a fresh data folder; stopped by
     /// ./run stop. The data library, in this process, seeds the same folder.
     /// </summary>
     public sealed class PortalFixture : IDisposable
@@ -24,7 +24,8 @@ namespace Wireless.Tests
 
         public PortalFixture()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebRoot", "TestLogin.aspx"), Path.Combine(server.Root, "Wireless", "TestLogin.aspx"));
+            foreach (string page in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebRoot")))
+                File.Copy(page, Path.Combine(server.Root, "Wireless", Path.GetFileName(page)));
             server.Start("Wireless/Default.aspx");
         }
 

@@ -41,6 +41,18 @@ namespace Wireless.Tests
             Assert.EndsWith("/Wireless/TrialStatus.aspx", visitor.Get("Default.aspx").Location);
         }
 
+        /// <summary>The login page's list of address books, as the page fills it for a new visitor (TestAddressBooks.aspx
+        /// runs that code of Default.aspx without the licence check, which refuses).</summary>
+        [Fact]
+        public void The_login_page_lists_the_address_books()
+        {
+            string book = portal.NewAddressBook();
+
+            Browser.Answer page = new Browser(portal).Get("TestAddressBooks.aspx");
+
+            Assert.True(page.Status == 200 && Regex.IsMatch(page.Body, "<option value=\"\\d+\"[^>]*>" + book + "</option>"), page.Status + page.Body);
+        }
+
         [Fact]
         public void A_login_posted_while_the_licence_refuses_says_the_site_is_not_enabled_and_logs_no_one_in()
         {
