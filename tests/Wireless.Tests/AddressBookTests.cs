@@ -28,6 +28,22 @@ namespace Wireless.Tests
         }
 
         [Fact]
+        public void The_individual_form_saves_the_e_mail_address_and_web_site_which_the_details_link_to()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string page = "Content/ABook/ModifyDetailsIndividual.aspx?key=" + K(b.Individual);
+
+            Browser.Answer saved = Submit(visitor, page, visitor.Get(page), ("txtEmailAddress1", "ida@example.test"), ("txtWebsite", "www.ivers.example"), ("btnOk", "OK"));
+
+            Assert.True(saved.Status == 302, Text(saved.Body));
+            string details = visitor.Get("Content/ABook/Details.aspx?key=" + K(b.Individual)).Body;
+            Assert.True(details.Contains("WriteEmail.aspx?") && details.Contains("email=ida@example.test\">ida@example.test</a>") && details.Contains("href=\"http://www.ivers.example\""), Text(details));
+            Assert.Contains("value=\"ida@example.test\"", visitor.Get(page).Body);
+        }
+
+        [Fact]
         public void The_companys_contacts_link_lists_its_contacts_after_another_search()
         {
             Book b = NewBook();

@@ -71,6 +71,7 @@ namespace Valraria.Data
             MxAbObject record = ReadRecord(sParentKey);
             UdfDefinitionList list = new UdfDefinitionList();
             AddProductAndCategory(record, list);
+            AddEntryAddresses(record, list, bEvenEmpty);
             if (!HasUdfs(record))
                 return list;
             HashSet<UdfDefinition> withValue;
@@ -560,6 +561,8 @@ namespace Valraria.Data
         /// </summary>
         private void Write(MxField field, string parentKey, bool insert)
         {
+            if (WriteEntryAddress(field, parentKey))
+                return;
             UdfSetup setup = SetupOfField(field);
             MxAbObject record = ReadRecord(parentKey);
             if (WriteProductOrCategory(setup, field, record))
