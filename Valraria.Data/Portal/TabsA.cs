@@ -99,6 +99,30 @@ namespace Valraria.Data
         /// </summary>
         private string EntrySearch(string sSearchString)
         {
+            return EntrySearch(sSearchString, key => Store.ReadAll<Opportunity>().Where(o => Store.ParentOf(o.Key) == key || o.ContactKey.Value == key).Select(o => o.Key));
+        }
+    }
+
+    public partial class CSCaseAccess
+    {
+        /// <summary>
+        /// The search string with KEY(k) of an address book entry k standing for that entry's cases, those whose
+        /// contact or parent it is (as AbEntryAccess.ReadCSCaseList gives them).
+        /// </summary>
+        private string EntrySearch(string sSearchString)
+        {
+            return EntrySearch(sSearchString, key => Store.ReadAll<CSCase>().Where(c => c.ContactKey.Value == key || c.ParentKey == key).Select(c => c.Key));
+        }
+    }
+
+    public partial class MxAccess
+    {
+        /// <summary>
+        /// The search string with KEY(k) of an address book entry k standing for k and for the records that recordsOf
+        /// gives for it.
+        /// </summary>
+        internal string EntrySearch(string sSearchString, Func<string, IEnumerable<string>> recordsOf)
+        {
             if (string.IsNullOrEmpty(sSearchString) || sSearchString.IndexOf("KEY", StringComparison.OrdinalIgnoreCase) < 0)
                 return sSearchString;
             return System.Text.RegularExpressions.Regex.Replace(sSearchString, @"(?<![A-Za-z])KEY\(\s*""?([^"",)]*)""?\s*\)", m =>
@@ -106,8 +130,7 @@ namespace Valraria.Data
                 string key = m.Groups[1].Value.Trim();
                 if (Store.Read<AbEntry>(key) == null)
                     return m.Value;
-                string[] keys = Store.ReadAll<Opportunity>().Where(o => Store.ParentOf(o.Key) == key || o.ContactKey.Value == key)
-                    .Select(o => MxSearchString.MakeKEY(o.Key)).Concat(new[] { m.Value }).ToArray();
+                string[] keys = recordsOf(key).Select(MxSearchString.MakeKEY).Concat(new[] { m.Value }).ToArray();
                 return "OR(" + string.Join(",", keys) + ")";
             }, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }

@@ -9,13 +9,38 @@ namespace Wireless.Tests
     public partial class ContentTests
     {
         [Fact]
-        public void The_entry_details_count_the_cases_of_the_entry()
+        public void The_cases_link_of_the_entry_details_lists_the_cases_of_the_entry()
         {
             Book b = NewBook();
             var visitor = new Browser(portal);
             visitor.LogIn(b.Name);
-            Browser.Answer details = visitor.Get("Content/ABook/Details.aspx?key=" + K(b.Individual));
-            Assert.True(details.Body.Contains("Cases (1)"), Text(details.Body));
+            string page = "Content/ABook/Details.aspx?key=" + K(b.Individual);
+            Browser.Answer details = visitor.Get(page);
+            Assert.Contains("value='ViewCSCASES';document.forms[0].submit();\" name=ViewCSCASES>Cases (1)</a>", details.Body);
+
+            Browser.Answer chosen = visitor.Post(page, details, ("ViewCSCASES", "ViewCSCASES"));     // what the link sets before it submits
+            Assert.True(chosen.Status == 302, Text(chosen.Body));
+            string list = Text(visitor.Get(chosen.Location.Substring(chosen.Location.IndexOf("Content/"))).Body);
+
+            Assert.True(list.Contains("One case found. Open Ida Ivers"), list);
+        }
+
+        /// <summary>The standard fields of the case details and of the individual and case forms show their labels.</summary>
+        [Fact]
+        public void The_case_details_and_the_forms_label_their_fields()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+
+            string details = Text(visitor.Get("Content/CSCases/Details.aspx?key=" + K(b.Case)).Body);
+            string person = Text(visitor.Get("Content/ABook/ModifyDetailsIndividual.aspx?key=" + K(b.Individual)).Body);
+            string page = "Content/CSCases/Modify.aspx?key=" + K(b.Case);
+            string refused = Text(Submit(visitor, page, visitor.Get(page), ("txtDeadline", "someday"), ("btnOk", "OK")).Body);
+
+            Assert.True(details.Contains("Subject: Broken widget") && details.Contains("Status: Open") && details.Contains("Case Owner: MASTER"), details);
+            Assert.True(person.Contains("First Name:") && person.Contains("State Province:") && !person.Contains("FirstName"), person);
+            Assert.True(refused.Contains("Deadline Date: the date") && refused.Contains("Case Owner:"), refused);
         }
 
         [Fact]

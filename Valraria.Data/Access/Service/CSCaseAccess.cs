@@ -122,13 +122,14 @@ namespace Valraria.Data
 
         /// <summary>
         /// The cases (not default entries) that the search string matches, at most iMaxRecords of
-        /// them when that is above 0, with their age. Needs the right to read cases.
+        /// them when that is above 0, with their age; KEY of an entry matches its cases too. Needs the
+        /// right to read cases.
         /// </summary>
         public CSCaseList ReadList(string sSearchString, int iMaxRecords)
         {
             Session.RequireRight(r => r.CustomerServiceRead, "read cases");
             CSCaseList list = new CSCaseList();
-            foreach (CSCase oCase in ServiceRules.Search<CSCase>(this, sSearchString, iMaxRecords))
+            foreach (CSCase oCase in ServiceRules.Search<CSCase>(this, EntrySearch(sSearchString), iMaxRecords))
             {
                 Complete(oCase);
                 list.Add(oCase);
