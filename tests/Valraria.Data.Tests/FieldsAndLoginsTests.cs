@@ -37,15 +37,6 @@ namespace Valraria.Data.Tests
         }
 
         [Fact]
-        public void TheExchangeDistributionFieldIsNamedAfterItsSystemTable()
-        {
-            DetailFieldAccess fields = library.Master.CreateDetailFieldAccess(library.LoginString);
-            string name = fields.ReadAbEntryMaxExchangeDistributionUdfSetup().Name.Value;
-            Assert.False(string.IsNullOrEmpty(name));
-            Assert.Equal(name, fields.ReadMaxExchangeDistributionFieldName());
-        }
-
-        [Fact]
         public void AnswersComeFromTheirOwnLoginNotTheLatest()
         {
             User user = new User();

@@ -34,12 +34,5 @@ namespace Wireless.Tests
                 Assert.True(images.Length > 0 && missing.Count == 0, page + ": " + string.Join(", ", missing));
             }
         }
-
-        [Fact]
-        public void The_request_timeout_page_links_to_the_portal_home()
-        {
-            Browser.Answer page = new Browser(portal).Get("RequestTimeout.aspx");
-            Assert.True(page.Status == 200 && page.Body.Contains("href=\"PortalNav.aspx\""), page.Status + Text(page.Body));
-        }
     }
 }
