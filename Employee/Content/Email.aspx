@@ -12,42 +12,38 @@
     <input type="hidden" id="hidPreviewFlag" runat="server" />
     <input type="hidden" id="hidIsDeletedItemsSelected" runat="server" />
     <input type="hidden" id="hidDeleteMessageAfterSave" runat="server" />
-    <asp:TreeView id="FolderTree" runat="server" />
-    <table><tr><td id="folderColumn" runat="server"></td></tr></table>
-    <mx:MaxGridBase id="emailGrid" runat="server" />
-    <asp:PlaceHolder id="phPreviewPane" runat="server" />
-    <asp:Panel id="panelMain" runat="server" />
-    <asp:Label id="lblUsage" runat="server" />
-    <asp:Label id="lblUsage2" runat="server" />
-    <asp:Label id="lblServer" runat="server" />
-    <asp:TextBox id="txtServer" runat="server" />
-    <asp:Label id="lblUserID" runat="server" />
-    <asp:TextBox id="txtUserId" runat="server" />
-    <asp:Label id="lblPassword" runat="server" />
-    <asp:TextBox id="txtPassword" runat="server" TextMode="Password" />
-    <asp:Panel id="panelIMAPLogin" runat="server" />
-    <asp:Label id="lblSMTPServer" runat="server" />
-    <asp:TextBox id="txtSMTPServer" runat="server" />
-    <asp:Label id="lblSMTPUserID" runat="server" />
-    <asp:TextBox id="txtSMTPUserId" runat="server" />
-    <asp:Label id="lblSMTPPassword" runat="server" />
-    <asp:TextBox id="txtSMTPPassword" runat="server" TextMode="Password" />
-    <asp:Panel id="panelSMTPLogin" runat="server" />
-    <asp:Button id="btnLogin" runat="server" />
-    <asp:Panel id="panelLogin" runat="server" />
+    <asp:Panel id="panelMain" runat="server">
+      <table><tr><td id="folderColumn" runat="server" valign="top"><asp:TreeView id="FolderTree" runat="server" /></td>
+        <td valign="top"><mx:MaxGridBase id="emailGrid" runat="server" /><asp:PlaceHolder id="phPreviewPane" runat="server" /></td></tr></table>
+    </asp:Panel>
+    <asp:Panel id="panelLogin" runat="server">
+      <asp:Label id="lblUsage" runat="server" /><br />
+      <asp:Label id="lblUsage2" runat="server" />
+      <asp:Panel id="panelIMAPLogin" runat="server">
+        <asp:Label id="lblServer" runat="server" /> <asp:TextBox id="txtServer" runat="server" /><br />
+        <asp:Label id="lblUserID" runat="server" /> <asp:TextBox id="txtUserId" runat="server" /><br />
+        <asp:Label id="lblPassword" runat="server" /> <asp:TextBox id="txtPassword" runat="server" TextMode="Password" />
+      </asp:Panel>
+      <asp:Panel id="panelSMTPLogin" runat="server">
+        <asp:Label id="lblSMTPServer" runat="server" /> <asp:TextBox id="txtSMTPServer" runat="server" /><br />
+        <asp:Label id="lblSMTPUserID" runat="server" /> <asp:TextBox id="txtSMTPUserId" runat="server" /><br />
+        <asp:Label id="lblSMTPPassword" runat="server" /> <asp:TextBox id="txtSMTPPassword" runat="server" TextMode="Password" />
+      </asp:Panel>
+      <asp:Button id="btnLogin" runat="server" />
+    </asp:Panel>
     <div id="ddmenulist0" class="ddmenulist">
       <div id="EDIT_COMPOSE" runat="server" class="ddmenucmd"></div>
       <div id="EDIT_DELETE" runat="server" class="ddmenucmd"></div>
-      <div id="EDIT_REPLY" runat="server" class="ddmenucmd"></div>
-      <div id="EDIT_REPLYALL" runat="server" class="ddmenucmd"></div>
-      <div id="EDIT_FORWARD" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_REPLY" runat="server" class="ddmenucmd" onclick="return emailMenu(this);"></div>
+      <div id="EDIT_REPLYALL" runat="server" class="ddmenucmd" onclick="return emailMenu(this);"></div>
+      <div id="EDIT_FORWARD" runat="server" class="ddmenucmd" onclick="return emailMenu(this);"></div>
       <div id="EDIT_MARKASREAD" runat="server" class="ddmenucmd"></div>
       <div id="EDIT_MARKASUNREAD" runat="server" class="ddmenucmd"></div>
-      <div id="EDIT_MOVETO" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_MOVETO" runat="server" class="ddmenucmd" onclick="return emailMenu(this);"></div>
       <div id="EDIT_FLAGMESSAGE" runat="server" class="ddmenucmd"></div>
       <div id="EDIT_FLAGCOMPLETE" runat="server" class="ddmenucmd"></div>
       <div id="EDIT_CLEARFLAG" runat="server" class="ddmenucmd"></div>
-      <div id="EDIT_OPENABENTRY" runat="server" class="ddmenucmd"></div>
+      <div id="EDIT_OPENABENTRY" runat="server" class="ddmenucmd" onclick="return emailMenu(this);"></div>
       <div id="EDIT_SELECTALL" runat="server" class="ddmenucmd"></div>
       <div id="EDIT_DESELECTALL" runat="server" class="ddmenucmd"></div>
       <div id="EDIT_INVERTSELECTION" runat="server" class="ddmenucmd"></div>

@@ -209,13 +209,57 @@ function buildListDialogButton() { dialog('Dialogs/Hotlist/BuildHotlist.aspx', 6
 function resolveCaseHandler() { dialog('Dialogs/CSCases/Resolve.aspx?key=' + encodeURIComponent(currentKey()), 560, 480, function () { postCommand('ResolveCase'); }); return false; }
 function assignCaseHandler() { dialog('Dialogs/CSCases/AssignCase.aspx?key=' + encodeURIComponent(currentKey()), 560, 480, function () { postCommand('AssignCase'); }); return false; }
 function escalateCaseHandler() { postCommand('EscalateCase'); return false; }
-// E-mail: a new message (0) or a reply (1), reply to all (2) or forward (3) of the current one; the
-// portal's only compose dialog is the send e-mail dialog, which starts a new message.
+// E-mail: a new message (0); a reply (1), reply to all (2) or forward (3) of the current message opens the send
+// dialog through Dialogs/EmailDialog/Reply.aspx, which gives it the message's recipients.
 function composeDialog(mode) { return menuAction('EDIT_COMPOSE'); }
-function composeDialogForCurrent(mode) { return composeDialog(mode); }
+function composeDialogForCurrent(mode) {
+    if (!currentKey()) return composeDialog(0);
+    dialog('Dialogs/EmailDialog/Reply.aspx?mode=' + mode + '&key=' + encodeURIComponent(currentKey()), 760, 600, function () { postCommand('REFRESHLIST'); });
+    return false;
+}
+// An e-mail dialog whose answer (window.returnValue) done gets when it closes; cancel runs when it gives none.
+function emailDialog(path, width, height, done, cancel) {
+    var w = dialog(path, width, height, function () {
+        var v = w.returnValue;
+        if (v !== undefined && v !== '' && v !== '0' && v != 'canceled' && v != 'sessionexpired') done(v);
+        else if (cancel) cancel();
+    });
+    return false;
+}
+// The e-mail page's Edit menu commands that open a dialog (the others post back).
+function emailMenu(item) {
+    if (item.getAttribute('disabled')) return false;
+    closeddmenus();
+    switch (item.id) {
+        case 'EDIT_REPLY': return composeDialogForCurrent(1);
+        case 'EDIT_REPLYALL': return composeDialogForCurrent(2);
+        case 'EDIT_FORWARD': return composeDialogForCurrent(3);
+        case 'EDIT_MOVETO': return emailDialog('Dialogs/Email/MoveTo.aspx', 420, 360, function () { postCommand('EDIT_MOVETO'); });
+        case 'EDIT_OPENABENTRY': return emailDialog('Dialogs/Email/ViewEntry.aspx?key=' + encodeURIComponent(currentKey()), 420, 240, function (entry) { openAbEntry(encodeURIComponent(entry)); });
+    }
+    return menuAction(item.id);
+}
+// The subject filter: "Custom" asks for the subject (Dialogs/Email/CustomFilter.aspx) and filters on it after OK;
+// Cancel puts the filter back. The page's own onSubjectFilterChange posts the filter.
+function onCustomSubject() {
+    var box = this;
+    if (box.value != 'Custom') return window.onSubjectFilterChange();
+    emailDialog('Dialogs/Email/CustomFilter.aspx', 420, 200, function () { window.onSubjectFilterChange(); }, function () {
+        for (var i = 0; i < box.options.length; i++) box.options[i].selected = box.options[i].defaultSelected;
+    });
+}
+// The preview pane shows the grid's current message; a click on a row shows that one.
+function loadPreview() { var f = GBI('previewPaneIFrame'); if (f) f.src = portalRoot + '/Dialogs/Email/PreviewPane.aspx?key=' + encodeURIComponent(currentKey()); }
+document.addEventListener('click', function (ev) {
+    if (GBI('previewPaneIFrame') && ev.target.closest && ev.target.closest('table.maxgrid tr[onclick]')) loadPreview();
+});
+// The header's status line shows the page's status text (its hidden StatusLineText).
+document.addEventListener('DOMContentLoaded', function () {
+    var text = document.getElementsByName('StatusLineText')[0], line = GBI('statusline');
+    if (text && line) line.innerHTML = text.value;
+});
 function createAppt() { return menuAction('ACTION_CREATEAPPT'); }
 function createTask() { return menuAction('ACTION_CREATETASK'); }
-function loadPreview() { var f = GBI('previewPaneIFrame'); if (f) f.src = f.src; }
 // The address book's hooks (appSettings HookAddressBookOpen/Add): the page opened for an entry.
 var entryHooks = {};
 function RegisterOpenEntryHook(path, width, height) { entryHooks.open = [path, width, height]; }

@@ -124,6 +124,12 @@ namespace Dart.PowerTCP.Mail
             this.body = body;
         }
 
+        /// <summary>The part's header lines.</summary>
+        public MailHeader Header { get { return header; } }
+
+        /// <summary>The part's content as it stands in the message (still in its transfer encoding).</summary>
+        public string Content { get { return body; } }
+
         /// <summary>The media type, "text/plain" when the part names none.</summary>
         public string ContentType
         {

@@ -1,7 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.Email.EmailTemplates" %>
 <!DOCTYPE html>
 <html>
-<head><title></title><script type="text/javascript" src="../Scripts/dialogs.js"></script></head>
+<head><title></title><script type="text/javascript" src="../Scripts/dialogs.js"></script>
+<script type="text/javascript">
+// Opened in a window (no showModalDialog): the send e-mail dialog that opened it stands for its dialogArguments.
+if (!window.dialogArguments) window.dialogArguments = window.opener;
+</script></head>
 <body>
   <form id="FavListsForm" runat="server">
     <input type="hidden" id="hidSelectedValues" runat="server" />

@@ -8,9 +8,19 @@
 function GBI(id) { return document.getElementById(id); }
 function openDialog(url, name) { return window.open(url, name, 'width=560,height=480,resizable=yes'); }
 // The editor's toolbar: a template, the files to attach, a link, the priority, a merge field.
-function TemplateAfterClick() { openDialog('../Email/EmailTemplates.aspx?templateType=1', 'emailtemplates'); }
+// A dialog whose answer (window.returnValue) done gets when it closes with one.
+function openDialogFor(url, name, done) {
+  var w = openDialog(url, name);
+  var t = setInterval(function () { if (!w || w.closed) { clearInterval(t); var v = w && w.returnValue; if (v && v != 'canceled' && v != 'sessionexpired') done(v); } }, 300);
+}
+// The editor's text: a retrieved template replaces it; a link goes in at the caret.
+function editorBox() { return GBI('UltimateEditor1_Editor'); }
+function TemplateAfterClick() { openDialogFor('../Email/EmailTemplates.aspx?templateType=1', 'emailtemplates', function (v) { editorBox().value = v.replace(/H1a2c3k4I5t/g, '\r\n'); }); }
 function AttachFileAfterClick() { openDialog('../Email/Attachments.aspx?messageFolderPath=' + encodeURIComponent(GBI('hidMessageFolderPath').value), 'attachments'); }
-function CreateLinkAfterClick() { openDialog('../Email/CreateLink.aspx', 'createlink'); }
+function CreateLinkAfterClick() {
+  var box = editorBox(), from = box.selectionStart, to = box.selectionEnd;
+  openDialogFor('../Email/CreateLink.aspx', 'createlink', function (v) { box.value = box.value.substring(0, from) + v + box.value.substring(to); });
+}
 function HighPriorityAfterClick() { GBI('hidPriority').value = GBI('hidPriority').value == 'HIGH' ? '' : 'HIGH'; }
 function LowPriorityAfterClick() { GBI('hidPriority').value = GBI('hidPriority').value == 'LOW' ? '' : 'LOW'; }
 function callMergeFieldDlg(mode, key) { openDialog('../SelectMergeFieldsDlg.aspx?ownertype=' + mode + '&abentrykey=' + encodeURIComponent(key), 'mergefields'); }

@@ -22,7 +22,8 @@ namespace Valraria.Data
 
     /// <summary>
     /// E-mail: stored messages, the notes and documents that record a sent message on its entries,
-    /// the logged-in user's signature, the best address of an entry, and sending through the mail
+    /// the logged-in user's signature, the best address of an entry, and sending through the address
+    /// book's mail server (its MA_EMPLOYEE setting SmtpServer) when it names one, else the mail
     /// server named by the appSetting SmtpServer (port SmtpServerPort, 25 when unset), else by
     /// system.net/mailSettings; the environment's VALRARIA_SMTP_SERVER and VALRARIA_SMTP_PORT come
     /// first when set.
@@ -355,7 +356,7 @@ namespace Valraria.Data
             if (string.IsNullOrWhiteSpace(from))
                 throw new MxException("You have no e-mail address.", "The user '" + Session.UserId + "' has no e-mail address to send from.");
             using (Mail.MailMessage message = BuildMessage(from, to, cc, bcc, subject, body, html, attachments, priority, true))
-            using (Mail.SmtpClient client = MailClient())
+            using (Mail.SmtpClient client = BookMailClient() ?? MailClient())
             {
                 try
                 {
@@ -370,6 +371,27 @@ namespace Valraria.Data
                     throw new MxException("The e-mail could not be sent.", e.Message);
                 }
             }
+        }
+
+        /// <summary>
+        /// The client of the address book's mail server, the Employee portal's settings (MA_EMPLOYEE SmtpServer and
+        /// SmtpServerPort, as WebAdmin's preferences save them), with the user's SMTP login when AuthenticationRequired
+        /// is 1; null when the address book names none.
+        /// </summary>
+        private Mail.SmtpClient BookMailClient()
+        {
+            Dictionary<string, ConfigSetting> settings = new Dictionary<string, ConfigSetting>(StringComparer.OrdinalIgnoreCase);
+            foreach (ConfigSetting setting in new ConfigSettingAccess(Session).ReadList(MxSearchString.MakeEQ("ApplicationCode", "MA_EMPLOYEE"), 0))
+                if (string.IsNullOrEmpty(setting.TaskCode.Value) || string.Equals(setting.TaskCode.Value, Session.UserId, StringComparison.OrdinalIgnoreCase))
+                    settings[(string.IsNullOrEmpty(setting.TaskCode.Value) ? "" : "user:") + setting.KeyCode.Value] = setting;
+            ConfigSetting value;
+            if (!settings.TryGetValue("SmtpServer", out value) || string.IsNullOrWhiteSpace(value.StringValue.Value))
+                return null;
+            Mail.SmtpClient client = new Mail.SmtpClient(value.StringValue.Value.Trim(), settings.TryGetValue("SmtpServerPort", out value) && value.IntegerValue.Value > 0 ? (int)value.IntegerValue.Value : 25);
+            ConfigSetting user, password;
+            if (settings.TryGetValue("AuthenticationRequired", out value) && value.IntegerValue.Value == 1 && settings.TryGetValue("user:SmtpUserId", out user))
+                client.Credentials = new NetworkCredential(user.StringValue.Value, settings.TryGetValue("user:SmtpPassword", out password) ? password.StringValue.Value : "");
+            return client;
         }
 
         /// <summary>
