@@ -179,7 +179,7 @@ protected override void OnLoad(EventArgs e)
             Assert.True(run.Result.Contains("RecentEntriesList.aspx?selectedkey=" + Uri.EscapeDataString(dora.Key)), run.ToString());
         }
 
-        /// <summary>Reply opens the send dialog addressed to the sender, which sends through the address book's mail server.</summary>
+        /// <summary>Reply opens the send dialog addressed to the sender (the address book entry that has its address).</summary>
         [Fact]
         public void ReplyAddressesTheSender()
         {
