@@ -190,7 +190,7 @@ protected override void OnLoad(EventArgs e)
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(bob);
             var run = OnEmailPage(@"
                 await page.click('table.maxgrid tr[onclick]:has-text(""Invoice 17"")');
-                const dlg = await popup(() => page.click('[onclick^=""composeDialogForCurrent(1)""]'));
+                const dlg = await popup(() => page.click('[onclick*=""composeDialogForCurrent(1)""]'));
                 await dlg.waitForFunction(() => document.getElementById('fieldTo') && document.getElementById('fieldTo').value.length > 0);
                 return await dlg.inputValue('#fieldTo');");
             Assert.True(run.Result.Contains("bob.sender@example.test"), run.ToString());
@@ -201,7 +201,7 @@ protected override void OnLoad(EventArgs e)
         public void SendEmailUsesTheAddressBooksMailServer()
         {
             var run = OnEmailPage(@"
-                const dlg = await popup(() => page.click('[onclick^=""composeDialog(0""]'));
+                const dlg = await popup(() => page.click('[onclick*=""composeDialog(0""]'));
                 await dlg.waitForFunction(() => !document.getElementById('fakePostback').value);
                 await dlg.fill('#fieldTo', 'zed@example.test');
                 await dlg.fill('#fieldSubject', 'Through the book');
@@ -219,7 +219,7 @@ protected override void OnLoad(EventArgs e)
             string file = Path.Combine(Path.GetTempPath(), "agenda-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt");
             File.WriteAllText(file, "Agenda: budget");
             var run = OnEmailPage(@"
-                const dlg = await popup(() => page.click('[onclick^=""composeDialog(0""]'));
+                const dlg = await popup(() => page.click('[onclick*=""composeDialog(0""]'));
                 await dlg.waitForFunction(() => !document.getElementById('fakePostback').value);
                 const att = await popup(() => dlg.click('#btnAttachments'));
                 await att.setInputFiles('#fileAttachment', '" + file + @"');
@@ -246,7 +246,7 @@ protected override void OnLoad(EventArgs e)
             template.TemplateText.Value = "Dear customer,\r\nthank you.";
             portal.Master.CreateDocumentAccess(portal.LoginString).InsertTemplateDocument(template);
             var run = OnEmailPage(@"
-                const dlg = await popup(() => page.click('[onclick^=""composeDialog(0""]'));
+                const dlg = await popup(() => page.click('[onclick*=""composeDialog(0""]'));
                 await dlg.waitForFunction(() => !document.getElementById('fakePostback').value);
                 const tpl = await popup(() => dlg.click('#UltimateEditor1_Template'));
                 await tpl.selectOption('#EmailTemplateBox', { label: '" + template.Description.Value + @"' });
