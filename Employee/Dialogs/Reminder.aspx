@@ -33,14 +33,14 @@
     <asp:TextBox id="lblScheduledFromText" runat="server" />
     <asp:TextBox id="lblScheduledOnText" runat="server" />
     <asp:Label id="lblAlarmOptionsTitle" runat="server" />
-    <asp:RadioButton id="rdoApplySelected" runat="server" />
+    <asp:RadioButton id="rdoApplySelected" runat="server" GroupName="ApplyTo" AutoPostBack="true" OnCheckedChanged="rdoApplyAllSelected_CheckedChanged" />
     <asp:Label id="lblRdoApplySelected" runat="server" />
-    <asp:RadioButton id="rdoApplyAll" runat="server" />
+    <asp:RadioButton id="rdoApplyAll" runat="server" GroupName="ApplyTo" AutoPostBack="true" OnCheckedChanged="rdoApplyAllSelected_CheckedChanged" />
     <asp:Label id="lblRdoApplyAll" runat="server" />
     <asp:DropDownList id="ddlSnoozePeriod" runat="server" />
-    <asp:Button id="btnSnooze" runat="server" />
-    <asp:Button id="btnAlarmOff" runat="server" />
-    <asp:Button id="btnComplete" runat="server" />
+    <asp:Button id="btnSnooze" runat="server" OnClick="btnSnooze_Click" />
+    <asp:Button id="btnAlarmOff" runat="server" OnClick="btnAlarmOff_Click" />
+    <asp:Button id="btnComplete" runat="server" OnClick="btnComplete_Click" />
     <asp:Button id="btnClose" runat="server" />
   </form>
 </body>

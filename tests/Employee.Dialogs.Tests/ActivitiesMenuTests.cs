@@ -13,15 +13,29 @@ namespace Employee.Dialogs.Tests
         readonly PortalFixture portal;
         public ActivitiesMenuTests(PortalFixture portal) { this.portal = portal; }
 
-        /// <summary>The activities page defines the functions its code and its Modify and Delete menu items call.</summary>
+        /// <summary>The date filter's Custom opens the range dialog; once its OK closes it, the list shows the range's activities.</summary>
         [Fact]
-        public void ActivitiesDefinesItsMenuFunctions()
+        public void CustomRangeFiltersTheList()
         {
-            new BrowserFunctionsTests(portal).PageDefinesItsFunctions("Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=",
-                "MG2_getCurrentKey askAboutGroup askAboutReccurring modifyActivity activityCommand");
-            string script = portal.LoggedIn().Get("Dialogs/Scripts/dialogs.js");
-            foreach (string name in new[] { "global_IE6", "taskDialogParams", "apptDialogParams" })
-                Assert.True(Regex.IsMatch(script, "var[^;]*\\b" + name + "\\s*="), name);
+            Individual person = new Individual();
+            person.LastName.Value = "Ranged";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            TaskAccess tasks = portal.Master.CreateTaskAccess(portal.LoginString);
+            foreach (string[] t in new[] { new[] { "March call", "2020-03-10 10:00:00" }, new[] { "June call", "2021-06-01 10:00:00" } })
+            {
+                Task task = new Task(person.Key);
+                task.Text.Value = t[0];
+                task.DateTime.Value = t[1];
+                tasks.Insert(task);
+            }
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + WebUtility.UrlEncode(person.Key) + @"');
+const [w] = await Promise.all([context.waitForEvent('page'), page.selectOption('#ActivityDateRangeFilter', { index: 6 })]);
+await w.waitForSelector('#btnOk');
+await w.fill('#StartDateTextBox', '2020-03-01'); await w.fill('#EndDateTextbox', '2020-03-31');
+await Promise.all([page.waitForNavigation(), w.click('#btnOk')]);
+return await page.textContent('body');");
+            Assert.True(run.Errors.Count == 0 && run.Result.Contains("March call") && !run.Result.Contains("June call"), run.ToString());
         }
 
         /// <summary>The Delete menu item of the activities page posts back the command that deletes the chosen task.</summary>

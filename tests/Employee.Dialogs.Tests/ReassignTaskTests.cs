@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using Employee.Tests;
 using Valraria.Data;
 using Xunit;
@@ -25,28 +24,20 @@ namespace Employee.Dialogs.Tests
             portal.Master.CreateUserAccess(portal.LoginString).Insert(colleague);
             Task task = new Task();
             task.Text.Value = "Call back";
+            task.DateTime.Value = System.DateTime.Today.ToString("yyyy-MM-dd") + " 09:00:00";
+            portal.AddColumnSetup(ColumnSetup.ObjectTypeType.TASK, "*Default Hotlist View", "Text");
             TaskAccess tasks = portal.Master.CreateTaskAccess(portal.LoginString);
             tasks.Insert(task);
 
-            PortalClient client = portal.LoggedIn();
-            string url = "Dialogs/Hotlist/ReassignTask.aspx?key=" + System.Net.WebUtility.UrlEncode(task.Key) + "&currentUser=" + System.Net.WebUtility.UrlEncode(task.Owner.Value);
-            string html = client.Get(url);
-            Match node = Regex.Match(html, @"__doPostBack\(&#39;userList&#39;,&#39;([^&]*)&#39;\)[^>]*>[^<]*Colleague", RegexOptions.IgnoreCase);
-            if (!node.Success) node = Regex.Match(html, @"__doPostBack\('userList','([^']*)'\)[^>]*>[^<]*Colleague", RegexOptions.IgnoreCase);
-            Assert.True(node.Success, html);
-            var form = DialogForm.Read(html);
-            form["__EVENTTARGET"] = "userList";
-            form["__EVENTARGUMENT"] = node.Groups[1].Value.Replace("\\\\", "\\");
-            form = DialogForm.Read(client.Post(url, DialogForm.Encode(form)));
-            form["btnOk"] = "OK";
-            string picked = client.Post(url, DialogForm.Encode(form));
-            Assert.True(picked.Contains("window.returnValue='1'"), picked);
-
-            form = DialogForm.Read(client.Get("Content/Hotlist.aspx"));
-            form["__MAXMENUCMD"] = "ddReassign";
-            form["tasks$current"] = task.Key;
-            string hotlist = client.Post("Content/Hotlist.aspx", DialogForm.Encode(form));
-            Assert.True(colleague.Key == ((Task)tasks.ReadList(MxSearchString.MakeKEY(task.Key))[0]).Owner.Value, hotlist);
+            // The hotlist's Reassign opens the dialog on the chosen task; a click on a user enables OK, which closes it,
+            // and the hotlist then gives the task to that user.
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Content/Hotlist.aspx');
+await page.click('text=Call back');
+const [w] = await Promise.all([context.waitForEvent('page'), page.$eval('#ddReassign', e => e.click())]);
+await Promise.all([w.waitForNavigation(), w.click('text=Colleague')]);
+await Promise.all([page.waitForNavigation(), w.click('#btnOk')]);");
+            Assert.True(colleague.Key == ((Task)tasks.ReadList(MxSearchString.MakeKEY(task.Key))[0]).Owner.Value, run.ToString());
         }
     }
 }

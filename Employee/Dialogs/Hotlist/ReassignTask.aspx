@@ -5,7 +5,7 @@
 <head><title></title></head>
 <body>
   <form id="Form1" runat="server">
-    <vw1:MultiUserControl id="userList" runat="server" />
+    <vw1:MultiUserControl id="userList" runat="server" OnSelectedNodeChanged="userList_SelectedNodeChanged" />
     <asp:Button id="btnOk" runat="server" />
     <asp:Button id="btnCancel" runat="server" />
   </form>

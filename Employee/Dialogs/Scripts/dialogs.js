@@ -22,10 +22,26 @@ function openDialog(url, width, height) {
   return window.open(url, '_blank', 'width=' + (width || 600) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
 }
 
-// Browsers without showModalDialog (the first-commit dialog code calls it) open the dialog in a window of its size.
+// Browsers without showModalDialog: the dialog opens in a window of its size, which gets the arguments
+// (dialogArguments, again after each post-back). The call returns nothing at once, as a cancelled dialog does; when
+// the window is closed with a value (returnValue), the handler that opened it runs again, and this time the call
+// returns that value. A window closed with none leaves things as they were.
+var modalAnswer = null;
 if (!window.showModalDialog) window.showModalDialog = function (url, args, features) {
+  if (modalAnswer && modalAnswer.url == url) { var value = modalAnswer.value; modalAnswer = null; return value; }
+  var first = arguments.callee, ev = window.event, self = ev && ev.currentTarget ? ev.currentTarget : window;
+  while (first.caller) first = first.caller;
+  var again = first.arguments ? Array.prototype.slice.call(first.arguments) : [];
   var w = /dialogWidth:\s*(\d+)/.exec(features || ''), h = /dialogHeight:\s*(\d+)/.exec(features || '');
   var opened = openDialog(url, w ? w[1] : 600, h ? h[1] : 480);
+  var t = setInterval(function () {
+    if (opened && !opened.closed) { try { if (opened.dialogArguments === undefined) opened.dialogArguments = args; } catch (e) { } return; }
+    clearInterval(t);
+    var answer = opened ? opened.returnValue : undefined;
+    if (answer === undefined || answer === null || first === window.showModalDialog) return;
+    modalAnswer = { url: url, value: answer };
+    try { first.apply(self, again); } finally { modalAnswer = null; }
+  }, 200);
   if (opened) opened.dialogArguments = args;
 };
 
