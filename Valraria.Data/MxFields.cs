@@ -104,7 +104,7 @@ namespace Valraria.Data
         public int NullPossible = 0;
         public string TimeValue = "";
         public string DateValue = "";
-        private string value;
+        private string value = "";
         private string valueDate = "", valueTime = ""; // DateValue and TimeValue as Value last left them
 
         /// <summary>

@@ -87,5 +87,20 @@ namespace Employee.Dialogs.Tests
             UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
             Assert.True(udfs.ReadAbEntryUdfSetupList().Cast<UdfSetup>().All(s => s.Key != doomed.Key), deleted);
         }
+
+        /// <summary>A table field's items list: Add opens the item dialog, whose Save stores the item, and the list then shows it.</summary>
+        [Fact]
+        public void TableItemsAddStoresTheItem()
+        {
+            UdfSetupTable table = new UdfSetupTable { Name = { Value = "Region" }, ForAbEntry = true };
+            portal.Master.CreateUdfAccess(portal.LoginString).UdfSetupInsert(table);
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFTableItems.aspx?key=" + WebUtility.UrlEncode(table.Key) + @"');
+const [w] = await Promise.all([context.waitForEvent('page'), page.click('#imgLinkAddItem')]);
+await w.fill('#Name', 'Northern');
+await Promise.all([page.waitForNavigation(), w.click('#imgLinkSave')]);
+return await page.textContent('#ItemsGrid');");
+            Assert.True(run.Result.Contains("Northern"), run.ToString());
+        }
     }
 }
