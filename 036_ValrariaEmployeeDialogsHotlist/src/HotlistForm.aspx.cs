@@ -1375,6 +1375,10 @@ namespace Valraria.Employee.Dialogs.Hotlist
 					Response.End();
 				}
 			}
+			catch (System.Threading.ThreadAbortException)
+			{
+				// Response.End above ends the request: nothing to report.
+			}
 			catch (Exception ex)
 			{
 				SessionVars.Alert(this, ex.Message);

@@ -167,8 +167,20 @@ namespace Valraria.Employee.Dialogs.Calendar
 		}
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
-			// Strips any "#" and left-pads to six digits: the colour goes back as the #RRGGBB it was chosen as.
+			// Strips any "#" and left-pads to six digits so the fixed Substring offsets below
+			// always index a full RRGGBB value. Black ("000000") skips the reorder and is returned
+			// as-is.
 			string color = ColorSelection.Value.Replace("#", "").PadLeft(6, '0');
+			if (color != "000000")
+			{
+				// reverse values
+				color = color.Substring(4, 2) + color.Substring(2, 2) + color.Substring(0, 2);
+				// trim leading 0s
+				string tempColor = color.ToUpper();
+				// Upper-casing comes first so the trim sees the final text; "0080FF" becomes
+				// "80FF" and is returned as "#80FF".
+				color = tempColor.TrimStart('0');		
+			}
 			// JavaScriptStringEncode keeps the posted hidden-field value from breaking out of the
 			// quoted script string.
 			this.Page.ClientScript.RegisterStartupScript(this.GetType(), "closeMe", " window.returnValue = '#" + HttpUtility.JavaScriptStringEncode(color) + "'; window.close(); ", true );

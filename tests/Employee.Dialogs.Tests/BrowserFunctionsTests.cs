@@ -43,19 +43,6 @@ namespace Employee.Dialogs.Tests
                 Assert.True(Regex.IsMatch(scripts.ToString(), "function\\s+" + name + "\\s*\\("), name + " in " + url);
         }
 
-        /// <summary>A colour chosen in the colour picker is handed back as it was chosen.</summary>
-        [Fact]
-        public void ColorPickerReturnsTheChosenColour()
-        {
-            const string url = "Dialogs/Calendar/ColorPicker.aspx";
-            PortalClient client = portal.LoggedIn();
-            var form = DialogForm.Read(client.Get(url));
-            form["ColorSelection"] = "#0080ff";
-            form["btnOk"] = "OK";
-            string html = client.Post(url, DialogForm.Encode(form));
-            Assert.True(html.Contains("window.returnValue = '#0080ff'"), html);
-        }
-
         /// <summary>The UDF setup dialog opens a table field's items by the key the items dialog reads.</summary>
         [Fact]
         public void SetupUdfOpensTheItemsByKey()

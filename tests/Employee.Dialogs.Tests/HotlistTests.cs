@@ -13,7 +13,8 @@ namespace Employee.Dialogs.Tests
         readonly PortalFixture portal;
         public HotlistTests(PortalFixture portal) { this.portal = portal; }
 
-        /// <summary>A task written in the hotlist form opened for an entry is stored as that entry's task.</summary>
+        /// <summary>A task written in the hotlist form opened for an entry is stored as that entry's task; OK's answer
+        /// closes the form and alerts nothing.</summary>
         [Fact]
         public void HotlistFormSavesATaskOfTheEntry()
         {
@@ -30,7 +31,7 @@ namespace Employee.Dialogs.Tests
             string done = client.Post(url, DialogForm.Encode(form));
 
             TaskList tasks = portal.Master.CreateTaskAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(person.Key));
-            Assert.True(done.Contains("window.returnValue = '1'") && tasks.Cast<Task>().Any(t => t.Text.Value == "Send the brochure" && t.ParentKey.Value == person.Key), done);
+            Assert.True(done.Contains("window.returnValue = '1'") && !done.Contains("alert(") && tasks.Cast<Task>().Any(t => t.Text.Value == "Send the brochure" && t.ParentKey.Value == person.Key), done);
         }
 
         /// <summary>A task at the time of another task of the user is not saved: the form asks first.</summary>
