@@ -22,7 +22,7 @@ namespace Employee.Dialogs.Tests
             users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
         }
 
-        /// <summary>An opportunity's objective changed on the opportunity dialog's basic info is stored.</summary>
+        /// <summary>A stored opportunity opens for viewing; after Edit, the objective changed on its basic info is stored.</summary>
         [Fact]
         public void OpportunityDialogSavesTheObjective()
         {
@@ -34,7 +34,7 @@ namespace Employee.Dialogs.Tests
             opportunity.Objective.Value = "Old deal";
             portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
 
-            string saved = Save("Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key), "Content$fObjective", "New deal", "2");
+            string saved = Save("Dialogs/TabbedDialogs/Opportunity.aspx?key=" + WebUtility.UrlEncode(opportunity.Key), "Content$fObjective", "New deal", "2", edit: true);
             Opportunity read = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(opportunity.Key))[0];
             Assert.True(read.Objective.Value == "New deal", saved);
         }
@@ -82,14 +82,27 @@ namespace Employee.Dialogs.Tests
             Assert.True(read.Count == 1, saved);
         }
 
-        /// <summary>Opens the dialog, types the value into the box and posts the footer's action.</summary>
-        string Save(string url, string box, string value, string action)
+        /// <summary>Opens the dialog (and presses Edit when asked), types the value into the box and presses the footer's
+        /// button of the action; each step only where the page shows that button and box.</summary>
+        string Save(string url, string box, string value, string action, bool edit = false)
         {
             PortalClient client = portal.LoggedIn();
             string html = client.Get(url);
+            if (edit)
+            {
+                Assert.False(DialogForm.Read(html).ContainsKey(box), "a box before Edit\n" + html);
+                html = Press(client, url, html, "5");
+            }
             Dictionary<string, string> form = DialogForm.Read(html);
             Assert.True(client.Status == HttpStatusCode.OK && form.ContainsKey(box), html);
             form[box] = value;
+            return Press(client, url, html, action, form);
+        }
+
+        static string Press(PortalClient client, string url, string html, string action, Dictionary<string, string> form = null)
+        {
+            Assert.True(html.Contains("id=\"ActionsFooter_" + action + "\""), "no footer button " + action + "\n" + html);
+            form = form ?? DialogForm.Read(html);
             form["__EVENTTARGET"] = "ActionsFooter";
             form["__EVENTARGUMENT"] = action;
             return client.Post(url, DialogForm.Encode(form));

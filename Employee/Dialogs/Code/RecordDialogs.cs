@@ -97,10 +97,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected abstract string[] FieldNames { get; }
         protected abstract void Store();
 
+        /// <summary>The dialog's footer offers OK, Save and Cancel (SwitchMode follows the dialog's mode).</summary>
         protected virtual bool Editing
         {
-            get { return TabDialog.Mode == MaxTabbedDialogMode.New || TabDialog.Mode == MaxTabbedDialogMode.Edit; }
+            get { return Footer.EditMode; }
         }
+
+        protected MaxActionsFooter Footer { get { return (MaxActionsFooter)Page.Form.FindControl("ActionsFooter"); } }
 
         private MxField Field(string name)
         {
@@ -156,7 +159,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Table table = new Table();
             foreach (string name in FieldNames)
             {
-                string[] parts = name.Split(':');
+                string[] parts = name.Split(new[] { ':' }, 2);
                 MxField field = Field(parts[0]);
                 if (field == null)
                     continue;
@@ -209,6 +212,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             get { return new[] { "Objective:Objective", "Comment:Comment", "ForecastRevenue:Forecast revenue", "ActualRevenue:Actual revenue",
                 "ProbabilityClosing:Probability of closing (%)", "StartDate:Start date", "EstimatedCloseDate:Estimated close date", "NextAction:Next action" }; }
         }
+        /// <summary>A new opportunity (the dialog adds it) opens with the footer's OK, Save and Cancel.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (!Page.IsPostBack && Dialog.Mode == MaxTabbedDialogMode.New)
+                Footer.SwitchMode();
+        }
         protected override void Store()
         {
             Opportunity opportunity = Dialog.CurrentEntry;
@@ -237,7 +247,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             base.OnLoad(e);
             Dialog.Mode = Dialog.AppointmentMode == MaxTabbedAppointmentDialog.AppointmentDialogMode.New ? MaxTabbedDialogMode.New : MaxTabbedDialogMode.Edit;
-            ((MaxActionsFooter)Page.Form.FindControl("ActionsFooter")).SwitchMode();
+            Footer.SwitchMode();
         }
         protected override void Store()
         {
