@@ -1,7 +1,7 @@
 // Stand-in for the Karamasoft UltimateSpell control (Karamasoft.WebControls.UltimateSpell), which
 // no package registry serves; its callers are the Employee dialogs (sendemail, opportunity,
-// customercase, PhoneTimer). Only what they use: the control renders its spell button, which
-// checks the fields named in ControlIdsToCheck with the browser's own spell checker (it turns
+// customercase, PhoneTimer). Only what they use: the control renders its spell button (an image
+// button, whose image the dialogs' scripts set), which checks the fields named in ControlIdsToCheck with the browser's own spell checker (it turns
 // spellcheck on for them and focuses the first); there is no dictionary here to check against.
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -41,6 +41,14 @@ namespace Karamasoft.WebControls.UltimateSpell
                 + "if(c){c.spellcheck=true;if(!f)f=c;}}if(f){f.focus();}"
                 + (PostBackOnOK ? "" : "return false;");
             base.OnPreRender(e);
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write("<span id=\"" + ClientID + "\"><button type=\"button\" id=\"" + spellButton.ClientID + "\" title=\""
+                + System.Web.HttpUtility.HtmlAttributeEncode(spellButton.Text) + "\" onclick=\"" + System.Web.HttpUtility.HtmlAttributeEncode(spellButton.OnClientClick) + "\""
+                + (Enabled && spellButton.Enabled ? "" : " disabled=\"disabled\"") + "><img alt=\"" + System.Web.HttpUtility.HtmlAttributeEncode(spellButton.Text)
+                + "\" border=\"0\" /></button></span>");
         }
     }
 }

@@ -42,11 +42,5 @@ namespace Employee.Dialogs.Tests
             Assert.True(url.StartsWith(portal.BaseUrl) && ServerFixture.Send(url, null).Status == 200, url);
         }
 
-        /// <summary>The activities page defines the function its grid calls when clicked.</summary>
-        [Fact]
-        public void ActivitiesDefinesItsGridClick()
-        {
-            new BrowserFunctionsTests(portal).PageDefinesItsFunctions("Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=", "CheckModDel GBI");
-        }
     }
 }

@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="vw" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title></title>
+<head><title></title><script type="text/javascript" src="../Scripts/dialogs.js"></script>
 <script type="text/javascript">
 var alreadyClicked = false, updateCancelled = false;
 function HasAlreadyClicked() { var was = alreadyClicked; alreadyClicked = true; return was; }

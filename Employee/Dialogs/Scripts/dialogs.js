@@ -3,6 +3,9 @@
 
 function GBI(id) { return document.getElementById(id); }
 
+// Puts the cursor into the field of that ID.
+function setFocus(id) { var e = GBI(id); if (e && e.focus) e.focus(); }
+
 // A dialog loaded into the tabbed-dialog frame (TabDialogFrame.aspx) closes the frame's window.
 if (window.parent && window.parent !== window && window.parent.document.getElementById('ifrm'))
   window.close = function () { window.parent.close(); };
@@ -271,5 +274,15 @@ function controlReadAccess(readOnly) {
   if (String(readOnly).toLowerCase() != 'true') return true;
   var f = document.forms[0];
   for (var i = 0; i < f.elements.length; i++) if (f.elements[i].type == 'text' || f.elements[i].tagName == 'SELECT') f.elements[i].disabled = true;
+  return true;
+}
+
+// UDF dialog: with the full-access list on its first choice (public), the read-access list is set to its first
+// choice and locked.
+function controlUdfReadAccess(ownerId, readAccessId) {
+  var owner = GBI(ownerId), readAccess = GBI(readAccessId);
+  if (!owner || !readAccess) return true;
+  if (owner.selectedIndex == 0) readAccess.selectedIndex = 0;
+  readAccess.disabled = owner.selectedIndex == 0;
   return true;
 }

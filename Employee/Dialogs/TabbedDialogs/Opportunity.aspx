@@ -6,6 +6,7 @@
   <form id="Form1" runat="server">
     <span id="pageTitle" runat="server"></span>
     <input type="hidden" id="hidDialogKey" runat="server" />
+    <asp:PlaceHolder id="Toolbar" runat="server" />
     <asp:Panel id="ScriptHolder" runat="server" />
     <asp:Panel id="panelExpiredSession" runat="server" Visible="false"><%= interfaceStringSessionExpired %> <%= interfaceStringExpireReason %></asp:Panel>
     <asp:Panel id="panelNothingSelected" runat="server" Visible="false"><%= interfaceStringUnableCreateOppt %> <%= interfaceStringCreateOpptRequire %></asp:Panel>

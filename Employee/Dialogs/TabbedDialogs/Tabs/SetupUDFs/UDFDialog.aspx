@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <!DOCTYPE html>
 <html>
-<head><title></title></head>
+<head><title></title><script type="text/javascript" src="../../../Scripts/dialogs.js"></script></head>
 <body>
   <form id="UdfDialogForm" runat="server">
     <asp:Label id="HeaderTitleLabel" runat="server" />
