@@ -38,6 +38,24 @@ return await page.textContent('body');");
             Assert.True(run.Errors.Count == 0 && run.Result.Contains("March call") && !run.Result.Contains("June call"), run.ToString());
         }
 
+        /// <summary>The activities of an entry list an appointment's attendees as names; More &gt;&gt; runs with no script error.</summary>
+        [Fact]
+        public void AppointmentAttendeesAndMore()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Attended";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            portal.Master.CreateAppointmentAccess(portal.LoginString).QuickInsert(System.DateTime.Today.ToString("yyyy-MM-dd") + " 11:00:00", 30, "Attended meeting",
+                new System.Collections.ArrayList(), new System.Collections.ArrayList { person.Key }, "", new System.Collections.ArrayList(),
+                new System.Collections.ArrayList(), new System.Collections.ArrayList(), "", false, false, "", 0, 0, 0);
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + WebUtility.UrlEncode(person.Key) + @"');
+await page.click('#MoreButton a');
+await page.waitForTimeout(500);
+return await page.textContent('#ActivitiesGrid');");
+            Assert.True(run.Errors.Count == 0 && run.Result.Contains("Attended meeting") && !run.Result.Contains("<div"), run.ToString());
+        }
+
         /// <summary>The Delete menu item of the activities page posts back the command that deletes the chosen task.</summary>
         [Fact]
         public void DeleteMenuDeletesTheChosenTask()

@@ -52,7 +52,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
 	/// <summary>
 	/// The activities tab's grid: the last column of its rows (DataDisseminator's complete column) holds the check
-	/// box markup the tab makes for each activity, shown as a check box.
+	/// box markup the tab makes for each activity, shown as a check box; the user column holds the attendees' names
+	/// in the markup the tab makes for an appointment (GenerateUsersList), shown as such.
 	/// </summary>
 	public class ActivitiesGridBase : Valraria.Web.UI.MaxGridBase
 	{
@@ -60,7 +61,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		{
 			DataView view = DataSource as DataView;
 			if (view != null)
+			{
 				SetColumnNoEncode(view.Table.Columns.Count - 1);
+				SetColumnNoEncode(8);
+			}
 			base.OnDataBinding(e);
 		}
 	}

@@ -14,6 +14,8 @@ function CheckModDel() {
   for (var j = 0; j < items.length; j++) { items[j].disabled = !ok; items[j].className = ok ? 'ddmenucommand' : 'ddmenucommanddisabled'; }
 }
 var GridID = 'ActivitiesGrid';
+// More >> shows the details of the action plan chosen in the selector (the details button, while it is offered).
+function onMoreButtonClick() { var details = GBI('DetailsButton'); if (details && !details.disabled) details.click(); }
 // Modify opens the chosen task (key "T…") or appointment ("A…") in its dialog and shows the list again once it is closed.
 function modifyActivity(item) {
   var key = MG2_getCurrentKey(GridID);
