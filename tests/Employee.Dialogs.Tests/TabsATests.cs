@@ -1,5 +1,5 @@
+using System.Linq;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using Employee.Tests;
 using Valraria.Data;
@@ -12,27 +12,6 @@ namespace Employee.Dialogs.Tests
     {
         readonly PortalFixture portal;
 
-        /// <summary>The Employee portal has no address-book entry dialog of its own yet: a test-only page of the test copy
-        /// of the web root hosts the entry's opportunities tab as such a dialog would.</summary>
-        const string AbDialogPage = @"<%@ Page Language=""C#"" Inherits=""Valraria.Web.UI.MaxTabbedAbDialog"" %>
-<script runat=""server"">
-protected override void OnInit(EventArgs e)
-{
-    base.OnInit(e);
-    Valraria.Web.UI.WindowTabs.MaxWindowTab tab = new Valraria.Web.UI.WindowTabs.MaxWindowTab();
-    tab.ID = ""opportunities"";
-    tab.ContentUrl = ""Tabs/ABOpportunities.ascx"";
-    WindowTabs.Controls.Add(tab);
-}
-void Page_Load(object sender, EventArgs e)
-{
-    if (!IsPostBack)
-        CurrentEntry = ReadEntry(Request[""key""]);
-}
-</script>
-<html><body><form id=""Form1"" runat=""server""></form></body></html>
-";
-
         public TabsATests(PortalFixture portal)
         {
             this.portal = portal;
@@ -43,7 +22,7 @@ void Page_Load(object sender, EventArgs e)
             users.UpdateUserRights(users.ReadLoggedInUser().Key, grants);
         }
 
-        /// <summary>The opportunities tab of an address-book entry lists the entry's opportunity.</summary>
+        /// <summary>The entry dialog's Opportunities tab lists the entry's opportunity.</summary>
         [Fact]
         public void EntryOpportunitiesTabListsTheOpportunity()
         {
@@ -55,11 +34,36 @@ void Page_Load(object sender, EventArgs e)
             opportunity.Objective.Value = "Fleet renewal";
             portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.OPPORTUNITY, "*Default Opporrtunities View", "Objective");
-            File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "Dialogs", "TabbedDialogs", "TestAbDialog.aspx"), AbDialogPage);
 
-            PortalClient client = portal.LoggedIn();
-            string html = client.Get("Dialogs/TabbedDialogs/TestAbDialog.aspx?key=" + WebUtility.UrlEncode(person.Key));
-            Assert.True(client.Status == HttpStatusCode.OK && html.Contains("Fleet renewal"), html);
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?key=" + WebUtility.UrlEncode(person.Key) + @"');
+await Promise.all([page.waitForNavigation(), page.click('text=Opportunities')]);
+return await page.textContent('form');");
+            Assert.True(run.Result.Contains("Fleet renewal"), run.ToString());
+        }
+
+        /// <summary>The entry dialog's Notes tab: a note clicked opens in its editor, where typing marks it changed (no
+        /// script error), and Save stores what was typed.</summary>
+        [Fact]
+        public void NoteTypedInTheNotesTabIsSaved()
+        {
+            Individual person = new Individual();
+            person.LastName.Value = "Noted";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            Note note = new Note(person.Key);
+            note.Text.Value = "First call";
+            portal.Master.CreateNoteAccess(portal.LoginString).Insert(note);
+
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?key=" + WebUtility.UrlEncode(person.Key) + @"');
+await Promise.all([page.waitForNavigation(), page.click('text=Notes')]);
+await Promise.all([page.waitForNavigation(), page.click('text=First call')]);
+await page.fill('#Content_noteText', '');
+await page.type('#Content_noteText', 'Called about the renewal');
+await Promise.all([page.waitForNavigation(), page.click('#ActionsFooter_2')]);
+return String(await page.evaluate(() => bEdited));");
+            Note read = (Note)portal.Master.CreateNoteAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(note.Key))[0];
+            Assert.True(run.Errors.Count(e => e.StartsWith("script error")) == 0 && read.Text.Value.Trim() == "Called about the renewal", run.ToString());
         }
 
         /// <summary>The activities tab of an entry lists the entry's task, and its complete command marks the task done.</summary>

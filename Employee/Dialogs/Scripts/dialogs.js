@@ -60,6 +60,8 @@ function HideMenu(id) { var l = GBI(id + '_list'); if (l) l.style.display = 'non
 
 // Whether the open record was changed since it was shown (the notes tab's Close asks first when it was).
 var bEdited = false;
+// Notes tab: typing in the note marks it changed.
+function noteTextOnKeyDown(box) { bEdited = true; }
 
 // Closing a record that is not saved: asks first.
 function ConfirmClose() { return confirm('Close without saving?'); }

@@ -209,7 +209,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			noteText.Attributes.Add("onKeyDown" , "noteTextOnKeyDown(this);"); // reset the note time each time the note text is changed by user.
 
 			// Ask for confirmation before closing the window when the note was edited
-			TabDialog.SetCloseButtonOnClick("if(!bEdited) {window.close();}; else {return ConfirmClose();}", "save");
+			TabDialog.SetCloseButtonOnClick("if(!bEdited) {window.close();} else {return ConfirmClose();}", "save");
 		}
 
 		bool GlobalSetupIsDone = false;
