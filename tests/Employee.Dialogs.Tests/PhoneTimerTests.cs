@@ -12,26 +12,35 @@ namespace Employee.Dialogs.Tests
         readonly PortalFixture portal;
         public PhoneTimerTests(PortalFixture portal) { this.portal = portal; }
 
-        /// <summary>A timed call to an entry, saved as the timer's onSave does, is a phone-call note of the entry with
-        /// the call's length and the note typed.</summary>
+        /// <summary>The phone dialer lists the entry's number once; Answered opens the phone timer, and the note typed
+        /// there is logged, once the call is hung up and saved, as a phone-call note naming the entry.</summary>
         [Fact]
-        public void TimedCallIsLoggedAsANote()
+        public void AnsweredCallIsTimedAndLogged()
         {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User me = users.ReadLoggedInUser();
+            me.Logging.PhoneCallsToNoteAndPhoneLog.Value = true;
+            users.Update(me);
             Individual person = new Individual();
-            person.LastName.Value = "Timed";
+            person.LastName.Value = "Answerer";
+            person.Phone1.Value = "555-0142";
             AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
             entries.Insert(person);
 
-            PortalClient client = portal.LoggedIn();
-            string html = client.Get("Dialogs/PhoneDailer/PhoneTimer.aspx?gridID=ABGRID&selectedEntryKey=" + WebUtility.UrlEncode(person.Key));
-            string script = client.Get("Dialogs/Scripts/dialogs.js");
-            Assert.True(html.Contains("Scripts/dialogs.js") && script.Contains("function onSave(") && script.Contains("'PhoneLog.aspx'"), html);
-            string answer = client.Post("Dialogs/PhoneDailer/PhoneLog.aspx", "switched=false&key=" + WebUtility.UrlEncode(person.Key)
-                + "&duration=00%3A02%3A05&note=" + WebUtility.UrlEncode("Wants a quote"));
-
+            var run = Browser.Steps(portal, @"
+await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?key=" + WebUtility.UrlEncode(person.Key) + @"');
+const [prompt] = await Promise.all([context.waitForEvent('page'), page.evaluate(() => openPhoneMakeCallFromDialog('" + WebUtility.UrlEncode(person.Key) + @"', 'ABGRID'))]);
+await prompt.waitForSelector('#ddlPhone');
+const numbers = await prompt.$$eval('#ddlPhone option', o => o.length);
+const [timer] = await Promise.all([context.waitForEvent('page'), prompt.click('#btnAnswered')]);
+await timer.fill('#txtNote', 'Wants a quote');
+await timer.waitForTimeout(1500);
+await Promise.all([timer.waitForNavigation(), timer.click('#btnHangup')]);
+await Promise.all([timer.waitForEvent('close'), timer.click('#btnHangup')]);
+return numbers;");
             Note note = entries.ReadNoteList(person.Key).Cast<Note>().SingleOrDefault();
-            Assert.True(answer == "OK" && note != null && note.Text.Value.Contains("00:02:05") && note.Text.Value.Contains("Wants a quote"), answer);
-            Assert.Equal(2, note.Type.Value);
+            Assert.True(run.Result == "1" && note != null && note.Text.Value.StartsWith("Phone Call: Answerer") && note.Text.Value.Contains("Duration: 00:00:0") && note.Text.Value.Contains("\nWants a quote"),
+                run + "\n" + (note == null ? "no note" : note.Text.Value));
         }
     }
 }

@@ -23,8 +23,15 @@ namespace Valraria.Employee.Dialogs.PhoneDailer
             }
             MxObject record = (Request.Form["switched"] == "true" ? Session["__phoneSwitchEntry"] : Session["__phoneCurrentEntry"]) as MxObject;
             string key = record != null ? record.Key : Request.Form["key"];
-            string text = "Phone Call: " + Valraria.Web.MaxData.GetPhoneCallName(master.CreateAbEntryAccess(login), record)
-                + "\r\nDuration: " + Request.Form["duration"] + "\r\n" + Request.Form["note"];
+            AbEntryAccess entries = master.CreateAbEntryAccess(login);
+            if (record == null && !string.IsNullOrEmpty(key))   // a call received: the record of the posted key
+            {
+                AbEntryList found = entries.ReadList(MxSearchString.MakeKEY(key));
+                if (found.Count > 0) record = found[0];
+            }
+            // The timer's note box comes back from each post-back with the page's indentation before its text.
+            string text = "Phone Call: " + Valraria.Web.MaxData.GetPhoneCallName(entries, record)
+                + "\r\nDuration: " + Request.Form["duration"] + "\r\n" + (Request.Form["note"] ?? "").TrimStart();
             Valraria.Web.MaxData.CreateNote(key, master.CreateNoteAccess(login), master.CreateUserAccess(login), (User)Session["loggedInUser"],
                 text, activityType.PhoneCall, this);
             foreach (string name in new[] { "__phoneCurrentAbEntry", "__phoneCurrentEntry", "__phoneSwitchAbEntry", "__phoneSwitchEntry", "__phoneCallInProgress", "__phoneNote" })

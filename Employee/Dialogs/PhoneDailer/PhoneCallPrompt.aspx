@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Dialogs_PhoneDailer_PhoneCallPrompt" %>
 <!DOCTYPE html>
 <html>
-<head><title></title></head>
+<head><title></title><script type="text/javascript" src="../Scripts/dialogs.js"></script></head>
 <body>
   <form id="form1" runat="server">
     <asp:Panel id="panelExpiredSession" runat="server" />
@@ -9,7 +9,7 @@
     <asp:DropDownList id="ddlPhone" runat="server" />
     <asp:Button id="btnCancel" runat="server" />
     <asp:Label id="lblDoNotSolicit" runat="server" />
-    <asp:Button id="btnAnswered" runat="server" />
+    <asp:Button id="btnAnswered" runat="server" UseSubmitBehavior="false" OnClientClick="return onAnswered();" />
     <asp:Button id="btnMessage" runat="server" />
     <asp:Button id="btnNoAnswer" runat="server" />
     <asp:Button id="btnBusy" runat="server" />

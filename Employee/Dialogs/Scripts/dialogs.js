@@ -150,6 +150,16 @@ function selectRow(key) {
 }
 function confirmDelete() { var m = GBI('DeleteMessage'); return GBI(CurrentItemKey).value != '' && confirm(m && m.value ? m.value : 'Delete the item?'); }
 
+// Phone dialer: Answered opens the phone timer for the entry called and the number chosen, in place of the dialer.
+function onAnswered() {
+  var phone = GBI('ddlPhone');
+  openDialog('PhoneTimer.aspx?gridID=' + encodeURIComponent(GBI('hidGridID').value) + '&selectedEntryKey=' + encodeURIComponent(GBI('hidSelectedKey').value)
+    + '&selectedPhoneNumber=' + encodeURIComponent(phone && phone.selectedIndex >= 0 ? phone.value : '')
+    + (GBI('hidDonotSolicit').value ? '&donotSolicit=' + encodeURIComponent(GBI('hidDonotSolicit').value) : ''), 520, 420);
+  window.close();
+  return false;
+}
+
 // Phone timer: the call's clock (hidTimer, the window's title) runs from the page's opening until the hang-up;
 // Pause stops and resumes it, Reset starts it again, Transfer saves the note of a call passed on.
 var phoneSeconds = 0, phonePaused = false, phoneClock = null;
