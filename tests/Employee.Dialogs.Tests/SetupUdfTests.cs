@@ -88,6 +88,19 @@ namespace Employee.Dialogs.Tests
             Assert.True(udfs.ReadAbEntryUdfSetupList().Cast<UdfSetup>().All(s => s.Key != doomed.Key), deleted);
         }
 
+        /// <summary>A click on a field's row of the UDF setup dialog outside its name chooses the field: the page answers.</summary>
+        [Fact]
+        public void ClickOnAFieldRowChoosesIt()
+        {
+            UdfSetupAlphanumeric field = NewField("Clicked");
+            var run = Browser.Steps(portal, @"
+await page.goto(base + '" + Url + @"');
+const row = await page.$('table[key$=""" + field.Key + @"""]');
+const box = await row.boundingBox();
+await Promise.all([page.waitForNavigation(), page.mouse.click(box.x + box.width - 3, box.y + box.height / 2)]);");
+            Assert.True(!run.Errors.Any(e => e.StartsWith("5") || e.StartsWith("script error") || e.StartsWith("the steps")), run.ToString());
+        }
+
         /// <summary>A table field's items list: Add opens the item dialog, whose Save stores the item, and the list then shows it.</summary>
         [Fact]
         public void TableItemsAddStoresTheItem()
