@@ -125,7 +125,7 @@ var menuDialogs = {
     EDIT_ADD_CASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx', 760, 560],
     EDIT__ADDNEW: ['Dialogs/TabbedDialogs/Opportunity.aspx', 760, 560],
     EDIT_COMPOSE: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600],
-    ACTION_CREATEAPPT: ['Dialogs/TabbedDialogs/AppointmentDialog.aspx', 760, 560],
+    ACTION_CREATEAPPT: ['Dialogs/TabbedDialogs/Appointment.aspx', 760, 560],
     ACTION_CREATECASE: ['Dialogs/TabbedDialogs/CustomerCase.aspx', 760, 560],
     ACTION_CREATEOPP: ['Dialogs/TabbedDialogs/Opportunity.aspx', 760, 560],
     ACTION_WRITEEMAIL: ['Dialogs/EmailDialog/SendEmail.aspx', 760, 600]
@@ -249,7 +249,7 @@ function deleteTab(i) {
     }
 }
 function openTask(key) { dialog('Dialogs/Hotlist/HotlistTask.aspx?Key=' + key, 640, 520, function () { location.reload(); }); return false; }
-function openApp(key) { dialog('Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=' + key, 760, 560, function () { location.reload(); }); return false; }
+function openApp(key) { dialog('Dialogs/TabbedDialogs/Appointment.aspx?key=' + key, 760, 560, function () { location.reload(); }); return false; }
 function completeTask(key) { GBI('taskToComplete').value = key; document.forms[0].submit(); return false; }
 // A group or recurring appointment asks whether the change is for every user and every occurrence.
 function completeAppt(key, id) {

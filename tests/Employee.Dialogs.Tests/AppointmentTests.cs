@@ -24,7 +24,7 @@ namespace Employee.Dialogs.Tests
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
             PortalClient client = portal.LoggedIn();
-            string html = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?linkKey=" + WebUtility.UrlEncode(person.Key));
+            string html = client.Get("Dialogs/TabbedDialogs/Appointment.aspx?linkKey=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && html.Contains("TabbedAppointmentForm") && !html.Contains("Exception"), html);
         }
     }

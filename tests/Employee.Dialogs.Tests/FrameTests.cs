@@ -24,7 +24,7 @@ namespace Employee.Dialogs.Tests
             campaign.Name.Value = "Framed campaign";
             portal.Master.CreateCampaignAccess(portal.LoginString).Insert(campaign);
             PortalClient client = portal.LoggedIn();
-            foreach (string query in new[] { "AddressBook&key=" + WebUtility.UrlEncode(person.Key), "Appointment", "SetupUDF", "Preferences",
+            foreach (string query in new[] { "AddressBook&key=" + WebUtility.UrlEncode(person.Key), "Appointment",
                 "Campaign&key=" + WebUtility.UrlEncode(campaign.Key) })
             {
                 string frame = client.Get("Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=" + query);

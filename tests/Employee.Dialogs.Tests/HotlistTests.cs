@@ -73,7 +73,7 @@ namespace Employee.Dialogs.Tests
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
 
             PortalClient client = portal.LoggedIn();
-            client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?linkKey=" + WebUtility.UrlEncode(person.Key));
+            client.Get("Dialogs/TabbedDialogs/Appointment.aspx?linkKey=" + WebUtility.UrlEncode(person.Key));
             string url = "Dialogs/TabbedDialogs/Tabs/Appointment/AppointmentUsers.aspx";
             string html = client.Get(url);
             Match node = Regex.Match(html, @"__doPostBack\(&#39;auL&#39;,&#39;([^&]*)&#39;\)[^>]*>[^<]*Attendee", RegexOptions.IgnoreCase);

@@ -22,7 +22,7 @@ namespace Employee.Dialogs.Tests
             portal.Master.CreateAppointmentAccess(portal.LoginString).Insert(appt);
 
             PortalClient client = portal.LoggedIn();
-            string dialog = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=" + WebUtility.UrlEncode(appt.Key));     // opened for editing
+            string dialog = client.Get("Dialogs/TabbedDialogs/Appointment.aspx?key=" + WebUtility.UrlEncode(appt.Key));     // opened for editing
             Assert.True(client.Status == HttpStatusCode.OK && !dialog.Contains("Exception"), dialog);
             string html = client.Get("Dialogs/TabbedDialogs/Tabs/Appointment/AppointmentUsers.aspx");
             Assert.True(html.Contains("<td>False</td><td>MASTER</td>"), html);

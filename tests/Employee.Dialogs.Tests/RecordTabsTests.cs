@@ -47,7 +47,7 @@ namespace Employee.Dialogs.Tests
             string key = appointments.QuickInsert("2030-05-06 10:00:00", 30, "Review", new ArrayList(), new ArrayList(), "", new ArrayList(),
                 new ArrayList(), new ArrayList(), "", false, false, "", 0, 0, 0);
 
-            string saved = Save("Dialogs/TabbedDialogs/AppointmentDialog.aspx?key=" + WebUtility.UrlEncode(key), "Content$fDateTime", "2030-05-07 14:00:00", "1");
+            string saved = Save("Dialogs/TabbedDialogs/Appointment.aspx?key=" + WebUtility.UrlEncode(key), "Content$fDateTime", "2030-05-07 14:00:00", "1");
             Appointment read = appointments.ReadListSpecial(key, "", "", "", "", false, 1)[0];
             Assert.True(read.DateTime.Value.StartsWith("2030-05-07 14:00"), read.DateTime.Value + "\n" + saved);
         }

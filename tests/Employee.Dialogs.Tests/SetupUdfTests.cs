@@ -105,7 +105,7 @@ await Promise.all([page.waitForNavigation(), page.mouse.click(box.x + box.width 
         [Fact]
         public void TableItemsAddStoresTheItem()
         {
-            UdfSetupTable table = new UdfSetupTable { Name = { Value = "Region" }, ForAbEntry = true };
+            UdfSetupTable table = new UdfSetupTable { Name = { Value = "Region" + Guid.NewGuid().ToString("N").Substring(0, 6) }, ForAbEntry = true };
             portal.Master.CreateUdfAccess(portal.LoginString).UdfSetupInsert(table);
             var run = Browser.Steps(portal, @"
 await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFTableItems.aspx?key=" + WebUtility.UrlEncode(table.Key) + @"');

@@ -26,7 +26,7 @@ namespace Employee.Dialogs.Tests
             Assert.True(client.Status == HttpStatusCode.OK && cases.Contains("<form") && !cases.Contains("Exception"), cases);
             string edit = client.Get("Dialogs/TabbedDialogs/GlobalEdit/AddrBook/AbGlobalEdit.aspx?key=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && edit.Contains("mcbCity") && !edit.Contains("Exception"), edit);
-            string appointment = client.Get("Dialogs/TabbedDialogs/AppointmentDialog.aspx?forActivities=1&s=Appointment&linkKey=" + WebUtility.UrlEncode(person.Key));
+            string appointment = client.Get("Dialogs/TabbedDialogs/Appointment.aspx?forActivities=1&s=Appointment&linkKey=" + WebUtility.UrlEncode(person.Key));
             Assert.True(client.Status == HttpStatusCode.OK && appointment.Contains("TabbedAppointmentForm") && !appointment.Contains("Exception"), appointment);
         }
 

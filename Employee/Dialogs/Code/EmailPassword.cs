@@ -18,7 +18,7 @@ namespace Valraria.Employee.Dialogs
         {
             if (txtPassword.Text != txtConfirm.Text)
             {
-                lblError.Text = "The passwords differ.";
+                lblError.Text = ((RenvaZa.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_EMAIL_PSWD_DIFFER");
                 return;
             }
             Session[Request.QueryString["protocol"] == "SMTP" ? "CurrentSMTPPassword" : "CurrentIMAPPassword"] = txtPassword.Text;

@@ -22,12 +22,13 @@ namespace Valraria.Employee.Dialogs.EmailDialog
             base.OnLoad(e);
             helper = new LoggingDetailHelper(Session, Request.QueryString["id"] ?? "");
             DataView view = helper.LoggingDetailView;
+            RenvaZa.StrResourceMgr strings = (RenvaZa.StrResourceMgr)Session["StringResourceManager"];
             for (int i = 0; i < view.Count; i++)
             {
                 TableRow row = new TableRow();
                 row.Cells.Add(new TableCell { Text = Server.HtmlEncode(Convert.ToString(view[i]["DisplayName"])) + " &lt;" + Server.HtmlEncode(Convert.ToString(view[i]["Email"])) + "&gt;" });
-                row.Cells.Add(new TableCell { Text = Box("note" + i, (bool)view[i]["IsLogNote"]) + " Log as note" });
-                row.Cells.Add(new TableCell { Text = Box("doc" + i, (bool)view[i]["IsSaveDoc"]) + " Save in documents" });
+                row.Cells.Add(new TableCell { Text = Box("note" + i, (bool)view[i]["IsLogNote"]) + " " + Server.HtmlEncode(strings.GetString(-1, "GEN_EMAIL_LOG_AS_NOTE")) });
+                row.Cells.Add(new TableCell { Text = Box("doc" + i, (bool)view[i]["IsSaveDoc"]) + " " + Server.HtmlEncode(strings.GetString(-1, "GEN_EMAIL_SAVE_IN_DOCS")) });
                 tblEntries.Rows.Add(row);
             }
         }

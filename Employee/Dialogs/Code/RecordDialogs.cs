@@ -87,7 +87,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
     /// <summary>
-    /// A tab that shows fields of its dialog's record (FieldNames, "Field:Caption"; a field the record lacks is left
+    /// A tab that shows fields of its dialog's record (FieldNames, "Field:key of its caption in the string tables"; a field the record lacks is left
     /// out): as text while the dialog views the record, as input boxes while it edits or adds it. Save or OK puts the
     /// boxes into the record and stores it (Store).
     /// </summary>
@@ -159,12 +159,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             Table table = new Table();
             foreach (string name in FieldNames)
             {
-                string[] parts = name.Split(new[] { ':' }, 2);
+                string[] parts = name.Split(':');
                 MxField field = Field(parts[0]);
                 if (field == null)
                     continue;
                 TableRow row = new TableRow();
-                row.Cells.Add(new TableCell { Text = Server.HtmlEncode(parts[parts.Length - 1]) });
+                row.Cells.Add(new TableCell { Text = Server.HtmlEncode(((RenvaZa.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, parts[1])) });
                 TableCell value = new TableCell();
                 if (Editing && field.Modifiable)
                     value.Controls.Add(new TextBox { ID = "f" + parts[0], Text = Text(field) });
@@ -184,8 +184,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected override MxObject Record { get { return Dialog.CurrentEntry; } }
         protected override string[] FieldNames
         {
-            get { return new[] { "CompanyName:Company", "MrMs:Mr/Ms", "FirstName:First name", "LastName:Last name", "Position:Position", "Department:Department",
-                "Phone1:Phone 1", "Phone2:Phone 2", "Phone3:Phone 3", "Phone4:Phone 4", "EmailAddress1:E-mail" }; }
+            get { return new[] { "CompanyName:GEN_RECDLG_COMPANY", "MrMs:GEN_RECDLG_MRMS", "FirstName:GEN_RECDLG_FIRST_NAME", "LastName:GEN_RECDLG_LAST_NAME",
+                "Position:GEN_RECDLG_POSITION", "Department:GEN_RECDLG_DEPARTMENT", "Phone1:GEN_RECDLG_PHONE1", "Phone2:GEN_RECDLG_PHONE2",
+                "Phone3:GEN_RECDLG_PHONE3", "Phone4:GEN_RECDLG_PHONE4", "EmailAddress1:GEN_RECDLG_EMAIL" }; }
         }
         /// <summary>A new entry is stored by its first save.</summary>
         protected override void Store()
@@ -209,8 +210,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected override MxObject Record { get { return Dialog.CurrentEntry; } }
         protected override string[] FieldNames
         {
-            get { return new[] { "Objective:Objective", "Comment:Comment", "ForecastRevenue:Forecast revenue", "ActualRevenue:Actual revenue",
-                "ProbabilityClosing:Probability of closing (%)", "StartDate:Start date", "EstimatedCloseDate:Estimated close date", "NextAction:Next action" }; }
+            get { return new[] { "Objective:GEN_RECDLG_OBJECTIVE", "Comment:GEN_RECDLG_COMMENT", "ForecastRevenue:GEN_RECDLG_FORECAST_REVENUE",
+                "ActualRevenue:GEN_RECDLG_ACTUAL_REVENUE", "ProbabilityClosing:GEN_RECDLG_PROBABILITY", "StartDate:GEN_RECDLG_START_DATE",
+                "EstimatedCloseDate:GEN_RECDLG_EST_CLOSE_DATE", "NextAction:GEN_RECDLG_NEXT_ACTION" }; }
         }
         /// <summary>A new opportunity (the dialog adds it) opens with the footer's OK, Save and Cancel.</summary>
         protected override void OnLoad(EventArgs e)
@@ -237,7 +239,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected override MxObject Record { get { return Dialog.CurrentEntry; } }
         protected override string[] FieldNames
         {
-            get { return new[] { "Text:Subject", "DateTime:Start (yyyy-MM-dd HH:mm:ss)", "DurationMinutes:Duration (minutes)" }; }
+            get { return new[] { "Text:GEN_RECDLG_SUBJECT", "DateTime:GEN_RECDLG_APPT_START", "DurationMinutes:GEN_RECDLG_APPT_DURATION" }; }
         }
 
         /// <summary>The appointment dialog has no view of its own: a new or stored appointment is edited as it opens.</summary>

@@ -48,3 +48,23 @@ namespace Valraria.External
 	{
 	}
 }
+
+namespace Valraria.Employee.Dialogs
+{
+	/// <summary>
+	/// A text of the string tables for the dialogs' script: renders the variable Name (a JSS_ name) holding the text
+	/// of Key, JavaScript-encoded (empty when the session has ended).
+	/// </summary>
+	public class DialogString : System.Web.UI.Control
+	{
+		public string Name { get; set; }
+		public string Key { get; set; }
+
+		protected override void Render(System.Web.UI.HtmlTextWriter writer)
+		{
+			RenvaZa.StrResourceMgr strings = Context.Session["StringResourceManager"] as RenvaZa.StrResourceMgr;
+			writer.Write("<script type=\"text/javascript\">var " + Name + " = '"
+				+ (strings == null ? "" : System.Web.HttpUtility.JavaScriptStringEncode(strings.GetString(-1, Key))) + "';</script>");
+		}
+	}
+}

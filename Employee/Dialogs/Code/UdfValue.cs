@@ -33,7 +33,7 @@ namespace Valraria.Employee.Dialogs.UDF
                             CurrentUdf = udf;
             if (CurrentUdf == null)
             {
-                lblError.Text = "The field is not open in a dialog.";
+                lblError.Text = ((RenvaZa.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_UDF_VALUE_NOT_OPEN");
                 OkButton.Visible = false;
                 return;
             }
@@ -83,7 +83,7 @@ namespace Valraria.Employee.Dialogs.UDF
             }
             catch (FormatException)
             {
-                lblError.Text = "The value is not valid.";
+                lblError.Text = ((RenvaZa.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_UDF_VALUE_INVALID");
                 return;
             }
             field.Key = CurrentUdf.Key;

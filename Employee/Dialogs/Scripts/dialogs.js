@@ -63,8 +63,8 @@ var bEdited = false;
 // Notes tab: typing in the note marks it changed.
 function noteTextOnKeyDown(box) { bEdited = true; }
 
-// Closing a record that is not saved: asks first.
-function ConfirmClose() { return confirm('Close without saving?'); }
+// Closing a record that is not saved: asks first (the page's JSS_MsgCloseConfirm).
+function ConfirmClose() { return confirm(JSS_MsgCloseConfirm); }
 
 // Case and opportunity dialogs: a task, an appointment or an opportunity for the record, the case resolved.
 function createTask(key) { openDialog(dialogsRoot() + 'Hotlist/HotlistTask.aspx?mode=new&key=' + key, 600, 520); return false; }
@@ -86,7 +86,8 @@ function MG2_getCurrentKey(gridId) {
 }
 
 // Activities: the features of the task and appointment dialogs; a group appointment asks whether to change it for
-// all its attendees, a recurring one whether for the whole series (OK) or this occurrence only (Cancel).
+// all its attendees, a recurring one whether for the whole series (OK) or this occurrence only (Cancel): the page's
+// JSS_ApptAskGroup and JSS_ApptAskSeries, {0} the verb.
 var global_IE6 = false;
 var taskDialogParams = 'edge:raised;help:no;resizable:yes;status:yes;scroll:no;dialogWidth:600px;dialogHeight:520px;';
 var apptDialogParams = 'edge:raised;help:no;resizable:yes;status:yes;scroll:no;dialogWidth:740px;dialogHeight:560px;';
@@ -95,8 +96,8 @@ function apptText(id) {
   for (var i = 0; window.ApptInfo && i < ApptInfo.length; i++) if (ApptInfo[i].split('|')[0] == id) return ApptInfo[i].substring(ApptInfo[i].indexOf('|') + 1);
   return '';
 }
-function askAboutGroup(id, verb) { return apptListed(window.GroupApps, id) && confirm('This is a group appointment: ' + verb + ' it for all its attendees (OK) or for you only (Cancel)?\n' + apptText(id)); }
-function askAboutReccurring(id, verb) { return apptListed(window.RecApps, id) && confirm('This is a recurring appointment: ' + verb + ' the whole series (OK) or this occurrence only (Cancel)?\n' + apptText(id)); }
+function askAboutGroup(id, verb) { return apptListed(window.GroupApps, id) && confirm(JSS_ApptAskGroup.replace('{0}', verb) + '\n' + apptText(id)); }
+function askAboutReccurring(id, verb) { return apptListed(window.RecApps, id) && confirm(JSS_ApptAskSeries.replace('{0}', verb) + '\n' + apptText(id)); }
 
 // Appointment dialog: its options (alarm, privacy, …) are on its own tabs.
 function showOptionsDlg() { return true; }
@@ -148,7 +149,7 @@ function selectRow(key) {
   var rows = document.getElementsByTagName('tr');
   for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = (rows[i].getAttribute('onclick') || '').indexOf("'" + key + "'") >= 0 ? '#dde8f5' : '';
 }
-function confirmDelete() { var m = GBI('DeleteMessage'); return GBI(CurrentItemKey).value != '' && confirm(m && m.value ? m.value : 'Delete the item?'); }
+function confirmDelete() { return GBI(CurrentItemKey).value != '' && confirm(GBI('DeleteMessage').value); }
 
 // Phone dialer: Answered opens the phone timer for the entry called and the number chosen, in place of the dialer.
 function onAnswered() {
@@ -186,7 +187,7 @@ function pauseTimer() {
 }
 function resetTimer() { phoneSeconds = -1; phonePaused = false; phoneTimerTick(); return false; }
 function transferCall() {
-  GBI('txtNote').value = (typeof JSS_CallTransferFrom != 'undefined' ? JSS_CallTransferFrom : 'Call transferred from') + ' '
+  GBI('txtNote').value = JSS_CallTransferFrom + ' '
     + GBI('hidCurrentUserName').value + '\r\n' + GBI('txtNote').value;
   GBI('hidSaveResponse').value = '__discardAfterTransfer';
   document.forms[0].submit();
@@ -203,7 +204,7 @@ function onSave(switched, showResult) {
   x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
   x.send('switched=' + encodeURIComponent(switched) + '&key=' + encodeURIComponent(GBI('hidCurrentEntryKey').value)
     + '&duration=' + encodeURIComponent(GBI('hidTimer').value) + '&note=' + encodeURIComponent(GBI('txtNote').value));
-  if (x.status != 200 || x.responseText != 'OK') { alert(typeof JSS_NoteNotSaved != 'undefined' ? JSS_NoteNotSaved : 'The note was not saved.'); return; }
+  if (x.status != 200 || x.responseText != 'OK') { alert(JSS_NoteNotSaved); return; }
   if (String(showResult).toLowerCase() == 'true') selectPhoneResultOnly();
   window.close();
 }
@@ -216,8 +217,7 @@ function selectPhoneResultOnly() {
 }
 // Cancel during the call or after it: closing drops the note, so it asks first.
 function onCancel(state) {
-  var msg = typeof JSS_CloseWithoutSave != 'undefined' ? JSS_CloseWithoutSave : 'Close without saving?';
-  if (!confirm(msg)) return;
+  if (!confirm(JSS_CloseWithoutSave)) return;
   onHangup();
   GBI('hidSaveResponse').value = '__discard';
   var x = new XMLHttpRequest();

@@ -2,9 +2,8 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title><%= interfaceStringDialogTitle %></title>
+<script type="text/javascript" src="../Scripts/dialogs.js"></script>
 <script type="text/javascript">
-function GBI(id) { return document.getElementById(id); }
-function HideMenu(id) { var m = GBI(id + '_list'); if (m) m.style.display = 'none'; }
 // A new field or folder is set up in the UDF setup dialog, for the records of the current tab.
 // The selected field or folder (its key in CurrentFieldKey) is named "text@key" there.
 function openUdfDialog(query) { window.open('../TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?' + query + '&s=' + encodeURIComponent('@' + GBI(CurrentFieldKey).value), 'udfsetup'); }

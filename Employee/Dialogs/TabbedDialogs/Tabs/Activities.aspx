@@ -1,10 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Migrated_Activities" %>
+<%@ Register TagPrefix="empd" Namespace="Valraria.Employee.Dialogs" Assembly="Employee" %>
 <%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <%@ Register TagPrefix="emp" Namespace="Valraria.Employee.Dialogs.TabbedDialogs.Tabs" Assembly="Employee" %>
 <!DOCTYPE html>
 <html>
 <head><title></title>
 <script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+<empd:DialogString Name="JSS_ApptAskGroup" Key="MSG_APPT_ASK_GROUP" runat="server" /><empd:DialogString Name="JSS_ApptAskSeries" Key="MSG_APPT_ASK_SERIES" runat="server" />
 <script type="text/javascript">
 // A click in the grid: Modify and Delete are offered for the row chosen when its activity may be changed (jModDelArr holds key, "True"/"False").
 function CheckModDel() {
