@@ -87,7 +87,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 {
     /// <summary>
-    /// A tab that shows fields of its dialog's record (FieldNames, "Field:key of its caption in the string tables"; a field the record lacks is left
+    /// A tab that shows fields of its dialog's record (FieldNames, "Field:key of its caption in the string tables", and
+    /// ":options" for a field the toolbar's Options shows (record_options rows, hidden at first); a field the record lacks is left
     /// out): as text while the dialog views the record, as input boxes while it edits or adds it. Save or OK puts the
     /// boxes into the record and stores it (Store).
     /// </summary>
@@ -164,6 +165,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 if (field == null)
                     continue;
                 TableRow row = new TableRow();
+                if (parts.Length > 2)
+                {
+                    row.CssClass = "record_options";
+                    row.Style["display"] = "none";
+                }
                 row.Cells.Add(new TableCell { Text = Server.HtmlEncode(((RenvaZa.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, parts[1])) });
                 TableCell value = new TableCell();
                 if (Editing && field.Modifiable)
@@ -239,7 +245,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         protected override MxObject Record { get { return Dialog.CurrentEntry; } }
         protected override string[] FieldNames
         {
-            get { return new[] { "Text:GEN_RECDLG_SUBJECT", "DateTime:GEN_RECDLG_APPT_START", "DurationMinutes:GEN_RECDLG_APPT_DURATION" }; }
+            get { return new[] { "Text:GEN_RECDLG_SUBJECT", "DateTime:GEN_RECDLG_APPT_START", "DurationMinutes:GEN_RECDLG_APPT_DURATION",
+                "Alarm:GEN_RECDLG_APPT_ALARM:options", "LeadMinutes:GEN_RECDLG_APPT_LEAD:options", "Priority:GEN_RECDLG_APPT_PRIORITY:options" }; }
         }
 
         /// <summary>The appointment dialog has no view of its own: a new or stored appointment is edited as it opens.</summary>

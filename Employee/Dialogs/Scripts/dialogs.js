@@ -99,8 +99,12 @@ function apptText(id) {
 function askAboutGroup(id, verb) { return apptListed(window.GroupApps, id) && confirm(JSS_ApptAskGroup.replace('{0}', verb) + '\n' + apptText(id)); }
 function askAboutReccurring(id, verb) { return apptListed(window.RecApps, id) && confirm(JSS_ApptAskSeries.replace('{0}', verb) + '\n' + apptText(id)); }
 
-// Appointment dialog: its options (alarm, privacy, …) are on its own tabs.
-function showOptionsDlg() { return true; }
+// Appointment dialog: Options shows or hides the appointment's options (alarm, its lead time, priority) on its basic info.
+function showOptionsDlg() {
+  var rows = document.getElementsByTagName('tr');
+  for (var i = 0; i < rows.length; i++) if (/\brecord_options\b/.test(rows[i].className)) rows[i].style.display = rows[i].style.display == 'none' ? '' : 'none';
+  return false;
+}
 
 // Reminder: opens the task or appointment of a due alarm (type 0 a task).
 function ShowAlarmDialog(type, key, userKey) {
