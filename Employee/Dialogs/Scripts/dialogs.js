@@ -3,6 +3,9 @@
 
 function GBI(id) { return document.getElementById(id); }
 
+// Puts the cursor into the field of that ID.
+function setFocus(id) { var e = GBI(id); if (e && e.focus) e.focus(); }
+
 // A dialog loaded into the tabbed-dialog frame (TabDialogFrame.aspx) closes the frame's window.
 if (window.parent && window.parent !== window && window.parent.document.getElementById('ifrm'))
   window.close = function () { window.parent.close(); };
@@ -22,10 +25,26 @@ function openDialog(url, width, height) {
   return window.open(url, '_blank', 'width=' + (width || 600) + ',height=' + (height || 480) + ',resizable=yes,scrollbars=yes,status=yes');
 }
 
-// Browsers without showModalDialog (the first-commit dialog code calls it) open the dialog in a window of its size.
+// Browsers without showModalDialog: the dialog opens in a window of its size, which gets the arguments
+// (dialogArguments, again after each post-back). The call returns nothing at once, as a cancelled dialog does; when
+// the window is closed with a value (returnValue), the handler that opened it runs again, and this time the call
+// returns that value. A window closed with none leaves things as they were.
+var modalAnswer = null;
 if (!window.showModalDialog) window.showModalDialog = function (url, args, features) {
+  if (modalAnswer && modalAnswer.url == url) { var value = modalAnswer.value; modalAnswer = null; return value; }
+  var first = arguments.callee, ev = window.event, self = ev && ev.currentTarget ? ev.currentTarget : window;
+  while (first.caller) first = first.caller;
+  var again = first.arguments ? Array.prototype.slice.call(first.arguments) : [];
   var w = /dialogWidth:\s*(\d+)/.exec(features || ''), h = /dialogHeight:\s*(\d+)/.exec(features || '');
   var opened = openDialog(url, w ? w[1] : 600, h ? h[1] : 480);
+  var t = setInterval(function () {
+    if (opened && !opened.closed) { try { if (opened.dialogArguments === undefined) opened.dialogArguments = args; } catch (e) { } return; }
+    clearInterval(t);
+    var answer = opened ? opened.returnValue : undefined;
+    if (answer === undefined || answer === null || first === window.showModalDialog) return;
+    modalAnswer = { url: url, value: answer };
+    try { first.apply(self, again); } finally { modalAnswer = null; }
+  }, 200);
   if (opened) opened.dialogArguments = args;
 };
 
@@ -41,9 +60,11 @@ function HideMenu(id) { var l = GBI(id + '_list'); if (l) l.style.display = 'non
 
 // Whether the open record was changed since it was shown (the notes tab's Close asks first when it was).
 var bEdited = false;
+// Notes tab: typing in the note marks it changed.
+function noteTextOnKeyDown(box) { bEdited = true; }
 
-// Closing a record that is not saved: asks first.
-function ConfirmClose() { return confirm('Close without saving?'); }
+// Closing a record that is not saved: asks first (the page's JSS_MsgCloseConfirm).
+function ConfirmClose() { return confirm(JSS_MsgCloseConfirm); }
 
 // Case and opportunity dialogs: a task, an appointment or an opportunity for the record, the case resolved.
 function createTask(key) { openDialog(dialogsRoot() + 'Hotlist/HotlistTask.aspx?mode=new&key=' + key, 600, 520); return false; }
@@ -65,7 +86,8 @@ function MG2_getCurrentKey(gridId) {
 }
 
 // Activities: the features of the task and appointment dialogs; a group appointment asks whether to change it for
-// all its attendees, a recurring one whether for the whole series (OK) or this occurrence only (Cancel).
+// all its attendees, a recurring one whether for the whole series (OK) or this occurrence only (Cancel): the page's
+// JSS_ApptAskGroup and JSS_ApptAskSeries, {0} the verb.
 var global_IE6 = false;
 var taskDialogParams = 'edge:raised;help:no;resizable:yes;status:yes;scroll:no;dialogWidth:600px;dialogHeight:520px;';
 var apptDialogParams = 'edge:raised;help:no;resizable:yes;status:yes;scroll:no;dialogWidth:740px;dialogHeight:560px;';
@@ -74,11 +96,15 @@ function apptText(id) {
   for (var i = 0; window.ApptInfo && i < ApptInfo.length; i++) if (ApptInfo[i].split('|')[0] == id) return ApptInfo[i].substring(ApptInfo[i].indexOf('|') + 1);
   return '';
 }
-function askAboutGroup(id, verb) { return apptListed(window.GroupApps, id) && confirm('This is a group appointment: ' + verb + ' it for all its attendees (OK) or for you only (Cancel)?\n' + apptText(id)); }
-function askAboutReccurring(id, verb) { return apptListed(window.RecApps, id) && confirm('This is a recurring appointment: ' + verb + ' the whole series (OK) or this occurrence only (Cancel)?\n' + apptText(id)); }
+function askAboutGroup(id, verb) { return apptListed(window.GroupApps, id) && confirm(JSS_ApptAskGroup.replace('{0}', verb) + '\n' + apptText(id)); }
+function askAboutReccurring(id, verb) { return apptListed(window.RecApps, id) && confirm(JSS_ApptAskSeries.replace('{0}', verb) + '\n' + apptText(id)); }
 
-// Appointment dialog: its options (alarm, privacy, …) are on its own tabs.
-function showOptionsDlg() { return true; }
+// Appointment dialog: Options shows or hides the appointment's options (alarm, its lead time, priority) on its basic info.
+function showOptionsDlg() {
+  var rows = document.getElementsByTagName('tr');
+  for (var i = 0; i < rows.length; i++) if (/\brecord_options\b/.test(rows[i].className)) rows[i].style.display = rows[i].style.display == 'none' ? '' : 'none';
+  return false;
+}
 
 // Reminder: opens the task or appointment of a due alarm (type 0 a task).
 function ShowAlarmDialog(type, key, userKey) {
@@ -127,7 +153,17 @@ function selectRow(key) {
   var rows = document.getElementsByTagName('tr');
   for (var i = 0; i < rows.length; i++) rows[i].style.backgroundColor = (rows[i].getAttribute('onclick') || '').indexOf("'" + key + "'") >= 0 ? '#dde8f5' : '';
 }
-function confirmDelete() { var m = GBI('DeleteMessage'); return GBI(CurrentItemKey).value != '' && confirm(m && m.value ? m.value : 'Delete the item?'); }
+function confirmDelete() { return GBI(CurrentItemKey).value != '' && confirm(GBI('DeleteMessage').value); }
+
+// Phone dialer: Answered opens the phone timer for the entry called and the number chosen, in place of the dialer.
+function onAnswered() {
+  var phone = GBI('ddlPhone');
+  openDialog('PhoneTimer.aspx?gridID=' + encodeURIComponent(GBI('hidGridID').value) + '&selectedEntryKey=' + encodeURIComponent(GBI('hidSelectedKey').value)
+    + '&selectedPhoneNumber=' + encodeURIComponent(phone && phone.selectedIndex >= 0 ? phone.value : '')
+    + (GBI('hidDonotSolicit').value ? '&donotSolicit=' + encodeURIComponent(GBI('hidDonotSolicit').value) : ''), 520, 420);
+  window.close();
+  return false;
+}
 
 // Phone timer: the call's clock (hidTimer, the window's title) runs from the page's opening until the hang-up;
 // Pause stops and resumes it, Reset starts it again, Transfer saves the note of a call passed on.
@@ -155,7 +191,7 @@ function pauseTimer() {
 }
 function resetTimer() { phoneSeconds = -1; phonePaused = false; phoneTimerTick(); return false; }
 function transferCall() {
-  GBI('txtNote').value = (typeof JSS_CallTransferFrom != 'undefined' ? JSS_CallTransferFrom : 'Call transferred from') + ' '
+  GBI('txtNote').value = JSS_CallTransferFrom + ' '
     + GBI('hidCurrentUserName').value + '\r\n' + GBI('txtNote').value;
   GBI('hidSaveResponse').value = '__discardAfterTransfer';
   document.forms[0].submit();
@@ -172,7 +208,7 @@ function onSave(switched, showResult) {
   x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
   x.send('switched=' + encodeURIComponent(switched) + '&key=' + encodeURIComponent(GBI('hidCurrentEntryKey').value)
     + '&duration=' + encodeURIComponent(GBI('hidTimer').value) + '&note=' + encodeURIComponent(GBI('txtNote').value));
-  if (x.status != 200 || x.responseText != 'OK') { alert(typeof JSS_NoteNotSaved != 'undefined' ? JSS_NoteNotSaved : 'The note was not saved.'); return; }
+  if (x.status != 200 || x.responseText != 'OK') { alert(JSS_NoteNotSaved); return; }
   if (String(showResult).toLowerCase() == 'true') selectPhoneResultOnly();
   window.close();
 }
@@ -185,8 +221,7 @@ function selectPhoneResultOnly() {
 }
 // Cancel during the call or after it: closing drops the note, so it asks first.
 function onCancel(state) {
-  var msg = typeof JSS_CloseWithoutSave != 'undefined' ? JSS_CloseWithoutSave : 'Close without saving?';
-  if (!confirm(msg)) return;
+  if (!confirm(JSS_CloseWithoutSave)) return;
   onHangup();
   GBI('hidSaveResponse').value = '__discard';
   var x = new XMLHttpRequest();
@@ -255,5 +290,15 @@ function controlReadAccess(readOnly) {
   if (String(readOnly).toLowerCase() != 'true') return true;
   var f = document.forms[0];
   for (var i = 0; i < f.elements.length; i++) if (f.elements[i].type == 'text' || f.elements[i].tagName == 'SELECT') f.elements[i].disabled = true;
+  return true;
+}
+
+// UDF dialog: with the full-access list on its first choice (public), the read-access list is set to its first
+// choice and locked.
+function controlUdfReadAccess(ownerId, readAccessId) {
+  var owner = GBI(ownerId), readAccess = GBI(readAccessId);
+  if (!owner || !readAccess) return true;
+  if (owner.selectedIndex == 0) readAccess.selectedIndex = 0;
+  readAccess.disabled = owner.selectedIndex == 0;
   return true;
 }

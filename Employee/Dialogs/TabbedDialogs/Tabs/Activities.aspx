@@ -1,10 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Migrated_Activities" %>
+<%@ Register TagPrefix="empd" Namespace="Valraria.Employee.Dialogs" Assembly="Employee" %>
 <%@ Register TagPrefix="vw1" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <%@ Register TagPrefix="emp" Namespace="Valraria.Employee.Dialogs.TabbedDialogs.Tabs" Assembly="Employee" %>
 <!DOCTYPE html>
 <html>
 <head><title></title>
 <script type="text/javascript" src="../../Scripts/dialogs.js"></script>
+<empd:DialogString Name="JSS_ApptAskGroup" Key="MSG_APPT_ASK_GROUP" runat="server" /><empd:DialogString Name="JSS_ApptAskSeries" Key="MSG_APPT_ASK_SERIES" runat="server" />
 <script type="text/javascript">
 // A click in the grid: Modify and Delete are offered for the row chosen when its activity may be changed (jModDelArr holds key, "True"/"False").
 function CheckModDel() {
@@ -14,6 +16,8 @@ function CheckModDel() {
   for (var j = 0; j < items.length; j++) { items[j].disabled = !ok; items[j].className = ok ? 'ddmenucommand' : 'ddmenucommanddisabled'; }
 }
 var GridID = 'ActivitiesGrid';
+// More >> shows the details of the action plan chosen in the selector (the details button, while it is offered).
+function onMoreButtonClick() { var details = GBI('DetailsButton'); if (details && !details.disabled) details.click(); }
 // Modify opens the chosen task (key "T…") or appointment ("A…") in its dialog and shows the list again once it is closed.
 function modifyActivity(item) {
   var key = MG2_getCurrentKey(GridID);
