@@ -24,10 +24,14 @@ namespace Valraria.External
 			statusLine.SetText("");
 
 			// Logging out leaves for the portal's login page.
-			headGreeting2.InsertTag(new ImageTag("../images/header/btnLogout.gif", "HM('o','../Default.aspx')"));
+			ImageTag logout = new ImageTag("../images/header/btnLogout.gif", "HM('o','../Default.aspx')");
+			logout.AddAttribute("alt", Server.HtmlEncode(m_StrResMgr.GetString(-1, "GEN_HEADER_LOGOUT")));
+			headGreeting2.InsertTag(logout);
 			DivTag buttonmenuhead = new DivTag("h", "buttonmenuhead2");
 			buttonmenuhead.AddAttribute("onclick", "openddmenu(this, 'helpmenu0');return false;");
-			buttonmenuhead.InsertTag(new ImageTag("../images/header/btnHelp.gif"));
+			ImageTag help = new ImageTag("../images/header/btnHelp.gif");
+			help.AddAttribute("alt", Server.HtmlEncode(m_StrResMgr.GetString(-1, "GEN_HEADER_HELP")));
+			buttonmenuhead.InsertTag(help);
 			headGreeting2.InsertTag(buttonmenuhead);
 
 			headButtons.InsertTag(headTitle);

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="Valraria.External.Admin.ConfigMgr" %>
 <html>
-<head><title><%= PageCaption %> Administrator</title></head>
+<head><title><%= PageCaption %> Administrator</title>
+<script type="text/javascript" src="../Scripts/modal.js"></script>
+</head>
 <body>
 <form id="Form1" runat="server">
 <input type="hidden" id="vCommand" runat="server" />
@@ -24,7 +26,7 @@
 <asp:TemplateColumn />
 <asp:BoundColumn DataField="ID" ItemStyle-CssClass="hidden" HeaderStyle-CssClass="hidden" />
 <asp:BoundColumn DataField="ItemValue" ItemStyle-CssClass="hidden" HeaderStyle-CssClass="hidden" />
-<asp:TemplateColumn><ItemTemplate><asp:ImageButton id="imgVisible" runat="server" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:ImageButton id="imgVisible" runat="server" AlternateText="Show or hide this section in the portal" ToolTip="Show or hide this section in the portal" /></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 </asp:TableCell>

@@ -4,6 +4,7 @@
 <html>
 <head>
 <title>Opportunities</title>
+<link rel="stylesheet" type="text/css" href="../Styles/portal.css" />
 <script type="text/javascript" src="../Scripts/portal.js"></script>
 </head>
 <body>

@@ -46,7 +46,7 @@ var mp = {
     if (!full || !compact) return;
     var showFull = full.style.display == "none";
     full.style.display = showFull ? "" : "none";
-    compact.style.display = showFull ? "none" : "";
+    compact.style.display = showFull ? "none" : "block";   // the style sheet hides it at first
   }
 };
 

@@ -24,7 +24,8 @@ namespace Valraria.Data
 
         /// <summary>
         /// Whether the key is of a stored record of that kind (the name of a library type:
-        /// "AbEntry" for any entry, "Company", "Opportunity", "CSCase", …).
+        /// "Company", "Opportunity", "CSCase", …; "AbEntry" for an entry that is no company, contact
+        /// or individual, as the callers ask for those after it).
         /// </summary>
         public bool IsForObject(string typeName)
         {
@@ -33,7 +34,7 @@ namespace Valraria.Data
                 return false;
             Type newKind = NewKindOf(key);
             if (newKind != null)
-                return wanted.IsAssignableFrom(newKind);
+                return wanted == typeof(AbEntry) ? newKind == wanted : wanted.IsAssignableFrom(newKind);
             foreach (MxStore store in MxStore.All().Where(s => s.HasSchema()))
             {
                 string stored;
@@ -42,7 +43,7 @@ namespace Valraria.Data
                 if (stored != null)
                 {
                     Type type = wanted.Assembly.GetTypes().FirstOrDefault(t => t.Name == stored);
-                    return type != null && wanted.IsAssignableFrom(type);
+                    return type != null && (wanted == typeof(AbEntry) ? type == wanted : wanted.IsAssignableFrom(type));
                 }
             }
             return false;

@@ -331,7 +331,7 @@ namespace Valraria.Web.UI
 
             System.Text.StringBuilder startup = new System.Text.StringBuilder();
             foreach (string[] item in m_CustomMenuItems)
-                startup.AppendFormat("maxAddMenuItem('{0}', '{1}', '{2}', '{3}', '{4}', '{5}');\n", Js(item[0]), Js(item[1]), Js(item[2]), Js(item[3]), Js(item[4]), Js(item[5]));
+                startup.AppendFormat("maxAddMenuItem('{0}', '{1}', '{2}', '{3}', '{4}', '{5}');\n", Js(item[0]), Js(item[1]), Js(item[2]), Js(CustomMenuItemUrl(item[3])), Js(item[4]), Js(item[5]));
             foreach (string id in m_DisabledMenus)
                 startup.AppendFormat("maxSetMenuCommandState('{0}', false);\n", Js(id));
             foreach (string id in m_EnabledMenus)
@@ -342,6 +342,12 @@ namespace Valraria.Web.UI
                 startup.Append(LastJavascript).Append("\n");
             if (startup.Length > 0)
                 ClientScript.RegisterStartupScript(typeof(MaxPage), "MaxPageStartup", startup.ToString(), true);
+        }
+
+        /// <summary>The address a custom menu item opens, as the page's script reaches it.</summary>
+        protected virtual string CustomMenuItemUrl(string url)
+        {
+            return url;
         }
 
         private static string Js(string s)
@@ -359,6 +365,12 @@ namespace Valraria.Web.UI
         {
             m_StrMgr = Session[SessionVars.StringResourceMgr] as StrResourceMgr;
             base.OnInit(e);
+        }
+
+        /// <summary>The portal's custom menu items name their dialog from a folder of Dialogs/ ("../CSCases/CaseWizard.aspx").</summary>
+        protected override string CustomMenuItemUrl(string url)
+        {
+            return url.StartsWith("../") ? "../Dialogs/" + url.Substring(3) : url;
         }
     }
 

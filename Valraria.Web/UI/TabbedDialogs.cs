@@ -186,10 +186,12 @@ namespace Valraria.Web.UI
             if (tab == null || tab.ContentUrl.Length == 0)
                 return;
             TabContent.Controls.Clear();
-            Content = (MaxContentControl)LoadControl(tab.ContentUrl);
-            Content.ID = "Content";
-            Content.TabDialog = this;
-            TabContent.Controls.Add(Content);
+            Control control = LoadControl(tab.ContentUrl);   // a tab may be a plain user control (the External case notes)
+            control.ID = "Content";
+            Content = control as MaxContentControl;
+            if (Content != null)
+                Content.TabDialog = this;
+            TabContent.Controls.Add(control);
         }
 
         private void WindowTabs_TabClick(object sender, string newContentUrl)

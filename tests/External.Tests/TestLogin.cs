@@ -57,7 +57,7 @@ namespace External.Tests
                     session["PortalRootName"] = c.Request.ApplicationPath;
                     session["urlBase"] = c.Request.ApplicationPath;
                     foreach (string section in new[] { "newsVisible", "oppsVisible", "leadsVisible", "linksVisible", "customerSvcVisible",
-                        "eventsVisible", "quickInfoVisible", "knowledgeBaseVisible", "helpVisible", "personalizationVisible" })
+                        "eventsVisible", "quickInfoVisible", "knowledgeBaseVisible", "helpVisible", "personalizationVisible", "customerServiceAllowAdd" })
                         session[section] = true;
                     session["currentPageSize"] = "20";
                     session["currentNewsPageSize"] = "10";

@@ -276,6 +276,8 @@ namespace Valraria.External
 		public static string GetUserIDByKey(Page p, Valraria.Data.UserAccess uAccess, string UserKey)
 		{
 			string SessionName = "__SessionUserID_" + UserKey;
+			if (string.IsNullOrEmpty(UserKey))
+				return "";		// no user
 
 			if (p.Session[SessionName] != null)
 			{
