@@ -255,7 +255,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			dfUdfAccess = TabDialog.Master.CreateDetailFieldAccess( TabDialog.LoginString );
 			groupAccess = TabDialog.Master.CreateGroupAccess(TabDialog.LoginString);
 			panelView.Visible = TabDialog.Mode == MaxTabbedDialogMode.View;
-			panelEdit.Visible = TabDialog.Mode == MaxTabbedDialogMode.Edit;
+			panelEdit.Visible = TabDialog.Mode == MaxTabbedDialogMode.Edit || TabDialog.Mode == MaxTabbedDialogMode.New;
 
 			SecurityAccess();
 		}
@@ -1839,7 +1839,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 		#region ErrorLog
 		private void ErrorLog( string Message )
 		{
-			Response.Write( "<script>alert (\"" + Message.Replace( "\r\n", "\\r\\n" ).Replace( "\"", "\\\"" ) + "\");</script>" );
+			Response.Write( "<script>alert (\"" + Message.Replace( "\r\n", "\\r\\n" ).Replace( "\n", "\\n" ).Replace( "\"", "\\\"" ) + "\");</script>" );
 		}
 		#endregion
 

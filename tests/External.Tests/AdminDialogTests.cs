@@ -157,6 +157,16 @@ namespace External.Tests
         }
 
         [Fact]
+        public void CSCasesAdminSavedWithoutUsersNamesNone()
+        {
+            var b = portal.Administering();
+            var page = b.Get("Admin/Dialogs/CSCasesAdmin.aspx");
+            Check(b.Post(page, Ok("btnOK", ("cbInitialAssignedTo", ""), ("cbInitialOwner", ""))));
+            var again = b.Get("Admin/Dialogs/CSCasesAdmin.aspx");
+            Assert.True(Browser.Selected(again, "cbInitialOwner") == "" && !again.Body.Contains("(deleted"), again.ToString());
+        }
+
+        [Fact]
         public void LeadsAdminSavesTheKeyFieldLists()
         {
             string name = "Lead basics " + Guid.NewGuid().ToString("N").Substring(0, 6);

@@ -718,7 +718,7 @@ namespace Valraria.Data
         {
             if (access.Session.Admin)
                 return true;
-            User user = access.Store.Read<User>(access.Session.UserKey);
+            User user = access.Session.ReadActingUser();   // a portal login has its web user's rights
             return user != null && (user.Rights.Administrator.Value || right(user.Rights).Value);
         }
 

@@ -1,0 +1,144 @@
+using System;
+using System.Linq;
+using External.Tests;
+using Valraria.Data;
+using Valraria.Tests;
+using Xunit;
+
+namespace External.Dialogs.Tests
+{
+    /// <summary>Jobs as a visitor or the administrator does them in headless Chromium, from the page that opens them,
+    /// logged in through the test copy's TestLogin module.</summary>
+    [Collection("dialogs")]
+    public class BrowserJobsTests
+    {
+        readonly PortalFixture portal;
+        public BrowserJobsTests(PortalFixture portal) { this.portal = portal; }
+
+        const string Visit = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=VISITOR&pwd=PW');\n";
+        const string Administer = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=MASTER&pwd=secret&admin=1');\n";
+
+        Chromium.Run Steps(string steps) => Chromium.Steps(portal.BaseUrl, steps);
+
+        static void NoErrors(Chromium.Run run) => Assert.True(run.Errors.Count == 0, run.ToString());
+
+        [Fact]
+        public void NewsWithoutStoriesShowsTheNoNewsPage()
+        {
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/MyWorkDay/mwdannouncements.aspx');
+                const frame = page.frames().find(f => /Noannouncements/i.test(f.url()));
+                await frame.waitForLoadState();
+                return await frame.evaluate(() => document.body.innerText);");
+            NoErrors(run);
+            Assert.Contains("no news", run.Result);
+        }
+
+        [Fact]
+        public void CaseWizardOpensFromTheEditMenu()
+        {
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/CSCases.aspx');
+                await page.click('.ddmenuhead >> text=Edit');
+                const [wizard] = await Promise.all([context.waitForEvent('page'), page.click('#CASEWIZARD')]);
+                await wizard.waitForLoadState();
+                return wizard.url() + ' ' + await wizard.locator('[name=btnNext]').count();");
+            NoErrors(run);
+            Assert.Equal(portal.BaseUrl + "Dialogs/CSCases/CaseWizard.aspx 1", run.Result);
+        }
+
+        /// <summary>The text of the tab after a click on it, in the tabbed dialog at that address.</summary>
+        string Tab(string dialog, string tab, out Chromium.Run run)
+        {
+            run = Steps(Visit + @"
+                await page.goto(base + 'Dialogs/TabbedDialogs/" + dialog + @"');
+                await Promise.all([page.waitForNavigation(), page.click('#" + tab + @"')]);
+                return await page.evaluate(() => document.body.innerText);");
+            return run.Result;
+        }
+
+        [Fact]
+        public void CaseDialogOpensItsNotesTab()
+        {
+            var c = new CSCase(portal.VisitorKey) { Subject = { Value = "Noisy fan" } };
+            portal.Master.CreateCSCaseAccess(portal.LoginString).Insert(c);
+            Tab("CustomerCase.aspx?key=" + Uri.EscapeDataString(c.Key), "notes", out var run);
+            NoErrors(run);
+        }
+
+        [Fact]
+        public void AddressBookDialogOpensItsNotesAndDocumentsTabs()
+        {
+            var company = new Company { CompanyName = { Value = "Tabco" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            string notes = Tab("AddressBook.aspx?key=" + Uri.EscapeDataString(company.Key), "notes", out var run);
+            NoErrors(run);
+            Assert.Contains("All types", notes);
+            Tab("AddressBook.aspx?key=" + Uri.EscapeDataString(company.Key), "documents", out run);
+            NoErrors(run);
+        }
+
+        [Fact]
+        public void ConfigurationManagerOpensAnEditorAndReloadsOnceItIsClosed()
+        {
+            var run = Steps(Administer + @"
+                await page.goto(base + 'Admin/ConfigMgr.aspx');
+                const switches = await page.$$eval('input[type=image][id*=imgVisible]', l => l.map(i => i.alt + ':' + (i.src.endsWith('.gif') ? 1 : 0)));
+                let reloaded = 0;
+                page.on('load', () => reloaded++);
+                const [editor] = await Promise.all([context.waitForEvent('page'), page.click('[onclick^=showNewsEditor]')]);
+                await editor.waitForLoadState();
+                await page.waitForTimeout(1000);
+                const before = reloaded;
+                await editor.close();
+                await page.waitForTimeout(2000);
+                return editor.url().replace(/.*\//, '') + ' ' + before + ' ' + reloaded + ' ' + switches[0];");
+            NoErrors(run);
+            Assert.Matches(@"^NewsAdmin\.aspx 0 1 Show or hide this section in the portal:1$", run.Result);
+        }
+
+        [Fact]
+        public void MainPageShowsItsMenusOnAClickAndItsImages()
+        {
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/Opportunities.aspx');
+                await page.waitForTimeout(1000);
+                const shown = () => page.evaluate(() => getComputedStyle(document.getElementById('ddmenulist0')).display);
+                const before = await shown();
+                await page.click('.ddmenuhead >> nth=0');
+                const after = await shown();
+                const alts = await page.$$eval('#header img', l => l.map(i => i.alt).join('|'));
+                const shortcuts = await page.$$eval('[id=shdivopp]', l => l.filter(d => d.offsetParent).length);
+                return [before, after, alts, shortcuts].join(' ');");
+            NoErrors(run);
+            Assert.Equal("none block Log out|Help 1", run.Result);
+        }
+
+        [Fact]
+        public void PagesDeclareTheirEncoding()
+        {
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/KBase.aspx');
+                return await page.evaluate(() => document.characterSet);");
+            Assert.Equal("UTF-8", run.Result);
+        }
+
+        [Fact]
+        public void PartnerAddsACompanyLead()
+        {
+            string name = "Leadco " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/AddressBook.aspx');
+                await page.click('.ddmenuhead >> nth=0');
+                const [dialog] = await Promise.all([context.waitForEvent('page'), page.click('#EDIT_ADDCOMPANYLEAD')]);
+                const tab = () => dialog.frames().find(f => /AddressBook.aspx/.test(f.url()));
+                await dialog.waitForLoadState(); await dialog.waitForTimeout(1500);
+                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);   // Save without a name: told why
+                await tab().fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
+                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);");
+            NoErrors(run);
+            Assert.Contains(run.Dialogs, d => d.Contains("The entry needs a name."));
+            Assert.Single(portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList("EQ(CompanyName,\"" + name + "\")", 0).Cast<AbEntry>());
+        }
+    }
+}
