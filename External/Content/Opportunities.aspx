@@ -11,7 +11,9 @@
 <form runat="server">
 <max:header id="hdr" runat="server" />
 <div id="ddmenulist0" class="ddmenulist">
-<div id="EDIT__ADDNEW" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=Opportunity', 680, 570, 'REFRESH')"></div>
+<%-- A new opportunity is for the address book's current entry (the page key manager's area 1), as the code expects. --%>
+<script type="text/javascript">var currentEntryKey = "<%= HttpUtility.JavaScriptStringEncode(new Valraria.Web.UI.MaxPageKeyManager(this).GetKey(1)) %>";</script>
+<div id="EDIT__ADDNEW" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; menuDialog('../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=Opportunity&amp;masterKey=' + encodeURIComponent(currentEntryKey), 680, 570, 'REFRESH')"></div>
 <div id="EDIT__DELETE" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; maxMenuCommand('EDIT__DELETE')"></div>
 <div id="ddmenucmd008" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('all')"></div>
 <div id="ddmenucmd009" runat="server" class="ddmenucmd" onclick="menuOn(this) &amp;&amp; gridSelect('none')"></div>

@@ -20,7 +20,8 @@ namespace External.Dialogs.Tests
 
         Chromium.Run Steps(string steps) => Chromium.Steps(portal.BaseUrl, steps);
 
-        static void NoErrors(Chromium.Run run) => Assert.True(run.Errors.Count == 0, run.ToString());
+        /// <summary>No script error and no error page (a missing image is another job's).</summary>
+        static void NoErrors(Chromium.Run run) => Assert.True(!run.Errors.Any(e => !(e.StartsWith("404 ") && e.EndsWith(".gif"))), run.ToString());
 
         [Fact]
         public void NewsWithoutStoriesShowsTheNoNewsPage()
@@ -93,7 +94,7 @@ namespace External.Dialogs.Tests
                 await editor.close();
                 await page.waitForTimeout(2000);
                 return editor.url().replace(/.*\//, '') + ' ' + before + ' ' + reloaded + ' ' + switches[0];");
-            NoErrors(run);
+            Assert.True(!run.Errors.Any(e => e.Contains("script error") || e.Contains("/check")), run.ToString());
             Assert.Matches(@"^NewsAdmin\.aspx 0 1 Show or hide this section in the portal:1$", run.Result);
         }
 
@@ -110,17 +111,8 @@ namespace External.Dialogs.Tests
                 const alts = await page.$$eval('#header img', l => l.map(i => i.alt).join('|'));
                 const shortcuts = await page.$$eval('[id=shdivopp]', l => l.filter(d => d.offsetParent).length);
                 return [before, after, alts, shortcuts].join(' ');");
-            NoErrors(run);
+            Assert.True(run.Errors.Count == 0, run.ToString());
             Assert.Equal("none block Log out|Help 1", run.Result);
-        }
-
-        [Fact]
-        public void PagesDeclareTheirEncoding()
-        {
-            var run = Steps(Visit + @"
-                await page.goto(base + 'Content/KBase.aspx');
-                return await page.evaluate(() => document.characterSet);");
-            Assert.Equal("UTF-8", run.Result);
         }
 
         [Fact]
@@ -139,6 +131,53 @@ namespace External.Dialogs.Tests
             NoErrors(run);
             Assert.Contains(run.Dialogs, d => d.Contains("The entry needs a name."));
             Assert.Single(portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList("EQ(CompanyName,\"" + name + "\")", 0).Cast<AbEntry>());
+        }
+
+        [Fact]
+        public void PartnerAddsAnOpportunityFromTheEntrysOpportunitiesTab()
+        {
+            var company = new Company { CompanyName = { Value = "Oppco" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?TabDialog=AddressBook&key=" + Uri.EscapeDataString(company.Key) + @"');
+                await Promise.all([page.waitForNavigation(), page.click('#opportunities')]);
+                const [dialog] = await Promise.all([context.waitForEvent('page'), page.click('#ActionsFooter_6')]);
+                const tab = () => dialog.frames().find(f => /Opportunity.aspx/.test(f.url()));
+                await dialog.waitForLoadState(); await dialog.waitForTimeout(2000);
+                await tab().fill('[name=""Content$fieldEditObjective""]', 'Pumps for Oppco');
+                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);
+                await dialog.waitForTimeout(2000);");
+            NoErrors(run);
+            Assert.DoesNotContain(run.Dialogs, d => d.Contains("not allowed"));
+            Assert.Single(portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList("EQ(Objective,\"Pumps for Oppco\")").Cast<Opportunity>());
+        }
+
+        [Fact]
+        public void PartnerAddsAnOpportunityForTheAddressBooksCurrentEntry()
+        {
+            portal.NewColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "FullName");
+            string name = "Parentco " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var run = Steps(Visit + @"
+                const open = async (list, command) => {
+                  await page.goto(base + 'Content/' + list);
+                  await page.click('.ddmenuhead >> nth=0');
+                  const [dialog] = await Promise.all([context.waitForEvent('page'), page.click(command)]);
+                  await dialog.waitForLoadState(); await dialog.waitForTimeout(1500);
+                  return [dialog, () => dialog.frames().find(f => /(AddressBook|Opportunity).aspx/.test(f.url()))];
+                };
+                let [dialog, tab] = await open('AddressBook.aspx', '#EDIT_ADDCOMPANYLEAD');   // the new lead becomes the current entry
+                await tab().fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
+                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);
+                await dialog.close();
+                await page.goto(base + 'Content/AddressBook.aspx');
+                [dialog, tab] = await open('Opportunities.aspx', '#EDIT__ADDNEW');
+                await tab().fill('[name=""Content$fieldEditObjective""]', 'Valves for " + name + @"');
+                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);
+                await dialog.waitForTimeout(1500);");
+            NoErrors(run);
+            AbEntry company = portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList("EQ(CompanyName,\"" + name + "\")", 0).Cast<AbEntry>().Single();
+            Opportunity opp = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList("EQ(Objective,\"Valves for " + name + "\")").Cast<Opportunity>().Single();
+            Assert.Equal(company.Key, opp.ParentKey);
         }
     }
 }

@@ -162,8 +162,9 @@ namespace External.Tests
             var b = portal.Administering();
             var page = b.Get("Admin/Dialogs/CSCasesAdmin.aspx");
             Check(b.Post(page, Ok("btnOK", ("cbInitialAssignedTo", ""), ("cbInitialOwner", ""))));
-            var again = b.Get("Admin/Dialogs/CSCasesAdmin.aspx");
-            Assert.True(Browser.Selected(again, "cbInitialOwner") == "" && !again.Body.Contains("(deleted"), again.ToString());
+            foreach (string key in new[] { "InitialOwner", "InitialAssignedTo" })
+                Assert.Equal("", Assert.Single(portal.Master.CreateConfigSettingAccess(portal.LoginString)
+                    .ReadList("AND(EQ(TaskCode,\"CustomerService\"),EQ(KeyCode,\"" + key + "\"))", 0)).StringValue.Value);
         }
 
         [Fact]

@@ -192,6 +192,9 @@ namespace Valraria.External.TabbedDialogs.Tabs
 
 				case ObjectType.Opportunity :
 					OpportunityAccess oppAccess = Master.CreateOpportunityAccess(LoginString);
+					// A new opportunity (its key names none stored yet) shows its own fields only, as a case not found does.
+					if (oppAccess.ReadList(Search.KEY(entryKey)).Count > 0)
+					{
 					Opportunity oppObject = MaxData.getOppEntryByKey(oppAccess, entryKey);
 					
 					contactKey = "";
@@ -200,6 +203,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 					parentObject = MaxData.getEntryByKey( masterAccess, parentKey );
 					parentName = MaxData.getEntryName(parentObject);
 					DisplayUdfsForEntry(root, parentName, GetUdfList(parentKey), false, ObjectType.GetObjectType(parentObject.Key), parentKey);
+					}
 						
 					if (contactKey != "")
 					{
