@@ -15,7 +15,8 @@ namespace External.Dialogs.Tests
         readonly PortalFixture portal;
         public BrowserJobsTests(PortalFixture portal) { this.portal = portal; }
 
-        const string Visit = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=VISITOR&pwd=PW');\n";
+        const string Visit = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=VISITOR&pwd=PW');\n" +
+            "const frame = async (p, re) => { for (let i = 0; i < 60; i++) { const f = p.frames().find(f => re.test(f.url())); if (f) return f; await p.waitForTimeout(500); } };\n";
         const string Administer = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=MASTER&pwd=secret&admin=1');\n";
 
         Chromium.Run Steps(string steps) => Chromium.Steps(portal.BaseUrl, steps);
@@ -28,9 +29,9 @@ namespace External.Dialogs.Tests
         {
             var run = Steps(Visit + @"
                 await page.goto(base + 'Content/MyWorkDay/mwdannouncements.aspx');
-                const frame = page.frames().find(f => /Noannouncements/i.test(f.url()));
-                await frame.waitForLoadState();
-                return await frame.evaluate(() => document.body.innerText);");
+                const news = page.frames().find(f => /Noannouncements/i.test(f.url()));
+                await news.waitForLoadState();
+                return await news.evaluate(() => document.body.innerText);");
             NoErrors(run);
             Assert.Contains("no news", run.Result);
         }
@@ -123,11 +124,11 @@ namespace External.Dialogs.Tests
                 await page.goto(base + 'Content/AddressBook.aspx');
                 await page.click('.ddmenuhead >> nth=0');
                 const [dialog] = await Promise.all([context.waitForEvent('page'), page.click('#EDIT_ADDCOMPANYLEAD')]);
-                const tab = () => dialog.frames().find(f => /AddressBook.aspx/.test(f.url()));
-                await dialog.waitForLoadState(); await dialog.waitForTimeout(1500);
-                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);   // Save without a name: told why
-                await tab().fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
-                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);");
+                let tab = await frame(dialog, /AddressBook\.aspx/);
+                await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);   // Save without a name: told why
+                tab = await frame(dialog, /AddressBook\.aspx/);
+                await tab.fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
+                await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);");
             NoErrors(run);
             Assert.Contains(run.Dialogs, d => d.Contains("The entry needs a name."));
             Assert.Single(portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList("EQ(CompanyName,\"" + name + "\")", 0).Cast<AbEntry>());
@@ -142,10 +143,9 @@ namespace External.Dialogs.Tests
                 await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?TabDialog=AddressBook&key=" + Uri.EscapeDataString(company.Key) + @"');
                 await Promise.all([page.waitForNavigation(), page.click('#opportunities')]);
                 const [dialog] = await Promise.all([context.waitForEvent('page'), page.click('#ActionsFooter_6')]);
-                const tab = () => dialog.frames().find(f => /Opportunity.aspx/.test(f.url()));
-                await dialog.waitForLoadState(); await dialog.waitForTimeout(2000);
-                await tab().fill('[name=""Content$fieldEditObjective""]', 'Pumps for Oppco');
-                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);
+                const tab = await frame(dialog, /Opportunity\.aspx/);
+                await tab.fill('[name=""Content$fieldEditObjective""]', 'Pumps for Oppco');
+                await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);
                 await dialog.waitForTimeout(2000);");
             NoErrors(run);
             Assert.DoesNotContain(run.Dialogs, d => d.Contains("not allowed"));
@@ -162,17 +162,16 @@ namespace External.Dialogs.Tests
                   await page.goto(base + 'Content/' + list);
                   await page.click('.ddmenuhead >> nth=0');
                   const [dialog] = await Promise.all([context.waitForEvent('page'), page.click(command)]);
-                  await dialog.waitForLoadState(); await dialog.waitForTimeout(1500);
-                  return [dialog, () => dialog.frames().find(f => /(AddressBook|Opportunity).aspx/.test(f.url()))];
+                  return [dialog, await frame(dialog, /(AddressBook|Opportunity)\.aspx/)];
                 };
                 let [dialog, tab] = await open('AddressBook.aspx', '#EDIT_ADDCOMPANYLEAD');   // the new lead becomes the current entry
-                await tab().fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
-                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);
+                await tab.fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
+                await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);
                 await dialog.close();
                 await page.goto(base + 'Content/AddressBook.aspx');
                 [dialog, tab] = await open('Opportunities.aspx', '#EDIT__ADDNEW');
-                await tab().fill('[name=""Content$fieldEditObjective""]', 'Valves for " + name + @"');
-                await Promise.all([tab().waitForNavigation(), tab().click('#ActionsFooter_2')]);
+                await tab.fill('[name=""Content$fieldEditObjective""]', 'Valves for " + name + @"');
+                await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);
                 await dialog.waitForTimeout(1500);");
             NoErrors(run);
             AbEntry company = portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList("EQ(CompanyName,\"" + name + "\")", 0).Cast<AbEntry>().Single();
