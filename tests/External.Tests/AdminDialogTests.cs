@@ -157,6 +157,17 @@ namespace External.Tests
         }
 
         [Fact]
+        public void CSCasesAdminSavedWithoutUsersNamesNone()
+        {
+            var b = portal.Administering();
+            var page = b.Get("Admin/Dialogs/CSCasesAdmin.aspx");
+            Check(b.Post(page, Ok("btnOK", ("cbInitialAssignedTo", ""), ("cbInitialOwner", ""))));
+            foreach (string key in new[] { "InitialOwner", "InitialAssignedTo" })
+                Assert.Equal("", Assert.Single(portal.Master.CreateConfigSettingAccess(portal.LoginString)
+                    .ReadList("AND(EQ(TaskCode,\"CustomerService\"),EQ(KeyCode,\"" + key + "\"))", 0)).StringValue.Value);
+        }
+
+        [Fact]
         public void LeadsAdminSavesTheKeyFieldLists()
         {
             string name = "Lead basics " + Guid.NewGuid().ToString("N").Substring(0, 6);
