@@ -1,3 +1,4 @@
+using Valraria.Tests;
 using Xunit;
 
 namespace External.Tests
@@ -23,6 +24,14 @@ namespace External.Tests
             var error = b.Get("Admin/Error.aspx");
             Assert.Contains(NotEnabled, error.Body);
             Assert.Contains("again later", error.Body);
+        }
+
+        /// <summary>The pages are written in UTF-8 and say so, so a browser shows "§" and "¤" as they are.</summary>
+        [Fact]
+        public void TheBrowserReadsThePagesAsUtf8()
+        {
+            var run = Chromium.Steps(portal.BaseUrl, "await page.goto(base + 'Admin/Error.aspx'); return await page.evaluate(() => document.characterSet);");
+            Assert.Equal("UTF-8", run.Result);
         }
 
         [Fact]
