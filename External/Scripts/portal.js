@@ -80,3 +80,13 @@ function MG2_getCurrentxKey(gridId) {
     if (/\$current$/.test(inputs[i].name) && (!gridId || inputs[i].name.indexOf(gridId) >= 0)) return encodeURIComponent(inputs[i].value);
   return "";
 }
+// A double click on a row of the address book, the opportunities or the cases opens that record's dialog (the
+// tabbed-dialog frame with its key); the list is refreshed once the dialog is closed.
+var recordDialogs = { addressbook: ["AddressBook", 740, 570], opportunities: ["Opportunity", 680, 570], cscases: ["CustomerCase", 680, 560] };
+document.addEventListener("dblclick", function (ev) {
+  var row = ev.target.closest ? ev.target.closest("table.maxgrid tr[onclick]") : null;
+  var d = recordDialogs[location.pathname.replace(/^.*\/|\.aspx$/gi, "").toLowerCase()];
+  if (!row || !d) return;
+  row.onclick();
+  menuDialog("../Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=" + d[0] + "&key=" + MG2_getCurrentxKey(""), d[1], d[2], "REFRESH");
+});

@@ -49,6 +49,21 @@ namespace External.Dialogs.Tests
             Assert.Equal(portal.BaseUrl + "Dialogs/CSCases/CaseWizard.aspx 1", run.Result);
         }
 
+        [Fact]
+        public void ADoubleClickOnACaseOfTheListOpensItsDialog()
+        {
+            portal.NewColumnSetup(ColumnSetup.ObjectTypeType.CSCASE, "*Default Customer Service View", "Description");
+            var c = new CSCase { Description = { Value = "Rattling lid" }, ContactKey = { Value = portal.VisitorKey } };
+            portal.Master.CreateCSCaseAccess(portal.LoginString).Insert(c);
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/CSCases.aspx');
+                const [dialog] = await Promise.all([context.waitForEvent('page'), page.dblclick('table.maxgrid tr[onclick]:has-text(""Rattling lid"")')]);
+                const tab = await frame(dialog, /CustomerCase\.aspx/i);
+                return decodeURIComponent(tab.url());");
+            NoErrors(run);
+            Assert.Contains("key=" + c.Key, run.Result);
+        }
+
         /// <summary>The text of the tab after a click on it, in the tabbed dialog at that address.</summary>
         string Tab(string dialog, string tab, out Chromium.Run run)
         {
