@@ -8,37 +8,13 @@ using System.Web.UI.WebControls;
 namespace Valraria.WebAdmin
 {
     /// <summary>
-    /// The tree view the administrator's pages get (Web.config maps asp:TreeView to it): Mono's
-    /// TreeView raises SelectedNodeChanged whenever code selects or deselects a node, and the pages
-    /// deselect the chosen node in their handler, which then ran again with no node. This one raises
-    /// it once, for the node the user clicked, as the framework does. The expand and collapse images'
-    /// alternate text names the node by the text it shows, though the pages give nodes markup as text.
+    /// The tree view the administrator's pages get (Web.config maps asp:TreeView to it): it raises
+    /// SelectedNodeChanged once, for the node the user clicked (the shared ClickedTreeView), and the
+    /// expand and collapse images' alternate text names the node by the text it shows, though the
+    /// pages give nodes markup as text.
     /// </summary>
-    public class ClickedTreeView : TreeView
+    public class ClickedTreeView : Valraria.Web.UI.ClickedTreeView
     {
-        private bool clicked;
-
-        protected override void RaisePostBackEvent(string eventArgument)
-        {
-            clicked = true;
-            try
-            {
-                base.RaisePostBackEvent(eventArgument);
-            }
-            finally
-            {
-                clicked = false;
-            }
-        }
-
-        protected override void OnSelectedNodeChanged(EventArgs e)
-        {
-            if (!clicked)
-                return;
-            clicked = false;
-            base.OnSelectedNodeChanged(e);
-        }
-
         protected override void Render(HtmlTextWriter writer)
         {
             StringWriter html = new StringWriter();

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Dialogs_TabbedDialogs_Tabs_SetupUdfTab" %>
-<%@ Register TagPrefix="emp" Namespace="Valraria.Employee.Dialogs.TabbedDialogs.Tabs" Assembly="Employee" %>
+<%@ Register TagPrefix="mx" Namespace="Valraria.Web.UI" Assembly="Valraria.Web" %>
 <script type="text/javascript">
 // A click on a field or folder of the tree makes it the current one: the tree's value (type@key) and the dialog's field key.
 function selectTreeViewTableNode(table, value, deletable) {
@@ -20,5 +20,5 @@ function editUdf(key) { window.open('../TabbedDialogs/Tabs/SetupUDFs/UDFDialog.a
       <asp:TableCell runat="server"><asp:Label id="lblReqBy" runat="server" /></asp:TableCell>
     </asp:TableRow>
   </asp:Table>
-  <emp:ClickedTreeView id="UdfTreeView" runat="server" OnSelectedNodeChanged="UdfTreeView_SelectedNodeChanged" />
+  <mx:ClickedTreeView id="UdfTreeView" runat="server" OnSelectedNodeChanged="UdfTreeView_SelectedNodeChanged" />
 </asp:Panel>
