@@ -40,7 +40,7 @@ namespace Employee.Dialogs.Tests
             CSCase oCase = NewCase("Scanner jams");
             string saved = SaveCaseBasicInfo(oCase, new string('x', 256), "Tray one");
 
-            Assert.True(saved.Contains("[max length=255]") && !saved.Contains("{0}"), saved);
+            Assert.True(saved.Contains("[max length=255]") && !saved.Contains("{0}") && !saved.Contains(": :"), saved);
             CSCase read = portal.Master.CreateCSCaseAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(oCase.Key))[0];
             Assert.Equal("Scanner jams", read.Subject.Value);
         }
