@@ -38,12 +38,9 @@ namespace Valraria.Data
         public MxAbObject()
         {
             foreach (KeyValuePair<string, MxField> field in Fields())
-            {
                 if (field.Value.FieldName == null)
                     field.Value.FieldName = field.Key;
-                if (field.Value.FieldLabel == null)
-                    field.Value.FieldLabel = LabelOf(field.Value.FieldName);
-            }
+            SetFieldLabels();
             if ((this is AbEntry || this is Opportunity || this is CSCase) && !(this is DefaultEntry || this is DefaultOpportunityEntry || this is DefaultCSCaseEntry))
                 Key = MxKey.NewKeyOf(GetType()); // a user's default entries are no records
         }
@@ -53,7 +50,7 @@ namespace Valraria.Data
         /// <summary>
         /// The label of a field: its name in words ("StateProvince" is "State Province", "Phone1" "Phone 1").
         /// </summary>
-        private static string LabelOf(string name)
+        internal static string LabelOf(string name)
         {
             return labels.GetOrAdd(name, n => System.Text.RegularExpressions.Regex.Replace(n.Substring(n.LastIndexOf('.') + 1),
                 "(?<=[a-z])(?=[A-Z0-9])|(?<=[0-9])(?=[A-Za-z])|(?<=[A-Z])(?=[A-Z][a-z])", " "));

@@ -50,17 +50,17 @@ function postCommand(id) {
     else location.reload();
 }
 
-// A date-range filter's change (hotlist, cases): the page's own onDateRangeFilterChange posts the filter back.
-// "Custom" asks for the range first: the activities filter dialog stores it and returns '1'; on anything else
-// (Cancel '0', no dates '2') the filter shows its former choice again.
-function onCustomDateRange() {
-    var filter = this;
-    if (filter.value != 'Custom') return window.onDateRangeFilterChange();
-    modalDialog(portalRoot + '/Dialogs/Hotlist/ActivitiesFilter.aspx', window, 280, 300, function (value) {
-        if (value == '1') window.onDateRangeFilterChange();
+// A filter's change posts it back (post, the page's own handler); "Custom" asks first in the dialog at path, which
+// stores the choice and returns '1'; on anything else (Cancel '0', no dates '2') the filter shows its former choice.
+function customFilter(filter, path, width, height, post) {
+    if (filter.value != 'Custom') return post();
+    modalDialog(portalRoot + '/' + path, window, width, height, function (value) {
+        if (value == '1') post();
         else for (var i = 0; i < filter.options.length; i++) filter.options[i].selected = filter.options[i].defaultSelected;
     });
 }
+// A date-range filter (hotlist, cases): Custom asks for the range (the activities filter dialog).
+function onCustomDateRange() { return customFilter(this, 'Dialogs/Hotlist/ActivitiesFilter.aspx', 280, 300, window.onDateRangeFilterChange); }
 
 // The current row's key of the page's grid.
 function currentKey() { var f = document.querySelector('input[name$="$current"]'); return f ? f.value : ''; }
@@ -271,12 +271,10 @@ function composeDialogForCurrent(mode) {
     dialog('Dialogs/EmailDialog/Reply.aspx?mode=' + mode + '&key=' + encodeURIComponent(currentKey()), 760, 600, function () { postCommand('REFRESHLIST'); });
     return false;
 }
-// An e-mail dialog whose answer (window.returnValue) done gets when it closes; cancel runs when it gives none.
-function emailDialog(path, width, height, done, cancel) {
-    var w = dialog(path, width, height, function () {
-        var v = w.returnValue;
+// An e-mail dialog (a modal dialog) whose answer done gets when it closes with one.
+function emailDialog(path, width, height, done) {
+    modalDialog(portalRoot + '/' + path, window, width, height, function (v) {
         if (v !== undefined && v !== '' && v !== '0' && v != 'canceled' && v != 'sessionexpired') done(v);
-        else if (cancel) cancel();
     });
     return false;
 }
@@ -293,15 +291,8 @@ function emailMenu(item) {
     }
     return menuAction(item.id);
 }
-// The subject filter: "Custom" asks for the subject (Dialogs/Email/CustomFilter.aspx) and filters on it after OK;
-// Cancel puts the filter back. The page's own onSubjectFilterChange posts the filter.
-function onCustomSubject() {
-    var box = this;
-    if (box.value != 'Custom') return window.onSubjectFilterChange();
-    emailDialog('Dialogs/Email/CustomFilter.aspx', 420, 200, function () { window.onSubjectFilterChange(); }, function () {
-        for (var i = 0; i < box.options.length; i++) box.options[i].selected = box.options[i].defaultSelected;
-    });
-}
+// The e-mail page's subject filter: Custom asks for the subject (Dialogs/Email/CustomFilter.aspx).
+function onCustomSubject() { return customFilter(this, 'Dialogs/Email/CustomFilter.aspx', 420, 200, window.onSubjectFilterChange); }
 // The preview pane shows the grid's current message; a click on a row shows that one.
 function loadPreview() { var f = GBI('previewPaneIFrame'); if (f) f.src = portalRoot + '/Dialogs/Email/PreviewPane.aspx?key=' + encodeURIComponent(currentKey()); }
 document.addEventListener('click', function (ev) {

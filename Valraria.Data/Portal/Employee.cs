@@ -32,9 +32,10 @@ namespace Valraria.Data
             Type wanted = typeof(MxAbObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName && typeof(MxAbObject).IsAssignableFrom(t));
             if (wanted == null || string.IsNullOrEmpty(key))
                 return false;
+            Func<Type, bool> fits = type => wanted == typeof(AbEntry) ? type == wanted : wanted.IsAssignableFrom(type);
             Type newKind = NewKindOf(key);
             if (newKind != null)
-                return wanted == typeof(AbEntry) ? newKind == wanted : wanted.IsAssignableFrom(newKind);
+                return fits(newKind);
             foreach (MxStore store in MxStore.All().Where(s => s.HasSchema()))
             {
                 string stored;
@@ -43,7 +44,7 @@ namespace Valraria.Data
                 if (stored != null)
                 {
                     Type type = wanted.Assembly.GetTypes().FirstOrDefault(t => t.Name == stored);
-                    return type != null && (wanted == typeof(AbEntry) ? type == wanted : wanted.IsAssignableFrom(type));
+                    return type != null && fits(type);
                 }
             }
             return false;

@@ -111,7 +111,7 @@ namespace Valraria.Data
         /// </summary>
         private string EntrySearch(string sSearchString)
         {
-            return EntrySearch(sSearchString, key => Store.ReadAll<CSCase>().Where(c => c.ContactKey.Value == key || c.ParentKey == key).Select(c => c.Key));
+            return EntrySearch(sSearchString, key => new AbEntryAccess(Session).ReadCSCaseList(key).Cast<CSCase>().Select(c => c.Key));
         }
     }
 

@@ -197,13 +197,13 @@ namespace Valraria.Data
         }
 
         /// <summary>
-        /// Gives each field without a label its name as label.
+        /// Gives each field without a label its name in words as label ("StateProvince" is "State Province").
         /// </summary>
         public void SetFieldLabels()
         {
             foreach (KeyValuePair<string, MxField> field in Fields())
                 if (field.Value.FieldLabel == null)
-                    field.Value.FieldLabel = field.Value.FieldName ?? field.Key;
+                    field.Value.FieldLabel = LabelOf(field.Value.FieldName ?? field.Key);
         }
     }
 

@@ -28,7 +28,7 @@ namespace Employee.Dialogs.Tests
                 task.DateTime.Value = t[1];
                 tasks.Insert(task);
             }
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + WebUtility.UrlEncode(person.Key) + @"');
 const [w] = await Promise.all([context.waitForEvent('page'), page.selectOption('#ActivityDateRangeFilter', { index: 6 })]);
 await w.waitForSelector('#btnOk');
@@ -48,7 +48,7 @@ return await page.textContent('body');");
             portal.Master.CreateAppointmentAccess(portal.LoginString).QuickInsert(System.DateTime.Today.ToString("yyyy-MM-dd") + " 11:00:00", 30, "Attended meeting",
                 new System.Collections.ArrayList(), new System.Collections.ArrayList { person.Key }, "", new System.Collections.ArrayList(),
                 new System.Collections.ArrayList(), new System.Collections.ArrayList(), "", false, false, "", 0, 0, 0);
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/Activities.aspx?mode=edit&key=" + WebUtility.UrlEncode(person.Key) + @"');
 await page.click('#MoreButton a');
 await page.waitForTimeout(500);

@@ -35,7 +35,7 @@ namespace Employee.Dialogs.Tests
             AppointmentAccess appointments = portal.Master.CreateAppointmentAccess(portal.LoginString);
             string key = appointments.QuickInsert("2030-07-01 10:00:00", 30, "Alarmed", new System.Collections.ArrayList(), new System.Collections.ArrayList(), "",
                 new System.Collections.ArrayList(), new System.Collections.ArrayList(), new System.Collections.ArrayList(), "", false, false, "", 0, 0, 0);
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/Appointment.aspx?key=" + WebUtility.UrlEncode(key) + @"');
 await page.click('a:has-text(""Options"")');
 await page.fill('#Content_fAlarm', '1');

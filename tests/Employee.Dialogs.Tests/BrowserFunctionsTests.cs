@@ -28,7 +28,7 @@ namespace Employee.Dialogs.Tests
             opportunity.Objective.Value = "Scripted deal";
             portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
 
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 for (const url of ['Dialogs/TabbedDialogs/TabDialogFrame.aspx?TabDialog=Opportunity&key=" + WebUtility.UrlEncode(opportunity.Key) + @"',
     'Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFDialog.aspx?ut=AN&module=AB&s=%40']) {
   await page.goto(base + url);

@@ -96,13 +96,11 @@ protected override void OnLoad(EventArgs e)
         }
 
         /// <summary>The steps after logging in and opening the E-mail page; helpers: menu(list, id) runs an Edit (0)
-        /// menu command, popup(click) the window a click opens, grid() the rows' texts.</summary>
-        Chromium.Run OnEmailPage(string steps) => Chromium.Steps(portal.BaseUrl, @"
-            await page.goto(base + 'TestLogin.aspx?ab=" + portal.Book + @"&user=MASTER&pwd=secret');
+        /// menu command, grid() the rows' texts.</summary>
+        Chromium.Run OnEmailPage(string steps) => portal.InBrowser(@"
             await page.goto(base + 'TestMailLogin.aspx');
             await page.goto(base + 'Content/Email.aspx');
             const menu = async (list, id) => { await page.click('[onclick*=""ddmenulist' + list + '\'""]'); await page.click('#' + id); };
-            const popup = async click => { const [w] = await Promise.all([context.waitForEvent('page'), click()]); await w.waitForLoadState(); return w; };
             const grid = () => page.$$eval('table.maxgrid tr[onclick]', rows => rows.map(r => r.textContent).join('|'));
             " + steps);
 

@@ -31,23 +31,6 @@ void Page_Load(object sender, EventArgs e)
 </script>
 ";
 
-        // A test-only page: opens the session's mailbox INBOX on a mail server of this machine, as the
-        // e-mail page does with the server and login the session holds.
-        const string ImapPage = @"<%@ Page Language=""C#"" %>
-<script runat=""server"">
-void Page_Load(object sender, EventArgs e)
-{
-    Session[""ImapServer""] = ""127.0.0.1"";
-    Session[""ImapServerPort""] = Request.QueryString[""port""];
-    Session[""ImapUserId""] = ""master"";
-    Session[""ImapPassword""] = ""secret"";
-    string error = """";
-    Dart.PowerTCP.Mail.Imap imap = Valraria.Employee.ImapUtility.GetImapConnection(this, (RenvaZa.StrResourceMgr)Session[""StringResourceManager""], ref error);
-    Response.Write(imap != null && Valraria.Employee.ImapUtility.FindMailbox(imap, ""INBOX"", true) != null ? ""OK"" : error);
-}
-</script>
-";
-
         static string K(string key) => WebUtility.UrlEncode(key);
 
         /// <summary>The send e-mail dialog's address for a new entry with that e-mail address; the logged-in user has one too.</summary>
@@ -128,29 +111,6 @@ void Page_Load(object sender, EventArgs e)
         }
 
         /// <summary>
-        /// The view entry dialog, opened on a message of the open mailbox, hands back the entry that has
-        /// the sender's address.
-        /// </summary>
-        [Fact]
-        public void ViewEntryHandsBackTheEntryOfTheSender()
-        {
-            string address = "carl." + Guid.NewGuid().ToString("N").Substring(0, 6) + "@example.test";
-            Individual carl = new Individual();
-            carl.LastName.Value = "Sender";
-            carl.EmailAddress1.Value = address;
-            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(carl);
-
-            PortalClient client = portal.LoggedIn();
-            File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestImap.aspx"), ImapPage);
-            using (FakeImap imap = new FakeImap("From: Carl Sender <" + address + ">\r\nTo: master@example.test\r\nSubject: Hi\r\n\r\nHello\r\n"))
-            {
-                Assert.Equal("OK", client.Get("TestImap.aspx?port=" + imap.Port).Trim());
-                string html = client.Get("Dialogs/Email/ViewEntry.aspx?key=7");
-                Assert.True(html.Contains("window.returnValue='" + carl.Key + "'"), html);
-            }
-        }
-
-        /// <summary>
         /// The view entry dialog, opened with no mailbox open in the session, finds no sender and stays
         /// open saying so, with no entry handed back.
         /// </summary>
@@ -208,51 +168,6 @@ void Page_Load(object sender, EventArgs e)
 
             List<string> order = udfs.ReadAbEntryUdfSetupList().Cast<UdfSetup>().Select(s => s.Key).ToList();
             Assert.True(order.IndexOf(second.Key) < order.IndexOf(first.Key), moved);
-        }
-
-        /// <summary>An IMAP server on 127.0.0.1 with one mailbox, INBOX, holding one message (UID 7).</summary>
-        sealed class FakeImap : IDisposable
-        {
-            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            readonly string message;
-            public readonly int Port;
-
-            public FakeImap(string message)
-            {
-                this.message = message;
-                listener.Start();
-                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                System.Threading.Tasks.Task.Run(() => Serve());
-            }
-
-            void Serve()
-            {
-                TcpClient client;
-                try { client = listener.AcceptTcpClient(); }
-                catch (Exception) { return; }
-                using (client)
-                using (NetworkStream stream = client.GetStream())
-                {
-                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                    StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
-                    writer.WriteLine("* OK fake");
-                    for (string line; (line = reader.ReadLine()) != null;)
-                    {
-                        string tag = line.Split(' ')[0], command = line.Substring(tag.Length).Trim();
-                        if (command == "LIST \"\" \"\"")
-                            writer.WriteLine("* LIST (\\Noselect) \"/\" \"\"");
-                        else if (command == "LIST \"\" \"%\"")
-                            writer.WriteLine("* LIST () \"/\" \"INBOX\"");
-                        else if (command.StartsWith("UID FETCH 1:*"))
-                            writer.WriteLine("* 1 FETCH (UID 7 FLAGS (\\Seen) INTERNALDATE \"13-Dec-2026 10:00:00 +0000\")");
-                        else if (command == "UID FETCH 7 (BODY.PEEK[])")
-                            writer.WriteLine("* 1 FETCH (UID 7 BODY[] {" + Encoding.ASCII.GetByteCount(message) + "}\r\n" + message + ")");
-                        writer.WriteLine(tag + " OK done");
-                    }
-                }
-            }
-
-            public void Dispose() => listener.Stop();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Employee.Dialogs.Tests
             AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
             entries.Insert(person);
 
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?key=" + WebUtility.UrlEncode(person.Key) + @"');
 const [prompt] = await Promise.all([context.waitForEvent('page'), page.evaluate(() => openPhoneMakeCallFromDialog('" + WebUtility.UrlEncode(person.Key) + @"', 'ABGRID'))]);
 await prompt.waitForSelector('#ddlPhone');

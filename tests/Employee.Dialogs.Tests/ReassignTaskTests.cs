@@ -31,7 +31,7 @@ namespace Employee.Dialogs.Tests
 
             // The hotlist's Reassign opens the dialog on the chosen task; a click on a user enables OK, which closes it,
             // and the hotlist then gives the task to that user.
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Content/Hotlist.aspx');
 await page.click('text=Call back');
 const [w] = await Promise.all([context.waitForEvent('page'), page.$eval('#ddReassign', e => e.click())]);

@@ -17,7 +17,7 @@ namespace Employee.Dialogs.Tests
         {
             portal.Master.CreateAppointmentAccess(portal.LoginString).QuickInsert(DateTime.Now.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss"), 30,
                 "Due call", new ArrayList(), new ArrayList(), "", new ArrayList(), new ArrayList(), new ArrayList(), "", false, false, "", 0, 30, 0);
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/Reminder.aspx');
 const listed = (await page.textContent('form')).includes('Due call');
 await Promise.all([page.waitForNavigation(), page.click('#rdoApplyAll')]);

@@ -93,7 +93,7 @@ namespace Employee.Dialogs.Tests
         public void ClickOnAFieldRowChoosesIt()
         {
             UdfSetupAlphanumeric field = NewField("Clicked");
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + '" + Url + @"');
 const row = await page.$('table[key$=""" + field.Key + @"""]');
 const box = await row.boundingBox();
@@ -107,7 +107,7 @@ await Promise.all([page.waitForNavigation(), page.mouse.click(box.x + box.width 
         {
             UdfSetupTable table = new UdfSetupTable { Name = { Value = "Region" + Guid.NewGuid().ToString("N").Substring(0, 6) }, ForAbEntry = true };
             portal.Master.CreateUdfAccess(portal.LoginString).UdfSetupInsert(table);
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/Tabs/SetupUDFs/UDFTableItems.aspx?key=" + WebUtility.UrlEncode(table.Key) + @"');
 const [w] = await Promise.all([context.waitForEvent('page'), page.click('#imgLinkAddItem')]);
 await w.fill('#Name', 'Northern');

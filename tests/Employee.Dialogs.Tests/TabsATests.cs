@@ -35,7 +35,7 @@ namespace Employee.Dialogs.Tests
             portal.Master.CreateOpportunityAccess(portal.LoginString).Insert(opportunity);
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.OPPORTUNITY, "*Default Opporrtunities View", "Objective");
 
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?key=" + WebUtility.UrlEncode(person.Key) + @"');
 await Promise.all([page.waitForNavigation(), page.click('text=Opportunities')]);
 return await page.textContent('form');");
@@ -54,14 +54,13 @@ return await page.textContent('form');");
             note.Text.Value = "First call";
             portal.Master.CreateNoteAccess(portal.LoginString).Insert(note);
 
-            var run = Browser.Steps(portal, @"
+            var run = portal.InBrowser(@"
 await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?key=" + WebUtility.UrlEncode(person.Key) + @"');
 await Promise.all([page.waitForNavigation(), page.click('text=Notes')]);
 await Promise.all([page.waitForNavigation(), page.click('text=First call')]);
 await page.fill('#Content_noteText', '');
 await page.type('#Content_noteText', 'Called about the renewal');
-await Promise.all([page.waitForNavigation(), page.click('#ActionsFooter_2')]);
-return String(await page.evaluate(() => bEdited));");
+await Promise.all([page.waitForNavigation(), page.click('#ActionsFooter_2')]);");
             Note read = (Note)portal.Master.CreateNoteAccess(portal.LoginString).ReadList(MxSearchString.MakeKEY(note.Key))[0];
             Assert.True(run.Errors.Count(e => e.StartsWith("script error")) == 0 && read.Text.Value.Trim() == "Called about the renewal", run.ToString());
         }

@@ -50,6 +50,10 @@ namespace Employee.Tests
                 currencies.Insert(new Currency { ShortName = { Value = "CAD" }, Name = { Value = "Dollar" } }, 1, new System.DateTime(2020, 1, 1));
         }
 
+        /// <summary>Steps in headless Chromium after a login through TestLogin.aspx (as MASTER).</summary>
+        internal Chromium.Run InBrowser(string steps) =>
+            Chromium.Steps(BaseUrl, "await page.goto(base + 'TestLogin.aspx?ab=" + Book + "&user=MASTER&pwd=secret');\n" + steps);
+
         public PortalClient LoggedIn(string searchName = null, string searchString = null)
         {
             PortalClient client = new PortalClient(BaseUrl);

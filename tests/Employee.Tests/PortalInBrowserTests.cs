@@ -18,7 +18,7 @@ namespace Employee.Tests
         /// finds (no startup list asked for).</summary>
         Chromium.Run Browse(string steps) => Chromium.Steps(portal.BaseUrl, "const book = '" + portal.Book + "';\n"
             + "const login = search => page.goto(base + 'TestLogin.aspx?ab=' + book + '&user=MASTER&pwd=secret&search._ab_searchstring=' + encodeURIComponent(search));\n"
-            + "const popupOf = async click => { const [p] = await Promise.all([context.waitForEvent('page', { timeout: 90000 }), click()]); await p.waitForLoadState(); return p; };\n"
+            + "const popupOf = click => popup(click, 90000);\n"
             + steps);
 
         Individual Entry(string name)

@@ -9,8 +9,8 @@ namespace Valraria.Tests
     /// <summary>
     /// A test's steps in headless Chromium, as a user clicks through the pages: Debian's chromium driven by
     /// playwright-core (tests/package.json, installed in tests/node_modules by .ci/run). The steps are the body of
-    /// an async JavaScript function with <c>page</c> (a new tab), <c>context</c>, <c>base</c> (the base URL given)
-    /// and <c>answer</c> (what alerts and confirms get: true accepts, false dismisses) in scope; what it returns is
+    /// an async JavaScript function with <c>page</c> (a new tab), <c>context</c>, <c>base</c> (the base URL given),
+    /// <c>popup(click)</c> (the window a click opens, loaded) and <c>answer</c> (what alerts and confirms get: true accepts, false dismisses) in scope; what it returns is
     /// the run's Result. Every tab's script errors and answers of 400 or more are collected, and the texts of its
     /// alerts, confirms and prompts.
     /// </summary>
@@ -33,6 +33,12 @@ const say = (kind, text) => process.stdout.write(kind + ' ' + JSON.stringify(Str
   const context = await browser.newContext();
   context.setDefaultTimeout(30000);
   let answer = true;
+  // The window (tab) a click opens, once it has loaded.
+  const popup = async (click, timeout) => {
+    const [p] = await Promise.all([context.waitForEvent('page', timeout ? { timeout } : {}), click()]);
+    await p.waitForLoadState();
+    return p;
+  };
   const watch = p => {
     p.on('pageerror', e => say('error', 'script error on ' + p.url() + ': ' + e.message));
     p.on('response', r => { if (r.status() >= 400) say('error', r.status() + ' ' + r.url()); });
