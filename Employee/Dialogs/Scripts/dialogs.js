@@ -302,3 +302,10 @@ function controlUdfReadAccess(ownerId, readAccessId) {
   readAccess.disabled = owner.selectedIndex == 0;
   return true;
 }
+
+// The pages' allowPostback(v) cancels the post only where document.all is truthy (Internet Explorer): in other
+// browsers a false answer stops the post as well.
+if (window.addEventListener) window.addEventListener('load', function () {
+  var allow = window.allowPostback;
+  if (allow) window.allowPostback = function (v) { if (!v && window.event) window.event.preventDefault(); return allow(v); };
+});
