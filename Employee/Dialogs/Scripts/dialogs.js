@@ -139,6 +139,14 @@ function onPreview(msgSaveFirst, msgNeedOneColumn, readOnly) {
   if (dirty && dirty.value == 'true' && !readOnly) { alert(msgSaveFirst); return false; }
   return true;
 }
+// Column setups' OK: the name without its leading and trailing blanks must not be empty, and the list must hold a
+// column, else it says msg (the answer goes in the page's bOk too, as its other checks leave it).
+function trim(s) { return String(s).replace(/^\s+|\s+$/g, ''); }
+function checkForMinimumColumns(msg) {
+  bOk = GBI('cbColumnList').options.length > 0;
+  if (!bOk) alert(msg);
+  return bOk;
+}
 
 // Favourite lists and e-mail templates: Save and Delete ask first (the page's JSS_ strings).
 function OnSaveButtonClick() { return typeof JSS_MsgSaveConfirm == 'undefined' || confirm(JSS_MsgSaveConfirm); }
