@@ -5,16 +5,17 @@ using System.Linq;
 // The product (60028) and category (60025) system fields as fields of a stored case or appointment: the case keeps
 // them as its ProductName/Product and CategoryName/Category, an appointment as its product and category links. An
 // address-book entry's system fields (59900 Exchange distribution, 60030 category, 60031 do not solicit by) are its
-// detail fields, their items chosen as any table field's.
+// detail fields, as the confidence rating (60045) is an opportunity's, their items chosen as any table field's.
 namespace Valraria.Data
 {
     public partial class UdfAccess
     {
         private static readonly int[] EntrySystemFieldTypeIds = { (int)MxUDF.MXUDF_AB_MXEX_DIST, (int)MxUDF.MXUDF_AB_CATEGORY, (int)MxUDF.MXUDF_AB_DONOTCONTACT };
 
-        private static bool IsEntrySystemField(UdfSetup setup, MxAbObject record)
+        private static bool IsRecordSystemField(UdfSetup setup, MxAbObject record)
         {
-            return record is AbEntry && EntrySystemFieldTypeIds.Contains(SystemFieldTypeId(setup) ?? 0);
+            int typeId = SystemFieldTypeId(setup) ?? 0;
+            return record is AbEntry ? EntrySystemFieldTypeIds.Contains(typeId) : record is Opportunity && typeId == Opportunity.ConfidenceRatingUdf;
         }
 
         private static bool IsProductOrCategory(UdfSetup setup, MxAbObject record)

@@ -149,22 +149,37 @@ namespace External.Dialogs.Tests
             Assert.Single(portal.Master.CreateAbEntryAccess(portal.LoginString).ReadList("EQ(CompanyName,\"" + name + "\")", 0).Cast<AbEntry>());
         }
 
+        /// <summary>The entry's dialog opens on a double click on its row; the opportunity added on its Opportunities tab
+        /// is saved under the entry with the confidence rating chosen, and the dialog leaves edit mode.</summary>
         [Fact]
-        public void PartnerAddsAnOpportunityFromTheEntrysOpportunitiesTab()
+        public void PartnerAddsARatedOpportunityFromTheEntrysDialog()
         {
+            portal.NewColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "FullName");
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            var likely = new UdfSetupTableItem { Name = { Value = "Likely" } };
+            udfs.UdfSetupTableItemInsert(udfs.ReadOpportunityConfidenceRatingUdfSetup().Key, ref likely);
             var company = new Company { CompanyName = { Value = "Oppco" } };
             portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(company);
             var run = Steps(Visit + @"
-                await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?TabDialog=AddressBook&key=" + Uri.EscapeDataString(company.Key) + @"');
-                await Promise.all([page.waitForNavigation(), page.click('#opportunities')]);
-                const [dialog] = await Promise.all([context.waitForEvent('page'), page.click('#ActionsFooter_6')]);
-                const tab = await frame(dialog, /Opportunity\.aspx/);
+                await page.goto(base + 'Content/AddressBook.aspx');
+                const [entry] = await Promise.all([context.waitForEvent('page'), page.dblclick('table.maxgrid tr[onclick]:has-text(""Oppco"")')]);
+                const basic = await frame(entry, /AddressBook\.aspx/);
+                await Promise.all([basic.waitForNavigation(), basic.click('#opportunities')]);
+                const list = await frame(entry, /AddressBook\.aspx/);
+                const [dialog] = await Promise.all([context.waitForEvent('page'), list.click('#ActionsFooter_6')]);
+                let tab = await frame(dialog, /Opportunity\.aspx/);
                 await tab.fill('[name=""Content$fieldEditObjective""]', 'Pumps for Oppco');
+                await tab.selectOption('[name=""Content$fieldEditConfidence""]', { label: 'Likely' });
                 await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);
-                await dialog.waitForTimeout(2000);");
+                tab = await frame(dialog, /Opportunity\.aspx/);
+                return await tab.evaluate(() => document.querySelector('[id$=fieldConfidence]') ? 'saved' : 'still editing');");
             NoErrors(run);
-            Assert.DoesNotContain(run.Dialogs, d => d.Contains("not allowed"));
-            Assert.Single(portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList("EQ(Objective,\"Pumps for Oppco\")").Cast<Opportunity>());
+            Assert.True(run.Dialogs.Count == 0 && run.Result == "saved", run.ToString());
+            Opportunity opp = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList("EQ(Objective,\"Pumps for Oppco\")").Cast<Opportunity>().Single();
+            Assert.Equal(company.Key, opp.ParentKey);
+            UdfDefinition rating = portal.Master.CreateDetailFieldAccess(portal.LoginString).ReadUdfDefinitionAndUdfList(opp.Key, false)
+                .Cast<UdfDefinition>().Single(d => d.TypeId == 60045);
+            Assert.Equal("Likely", ((MxTable)rating.Field).Items.Cast<Option>().Single().DisplayValue);
         }
 
         [Fact]

@@ -61,7 +61,7 @@ namespace Valraria.Data
 
         /// <summary>
         /// The active fields of a record with their values; those without a value only when
-        /// bEvenEmpty (a detail-field read of an entry with its system fields). With no key (a record not yet stored) the
+        /// bEvenEmpty (a detail-field read of an entry or opportunity with its system fields). With no key (a record not yet stored) the
         /// fields of every kind, none with a value.
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
@@ -76,10 +76,10 @@ namespace Valraria.Data
                 return list;
             HashSet<UdfDefinition> withValue;
             Func<UdfSetup, bool> applies = AppliesTo(record);
-            bool details = this is DetailFieldAccess && record is AbEntry;
+            bool details = this is DetailFieldAccess && (record is AbEntry || record is Opportunity);
             if (details)
                 StoreSystemFields();
-            foreach (UdfDefinition definition in Definitions(record.Key, s => applies(s) || (details && IsEntrySystemField(s, record)), false, false, out withValue))
+            foreach (UdfDefinition definition in Definitions(record.Key, s => applies(s) || (details && IsRecordSystemField(s, record)), false, false, out withValue))
             {
                 bool hasValue = withValue.Contains(definition);
                 if ((bEvenEmpty || hasValue) && (hasValue || !(definition.Inactive || definition.InInactiveFolder)))
@@ -390,7 +390,7 @@ namespace Valraria.Data
 
         private static void CheckApplies(UdfSetup setup, MxAbObject record)
         {
-            if (!AppliesTo(record)(setup) && !IsEntrySystemField(setup, record))
+            if (!AppliesTo(record)(setup) && !IsRecordSystemField(setup, record))
                 throw new MxException("The user-defined field is not a field of this record.", "'" + setup.Name.Value + "' is for " + KindOfSetup(setup) + " records; '" + record.Key + "' is a " + record.GetType().Name + ".");
         }
 
