@@ -177,9 +177,8 @@ namespace External.Dialogs.Tests
             Assert.True(run.Dialogs.Count == 0 && run.Result == "saved", run.ToString());
             Opportunity opp = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList("EQ(Objective,\"Pumps for Oppco\")").Cast<Opportunity>().Single();
             Assert.Equal(company.Key, opp.ParentKey);
-            UdfDefinition rating = portal.Master.CreateDetailFieldAccess(portal.LoginString).ReadUdfDefinitionAndUdfList(opp.Key, false)
-                .Cast<UdfDefinition>().Single(d => d.TypeId == 60045);
-            Assert.Equal("Likely", ((MxTable)rating.Field).Items.Cast<Option>().Single().DisplayValue);
+            var rating = (MxTable)udfs.ReadUdf(new UdfDefinition { Tag = udfs.ReadOpportunityConfidenceRatingUdfSetup().Key }, opp.Key);
+            Assert.Equal("Likely", rating.Items.Cast<Option>().Single().DisplayValue);
         }
 
         [Fact]

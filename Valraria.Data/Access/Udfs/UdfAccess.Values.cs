@@ -61,7 +61,7 @@ namespace Valraria.Data
 
         /// <summary>
         /// The active fields of a record with their values; those without a value only when
-        /// bEvenEmpty (a detail-field read of an entry or opportunity with its system fields). With no key (a record not yet stored) the
+        /// bEvenEmpty (a detail-field read of an entry with its system fields). With no key (a record not yet stored) the
         /// fields of every kind, none with a value.
         /// </summary>
         public UdfDefinitionList ReadUdfDefinitionAndUdfList(string sParentKey, bool bEvenEmpty)
@@ -76,7 +76,7 @@ namespace Valraria.Data
                 return list;
             HashSet<UdfDefinition> withValue;
             Func<UdfSetup, bool> applies = AppliesTo(record);
-            bool details = this is DetailFieldAccess && (record is AbEntry || record is Opportunity);
+            bool details = this is DetailFieldAccess && record is AbEntry;
             if (details)
                 StoreSystemFields();
             foreach (UdfDefinition definition in Definitions(record.Key, s => applies(s) || (details && IsRecordSystemField(s, record)), false, false, out withValue))
