@@ -79,7 +79,7 @@ namespace Valraria.Data
             bool details = this is DetailFieldAccess && record is AbEntry;
             if (details)
                 StoreSystemFields();
-            foreach (UdfDefinition definition in Definitions(record.Key, s => applies(s) || (details && IsEntrySystemField(s, record)), false, false, out withValue))
+            foreach (UdfDefinition definition in Definitions(record.Key, s => applies(s) || (details && IsRecordSystemField(s, record)), false, false, out withValue))
             {
                 bool hasValue = withValue.Contains(definition);
                 if ((bEvenEmpty || hasValue) && (hasValue || !(definition.Inactive || definition.InInactiveFolder)))
@@ -390,7 +390,7 @@ namespace Valraria.Data
 
         private static void CheckApplies(UdfSetup setup, MxAbObject record)
         {
-            if (!AppliesTo(record)(setup) && !IsEntrySystemField(setup, record))
+            if (!AppliesTo(record)(setup) && !IsRecordSystemField(setup, record))
                 throw new MxException("The user-defined field is not a field of this record.", "'" + setup.Name.Value + "' is for " + KindOfSetup(setup) + " records; '" + record.Key + "' is a " + record.GetType().Name + ".");
         }
 
