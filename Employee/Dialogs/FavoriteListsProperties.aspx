@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.FavoriteListsProperties" %>
 <!DOCTYPE html>
 <html>
-<head><title></title></head>
+<head><title></title><script type="text/javascript" src="Scripts/dialogs.js"></script></head>
 <body>
   <form runat="server">
     <input type="hidden" id="hidSelectedValues" runat="server" />

@@ -33,6 +33,7 @@ namespace Valraria.Data
             Name.MaximumCharacters = 79;
             Owner.MustBeUserKey = true;
             ReadAccess.MustBeUserOrGroupKey = true;
+            Owner.Value = ReadAccess.Value = ""; // a new setup has no owner and no read access until they are set
             ObjectType.MinimumValue = (int)ObjectTypeType.ADDRESSBOOK;
             ObjectType.MaximumValue = (int)ObjectTypeType.TASK;
             LastModifyDate.Modifiable = false;

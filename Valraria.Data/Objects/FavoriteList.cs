@@ -21,10 +21,12 @@ namespace Valraria.Data
 
         /// <summary>
         /// A new list for the kind of record that a new record's key tells (new AbEntry().Key,
-        /// new CSCase().Key, …); with any other key (or none), for every kind.
+        /// new CSCase().Key, …); with any other key (or none), for every kind. It has no owner and
+        /// no read access ("") until they are set.
         /// </summary>
         public FavoriteList(string sKeyToSpecifyType) : this()
         {
+            Owner.Value = ReadAccess.Value = "";
             System.Type kind = MxKey.NewKindOf(sKeyToSpecifyType);
             RecordKind = kind == null ? null : kind.Name;
         }

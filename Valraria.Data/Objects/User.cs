@@ -291,5 +291,13 @@ namespace Valraria.Data
         /// login right).
         /// </summary>
         public bool Hidden;
+
+        /// <summary>
+        /// The name the user is shown by, as lists of users show it (a new column setup's owner).
+        /// </summary>
+        public override string ToString()
+        {
+            return UsersRules.FriendlyName(this);
+        }
     }
 }

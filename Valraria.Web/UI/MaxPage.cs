@@ -62,7 +62,7 @@ namespace Valraria.Web.UI
         /// <summary>The list is cleared (GetSearchString gives the clearing search) on this request.</summary>
         public bool DoClearList;
 
-        /// <summary>A one-time list search is turned into its keys after the read (see ResetSearchString).</summary>
+        /// <summary>A list search is kept as the list of its keys after the read (see ResetSearchString).</summary>
         public bool DoResetSearchString;
 
         /// <summary>Menu commands to disable on this request.</summary>
@@ -163,8 +163,9 @@ namespace Valraria.Web.UI
         }
 
         /// <summary>
-        /// After a read: a one-time LIST(…) search stored for the page is replaced by the search on
-        /// the same keys, so later reads keep to those records.
+        /// After a read: a LIST(…) search stored for the page is kept as LIST(key,key,…), its keys
+        /// unquoted, so later reads keep to those records and the list's readers
+        /// (SessionVars.GetArrayListOfAddressBookKeys, …) get its keys.
         /// </summary>
         protected void ResetSearchString(DataTable table)
         {
@@ -172,22 +173,14 @@ namespace Valraria.Web.UI
             if (!DoResetSearchString || search == null)
                 return;
             int start = search.IndexOf("LIST(");
-            if (start < 0)
+            if (start < 0 || (start > 0 && search[start - 1] == 'F')) // a favourite list (FLIST) stays as it is
                 return;
             int open = search.IndexOf('(', start) + 1;
             int close = search.IndexOf(')', open);
             if (close < 0)
                 return;
             string[] keys = search.Substring(open, close - open).Replace(" ", "").Replace("\"", "").Split(',');
-            if (keys.Length == 1)
-                Session[SearchStringSessionID] = MxSearchString.MakeKEY(keys[0]);
-            else
-            {
-                string[] terms = new string[keys.Length];
-                for (int i = 0; i < keys.Length; i++)
-                    terms[i] = MxSearchString.MakeKEY(keys[i]);
-                Session[SearchStringSessionID] = MxSearchString.MakeOR(terms);
-            }
+            Session[SearchStringSessionID] = "LIST(" + string.Join(",", keys) + ")";
         }
 
         /// <summary>

@@ -140,6 +140,13 @@ function onPreview(msgSaveFirst, msgNeedOneColumn, readOnly) {
   return true;
 }
 
+// Favourite list properties: a message shows while OK posts (the wait cursor with it); unShowWaitMessage takes it away.
+function showWaitMessage(msg) {
+  var m = GBI('waitMessage') || document.body.appendChild(document.createElement('div'));
+  m.id = 'waitMessage'; m.innerText = msg; m.style.display = ''; document.body.style.cursor = 'wait';
+}
+function unShowWaitMessage() { var m = GBI('waitMessage'); if (m) m.style.display = 'none'; document.body.style.cursor = ''; }
+
 // Favourite lists and e-mail templates: Save and Delete ask first (the page's JSS_ strings).
 function OnSaveButtonClick() { return typeof JSS_MsgSaveConfirm == 'undefined' || confirm(JSS_MsgSaveConfirm); }
 function OnDeleteButtonClick() { return typeof JSS_MsgDelConfirm == 'undefined' || confirm(JSS_MsgDelConfirm); }
