@@ -279,6 +279,7 @@ namespace Dart.PowerTCP.Mail
 
         public MailAddress From { get { return new MailAddress(header.Get("From")); } }
         public MailAddressCollection To { get { return new MailAddressCollection(header.Get("To")); } }
+        public MailAddressCollection Cc { get { return new MailAddressCollection(header.Get("Cc")); } }
         public string Subject { get { return header.Get("Subject"); } }
 
         /// <summary>The media type of the message, "text/plain" when it names none.</summary>

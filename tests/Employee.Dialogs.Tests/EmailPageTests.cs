@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Employee.Tests;
 using Valraria.Data;
 using Valraria.Tests;
@@ -29,7 +30,9 @@ namespace Employee.Dialogs.Tests
                 Message("Carl Lunch <carl@example.test>", "Lunch", "Lunch at noon?"),
                 Message("Dora Notes <dora@example.test>", "Minutes", "The minutes of the meeting."),
                 Message("Eve Plans <eve@example.test>", "Invoice 18", "Invoice 18 is attached."),
-                Message("Fred Trip <fred@example.test>", "Trip", "The trip is on Friday."));
+                Message("Fred Trip <fred@example.test>", "Trip", "The trip is on Friday."),
+                Message("Gina Team <gina@example.test>\nReply-To: Gina Desk <desk@example.test>", "Budget", "The budget is ready.")
+                    .Replace("To: Master <master@example.test>", "To: Master <master@example.test>, Hal <hal@example.test>\nCc: Ida <ida@example.test>"));
             UseMailServers(Dovecot.Password);
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(portal.DataFolder), "Employee", "TestMailLogin.aspx"), MailLoginPage);
             UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
@@ -177,21 +180,50 @@ protected override void OnLoad(EventArgs e)
             Assert.True(run.Result.Contains("RecentEntriesList.aspx?selectedkey=" + Uri.EscapeDataString(dora.Key)), run.ToString());
         }
 
-        /// <summary>Reply opens the send dialog addressed to the sender (the address book entry that has its address).</summary>
-        [Fact]
-        public void ReplyAddressesTheSender()
+        /// <summary>The toolbar button (composeDialogForCurrent(mode)) on the message with that subject opens the send dialog;
+        /// once it is prepared, to (when given) is typed in To and Send pressed; the result is what To, Cc and Subject
+        /// showed, and the mails the sink got (their base64 bodies decoded).</summary>
+        string SendFromButton(string subject, int mode, string to = "")
         {
-            Individual bob = new Individual();
-            bob.FirstName.Value = "Bob";
-            bob.LastName.Value = "Sender";
-            bob.EmailAddress1.Value = "bob.sender@example.test";
-            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(bob);
             var run = OnEmailPage(@"
-                await page.click('table.maxgrid tr[onclick]:has-text(""Invoice 17"")');
-                const dlg = await popup(() => page.click('[onclick*=""composeDialogForCurrent(1)""]'));
-                await dlg.waitForFunction(() => document.getElementById('fieldTo') && document.getElementById('fieldTo').value.length > 0);
-                return await dlg.inputValue('#fieldTo');");
-            Assert.True(run.Result.Contains("bob.sender@example.test"), run.ToString());
+                await page.click('table.maxgrid tr[onclick]:has-text(""" + subject + @""")');
+                const dlg = await popup(() => page.click('[onclick*=""composeDialogForCurrent(" + mode + @")""]'));
+                await dlg.waitForFunction(() => !document.getElementById('fakePostback').value);
+                const shown = [await dlg.inputValue('#fieldTo'), await dlg.inputValue('#fieldCc'), await dlg.inputValue('#fieldSubject')].join('|');
+                if ('" + to + @"') await dlg.fill('#fieldTo', '" + to + @"');
+                await Promise.all([dlg.waitForEvent('close'), dlg.click('#btnSend')]);
+                return shown;");
+            return run + "\nsent:\n" + string.Join("\n----\n", smtp.Messages.Select(m => m.Replace("\r\n", "\n").Split(new[] { "\n\n" }, 2, StringSplitOptions.None))
+                .Select(m => m[0] + "\n\n" + Encoding.UTF8.GetString(Convert.FromBase64String(m[1].Replace("\n", ""))))) + "\n";
+        }
+
+        /// <summary>Reply opens the send dialog addressed to the sender (no address book entry needed), the subject
+        /// prefixed "RE: " and the text quoted; Send delivers it.</summary>
+        [Fact]
+        public void ReplyGoesToTheSenderWithTheTextQuoted()
+        {
+            string result = SendFromButton("Invoice 17", 1);
+            Assert.True(result.Contains("result: bob.sender@example.test||RE: Invoice 17\n") && smtp.Messages.Count == 1
+                && result.Contains("To: bob.sender@example.test\nSubject: RE: Invoice 17\n") && result.Contains("&gt; Please pay invoice 17.<br>"), result);
+        }
+
+        /// <summary>Reply to all goes to the Reply-To address and the message's other recipients (To, Cc), not the user.</summary>
+        [Fact]
+        public void ReplyToAllGoesToTheOtherRecipientsToo()
+        {
+            string result = SendFromButton("Budget", 2);
+            Assert.True(result.Contains("result: desk@example.test;hal@example.test|ida@example.test|RE: Budget\n") && smtp.Messages.Count == 1
+                && result.Contains("To: desk@example.test, hal@example.test\nCc: ida@example.test\nSubject: RE: Budget\n")
+                && result.Contains("&gt; The budget is ready.<br>"), result);
+        }
+
+        /// <summary>Forward opens with no recipient, the subject prefixed "FW: " and the text; Send delivers it to the one typed.</summary>
+        [Fact]
+        public void ForwardCarriesTheSubjectAndText()
+        {
+            string result = SendFromButton("Trip", 3, "zed@example.test");
+            Assert.True(result.Contains("result: ||FW: Trip\n") && smtp.Messages.Count == 1
+                && result.Contains("To: zed@example.test\nSubject: FW: Trip\n") && result.Contains("&gt; The trip is on Friday.<br>"), result);
         }
 
         /// <summary>The send dialog sends through the address book's mail server (the session's, from the login).</summary>

@@ -33,8 +33,8 @@ string Line(string label, string value)
     return "<b>" + HttpUtility.HtmlEncode(m_StrResMgr.GetString(-1, label)) + ":</b> " + HttpUtility.HtmlEncode(value) + "<br />";
 }
 
-// The message's plain text part (else its HTML part without the markup), decoded.
-static string Text(MessageStream message)
+// The message's plain text part (else its HTML part without the markup), decoded (also the text a reply quotes).
+public static string Text(MessageStream message)
 {
     MessagePartStream html = null;
     foreach (MessagePartStream part in message.Parts.Simple)

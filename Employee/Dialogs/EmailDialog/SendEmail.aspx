@@ -1,6 +1,22 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Valraria.Employee.Dialogs.EmailDialog.SendEmail" %>
 <%@ Register TagPrefix="ue" Namespace="Karamasoft.WebControls.UltimateEditor" Assembly="Karamasoft.WebControls.UltimateSpell" %>
 <%@ Register TagPrefix="us" Namespace="Karamasoft.WebControls.UltimateSpell" Assembly="Karamasoft.WebControls.UltimateSpell" %>
+<script runat="server">
+// A reply or a forward (Reply.aspx) leaves the boxes' text (To, Cc, Subject, the quoted message) in the session under
+// the id in reply: they are filled once the form is prepared (the first postback), the quote below what it holds.
+protected override void OnLoadComplete(EventArgs e)
+{
+    base.OnLoadComplete(e);
+    string[] reply = Session["EmailReply-" + Request.QueryString["reply"]] as string[];
+    if (reply == null || Request.Form["fakePostback"] != "postback")
+        return;
+    Session.Remove("EmailReply-" + Request.QueryString["reply"]);
+    fieldTo.Text = reply[0];
+    fieldCc.Text = reply[1];
+    fieldSubject.Text = reply[2];
+    UltimateEditor1.EditorHtml += reply[3];
+}
+</script>
 <!DOCTYPE html>
 <html>
 <head><title></title>
