@@ -464,7 +464,7 @@ namespace Valraria.Web.UI
                 Page.ClientScript.RegisterClientScriptBlock(typeof(MaxGridBase), "MaxGridBase",
                     "function maxGridSelectRow(row, fieldName, key) {\n" +
                     "  var f = document.getElementsByName(fieldName); if (f.length > 0) f[0].value = key;\n" +
-                    "  var rows = row.parentNode.rows; for (var i = 0; i < rows.length; i++) rows[i].className = rows[i].className.replace(' maxgrid_current', '');\n" +
+                    "  var rows = row.parentNode.rows; for (var i = 0; i < rows.length; i++) rows[i].className = rows[i].className.replace(/ ?maxgrid_current/g, '');\n" +
                     "  row.className += ' maxgrid_current';\n}\n", true);
             }
         }

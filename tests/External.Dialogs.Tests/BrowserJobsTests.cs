@@ -15,7 +15,7 @@ namespace External.Dialogs.Tests
         readonly PortalFixture portal;
         public BrowserJobsTests(PortalFixture portal) { this.portal = portal; }
 
-        const string Visit = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=VISITOR&pwd=PW');\n" +
+        internal const string Visit = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=VISITOR&pwd=PW');\n" +
             "const frame = async (p, re) => { for (let i = 0; i < 60; i++) { const f = p.frames().find(f => re.test(f.url())); if (f) return f; await p.waitForTimeout(500); } };\n";
         const string Administer = "await page.goto(base + 'PopupTimeOut.aspx?testlogin=MASTER&pwd=secret&admin=1');\n";
 
