@@ -253,6 +253,7 @@ namespace Valraria.External.Content
 			this.abGrid.SortCommand += new System.Web.UI.WebControls.DataGridSortCommandEventHandler(this.abGrid_SortCommand);
 			this.abGrid.ColumnSetupChange += new System.EventHandler(this.abGrid_ColumnSetupChange);
 			this.abGrid.RecPerPageChange += new System.EventHandler(this.abGrid_RecPerPageChange);
+			this.abGrid.RowClick += new System.EventHandler(this.abGrid_RowClick);
 
 			this.PanelPostBack += new PanelPostBackEventHandler(this.AddressBook_PanelPostBack);
 			this.MenuPostBack += new MenuPostBackEventHandler(this.AddressBook_MenuPostBack);
@@ -264,6 +265,11 @@ namespace Valraria.External.Content
 		private void abGrid_ColumnSetupChange(object sender, EventArgs e)
 		{
 			this.FillGrid();
+		}
+
+		private void abGrid_RowClick(object sender, EventArgs e)
+		{
+			KeyManager.Update(KeyManager.Sender.AddressBook, this.abGrid.CurrentKey);
 		}
 
 		private void abGrid_RecPerPageChange(object sender, EventArgs e)

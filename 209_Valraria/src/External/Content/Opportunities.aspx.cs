@@ -190,6 +190,8 @@ namespace Valraria.External.Content
                     }
                 }
                 this.ResetSearchString(dataTable);
+                if (KeyManager.GetKey(KeyManager.Sender.AddressBook) == "")
+                    this.DisableMenuCommand("EDIT__ADDNEW");
 
                 Page.RegisterHiddenField("StatusLineLabel", this.m_StrMgr.GetString(-1, "GEN_HEADER_STATUS"));
                 Page.RegisterHiddenField("StatusLineText", this.StatusLine);
