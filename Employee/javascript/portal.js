@@ -177,10 +177,18 @@ function deleteConfirmed(texts) {
     if (ticked == 0 && !currentKey()) { alert(window[texts[2]]); return false; }
     return confirm(window[texts[ticked > 1 ? 0 : 1]]);
 }
+// The address book's Edit › Select all on this page, Deselect all and Invert selection on this page tick the grid's rows.
+var selectionCommands = { 'AddressBook:ddmenucmd008': 'all', 'AddressBook:ddmenucmd009': 'none', 'AddressBook:ddmenucmd010': 'invert' };
+function changeSelection(how) {
+    var boxes = document.querySelectorAll('input[name$="$sel"]');
+    for (var i = 0; i < boxes.length; i++) boxes[i].checked = how == 'all' || (how == 'invert' && !boxes[i].checked);
+    return false;
+}
 function menuAction(id) {
     // A modal dialog is open: the command runs once it is closed.
     if (modalWindow && !modalWindow.closed) { afterModal.push(function () { menuAction(id); }); return false; }
     var page = location.pathname.replace(/^.*\/|\.aspx$/gi, '') + ':';
+    if (selectionCommands[page + id]) return changeSelection(selectionCommands[page + id]);
     var texts = deleteTexts[page + id] || deleteTexts[id];
     if (texts && !deleteConfirmed(texts)) return false;
     var grid = document.querySelector('table.maxgrid');

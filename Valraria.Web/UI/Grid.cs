@@ -487,6 +487,9 @@ namespace Valraria.Web.UI
                 writer.Write("</div>");
             }
             RenderChoosers(writer);
+            // With no box ticked the selection is posted empty (not left as it was).
+            if (ShowSelector)
+                writer.Write("<input type=\"hidden\" name=\"" + SelectionFieldName + "\" value=\"\">");
             bool clickable = MakeClickable;
             int rowOnPage = 0;
             int firstVisible = -1;
