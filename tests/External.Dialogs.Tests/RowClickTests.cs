@@ -39,8 +39,8 @@ namespace External.Dialogs.Tests
                 await page.goto(base + 'Dialogs/TabbedDialogs/AddressBook.aspx?TabDialog=AddressBook&key=" + Uri.EscapeDataString(clicked.Key) + @"');
                 await Promise.all([page.waitForNavigation(), page.click('#opportunities')]);
                 return addBefore + ' ' + (await page.evaluate(() => document.body.innerText)).includes('Gears for " + name + @"');");
-            // Add is greyed out until an entry is current; then its dialog saves under the entry clicked, no "entry not found".
-            Assert.True(!run.Dialogs.Any(d => d.Contains("not found")) && !run.Errors.Any(e => !(e.StartsWith("404 ") && e.EndsWith(".gif"))), run.ToString());
+            // Add is greyed out until an entry is current; then its dialog saves under the entry clicked, with no alert.
+            Assert.True(run.Dialogs.Count == 0 && !run.Errors.Any(e => !(e.StartsWith("404 ") && e.EndsWith(".gif"))), run.ToString());
             Assert.Equal("disabled true", run.Result);
         }
 
