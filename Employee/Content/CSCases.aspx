@@ -9,7 +9,7 @@
 <body>
   <form id="Form1" runat="server">
     <uc:Header id="header" runat="server" />
-    <mx:MaxGridBase id="cases" runat="server" />
+    <mx:MaxGridBase id="cases" runat="server" ShowSelector="true" />
     <asp:PlaceHolder id="ActiveXHolder" runat="server" />
     <div id="ddmenulist0" class="ddmenulist">
       <div id="EDIT_ADD_CASE" runat="server" class="ddmenucmd"></div>

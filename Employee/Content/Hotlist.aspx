@@ -11,7 +11,7 @@
     <uc:Header id="header" runat="server" />
     <input type="hidden" id="StartDateOfFilterRange" runat="server" />
     <input type="hidden" id="EndDateOfFilterRange" runat="server" />
-    <mx:MaxGridBase id="tasks" runat="server" />
+    <mx:MaxGridBase id="tasks" runat="server" ShowSelector="true" />
     <asp:PlaceHolder id="ActiveXHolder" runat="server" />
     <div id="ddmenulist0" class="ddmenulist">
       <div id="ddAddTask" runat="server" class="ddmenucmd"></div>

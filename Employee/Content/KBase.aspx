@@ -9,7 +9,7 @@
 <body>
   <form id="Form1" runat="server">
     <uc:Header id="header" runat="server" />
-    <mx:MaxGridBase id="articles" runat="server" />
+    <mx:MaxGridBase id="articles" runat="server" ShowSelector="true" />
     <div id="ddmenulist0" class="ddmenulist">
       <div id="ddAddArticle" runat="server" class="ddmenucmd"></div>
       <div id="ddAddArticleBinary" runat="server" class="ddmenucmd"></div>

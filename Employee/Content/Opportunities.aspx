@@ -9,7 +9,7 @@
 <body onload="if (window.OnLoad_MyPage) window.OnLoad_MyPage();">
   <form id="Form1" runat="server">
     <uc:Header id="header" runat="server" />
-    <mx:MaxGridBase id="oppGrid" runat="server" />
+    <mx:MaxGridBase id="oppGrid" runat="server" ShowSelector="true" />
     <asp:PlaceHolder id="ActiveXHolder" runat="server" />
     <div id="ddmenulist0" class="ddmenulist">
       <div id="EDIT__ADDNEW" runat="server" class="ddmenucmd"></div>

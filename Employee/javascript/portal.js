@@ -177,8 +177,14 @@ function deleteConfirmed(texts) {
     if (ticked == 0 && !currentKey()) { alert(window[texts[2]]); return false; }
     return confirm(window[texts[ticked > 1 ? 0 : 1]]);
 }
-// The address book's Edit › Select all on this page, Deselect all and Invert selection on this page tick the grid's rows.
-var selectionCommands = { 'AddressBook:ddmenucmd008': 'all', 'AddressBook:ddmenucmd009': 'none', 'AddressBook:ddmenucmd010': 'invert' };
+// The lists' Edit › Select all on this page, Deselect all and Invert selection on this page tick the grid's rows.
+var selectionCommands = {
+    'AddressBook:ddmenucmd008': 'all', 'AddressBook:ddmenucmd009': 'none', 'AddressBook:ddmenucmd010': 'invert',
+    'Opportunities:ddmenucmd008': 'all', 'Opportunities:ddmenucmd009': 'none', 'Opportunities:ddmenucmd010': 'invert',
+    'Hotlist:ddmenucmd005': 'all', 'Hotlist:ddmenucmd006': 'none', 'Hotlist:ddmenucmd007': 'invert',
+    'CSCases:ddmenucmd005': 'all', 'CSCases:ddmenucmd006': 'none', 'CSCases:ddmenucmd007': 'invert',
+    'KBase:ddmenucmd005': 'all', 'KBase:ddmenucmd006': 'none', 'KBase:ddmenucmd007': 'invert'
+};
 function changeSelection(how) {
     var boxes = document.querySelectorAll('input[name$="$sel"]');
     for (var i = 0; i < boxes.length; i++) boxes[i].checked = how == 'all' || (how == 'invert' && !boxes[i].checked);

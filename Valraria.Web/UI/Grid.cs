@@ -124,7 +124,8 @@ namespace Valraria.Web.UI
             ViewState["CurrentKey"] = m_CurrentKey;
         }
 
-        /// <summary>The keys of the rows whose selector box is ticked.</summary>
+        /// <summary>The keys of the rows whose selector box is ticked, as posted: the pages go through it by index while
+        /// they remove keys, so a removal takes effect in the selection the grid keeps and shows (Kept), not here.</summary>
         public ArrayList Selection
         {
             get
@@ -146,14 +147,17 @@ namespace Valraria.Web.UI
             }
         }
 
+        private ArrayList m_Kept;
+        private ArrayList Kept { get { return m_Kept ?? (m_Kept = new ArrayList(Selection)); } }
+
         public void RemoveSelection(string key)
         {
-            Selection.Remove(key);
+            Kept.Remove(key);
         }
 
         public void RemoveSelections()
         {
-            Selection.Clear();
+            Kept.Clear();
         }
 
         /// <summary>
@@ -451,15 +455,15 @@ namespace Valraria.Web.UI
         {
             base.OnPreRender(e);
             ViewState["CurrentKey"] = CurrentKey;
-            ViewState["Selection"] = (string[])Selection.ToArray(typeof(string));
+            ViewState["Selection"] = (string[])Kept.ToArray(typeof(string));
             if (Page != null)
             {
                 // The selection as other pages read it (Integration.EmployeePortal.Content.ContentModule).
                 string module = ID ?? "";
                 if (module.EndsWith("Grid", StringComparison.OrdinalIgnoreCase))
                     module = module.Substring(0, module.Length - 4);
-                Page.Session[Valraria.Web.Integration.EmployeePortal.Content.ContentModule.SelectionSessionName(module)] = new ArrayList(Selection);
-                Page.Session[Valraria.Web.Integration.EmployeePortal.Content.ContentModule.SelectionSessionName("")] = new ArrayList(Selection);
+                Page.Session[Valraria.Web.Integration.EmployeePortal.Content.ContentModule.SelectionSessionName(module)] = new ArrayList(Kept);
+                Page.Session[Valraria.Web.Integration.EmployeePortal.Content.ContentModule.SelectionSessionName("")] = new ArrayList(Kept);
                 Page.ClientScript.RegisterHiddenField(CurrentKeyFieldName, CurrentKey);
                 Page.ClientScript.RegisterClientScriptBlock(typeof(MaxGridBase), "MaxGridBase",
                     "function maxGridSelectRow(row, fieldName, key) {\n" +
@@ -516,7 +520,7 @@ namespace Valraria.Web.UI
                 }
                 if (ShowSelector && firstVisible >= 0 && firstVisible < item.Cells.Count)
                     item.Cells[firstVisible].Text = "<input type=\"checkbox\" name=\"" + SelectionFieldName + "\" value=\"" + HttpUtility.HtmlAttributeEncode(key) + "\""
-                        + (Selection.Contains(key) ? " checked" : "") + " onclick=\"event.cancelBubble = true;\"> " + item.Cells[firstVisible].Text;
+                        + (Kept.Contains(key) ? " checked" : "") + " onclick=\"event.cancelBubble = true;\"> " + item.Cells[firstVisible].Text;
                 if (key == CurrentKey && key.Length > 0)
                     item.CssClass = (item.CssClass + " maxgrid_current").Trim();
                 string select = "maxGridSelectRow(this, '" + CurrentKeyFieldName + "', '" + key.Replace("\\", "\\\\").Replace("'", "\\'") + "');";

@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Employee.Tests
 {
-    /// <summary>The address book's Edit › Select all on this page, Deselect all and Invert selection on this page in
-    /// Chromium, and a favourite list added from the selection.</summary>
+    /// <summary>The lists' Edit › Select all on this page, Deselect all and Invert selection on this page in Chromium,
+    /// and the commands on the selection: a favourite list added from it, the selected cases deleted.</summary>
     [Collection("portal")]
     public class SelectionInBrowserTests
     {
@@ -46,6 +46,33 @@ return ticked.join(' ');");
             Assert.Equal(20, access.GetNumberOfVisibleAbEntries(list.Key));
             // Select all on this page, Deselect all, Invert selection on this page twice, Select all on this page.
             Assert.Equal("20 0 20 0 20", run.Result);
+        }
+    
+        [Fact]
+        public void DeleteAfterSelectAllOnThisPageDeletesEveryCaseListed()
+        {
+            portal.AddColumnSetup(ColumnSetup.ObjectTypeType.CSCASE, "*Default Customer Service View", "Subject");
+            Individual person = new Individual();
+            person.LastName.Value = "Selectcased";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
+            string[] keys = new[] { "Jammed tray", "Blank screen" }.Select(subject =>
+            {
+                CSCase theCase = new CSCase();
+                theCase.ContactKey.Value = person.Key;
+                theCase.Subject.Value = subject;
+                cases.Insert(theCase);
+                return theCase.Key;
+            }).ToArray();
+            Chromium.Run run = Chromium.Steps(portal.BaseUrl, @"
+await page.goto(base + 'TestLogin.aspx?ab=" + portal.Book + @"&user=MASTER&pwd=secret&search._cs_searchstring=' + encodeURIComponent('" + MxSearchString.MakeLIST(keys) + @"'));
+await page.goto(base + 'Content/CSCases.aspx');
+await page.click('[onclick*=""ddmenulist0""]');
+await page.click('#ddmenucmd005');
+await page.click('[onclick*=""ddmenulist0""]');
+await Promise.all([page.waitForNavigation(), page.click('#EDIT_DELETE_CASE')]);");
+            Assert.True(run.Errors.Count == 0, run.ToString());
+            Assert.True(!keys.Any(k => cases.ReadList(MxSearchString.MakeKEY(k)).Count > 0), run.ToString());
         }
     }
 }
