@@ -18,12 +18,11 @@ namespace Employee.Tests
         Chromium.Run AddDialog(string search, string steps)
         {
             portal.AddColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "LastName");
-            return Chromium.Steps(portal.BaseUrl, @"
-await page.goto(base + 'TestLogin.aspx?ab=" + portal.Book + @"&user=MASTER&pwd=secret&search._ab_searchstring=' + encodeURIComponent('" + search + @"'));
+            return portal.InBrowser(@"
 await page.goto(base + 'Content/AddressBook.aspx');
 const lists = await popup(() => page.evaluate(() => ddmenucmd('VIEW_FAVLIST')), 90000);
 const properties = await popup(() => lists.click('#AddButton'), 90000);
-" + steps);
+" + steps, "_ab_searchstring", search);
         }
 
         string Entry(string name)

@@ -50,15 +50,18 @@ namespace Employee.Tests
                 currencies.Insert(new Currency { ShortName = { Value = "CAD" }, Name = { Value = "Dollar" } }, 1, new System.DateTime(2020, 1, 1));
         }
 
+        /// <summary>The test login's address (as MASTER), with the page's search (session variable searchName) when one is given.</summary>
+        string Login(string searchName, string searchString) =>
+            "TestLogin.aspx?ab=" + Book + "&user=MASTER&pwd=secret" + (searchName == null ? "" : "&search." + searchName + "=" + WebUtility.UrlEncode(searchString));
+
         /// <summary>Steps in headless Chromium after a login through TestLogin.aspx (as MASTER).</summary>
-        internal Chromium.Run InBrowser(string steps) =>
-            Chromium.Steps(BaseUrl, "await page.goto(base + 'TestLogin.aspx?ab=" + Book + "&user=MASTER&pwd=secret');\n" + steps);
+        internal Chromium.Run InBrowser(string steps, string searchName = null, string searchString = null) =>
+            Chromium.Steps(BaseUrl, "await page.goto(base + '" + Login(searchName, searchString) + "');\n" + steps);
 
         public PortalClient LoggedIn(string searchName = null, string searchString = null)
         {
             PortalClient client = new PortalClient(BaseUrl);
-            string search = searchName == null ? "" : "&search." + searchName + "=" + WebUtility.UrlEncode(searchString);
-            Assert.Equal("OK", client.Get("TestLogin.aspx?ab=" + Book + "&user=MASTER&pwd=secret" + search).Trim());
+            Assert.Equal("OK", client.Get(Login(searchName, searchString)).Trim());
             return client;
         }
 

@@ -26,8 +26,7 @@ namespace Employee.Tests
                 return person.Key;
             }).ToArray();
             // 21 entries listed, 20 a page: Select all on this page selects the first page's 20.
-            Chromium.Run run = Chromium.Steps(portal.BaseUrl, @"
-await page.goto(base + 'TestLogin.aspx?ab=" + portal.Book + @"&user=MASTER&pwd=secret&search._ab_searchstring=' + encodeURIComponent('" + MxSearchString.MakeLIST(keys) + @"'));
+            Chromium.Run run = portal.InBrowser(@"
 await page.goto(base + 'Content/AddressBook.aspx');
 const ticked = [];
 for (const id of ['ddmenucmd008', 'ddmenucmd009', 'ddmenucmd010', 'ddmenucmd010', 'ddmenucmd008']) {
@@ -39,7 +38,7 @@ const lists = await popup(() => page.evaluate(() => ddmenucmd('VIEW_FAVLIST')), 
 const properties = await popup(() => lists.click('#AddButton'), 90000);
 await properties.fill('#txtName', 'Selected entries');
 await Promise.all([properties.waitForEvent('close', { timeout: 60000 }), properties.click('#OkButton')]);
-return ticked.join(' ');");
+return ticked.join(' ');", "_ab_searchstring", MxSearchString.MakeLIST(keys));
             Assert.True(run.Errors.Count == 0, run.ToString());
             FavoriteListAccess access = portal.Master.CreateFavoriteListAccess(portal.LoginString);
             FavoriteList list = access.ReadList().Cast<FavoriteList>().Single(l => l.Name.Value == "Selected entries");
@@ -64,13 +63,12 @@ return ticked.join(' ');");
                 cases.Insert(theCase);
                 return theCase.Key;
             }).ToArray();
-            Chromium.Run run = Chromium.Steps(portal.BaseUrl, @"
-await page.goto(base + 'TestLogin.aspx?ab=" + portal.Book + @"&user=MASTER&pwd=secret&search._cs_searchstring=' + encodeURIComponent('" + MxSearchString.MakeLIST(keys) + @"'));
+            Chromium.Run run = portal.InBrowser(@"
 await page.goto(base + 'Content/CSCases.aspx');
 await page.click('[onclick*=""ddmenulist0""]');
 await page.click('#ddmenucmd005');
 await page.click('[onclick*=""ddmenulist0""]');
-await Promise.all([page.waitForNavigation(), page.click('#EDIT_DELETE_CASE')]);");
+await Promise.all([page.waitForNavigation(), page.click('#EDIT_DELETE_CASE')]);", "_cs_searchstring", MxSearchString.MakeLIST(keys));
             Assert.True(run.Errors.Count == 0, run.ToString());
             Assert.True(!keys.Any(k => cases.ReadList(MxSearchString.MakeKEY(k)).Count > 0), run.ToString());
         }
