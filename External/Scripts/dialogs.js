@@ -3,6 +3,10 @@
 
 function GBI(id) { return document.getElementById(id); }
 
+// A dialog loaded into the tabbed-dialog frame (TabDialogFrame.aspx) closes the frame's window.
+if (window.parent && window.parent !== window && window.parent.document.getElementById("ifrm"))
+  window.close = function () { window.parent.close(); };
+
 // Opens a dialog page (url, width, height) and gives back what it returns; where the browser has no modal
 // dialogs, the page opens in a window of its own and nothing is given back.
 function openDialog(url, width, height) {

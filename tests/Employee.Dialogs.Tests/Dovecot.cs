@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Valraria.Tests;
 
 namespace Employee.Dialogs.Tests
 {
@@ -28,10 +29,7 @@ namespace Employee.Dialogs.Tests
             for (int i = 0; i < messages.Length; i++)
                 File.WriteAllText(Path.Combine(mail, "cur", (1000 + i) + ".test:2,"), messages[i].Replace("\r\n", "\n").Replace("\n", "\r\n"));
             File.WriteAllText(Path.Combine(dir, "users"), User + ":{PLAIN}" + Password + "\n");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = ServerFixture.FreePort();
             File.WriteAllText(Path.Combine(dir, "dovecot.conf"), string.Join("\n",
                 "protocols = imap", "listen = 127.0.0.1", "ssl = no", "disable_plaintext_auth = no",
                 "base_dir = " + dir + "/run", "state_dir = " + dir + "/state", "log_path = " + dir + "/log",

@@ -182,6 +182,23 @@ namespace External.Dialogs.Tests
         }
 
         [Fact]
+        public void TheEntrysDialogClosesOnClose()
+        {
+            portal.NewColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "FullName");
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(new Company { CompanyName = { Value = "Closeco" } });
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/AddressBook.aspx');
+                const [entry] = await Promise.all([context.waitForEvent('page'), page.dblclick('table.maxgrid tr[onclick]:has-text(""Closeco"")')]);
+                const basic = await frame(entry, /AddressBook\.aspx/);
+                await Promise.all([basic.waitForNavigation(), basic.click('#ActionsFooter_3')]);   // Cancel: the footer shows Close
+                await (await frame(entry, /AddressBook\.aspx/)).click('#ActionsFooter_4');
+                await entry.waitForEvent('close', { timeout: 6000 }).catch(() => {});
+                return entry.isClosed() ? 'closed' : 'open';");
+            NoErrors(run);
+            Assert.Equal("closed", run.Result);
+        }
+
+        [Fact]
         public void PartnerAddsAnOpportunityForTheAddressBooksCurrentEntry()
         {
             portal.NewColumnSetup(ColumnSetup.ObjectTypeType.ADDRESSBOOK, "*Default Address Book View", "FullName");

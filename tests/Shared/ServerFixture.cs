@@ -21,6 +21,7 @@ namespace Valraria.Tests
         /// <summary>Where ./run runs: the repository, or the copy.</summary>
         public string Root { get; }
         public int Port { get; } = FreePort();
+        readonly int fastCgiPort = FreePort();
         public string DataFolder { get; }
         public string BaseUrl => "http://127.0.0.1:" + Port + "/";
 
@@ -106,6 +107,7 @@ namespace Valraria.Tests
                 RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true,
             };
             psi.EnvironmentVariables["PORT"] = Port.ToString();
+            psi.EnvironmentVariables["FASTCGI_PORT"] = fastCgiPort.ToString();
             psi.EnvironmentVariables["VALRARIA_DATA"] = DataFolder;
             var p = new Process { StartInfo = psi };
             DataReceivedEventHandler log = (s, e) => { lock (output) output.AppendLine(e.Data); };
@@ -133,11 +135,21 @@ namespace Valraria.Tests
             return d ?? throw new InvalidOperationException("no ./run above the test assembly");
         }
 
-        static int FreePort()
+        static readonly Random ports = new Random();
+
+        /// <summary>A port nothing is bound to, below the range the system hands out to connections
+        /// (ip_local_port_range), so that no connection the run opens takes it before ./run binds it.</summary>
+        internal static int FreePort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-            return p;
+            int below = int.Parse(File.ReadAllText("/proc/sys/net/ipv4/ip_local_port_range").Split()[0]);
+            for (; ; )
+            {
+                int p;
+                lock (ports) p = ports.Next(10000, below);
+                var l = new TcpListener(IPAddress.Loopback, p);
+                try { l.Start(); l.Stop(); return p; }
+                catch (SocketException) { }
+            }
         }
     }
 }
