@@ -170,11 +170,11 @@ namespace External.Dialogs.Tests
                 let tab = await frame(dialog, /Opportunity\.aspx/);
                 await tab.fill('[name=""Content$fieldEditObjective""]', 'Pumps for Oppco');
                 await tab.selectOption('[name=""Content$fieldEditConfidence""]', { label: 'Likely' });
-                await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);
-                tab = await frame(dialog, /Opportunity\.aspx/);
-                return await tab.evaluate(() => document.querySelector('[id$=fieldConfidence]') ? 'saved' : 'still editing');");
+                await tab.click('#ActionsFooter_1');   // OK: saves and closes the dialog's window
+                await dialog.waitForEvent('close', { timeout: 6000 }).catch(() => {});
+                return dialog.isClosed() ? 'closed' : 'open';");
             NoErrors(run);
-            Assert.True(run.Dialogs.Count == 0 && run.Result == "saved", run.ToString());
+            Assert.True(run.Dialogs.Count == 0 && run.Result == "closed", run.ToString());
             Opportunity opp = portal.Master.CreateOpportunityAccess(portal.LoginString).ReadList("EQ(Objective,\"Pumps for Oppco\")").Cast<Opportunity>().Single();
             Assert.Equal(company.Key, opp.ParentKey);
             var rating = (MxTable)udfs.ReadUdf(new UdfDefinition { Tag = udfs.ReadOpportunityConfidenceRatingUdfSetup().Key }, opp.Key);

@@ -23,6 +23,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		{
 			if (IsPostBack)
 				return;
+			ActionsFooter.setOKBtnText(((RenvaZa.StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "GEN_DIALOG_OK"));
 			if (!string.IsNullOrEmpty(Request["key"]))
 			{
 				CurrentEntry = ReadEntry(Request["key"]);
