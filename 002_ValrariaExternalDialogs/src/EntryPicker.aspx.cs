@@ -431,7 +431,7 @@ namespace Valraria.External.Dialogs
       contactGrid.DataSource = view;
 
       // Go back to the first page if the current one is past the end
-      if (contactGrid.CurrentPageIndex > (table.Rows.Count / contactGrid.PageSize))
+      if (contactGrid.CurrentPageIndex > ((table.Rows.Count - 1) / contactGrid.PageSize))
       {
         contactGrid.CurrentPageIndex = 0;
       }
