@@ -2272,7 +2272,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             string html = Valraria.External.SessionVars.ScriptEnclose("var ifr = document.getElementById(\"ifrActivs\"); if ( ifr ) {{ifr.src = \"{0}\"; ifr.style.display=\"\";}}");
             string url = "Tabs/Strategies.aspx?mode={0}&key={1}&currentstrategykey={2}&isscheduled={3}";
             string strMode = (TabDialog.Mode == MaxTabbedDialogMode.EditMode) ? ModeEDIT : ModeVIEW;
-            url = string.Format(url, strMode, Server.UrlEncode(CurrentOpportunity.Key), Server.UrlEncode(CurrentStrategyKey.Value), IsScheduled.Value);
+            url = string.Format(url, strMode, Server.UrlEncode(CurrentOpportunity.Key), Server.UrlEncode(CurrentStrategyKey.Value), Server.UrlEncode(IsScheduled.Value));
             Session["___strat__CurrentOpportunity"] = CurrentOpportunity;
             html = string.Format(html, url);
             this.Controls.Add(new LiteralControl(html));
@@ -3095,6 +3095,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             udfDefList = dbRead.GetUdfDefList(CurrentOpportunity.Key, true, false);
             sysUdfDefList = dbRead.GetSysUdfDefList(CurrentOpportunity.Key, true, false);
             KeyFields_View();
+            UdfCollectionCodeHolder.Value = g_sUdfClientCode;
             this.OnContentUpdate();
         }
 
@@ -3107,6 +3108,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             udfDefList = dbRead.GetUdfDefList(CurrentOpportunity.Key, true, false);
             sysUdfDefList = dbRead.GetSysUdfDefList(CurrentOpportunity.Key, true, false);
             KeyFields_Edit();
+            UdfCollectionCodeHolder.Value = g_sUdfClientCode;
             this.OnContentUpdate();
         }
 
