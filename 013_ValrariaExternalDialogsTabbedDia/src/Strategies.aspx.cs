@@ -303,7 +303,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			string onSchedule = "return ScheduleStrategy('" + CurrentStrategyKey_Encoded + "');";
 
 			OpportunityStrategy s = (OpportunityStrategy)Session["___strat__CurrentStrategy"];
-			if (s.Steps.Count == 0) {
+			if (s != null && s.Steps.Count == 0) {
 				onSchedule = "return ScheduleStrategyWithoutSteps('" + CurrentStrategyKey_Encoded + "');";
 			}
 
