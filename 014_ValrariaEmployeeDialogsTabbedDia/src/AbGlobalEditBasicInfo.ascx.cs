@@ -608,10 +608,6 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     // Selects the entry just appended, which is always the last item.
                     this.ddlPartner.SelectedIndex = this.ddlPartner.Items.Count - 1;
                 }
-
-                // Re-applies stored values for the whole basic-info tab. Any stored partner key is
-                // added to the list again here and then reselected.
-                RestoreTabViewState_BI();
             }
             else if (sender == this.btnPickupMxEx)
             {
