@@ -630,10 +630,13 @@ protected System.Web.UI.HtmlControls.HtmlForm Form1;
 				double result = double.Parse(dlgValue.Text);
                 MxDouble dField = (MxDouble)field;
 
-                // A value outside the range only triggers an alert. It is still assigned, and the
-                // method still returns true.
+                // A value outside the range triggers an alert. It is not assigned, and the
+                // method returns false.
                 if (result < dField.MinimumValue || result > dField.MaximumValue)
+                {
                     SessionVars.Alert(this, String.Format("The value cannot be less than {0} and greater than {1}.", dField.MinimumValue.ToString("N"), dField.MaximumValue.ToString("N")));
+                    return false;
+                }
 
 				((MxDouble)field).Value = result;
 			}
