@@ -394,11 +394,15 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUDFs_UDFTableItems : Valraria.Web.M
         {
 
             udfAccess.UdfSetupTableItemDelete(SelectedKey);
+            CurrentItemKey.Value = "";
+            ItemsGrid.SelectedIndex = -1;
         }
         // The field is reloaded whether or not a delete happened, so the grid matches stored data.
         ReadQueryString();       
-        EnableButtons();
         LoadItems();        
+        if (SelectedKey != "" && ItemsGrid.SelectedIndex < 0)
+            ItemsGrid.SelectedIndex = 0;
+        EnableButtons();
     }
 
     private bool CanModifyItem(string key)
