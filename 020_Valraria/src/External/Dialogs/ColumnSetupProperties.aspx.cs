@@ -82,6 +82,7 @@ namespace Valraria.External.Dialogs
 		private string				m_sMode						= null;
 		private string				m_sKey						= "";
 		private int					m_iWindowMode				= 0;
+		private bool				m_bIsSetupDone				= false;
 
 		private OptionList			oUdfMergeFieldList			= null;
 		#endregion
@@ -91,9 +92,19 @@ namespace Valraria.External.Dialogs
 		{			
 			// Session objects and query values are needed on every request; the form is filled
 			// only on the first request so postbacks keep the user's edits.
-			if (DoGeneralSettingsOnLoad() && ! IsPostBack)
+			m_bIsSetupDone = DoGeneralSettingsOnLoad();
+			if (m_bIsSetupDone && ! IsPostBack)
 			{
 				PopulateForm();
+			}
+		}
+
+		protected override void RaisePostBackEvent(IPostBackEventHandler sourceControl, string eventArgument)
+		{
+			// Button events need the session objects and query values read on load.
+			if (m_bIsSetupDone)
+			{
+				base.RaisePostBackEvent(sourceControl, eventArgument);
 			}
 		}
 
