@@ -106,7 +106,7 @@ namespace Valraria.External.Dialogs.WAbout
 				if (!OutOnly || status == m_StrMgr.GetString(-1, "GEN_PegboardOutStatus")) {
 					dtUsers.Rows.Add(new object[] {
 							   status, 
-							   theUser.DisplayName,
+							   Server.HtmlEncode(theUser.DisplayName),
 							   Server.HtmlEncode(remarks),
 							   Server.HtmlEncode(theUser.Pegboard.FoundCurrentName.Value),
 							   Server.HtmlEncode(theUser.Pegboard.FoundCurrentAddressBookEntry.Value),
