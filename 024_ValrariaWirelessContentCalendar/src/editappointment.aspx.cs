@@ -89,10 +89,13 @@ namespace Valraria.Wireless.Content.Calendar
                 CurrentKey = new Encodable(this, "key");
                 if (ObjectType.GetObjectType(CurrentKey.Value) == ObjectType.Appointment)
                 {
-                    // This can return null when the key is empty or the lookup fails, while the
-                    // page still switches to edit mode.
+                    // This can return null when the key is empty or the lookup fails; the page
+                    // then stays in new-appointment mode, as a personal appointment, since the
+                    // key is no entry's.
                     CurrentAppt = GetAppointmentByKey(CurrentKey.Value);
-                    NewAppointmentMode = false;
+                    NewAppointmentMode = (CurrentAppt == null);
+                    if (CurrentAppt == null)
+                        CurrentKey = null;
                 }
             }
             catch { }
@@ -584,13 +587,12 @@ namespace Valraria.Wireless.Content.Calendar
             // change to 24 hour mode
             int iHour24 = iHour;
             // Twelve AM becomes hour 0 and 1 to 11 PM gain twelve; 12 PM stays 12. The comparison
-            // is against the literal "AM" and "PM", while callers pass localized strings, so the
-            // conversion depends on those strings matching.
-            if (sAMPM.CompareTo("AM") == 0 && 12 == iHour)
+            // is against the localized AM and PM strings that callers pass.
+            if (sAMPM.CompareTo(m_StrMgr.GetString(-1, "GEN_TXT_AM")) == 0 && 12 == iHour)
             {
                 iHour24 = 0;
             }
-            else if (sAMPM.CompareTo("PM") == 0 && 12 != iHour)
+            else if (sAMPM.CompareTo(m_StrMgr.GetString(-1, "GEN_TXT_PM")) == 0 && 12 != iHour)
             {
                 iHour24 = iHour + 12;
             }
@@ -681,8 +683,8 @@ namespace Valraria.Wireless.Content.Calendar
                 CurrentAppt.Locations.Clear();
                 if (pcs.Location.Selection != null)
                 {
-                        //if key same as value, we need to insert a mobile item
-                        if (!(pcs.Location.Selection.Value != pcs.Location.Selection.Text))
+                        //if key same as value, it is an "Other" location stored as a string
+                        if (pcs.Location.Selection.Value != pcs.Location.Selection.Text)
                             CurrentAppt.Locations.Add(new AppMember(pcs.Location.Selection.Value));
                         else
                             CurrentAppt.Locations.Add(pcs.Location.Selection.Value);
