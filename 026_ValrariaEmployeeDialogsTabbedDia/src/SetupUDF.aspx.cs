@@ -102,7 +102,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             String confirmSubFolderMessage = this.m_StrResMgr.GetString( -1, "MSG_SETUP_UDF_DEL_SUB_CONFIRM" );
             confirmMessage = string.Format( confirmMessage, this.GetEntryTypeFriendlyName() );
             confirmSubFolderMessage = string.Format( confirmSubFolderMessage, this.GetEntryTypeFriendlyName() );
-            btnDelete.OnClickMethod = string.Format( "if( !confirmDelete('{0}', '{1}')) return false;", confirmMessage, confirmSubFolderMessage );
+            btnDelete.OnClickMethod = string.Format( "if( !confirmDelete('{0}', '{1}')) return false;", confirmMessage.Replace( "\\", "\\\\" ).Replace( "'", "\\'" ), confirmSubFolderMessage.Replace( "\\", "\\\\" ).Replace( "'", "\\'" ) );
             btnMoveUp.OnClickMethod = "copyField();";
             btnMoveDown.OnClickMethod = "copyField();";
             btnMoveTo.OnClickMethod = "if (!moveToDialog()) return false;";
