@@ -52,6 +52,7 @@ namespace Valraria.External.Dialogs
 		string _defkey;
         string LoginString;
 		bool _bInstantUpdate;
+		bool _bSaveFailed;
 		private UdfDefinition udfDef;
 		private StrResourceMgr m_StrMgr;
 
@@ -241,8 +242,7 @@ namespace Valraria.External.Dialogs
 					try
 					{
 						// An update is tried first, and an insert follows only if the update
-						// throws. Both failures are ignored, so the dialog still returns its
-						// values.
+						// throws. If both fail, the save is marked as failed.
 						oAccess.Update(tcTable, Session["visitorKey"].ToString());
 					}
 					catch(Exception) 
@@ -253,11 +253,13 @@ namespace Valraria.External.Dialogs
 						}
 						catch (Exception)
 						{
+							_bSaveFailed	= true;
 						}
 					}
 				}
 				catch (Exception)
 				{
+					_bSaveFailed		= true;
 				}
 			}
 
@@ -279,7 +281,10 @@ namespace Valraria.External.Dialogs
 
 			// SaveData runs before the script is emitted, and its string form of the table becomes
 			// the dialog's return value.
-			Page.RegisterStartupScript( "", @"<script language=javascript>window.returnValue='" + HttpUtility.JavaScriptStringEncode(SaveData()) + @"'; " + sScript + @"window.close();</script>" );
+			string sResult					= SaveData();
+			// When the instant save fails, the dialog stays open and the opener is not reloaded.
+			if (_bSaveFailed) return;
+			Page.RegisterStartupScript( "", @"<script language=javascript>window.returnValue='" + HttpUtility.JavaScriptStringEncode(sResult) + @"'; " + sScript + @"window.close();</script>" );
 		}
 
 		protected override void OnInit(EventArgs e)
