@@ -227,9 +227,9 @@ namespace Valraria.Wireless.Content.ABook
                     catch (Valraria.Data.MxException)
                     {
                         // An MxException from Update is shown as a missing mandatory field.
-                        // Execution then carries on to SaveSDFs and the redirect, so the redirect
-                        // can replace this message.
+                        // The page stays so the message is seen, and nothing else is saved.
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+                        return;
                     }
 
                     BackLinkManagement.ClearSubst(this);
@@ -248,9 +248,10 @@ namespace Valraria.Wireless.Content.ABook
                     }
                     catch (Valraria.Data.MxException)
                     {
-                        // Same handling as Update: the error text is set, but SaveSDFs and the
-                        // redirect still run afterwards.
+                        // Same handling as Update: the error text is set and the page stays,
+                        // without saving the SDFs or redirecting.
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+                        return;
                     }
                 }
 
