@@ -364,8 +364,10 @@ namespace Valraria.Wireless.Content.UDFs
 				}
 
 				// Found the product UDF - extract item dependencies
-				hshDependencies = dfAccess.GetDependencies(iCatNdFiter.Key, CurrentUdf.Key);
+				if (iCatNdFiter != null)
+					hshDependencies = dfAccess.GetDependencies(iCatNdFiter.Key, CurrentUdf.Key);
 				// extract only the default items
+				if (hshDependencies != null)
 				foreach (OptionList lstDeps in hshDependencies.Values)
 				{
 					foreach (Option opt in lstDeps)
@@ -789,8 +791,10 @@ namespace Valraria.Wireless.Content.UDFs
 			}
 
 			Hashtable hshDependencies = null;
-			// The dependency table is read before the null check, so iProdUdf must already have
-			// been found. If no category field exists, the next line throws.
+			// The dependency table is read before the field null check. If no category field
+			// exists, there is nothing to clean up.
+			if (iProdUdf == null)
+				return string.Empty;
 			hshDependencies = udfAccess.GetDependencies(CurrentUdf.Key, iProdUdf.Key);
 
 			if (iProdUdf.Field == null || CurrentUdf.Field == null)
