@@ -174,6 +174,9 @@ namespace Valraria.External.Dialogs {
         /// current selection.
         /// </summary>
         private void PopulateList(bool bRefresh) {
+            if (null == this.oColumnSetupAccess) {
+                return;
+            }
             string strSelectedValue = "";
             // The selection is read before DataBind, because rebinding replaces every item and the
             // old selection is lost.
@@ -350,7 +353,7 @@ namespace Valraria.External.Dialogs {
         /// the postback arrives.
         /// </summary>
         private void DeleteButton_Click(object sender, System.EventArgs e) {
-            if (0 <= this.cbColumnSetups.SelectedIndex) {
+            if (null != this.oColumnSetupAccess && 0 <= this.cbColumnSetups.SelectedIndex) {
                 this.oColumnSetupAccess.Delete(this.cbColumnSetups.SelectedValue);
                 // The selection is cleared before the refresh so that PopulateList does not try to
                 // reselect the key that was just deleted.
