@@ -480,7 +480,7 @@ namespace CyteDor
 				}
 
 				if(WebExceptionStatus.ProtocolError == e.Status &&
-					e.Message.Contains("(407)"))
+					e.Message.Contains("(407)") && m_Proxy != null)
 				{
 					Logger.Log("HTTP error 407 was received");
 					proxyAuthAttempts++;
