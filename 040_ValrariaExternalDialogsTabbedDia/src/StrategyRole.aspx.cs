@@ -91,6 +91,12 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			// Runs on every request, postbacks included, because CurrentRole and CurrentStrategy
 			// are fields and do not survive between requests.
 			SetRole();
+
+			if (CurrentRole == null)
+			{
+				Controls.Add(new LiteralControl("<script language=javascript> window.close(); </script>"));
+				return;
+			}
 			
 			if (!IsPostBack)
 			{
@@ -315,7 +321,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			//Calling SetRole again if current role is null
 			if (CurrentRole == null) SetRole();
 
-			if (CurrentRole == null) Controls.Add(new LiteralControl("<script language=javascript> window.close(); </script>"));
+			if (CurrentRole == null)
+			{
+				Controls.Add(new LiteralControl("<script language=javascript> window.close(); </script>"));
+				return;
+			}
 
 			if (RoleName.Text.Trim() == "")
 			{
