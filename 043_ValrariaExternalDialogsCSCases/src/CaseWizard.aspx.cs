@@ -183,6 +183,11 @@ namespace Valraria.External.Dialogs.CSCases
                 }
             }
 
+            if(null == oWizConfig)
+            {
+                oWizConfig = new CustomCSCaseWizard(m_StrMgr);
+            }
+
             ExternalSessionManagement.SetupDialogKeypressEvents(this,"");
 
 			btnCancel.Attributes.Add("onclick", "window.close();");
@@ -827,9 +832,10 @@ namespace Valraria.External.Dialogs.CSCases
                 okFlag = true;
             }
             //AN ERROR
-            catch(Exception)
+            catch(Exception oEx)
             {
                 okFlag = false;
+                SessionVars.Alert(this, "An error has occured: " + oEx.Message);
             }
 	        return okFlag;
         }
