@@ -1874,7 +1874,7 @@ namespace Valraria.Employee.Content
 					string deleteFolder = ImapUtility.GetImapDeletedItemsFolder(this.Page);
 					Mailbox mb = ImapUtility.FindMailbox(imap, deleteFolder, false);
 					//dont copy the message if it was deleted from the deleted items folder
-					bool copyTo = !(0 == string.Compare(imap.CurrentMailbox.Name, deleteFolder, true));
+					bool copyTo = !(0 == string.Compare(imap.CurrentMailbox.FullName, deleteFolder, true));
 					foreach(ImapMessage msg in msgs)
 					{
 						try
