@@ -81,9 +81,16 @@ namespace Valraria.External.Dialogs.TabbedDialogs
                     return;
                 }
 
-				// Reads at most one entry by key and takes item 0; nothing here handles a key that
-				// matches no record.
-				CurrentEntry = Master.CreateAbEntryAccess(this.LoginString).ReadList(Search.KEY(Request["key"]), 1).Item(0);
+				// Reads at most one entry by key and takes item 0; a key that matches no record
+				// leaves the fields empty.
+				try
+				{
+					CurrentEntry = Master.CreateAbEntryAccess(this.LoginString).ReadList(Search.KEY(Request["key"]), 1).Item(0);
+				}
+				catch
+				{
+					return;
+				}
 				// Shows the runtime class name of the entry as its type.
 				LoadAPair(labelType, fieldType, "Type:",CurrentEntry.GetType().Name.Replace("Valraria.Data.",""));
 				LoadAPair(labelIDentification, fieldIDentification, "IDentification:", CurrentEntry.ClientId.Value);
