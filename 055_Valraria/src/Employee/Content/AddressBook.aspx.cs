@@ -842,11 +842,11 @@ namespace Valraria.Employee.Content
 		private void AddDataToCache( DataTable aTable)
 		{
 			// Remove old cache..
-			Cache.Remove( ABCacheKey );
+			Cache.Remove( ABCacheKey + Session.SessionID );
 			
 			// The entry expires 20 minutes after it is added, and TimeSpan.Zero turns off sliding
 			// expiration. Reads of the entry do not extend its life.
-			Cache.Add( ABCacheKey, 
+			Cache.Add( ABCacheKey + Session.SessionID, 
 				aTable, 
 				null,  
 				DateTime.Now.AddMinutes( CACHE_EXPIRES_IN_MINUTES ) ,  
@@ -865,14 +865,13 @@ namespace Valraria.Employee.Content
 		public void RemovedCallback(string k, object v, CacheItemRemovedReason r) 
 		{
 			Session[IsABCachedSessionVar] = false;
-			Cache.Remove( ABCacheKey );
+			Cache.Remove( k );
 		}
 		
 		/// <summary>
 		/// Returns null when this session has not stored a table or the flag was cleared, so the
-		/// caller falls back to a database read. The cache key is a fixed string in the
-		/// application-wide Cache, so the table returned is the last one any request stored under
-		/// it.
+		/// caller falls back to a database read. The cache key combines a fixed string with the
+		/// session ID, so the table returned is the last one this session stored under it.
 		/// </summary>
 		private DataTable GetDataFromCache()
 		{
@@ -881,7 +880,7 @@ namespace Valraria.Employee.Content
 
 			if (Convert.ToBoolean(Session[IsABCachedSessionVar])==true) 
 			{
-				return (DataTable)Cache.Get(ABCacheKey);
+				return (DataTable)Cache.Get(ABCacheKey + Session.SessionID);
 			}
 			else 
 			{
