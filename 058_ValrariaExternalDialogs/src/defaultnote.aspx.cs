@@ -72,6 +72,7 @@ namespace Valraria.External.Dialogs {
                 // if user is not logged in, then close the
                 // dialog and throw user back to login screen
                 Valraria.External.Dialogs.TabbedDialogs.jscript.closeDialog(this, "sessionexpired");
+                return;
             }
 
             // retrieve the note type from url
