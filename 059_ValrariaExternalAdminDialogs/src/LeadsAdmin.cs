@@ -168,7 +168,7 @@ namespace Valraria.External.AdminDialogs {
 				}
 				catch 
 				{
-					cbNoteCategory.SelectedValue = "";
+					cbNoteCategory.ClearSelection();
 				}
 			
 				Document doc = new Document(entry.Key);
@@ -185,7 +185,7 @@ namespace Valraria.External.AdminDialogs {
 				}
 				catch 
 				{
-					cbDocCategory.SelectedValue = "";
+					cbDocCategory.ClearSelection();
 				}
 
 				// Each type is loaded separately; the type strings must match those used when
