@@ -210,6 +210,10 @@ namespace Valraria.External.Dialogs
 			if( dlgSearchText.Text.IndexOf("*") > -1 )
 				dlgSearchText.Text = dlgSearchText.Text.Replace( "*" , "%" );
 
+			//Characters that delimit the search expression are matched by the wildcard instead
+			foreach( char delimiter in new char[] { '\'', '"', '(', ')' } )
+				dlgSearchText.Text = dlgSearchText.Text.Replace( delimiter , '%' );
+
 			//if searching for owner there must be a value given 
 			if( IsSearchForOwner )
 			{
