@@ -147,6 +147,10 @@ public partial class Content_UserPreferences : MaxAdminContentPage, System.Web.S
                     hdfUserKey.Value = "";
             }
 
+            // Without a user there is nothing to edit, so the admin goes back to the user list.
+            if (oUser == null)
+                Response.Redirect("Users.aspx?CID=user&CurrentKey=" + hdfUserKey.Value);
+
             // Every tab is filled on the first load, so the values survive tab switches through
             // view state.
             InitTab_Logging(oUser);
