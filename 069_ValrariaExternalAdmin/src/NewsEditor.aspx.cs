@@ -86,7 +86,7 @@ namespace Valraria.External.Admin
 			ExternalSessionManagement.SetupDialogKeypressEvents(this, "");
 
 			// Only "add" starts insert mode; any other value, or none, opens an existing story.
-			sMode = Request.QueryString["mode"].ToString();
+			sMode = (Request.QueryString["mode"] == null) ? "" : Request.QueryString["mode"].ToString();
 
 			// Set up News Alert check box
 			string sFrom = "";
