@@ -434,9 +434,10 @@ namespace Valraria.Wireless
                 ErrorMessage = Resources.Wireless.MSG_LOGIN_DB_UNAVAILABLE;
                 throw e;
             }
-            catch (MxDbPasswordPolicyException)
+            catch (MxDbPasswordPolicyException e)
             {
                 ErrorMessage = "The SQL password has expired.";
+                throw e;
             }
             catch (MxCompatibleDbVersionException e)
             {
