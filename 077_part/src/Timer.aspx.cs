@@ -426,11 +426,12 @@ public class Content_Timer : System.Web.UI.Page, IRequiresSessionState
             AbEntryList abList = abAccess.ReadList(Search.KEY((oppList[0] as Opportunity).ParentKey));
             if(abList.Count <= 0)
                 abList = abAccess.ReadList(Search.KEY((oppList[0] as Opportunity).ContactKey.Value));
-            // If neither lookup finds an entry, currentEntry keeps whatever it held before, which
-            // may be null on this request.
+            // If neither lookup finds an entry, the name text is not set.
             if(abList != null && abList.Count > 0)
+            {
                 currentEntry = abList[0];
-            txtName.Text = m_StrResMgr.GetString(-1, "GEN_TXT_OPPWITH") + " " + ((AbEntry)currentEntry).FullName.Value;
+                txtName.Text = m_StrResMgr.GetString(-1, "GEN_TXT_OPPWITH") + " " + ((AbEntry)currentEntry).FullName.Value;
+            }
             
             if(!bRefresh)
                 InitialEntryKey = oppList[0].Key;
