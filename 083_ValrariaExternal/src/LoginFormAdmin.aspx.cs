@@ -315,8 +315,8 @@ namespace Valraria.External
 			else
 			{
                 //Check if address book has been selected. If so, we do not need server-side postback.
-                //of course, if the ntauth is set on the abook and we are not processing a post-back then don't submit.
-                if (!IsPostBack && (0 < strAbKey.Length))
+                //Only when ntauth is set on the abook (the credential fields are disabled) and we are not processing a post-back is the form submitted at once.
+                if (!IsPostBack && (0 < strAbKey.Length) && !LoginName.Enabled)
                 {
                     panelLogin.Visible = false;
                     LoginName.Text = txtUID.Text;
