@@ -391,10 +391,15 @@ namespace Valraria.External.Content
 			return retVal;
 		}
 
+		private string SessionCacheKey
+		{
+			get { return CSCacheKey + Session.SessionID; }
+		}
+
 		private void AddDataToCache (DataTable aTable)
 		{
-			Cache.Remove (CSCacheKey);
-			Cache.Add(CSCacheKey, aTable, null, DateTime.Now.AddMinutes(CACHE_EXPIRES_IN_MINUTES), new TimeSpan(0), CacheItemPriority.Normal, new CacheItemRemovedCallback(RemovedCallback));
+			Cache.Remove (SessionCacheKey);
+			Cache.Add(SessionCacheKey, aTable, null, DateTime.Now.AddMinutes(CACHE_EXPIRES_IN_MINUTES), new TimeSpan(0), CacheItemPriority.Normal, new CacheItemRemovedCallback(RemovedCallback));
 
 			Session[IsCSCachedSessionVar] = true;
 		}
@@ -402,7 +407,7 @@ namespace Valraria.External.Content
 		public void RemovedCallback (string k, object v, CacheItemRemovedReason r)
 		{
 			Session[IsCSCachedSessionVar] = false;
-			Cache.Remove (CSCacheKey);
+			Cache.Remove (k);
 		}
 
 		private DataTable GetDataFromCache()
@@ -411,7 +416,7 @@ namespace Valraria.External.Content
 				return null;
 
 			if (Convert.ToBoolean (Session[IsCSCachedSessionVar]))
-				return (DataTable)Cache.Get (CSCacheKey);
+				return (DataTable)Cache.Get (SessionCacheKey);
 			else
 				return null;
 		}
