@@ -445,7 +445,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
 		    // Spaces become underscores, so "Region Code" with counter 0 gives
 		    // kudfviewFldRegion_Code0.
 		    cellId = "kudfviewFld" + def.FieldName + randomX++; 
-		    cellId = cellId.Replace(" ", "_");
+		    cellId = Server.UrlEncode(cellId.Replace(" ", "_"));
 		    // The id is registered with the UDF key so the client can update this cell.
 		    AddUdfClientCode( def.Key, cellId);
 
@@ -465,7 +465,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
 
 			// This uses the same id scheme as the overload above and shares the randomX counter.
 			cellId = "kudfviewFld" + def.FieldName + randomX++; 
-			cellId = cellId.Replace(" ", "_");
+			cellId = Server.UrlEncode(cellId.Replace(" ", "_"));
 			AddUdfClientCode( def.Key, cellId);
 
 			return KeyFieldRowHTML(valueString,Server.HtmlEncode(valueToDisplay),cellId);
@@ -584,6 +584,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs {
             sysUdfDefList = dbRead.GetSysUdfDefList(CurrentCampaign.Key, true, false);
 			
 			KeyFields_View();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 			OnContentUpdate();
 			// The selection is saved only after the view has been redrawn.
 			TabDialog.campAccess.SaveKeyFieldSettings( ddKeyFields.SelectedValue );
