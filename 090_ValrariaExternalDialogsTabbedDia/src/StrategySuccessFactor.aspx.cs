@@ -78,6 +78,12 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
       // request.
       SetSuccessFactor();
 
+      if (CurrentSuccessFactor == null)
+      {
+          this.Controls.Add(new LiteralControl("<script language=javascript> window.close(); </script>"));
+          return;
+      }
+
       if (! Page.IsPostBack)
       {
           /// Store list
