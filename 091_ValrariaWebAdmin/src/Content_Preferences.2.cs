@@ -234,10 +234,8 @@ public partial class Content_Preferences : MaxAdminContentPage {
         TreeNode LocTreeNode;
         foreach(UdfSetupTableItem item in itemList) {
             LocTreeNode=new TreeNode();
-            // This overwrites the item's name with its HTML-encoded form, because the node text
-            // below is raw markup. The item is the one held in the session list, so later lookups
-            // return the encoded name.
-            item.Name.Value=Server.HtmlEncode(item.Name.Value);
+            // The node text below is raw markup, so the name is HTML-encoded when the markup is
+            // built. The item in the session list keeps its plain name.
             LocTreeNode.Text=MakeAbCategoryTableNode(item);
             // System values get no checkbox, so they can never be among the checked nodes passed
             // to delete.
@@ -245,7 +243,7 @@ public partial class Content_Preferences : MaxAdminContentPage {
             // The node value is "rootValue,itemKey". The selection handler splits it on the comma,
             // so a key containing a comma would be cut short.
             LocTreeNode.Value=node.Node.Value+','+item.Key;
-            LocTreeNode.ToolTip=item.Name.Value;
+            LocTreeNode.ToolTip=Server.HtmlEncode(item.Name.Value);
             LocTreeNode.SelectAction=TreeNodeSelectAction.Select;
 
             node.Node.ChildNodes.Add(LocTreeNode);
@@ -254,7 +252,7 @@ public partial class Content_Preferences : MaxAdminContentPage {
 
     private static string MakeAbCategoryTableNode(UdfSetupTableItem oMember) {
         if(!oMember.IsSystemField.Value) {
-            return "<span style='text-decoration:underline;'>" + oMember.Name.Value + "</span>";
+            return "<span style='text-decoration:underline;'>" + HttpUtility.HtmlEncode(oMember.Name.Value) + "</span>";
         }
         else {
             // Only system values get this markup. The onclick forwards the click to the parent
@@ -263,7 +261,7 @@ public partial class Content_Preferences : MaxAdminContentPage {
             return string.Format("<span style='padding-left:23px;text-decoration:underline;' onclick='"
                 + (oMember.IsSystemField.Value ? "if(confirm(\"{0}\")) " : "") + "parentElement.click(); else return false;'>",
                 "Valraria uses this system value for various functions including reporting and searching. Modifying the system value is allowed, however, for your reference purposes, the value should remain consistent with the original meaning.")
-                + oMember.Name.Value + "</span>";
+                + HttpUtility.HtmlEncode(oMember.Name.Value) + "</span>";
         }
     }
 
