@@ -137,9 +137,11 @@ public partial class Content_Preferences : MaxAdminContentPage
         }
         else // to Create
         {
-            // The else branch is entered only when oCurrentObject is null, so the GetType call
-            // here throws a NullReferenceException.
-            if (oCurrentObject.GetType().Name == "OpportunityStage") // modifying a stage means that it's a newly added item.
+            // The else branch is entered only when oCurrentObject is null, so a new item of the
+            // selected category is looked up and the form is set up to create it.
+            FindOppPreference(NodeCode, string.Empty, out CurNode, out oCurrentObject);
+            ViewState["CurrentKey"] = string.Empty;
+            if (oCurrentObject is OpportunityStage) // modifying a stage means that it's a newly added item.
             {
                 OppCategoryValue.MaxLength = ((OpportunityStage)oCurrentObject).Name.MaximumCharacters;
                 OppCategoryFormLabel.Text = CreateFormHeaderText(NodeKey, CurNode, m_StrResMgr.GetString(-1, "GEN_TXT_STAGE"));
@@ -147,14 +149,14 @@ public partial class Content_Preferences : MaxAdminContentPage
                 OppCategoryValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_STAGE") + ": ";
                 SectionSubTitle.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FOR_OPP_ADD_STAGE");
             }
-            else if (oCurrentObject.GetType().Name == "UdfSetupTableItem") 
+            else if (oCurrentObject is UdfSetupTableItem) 
             {
                 OppCategoryValue.MaxLength = ((UdfSetupTableItem)oCurrentObject).Name.MaximumCharacters;
                 OppCategoryRequired.ErrorMessage = String.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_REQUIRED"), m_StrResMgr.GetString(-1, "GEN_PREF_RATING"));
                 OppCategoryValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM") + " ";
                 SectionSubTitle.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FOR_OPP_ADD_CONF_RATING");
             }
-            else if (oCurrentObject.GetType().Name == "OpportunityCompletionReason")
+            else if (oCurrentObject is OpportunityCompletionReason)
             {
                 OppCategoryValue.MaxLength = ((OpportunityCompletionReason)oCurrentObject).Name.MaximumCharacters;
                 OppCategoryFormLabel.Text = CreateFormHeaderText(NodeKey, CurNode, m_StrResMgr.GetString(-1, "GEN_PREF_COMP_REASON"));
@@ -380,10 +382,8 @@ public partial class Content_Preferences : MaxAdminContentPage
                     nodeItem = (TreeNode)node;
                     foreach (OpportunityStage item in (OpportunityStageList)n.MemberList)
                     {
-                        // The match is a substring test of the key within the node value
-                        // "<Code>,<Key>", so a key that appears inside another node's value also
-                        // counts as a match.
-                        if (nodeItem.Value.IndexOf( item.Key) > -1)
+                        // The node value "<Code>,<Key>" must equal the item's full value exactly.
+                        if (nodeItem.Value == n.Node.Value + "," + item.Key)
                         {
                             if (item.IsSystemStage.Value == true)
                             {
@@ -403,7 +403,7 @@ public partial class Content_Preferences : MaxAdminContentPage
                     nodeItem = (TreeNode)node;
                     foreach (OpportunityCompletionReason item in (OpportunityCompletionReasonList)n.MemberList)
                     {
-                        if (nodeItem.Value.IndexOf(item.Key) > -1)
+                        if (nodeItem.Value == n.Node.Value + "," + item.Key)
                         {
                             // check if it's active
                             if (access.IsCompletionReasonActive(item.Key) == true)
