@@ -1069,7 +1069,9 @@ public partial class Content_Preferences : MaxAdminContentPage
         IMAPEncryption.Items.Clear();
         IMAPEncryption.Items.Add(new ListItem(m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_ENCRYPTION_NONE"), "NONE"));
         IMAPEncryption.Items.Add(new ListItem(m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_ENCRYPTION_SSL"), "SSL"));
-            // TLS is not currently supported by MX.
+            // TLS is not currently supported by MX; a stored TLS is still listed, so it is shown and kept.
+        if (0 == encryption.CompareTo("TLS"))
+            IMAPEncryption.Items.Add(new ListItem(m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_ENCRYPTION_TLS"), "TLS"));
         IMAPEncryption.SelectedValue = encryption;
         IMAPEncryptionLabel.Text = IMAPEncryption.SelectedItem.Text;
     }
