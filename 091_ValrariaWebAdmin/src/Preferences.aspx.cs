@@ -176,7 +176,7 @@ public partial class Content_Preferences : MaxAdminContentPage
         }
         // The tree and the bulk buttons stay disabled while candidates are pending; the Yes and No
         // handlers re-enable them once the list is empty.
-        this.EnableCSMonitoringControls(false);
+        this.EnableCSMonitoringControls(this.CandidateList.Count == 0);
     }
 
     private void EnableCSMonitoringControls(bool DoEnable)
