@@ -804,10 +804,9 @@
             }
             
             res2UDFAccess.SetCSCaseDefaultResponseTime(res2DefaultResponseTime, this.CaseResponseTimeDropDownList.SelectedValue);
-            // These pass the checkbox states through without the inversion applied when the form
-            // is filled.
-            res2UDFAccess.SetCSCaseStatusModifiable(this.CaseActionsOptionsList.Items[0].Selected);
-            res2UDFAccess.SetCSCaseAssignedModifiable(this.CaseActionsOptionsList.Items[1].Selected);
+            // These apply the same inversion to the checkbox states as when the form is filled.
+            res2UDFAccess.SetCSCaseStatusModifiable(!this.CaseActionsOptionsList.Items[0].Selected);
+            res2UDFAccess.SetCSCaseAssignedModifiable(!this.CaseActionsOptionsList.Items[1].Selected);
             // The selected value is the status option's FieldValue, which must parse as an int.
             res2UDFAccess.SetCSCaseDefaultStatus(int.Parse(this.CaseStatusDropDownList.SelectedValue));
 
