@@ -52,9 +52,9 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 		}
 		else
 		{
-			// Only reached when Split returned a single element, so index 1 lies past the end of
-			// the array; any value with a comma takes the other branch.
-			nodeKey = treeNodeInfo[1];
+			// Only reached when Split returned a single element, the bare branch code of the
+			// "add new" node, so there is no key; any value with a comma takes the other branch.
+			nodeKey = string.Empty;
 		}
 
 		// Submit reads these back on the next postback. An empty key means "add new item", a
