@@ -165,14 +165,15 @@ namespace Valraria.External.AdminDialogs {
 					configAccess.Insert(config);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				
+				SessionVars.Alert(this, ex.Message);
+				return;
 			}
 
 
-			// Runs after the try block, so the dialog closes even when reading or saving throws.
-			// Any failure is swallowed and not shown to the user.
+			// Runs only after the try block completes. A failure in reading or saving is shown in
+			// an alert and the dialog stays open.
 			RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
 		}
 
