@@ -34,7 +34,6 @@ namespace Valraria.External.Admin
 
 		private StrResourceMgr m_StrMgr;
 		protected System.Web.UI.WebControls.Table Table1;
-		private static ConfigSettingAccess oAcc;
 
 		public string	LogoImage			= "";
 		public string	PageCaption			= "";
@@ -152,13 +151,9 @@ namespace Valraria.External.Admin
 		private void ReadSettings() 
 		{
 
-			if (!IsPostBack)
-			{
-				// oAcc is static and shared by every request and session of this page, and it is
-				// only created on the first GET. A postback reuses whatever access object the most
-				// recent first load created, which may belong to another session.
-				oAcc = ((AddressBookMaster)Session["maxAb"]).CreateConfigSettingAccess(Session["loginString"].ToString());
-			}			
+			// The access object is created from this session's login on every request, first
+			// load and postback alike.
+			ConfigSettingAccess oAcc = ((AddressBookMaster)Session["maxAb"]).CreateConfigSettingAccess(Session["loginString"].ToString());
 			
 			string sWhereClause = "AND(EQ(ApplicationCode,\"" + ExternalSessionManagement.GetPortalExtendedContext(this) + "\")," +
 								  	  "EQ(TaskCode,\"Sections\"))";
