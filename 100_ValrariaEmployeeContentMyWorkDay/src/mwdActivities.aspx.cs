@@ -283,7 +283,7 @@ namespace Valraria.Employee.Content.MyWorkDay {
 
         AppointmentList regularAppts = null, unfinishedAppts, appts;
         // Appointments for the chosen date are read only when it is today or carry-forward is off.
-        // When carry-forward is on, the unfinished list read below replaces this list entirely.
+        // When carry-forward is on, the completed items of this list are shown alongside the unfinished list read below.
         if (CurDate == DateTime.Today || loggedInUser.Calendar.ForwardUnfinished.Value != 1) {
           regularAppts = appointmentAccess.ReadListSpecial("", ((MxObject)loggedInUser).Key, "",
             MaxData.ParseStringToMxDate(CurDate.ToShortDateString()), MaxData.ParseStringToMxDate(CurDate.ToShortDateString()), false, 0);
@@ -299,6 +299,8 @@ namespace Valraria.Employee.Content.MyWorkDay {
           // returned by ReadListSpecial.
           appts = new AppointmentList();
           foreach (Appointment appt in unfinishedAppts) appts.Add(appt);
+          if (regularAppts != null)
+            foreach (Appointment appt in regularAppts) if (appt.Completed.Value != 0) appts.Add(appt);
         } else {
           appts = regularAppts;
         }
