@@ -213,7 +213,7 @@ namespace    Valraria.Employee.Content
 
             Trace.Write("Search string constructed...");
 
-            Response.Write("\n\n<!-- KB Search string: " + searchString + " -->\n\n");
+            Response.Write("\n\n<!-- KB Search string: " + HttpUtility.HtmlEncode(searchString) + " -->\n\n");
             ArticleList articleList = articleAccess.ReadList(searchString);
 
             Trace.Write("Articles DB read finished...");
