@@ -274,7 +274,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 if ( taskAccess == null ) taskAccess = Master.CreateTaskAccess( LoginString );
                 TaskList tl = taskAccess.ReadList( Search.KEY( key ) ) ;
                 if (tl.Count > 0) return tl.Item( 0 );
-                throw new Exception ( "Activities::GetTask::Task not found (key=" + key + " )" );	
+                return null;	
             }
             throw new Exception ( "Activities::GetTask::Expected key of a Task (key=" + key +
                 ", RealObjectType=" + realObjectType + " )" );
