@@ -27,7 +27,7 @@ namespace Valraria.Employee.Services {
             //
             string responseXml = "";
             if (loginString.ToUpper().CompareTo("PERSIST")==0) {
-              loginString = Session["loginString"].ToString();
+              loginString = Convert.ToString(Session["loginString"]);
             }
             if (0 < loginString.Length) {
               if (requestType.StartsWith("FIELDLIST")) {
@@ -147,9 +147,9 @@ namespace Valraria.Employee.Services {
                     string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in abEntryUdfs) {
                       if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
-                        replacedListOfFields = replacedListOfFields.Replace(fieldName, "U." + udfDefinition.TypeId.ToString());
+                        replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
-                        replacedNameList.Add("U." + udfDefinition.TypeId.ToString(), fieldName);
+                        replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
                         break;
                       }
                     }
@@ -158,9 +158,9 @@ namespace Valraria.Employee.Services {
                     string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in opportunityUdfs) {
                       if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
-                        replacedListOfFields = replacedListOfFields.Replace(fieldName, "U." + udfDefinition.TypeId.ToString());
+                        replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
-                        replacedNameList.Add("U." + udfDefinition.TypeId.ToString(), fieldName);
+                        replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
                         break;
                       }
                     }
@@ -169,9 +169,9 @@ namespace Valraria.Employee.Services {
                     string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in cSCaseUdfs) {
                       if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
-                        replacedListOfFields = replacedListOfFields.Replace(fieldName, "U." + udfDefinition.TypeId.ToString());
+                        replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
-                        replacedNameList.Add("U." + udfDefinition.TypeId.ToString(), fieldName);
+                        replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
                         break;
                       }
                     }
@@ -180,9 +180,9 @@ namespace Valraria.Employee.Services {
                     string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in userUdfs) {
                       if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
-                        replacedListOfFields = replacedListOfFields.Replace(fieldName, "U." + udfDefinition.TypeId.ToString());
+                        replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
-                        replacedNameList.Add("U." + udfDefinition.TypeId.ToString(), fieldName);
+                        replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
                         break;
                       }
                     }
@@ -428,6 +428,10 @@ namespace Valraria.Employee.Services {
             // Return the built list of Xml elements.
             //
             return responseMergeFields;
+        }
+
+        private string ReplaceListField(string list, string fieldName, string replacement) {
+          return ("," + list + ",").Replace("," + fieldName + ",", "," + replacement + ",").Trim(",".ToCharArray());
         }
 
         private string MergeFieldEncode(string s) {
