@@ -249,6 +249,7 @@ namespace Valraria.Wireless.Content.ABook
                     catch (MxException)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+                        return;
                     }
 
                     BackLinkManagement.ClearSubst(this);
@@ -274,6 +275,7 @@ namespace Valraria.Wireless.Content.ABook
                     catch (MxException)
                     {
                         errorLabel.Text = m_StrMgr.GetString(-1, "MSG_ABOOK_MANDATORY_FIELD_MISSING");
+                        return;
                     }
                 }
 
