@@ -381,14 +381,15 @@ namespace Valraria.Employee.Dialogs.AdvSearch
                             string PrevFolder = "";
                             foreach (string folder in parent)
                             {
-                                // NodesTracker is keyed by the folder name alone. A name that is
-                                // seen again reuses the node created first, wherever it sits in
-                                // the path.
-                                if (NodesTracker.ContainsKey(folder))
+                                // NodesTracker is keyed by the folder path up to and including
+                                // this segment. A path that is seen again reuses the node created
+                                // first for it.
+                                string folderKey = PrevFolder + "\\" + folder;
+                                if (NodesTracker.ContainsKey(folderKey))
                                 {
-                                    if (folder == parent[parent.Length - 1])
+                                    if (folderKey == "\\" + GetField_def.Folder)
                                     {
-                                        (((TreeNode)NodesTracker[folder]).ChildNodes).Add(node);
+                                        (((TreeNode)NodesTracker[folderKey]).ChildNodes).Add(node);
                                     }
                                 }
                                 else
@@ -399,21 +400,21 @@ namespace Valraria.Employee.Dialogs.AdvSearch
                                     fnode.SelectAction = System.Web.UI.WebControls.TreeNodeSelectAction.Expand;
                                     fnode.Selected = false;
 
-                                    if (folder == parent[parent.Length - 1])
+                                    if (folderKey == "\\" + GetField_def.Folder)
                                         fnode.ChildNodes.Add(node);
 
                                     // The first path segment hangs from the root. Later segments
                                     // hang from the segment before them, which PrevFolder records.
-                                    if (folder == parent[0])
+                                    if (PrevFolder == "")
                                         rootFolder.ChildNodes.Add(fnode);
                                     else if (NodesTracker.ContainsKey(PrevFolder))
                                         (((TreeNode)NodesTracker[PrevFolder]).ChildNodes).Add(fnode);
 
                                     // The folder is recorded only after it is attached, so later
                                     // fields in the same path find it.
-                                    NodesTracker.Add(folder, fnode);
+                                    NodesTracker.Add(folderKey, fnode);
                                 }
-                                PrevFolder = folder;
+                                PrevFolder = folderKey;
                             }
                         }
                         else
