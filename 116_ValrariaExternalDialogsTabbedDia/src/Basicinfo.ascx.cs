@@ -337,7 +337,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 					bFoundDuplicates = true;
 			}
 
-			oUdfList = newList;
+			oUdfList.Clear();
+			foreach ( UdfDefinition def in newList )
+				oUdfList.Add( def );
 			Trace.Write( "ClearDuplicates End" );
 			return bFoundDuplicates;
 		}
