@@ -45,6 +45,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 
 		Progress m_oProgress;
 		string m_RemoveStr;
+		bool m_SessionExpired;
 
         protected System.Web.Profile.DefaultProfile Profile
         {
@@ -73,6 +74,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 		#region Page Processing
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			if ( m_SessionExpired )
+			{
+				return;
+			}
 			Page.Response.Cache.SetCacheability(HttpCacheability.NoCache);
 			this.Page.ClientScript.RegisterClientScriptBlock(Page.GetType(), "settitle", string.Format("window.parent.document.title = ('{0}');",m_StrResMgr.GetString(-1,"GEN_AB_GLOBAL_EDIT_TITLE")), true);
 			this.Title = "Test";
@@ -392,7 +397,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				// one, then update territory status.
 				string abMgrSel = "";
 				this.ReadCtrlValue("ddlAccountMgr",ref abMgrSel);
-				if ( string.Compare(coEntry.AccountManager.Value,abMgrSel,true) != 0 )
+				if ( !string.IsNullOrEmpty(abMgrSel) && string.Compare(coEntry.AccountManager.Value,abMgrSel,true) != 0 )
 				{
 					coEntry.TerritoryStatus.Value = this.GetTerritoryStatus();
 				}
@@ -404,7 +409,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				// one, then update territory status.
 				string territoryID = "";
 				this.ReadCtrlValue("ddlTerritory",ref territoryID);
-				if ( string.Compare(coEntry.Territory.Value,territoryID,true) != 0 )
+				if ( !string.IsNullOrEmpty(territoryID) && string.Compare(coEntry.Territory.Value,territoryID,true) != 0 )
 				{
 					coEntry.TerritoryStatus.Value = this.GetTerritoryStatus();
 				}
@@ -429,7 +434,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				// one, then update territory status.
 				string abMgrSel = "";
 				this.ReadCtrlValue("ddlAccountMgr",ref abMgrSel);
-				if ( string.Compare(inEntry.AccountManager.Value,abMgrSel,true) != 0 )
+				if ( !string.IsNullOrEmpty(abMgrSel) && string.Compare(inEntry.AccountManager.Value,abMgrSel,true) != 0 )
 				{
 					inEntry.TerritoryStatus.Value = this.GetTerritoryStatus();
 				}
@@ -441,7 +446,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				// one, then update territory status.
 				string territoryID = "";
 				this.ReadCtrlValue("ddlTerritory",ref territoryID);
-				if ( string.Compare(inEntry.Territory.Value,territoryID,true) != 0 )
+				if ( !string.IsNullOrEmpty(territoryID) && string.Compare(inEntry.Territory.Value,territoryID,true) != 0 )
 				{
 					inEntry.TerritoryStatus.Value = this.GetTerritoryStatus();
 				}
@@ -505,7 +510,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 					this.abEntryAccess.DeletePartnerLink(abEntry,oldPartner);
 				}
 			}
-			else if ( !string.IsNullOrEmpty(partnerSel) )
+			else if ( !string.IsNullOrEmpty(partnerSel) && string.Compare(partnerSel,"___RemoveItem___",true) != 0 )
 			{
 				this.abEntryAccess.AddPartnerLink(abEntry,partnerSel,true,"");
 			}
@@ -774,6 +779,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 			}
 			catch ( SessionExpireException )
 			{
+				m_SessionExpired = true;
 				this.panelExpiredSession.Visible = true;
 				return;
 			}
