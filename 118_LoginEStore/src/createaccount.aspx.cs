@@ -104,7 +104,8 @@ namespace LoginEStore {
             }
             catch(Valraria.Data.MxException mxe) {
                 // General error
-                error.Show(this, "Failed to login to the portal due to an incorrect User ID or Password.: " + mxe.ToString(), "createaccount.aspx");
+                System.Diagnostics.Trace.TraceError(mxe.ToString());
+                error.Show(this, "Failed to login to the portal due to an incorrect User ID or Password.", "createaccount.aspx");
             }
         }
 
