@@ -519,6 +519,9 @@ namespace Valraria.External.Dialogs.EmailDialog
 				if (ToKey != "")
 					emailAccess.SendTextEmail (ToKey, ToEmail, ToEmails, CcEmails, BccEmails, 
 						fieldSubject.Text, fieldBody.Text, attachmentList, 1, cbIncludeBody.Checked, fieldNote.Text, cbSaveInDocs.Checked);
+				else if (ToEmails.Count > 0)
+					emailAccess.SendTextEmail (ToEmails, CcEmails, BccEmails, 
+						fieldSubject.Text, fieldBody.Text, attachmentList, 1, cbIncludeBody.Checked, fieldNote.Text, cbSaveInDocs.Checked);
 				else
 					throw new Exception ("Unable to recognize any entries to send this email to.");
 			}
