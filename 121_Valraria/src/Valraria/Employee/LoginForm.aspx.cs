@@ -315,6 +315,8 @@ namespace Valraria.Employee
 						if (LoginPortal())
 						{
                             Session["RRRLIN"] = "";
+                            if (this.EnvironmentSetup())
+                            {
 							// check KB Rights, if KB not avaiable then delete KB Rights
 							if (!Editions.isKnowledgeBaseAvailable(Session))
 							{
@@ -323,8 +325,6 @@ namespace Valraria.Employee
 									oUser.Rights.KnowledgeBaseModify.Value = oUser.Rights.KnowledgeBaseRead.Value = false;
 							}
                             
-                            if (this.EnvironmentSetup())
-                            {
                                 LoadAllEmailSettings();
                                 RedirectToPortal();
                             }
@@ -1024,11 +1024,10 @@ namespace Valraria.Employee
 				foreach(AddressBook ab in abList)
 				{
 					// Names are matched without regard to case. The W/S prefix here comes from the
-					// address book's own flag, while the dropdown below uses the
-					// USE_NT_AUTHENTICATION config value.
+					// USE_NT_AUTHENTICATION config value, as in the dropdown below.
 					if (ab.Name.Value.ToUpperInvariant().CompareTo(presetAb.ToUpperInvariant())==0)
 					{
-						if(ab.RequiresWindowsAuthentication)
+						if(globAccess.GetMaConfigString("", ab.Name.Value, "USE_NT_AUTHENTICATION").ToUpperInvariant() == "YES")
 							isWindowsLogin = "W";
 						else
 							isWindowsLogin = "S";
