@@ -228,9 +228,10 @@ namespace Valraria.External
 			{
 				needAb = true;
 			}
-			// ntAuth is only set by GetKeyForConfiguredAddressBook, so when the address book comes
-			// from the session it stays false and the non-Windows login path is used.
+			// ntAuth is only set by GetKeyForConfiguredAddressBook, so it is also read when the
+			// address book comes from the session.
 			ntAuth = false;
+			if (!needAb) GetKeyForConfiguredAddressBook(ref ntAuth);
 			if (needAb)
 			{
 				string sAddressBookKey = GetKeyForConfiguredAddressBook(ref ntAuth);
