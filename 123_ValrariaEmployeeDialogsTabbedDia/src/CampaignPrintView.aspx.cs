@@ -2,6 +2,7 @@
 
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.SessionState;
@@ -431,9 +432,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 
 			// The running counter keeps ids unique when two definitions share a field name, for
 			// example "Due Date" becoming kudfviewFldDue_Date0 and then kudfviewFldDue_Date1.
-			// Spaces are replaced because an id cannot contain them.
+			// Every character but letters, digits and underscores is replaced, as the id goes into
+			// markup and client script.
 			cellID = "kudfviewFld" + def.FieldName + randomX++;
-			cellID = cellID.Replace(" ", "_");
+			cellID = Regex.Replace(cellID, "[^A-Za-z0-9_]", "_");
 
 			//add this cell id to an array of ids to grab later with client code
 			AddUdfClientCode(def.Key, cellID);
@@ -463,7 +465,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 			// The id is built the same way as in the overload above, so that the client code can
 			// find the cell.
 			cellID = "kudfviewFld" + def.FieldName + randomX++;
-			cellID = cellID.Replace(" ", "_");
+			cellID = Regex.Replace(cellID, "[^A-Za-z0-9_]", "_");
 
 			//add this cell id to an array of ids to grab later with client code
 			AddUdfClientCode(def.Key, cellID);
