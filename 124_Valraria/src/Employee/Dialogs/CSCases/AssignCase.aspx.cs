@@ -81,7 +81,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                     return;
                 }
 
-                CSCase csCase = caseList.Item(0);
+                CSCase csCase = caseList.Count > 0 ? caseList.Item(0) : null;
                 if (csCase != null)
                 {
                     caseNumberLabel.Text = csCase.CaseNumber.FieldLabel + ":";
@@ -180,6 +180,8 @@ namespace Valraria.Employee.Dialogs.CSCases
                         this.Page.Controls.Add(new LiteralControl(SessionVars.ScriptEnclose("document.getElementById('actionsCbList_1').disabled = true;document.getElementById('actionsCbList_1').checked=false;")));
                     }
                 }
+                if (csCase == null)
+                    return;
                 // need to check current assignee to see whether to check the 'Notify Current Assignee' box
                 actionsCbList.Items[0].Selected = !(csCase.AssignedTo.Value == CurrentUser.Key);
 
