@@ -344,7 +344,7 @@ namespace Valraria.Employee.Dialogs
                             UdfDefinition fieldDefinition = mxField.Definition;
                             fieldName = fieldDefinition.FieldName;
                         }
-                        TreeNode folderNode = new TreeNode(fieldName, fieldId, fieldImage);
+                        TreeNode folderNode = new TreeNode(Server.HtmlEncode(fieldName), fieldId, fieldImage);
                         folderNode.SelectAction = TreeNodeSelectAction.Select;
                         folderNode.NavigateUrl = string.Format("javascript:displayField(\"{0}\",\"{1}\");", fieldId, JsStringArgument(fieldName));
                         rootFolder.ChildNodes.Add(folderNode);
@@ -468,7 +468,7 @@ namespace Valraria.Employee.Dialogs
                             else
                             {
                                 // Create the current one
-                                TreeNode currentNode = new TreeNode(folderName);
+                                TreeNode currentNode = new TreeNode(Server.HtmlEncode(folderName));
                                 currentNode.Expanded = false;
                                 currentNode.ImageUrl = Images.UDF.Folder;
                                 currentNode.SelectAction = TreeNodeSelectAction.Expand;
