@@ -208,7 +208,7 @@ namespace Valraria.External.Dialogs.Preferences
 			string closingReloadsOnClose = "";
 			// The opener window is reloaded on close only when refmode is "1" and the session flag
 			// is on. The flag defaults to true when it is unset.
-			if (((0==Request.QueryString["refmode"].CompareTo("1")) &&
+			if (((0==string.Compare(Request.QueryString["refmode"], "1")) &&
 					(ExternalSessionManagement.GetSessionVariableBool(this, "newsJustShowInterests", true))))
 				closingReloadsOnClose = "window.dialogArguments.location.reload(true); ";
 			closingReloadsOnClose += "window.close();";
