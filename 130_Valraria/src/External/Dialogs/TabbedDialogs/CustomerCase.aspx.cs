@@ -145,9 +145,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 
 			EnablePrevNextButtons();
 
-			// This runs on every request, so CurrentEntry must not be null at this point even when
-			// the branch above has disabled the Cancel button.
-			btnProps.OnClickMethod = String.Format("openDialog('CSProperties.aspx?key={0}', 270,310);return false;", Server.UrlEncode(CurrentEntry.Key));
+			// This runs on every request; the properties link is set only when CurrentEntry is
+			// available, since the branch above may have left it null.
+			if(CurrentEntry != null)
+				btnProps.OnClickMethod = String.Format("openDialog('CSProperties.aspx?key={0}', 270,310);return false;", Server.UrlEncode(CurrentEntry.Key));
 
 			// The knowledge base button is hidden when the session flag is false (it counts as
 			// true when absent), or when the edition has no knowledge base.
