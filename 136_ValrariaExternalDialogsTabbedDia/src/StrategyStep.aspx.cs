@@ -205,6 +205,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 		private void PopulateForm()
 		{
+			if( CurrentStep == null ) return;
 			StepName.Text = CurrentStep.Name.Value;
 			StepName.MaxLength = CurrentStep.Name.MaximumCharacters;
 
