@@ -202,7 +202,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 if (hasOptList)
                 {
                     OptionList fieldOptions = OptionListCache.ReadList(this.Page, m_OptAccess, field);
-                    if (fieldOptions != null || fieldOptions.Count > 1)
+                    if (fieldOptions != null && fieldOptions.Count > 0)
                     {
                         lstGlobalOptions.AddRange(fieldOptions);
                         lstGlobalOptions.Sort(new Comparers.OptionsComparer());
