@@ -67,7 +67,7 @@ namespace Valraria.External.Dialogs.CSCases
 
 			// The disabled state set by the startup scripts is not posted back, so it has to be
 			// emitted again on every postback or the checkboxes come back enabled.
-			if(IsPostBack) 
+			if(IsPostBack && currentCase != null) 
 			{
 				EnableActionCheckboxes(true); 
 			} 
@@ -496,9 +496,10 @@ namespace Valraria.External.Dialogs.CSCases
 		// Reads the article title from the database & (in some cases) displays the form
 		private string SetArticleTitle()
 		{
-			// The article number is reset from the case on every call, replacing whatever is
-			// currently in the text box.
-			articleNumber.Text = currentCase.ArticleNumber.Value;
+			// The article number is taken from the case only on the first request; on postbacks
+			// the value currently in the text box is kept.
+			if(!IsPostBack)
+				articleNumber.Text = currentCase.ArticleNumber.Value;
 
 			ArticleList art = null;
 			try { art = artAccess.ReadList(Search.EQ("ArticleNumber", articleNumber.Text.Trim()), 1); }
