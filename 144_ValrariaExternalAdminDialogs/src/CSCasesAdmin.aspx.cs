@@ -363,8 +363,8 @@ namespace Valraria.External.AdminDialogs
     /// <summary>
     /// Writes every dialog value under the portal's CustomerService task. A key found among the
     /// stored settings is updated only when its value differs. A key not found keeps its flag true
-    /// and is inserted afterwards. Any exception aborts the remaining writes without a message, and
-    /// the window closes either way.
+    /// and is inserted afterwards. Any exception aborts the remaining writes, is shown in an alert,
+    /// and leaves the window open.
     /// </summary>
     private void btnOK_Click(object sender, System.Web.UI.ImageClickEventArgs e)
     {
@@ -587,11 +587,13 @@ namespace Valraria.External.AdminDialogs
         // settings inside the same try block.
         SaveKeyFieldListSetting ();
       } 
-      catch(Exception) 
+      catch(Exception ex) 
       {
+        SessionVars.Alert (this, ex.Message);
+        return;
       }
 
-      // Closes the pop-up on the client whether or not the save succeeded.
+      // Closes the pop-up on the client once the save succeeded.
       this.Page.RegisterStartupScript("", "<script language=javascript>window.close();</script>");
     }
 
