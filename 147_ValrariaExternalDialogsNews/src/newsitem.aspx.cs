@@ -42,7 +42,7 @@ namespace Valraria.External.Dialogs.News
         
             //get the key out
             String loggedIn = Session["loginString"].ToString();
-            String itemKey = Request.QueryString["key"].ToString();
+            String itemKey = Request.QueryString["key"].ToString().Replace("\"", "").Replace("\\", "");
             Valraria.Data.AddressBookMaster addressBookMaster = (Valraria.Data.AddressBookMaster)Session["maxAb"];
             Valraria.Data.NewsItemAccess newsAccess = addressBookMaster.CreateNewsItemAccess(loggedIn);
             Valraria.Data.NewsItemList newsItems = newsAccess.ReadList("KEY(\"" + itemKey + "\")", 0);
