@@ -206,6 +206,8 @@ namespace Valraria.External.Dialogs
 		}
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
+			if (null == this.m_sMode || null == this.oFavoriteListAccess)
+				return;
 			if (0 == this.m_sMode.CompareTo("ADD"))
 			{
 				if (this.CheckName())
