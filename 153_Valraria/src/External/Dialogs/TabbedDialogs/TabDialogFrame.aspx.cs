@@ -139,7 +139,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             }
             catch (Exception e)
             {
-                Response.Write("<!-- " + e.ToString() + "-->");
+                System.Diagnostics.Trace.TraceError(e.ToString());
             }
 
             return true;
