@@ -125,6 +125,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 		    Images.SetPortalFolderName( Session["PortalRootName"].ToString() );
 
+			if( Master == null )
+				return;
+
 			Form_Load();
 		}
 
@@ -425,7 +428,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
 					// check if scheduled date has past
 					// if so, change image to indicate and warn
-					if( dateToCheck.AddMinutes( activity.EffortSeconds.Value ).Ticks < DateTime.Now.Ticks )
+					if( dateToCheck.AddSeconds( activity.EffortSeconds.Value ).Ticks < DateTime.Now.Ticks )
 					{
 						if( completed == "0" )
 							completed = "2";
