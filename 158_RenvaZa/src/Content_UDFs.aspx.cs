@@ -888,7 +888,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
     #region Helper Functions
 	/// <summary>
-	/// Returns the negation of the query's field value. Any exception counts as read-only, so a
+	/// Returns the query's field value. Any exception counts as read-only, so a
 	/// failed lookup disables the buttons instead of enabling them.
 	/// </summary>
 	private bool UDFIsReadOnly(int iUdfId)
@@ -898,7 +898,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 			GenDLLProxy iUdfQuery = new GenDLLProxy();
 			RecQuery recQuery = iUdfQuery.CustFieldIsReadOnly(iUdfId) as RecQuery;
 
-			return !Convert.ToBoolean(UDFDataAccess.GetFieldValue(recQuery));
+			return Convert.ToBoolean(UDFDataAccess.GetFieldValue(recQuery));
 
 		}
 		catch (Exception)
