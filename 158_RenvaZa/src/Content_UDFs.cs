@@ -345,7 +345,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 				UdfSetupTable setup = (UdfSetupTable) GetCurrentUdfSetupFromSession();
 				string description = setup.Name.Value;
 				// If the node key is empty, it means we are inserting a new UDF
-				UdfItemFormLabel.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_ITEM") + " " + m_StrResMgr.GetString(-1, "GEN_TXT_FOR") + " " + description, node.Node.Text);
+				UdfItemFormLabel.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_ITEM") + " " + m_StrResMgr.GetString(-1, "GEN_TXT_FOR") + " " + description.Replace("{", "{{").Replace("}", "}}"), node.Node.Text);
 				UdfSetupTableItem item = new UdfSetupTableItem();
 				LoadUpdateItemPanelFields(item);
 				PutCurrentUdfSetupItemInSession(item);
@@ -365,7 +365,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 						}
 
 						string description = setup.Name.Value;
-						UdfItemFormLabel.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_ITEM") + " " + m_StrResMgr.GetString(-1, "GEN_TXT_FOR") + " " + description, node.Node.Text);
+						UdfItemFormLabel.Text = string.Format(m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_ITEM") + " " + m_StrResMgr.GetString(-1, "GEN_TXT_FOR") + " " + description.Replace("{", "{{").Replace("}", "}}"), node.Node.Text);
 						PutCurrentUdfSetupItemInSession(item);
 						LoadUpdateItemPanelFields(item);
 						break;
