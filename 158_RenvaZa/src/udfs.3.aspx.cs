@@ -132,7 +132,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
     /// <summary>
     /// Moves every checked list item up one place. Items are moved one at a time in the order the
-    /// tree reports them, so two adjacent checked items can move past each other.
+    /// tree reports them, the top one first, so adjacent checked items keep their order.
     /// </summary>
     protected void MoveUpUdfItemButton_OnClick(object sender, EventArgs e)
     {
@@ -154,7 +154,8 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
     }
 
     /// <summary>
-    /// Mirror of MoveUpUdfItemButton_OnClick that moves each checked item down one place.
+    /// Mirror of MoveUpUdfItemButton_OnClick that moves each checked item down one place, the
+    /// bottom one first.
     /// </summary>
     protected void MoveDownUdfItemButton_OnClick(object sender, EventArgs e)
     {
@@ -162,7 +163,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         UdfAccess access = this.CreateUdfAccess();
 
         string SelectedUdfTableItemKeys = "";
-        foreach (TreeNode node in UdfItemTreeView.CheckedNodes)
+        foreach (TreeNode node in UdfItemTreeView.CheckedNodes.Cast<TreeNode>().Reverse())
         {
             string[] path = node.Value.Split('@');
             string key = path[1];
