@@ -353,6 +353,7 @@ public class Dialogs_TabbedDialogs_Tabs_SetupUdfTab : Valraria.Web.UI.MaxContent
             }
             if (type.CompareTo("FO") == 0) {
                 Valraria.Data.UdfSetupFolder setup = new Valraria.Data.UdfSetupFolder(ufor);
+                PutCurrentUdfSetupInSession(setup);
             } else if (type.CompareTo("AL") == 0) {
                 Valraria.Data.UdfSetupAlphanumeric setup = new Valraria.Data.UdfSetupAlphanumeric(ufor);
                 PutCurrentUdfSetupInSession(setup);
