@@ -113,9 +113,9 @@ namespace Valraria.Wireless.Content.Documents
                     link.Wrapping = Wrapping.Wrap;
                     link.Alignment = Alignment.Left;
                     // The incoming "key=" pair is renamed to "parentkey=" so it does not clash
-                    // with the document's own key parameter. This needs CurrentKey, which is only
-                    // set when the request carries a key parameter.
-                    link.NavigateUrl = "Details.aspx?key=" + Server.UrlEncode(doc.Key) + "&" + CurrentKey.KeyValue.Replace("key=", "parentkey=");
+                    // with the document's own key parameter. The parent key is only appended when
+                    // the request carries a key parameter.
+                    link.NavigateUrl = "Details.aspx?key=" + Server.UrlEncode(doc.Key) + (CurrentKey != null ? "&" + CurrentKey.KeyValue.Replace("key=", "parentkey=") : "");
 
                     //create a panel to hold the link
                     Panel panel = new Panel();
