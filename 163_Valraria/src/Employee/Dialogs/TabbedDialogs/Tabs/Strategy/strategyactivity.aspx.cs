@@ -580,6 +580,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs.Strategy
 
 				// stepFound stays null when the key is neither type, or when GetStepByKey finds
 				// nothing.
+				if(stepFound == null)
+				{
+					SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_STGY_UNABLE_FIND_STEP"));
+					return;
+				}
 				stepFound.Activities.Add(CurrentActivity);
 			}
 			// If task has been completed, opt to schedule a follow-up
