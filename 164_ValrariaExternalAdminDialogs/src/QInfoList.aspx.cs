@@ -19,7 +19,11 @@ namespace Valraria.External.AdminDialogs
         protected System.Web.UI.HtmlControls.HtmlInputHidden eDoAction;
         protected System.Web.UI.WebControls.DataGrid DataGrid1;
         protected System.Web.UI.HtmlControls.HtmlForm ifrmLinks;
-		private static int CurrPageIndex;
+		private int CurrPageIndex
+		{
+			get { object o = ViewState["CurrPageIndex"]; return (null == o) ? 0 : (int)o; }
+			set { ViewState["CurrPageIndex"] = value; }
+		}
         private string sAction;
         private string sMode;
         private StrResourceMgr m_StrMgr;
