@@ -366,8 +366,10 @@ namespace Valraria.External.Dialogs.Preferences
                         oAbEntryAccess.Update(contact);
                         UpdateUdfs(oDetailFieldAccess, pDetailFieldList);
                     }
-                    catch (MxException)
+                    catch (MxException oUpdateErr)
                     {
+                        SetErrorMessage(oUpdateErr.Message.ToString());
+                        return;
                     }
 
                     try
@@ -399,8 +401,10 @@ namespace Valraria.External.Dialogs.Preferences
                             oAbEntryAccess.Update(oEntry);
                         }
                     }
-                    catch (MxException)
+                    catch (MxException oParentErr)
                     {
+                        SetErrorMessage(oParentErr.Message.ToString());
+                        return;
                     }
                 }
                 else if (0 == oCurrentEntry.GetType().ToString().CompareTo("Valraria.Data.Individual"))
