@@ -222,7 +222,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			string returnVal = storedComments[ sContactKey ] as string;
 
 			// Comments are cut to at most 253 characters on read, so a 300-character comment shows
-			// as its first 253. A stored null value is not guarded here.
+			// as its first 253. A stored null value is shown as an empty comment.
+			if( null == returnVal )
+			{
+				return string.Empty;
+			}
 			int maxLength = returnVal.Length;
 			if( maxLength > 253 )
 			{
@@ -347,6 +351,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 				// This runs after the insert, so the box text is saved under the replacement
 				// contact's key. The replaced contact's stored entry stays in the table.
 				this.SaveCurrentContactComment( ContactList.SelectedValue );
+				this.PreviouslySelectedContactKey = contact.Key;
 			}
 
 			SetCurrentContactComment();
