@@ -139,7 +139,7 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated {
                     AddToSearch("TeamLeader", FieldLeader.SelectedValue);
                 }
                 //Partner Search String
-                if (HiddenFieldPartner.Value != String.Empty) {
+                if (HiddenFieldPartner.Value != String.Empty && HiddenFieldPartner.Value != "undefined") {
                     AddToSearch("PartnerKey", HiddenFieldPartner.Value);
                 }
                 //Close Date search string
@@ -176,13 +176,12 @@ namespace Valraria.Employee.Dialogs.OpportunityRelated {
                     }
                 }
 
-                // Both boxes empty leaves both dates at today, so the ticks are equal and no
-                // CloseDate range is added. The same happens when both dates parse to the same
-                // value, so a one-day range never narrows the search.
+                // Both boxes empty leaves both dates at today, so no CloseDate range is added.
+                // When both dates are entered and parse to the same value, a one-day range is added.
                 if (closeDateTo.Ticks < closeDateFrom.Ticks) {
                     throw new Exception(m_StrResMgr.GetString(-1, "MSG_EXP_INVALID_DATE_ORDER"));
                 }
-                else if (closeDateTo.Ticks > closeDateFrom.Ticks) {
+                else if (FieldCloseDateFrom.Text.Trim() != String.Empty || FieldCloseDateTo.Text.Trim() != String.Empty) {
                     AddRangeToSearch("CloseDate", closeDateFrom, closeDateTo);
                 }
 
