@@ -425,7 +425,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		{
 			// check if the session variable udfdeflist has the entire list of items else add all the system defined udfs 
 			bool chkHavingIdsFrmDB = false;
-			if (Session["UDFDefListCount"] == null)
+			if (Session["UDFDefListCount"] == null || !IsPostBackOfParent)
 				chkHavingIdsFrmDB = true;
 			else 
 			{
@@ -763,7 +763,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			{
 				sFunctionName = "ShowTableUDFValue";
 			}
-			String sMode = Server.UrlEncode(CurrentMode);
+			String sMode = Server.UrlEncode(CurrentMode ?? "").Replace("'", "%27");
 			string sPattern = "{0}(\"{1}\", \"{2}\",\"{3}\",\"{4}\");";
 			return string.Format(sPattern, sFunctionName, objKey, sUdfDefKey, sMode, nodeValue);
 		}
