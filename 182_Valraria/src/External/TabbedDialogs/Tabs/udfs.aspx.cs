@@ -510,9 +510,10 @@ namespace Valraria.External.TabbedDialogs.Tabs
 				string subFolderName = Server.HtmlEncode( MaxData.TrimLongString(FolderName, 40) );
 
 				// search for the matching sub folder 
+				string folderText = NodeText(260 - (18*nLevel), "", DecorateCell(subFolderName), DecorateCell(Images.Tag(Images.Common.SpacerImage)), "", false);
 				for(int i=0;i<MasterNode.Nodes.Count;i++)
 				{
-					if (MasterNode.Nodes[i].Text.IndexOf(subFolderName) > 0)
+					if (MasterNode.Nodes[i].Text == folderText && string.IsNullOrEmpty(MasterNode.Nodes[i].ID))
 					{
 						Node = MasterNode.Nodes[i];
 						break;
