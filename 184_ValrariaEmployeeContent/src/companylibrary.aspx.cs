@@ -249,6 +249,10 @@ namespace Valraria.Employee.Content
 		{
       // A populate-on-demand callback runs without the full Page_Load tree build, so the data
       // access, search hash and status manager must be set up here before BuildTree can use them.
+      if( false == this.CurrentUser.Rights.CompanyLibraryRead.Value )
+      {
+        return;
+      }
       this.Initialize();
 
       bool retrievedState;
@@ -453,6 +457,10 @@ namespace Valraria.Employee.Content
 		
     private void CompanyLibrary_MenuPostBack( string menuId )
     {      
+      if( null == oDocAccess )
+      {
+        return;
+      }
       if( menuId.CompareTo( "search" ) == 0 )
       {                      
         // Clear-search is re-enabled only when a search hash is present in session.
@@ -467,9 +475,9 @@ namespace Valraria.Employee.Content
       }
       if( menuId.CompareTo( "clearsearch" ) == 0 )
       {             
-        // Clearing the field affects only this request's rebuild; the session entry is left as it
-        // is.
+        // Both the field and the session entry are cleared so later requests see no active search.
         searchHash = null;       
+        Session.Remove( "companyLibrarySearchHash" );
         this.DisableMenuCommand( "ddCompLibClearSearch" );
         TreeViewControl.Nodes.Clear();
         ShowTree2();
