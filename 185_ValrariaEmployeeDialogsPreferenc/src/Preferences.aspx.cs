@@ -439,6 +439,22 @@ namespace Valraria.Employee.Dialogs.Preferences
 				InsertNewDispUserConfigSetting(cfgAccess, "DisplayUsersByDiv",       cbListGroup2.Items[0].Selected);
 				InsertNewDispUserConfigSetting(cfgAccess, "DisplayUsersBySecGroups", cbListGroup2.Items[1].Selected);
 				InsertNewDispUserConfigSetting(cfgAccess, "DisplayUsersByTeams",     cbListGroup2.Items[2].Selected);
+
+				cfgSettingList = cfgAccess.ReadList(
+					MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "AMGR"),
+					MxSearchString.MakeEQ("TaskCode", currentUser.UserId.ToString()),
+					MxSearchString.MakeLIKE("KeyCode", "DisplayUsersBy%")));
+				foreach (ConfigSetting newSetting in cfgSettingList)
+				{
+					prefMultiUserControl.DoGrouping.Load(newSetting);
+					prefMultiUserControl.GroupByAllUsers.Load(newSetting);
+					prefMultiUserControl.GroupByDepartments.Load(newSetting);
+					prefMultiUserControl.GroupByDisabledUsers.Load(newSetting);
+					prefMultiUserControl.GroupByDivisions.Load(newSetting);
+					prefMultiUserControl.GroupBySecurityGroups.Load(newSetting);
+					prefMultiUserControl.GroupByTeams.Load(newSetting);
+				}
+				prefMultiUserControl.Save();
 			}
 			else 
 			{
