@@ -21,7 +21,7 @@ namespace Valraria.External.AdminDialogs
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;
 		protected System.Web.UI.HtmlControls.HtmlForm ifrmLinks;
 		private System.Data.DataView dvView;
-		private static int CurrPageIndex;
+		private int CurrPageIndex;
 		private String sAction;
 		private String sMode;
 		private RenvaZa.StrResourceMgr m_StrMgr;
@@ -43,11 +43,13 @@ namespace Valraria.External.AdminDialogs
 			{
 				sAction = eDoAction.Value.ToString();
 				sMode = cMode.Value.ToString();
+				CurrPageIndex = (ViewState["CurrPageIndex"] != null) ? (int)ViewState["CurrPageIndex"] : 0;
 				DataGrid1.CurrentPageIndex = CurrPageIndex;
 			}
 			else
 			{
 				CurrPageIndex = DataGrid1.CurrentPageIndex;
+				ViewState["CurrPageIndex"] = CurrPageIndex;
 				sAction = Request.QueryString["action"].ToString();
 				sMode = Request.QueryString["mode"].ToString();
 			}
@@ -194,6 +196,7 @@ namespace Valraria.External.AdminDialogs
 		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			CurrPageIndex = e.NewPageIndex;
+			ViewState["CurrPageIndex"] = CurrPageIndex;
 			DataGrid1.CurrentPageIndex = CurrPageIndex;
 			BindGrid();
 		}
