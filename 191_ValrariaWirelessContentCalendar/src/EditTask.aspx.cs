@@ -92,7 +92,13 @@ namespace Valraria.Wireless.Content.Calendar
 				{
 					// GetTaskByKey returns null when no task matches the key.
 					CurrentTask = GetTaskByKey(CurrentKey.Value);
-					NewTaskMode = false;
+					NewTaskMode = (CurrentTask == null);
+					// No task of that key: a new personal task, as the key is no entry's.
+					if( CurrentTask == null )
+					{
+						CurrentTask = new Valraria.Data.Task();
+						CurrentKey = null;
+					}
 				} 
 				else 
 				{
@@ -154,8 +160,11 @@ namespace Valraria.Wireless.Content.Calendar
 				// we would store all the years (whole decade) in the control, but since we
             // already specify the year there is no point in bloating the viewstate
             // with data we cannot see.
-            if (myDate.Year < 2000 || myDate.Year>2025)
-               pcs.DateYear.Items.Add(myDate.Year.ToString());
+            if (myDate.Year < 2000 || myDate.Year - 2000 >= pcs.DateYear.Items.Count)
+            {
+               pcs.DateYear.Items.Add((myDate.Year - 2000).ToString(m_StrMgr.GetString(-1, "GEN_STR_FROMAT_00")));
+               pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;
+            }
             else
                pcs.DateYear.SelectedIndex = myDate.Year - 2000;
             pcs.DateMonth.SelectedIndex = myDate.Month - 1;
