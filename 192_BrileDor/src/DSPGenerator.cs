@@ -417,7 +417,7 @@ namespace BrileDor
                 sEncryptedPWD = oOut.ToString();
 
                 sQueyStmt = string.Format("{0}EncLogin?Workspace={1}&UserID={2}&EncPWD={3}",
-                    m_sCurrentDashboardURL, sDB, sUserID, sEncryptedPWD);
+                    m_sCurrentDashboardURL, Uri.EscapeDataString(sDB), Uri.EscapeDataString(sUserID), Uri.EscapeDataString(sEncryptedPWD));
             }
             catch(System.Exception ex)
             {
