@@ -45,6 +45,7 @@ namespace BrileDor
                 enumerator1.MoveNext();
             }
             this.m_listIndicatorImgs.Clear();
+            this.m_mapDashboardIndicators.Clear();
         }
 
         public void Init()
@@ -86,6 +87,7 @@ namespace BrileDor
                         }
                         if (list != null)
                         {
+                            list.RemoveAll(delegate(KeyValuePair<string, string> p) { return p.Key == sRuntimeID; });
                             list.Add(new KeyValuePair<string, string>(sRuntimeID, newimg.GetIndicatorID()));
                         }
                     }
@@ -370,7 +372,7 @@ namespace BrileDor
                                 break;
                             default:
                                 sImgBaseRefUrl = "windowsaccess";
-                                imgTag = string.Format("{0}?GetIndicatorImg?&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}", imgSource, sImgBaseRefUrl, this.m_sDB, this.m_sUserID, theImgObj.GetRuntimeID());
+                                imgTag = string.Format("{0}?GetIndicatorImg=yes&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}", imgSource, sImgBaseRefUrl, this.m_sDB, this.m_sUserID, theImgObj.GetRuntimeID());
                                 break;
                         }
 
@@ -396,12 +398,12 @@ namespace BrileDor
                         if (autoIndicatorClickThru != null && autoIndicatorClickThru.Length > 0)
                         {
                             theImgTag = string.Format("<a href='{0}'><img border='0' src='{1}' alt='{2}' {3}></img></a>"
-                                , autoIndicatorClickThru, imgTag, sAlt, clickmapTag);
+                                , EncodeAttr(autoIndicatorClickThru), imgTag, EncodeAttr(sAlt), clickmapTag);
                         }
                         else
                         {
                             theImgTag = string.Format("<img border='0' src='{0}' alt='{1}' {2}></img>"
-                                , imgTag, sAlt, clickmapTag);
+                                , imgTag, EncodeAttr(sAlt), clickmapTag);
                         }
                         String htmlSection = "";
                         switch (theImgObj.GetIndicatorType())
@@ -461,6 +463,15 @@ namespace BrileDor
                 retVal = ((img1.GetDisplayOrder() > img2.GetDisplayOrder()) ? 1 : (img1.GetDisplayOrder() == img2.GetDisplayOrder() ? 0 : -1));
             }
             return retVal;
+        }
+
+        private static string EncodeAttr(string s)
+        {
+            if (s == null)
+            {
+                return s;
+            }
+            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
         }
     }
 }
