@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace BrileDor
 {
@@ -670,6 +671,10 @@ namespace BrileDor
 			{
 				this.RenderImg();
 			}
+			if (this.m_bitmapCanvas == null)
+			{
+				return new byte[0];
+			}
 			MemoryStream memoryStream = new MemoryStream();
 			this.m_bitmapCanvas.Save(memoryStream, ImageFormat.Jpeg);
 			byte[] result = memoryStream.ToArray();
@@ -1181,13 +1186,13 @@ namespace BrileDor
 					ticDelta = (maxValue - minValue) / (double)ticCount;
 				}
 			}
-			// The alarm band runs from the alarm value's share of max to the right end. The share
-			// is taken against max only, not the min-to-max span.
+			// The alarm band runs from the alarm value's share of the scale to the right end. The
+			// share is taken against the min-to-max span.
 			if (this.m_bAlarmEnable && this.m_fAlarmValue >= 0.0)
 			{
 				Pen alarmPen = new Pen(alarmBrush);
 				alarmPen.Width = 5f;
-				float alarmStartX = scaleX + (float)(scaleWidth * (this.m_fAlarmValue / maxValue));
+				float alarmStartX = scaleX + (float)(scaleWidth * ((this.m_fAlarmValue - minValue) / (maxValue - minValue)));
 				float alarmY = scaleY + 3f;
 				float alarmEndX = scaleX + scaleWidth;
 				gaugeGraphics.DrawLine(alarmPen, alarmStartX, alarmY, alarmEndX, alarmY);
@@ -1212,9 +1217,8 @@ namespace BrileDor
 				ticValue += ticDelta;
 			}
 			GraphicsPath pointerPath = new GraphicsPath();
-			// The pointer position is the value divided by max, so it assumes a scale that starts
-			// at 0.
-			float pointerX = (float)((double)scaleX + (double)scaleWidth * (actualValue / maxValue));
+			// The pointer position is the value's share of the min-to-max span.
+			float pointerX = (float)((double)scaleX + (double)scaleWidth * ((actualValue - minValue) / (maxValue - minValue)));
 			float pointerY = scaleY;
 			pointerPath.AddLine(pointerX, pointerY, pointerX + 4f, pointerY + 12f);
 			pointerPath.AddLine(pointerX + 4f, pointerY + 12f, pointerX - 4f, pointerY + 12f);
@@ -1289,11 +1293,12 @@ namespace BrileDor
 			Brush alarmBrush = new SolidBrush(this.m_colorAlarmBand);
 			Brush textBrush = new SolidBrush(this.m_colorText);
 			PrivateFontCollection fontCollection = new PrivateFontCollection();
-			// The font bytes are pinned while the collection copies them from memory.
-			fixed (byte* pFontData = Resource1.DS_DIGIB)
-			{
-				fontCollection.AddMemoryFont((IntPtr)pFontData, Resource1.DS_DIGIB.Length);
-			}
+			// The font bytes are copied to unmanaged memory that stays valid until the collection
+			// is disposed.
+			byte[] fontData = Resource1.DS_DIGIB;
+			IntPtr pFontData = Marshal.AllocCoTaskMem(fontData.Length);
+			Marshal.Copy(fontData, 0, pFontData, fontData.Length);
+			fontCollection.AddMemoryFont(pFontData, fontData.Length);
 			FontFamily lcdFamily = fontCollection.Families[0];
 			Font valueFont;
 			if (bLCD)
@@ -1396,6 +1401,7 @@ namespace BrileDor
 			lcdFamily = null;
 			fontCollection.Dispose();
 			fontCollection = null;
+			Marshal.FreeCoTaskMem(pFontData);
 			panelGraphics.Dispose();
 			panelGraphics = null;
 			gaugeGraphics.Dispose();
@@ -2145,8 +2151,8 @@ namespace BrileDor
 							barTopLeft.Y + plotY + frameTop,
 							barBottomRight.X + plotX + frameLeft,
 							barBottomRight.Y + plotY + frameTop,
-							sClickThru,
-							sDescription
+							IndicatorImg.EncodeHtmlAttribute(sClickThru),
+							IndicatorImg.EncodeHtmlAttribute(sDescription)
 						});
 					}
 					else
@@ -2157,7 +2163,7 @@ namespace BrileDor
 							barTopLeft.Y + plotY + frameTop,
 							barBottomRight.X + plotX + frameLeft,
 							barBottomRight.Y + plotY + frameTop,
-							sDescription
+							IndicatorImg.EncodeHtmlAttribute(sDescription)
 						});
 					}
 				}
@@ -2726,11 +2732,11 @@ namespace BrileDor
 					{
 						if (sClickThru.Length > 0)
 						{
-							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" href=\"{1}\" alt=\"{2}\">", sCoords, sClickThru, sDescription);
+							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" href=\"{1}\" alt=\"{2}\">", sCoords, IndicatorImg.EncodeHtmlAttribute(sClickThru), IndicatorImg.EncodeHtmlAttribute(sDescription));
 						}
 						else
 						{
-							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" alt=\"{1}\">", sCoords, sDescription);
+							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" alt=\"{1}\">", sCoords, IndicatorImg.EncodeHtmlAttribute(sDescription));
 						}
 					}
 					// Each slice starts where the previous one ended, so list order sets the slice
@@ -2790,6 +2796,11 @@ namespace BrileDor
 				}
 			}
 			return result;
+		}
+
+		private static string EncodeHtmlAttribute(string s)
+		{
+			return s.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;").Replace(">", "&gt;");
 		}
 
 		private float FindMaxY(GraphicsPath path)
@@ -3054,7 +3065,7 @@ namespace BrileDor
 
 		private short m_nDecimals;
 
-		private short m_nTextSize;
+		private short m_nTextSize = 16;
 
 		private Color m_colorBackground;
 
@@ -3068,9 +3079,9 @@ namespace BrileDor
 
 		private short m_nLegendPosition;
 
-		private short m_nLegendFontSize;
+		private short m_nLegendFontSize = 10;
 
-		private short m_nTitleFontSize;
+		private short m_nTitleFontSize = 12;
 
 		private short m_nTitleFontBold;
 
