@@ -238,7 +238,7 @@ namespace Valraria.Employee.Dialogs.AdvSearch
 			CatalogListbox.Attributes["onchange"]= "return showDescription(this);";
 
 			if (OwnerType=="ABENTRY")
-				CatalogListbox.Attributes["onchange"]= "updateCheckBox(" + defaultSearchCatalogIndex + ");";
+				CatalogListbox.Attributes["onchange"]= "updateCheckBox(" + defaultSearchCatalogIndex + ");" + CatalogListbox.Attributes["onchange"];
 			if (oldIndex < CatalogListbox.Items.Count && oldIndex >-1)
 				CatalogListbox.SelectedIndex=oldIndex;
 		}
