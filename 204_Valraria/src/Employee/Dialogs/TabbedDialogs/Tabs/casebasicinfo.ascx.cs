@@ -837,7 +837,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			}
 
 			kudfField.Width = Unit.Pixel(165);
-			kudfField.Attributes.Add("onfocus", @"return showUdfBtn('" + kudfLabel.ClientID + @"','" + kudfField.ClientID + @"','" + kudfFieldButton.ClientID + @"');");
+			kudfField.Attributes.Add("onfocus", @"return showUdfBtn('" + kudfField.ClientID + @"','" + kudfFieldButton.ClientID + @"');");
 			kudfField.Attributes.Add("style","border:none;background:white;cursor:hand;");
 
 			kudfLabel.Attributes.Add("onclick", kudfField.Attributes["onfocus"]);
