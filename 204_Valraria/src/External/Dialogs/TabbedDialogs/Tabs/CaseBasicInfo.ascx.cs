@@ -1213,7 +1213,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 		
 				CopyField(CurrentCase.ArticleNumber, fieldEditArticleNumber);
 
-				if ( fieldContactKeyHidden.Text != string.Empty )
+				if ( fieldContactKeyHidden.Text != string.Empty && fieldContactKeyHidden.Text != "undefined" )
 					CopyField(CurrentCase.ContactKey, fieldContactKeyHidden);
 
 				if (fieldEditCloseDate.Enabled && fieldEditCloseDate.Text != "") {
