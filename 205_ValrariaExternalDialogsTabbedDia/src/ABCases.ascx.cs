@@ -440,10 +440,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                         
                         break;
                     case ActionsFooter.MaxActionEnum.Save:
-                        DisplayCase();
                         TabDialog.Mode = MaxTabbedDialogMode.View;
                         panelView.Visible = true;
                         OnContentUpdate();
+                        RefreshContent();
                         break;
             }
 
