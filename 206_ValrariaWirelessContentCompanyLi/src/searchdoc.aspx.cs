@@ -386,12 +386,13 @@ namespace Valraria.Wireless.Content.CompanyLibrary
              
             // CurrentKey is read only when scope is "SUB"; the whole-library search passes an
             // empty folder key instead.
-            string currentKeyValue = bRecursive ? "" : CurrentKey.Value; 
+            string currentKeyValue = (bRecursive || null == CurrentKey) ? "" : CurrentKey.Value; 
             System.Collections.Hashtable searchHash = docAccess.ReadCompanyLibrarySearchHash(searchFilter, currentKeyValue);
             // The results page reads the matches from this session key, so the key spelling must
             // stay the same on both sides.
             Session["__clibrary_serach_hash"] = searchHash;
-					RedirectToMobilePage(UrlManagement.CLibraryListAllUrl(CurrentKey));
+					// Without a folder key the results page is opened without one too.
+					RedirectToMobilePage(null == CurrentKey ? "../CompanyLibrary/SearchResults.aspx" : UrlManagement.CLibraryListAllUrl(CurrentKey));
          }
       }
 
