@@ -246,11 +246,13 @@ namespace Valraria.External.AdminDialogs {
 					a.Insert(cs);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				SessionVars.Alert(this, ex.Message);
+				return;
 			}
 
-			// The dialog closes after the save path finishes.
+			// The dialog closes after a save without error.
 			RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
 		}
 
