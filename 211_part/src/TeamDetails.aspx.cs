@@ -70,10 +70,10 @@ public partial class Content_TeamDetails : MaxAdminContentPage
             {
                 // On postback, the page state comes back from ViewState and the member table from
                 // Session. Membership edits build up in that Session table across postbacks, and
-                // nothing reaches the database until Save. The Session key is fixed, so every
-                // instance of this page in one session shares the same table.
+                // nothing reaches the database until Save. The Session key is kept in ViewState,
+                // so each instance of this page in one session has its own table.
                 m_State = (PageState)ViewState["PageState"];
-                m_MemberTbl = (DataTable)Session["Content_TeamDetails_TeamMemberTbl"];
+                m_MemberTbl = (DataTable)Session[(string)ViewState["MemberTblKey"]];
                 break;
             }
             //first load
@@ -123,7 +123,8 @@ public partial class Content_TeamDetails : MaxAdminContentPage
 
             ucGroupTeamList.Teams = teamAccess.ReadList();
             ucGroupTeamList.Groups = groupAccess.GetSystemGroupList();
-            Session["Content_TeamDetails_TeamMemberTbl"] = m_MemberTbl;
+            ViewState["MemberTblKey"] = "Content_TeamDetails_TeamMemberTbl_" + Guid.NewGuid().ToString("N");
+            Session[(string)ViewState["MemberTblKey"]] = m_MemberTbl;
 
 
 
@@ -830,11 +831,15 @@ public partial class Content_TeamDetails : MaxAdminContentPage
         }
 
         if (isSucceeded)
+        {
+            Session.Remove((string)ViewState["MemberTblKey"]);
             Response.Redirect("Teams.aspx?CID=team");
+        }
     }
 
     protected void btnCancel_Click(object sender, EventArgs e)
     {
+        Session.Remove((string)ViewState["MemberTblKey"]);
         Response.Redirect("Teams.aspx?CID=team");
     }
 
