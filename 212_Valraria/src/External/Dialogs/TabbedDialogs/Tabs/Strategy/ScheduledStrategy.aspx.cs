@@ -154,7 +154,11 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy {
             
 				Valraria.Data.UserAccess UserAcc = Master.CreateUserAccess(LoginString);
 
-				DateTime StartDate = DateTime.Today;
+				DateTime StartDate;
+				if(!DateTime.TryParse(StrategyStartDate.Text, out StartDate))
+				{
+					StartDate = DateTime.Today;
+				}
 				if(Session["___strat__CurrentStrategy"] != null)
 				{
 					if(Session["___strat__CurrentOpportunity"] != null)
@@ -167,7 +171,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy {
 					Strategy.Dirty = true;
 					Strategy.Save();
 				}
-				// The schedule date passed on is always today.
+				// The schedule date passed on is the entered date, or today if none was entered.
 				StrategySession.set_StrategyScheduleDate(this, StartDate);
 			}
 		}
