@@ -505,7 +505,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 hidSeconds = DateTime.Now.Second;
 
 
-                bool hasRights = false;
+                bool hasRights = CurrentUser.Rights.NoteModify.Value;
                 // isEditable is true when the user lacks full access, so a true value here makes
                 // the text read-only; the names read the opposite of their use.
                 bool isEditable = IsNotFullAccess() || ObjectType.GetObjectType(CurrentEntry.Key) == MxObject.CUSTOMERSERVICE_CASE_KT;
@@ -849,7 +849,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             }
             catch (Exception e)
             {
-                ErrorLog(e.ToString());
+                ErrorLog(Server.HtmlEncode(e.Message));
                 return false;
             }
 
