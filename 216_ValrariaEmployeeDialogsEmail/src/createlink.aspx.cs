@@ -89,7 +89,7 @@ namespace Valraria.Employee.Dialogs.Email
 			sResult = "";
 			if (this.txtURL.Text != "") 
 			{ 
-				if (this.ddlType.SelectedValue == "http://" && !this.txtURL.Text.Contains("http://"))
+				if (this.ddlType.SelectedValue == "http://" && !this.txtURL.Text.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !this.txtURL.Text.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 				{ 
 					sResult = sResult + "<A href=\"http://" + HttpUtility.HtmlAttributeEncode(this.txtURL.Text) + "\""; 
 				}
