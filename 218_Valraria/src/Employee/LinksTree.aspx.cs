@@ -91,8 +91,8 @@ namespace Valraria.Employee
 
         private void ShowTree()
         {
-            // Throws if the session entry is missing; Page_Load checks it first, but
-            // EditButton_Click calls this with no such check.
+            // Throws if the session entry is missing; Page_Load and EditButton_Click check it
+            // first.
             PortalRootName = Session["PortalRootName"].ToString();
             SessionVars.loadExternalLinks(Session);
 
@@ -198,6 +198,8 @@ namespace Valraria.Employee
 
         private void EditButton_Click(object sender, EventArgs e)
         {
+            if (Session["PortalRootName"] == null)
+                return;
             ShowTree();
         }
 
