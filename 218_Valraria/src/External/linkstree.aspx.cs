@@ -37,9 +37,9 @@ namespace Valraria.External {
                     ShowTree();
                 }
             } catch (System.Exception ex) {
-                // The full exception text, stack trace included, is written into the response
-                // before it is logged.
-                Response.Write("<pre>" + ex.ToString() + "</pre>");
+                // A generic error message is written into the response before the exception
+                // is logged.
+                Response.Write("<pre>An error occurred while loading the links.</pre>");
                 SessionVars.LogError("LinksTree page_load failed", ex);
             }
 		}
