@@ -164,13 +164,13 @@ namespace Valraria.External {
 		}
 
 		/// <summary>
-		/// Only the presence of "hidmbv" + id is checked, while the value is read from "hidnmnbl" +
-		/// id + "vis"; with no "hidmbv" entry, only block 0 starts visible.
+		/// The value is read from "hidmbv" + id, as written by SetMenuBlockVisibility; with no
+		/// "hidmbv" entry, only block 0 starts visible.
 		/// </summary>
 		protected bool GetMenuBlockVisibility(int id) {
 			// Display depends on the session hidden variable names
 			if (Session["hidmbv" + id] != null)
-				return Convert.ToBoolean(Session["hidnmnbl" + id + "vis"]);
+				return Convert.ToBoolean(Session["hidmbv" + id]);
 			else
 				return (id < 1);
 		}
