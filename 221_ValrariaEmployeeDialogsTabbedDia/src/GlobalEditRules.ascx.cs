@@ -149,10 +149,12 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 
 			Hashtable hashtable = TabDialog.MainContentDataStorage;
 
-			// Only the custom field and update-option choices go into MainContentDataStorage here;
-			// the product/service and category choices are not written by this method.
+			// The custom field, update-option, product/service and category choices go into
+			// MainContentDataStorage here.
 			SaveControlData(UdfRules.UniqueID, UdfRules.SelectedValue, hashtable);
 			SaveControlData(UpdateOptions.UniqueID, UpdateOptions.SelectedValue, hashtable);
+			SaveControlData(rblPSCRules.UniqueID, rblPSCRules.SelectedValue, hashtable);
+			SaveControlData(rblCategoryRules.UniqueID, rblCategoryRules.SelectedValue, hashtable);
 			
 			return true;
 		}
