@@ -292,12 +292,13 @@ public class Dialogs_PhoneDailer_PhoneCallPrompt : System.Web.UI.Page, IRequires
         foreach (ListItem phone in this.ddlPhone.Items)
         {
             phoneText = phone.Value;
-            // Only values containing a backslash or double quote are escaped, so the JavaScript
-            // string literal stays well formed.
+            // Values containing a backslash or double quote are escaped, and angle brackets are
+            // written as Unicode escapes, so the JavaScript string literal stays well formed.
             if (phoneText.Contains("\\") || phoneText.Contains("\""))
             {
                 phoneText = MaxData.ProcessString(phoneText);
             }
+            phoneText = phoneText.Replace("<", "\\u003c").Replace(">", "\\u003e");
             phoneArray += String.Format("\"{0}\",", phoneText);
         }
         // strip last ','
