@@ -89,7 +89,7 @@ namespace Valraria.External.Admin
 				}
 				catch(System.Exception)
 				{			
-					i = -373;
+					return;
 				}			
 				// Items are deleted only when the selected operation value is "1". Any other
 				// selection hides them instead.
@@ -102,7 +102,7 @@ namespace Valraria.External.Admin
 					IsChecked(3),				//b3
 					IsChecked(4),				//b4
 					IsChecked(5));				//b5					
-				// The window closes after every postback, once the purge has run.
+				// The window closes once the purge has run.
 				this.Page.RegisterStartupScript("closeme", "<script language=javascript>window.close();</script>");
 			}
 		}
