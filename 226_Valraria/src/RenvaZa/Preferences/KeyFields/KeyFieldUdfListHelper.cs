@@ -216,7 +216,7 @@ namespace RenvaZa.Preferences.KeyFields
 
         private void InitAssignedFieldsHash()
         {
-            if (AssignedFieldsHash == null)
+            if (AssignedFieldsHash == null || (object)AssignedFieldsHash != Session[EntryTypeUdfList.AssignedFieldsSessionID])
             {
                 // if there is nothing in the session, give this member a fresh, new hashtable
                 if (Session[EntryTypeUdfList.AssignedFieldsSessionID] == null)
