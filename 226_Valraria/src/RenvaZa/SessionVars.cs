@@ -157,11 +157,14 @@ namespace RenvaZa
 		const string PreviouslySelectedMCLItemIndexSessionTag = "PreviouslySelectedMCLItemIndex";
 		
 		/// <summary>
-		/// Static, so one list is shared by every session in the application domain rather than
-		/// kept per session. It holds either AbEntry objects or plain key strings, depending on
-		/// which Load/Add method filled it.
+		/// Kept in the current session, so each session has its own list. It holds either AbEntry
+		/// objects or plain key strings, depending on which Load/Add method filled it.
 		/// </summary>
-		static ArrayList CurrentKeyList;
+		static ArrayList CurrentKeyList
+		{
+			get { return (ArrayList)HttpContext.Current.Session["__CurrentKeyList__"]; }
+			set { HttpContext.Current.Session["__CurrentKeyList__"] = value; }
+		}
 
 		/// <summary>
 		/// The menu DataSet is read from the URL only once per session. Later calls reuse the
@@ -479,10 +482,10 @@ namespace RenvaZa
 		/// </summary>
 		public static void Alert( Page page, string msg )
 		{
-			// Double quotes are escaped and CRLF pairs removed so the message stays inside one
-			// JavaScript string literal. A lone CR or LF is left as it is.
+			// Backslashes and double quotes are escaped, line breaks removed and "</" split so the
+			// message stays inside one JavaScript string literal.
 			page.ClientScript.RegisterStartupScript(page.GetType(), "alert_msg",
-				ScriptEnclose("alert(\"" + msg.Replace("\r\n", "").Replace("\"", "\\\"") + "\");"));
+				ScriptEnclose("alert(\"" + msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\");"));
 		}
 
 		public static void AlertDefer( Page page, string msg )
