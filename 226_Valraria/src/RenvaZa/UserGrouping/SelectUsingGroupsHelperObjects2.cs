@@ -201,7 +201,8 @@ namespace RenvaZa.UserGrouping
                 else
                 {
                     this.AddUser(user, user.Details.Department.Value, UserGroupTypeEnum.Department, isSelected);
-                    this.AddUser(user, user.Details.Division.Value, UserGroupTypeEnum.Division, isSelected);
+                    if (user.Details.Division.Value != user.Details.Department.Value)
+                        this.AddUser(user, user.Details.Division.Value, UserGroupTypeEnum.Division, isSelected);
                 }
             }
         }
