@@ -105,11 +105,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 				// Add returns the index of the new entry, and that index addresses it in the
 				// assignments that follow.
 				iCount = cmdAssignedUdfList.Add(new Valraria.Data.UdfDefinition());
-				// Only these flags and the type-matched Field value are sent to the data layer.
-				// Keys, option items and limits on the client's item are not sent.
+				if (null != item.Key && item.Key.Length > 0)
+					cmdAssignedUdfList[iCount].Key = item.Key;
+				// Only the key, these flags and the type-matched Field value are sent to the data
+				// layer. Option items and limits on the client's item are not sent.
 				cmdAssignedUdfList[iCount].UserClass = item.UserClass;
 				cmdAssignedUdfList[iCount].UserInt = item.UserInt;
-				for (int i = 0; i < item.Items.Length; i++)
+				for (int i = 0; null != item.Items && i < item.Items.Length; i++)
 				{
 				}
 				cmdAssignedUdfList[iCount].Inactive = item.Inactive;
