@@ -326,6 +326,14 @@ namespace Valraria.Employee
             // labelled through the clean code.
             MaxField fld = Fields.GetFieldByID(sField);
 
+            // Equal and not-equal conditions on the same field may not share a set, so a change
+            // of sign starts a new one.
+            if (m_pCurrentValueSet != null && m_pCurrentValueSet.IsEqual != !bNeg
+                && m_pCurrentValueSet.FieldCodeClean == ((fld != null && fld.Type == 2) ? fld.Key : sField))
+            {
+                CloseValueSet();
+            }
+
             string sSearchDisplay = sSearch;
             string sSearchData = "";
             bool bOptionedSearch = false;
@@ -445,6 +453,7 @@ namespace Valraria.Employee
                SetCurrentValueSet(new MaxField(pUdfDef));
 
                m_pCurrentValueSet.IsEqual = !bNeg;
+               m_pCurrentValueSet.IsRange = true;
                string sSearchDMin = GetUdfDefinitionItemDisplayValue(pUdfDef, sMin);
                string sSearchDMax = GetUdfDefinitionItemDisplayValue(pUdfDef, sMax);
                m_pCurrentValueSet.Values.Add(new ValueRange(sSearchDMin, sSearchDMax));
