@@ -14,9 +14,9 @@ namespace Valraria.Employee {
 
     public IEnumerator GetBasicFields(bool DoSort) {
       ArrayList list = new ArrayList();
-      // This is the same list, not a copy, so sorting reorders this.Fields itself and leaves every
-      // field's ID pointing at its old position.
-      ArrayList fields = this.Fields;
+      // This is a copy, so sorting leaves the order of this.Fields and every field's ID as they
+      // are.
+      ArrayList fields = new ArrayList(this.Fields);
       if(DoSort)
         fields.Sort(new MaxFieldComparerByName());
       foreach(MaxField field in fields) {
