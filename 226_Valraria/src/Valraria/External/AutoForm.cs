@@ -36,9 +36,8 @@ namespace Valraria.External
 			SetAttribute(ref Title, node, "title");
 			SetAttribute(ref ObjectType, node, "objecttype");
 
-			// Sized on the assumption that exactly one child is "parameters"; with none, the last
-			// column overflows the array.
-			Columns = new AutoColumn[ node.ChildNodes.Count - 1 ];
+			// Sized for every child, then trimmed to the columns actually loaded.
+			Columns = new AutoColumn[ node.ChildNodes.Count ];
 			
 			int i = 0;
 			foreach (XmlNode ChildNode in node.ChildNodes)
@@ -48,7 +47,7 @@ namespace Valraria.External
 					Parameters = new String[ ChildNode.ChildNodes.Count ];
 					int j = 0;
 					foreach( XmlNode ParameterNode in ChildNode.ChildNodes )
-						Parameters[ j++ ] = ParameterNode.Value;
+						Parameters[ j++ ] = ParameterNode.InnerText;
 				}
 				else
 				{
@@ -56,6 +55,7 @@ namespace Valraria.External
 					Columns[ i++ ].Load( ChildNode );
 				}
 			}
+			Array.Resize( ref Columns, i );
 		}
 	}
 }
