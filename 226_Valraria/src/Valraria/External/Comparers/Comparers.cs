@@ -102,8 +102,8 @@ namespace Valraria.External.Comparers
 	}
 
 	/// <summary>
-	/// Uses SortIndex only when both fields have one; if either is empty, both are compared by
-	/// label.
+	/// Fields without a SortIndex come first, ordered by label; fields with one follow, ordered by
+	/// SortIndex.
 	/// </summary>
 	public class UDFComparerByLabel : IComparer
 	{
@@ -112,9 +112,9 @@ namespace Valraria.External.Comparers
 			MaxField firstUDF = (MaxField)x;
 			MaxField secondUDF = (MaxField)y;
 
-			// Mixing the two keys within one sort can make the order inconsistent, so Sort may
-			// give an unstable result.
-			if(firstUDF.SortIndex.Length == 0 || secondUDF.SortIndex.Length == 0)
+			// Labels are compared only when both fields lack a SortIndex; an empty SortIndex
+			// sorts before any other, keeping the order consistent.
+			if(firstUDF.SortIndex.Length == 0 && secondUDF.SortIndex.Length == 0)
 				return System.Collections.Comparer.DefaultInvariant.Compare(firstUDF.Label, secondUDF.Label);
 			else
 				return System.Collections.Comparer.DefaultInvariant.Compare(firstUDF.SortIndex, secondUDF.SortIndex);
