@@ -115,7 +115,7 @@ namespace Valraria.External
 						return CreateFilterRange(FirstDayOfWeek(DateTime.Today.AddDays(7)), LastDayOfWeek(DateTime.Today.AddDays(7)));
 						
 					case "Custom":
-						// The non-null check from the non-task branch is not repeated here.
+						// Bounds still missing after the session fallback count as today.
 						if(CustomStart == "")
 						{
 							CustomStart = (string)page.Session["StartDateOfFilterRange"];
@@ -141,7 +141,7 @@ namespace Valraria.External
 
 		private static string CreateFilterRange(string StartDate, string EndDate)
 		{
-			return CreateFilterRange(DateTime.Parse(StartDate), DateTime.Parse(EndDate));
+			return CreateFilterRange(StartDate == null ? DateTime.Today : DateTime.Parse(StartDate), EndDate == null ? DateTime.Today : DateTime.Parse(EndDate));
 		}
 
 		private static string CreateFilterRange(DateTime StartDate, DateTime EndDate)
