@@ -109,9 +109,9 @@ namespace Valraria.External.Dialogs.AdvSearch
       
       TableRow tr				= new TableRow();
 
-      // Index is parent level plus child position, e.g. the third child of a level-1 folder gets
-      // "1_2"; the client ids fldr_, icon_, anch_ and var_ all share it.
-      string index = level.ToString() + "_" + Folders.Count.ToString();
+      // Index is the parent's index (or level at the root) plus child position, e.g. the third
+      // child of folder "0_1" gets "0_1_2"; the client ids fldr_, icon_, anch_ and var_ all share it.
+      string index = (ContentTable.ID == null ? level.ToString() : ContentTable.ID.Substring(5)) + "_" + Folders.Count.ToString();
 
       folder.ContentTable.ID = "fldr_" + index;
       string imageId = "icon_" + index;
