@@ -120,7 +120,7 @@ namespace Valraria.External.Dialogs.AdvSearch {
 		}
 
 		/// <summary>
-		/// Key names must match GetObjectData; with Count zero, Values stays null and Count reports
+		/// Key names must match GetObjectData; with Count zero, Values is left empty and Count reports
 		/// 0.
 		/// </summary>
 		private ValueSet(SerializationInfo info, StreamingContext context)
@@ -136,6 +136,7 @@ namespace Valraria.External.Dialogs.AdvSearch {
 			_maxFieldType	= info.GetInt32 ("_maxFieldType");
 			
 			int count		= info.GetInt32 ("Count");
+			this.Values = new ArrayList ();
 			
 			if (count > 0)
 			{
