@@ -110,10 +110,11 @@ namespace Valraria.External.Dialogs
             // can add children.
             Images.SetPortalFolderName(page.Session["PortalRootName"]);
             TableRow r = new TableRow();
-            // Builds an id from level and child index, such as "0_2" for the third child of the
-            // root. It must be unique on the page because it names the content table, the icon and
-            // the script variable.
-            string code = level + "_" + Folders.Count.ToString();
+            // Builds an id from the parent's own code and the child index, such as "0_2" for the
+            // third child of the root and "0_2_0" for its first child. It must be unique on the
+            // page because it names the content table, the icon and the script variable.
+            string parentCode = ContentTable.ID == null ? level.ToString() : ContentTable.ID.Substring("fldr_".Length);
+            string code = parentCode + "_" + Folders.Count.ToString();
             // The id is set on the child's own content table so the client script can find it
             // through "fldr_" plus the code.
             folder.ContentTable.ID = "fldr_" + code;
