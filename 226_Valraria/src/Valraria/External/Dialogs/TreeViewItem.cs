@@ -43,9 +43,9 @@ namespace Valraria.External.Dialogs
 
 			string appendImage = "<img src='" + image + "'>";
 
-			// Within a folder, each backslash becomes a double backslash, so the title keeps
-			// literal backslashes once it is placed in a JavaScript string.
-			string tabIndex = udf.Folder.CompareTo("") != 0 ? "\\\\" : "";
+			// Within a folder, the folder path and field name are joined with a backslash; the
+			// title is escaped for JavaScript when it is rendered.
+			string tabIndex = udf.Folder.CompareTo("") != 0 ? "\\" : "";
 			Title = udf.Folder.Replace("\\", tabIndex) + tabIndex + udf.FieldName;
 
 			this.ForeColor = udf.Mandatory ? Color.Teal : Color.Black;
@@ -74,9 +74,9 @@ namespace Valraria.External.Dialogs
 			// create and assign onclick event attribute
 
 			string folderName = FolderName.Replace("\"", "\\\"");
-			// Double quotes are escaped because the title goes inside a double-quoted script
-			// argument.
-			string title = Title.Replace("\"", "\\\"");
+			// Backslashes and double quotes are escaped because the title goes inside a
+			// double-quoted script argument.
+			string title = Title.Replace("\\", "\\\\").Replace("\"", "\\\"");
 			
 			Attributes.Add("onclick", 
 					"__updateCaller(this, \"" + title + "\", \"" + ID + "\")");
