@@ -127,7 +127,7 @@ namespace Valraria.External
 
 		/// <summary>
 		/// Escape closes the window. Enter runs sOnEnter only when it is non-empty; the script
-		/// checks key code 10. sOnEnter is inserted as raw script text.
+		/// checks key code 13. sOnEnter is inserted as raw script text.
 		/// </summary>
 		public static void SetupDialogKeypressEvents(System.Web.UI.Page p, string sOnEnter)
 		{
@@ -146,7 +146,7 @@ namespace Valraria.External
 			sScriptBlock += "      }                                   \r\n";
 			if (0 < sOnEnter.Length)
 			{
-				sScriptBlock += "      if (Key == 10)                      \r\n";
+				sScriptBlock += "      if (Key == 13)                      \r\n";
 				sScriptBlock += "        " + sOnEnter + "                  \r\n";
 			}
 			sScriptBlock += "    }                                     \r\n";
