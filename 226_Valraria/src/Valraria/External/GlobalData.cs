@@ -112,12 +112,12 @@ namespace Valraria.External
         /// </summary>
         public string GetImage(string type)
         {
-            return typeImages[type] as string;
+            return typeImages == null ? null : typeImages[type] as string;
         }
 
         public ImageTag GetImageTag(string type)
         {
-            return new ImageTag(typeImages[type] as string);
+            return new ImageTag(typeImages == null ? null : typeImages[type] as string);
         }
     }
 
