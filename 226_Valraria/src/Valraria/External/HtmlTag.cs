@@ -118,7 +118,7 @@ namespace Valraria.External
 				AddAttribute("selected", "selected");
 			}
 			AddAttribute("value", FieldValue);
-			SetText(DisplayValue);
+			SetText(HttpUtility.HtmlEncode(DisplayValue));
 		}
 
 		public OptionTag() : base("option")
