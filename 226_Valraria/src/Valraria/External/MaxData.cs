@@ -884,7 +884,7 @@ namespace Valraria.External
 		{
 			foreach (UdfDefinition Def in UdfDefList)
 			{
-				if (Def.FieldName.ToUpper().CompareTo(UdfFieldName) == 0) 
+				if (String.Compare(Def.FieldName, UdfFieldName, true) == 0) 
 				{
 					return Def;
 				}
