@@ -90,13 +90,14 @@ namespace Valraria.External
 			}
 			blockTag.InsertTag(titleTag);
 			
-			// This script tag is never added to blockTag, so a hidden block renders like a visible
-			// one.
+			// A hidden block gets a script tag that collapses it once the page is loaded, when its
+			// content, which the caller adds after this script, exists.
 			if (!this.Visible)
 			{
 				HtmlTag script = new HtmlTag("script");
 				script.AddAttribute("language","javascript");
-				script.SetText(string.Format("showhide_icon ( {0}, false, 'ml{0}');",id));
+				script.SetText(string.Format("document.addEventListener('DOMContentLoaded', function () {{ sh({0}, 'ml{0}'); }});",id));
+				blockTag.InsertTag(script);
 			}
 			
 			return blockTag;
