@@ -63,8 +63,8 @@ namespace Valraria.External
         /// </summary>
         public void AddChoice(string Text, string Value)
         {
-            // The same ListItem instances are reused every time a control is built, so Selected
-            // stays set from one build to the next.
+            // The same ListItem instances are reused every time a control is built, so each build
+            // sets Selected afresh on every item.
             Choices.Add(new ListItem(Text, Value));
         }
 
@@ -88,8 +88,7 @@ namespace Valraria.External
             {
                 ListItem li = (ListItem)Choices[i];
                 // The match is on Value, not Text. If no value matches, nothing is preselected.
-                if (defaultValue == li.Value)
-                    li.Selected = true;
+                li.Selected = (defaultValue == li.Value);
 
                 ddl.Items.Add(li);
             }
@@ -118,8 +117,7 @@ namespace Valraria.External
             for (int i = 0; i < Choices.Count; i++)
             {
                 ListItem li = (ListItem)Choices[i];
-                if (defaultValue == li.Value)
-                    li.Selected = true;
+                li.Selected = (defaultValue == li.Value);
 
                 rbl.Items.Add(li);
             }
