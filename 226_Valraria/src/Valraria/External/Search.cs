@@ -221,9 +221,14 @@ namespace Valraria.External
 
 			if (searchString == null) return string.Empty;
 
-			if ((startInd = searchString.IndexOf("LIST")) == -1) return searchString;
+			startInd = searchString.IndexOf("LIST");
+			// Skip occurrences that sit inside a quoted value (odd number of quotes before them).
+			while (startInd != -1 && searchString.Substring(0, startInd).Split('"').Length % 2 == 0)
+				startInd = searchString.IndexOf("LIST", startInd + 1);
+			if (startInd == -1) return searchString;
 			startInd = searchString.IndexOf("(",startInd)+1;
 			finInd = searchString.IndexOf(")", startInd);
+			if (startInd == 0 || finInd == -1) return searchString;
 			strIndexSymbs = searchString.Substring(startInd, finInd-startInd);
 
 			strIndexSymbs = strIndexSymbs.Replace(" ","");
