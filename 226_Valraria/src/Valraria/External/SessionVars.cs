@@ -7,8 +7,8 @@ using System.Collections;
 namespace Valraria.External
 {
 	/// <summary>
-	/// Holds the session key names and helper routines that pages share; search key lists live in a
-	/// static field, not in the session.
+	/// Holds the session key names and helper routines that pages share; search key lists live in
+	/// the current user's session.
 	/// </summary>
 	public class SessionVars
 	{
@@ -201,10 +201,14 @@ namespace Valraria.External
 		public const string LastSelectedKeyFieldList = "LastSelectedKeyFieldList";
 
 		/// <summary>
-		/// Static, so one list is shared by every session and request in the application domain,
-		/// not kept per user.
+		/// Kept in the current session, so each user has a separate list. Its own session key, not
+		/// CurrentKeyListObject, which holds the dialogs' list of record keys.
 		/// </summary>
-		private static System.Collections.ArrayList CurrentKeyList;
+		private static System.Collections.ArrayList CurrentKeyList
+		{
+			get { return (System.Collections.ArrayList)System.Web.HttpContext.Current.Session["__CurrentKeyList__"]; }
+			set { System.Web.HttpContext.Current.Session["__CurrentKeyList__"] = value; }
+		}
 
 		public SessionVars() 
 		{
@@ -323,7 +327,7 @@ namespace Valraria.External
 
 
 		/// <summary>
-		/// Replaces the shared list with whole AbEntry objects and returns their keys as
+		/// Replaces the session's list with whole AbEntry objects and returns their keys as
 		/// "LIST(k1,k2,...)". Three entries with keys 4, 7 and 9 give "LIST(4,7,9)"; an empty
 		/// result gives "LIST()".
 		/// </summary>
