@@ -22,9 +22,12 @@ namespace Valraria.External
         public SortExpressionManager(DataGridSortCommandEventArgs e, string sortExpression)
 		{
             _sortExpression = "";
-            // A null current sort gives an empty expression, even when a column was clicked.
+            // A null current sort takes the clicked column's expression as it is.
             if (sortExpression == null)
+            {
+                _sortExpression = e.SortExpression.ToString();
                 return;
+            }
 
 			if(sortExpression == e.SortExpression.ToString()) 
 			{
