@@ -321,18 +321,18 @@ namespace Valraria.Wireless
 
 			try
 			{
-				if(null == mPage.Application["__useshortdateformat"])
+				if(null == mPage.Session["__useshortdateformat"])
 				{
 					UserAccess userAccess = SessionManagement.ABMaster(mPage).CreateUserAccess(SessionManagement.LoginString(mPage));
 					Valraria.Data.User user = userAccess.ReadLoggedInUser();
 					
 					ret = user.Calendar.UseShortDateFormat.Value;
 
-					mPage.Application["__useshortdateformat"] = ret;
+					mPage.Session["__useshortdateformat"] = ret;
 				}
 				else
 				{
-					ret = bool.Parse(mPage.Application["__useshortdateformat"].ToString());
+					ret = bool.Parse(mPage.Session["__useshortdateformat"].ToString());
 				}
 			}
 			catch(Exception)
