@@ -174,8 +174,9 @@ namespace Valraria.Wireless {
         protected void Application_End(Object sender, EventArgs e) {
             try {
                 // sApplicationPath is set only after a Session_End on this instance. If it is
-                // still empty, the relative "Temp\" path is resolved from the current directory.
-                System.IO.DirectoryInfo dInfo = new System.IO.DirectoryInfo(this.sApplicationPath + @"Temp\");
+                // still empty, the application root path is used instead.
+                string sRootPath = this.sApplicationPath != "" ? this.sApplicationPath : HttpRuntime.AppDomainAppPath;
+                System.IO.DirectoryInfo dInfo = new System.IO.DirectoryInfo(sRootPath + @"Temp\");
                 System.IO.DirectoryInfo[] dirs = dInfo.GetDirectories();
                 foreach (System.IO.DirectoryInfo dir in dirs) {
                     RemoveDirectory(dir);
