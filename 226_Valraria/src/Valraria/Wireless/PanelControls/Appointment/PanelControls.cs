@@ -231,9 +231,9 @@ namespace Valraria.Wireless.PanelControls.Appointment
                     DateDay.SelectedIndex = day - 1; // idexes go from 0
                 }
             }
-            // Years are two-digit offsets from 2000, 00 through 25. Outside that range no year is
-            // preselected and the list keeps its default selection.
-            for (int year = 0; year <= 25; year++)
+            // Years are two-digit offsets from 2000, from 00 through 25 years past the current
+            // year. The current year is always in the list and preselected.
+            for (int year = 0; year <= curDay.Year - 2000 + 25; year++)
             {
                 DateYear.Items.Add(year.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
 
