@@ -144,10 +144,9 @@ namespace Valraria.External.AdminDialogs {
 					//this could fail if the selected category was deleted
 					cbNoteCategory.SelectedValue = noteCat;
 				} catch {
-					// Setting SelectedValue to a value that is not in the list throws. The
-					// fallback to "" assumes an item with an empty value exists, and if none does,
-					// this assignment also throws.
-					cbNoteCategory.SelectedValue = "";
+					// Setting SelectedValue to a value that is not in the list throws, so a
+					// category that no longer exists falls back to no selection.
+					cbNoteCategory.ClearSelection();
 				}
 
 				//doc categories
@@ -161,7 +160,7 @@ namespace Valraria.External.AdminDialogs {
 					//this could fail if the selected category was deleted
 					cbDocCategory.SelectedValue = docCat;
 				} catch {
-					cbDocCategory.SelectedValue = "";
+					cbDocCategory.ClearSelection();
 				}
 
 				//default team leaders
