@@ -171,11 +171,13 @@ namespace Valraria.External.AdminDialogs
                 } 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                SessionVars.Alert(this, ex.Message);
+                return;
             }
-            // Registered after the save so the window closes only once the postback has finished;
-            // the same "close" key is used in the Cancel handler.
+            // Registered after a save without error, so the window closes only once the postback
+            // has finished; the same "close" key is used in the Cancel handler.
             this.RegisterStartupScript ("close", "<script language=javascript>window.close();</script>");
         }
 
