@@ -177,8 +177,11 @@ namespace Valraria.External.AdminDialogs
 					cfgAccess.Insert(cfg);
 				}
 			}
-			catch(System.Exception)
-			{}
+			catch(System.Exception ex)
+			{
+				SessionVars.Alert(this, ex.Message);
+				return;
+			}
 			this.RegisterStartupScript ("close", "<script language=javascript>window.close();</script>");
 		}
 
