@@ -192,8 +192,8 @@ namespace Valraria.External.AdminDialogs
 
         /// <summary>
         /// Saves the four Portal settings. Existing records are updated only when their value
-        /// differs, and missing ones are inserted. Every error is ignored and the dialog closes
-        /// either way.
+        /// differs, and missing ones are inserted. An error is shown in an alert and the dialog
+        /// stays open.
         /// </summary>
         private void btnOK_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
@@ -325,12 +325,15 @@ namespace Valraria.External.AdminDialogs
                     configSettingAccess.Insert(cSetting);
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                SessionVars.Alert(this, ex.Message);
+                return;
             }
 
-            // The close script is registered outside the try, so the window closes even if the
-            // save failed partway. Any updates already made are not rolled back.
+            // The close script is registered only after a save without error; a failed save is
+            // shown in an alert and the dialog stays open. Any updates already made are not
+            // rolled back.
             RegisterStartupScript("close", "<script language=javascript>window.close();</script>");
 
         }
