@@ -202,8 +202,8 @@ namespace Valraria.External.AdminDialogs
       }
       else
       {
-        // Any exception during the read, update or insert is swallowed and the window still
-        // closes. A save that fails partway leaves earlier updates in place and shows no message.
+        // Any exception during the read, update or insert is shown in an alert and the window
+        // stays open. A save that fails partway leaves earlier updates in place.
         try
         {
           bool isInsertingAlerts			     = true;
@@ -361,8 +361,10 @@ namespace Valraria.External.AdminDialogs
             settingAccess.Insert(cs);
           }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+          SessionVars.Alert(this, ex.Message);
+          return;
         }
 
         // The dialog closes only on the save path. After a validation failure it stays open so the
