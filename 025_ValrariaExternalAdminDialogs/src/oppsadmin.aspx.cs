@@ -505,7 +505,10 @@ namespace Valraria.External.AdminDialogs {
 					cfgSetting.StringValue.Value = cbDefaultTeamLeader.SelectedValue;
 					cfgAccess.Insert(cfgSetting);
 				}
-			} catch (Exception) {}
+			} catch (Exception ex) {
+				SessionVars.Alert(this, ex.Message);
+				return;
+			}
 
 			// These saves run outside the try block above. A failure in any of them stops the
 			// later saves and skips the window.close script.
