@@ -408,7 +408,11 @@ namespace Valraria.External.AdminDialogs {
 				}
 
 			}
-			catch (System.Exception) {}
+			catch (System.Exception ex)
+			{
+				SessionVars.Alert(this, ex.Message);
+				return;
+			}
 
 			// These saves run outside the try block above, so an error here stops the save and the
 			// dialog stays open.
