@@ -90,12 +90,24 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
             // typed.
             if (!IsPostBack)
             {
+                // Without the strategy in session the parent is unknown, and the dialog closes.
+                if (CurrentRole == null && CurrentSuccessFactor == null)
+                {
+                    this.Controls.Add(new LiteralControl(SessionVars.ScriptEnclose("window.close();")));
+                    return;
+                }
                 ParentName.Text = GetParentName();
 
                 if (CurrentMode != "add")
                 {
                     StandingKey = Request["key"];
                     CurrentStanding = StrategySession.GetStandingByKey(this, StandingKey);
+                    // No key, or one that matches no standing, closes the dialog.
+                    if (CurrentStanding == null)
+                    {
+                        this.Controls.Add(new LiteralControl(SessionVars.ScriptEnclose("window.close();")));
+                        return;
+                    }
                 }
                 else
                 {
