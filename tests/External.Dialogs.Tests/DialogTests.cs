@@ -299,5 +299,18 @@ namespace External.Dialogs.Tests
             Check(shown);
             Assert.Contains("Site visit at Ames", shown.Body);
         }
+
+        /// <summary>The properties of an entry that was deleted meanwhile open with empty fields.</summary>
+        [Fact]
+        public void PropertiesOfADeletedEntryOpenEmpty()
+        {
+            AbEntryAccess entries = portal.Master.CreateAbEntryAccess(portal.LoginString);
+            var company = new Company { CompanyName = { Value = "Closed Co" } };
+            entries.Insert(company);
+            entries.Delete(company.Key);
+            var page = portal.Visiting().Get("Dialogs/TabbedDialogs/ABProperties.aspx?key=" + Uri.EscapeDataString(company.Key));
+            Check(page);
+            Assert.Equal("", Browser.Value(page, "fieldType") ?? "");
+        }
     }
 }
