@@ -312,5 +312,14 @@ namespace External.Dialogs.Tests
             Check(page);
             Assert.Equal("", Browser.Value(page, "fieldType") ?? "");
         }
+
+        /// <summary>With no session (one that expired) the default note dialog closes, telling its opener so.</summary>
+        [Fact]
+        public void DefaultNoteWithoutASessionCloses()
+        {
+            var page = new Browser(portal.BaseUrl).Get("Dialogs/DefaultNote.aspx?type=abentry");
+            Check(page);
+            Assert.Contains("sessionexpired", page.Body);
+        }
     }
 }
