@@ -486,7 +486,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				if (list.Count > 0)
 					return list.Item(0);
 			
-				throw new Exception("Activities::GetTask::Task not found (key=" + key + " )" );
+				return null;
 			}
 
 			throw new Exception("Activities::GetTask::Expected key of a Task (key=" + key + ", RealObjectType=" + realType + " )" );
