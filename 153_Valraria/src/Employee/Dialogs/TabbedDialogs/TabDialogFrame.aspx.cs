@@ -254,7 +254,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
             }
             catch (Exception e)
             {
-                this.Response.Write("<!-- " + e.ToString() + "-->");
+                System.Diagnostics.Trace.TraceError(e.ToString());
             }
  
             // Reached when no Page row matches or reading the file fails, and in both cases the
