@@ -425,8 +425,10 @@ namespace Valraria.External.Dialogs.Preferences
                         oAbEntryAccess.Update(individual);
                         UpdateUdfs(oDetailFieldAccess, pDetailFieldList);
                     }
-                    catch (MxException)
+                    catch (MxException oUpdateErr)
                     {
+                        SetErrorMessage(oUpdateErr.Message.ToString());
+                        return;
                     }
                 }
                 else if (0 == oCurrentEntry.GetType().ToString().CompareTo("Valraria.Data.Company"))
@@ -448,8 +450,10 @@ namespace Valraria.External.Dialogs.Preferences
                         oAbEntryAccess.Update(company);
                         UpdateUdfs(oDetailFieldAccess, pDetailFieldList);
                     }
-                    catch (MxException)
+                    catch (MxException oUpdateErr)
                     {
+                        SetErrorMessage(oUpdateErr.Message.ToString());
+                        return;
                     }
                 }
                 else
