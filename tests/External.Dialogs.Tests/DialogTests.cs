@@ -281,6 +281,32 @@ namespace External.Dialogs.Tests
             Assert.Contains("addActivityToStep(\"" + storedStep.Key + "\", \"" + stored.Key + "\",\"Book the demo room", tree.Body);
             Check(b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyHiddenFrame.aspx"));
         }
+        /// <summary>The strategy tree marks an open activity as overdue once its date plus its effort (in seconds) has passed.</summary>
+        [Fact]
+        public void StrategyTreeMarksAnActivityPastItsEffortOverdue()
+        {
+            var customer = new Company { CompanyName = { Value = "Tram Co" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(customer);
+            OpportunityAccess opps = portal.Master.CreateOpportunityAccess(portal.LoginString);
+            var opp = new Opportunity { ParentKey = customer.Key, Objective = { Value = "Tram deal" } };
+            opps.Insert(opp);
+            opps.AddPartnerLink(opp.Key, portal.VisitorKey, false, "");
+            var plan = new OpportunityStrategy { Name = { Value = "Tram plan" } };
+            var step = new OpportunityStep { Name = { Value = "Call" } };
+            var activity = new OpportunityActivity { Name = { Value = "Call the depot" }, EffortSeconds = { Value = 3600 } };
+            activity.ActivityTask.DateTime.Value = DateTime.Today.AddDays(-1).AddHours(10).ToString("yyyy-MM-dd HH:mm:ss");
+            step.Activities.Add(activity);
+            plan.Steps.Add(step);
+            opps.UpdateOpportunityStrategy(opp, plan);
+            OpportunityActivity stored = opps.ReadOpportunityStrategy(opp.Key).Steps.Single().Activities.Single();
+
+            var b = portal.Visiting();
+            Check(b.Get("Dialogs/TabbedDialogs/Tabs/Strategies.aspx?mode=edit&key=" + Uri.EscapeDataString(opp.Key)));
+            var tree = b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyTreeView.aspx?mode=view&key=" + Uri.EscapeDataString(opp.Key));
+            Check(tree);
+            string line = tree.Body.Split('\n').Single(l => l.Contains("addActivityToStep(") && l.Contains(stored.Key));
+            Assert.EndsWith(",\"2\",\"modifyActivity\");", line.Trim());
+        }
         /// <summary>The activities tab of an entry lists, once appointments are shown, an appointment of the entry.</summary>
         [Fact]
         public void ActivitiesTabListsTheEntrysAppointment()
