@@ -281,6 +281,55 @@ namespace External.Dialogs.Tests
             Assert.Contains("addActivityToStep(\"" + storedStep.Key + "\", \"" + stored.Key + "\",\"Book the demo room", tree.Body);
             Check(b.Get("Dialogs/TabbedDialogs/Tabs/Strategy/StrategyHiddenFrame.aspx"));
         }
+        /// <summary>The send e-mail dialog, opened with no entry, mails the recipients typed into its To field.</summary>
+        [Fact]
+        public void SendEmailMailsTheRecipientsTypedIntoTo()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User web = users.ReadList("", 0).Cast<User>().Single(u => u.UserId.Value == "WEBUSER");
+            web.Details.EmailAddress.Value = "web@example.test";
+            users.Update(web);
+            using (var smtp = new Valraria.Tests.FakeSmtp())
+            {
+                SaveMailSetting("SmtpServer", 0, "127.0.0.1");
+                SaveMailSetting("SmtpServerPort", smtp.Port, "");
+                try
+                {
+                    var b = portal.Visiting();
+                    var first = b.Get("Dialogs/EmailDialog/SendEmail.aspx");
+                    Check(first);
+                    var form = b.Post(first, Fields(("fakePostback", "postback")));   // the page posts itself back at once
+                    Check(form);
+                    var sent = b.Post(form, Fields(("fieldTo", "ann@example.test"), ("fieldSubject", "Fares"), ("fieldBody", "The new fares."), ("btnSend", "Send")));
+                    Check(sent);
+                    Assert.Contains("The message has been sent.", sent.Body);
+                    Assert.Contains(smtp.Messages, m => m.Contains("ann@example.test") && m.Contains("Fares"));
+                }
+                finally
+                {
+                    SaveMailSetting("SmtpServer", 0, "");
+                }
+            }
+        }
+
+        /// <summary>Sets the address book's mail setting keyCode (application MA_EMPLOYEE).</summary>
+        void SaveMailSetting(string keyCode, int number, string text)
+        {
+            ConfigSettingAccess access = portal.Master.CreateConfigSettingAccess(portal.LoginString);
+            ConfigSetting setting = access.ReadList(MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "MA_EMPLOYEE"), MxSearchString.MakeEQ("KeyCode", keyCode)))
+                .Cast<ConfigSetting>().FirstOrDefault(s => (s.TaskCode.Value ?? "") == "");
+            bool added = setting == null;
+            if (added)
+            {
+                setting = new ConfigSetting();
+                setting.ApplicationCode.Value = "MA_EMPLOYEE";
+                setting.KeyCode.Value = keyCode;
+            }
+            setting.IntegerValue.Value = number;
+            setting.StringValue.Value = text;
+            if (added) access.Insert(setting); else access.Update(setting);
+        }
+
         /// <summary>The strategy tree marks an open activity as overdue once its date plus its effort (in seconds) has passed.</summary>
         [Fact]
         public void StrategyTreeMarksAnActivityPastItsEffortOverdue()
