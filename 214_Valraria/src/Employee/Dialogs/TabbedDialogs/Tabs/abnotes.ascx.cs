@@ -1179,7 +1179,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
             catch (Exception e)
             {
-                ErrorLog(e.ToString());
+                ErrorLog(Server.HtmlEncode(e.Message));
                 return false;
             }
             return true;
