@@ -583,12 +583,9 @@ namespace Valraria.Employee
         {
             string key = "hidmbv" + id;
 
-            // The presence of "hidmbv"+id only marks that a value was stored; the value returned
-            // is read from a different key, "hidnmnbl"+id+"vis", which SetMenuBlockVisibility
-            // never writes.
+            // The value is read from "hidmbv"+id, as SetMenuBlockVisibility writes it.
             if (Session[key] != null)
             {
-                key = "hidnmnbl" + id + "vis";
                 return Convert.ToBoolean(Session[key]);
             }
 
