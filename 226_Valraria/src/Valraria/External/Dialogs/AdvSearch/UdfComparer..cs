@@ -10,8 +10,9 @@ namespace Valraria.External.Dialogs.AdvSearch
         {
             MaxField fx = (MaxField)x;
             MaxField fy = (MaxField)y;
-            // If either field lacks a sort index, both are compared by label.
-            if (fx.SortIndex.Length == 0 || fy.SortIndex.Length == 0)
+            // If both fields lack a sort index, they are compared by label; an empty sort index
+            // sorts before any other.
+            if (fx.SortIndex.Length == 0 && fy.SortIndex.Length == 0)
             {
                 return Comparer.DefaultInvariant.Compare(fx.Label, fy.Label);
             }
