@@ -4,8 +4,8 @@ using System.Collections;
 namespace Valraria.External.Dialogs
 {
 	/// <summary>
-	/// Sorts by SortIndex only when both fields have one. If either is empty, both are sorted by
-	/// Label instead. SortIndex is compared as text, so "10" sorts before "9".
+	/// Fields without a SortIndex come first, sorted by Label; fields with one follow, sorted by
+	/// SortIndex. SortIndex is compared as text, so "10" sorts before "9".
 	/// </summary>
 	public class UdfComparer : IComparer  
 	{
@@ -14,7 +14,7 @@ namespace Valraria.External.Dialogs
 			MaxField udf1 = (MaxField) x;
 			MaxField udf2 = (MaxField) y;
 
-			if (udf1.SortIndex.Length == 0 || udf2.SortIndex.Length == 0)
+			if (udf1.SortIndex.Length == 0 && udf2.SortIndex.Length == 0)
 			{
 				return Comparer.DefaultInvariant.Compare(udf1.Label, udf2.Label);
 			}
