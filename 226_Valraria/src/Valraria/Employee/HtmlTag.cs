@@ -87,7 +87,7 @@ namespace Valraria.Employee
       if(Selected) 
         AddAttribute("selected","selected");
       AddAttribute("value",FieldValue);
-      SetText(DisplayValue);
+      SetText(System.Web.HttpUtility.HtmlEncode(DisplayValue));
     }
     public OptionTag() : base("option") {
       // Setting empty text forces "<option></option>" rather than the empty-tag path.
