@@ -63,10 +63,15 @@ namespace Valraria.Employee
 			if (searchString == null)
 				return string.Empty;
 			int startInd = searchString.IndexOf("LIST");
+			// Skip occurrences that sit inside a quoted value (odd number of quotes before them).
+			while (startInd != -1 && searchString.Substring(0, startInd).Split('"').Length % 2 == 0)
+				startInd = searchString.IndexOf("LIST", startInd + 1);
 			if (startInd == -1)
 				return searchString;
 			startInd = searchString.IndexOf("(", startInd) + 1;
 			int finInd = searchString.IndexOf(")", startInd);
+			if (startInd == 0 || finInd == -1)
+				return searchString;
 			string[] values = searchString.Substring(startInd, finInd - startInd).Replace(" ", "").Split(',');
 			string[] keys = new string[values.Length];
 			for (int i = 0; i < values.Length; i++)
