@@ -14,7 +14,7 @@ namespace Valraria.Employee
         public string SortExpression { get { return _sortExpression; } }
 
         /// <summary>
-        /// A null stored expression gives an empty result. Toggling happens only when the stored
+        /// A null stored expression gives the clicked expression as is. Toggling happens only when the stored
         /// expression equals the clicked one exactly; otherwise the clicked expression replaces it
         /// as is.
         /// </summary>
@@ -22,7 +22,10 @@ namespace Valraria.Employee
         {
             _sortExpression = "";
             if (sortExpression == null)
+            {
+                _sortExpression = e.SortExpression.ToString();
                 return;
+            }
 
             if (sortExpression == e.SortExpression.ToString())
             {
