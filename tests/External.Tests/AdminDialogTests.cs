@@ -211,6 +211,21 @@ namespace External.Tests
         }
 
         [Fact]
+        public void NewsPurgeKeepsTheStoriesWhenNoDaysAreGiven()
+        {
+            var access = portal.Master.CreateNewsItemAccess(portal.LoginString);
+            var recent = new Valraria.Data.NewsItem { Headline = { Value = "Recent news " + Guid.NewGuid().ToString("N").Substring(0, 6) },
+                UserContext = { Value = PortalFixture.Context }, Importance = { Value = 2 } };
+            recent.ReleaseDate.Value = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
+            access.Insert(recent);
+            var b = portal.Administering();
+            var purge = b.Get("Admin/Dialogs/NewsPurge.aspx");
+            Check(purge);
+            Check(b.Post(purge, Ok("btnSave", ("txtDays", ""), ("rbOperation", "1"), ("ckblImportanceValues$2", "2"))));
+            Assert.Single(access.ReadList(Valraria.Data.MxSearchString.MakeKEY(recent.Key), 0));
+        }
+
+        [Fact]
         public void ConfigMgrTurnsASectionOff()
         {
             var b = portal.Administering();
