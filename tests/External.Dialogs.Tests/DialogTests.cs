@@ -220,6 +220,36 @@ namespace External.Dialogs.Tests
             Assert.Equal(portal.VisitorKey, entries.ReadPartnerList(saved, ref partners).Cast<AbEntry>().Single().Key);
         }
 
+        /// <summary>A note of the entry, opened for editing on the address-book dialog's Notes tab by a visitor with the
+        /// note rights, can be changed and saved.</summary>
+        [Fact]
+        public void AddressBookDialogEditsAnExistingNote()
+        {
+            GrantVisitors(RightCodePermissions.CustomerService, RightCodePermissions.MailingAddress, RightCodePermissions.Notes);
+            var entry = new Company { CompanyName = { Value = "Noteco" } };
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(entry);
+            NoteAccess notes = portal.Master.CreateNoteAccess(portal.LoginString);
+            User web = portal.Master.CreateUserAccess(portal.LoginString).ReadList("", 0).Cast<User>().Single(u => u.UserId.Value == "WEBUSER");
+            var note = new Note(entry.Key) { Text = { Value = "Call back on Monday" }, Owner = { Value = web.Key } };
+            note.DateTime.Value = DateTime.Today.ToString("yyyy-MM-dd") + " 09:00:00";
+            notes.Insert(note);
+
+            var b = portal.Visiting();
+            var page = b.Get("Dialogs/TabbedDialogs/AddressBook.aspx?key=" + Uri.EscapeDataString(entry.Key));
+            Check(page);
+            var tab = b.Post(page, Fields(("__EVENTTARGET", "WindowTabs"), ("__EVENTARGUMENT", "notes")));
+            Check(tab);
+            var list = Footer(b, tab, 3);
+            Check(list);
+            Assert.Contains("Call back on Monday", list.Body);
+            var edit = Footer(b, list, 5, ("Content$notesGrid$current", note.Key));
+            Check(edit);
+            Assert.Equal("Call back on Monday", Browser.Value(edit, "Content$noteText"));
+            Assert.DoesNotContain("readonly", System.Text.RegularExpressions.Regex.Match(edit.Body, @"<input[^>]*name=""Content\$noteText""[^>]*>").Value);
+            Check(Footer(b, edit, 2, ("Content$noteText", "Call back on Tuesday")));
+            Assert.Equal("Call back on Tuesday", notes.ReadList(MxSearchString.MakeKEY(note.Key)).Cast<Note>().Single().Text.Value);
+        }
+
         /// <summary>The portal shows an opportunity's strategy read-only: the step dialog (reached through the strategy
         /// page, which puts the opportunity's strategy in the session) shows the step and offers no OK.</summary>
         [Fact]
