@@ -131,6 +131,22 @@ namespace External.Dialogs.Tests
             Assert.Equal("none block Log out|Help 1", run.Result);
         }
 
+        /// <summary>The header's second menu block, which only the first starts open beside, starts closed and opens on a
+        /// click on its title.</summary>
+        [Fact]
+        public void MainPagesSecondMenuBlockStartsClosedAndOpensOnAClick()
+        {
+            var run = Steps(Visit + @"
+                await page.goto(base + 'Content/Opportunities.aspx');
+                await page.waitForTimeout(1000);
+                const shown = () => page.evaluate(() => [0, 1].map(i => !!document.getElementById('menublockcontent' + i).offsetParent).join(' '));
+                const before = await shown();
+                await page.click('#ml1');
+                return before + ' ' + await shown();");
+            NoErrors(run);
+            Assert.Equal("true false true true", run.Result);
+        }
+
         [Fact]
         public void PartnerAddsACompanyLead()
         {
