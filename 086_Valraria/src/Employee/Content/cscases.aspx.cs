@@ -562,8 +562,8 @@ namespace Valraria.Employee.Content
 			// Removing first keeps Cache.Add from returning the old entry and leaving it in place;
 			// the new table always replaces it. The entry expires absolutely 20 minutes after it
 			// is stored, and TimeSpan.Zero turns off sliding expiration.
-			Cache.Remove(CSCacheKey);
-			Cache.Add(CSCacheKey, aTable, null,
+			Cache.Remove(CSCacheKey + Session.SessionID);
+			Cache.Add(CSCacheKey + Session.SessionID, aTable, null,
 				System.DateTime.Now.AddMinutes(CACHE_EXPIRES_IN_MINUTES),
 				TimeSpan.Zero,
 				System.Web.Caching.CacheItemPriority.Normal,
@@ -578,7 +578,7 @@ namespace Valraria.Employee.Content
 			// on the instance that registered it; GetDataFromCache then returns null and the next
 			// read goes to the database.
 			Session[IsCSCachedSessionVar] = false;
-			Cache.Remove(CSCacheKey);
+			Cache.Remove(k);
 		}
 
 		/// <summary>
@@ -591,7 +591,7 @@ namespace Valraria.Employee.Content
 				return null;
 
 			if (Convert.ToBoolean(Session[IsCSCachedSessionVar]))
-				return	(DataTable) Cache.Get(CSCacheKey);
+				return	(DataTable) Cache.Get(CSCacheKey + Session.SessionID);
 			else
 				return	null;
 		}
