@@ -218,8 +218,9 @@ namespace Valraria.Employee.Content.MyWorkDay
 			{
 				Trace.Write("Before 2nd Readlist");
 
-				// When carrying forward, everything from 1900-01-01 through the chosen day is
-				// read, and this result replaces any single-day read above.
+				// When carrying forward, the unfinished appointments from 1900-01-01 through the
+				// chosen day are read, and the completed ones of the single-day read above are added.
+				AppointmentList dayAppointments = userAppointments;
 				userAppointments = appAccess.ReadListForMyWorkDay (((MxObject)CurrentUser).Key, 
 																   MaxData.ParseStringToMxDate(new DateTime(1900, 1, 1).ToShortDateString()), 
 																   MaxData.ParseStringToMxDate(CurDate.ToShortDateString()), 
@@ -230,6 +231,10 @@ namespace Valraria.Employee.Content.MyWorkDay
 
 				foreach (Appointment app in userAppointments)
 					adjustedList.Add (app);
+				if (dayAppointments != null)
+					foreach (Appointment app in dayAppointments)
+						if (app.Completed.Value != 0)
+							adjustedList.Add (app);
 			}
 			else
 			{
