@@ -108,7 +108,7 @@ namespace Valraria.External.Content {
                 // Whatever the status filter or custom search produced, the result is always
                 // narrowed with Status = 1, so only articles with that status reach the grid.
                 searchArticle = Search.AND(searchArticle, Search.EQ("Status", "1"));
-                this.Response.Write(("\n\n<!-- KB Search string: " + (searchArticle
+                this.Response.Write(("\n\n<!-- KB Search string: " + (this.Server.HtmlEncode(searchArticle)
                             + " -->\n\n")));
                 Valraria.Data.ArticleList al = this.articleAccess.ReadList(searchArticle);
                 System.Data.DataTable t1 = new System.Data.DataTable("list");
