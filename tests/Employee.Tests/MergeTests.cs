@@ -43,6 +43,27 @@ namespace Employee.Tests
             Assert.Equal("Letter Printed: Renewal letter", Assert.Single(notes.Cast<Note>()).Text.Value);
         }
 
+        [Fact]
+        public void MergeAnswersAUserDefinedFieldThatADocumentNamesTwice()
+        {
+            UdfAccess udfs = portal.Master.CreateUdfAccess(portal.LoginString);
+            Individual person = new Individual();
+            person.LastName.Value = "Twicemerged";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(person);
+            UdfSetupAlphanumeric setup = new UdfSetupAlphanumeric { ForAbEntry = true };
+            setup.Name.Value = "Shade";
+            udfs.UdfSetupInsert(setup);
+            udfs.Insert(new MxString { Key = setup.Key, Value = "Teal" }, person.Key);
+
+            // A field by folder and name ("schrxfbk" is the backslash between them), as the merge add-in names it.
+            string xml = new PortalClient(portal.BaseUrl).Get("Services/Merge.aspx?LoginString=" + WebUtility.UrlEncode(portal.LoginString)
+                + "&key=" + person.Key + "&listOfFields=LastName,UC.schrxfbkShade,UC.schrxfbkShade");
+            XElement entry = XElement.Parse(xml).Element("AbEntry");
+            Assert.True(entry != null, xml);
+            Assert.Equal("Twicemerged", Decode((string)entry.Attribute("LastName")));
+            Assert.Equal("Teal", Decode((string)entry.Attribute("UC.schrxfbkShade")));
+        }
+
         // The service sends each character of a value as "&#xHHHH;" inside the attribute.
         static string Decode(string s) => WebUtility.HtmlDecode(s);
     }
