@@ -126,6 +126,30 @@ namespace Employee.Tests
         }
 
         [Fact]
+        public void WithUnfinishedActivitiesCarriedForwardMyWorkDayStillShowsTodaysFinishedAppointment()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User me = users.ReadLoggedInUser();
+            int carried = me.Calendar.ForwardUnfinished.Value;
+            me.Calendar.ForwardUnfinished.Value = 1;
+            users.Update(me);
+            try
+            {
+                var done = new Appointment { Text = { Value = "Finished stand-up" }, Completed = { Value = 1 },
+                    DateTime = { Value = DateTime.Today.ToString("yyyy-MM-dd") + " 09:00:00" }, DurationMinutes = { Value = 15 } };
+                portal.Master.CreateAppointmentAccess(portal.LoginString).Insert(done);
+                PortalClient client = portal.LoggedIn();
+                Assert.Contains("Finished stand-up", client.Get("Content/MyWorkDay/mwdAppointments.aspx"));
+                Assert.Contains("Finished stand-up", client.Get("Content/MyWorkDay/mwdActivities.aspx?printMode=appts"));
+            }
+            finally
+            {
+                me.Calendar.ForwardUnfinished.Value = carried;
+                users.Update(me);
+            }
+        }
+
+        [Fact]
         public void PersonalSetupOpensTheWordProcessorPageAndItsDownload()
         {
             PortalClient client = portal.LoggedIn();
