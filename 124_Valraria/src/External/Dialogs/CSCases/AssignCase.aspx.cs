@@ -63,7 +63,7 @@ namespace Valraria.External.Dialogs.CSCases {
                     Response.Write("Bad key: " + HttpUtility.HtmlEncode(key));
                     return;
                 }
-                CSCase cscase = cscl.Item(0);
+                CSCase cscase = cscl.Count > 0 ? cscl.Item(0) : null;
                 if (cscase != null)
                 {
                     caseNumberLabel.Text = cscase.CaseNumber.FieldLabel+":";
@@ -117,6 +117,8 @@ namespace Valraria.External.Dialogs.CSCases {
                     }
                 }
 
+                if (cscase == null)
+                    return;
                 actionsCbList.Items[0].Selected = (cscase.AssignedTo.Value == CurrentUser.Key ? false: true);
                 actionsCbList.Items[1].Selected = (cscase.CaseOwner.Value == CurrentUser.Key ? false: true);
             }
