@@ -256,6 +256,8 @@ function openUdfValue(objKey, udfKey, mode, done) {
 // The UDFs tab shows the field's new value once it is chosen.
 function ShowSimpleUDFValue(objKey, udfKey, mode, nodeId) { openUdfValue(objKey, udfKey, mode, function () { window.location.reload(); }); return false; }
 function ShowTableUDFValue(objKey, udfKey, mode, nodeId) { return ShowSimpleUDFValue(objKey, udfKey, mode, nodeId); }
+// The case tab's key-field script (showUdfBtn) writes the ids it is given to the console.
+function debug(text) { if (window.console) console.log(text); }
 // Global edit: once the value is chosen, the button that asked for it posts back, and the tab takes the value.
 var udfValueChosen = false;
 function openUdfValueThenPost(objKey, udfKey, mode) {
