@@ -104,6 +104,23 @@ void Page_Load(object sender, EventArgs e)
             Assert.Contains(portal.Master.CreateTaskAccess(portal.LoginString).ReadList("").Cast<Task>(), t => t.ParentKey.Value == oCase.Key && t.Owner.Value == master);
         }
 
+        /// <summary>The assign dialog of a case that is no more (deleted meanwhile) opens without an error.</summary>
+        [Fact]
+        public void AssignOfADeletedCaseOpensWithoutAnError()
+        {
+            var customer = new Individual();
+            customer.LastName.Value = "Customer";
+            portal.Master.CreateAbEntryAccess(portal.LoginString).Insert(customer);
+            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
+            var oCase = new CSCase(customer.Key);
+            oCase.Subject.Value = "Closed down";
+            cases.Insert(oCase);
+            cases.Delete(oCase.Key);
+            PortalClient client = portal.LoggedIn();
+            string html = client.Get("Dialogs/CSCases/AssignCase.aspx?key=" + WebUtility.UrlEncode(oCase.Key));
+            Assert.True(client.Status == HttpStatusCode.OK && html.Contains("<form") && !html.Contains("Exception"), html);
+        }
+
         [Fact]
         public void ResolveMakesADraftArticleOfTheResolution()
         {
