@@ -491,7 +491,7 @@ namespace RenvaZa
 		public static void AlertDefer( Page page, string msg )
 		{
 			page.ClientScript.RegisterStartupScript(page.GetType(), "alert_msg",
-				ScriptDeferredEnclose("alert(\"" + msg.Replace("\r\n", "").Replace("\"", "\\\"") + "\");"));
+				ScriptDeferredEnclose("alert(\"" + msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\");"));
 		}
 		/// <summary>
 		/// Added as a literal control rather than a startup script, so several of these can be
@@ -499,7 +499,7 @@ namespace RenvaZa
 		/// </summary>
 		public static void AlertAndClose( Page page, string msg)
 		{
-			page.Controls.Add(new LiteralControl(ScriptDeferredEnclose("alert(\"" + msg.Replace("\r\n", "").Replace("\"", "\\\"") + "\"); window.close(); ")));
+			page.Controls.Add(new LiteralControl(ScriptDeferredEnclose("alert(\"" + msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\"); window.close(); ")));
 		}
 
 		public static string ScriptEnclose( string script )
