@@ -173,7 +173,8 @@ namespace RenvaZa.UserGrouping
                     // A user with only one of the two values is added only to that group, because
                     // AddUser skips empty names.
                     this.AddUser(user, user.Details.Department.Value, UserGroupTypeEnum.Department);
-                    this.AddUser(user, user.Details.Division.Value, UserGroupTypeEnum.Division);
+                    if (user.Details.Division.Value != user.Details.Department.Value)
+                        this.AddUser(user, user.Details.Division.Value, UserGroupTypeEnum.Division);
                 }
             }
         }
