@@ -362,7 +362,7 @@ namespace BrileDor
                             case DashboardPageType.DSPType_MobileDevice:
                                 sImgBaseRefUrl = "mobile";
                                 imgSource = this.m_sImgBaseRefURL.Replace("Default.aspx", "Image.aspx");
-                                imgTag = string.Format("{0}?GetIndicatorImg=yes&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}", imgSource, sImgBaseRefUrl, this.m_sDB, this.m_sUserID, theImgObj.GetRuntimeID());
+                                imgTag = string.Format("{0}?GetIndicatorImg=yes&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}", imgSource, sImgBaseRefUrl, Uri.EscapeDataString(this.m_sDB), Uri.EscapeDataString(this.m_sUserID), theImgObj.GetRuntimeID());
                                 break;
                             case DashboardPageType.DSPType_VistaGadget:
                                 sImgBaseRefUrl = "vistagadget";
@@ -372,7 +372,7 @@ namespace BrileDor
                                 break;
                             default:
                                 sImgBaseRefUrl = "windowsaccess";
-                                imgTag = string.Format("{0}?GetIndicatorImg=yes&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}", imgSource, sImgBaseRefUrl, this.m_sDB, this.m_sUserID, theImgObj.GetRuntimeID());
+                                imgTag = string.Format("{0}?GetIndicatorImg=yes&DashboardType={1}&Workspace={2}&UserID={3}&RuntimeID={4}", imgSource, sImgBaseRefUrl, Uri.EscapeDataString(this.m_sDB), Uri.EscapeDataString(this.m_sUserID), theImgObj.GetRuntimeID());
                                 break;
                         }
 
