@@ -27,5 +27,36 @@ namespace WebAdmin.Tests
                 MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "MA_EMPLOYEE"), MxSearchString.MakeEQ("KeyCode", "SmtpServer")));
             Assert.Equal("mail.example.test", settings.Cast<ConfigSetting>().Single().StringValue.Value);
         }
+
+        [Fact]
+        public void AStoredTlsImapEncryptionIsShownAndKept()
+        {
+            ConfigSettingAccess config = portal.Master.CreateConfigSettingAccess(portal.LoginString);
+            string imapEncryption = MxSearchString.MakeAND(MxSearchString.MakeEQ("ApplicationCode", "MA_EMPLOYEE"), MxSearchString.MakeEQ("KeyCode", "ImapEncryption"));
+            ConfigSetting setting = config.ReadList(imapEncryption).Cast<ConfigSetting>().SingleOrDefault();
+            if (setting == null)
+            {
+                setting = new ConfigSetting();
+                setting.ApplicationCode.Value = "MA_EMPLOYEE";
+                setting.KeyCode.Value = "ImapEncryption";
+                setting.StringValue.Value = "TLS";
+                config.Insert(setting);
+            }
+            else
+            {
+                setting.StringValue.Value = "TLS";
+                config.Update(setting);
+            }
+
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=EMAIL");      // the e-mail servers' page opens
+            browser.PostBack("ModifyEmailServerButton");
+            browser.PostBack("SubmitEmailServerButton", new Dictionary<string, string>
+            {
+                ["SMTPServerTextBox"] = "smtp.example.test", ["ServerPortTextBox"] = "25", ["IMAPServerPortTextBox"] = "143",
+            });
+
+            Assert.Equal("TLS", config.ReadList(imapEncryption).Cast<ConfigSetting>().Single().StringValue.Value);
+        }
     }
 }
