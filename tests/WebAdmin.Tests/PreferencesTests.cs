@@ -58,5 +58,22 @@ namespace WebAdmin.Tests
 
             Assert.Equal("TLS", config.ReadList(imapEncryption).Cast<ConfigSetting>().Single().StringValue.Value);
         }
+
+        [Fact]
+        public void CaseOptionsSavedUnchangedKeepTheirValues()
+        {
+            CSCaseAccess cases = portal.Master.CreateCSCaseAccess(portal.LoginString);
+            cases.SetCSCaseStatusModifiable(true);
+            cases.SetCSCaseAssignedModifiable(false);
+
+            var browser = portal.LoggedIn();
+            browser.Get("Content/Preferences.aspx?CID=CASES");
+            browser.PostBack("CSSelectMenu", null, "1");                 // Options
+            browser.PostBack("EditCSOptionsButton");
+            browser.PostBack("SubmitCSOptionsButton");
+
+            Assert.True(cases.GetCSCaseStatusModifiable());
+            Assert.False(cases.GetCSCaseAssignedToModifiable());
+        }
     }
 }
