@@ -75,5 +75,32 @@ namespace WebAdmin.Tests
             Assert.True(cases.GetCSCaseStatusModifiable());
             Assert.False(cases.GetCSCaseAssignedToModifiable());
         }
+
+        [Fact]
+        public void MonitoringUsersAreGroupedForAUserWhoseDepartmentAndDivisionShareAName()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User admin = users.GetUser(portal.AdminKey);
+            string department = admin.Details.Department.Value, division = admin.Details.Division.Value;
+            admin.Details.Department.Value = "Support";
+            admin.Details.Division.Value = "Support";
+            users.Update(admin);
+            try
+            {
+                var browser = portal.LoggedIn();
+                browser.Get("Content/Preferences.aspx?CID=CASES");
+                browser.PostBack("CSSelectMenu", null, "2");                 // Monitoring
+                browser.PostBack("SwitchToEditModeButton");                  // groups the users by department and division
+
+                Assert.Contains("MonitoringSaveButton", browser.Html);      // in edit mode
+            }
+            finally
+            {
+                admin = users.GetUser(portal.AdminKey);
+                admin.Details.Department.Value = department;
+                admin.Details.Division.Value = division;
+                users.Update(admin);
+            }
+        }
     }
 }
