@@ -163,11 +163,11 @@ namespace Valraria.Wireless.PanelControls.Task
 				if ( i == d_date.Day )
 					DateDay.SelectedIndex = i-1;
             }
-			//Add the years 2000 to 2025 to the list
-            for (int i = 0; i <= 25; i++)
+			//Add the years 2000 to 25 years past the current year to the list
+            for (int i = 0; i <= d_date.Year - 2000 + 25; i++)
             {
-				// Each entry is the year offset from 2000, shaped by the format resource. If the
-				// current year is outside 2000 to 2025, no year is picked here.
+				// Each entry is the year offset from 2000, shaped by the format resource. The
+				// current year is always in the list and picked here.
 				DateYear.Items.Add(i.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00"))); 
 				//Select the current year
 				if ( i == (d_date.Year - 2000) )
