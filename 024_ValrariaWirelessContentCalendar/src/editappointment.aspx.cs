@@ -223,11 +223,13 @@ namespace Valraria.Wireless.Content.Calendar
                 ? dtApptEndDateTimeTimeValue.Hour - 12
                 : dtApptEndDateTimeTimeValue.Hour;
            
-            // The year list is assumed to start at 2000 with one entry per year up to 2025, so
-            // 2013 selects index 13. A year outside that range is appended to the list instead of
-            // being selected.
-            if(!(dtApptDateTime.Year >= 2000 && dtApptDateTime.Year <= 2025))
-                pcs.DateYear.Items.Add(dtApptDateTime.Year.ToString());
+            // The year list starts at 2000 with one entry per year, so 2013 selects index 13. A
+            // year outside the list is appended to it and selected.
+            if(!(dtApptDateTime.Year >= 2000 && dtApptDateTime.Year - 2000 < pcs.DateYear.Items.Count))
+            {
+                pcs.DateYear.Items.Add((dtApptDateTime.Year - 2000).ToString(m_StrMgr.GetString(-1, "GEN_STR_FROMAT_00")));
+                pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;
+            }
             else
                 pcs.DateYear.SelectedIndex = (dtApptDateTime.Year) - 2000;
             pcs.DateMonth.SelectedIndex = dtApptDateTime.Month-1;
