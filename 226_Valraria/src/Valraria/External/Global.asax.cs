@@ -141,14 +141,14 @@ namespace Valraria.External
 		}
 
 		/// <summary>
-		/// Removes the subfolders of Temp\ under the last path seen in a session end; nothing sets
-		/// that path before a session has ended.
+		/// Removes the subfolders of Temp\ under the last path seen in a session end, or under the
+		/// application root before a session has ended.
 		/// </summary>
 		protected void Application_End(Object sender, EventArgs e)
 		{
 			DirectoryInfo dir;
 			// delete the temp folders
-			dir = new DirectoryInfo(sApplicationPath + @"Temp\");
+			dir = new DirectoryInfo((sApplicationPath != "" ? sApplicationPath : HttpRuntime.AppDomainAppPath) + @"Temp\");
 			DirectoryInfo[] dirs = dir.GetDirectories();
 			
 			foreach(DirectoryInfo dInfo in dirs)
