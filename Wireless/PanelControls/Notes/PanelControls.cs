@@ -51,9 +51,9 @@ namespace Valraria.Wireless.PanelControls.Notes
         }
 
         /// <summary>
-        /// Fills the date lists (years 2000 to 2025 as two digits), the 12-hour time lists, the note categories and
-        /// the owner and read-access options; without the private-entries right only Public (for a new note) or the
-        /// note's own values (for a stored one) are offered.
+        /// Fills the date lists (years 2000 to 25 past the current year as two digits), the 12-hour time lists, the
+        /// note categories and the owner and read-access options; without the private-entries right only Public (for a
+        /// new note) or the note's own values (for a stored one) are offered.
         /// </summary>
         public void PrefillLists(NoteAccess noteAccess, OptionAccess optAccess, Note note, User currentUser, bool newNote,
                                  StrResourceMgr strResourceMgr)
@@ -65,7 +65,7 @@ namespace Valraria.Wireless.PanelControls.Notes
             }
             for (int i = 1; i <= 31; i++)
                 DateDay.Items.Add(i.ToString());
-            for (int i = 0; i <= 25; i++)
+            for (int i = 0; i <= DateTime.Now.Year - 2000 + 25; i++)
                 DateYear.Items.Add(i.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
             for (int i = 1; i <= 12; i++)
                 TimeHour.Items.Add(i.ToString(strResourceMgr.GetString(-1, "GEN_STR_FROMAT_00")));
