@@ -490,10 +490,11 @@ public class ModifyDetails : System.Web.UI.MobileControls.MobilePage, System.Web
         int rHour             = (iPm == 1) ? time.Hour - 12 : time.Hour;   //cut the 12 hour time in 2 times 12 hours
 
         //set the date ......
-        if ( !(( 2000 <= dateTimeNote.Year) && (dateTimeNote.Year <= 2025)))
+        if ( !(( 2000 <= dateTimeNote.Year) && (dateTimeNote.Year - 2000 < pcs.DateYear.Items.Count)))
         {
-            //the note's year is not in the range of our list: add it to the list
-            pcs.DateYear.Items.Add(dateTimeNote.Year.ToString());
+            //the note's year is not in the range of our list: add it to the list and select it
+            pcs.DateYear.Items.Add((dateTimeNote.Year - 2000).ToString(m_StrMgr.GetString(-1, "GEN_STR_FROMAT_00")));
+            pcs.DateYear.SelectedIndex = pcs.DateYear.Items.Count - 1;
         }
         else
         {
