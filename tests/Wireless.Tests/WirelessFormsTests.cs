@@ -22,6 +22,22 @@ namespace Wireless.Tests
             Assert.True(details.Body.Contains("Manual"), Text(details.Body));
         }
 
+        /// <summary>A new note is dated today, whatever the year; the year list offers this year and the form keeps it.</summary>
+        [Fact]
+        public void A_note_added_on_the_note_form_keeps_this_year()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string page = "Content/Notes/ModifyDetails.aspx?parentkey=" + K(b.Individual);
+
+            Browser.Answer saved = Submit(visitor, page, visitor.Get(page), ("txtText", "Sent the invoice"), ("btnOk", "OK"));
+
+            Assert.True(saved.Status == 302, Text(saved.Body));
+            Note note = b.Master.CreateNoteAccess(b.Login).ReadList("KEY(\"" + b.Individual + "\")").Cast<Note>().Single(n => n.Text.Value == "Sent the invoice");
+            Assert.Equal(System.DateTime.Now.Year, System.DateTime.Parse(note.DateTime.DateValue, System.Globalization.CultureInfo.InvariantCulture).Year);
+        }
+
         [Fact]
         public void The_document_search_by_name_finds_only_the_named_document()
         {
@@ -39,5 +55,6 @@ namespace Wireless.Tests
             string results = Text(visitor.Get("Content/Documents/SearchResults.aspx?key=" + K(b.Individual)).Body);
             Assert.True(results.Contains("quote.txt") && !results.Contains("invoice.txt"), results);
         }
+
     }
 }
