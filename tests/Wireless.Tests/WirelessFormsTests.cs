@@ -56,5 +56,18 @@ namespace Wireless.Tests
             Assert.True(results.Contains("quote.txt") && !results.Contains("invoice.txt"), results);
         }
 
+        /// <summary>The company library search opened without a folder key searches the current folder scope and opens the results.</summary>
+        [Fact]
+        public void The_company_library_search_without_a_folder_opens_the_results()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            string page = "Content/CompanyLibrary/SearchDoc.aspx?mode=filename";
+
+            Browser.Answer searched = Submit(visitor, page, visitor.Get(page), ("txtFileName", "quote"), ("rblScope", "1"), ("btnOk", "OK"));
+
+            Assert.True(searched.Status == 302 && searched.Location.Contains("SearchResults.aspx"), searched.Status + " " + Text(searched.Body));
+        }
     }
 }
