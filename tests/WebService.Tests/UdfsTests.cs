@@ -67,6 +67,27 @@ namespace WebService.Tests
         }
 
         [Fact]
+        public void A_key_fields_list_is_saved_with_the_fields_named_by_their_keys()
+        {
+            string login = service.NewAddressBookLogin("Udfs");
+            UdfAccess udfs = new AddressBookMaster().CreateUdfAccess(login);
+            string[] keys = new[] { "Hobby", "Pet" }.Select(name =>
+            {
+                var setup = new UdfSetupAlphanumeric { ForAbEntry = true, ParentFolder = { Value = "" } };
+                setup.Name.Value = name;
+                udfs.UdfSetupInsert(setup);
+                return setup.Key;
+            }).Reverse().ToArray();
+            XElement[] assigned = keys.Select(key => new XElement(Ns + "UdfDefinition", new XElement(Ns + "Key", key))).ToArray();
+
+            XElement saved = service.Soap.Call("UdfAccessModifyKeyFieldDefinitionList", ("sLoginString", login), ("KfDefList", Field("Name", "Main")),
+                ("iEntryType", 0), ("AssignedUdfList", assigned));
+
+            Assert.Equal("true", Result(saved));
+            Assert.Equal(keys, saved.Element(Ns + "AssignedUdfList").Elements().Select(d => (string)d.Element(Ns + "Key")));
+        }
+
+        [Fact]
         public void A_config_setting_is_saved_and_read_by_a_filter()
         {
             string login = service.NewAddressBookLogin("Udfs");
