@@ -139,6 +139,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // that index on the object just added.
                 int index = 0;
                 index = _UdfList.Add(new Valraria.Data.UdfDefinition());
+                if (null != udfDef.Key && udfDef.Key.Length > 0)
+                    _UdfList[index].Key = udfDef.Key;
                 // These flags are copied unconditionally. Only Field is guarded by Modifiable.
                 _UdfList[index].UserClass = udfDef.UserClass;
                 _UdfList[index].UserInt = udfDef.UserInt;
