@@ -239,7 +239,7 @@ namespace Valraria.External.AdminDialogs
 					cbNoteCategory.Items.Add (new ListItem(option.DisplayValue, option.FieldValue));
         }
 				try {cbNoteCategory.SelectedValue = noteCategory;}
-					catch {cbNoteCategory.SelectedValue = "";}
+					catch {cbNoteCategory.ClearSelection();}
 
         Document doc = new Document (csCase.Key);
         optionList = optionAccess.ReadList (doc.Category);
@@ -249,7 +249,7 @@ namespace Valraria.External.AdminDialogs
 					cbDocCategory.Items.Add (new ListItem (option.DisplayValue, option.FieldValue));
         }
 				try {cbDocCategory.SelectedValue = docCategory;}
-					catch {cbDocCategory.SelectedValue = "";}
+					catch {cbDocCategory.ClearSelection();}
 
 				SetupKeyFieldListList ();
       }
