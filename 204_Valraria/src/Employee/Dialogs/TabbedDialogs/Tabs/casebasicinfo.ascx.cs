@@ -784,7 +784,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				val = (Server.HtmlEncode(oField.ToFriendlyString(Valraria.Employee.MaxData.GetPortalCultureString(Page))));
 			
 			id = "kudfviewFld" + def.FieldName + randomX ++;
-			id = id.Replace(" ", "_");
+			id = Server.UrlEncode(id.Replace(" ", "_"));
 			AddUdfClientCode(def.Key, id);
 			
 			return "<tr><td class=fieldLabel>" + me + "</td><td class=fieldValue id=\"" + id + "\">" + val + "</td></tr>";
@@ -803,7 +803,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			MxField oField = def.Field;
 
 			id = "kudfviewFld" + (Server.HtmlEncode(def.FieldName)) + (randomX ++);
-			id = id.Replace(" ", "_");
+			id = Server.UrlEncode(id.Replace(" ", "_"));
 			AddUdfClientCode(def.Key, id);
 			
 			return "<tr><td class=fieldLabel>" + me + "</td><td class=fieldValue id=\"" + id + "\">" + Server.HtmlEncode(valueToDisplay) + "</td></tr>";
@@ -1366,6 +1366,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			PrepareUdfLists (false);
 			
 			KeyFields_View ();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 			
 			OnContentUpdate();
 			TabDialog.cscaseAccess.SaveKeyFieldSettings(ddKeyFields.SelectedValue);
@@ -1379,6 +1380,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			PrepareUdfLists (false);
 			
 			KeyFields_Edit ();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 			
 			OnContentUpdate();
 			TabDialog.cscaseAccess.SaveKeyFieldSettings(ddEditKeyFields.SelectedValue);
