@@ -438,7 +438,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 				value = Server.HtmlEncode( field.ToFriendlyString(MaxData.GetPortalCultureString(Page)) );
 
 			id = "kudfviewFld" + def.FieldName + randomX++;
-			id = id.Replace(" ","_");
+			id = Server.UrlEncode(id.Replace(" ","_"));
 			AddUdfClientCode(def.Key , id);
 			return "<tr><td class=fieldLabel>" + strLabel + "</td><td class=fieldValue id=\"" + id + "\">" + value + "</td></tr>";
 		}
@@ -452,7 +452,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 
 			strLabel = Server.HtmlEncode(def.FieldName) + ":";
 			id = "kudfviewFld" + def.FieldName + randomX++;
-			id = id.Replace(" ","_");
+			id = Server.UrlEncode(id.Replace(" ","_"));
 			AddUdfClientCode(def.Key , id);
 			return "<tr><td class=fieldLabel>" + strLabel + "</td><td class=fieldValue id=\"" + id + "\">" + Server.HtmlEncode( valueToDisplay ) + "</td></tr>";
 		}
@@ -806,6 +806,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 			udfDefList		= dbRead.GetUdfDefList( CurrentCase.Key , true , false);
 			sysUdfDefList	= dbRead.GetSysUdfDefList (CurrentCase.Key , true , false);
 			KeyFields_View();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 			OnContentUpdate();
 		}
 
@@ -819,6 +820,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 			udfDefList		= dbRead.GetUdfDefList( CurrentCase.Key , true , false);
 			sysUdfDefList	= dbRead.GetSysUdfDefList (CurrentCase.Key , true , false);
 			KeyFields_Edit();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 			OnContentUpdate();
 		}
 
