@@ -1065,7 +1065,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			}
 			catch ( Exception e )
 			{
-				Response.Write( "<br>Weird exception -- " + e.ToString() + "<br>" );
+				System.Diagnostics.Trace.TraceError( e.ToString() );
 				return false;
 			}
 			return bInsert;
@@ -1522,7 +1522,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			MxField field = def.Field;
 			if ( field!=null ) sValue = Server.HtmlEncode( field.ToFriendlyString( MaxData.GetPortalCultureString( Page ) ) );
 			sClientID = "kudfviewFld" + def.FieldName + randomX++;
-			sClientID = sClientID.Replace( " ", "_" );
+			sClientID = Server.UrlEncode( sClientID.Replace( " ", "_" ) );
 			AddUdfClientCode( def.Key, sClientID );
 			return "<tr><td class=fieldLabel>" + sLabel + "</td><td class=fieldValue id=\"" + sClientID + "\">" + sValue + "</td></tr>";
 		}
@@ -1543,7 +1543,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			MxField field = def.Field;
 			
 			string sClientID = "kudfviewFld" + def.FieldName + randomX++;
-			sClientID = sClientID.Replace( " ", "_" );
+			sClientID = Server.UrlEncode( sClientID.Replace( " ", "_" ) );
 			AddUdfClientCode( def.Key, sClientID );
 			return "<tr><td class=fieldLabel>" + sLabel + "</td><td class=fieldValue id=\"" + sClientID + "\">" + Server.HtmlEncode( valueToDisplay ) + "</td></tr>";
 		}
@@ -1990,6 +1990,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			PrepareUdfLists( false );
 
 			KeyFields_View();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 
 			// Server "RaiseCallbackEvent" error 
 			OnContentUpdate();
@@ -2010,6 +2011,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			PrepareUdfLists( false );
 
 			KeyFields_Edit();
+			UdfCollectionCodeHolder.Value = g_sUdfClientCode;
 
 			// Server "RaiseCallbackEvent" error 
 			OnContentUpdate();
