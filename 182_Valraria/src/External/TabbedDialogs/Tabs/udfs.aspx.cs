@@ -314,7 +314,7 @@ namespace Valraria.External.TabbedDialogs.Tabs
 			}
 			catch(Exception ex)
 			{
-				Response.Write(ex.ToString());
+				System.Diagnostics.Trace.TraceError(ex.ToString());
 			}
 		}
 
@@ -456,7 +456,8 @@ namespace Valraria.External.TabbedDialogs.Tabs
 			}
 			catch(Exception ex)
 			{
-				Response.Write("Exception while trying to create a UDF tree: " + ex.ToString());
+				Response.Write("Exception while trying to create a UDF tree.");
+				System.Diagnostics.Trace.TraceError(ex.ToString());
 			}
 		}
 
