@@ -416,7 +416,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			}
 			catch (Exception ex)
 			{
-				Response.Write(ex.ToString());
+				System.Diagnostics.Trace.TraceError(ex.ToString());
 			}
 		}
 		#endregion
@@ -530,7 +530,8 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			}
 			catch (Exception e)
 			{
-				Response.Write(m_StrResMgr.GetString(-1, "MSG_UDF_CREATE_TREE") + e.ToString());
+				Response.Write(m_StrResMgr.GetString(-1, "MSG_UDF_CREATE_TREE"));
+				System.Diagnostics.Trace.TraceError(e.ToString());
 			}
 		}
 		private void AddUdfNode(TreeNode MasterNode, string sCurrentPath, UdfDefinition udfDef, string objKey, int nLevel)
