@@ -600,13 +600,14 @@ namespace Valraria.External
 		}
 
 		/// <summary>
-		/// Removes CRLF pairs and escapes double quotes so the message stays inside one JavaScript
-		/// string literal. Only one alert per request is shown, because the script key is fixed.
+		/// Escapes backslashes and double quotes, removes line breaks and splits "&lt;/" so the
+		/// message stays inside one JavaScript string literal. Only one alert per request is
+		/// shown, because the script key is fixed.
 		/// </summary>
 		public static void Alert(System.Web.UI.Page page, string msg)
 		{
 			page.RegisterStartupScript("alert_msg", ScriptEnclose("alert(\"" +
-				msg.Replace("\r\n", "").Replace("\"", "\\\"") + "\");"));			
+				msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\");"));			
 		}
 
 		/// <summary>
@@ -617,7 +618,7 @@ namespace Valraria.External
 		{
 			page.Controls.Add(new System.Web.UI.LiteralControl(
 				ScriptDeferredEnclose("alert(\"" +
-				msg.Replace("\r\n", "").Replace("\"", "\\\"") + "\"); window.close(); ")));
+				msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\"); window.close(); ")));
 		}		
 
 		public static string ScriptEnclose(string script)
