@@ -172,7 +172,7 @@ using System;using System.Collections;using System.ComponentModel;using System.D
 				string workspaceDSN = Session["WorkspaceDSN"] as string;
 				string userId = Session["loggedInUserID"] as string;
 				string dashboardUrl = Session["keyIndicatorsURL"] as string ; 
-				string completeDashboardUrl = dashboardUrl + "?WORKSPACE=" + workspace + "&ENC_PASSWORD=" + userEncPasword + "&UserID=" + userId;
+				string completeDashboardUrl = dashboardUrl + "?WORKSPACE=" + Server.UrlEncode(workspace) + "&ENC_PASSWORD=" + Server.UrlEncode(userEncPasword) + "&UserID=" + Server.UrlEncode(userId);
 				UrlMergeField[] myList = new UrlMergeField[5]{
 					new UrlMergeField("{DashboardURL}", dashboardUrl),
 					new UrlMergeField("{Workspace}", workspace),
