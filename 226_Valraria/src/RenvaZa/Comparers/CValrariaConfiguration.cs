@@ -449,8 +449,9 @@ namespace RenvaZa.Comparers
             MaxField one = (MaxField)x;
             MaxField two = (MaxField)y;
 
-            // If SortIndex is empty, we can't sort by this val.
-            if (one.SortIndex.Length == 0 || two.SortIndex.Length == 0)
+            // Labels are compared only when both fields lack a SortIndex; an empty SortIndex
+            // sorts before any other, keeping the order consistent.
+            if (one.SortIndex.Length == 0 && two.SortIndex.Length == 0)
             {
                 // Sort alphabetically.
                 return Comparer.DefaultInvariant.Compare(one.Label, two.Label);
