@@ -50,7 +50,7 @@ namespace Valraria.External.Dialogs
 
 			this.ForeColor = udf.Mandatory ? Color.Teal : Color.Black;
 
-			Text = appendImage + "&nbsp;" + udf.FieldName + 
+			Text = appendImage + "&nbsp;" + HttpUtility.HtmlEncode(udf.FieldName) + 
 				(udf.Mandatory ? " (*)" : "");
 		}
 
