@@ -77,7 +77,7 @@ namespace Valraria.External.Dialogs
             img.ImageUrl = Images.UDF.Folder;
 
             Label lb = new Label();
-            lb.Text = "&nbsp;" + Title;
+            lb.Text = "&nbsp;" + System.Web.HttpUtility.HtmlEncode(Title);
             lb.CssClass = "toolbar_text_tahoma";
             lb.Font.Bold = true;
 
