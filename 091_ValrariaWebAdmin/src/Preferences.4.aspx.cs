@@ -533,16 +533,16 @@ public partial class Content_Preferences : MaxAdminContentPage
 
                     foreach (string aPart in folderParts)
                     {
-                        // check to see if the folder exists..
-                        if (folders.ContainsKey(aPart))
+                        // check to see if the folder exists.. folders is keyed by the folder
+                        // path up to and including this part.
+                        string folderKey = parentName + "\\" + aPart;
+                        if (folders.ContainsKey(folderKey))
                         {
-                            // The field is added only to the folder whose name equals the last
-                            // part; if an earlier part has the same name as the last, it matches
-                            // too.
-                            if (aPart == folderParts[folderParts.Length - 1])
+                            // The field is added only to the folder of its whole path.
+                            if (folderKey == "\\" + udfDef.Folder)
                             {
                                 // add the node
-                                ((TreeNode)folders[aPart]).ChildNodes.Add(childNode);
+                                ((TreeNode)folders[folderKey]).ChildNodes.Add(childNode);
                             }
                         }
                         else
@@ -554,15 +554,15 @@ public partial class Content_Preferences : MaxAdminContentPage
                             folderNode.SelectAction = TreeNodeSelectAction.Expand;
                             folderNode.Selected = false;
 
-                            if (aPart == folderParts[folderParts.Length - 1])
+                            if (folderKey == "\\" + udfDef.Folder)
                             {
                                 folderNode.ChildNodes.Add(childNode);
                             }
 
-                            // A new folder whose name equals the first part is attached to the
-                            // root; otherwise it goes under the previously processed part, and is
-                            // left unattached if that parent is missing.
-                            if (aPart == folderParts[0])
+                            // A new folder for the first part is attached to the root; otherwise
+                            // it goes under the previously processed part, and is left unattached
+                            // if that parent is missing.
+                            if (parentName == String.Empty)
                             {
                                 rNode.ChildNodes.Add(folderNode);
                             }
@@ -575,10 +575,10 @@ public partial class Content_Preferences : MaxAdminContentPage
                             }
 
 
-                            folders.Add(aPart, folderNode);
+                            folders.Add(folderKey, folderNode);
                         }
 
-                        parentName = aPart;
+                        parentName = folderKey;
                     }
                 }
                 else
