@@ -21,7 +21,11 @@ namespace Valraria.External.AdminDialogs
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;
 		protected System.Web.UI.HtmlControls.HtmlForm ifrmLinks;
 		private System.Data.DataView dvView;
-		private int CurrPageIndex;
+		private int CurrPageIndex
+		{
+			get { object o = ViewState["CurrPageIndex"]; return (null == o) ? 0 : (int)o; }
+			set { ViewState["CurrPageIndex"] = value; }
+		}
 		private String sAction;
 		private String sMode;
 		private RenvaZa.StrResourceMgr m_StrMgr;
@@ -43,13 +47,11 @@ namespace Valraria.External.AdminDialogs
 			{
 				sAction = eDoAction.Value.ToString();
 				sMode = cMode.Value.ToString();
-				CurrPageIndex = (ViewState["CurrPageIndex"] != null) ? (int)ViewState["CurrPageIndex"] : 0;
 				DataGrid1.CurrentPageIndex = CurrPageIndex;
 			}
 			else
 			{
 				CurrPageIndex = DataGrid1.CurrentPageIndex;
-				ViewState["CurrPageIndex"] = CurrPageIndex;
 				sAction = Request.QueryString["action"].ToString();
 				sMode = Request.QueryString["mode"].ToString();
 			}
@@ -196,7 +198,6 @@ namespace Valraria.External.AdminDialogs
 		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			CurrPageIndex = e.NewPageIndex;
-			ViewState["CurrPageIndex"] = CurrPageIndex;
 			DataGrid1.CurrentPageIndex = CurrPageIndex;
 			BindGrid();
 		}

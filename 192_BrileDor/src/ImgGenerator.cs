@@ -398,12 +398,12 @@ namespace BrileDor
                         if (autoIndicatorClickThru != null && autoIndicatorClickThru.Length > 0)
                         {
                             theImgTag = string.Format("<a href='{0}'><img border='0' src='{1}' alt='{2}' {3}></img></a>"
-                                , EncodeAttr(autoIndicatorClickThru), imgTag, EncodeAttr(sAlt), clickmapTag);
+                                , System.Net.WebUtility.HtmlEncode(autoIndicatorClickThru), imgTag, System.Net.WebUtility.HtmlEncode(sAlt), clickmapTag);
                         }
                         else
                         {
                             theImgTag = string.Format("<img border='0' src='{0}' alt='{1}' {2}></img>"
-                                , imgTag, EncodeAttr(sAlt), clickmapTag);
+                                , imgTag, System.Net.WebUtility.HtmlEncode(sAlt), clickmapTag);
                         }
                         String htmlSection = "";
                         switch (theImgObj.GetIndicatorType())
@@ -463,15 +463,6 @@ namespace BrileDor
                 retVal = ((img1.GetDisplayOrder() > img2.GetDisplayOrder()) ? 1 : (img1.GetDisplayOrder() == img2.GetDisplayOrder() ? 0 : -1));
             }
             return retVal;
-        }
-
-        private static string EncodeAttr(string s)
-        {
-            if (s == null)
-            {
-                return s;
-            }
-            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
         }
     }
 }

@@ -2151,8 +2151,8 @@ namespace BrileDor
 							barTopLeft.Y + plotY + frameTop,
 							barBottomRight.X + plotX + frameLeft,
 							barBottomRight.Y + plotY + frameTop,
-							IndicatorImg.EncodeHtmlAttribute(sClickThru),
-							IndicatorImg.EncodeHtmlAttribute(sDescription)
+							System.Net.WebUtility.HtmlEncode(sClickThru),
+							System.Net.WebUtility.HtmlEncode(sDescription)
 						});
 					}
 					else
@@ -2163,7 +2163,7 @@ namespace BrileDor
 							barTopLeft.Y + plotY + frameTop,
 							barBottomRight.X + plotX + frameLeft,
 							barBottomRight.Y + plotY + frameTop,
-							IndicatorImg.EncodeHtmlAttribute(sDescription)
+							System.Net.WebUtility.HtmlEncode(sDescription)
 						});
 					}
 				}
@@ -2732,11 +2732,11 @@ namespace BrileDor
 					{
 						if (sClickThru.Length > 0)
 						{
-							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" href=\"{1}\" alt=\"{2}\">", sCoords, IndicatorImg.EncodeHtmlAttribute(sClickThru), IndicatorImg.EncodeHtmlAttribute(sDescription));
+							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" href=\"{1}\" alt=\"{2}\">", sCoords, System.Net.WebUtility.HtmlEncode(sClickThru), System.Net.WebUtility.HtmlEncode(sDescription));
 						}
 						else
 						{
-							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" alt=\"{1}\">", sCoords, IndicatorImg.EncodeHtmlAttribute(sDescription));
+							sAreas += string.Format("\r\n<area shape=\"POLY\" coords=\"{0}\" alt=\"{1}\">", sCoords, System.Net.WebUtility.HtmlEncode(sDescription));
 						}
 					}
 					// Each slice starts where the previous one ended, so list order sets the slice
@@ -2796,11 +2796,6 @@ namespace BrileDor
 				}
 			}
 			return result;
-		}
-
-		private static string EncodeHtmlAttribute(string s)
-		{
-			return s.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;").Replace(">", "&gt;");
 		}
 
 		private float FindMaxY(GraphicsPath path)

@@ -477,21 +477,28 @@ namespace RenvaZa
 		}
 
 		/// <summary>
+		/// The message as the inside of a double-quoted JavaScript string: backslashes and double quotes
+		/// escaped, line breaks removed and "</" split.
+		/// </summary>
+		private static string AlertText(string msg)
+		{
+			return msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/");
+		}
+
+		/// <summary>
 		/// Every alert registers under the same key "alert_msg" for the page type, so only the
 		/// first alert registered in a request is emitted.
 		/// </summary>
 		public static void Alert( Page page, string msg )
 		{
-			// Backslashes and double quotes are escaped, line breaks removed and "</" split so the
-			// message stays inside one JavaScript string literal.
 			page.ClientScript.RegisterStartupScript(page.GetType(), "alert_msg",
-				ScriptEnclose("alert(\"" + msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\");"));
+				ScriptEnclose("alert(\"" + AlertText(msg) + "\");"));
 		}
 
 		public static void AlertDefer( Page page, string msg )
 		{
 			page.ClientScript.RegisterStartupScript(page.GetType(), "alert_msg",
-				ScriptDeferredEnclose("alert(\"" + msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\");"));
+				ScriptDeferredEnclose("alert(\"" + AlertText(msg) + "\");"));
 		}
 		/// <summary>
 		/// Added as a literal control rather than a startup script, so several of these can be
@@ -499,7 +506,7 @@ namespace RenvaZa
 		/// </summary>
 		public static void AlertAndClose( Page page, string msg)
 		{
-			page.Controls.Add(new LiteralControl(ScriptDeferredEnclose("alert(\"" + msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\"); window.close(); ")));
+			page.Controls.Add(new LiteralControl(ScriptDeferredEnclose("alert(\"" + AlertText(msg) + "\"); window.close(); ")));
 		}
 
 		public static string ScriptEnclose( string script )

@@ -600,6 +600,15 @@ namespace Valraria.External
 		}
 
 		/// <summary>
+		/// The message as the inside of a double-quoted JavaScript string: backslashes and double quotes
+		/// escaped, line breaks removed and "</" split.
+		/// </summary>
+		private static string AlertText(string msg)
+		{
+			return msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/");
+		}
+
+		/// <summary>
 		/// Escapes backslashes and double quotes, removes line breaks and splits "&lt;/" so the
 		/// message stays inside one JavaScript string literal. Only one alert per request is
 		/// shown, because the script key is fixed.
@@ -607,7 +616,7 @@ namespace Valraria.External
 		public static void Alert(System.Web.UI.Page page, string msg)
 		{
 			page.RegisterStartupScript("alert_msg", ScriptEnclose("alert(\"" +
-				msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\");"));			
+				AlertText(msg) + "\");"));			
 		}
 
 		/// <summary>
@@ -618,7 +627,7 @@ namespace Valraria.External
 		{
 			page.Controls.Add(new System.Web.UI.LiteralControl(
 				ScriptDeferredEnclose("alert(\"" +
-				msg.Replace("\\", "\\\\").Replace("\r\n", "").Replace("\r", "").Replace("\n", "").Replace("\"", "\\\"").Replace("</", "<\\/") + "\"); window.close(); ")));
+				AlertText(msg) + "\"); window.close(); ")));
 		}		
 
 		public static string ScriptEnclose(string script)
