@@ -229,7 +229,7 @@ namespace External.Dialogs.Tests
                 let [dialog, tab] = await open('AddressBook.aspx', '#EDIT_ADDCOMPANYLEAD');   // the new lead becomes the current entry
                 await tab.fill('[name=""Content$fieldCompanyName""]', '" + name + @"');
                 await Promise.all([tab.waitForNavigation(), tab.click('#ActionsFooter_2')]);
-                await dialog.close();
+                await Promise.all([page.waitForNavigation(), dialog.close()]);   // the list posts its command back once the dialog is closed
                 await page.goto(base + 'Content/AddressBook.aspx');
                 [dialog, tab] = await open('Opportunities.aspx', '#EDIT__ADDNEW');
                 await tab.fill('[name=""Content$fieldEditObjective""]', 'Valves for " + name + @"');
