@@ -46,9 +46,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                          // through that position.
                          iCounter1 = oKeyFieldsList.Add((new Valraria.Data.UdfDefinition()));
                          // Only a chosen subset of the input definition is carried over:
-                         // UserClass, UserInt, Inactive, InInactiveFolder, Mandatory, Tag and,
+                         // Key, UserClass, UserInt, Inactive, InInactiveFolder, Mandatory, Tag and,
                          // below, the field contents. The rest of the new definition keeps
                          // whatever defaults the library gives it.
+                         oKeyFieldsList[iCounter1].Key = udfDefinition2.Key;
                          oKeyFieldsList[iCounter1].UserClass = udfDefinition2.UserClass;
                          oKeyFieldsList[iCounter1].UserInt = udfDefinition2.UserInt;
                          // This loop runs once per input item. Its bound requires
