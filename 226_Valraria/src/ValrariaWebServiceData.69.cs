@@ -64,6 +64,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // request entry and match it in the result.
                 myMxUdfList[list].UserClass = pUdfData.UserClass;
                 myMxUdfList[list].UserInt = pUdfData.UserInt;
+                myMxUdfList[list].TypeId = pUdfData.TypeId;
+                myMxUdfList[list].Key = pUdfData.Key;
                 for (tableOptions = 0; tableOptions < pUdfData.Items.Length; tableOptions++)
                 {
                 }

@@ -67,6 +67,21 @@ namespace WebService.Tests
         }
 
         [Fact]
+        public void A_field_named_by_its_key_alone_is_loaded_with_its_definition()
+        {
+            string login = service.NewAddressBookLogin("Udfs");
+            var setup = new UdfSetupAlphanumeric { ForOpportunity = true, ParentFolder = { Value = "" } };
+            setup.Name.Value = "Region";
+            new AddressBookMaster().CreateUdfAccess(login).UdfSetupInsert(setup);
+
+            XElement loaded = service.Soap.Call("UdfAccessLoadCurrentUserDefaultOpportunityEntryValues", ("sLoginString", login),
+                ("pUdfList", new[] { new XElement(Ns + "UdfDefinition", new XElement(Ns + "Key", setup.Key), new XElement(Ns + "Items")) }));
+
+            Assert.Equal("true", Result(loaded));
+            Assert.Equal("Region", (string)loaded.Element(Ns + "pUdfList").Element(Ns + "UdfDefinition").Element(Ns + "FieldName"));
+        }
+
+        [Fact]
         public void A_key_fields_list_is_saved_with_the_fields_named_by_their_keys()
         {
             string login = service.NewAddressBookLogin("Udfs");
