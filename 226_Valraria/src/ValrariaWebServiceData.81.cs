@@ -63,6 +63,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // Field.
                 UdfDefinitionListConstraints[index].UserClass = udfDef.UserClass;
                 UdfDefinitionListConstraints[index].UserInt = udfDef.UserInt;
+                UdfDefinitionListConstraints[index].Key = udfDef.Key;
 
                 for (int j = 0; j < udfDef.Items.Length ; j++ )
                 {
