@@ -78,7 +78,7 @@ namespace LoginEStore
 					Session["UserLastName"] = ((Contact) abEntry).LastName.Value;
 					// A contact's company name comes from its parent entry. If the parent is
 					// missing or is not a Company, UserCompany is left unset.
-					AbEntryList tmpAbList = abAccess.ReadList("KEY(" + ((Contact) abEntry).ParentKey.Value + ")", 1);
+					AbEntryList tmpAbList = abAccess.ReadList("KEY(\"" + ((Contact) abEntry).ParentKey.Value + "\")", 1);
 					if (tmpAbList.Count > 0)
 					{
 						AbEntry tmpAbEntry = (AbEntry) tmpAbList.Item(0);
