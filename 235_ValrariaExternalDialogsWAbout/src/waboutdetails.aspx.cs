@@ -93,7 +93,7 @@ namespace Valraria.External.Dialogs.WAbout {
                     userName.Text = user.DisplayName;
                 }
                 catch {
-                    userName.Text = "Exception:" + key;
+                    userName.Text = "Exception:" + HttpUtility.HtmlEncode(key);
                     return;
                 }
                 status.SelectedIndex = user.Pegboard.StatusOverride.Value;
@@ -140,9 +140,9 @@ namespace Valraria.External.Dialogs.WAbout {
                 access.Update(user);
                 RegisterStartupScript("close", SessionVars.ScriptEnclose("submit()"));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                SessionVars.Alert(this, ex.Message);
             }
 
         }
