@@ -259,7 +259,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 				}
 				ActionsFooter.AddCustomButton(
 					HookAppointmentButtonLabelText,
-					string.Format("if ( typeof (AppointmentHookHandler) == \"undefined\") window.close(); else AppointmentHookHandler(\"{0}\");",CurrentEntryKey));
+					string.Format("if ( typeof (AppointmentHookHandler) == \"undefined\") window.close(); else AppointmentHookHandler(\"{0}\");", System.Web.HttpUtility.JavaScriptStringEncode(CurrentEntryKey)));
 			}
 			SetCompletedIcons();
 			SetPersonalIcons();
