@@ -47,10 +47,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                 int i = 0;
                 // Add returns the index of the new entry, and every assignment below goes through
                 // that index, so entry i of list corresponds to element i of pUdfList. Only
-                // UserClass, UserInt, the flags and Tag are taken from the request; keys, field
+                // Key, UserClass, UserInt, the flags and Tag are taken from the request; field
                 // names and option items are not copied in.
                 i = list.Add(new Valraria.Data.UdfDefinition());
 
+                list[i].Key = d.Key;
                 list[i].UserClass = d.UserClass;
                 list[i].UserInt = d.UserInt;
                 for (int j = 0; j < d.Items.Length; j++) 
