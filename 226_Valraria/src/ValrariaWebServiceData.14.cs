@@ -40,6 +40,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // that position.
                 int index = 0;
                 index = udfList.Add( new Valraria.Data.UdfDefinition());
+                udfList[index].Key = udfDef.Key;
  
                 // UserClass and UserInt are the caller's own pass-through values. They go to the
                 // library here and are copied back from the returned list afterwards.
