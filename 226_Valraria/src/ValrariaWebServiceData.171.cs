@@ -46,6 +46,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // Add returns the position of the new entry, and all the assignments that follow
                 // go through that index rather than a local reference.
                 idx = oUdfDefList.Add(new Valraria.Data.UdfDefinition());
+                oUdfDefList[idx].Key = oUdf.Key;
                 oUdfDefList[idx].UserClass = oUdf.UserClass;
                 oUdfDefList[idx].UserInt = oUdf.UserInt;
 
