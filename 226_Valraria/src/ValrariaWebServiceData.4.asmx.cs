@@ -56,6 +56,7 @@ using System.Xml.Serialization;
                     // properties copied below come from the client. All other properties,
                     // including Field, are whatever the constructor sets.
                     objUdfDefIndex = objUdfDefinitionList.Add(new Valraria.Data.UdfDefinition());
+                    objUdfDefinitionList[objUdfDefIndex].Key = currentUDF.Key;
                     // UserClass and UserInt are copied so that values the caller attached to the
                     // entry travel with it through the data layer and come back in the copy back.
                     objUdfDefinitionList[objUdfDefIndex].UserClass = currentUDF.UserClass;
