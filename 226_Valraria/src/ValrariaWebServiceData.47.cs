@@ -42,6 +42,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
           // on the stored definition.
           int pos = 0;
           pos = items.Add(new Valraria.Data.UdfDefinition{
+                            Key         = lst.Key,
                             UserClass   = lst.UserClass,
                             UserInt     = lst.UserInt,
                           });
