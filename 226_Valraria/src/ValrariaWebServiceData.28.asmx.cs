@@ -55,10 +55,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// Add returns the position of the appended item, and every assignment below
 				// addresses that item through it.
 				currentIndex = KeyFieldsList_dotNetObj.Add( new Valraria.Data.UdfDefinition() );
-				// At definition level, only UserClass, UserInt, Inactive, InInactiveFolder,
-				// Mandatory and Tag are carried into the library object. Key, FieldName, CodeId,
+				// At definition level, only Key, UserClass, UserInt, Inactive, InInactiveFolder,
+				// Mandatory and Tag are carried into the library object. FieldName, CodeId,
 				// TypeId, Items and the other properties keep whatever a new library definition
 				// starts with.
+				KeyFieldsList_dotNetObj[ currentIndex ].Key = loopVariable.Key;
 				KeyFieldsList_dotNetObj[ currentIndex ].UserClass = loopVariable.UserClass;
 				KeyFieldsList_dotNetObj[ currentIndex ].UserInt = loopVariable.UserInt;
 				for ( int i = 0; i < loopVariable.Items.Length; i++ )
