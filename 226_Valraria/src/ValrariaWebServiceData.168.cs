@@ -52,6 +52,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// Add returns the position of the new entry, and all later assignments in this
 				// pass go through that index.
 				index = detailFieldList.Add(new Valraria.Data.UdfDefinition());
+				detailFieldList[index].Key = udfDef.Key;
 				detailFieldList[index].UserClass = udfDef.UserClass;
 				detailFieldList[index].UserInt = udfDef.UserInt;
 				detailFieldList[index].Inactive = udfDef.Inactive;
