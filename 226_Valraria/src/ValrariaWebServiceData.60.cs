@@ -567,8 +567,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // Plain definitions take this branch. It copies the same properties as the
                     // KeyFieldDefinition branch except KeyFieldSortValue.
                     AssignedUdfList[i] = new UdfDefinition();
-                    // The library values replace whatever the client sent, including CodeId,
-                    // TypeId and Key, which the input side never copied in.
+                    // The library values replace whatever the client sent, including CodeId and
+                    // TypeId, which the input side never copied in.
                     AssignedUdfList[i].CodeId = _UdfList[i].CodeId;
                     AssignedUdfList[i].AnnuallyRecurringNoYear = _UdfList[i].AnnuallyRecurringNoYear;
                     AssignedUdfList[i].AnnuallyRecurringWithYear = _UdfList[i].AnnuallyRecurringWithYear;
