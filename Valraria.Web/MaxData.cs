@@ -72,7 +72,7 @@ namespace Valraria.Web
             }
         }
 
-        // The shared helpers below follow the External portal's MaxData (226_Valraria/src/Valraria/External/MaxData.cs).
+        // The shared helpers below follow the External portal's MaxData (External/MaxData.cs).
         public const int entryTypeAddressBook = 0;
         public const int entryTypeOpportunity = 1;
         public const int entryTypeCSCase = 2;

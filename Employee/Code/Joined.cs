@@ -1,7 +1,7 @@
 namespace Valraria.Employee
 {
 	// Classes the Employee pages name that the first commit holds in the External portal's code
-	// (226_Valraria/src/Valraria/External), compiled here as well and named as the Employee pages
+	// (External/), compiled here as well and named as the Employee pages
 	// name them.
 
 	/// <summary>The date-range search filters of the grids (Valraria.External.DateRange).</summary>

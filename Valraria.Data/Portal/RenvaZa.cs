@@ -2,7 +2,7 @@ using System;
 
 namespace Valraria.Data
 {
-    // What RenvaZa's shared code (226_Valraria/src/RenvaZa) reads of the library.
+    // What RenvaZa's shared code (RenvaZa/) reads of the library.
 
     /// <summary>
     /// The list of users that RenvaZa's user grouping (RenvaZa.UserGrouping.UserGroups) walks.

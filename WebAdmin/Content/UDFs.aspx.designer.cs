@@ -1,4 +1,4 @@
-// Control fields of Content_UDFs (UDFs.aspx), as the left-out piece 158_RenvaZa/src/Content_UDFs.aspx.cs declared them,
+// Control fields of Content_UDFs (UDFs.aspx), as the left-out UDFs.OtherVersion.cs declared them,
 // with the string manager field and the session key the other pieces read.
 using System.Web.UI;
 using System.Web.UI.WebControls;

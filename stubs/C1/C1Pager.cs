@@ -1,5 +1,5 @@
 // Stand-in for the namespace C1.Web.UI.Controls.C1Pager of the ComponentOne web controls, which no
-// package registry serves. The one caller (087_Valraria/src/Employee/Content/MyWorkDay/
+// package registry serves. The one caller (Employee/Content/MyWorkDay/
 // mwdannouncements.aspx.cs) imports the namespace and calls none of its members, so the stand-in
 // declares the namespace and nothing a caller could use.
 

@@ -1,6 +1,6 @@
 // Stand-in for the namespace MailChimp.emailMarketing of the MailChimp e-mail marketing library,
 // which no package registry serves and whose service this program can't reach. The one caller
-// (226_Valraria/src/ValrariaWebServiceData.193.cs) imports the namespace and calls none of its
+// (WebService/ValrariaWebServiceData.SearchCatalog.Note.Opportunity.More.cs) imports the namespace and calls none of its
 // members, so the stand-in declares the namespace and nothing a caller could use.
 
 namespace MailChimp.emailMarketing

@@ -1,6 +1,6 @@
 // Stand-in for the tree view of the Internet Explorer WebControls (Microsoft.Web.UI.WebControls),
-// which no package registry serves. Only what the callers use (182_Valraria/src/External/
-// TabbedDialogs/Tabs/udfs.aspx.cs; 087 mwdannouncements.aspx.cs imports the namespace only): a
+// which no package registry serves. Only what the callers use (External/Dialogs/
+// TabbedDialogs/Tabs/udfs.aspx.cs; mwdannouncements.aspx.cs imports the namespace only): a
 // tree of nodes with HTML text and an image, rendered as nested lists, a collapsed node's
 // children hidden; the styles are CSS properties on the nodes' items.
 using System.Collections;

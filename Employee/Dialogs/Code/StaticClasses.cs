@@ -4,7 +4,7 @@ namespace Valraria.Employee.StaticClasses
 {
 	/// <summary>
 	/// The dialogs' script helpers: the same helpers as the external portal's
-	/// (226_Valraria/src/Valraria/External/StaticClasses/Javascript.cs, compiled here too).
+	/// (External/StaticClasses/Javascript.cs, compiled here too).
 	/// </summary>
 	public class JavaScript : Valraria.External.StaticClasses.JavaScript
 	{
@@ -22,7 +22,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 {
 	/// <summary>
 	/// The dialogs' open/close/alert script helpers: the same as the external portal's
-	/// (226_Valraria/src/Valraria/External/Dialogs/TabbedDialogs/jscript.cs, compiled here too).
+	/// (Valraria.Web/External/Dialogs/TabbedDialogs/jscript.cs, compiled here too).
 	/// </summary>
 	public class jscript : Valraria.External.Dialogs.TabbedDialogs.jscript
 	{

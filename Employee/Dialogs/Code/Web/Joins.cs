@@ -6,7 +6,7 @@ namespace Valraria.Employee
 {
 	/// <summary>
 	/// The session cache of UDF definition lists that the tabs and print views read (the external
-	/// portal's DBRead, 226_Valraria/src/Valraria/External/Dialogs/TabbedDialogs/Tabs/DBRead.cs, compiled here too).
+	/// portal's DBRead, Valraria.Web/External/Dialogs/TabbedDialogs/Tabs/DBRead.cs).
 	/// </summary>
 	public class DBRead : Valraria.External.Dialogs.TabbedDialogs.Tabs.DBRead
 	{
