@@ -7,7 +7,7 @@ using static WebService.Tests.SoapClient;
 namespace WebService.Tests
 {
     /// <summary>
-    /// Address book entries through the running service (issue 3). The service has no web method
+    /// Address book entries through the running service. The service has no web method
     /// that adds an entry (the portals add them through the data library), so the entries are
     /// added by the service's own data library, on the service's data folder.
     /// </summary>

@@ -6,7 +6,7 @@ using static WebService.Tests.SoapClient;
 namespace WebService.Tests
 {
     /// <summary>
-    /// Issue 3 through the service: an entry kept in a favourite list, a column setup saved and
+    /// Favourite lists and column setups through the service: an entry kept in a favourite list, a column setup saved and
     /// read back.
     /// </summary>
     [Collection("service")]

@@ -7,7 +7,7 @@ using static WebService.Tests.SoapClient;
 namespace WebService.Tests
 {
     /// <summary>
-    /// Opportunities, campaigns and teams through the running service (issue 6). The service has
+    /// Opportunities, campaigns and teams through the running service. The service has
     /// no web method that adds an entry, a user, an opportunity, a team or a campaign's account
     /// (the portals add them through the data library), so those are added by the service's own
     /// data library, on the service's data folder.

@@ -10,7 +10,7 @@ using static WebService.Tests.SoapClient;
 namespace WebService.Tests
 {
     /// <summary>
-    /// Cases, knowledge-base articles and news items through the running service (issue 7). The
+    /// Cases, knowledge-base articles and news items through the running service. The
     /// service has no web method that adds or changes a case (the portals do that through the data
     /// library), so the contact and its case are added, and the case moved, by the service's own
     /// data library, on the service's data folder.
