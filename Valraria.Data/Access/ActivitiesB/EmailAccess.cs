@@ -387,7 +387,7 @@ namespace Valraria.Data
             ConfigSetting value;
             if (!settings.TryGetValue("SmtpServer", out value) || string.IsNullOrWhiteSpace(value.StringValue.Value))
                 return null;
-            Mail.SmtpClient client = new Mail.SmtpClient(value.StringValue.Value.Trim(), settings.TryGetValue("SmtpServerPort", out value) && value.IntegerValue.Value > 0 ? (int)value.IntegerValue.Value : 25);
+            Mail.SmtpClient client = new Mail.SmtpClient(value.StringValue.Value.Trim(), settings.TryGetValue("SmtpServerPort", out value) && value.IntegerValue.Value > 0 ? value.IntegerValue.Value : 25);
             ConfigSetting user, password;
             if (settings.TryGetValue("AuthenticationRequired", out value) && value.IntegerValue.Value == 1 && settings.TryGetValue("user:SmtpUserId", out user))
                 client.Credentials = new NetworkCredential(user.StringValue.Value, settings.TryGetValue("user:SmtpPassword", out password) ? password.StringValue.Value : "");
