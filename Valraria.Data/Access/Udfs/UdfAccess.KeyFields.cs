@@ -127,9 +127,9 @@ namespace Valraria.Data
                 entry.Position.Value = i + 1;
                 Store.Insert(entry, listKey);
             }
-            UdfDefinitionList stored2 = ReadKeyFieldList(listKey);
-            for (int i = 0; i < AssignedUdfList.Count && i < stored2.Count; i++)
-                AssignedUdfList[i] = stored2[i];
+            UdfDefinitionList stored = ReadKeyFieldList(listKey);
+            for (int i = 0; i < AssignedUdfList.Count && i < stored.Count; i++)
+                AssignedUdfList[i] = stored[i];
         }
 
         /// <summary>
