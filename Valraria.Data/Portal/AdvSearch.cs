@@ -27,9 +27,9 @@ namespace Valraria.Data
         /// The choices of a document's category, as NoteCategoryOptions gives a note's; null when the list is no
         /// document category's.
         /// </summary>
-        internal OptionList DocumentCategoryOptions(int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
+        internal OptionList DocumentCategoryOptions(int iOptionListId, string sFieldValue, int iRecordKind, bool bNewRecord)
         {
-            return iOptionListId == DocumentCategoryList ? CategoryOptions(DocumentCategoryTables, iOptionListId, sFieldValue, iVariable, bNewRecord) : null;
+            return iOptionListId == DocumentCategoryList ? CategoryOptions(DocumentCategoryTables, iOptionListId, sFieldValue, iRecordKind, bNewRecord) : null;
         }
     }
 }

@@ -26,17 +26,17 @@ namespace Valraria.Data
         /// the list is no note category's. For a new note inactive choices are left out; for a stored one the
         /// current category stays among them.
         /// </summary>
-        internal OptionList NoteCategoryOptions(int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
+        internal OptionList NoteCategoryOptions(int iOptionListId, string sFieldValue, int iRecordKind, bool bNewRecord)
         {
-            return iOptionListId == NoteCategoryList ? CategoryOptions(NoteCategoryTables, iOptionListId, sFieldValue, iVariable, bNewRecord) : null;
+            return iOptionListId == NoteCategoryList ? CategoryOptions(NoteCategoryTables, iOptionListId, sFieldValue, iRecordKind, bNewRecord) : null;
         }
 
         /// <summary>The choices of a category list over the system tables of the kinds of record.</summary>
-        private OptionList CategoryOptions(Dictionary<int, string> tables, int iOptionListId, string sFieldValue, int iVariable, bool bNewRecord)
+        private OptionList CategoryOptions(Dictionary<int, string> tables, int iOptionListId, string sFieldValue, int iRecordKind, bool bNewRecord)
         {
             OptionList list = new OptionList();
             string table;
-            string tableKey = tables.TryGetValue(iVariable, out table) ? Store.GetInfo(UdfAccess.SystemSetupInfo + table) : null;
+            string tableKey = tables.TryGetValue(iRecordKind, out table) ? Store.GetInfo(UdfAccess.SystemSetupInfo + table) : null;
             if (string.IsNullOrEmpty(tableKey))
                 return list;
             foreach (UdfSetupTableItem item in new UdfAccess(Session).ItemsOf(tableKey))
