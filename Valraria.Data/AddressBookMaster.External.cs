@@ -20,7 +20,7 @@ namespace Valraria.Data
             MxStore store = CurrentStore();
             string entryKey = ExternalEntryKey(store, sContext + sSubContext, sUserId);
             AbEntry entry = entryKey == null ? null : store.Read<AbEntry>(entryKey);
-            if (entry == null || !EntriesARules.CheckExternalPassword(store, entry, sPassword))
+            if (entry == null || !AbEntryRules.CheckExternalPassword(store, entry, sPassword))
                 throw new MxLoginException("The user ID or password is not correct.", "Portal login to '" + sContext + "' failed for '" + sUserId + "'.");
             CheckCategory(store, entryKey, sAlternateRequiredCategory);
             return OpenExternal(store, entryKey, sUserId, ref sLoggedInAbEntryKey);
@@ -122,7 +122,7 @@ namespace Valraria.Data
             {
                 throw new MxException("The e-mail could not be sent.", e.Message);
             }
-            EntriesARules.SetExternalPassword(store, entryKey, password);
+            AbEntryRules.SetExternalPassword(store, entryKey, password);
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Valraria.Data
             if (ExternalEntryKey(store, context, userId) != null)
                 throw new MxExternalLoginUniqueIdException("That user ID is taken.", "'" + userId + "' is a login of '" + context + "' already.");
             SetLogin(store, ExternalLoginId(context, userId), entryKey, password);
-            EntriesARules.SetExternalPassword(store, entryKey, password);
+            AbEntryRules.SetExternalPassword(store, entryKey, password);
         }
 
         /// <summary>

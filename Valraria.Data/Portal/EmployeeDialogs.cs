@@ -220,7 +220,7 @@ namespace Valraria.Data
         /// <summary>The partners of the entry with that key (see ReadPartnerList(AbEntry, ...)).</summary>
         public AbEntryList ReadPartnerList(string sAbEntryKey, ref Hashtable hashAdditionalInfo)
         {
-            return ReadPartnerList(EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey), ref hashAdditionalInfo);
+            return ReadPartnerList(AbEntryRules.ReadEntry<AbEntry>(Store, sAbEntryKey), ref hashAdditionalInfo);
         }
 
         public void DeletePartnerLink(AbEntry parent, AbEntry partner)

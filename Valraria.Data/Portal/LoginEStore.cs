@@ -87,7 +87,7 @@ namespace Valraria.Data
         }
     }
 
-    internal static partial class EntriesARules
+    internal static partial class AbEntryRules
     {
         /// <summary>
         /// Whether the login is a portal login (the e-store's, a publishing center's) and the entry is

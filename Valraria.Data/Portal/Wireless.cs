@@ -167,7 +167,7 @@ namespace Valraria.Data
         public AbEntryList ReadPartnerList(AbEntry entry, ref Hashtable hashAdditionalInfo)
         {
             AbEntryList list = new AbEntryList();
-            foreach (string key in Store.Linked(EntriesARules.PartnerLink, entry.Key, null))
+            foreach (string key in Store.Linked(AbEntryRules.PartnerLink, entry.Key, null))
             {
                 AbEntry partner = Store.Read<AbEntry>(key);
                 if (partner == null)

@@ -245,7 +245,7 @@ namespace Valraria.Data
             Address address = Store.Read<Address>(sAddressKey);
             if (address == null)
                 throw MxStore.NotFound(sAddressKey);
-            entry.CurrentAddress = EntriesARules.Clone(address);
+            entry.CurrentAddress = AbEntryRules.Clone(address);
             entry.CurrentAddress.Key = address.Key;
         }
     }

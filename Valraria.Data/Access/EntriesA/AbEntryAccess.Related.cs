@@ -15,12 +15,12 @@ namespace Valraria.Data
         /// </summary>
         private void SourceAndTarget(string sourceKey, string targetKey, out AbEntry source, out AbEntry target)
         {
-            source = EntriesARules.ReadEntry<AbEntry>(Store, sourceKey);
-            target = EntriesARules.ReadEntry<AbEntry>(Store, targetKey);
-            if (EntriesARules.Same(source.Key, target.Key))
+            source = AbEntryRules.ReadEntry<AbEntry>(Store, sourceKey);
+            target = AbEntryRules.ReadEntry<AbEntry>(Store, targetKey);
+            if (AbEntryRules.Same(source.Key, target.Key))
                 throw new MxException("The source and the target are the same entry.", "'" + sourceKey + "' was given as both source and target.");
-            EntriesARules.CheckFullAccess(Session, source);
-            EntriesARules.CheckFullAccess(Session, target);
+            AbEntryRules.CheckFullAccess(Session, source);
+            AbEntryRules.CheckFullAccess(Session, target);
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Valraria.Data
             if (!string.IsNullOrEmpty(targetKey))
                 return targetKey;
             AbEntry entry = Store.ReadAll<AbEntry>().FirstOrDefault(e => !(e is DefaultEntry)
-                && EntriesARules.Same(e.ClientId.Value, targetId) && e.ContactNumber.Value == targetNumber);
+                && AbEntryRules.Same(e.ClientId.Value, targetId) && e.ContactNumber.Value == targetNumber);
             if (entry == null)
                 throw new MxException("The target entry was not found.", "No entry has client id '" + targetId + "' and contact number " + targetNumber + ".");
             return entry.Key;
@@ -47,30 +47,30 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, ResolveTarget(targetKey, targetId, targetNumber), out source, out target);
-            EntriesARules.CopyBelonging<Note>(Store, source.Key, target.Key, deleteSource, n => Prefix(n.Text, prefixText));
+            AbEntryRules.CopyBelonging<Note>(Store, source.Key, target.Key, deleteSource, n => Prefix(n.Text, prefixText));
         }
 
         public void CopyDocuments(string sourceKey, string targetKey, bool deleteSource)
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.CopyBelonging<Document>(Store, source.Key, target.Key, deleteSource, null);
+            AbEntryRules.CopyBelonging<Document>(Store, source.Key, target.Key, deleteSource, null);
         }
 
         public void CopyOpportunities(string sourceKey, string targetKey, bool deleteSource)
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.CopyBelonging<Opportunity>(Store, source.Key, target.Key, deleteSource,
-                o => o.ParentName.Value = EntriesARules.Same(o.ParentKey, target.Key) ? target.FullName.Value : o.ParentName.Value, "ParentKey", "ContactKey");
+            AbEntryRules.CopyBelonging<Opportunity>(Store, source.Key, target.Key, deleteSource,
+                o => o.ParentName.Value = AbEntryRules.Same(o.ParentKey, target.Key) ? target.FullName.Value : o.ParentName.Value, "ParentKey", "ContactKey");
         }
 
         public void CopyCSCases(string sourceKey, string targetKey, bool deleteSource)
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.CopyBelonging<CSCase>(Store, source.Key, target.Key, deleteSource,
-                c => c.ParentName.Value = EntriesARules.Same(c.ParentKey, target.Key) ? target.FullName.Value : c.ParentName.Value, "ParentKey", "ContactKey");
+            AbEntryRules.CopyBelonging<CSCase>(Store, source.Key, target.Key, deleteSource,
+                c => c.ParentName.Value = AbEntryRules.Same(c.ParentKey, target.Key) ? target.FullName.Value : c.ParentName.Value, "ParentKey", "ContactKey");
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Valraria.Data
             List<Address> addresses = Store.ReadChildren<Address>(source.Key);
             if (addressIndex < 0 || addressIndex >= addresses.Count)
                 throw new MxException("The entry has no such address.", "'" + sourceKey + "' has " + addresses.Count + " addresses; index " + addressIndex + " was asked for.");
-            Address copy = EntriesARules.Clone(addresses[addressIndex]);
+            Address copy = AbEntryRules.Clone(addresses[addressIndex]);
             Store.Insert(copy, target.Key);
             if (deleteSource)
                 new AddressAccess(Session).Delete(addresses[addressIndex].Key);
@@ -107,9 +107,9 @@ namespace Valraria.Data
                 string text = value.GetFieldValue("Value");
                 if (evenEmpty || !string.IsNullOrEmpty(text))
                 {
-                    MxAbObject existing = targetValues.FirstOrDefault(v => EntriesARules.Same(v.GetFieldValue("SetupKey"), value.GetFieldValue("SetupKey")));
+                    MxAbObject existing = targetValues.FirstOrDefault(v => AbEntryRules.Same(v.GetFieldValue("SetupKey"), value.GetFieldValue("SetupKey")));
                     if (existing == null)
-                        Store.Insert(EntriesARules.Clone(value), target.Key);
+                        Store.Insert(AbEntryRules.Clone(value), target.Key);
                     else
                     {
                         existing.SetValue("Value", text);
@@ -158,44 +158,44 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, ResolveTarget(targetKey, targetId, targetNumber), out source, out target);
-            foreach (Task task in EntriesARules.Belonging<Task>(Store, source.Key, "ParentKey"))
+            foreach (Task task in AbEntryRules.Belonging<Task>(Store, source.Key, "ParentKey"))
             {
                 task.Parent.Value = target.FullName.Value;
                 Store.Update(task);
             }
-            EntriesARules.Repoint<Task>(Store, source.Key, target.Key, "ParentKey", "ParentContactKey");
+            AbEntryRules.Repoint<Task>(Store, source.Key, target.Key, "ParentKey", "ParentContactKey");
         }
 
         public void UpdateAppointments(string sourceParentKey, string targetKey)
         {
             AbEntry source, target;
             SourceAndTarget(sourceParentKey, targetKey, out source, out target);
-            EntriesARules.Repoint<Appointment>(Store, source.Key, target.Key, "ParentKey");
-            EntriesARules.RelinkMemberships<Appointment>(Store, source.Key, target.Key);
+            AbEntryRules.Repoint<Appointment>(Store, source.Key, target.Key, "ParentKey");
+            AbEntryRules.RelinkMemberships<Appointment>(Store, source.Key, target.Key);
         }
 
         public void UpdateCSCases(string sourceKey, string targetKey)
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            foreach (CSCase cscase in EntriesARules.Belonging<CSCase>(Store, source.Key, "ParentKey"))
+            foreach (CSCase cscase in AbEntryRules.Belonging<CSCase>(Store, source.Key, "ParentKey"))
             {
                 cscase.ParentName.Value = target.FullName.Value;
                 Store.Update(cscase);
             }
-            EntriesARules.Repoint<CSCase>(Store, source.Key, target.Key, "ParentKey", "ContactKey");
+            AbEntryRules.Repoint<CSCase>(Store, source.Key, target.Key, "ParentKey", "ContactKey");
         }
 
         public void UpdateOpportunities(string sourceKey, string targetKey)
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            foreach (Opportunity opportunity in EntriesARules.Belonging<Opportunity>(Store, source.Key, "ParentKey"))
+            foreach (Opportunity opportunity in AbEntryRules.Belonging<Opportunity>(Store, source.Key, "ParentKey"))
             {
                 opportunity.ParentName.Value = target.FullName.Value;
                 Store.Update(opportunity);
             }
-            EntriesARules.Repoint<Opportunity>(Store, source.Key, target.Key, "ParentKey", "ContactKey");
+            AbEntryRules.Repoint<Opportunity>(Store, source.Key, target.Key, "ParentKey", "ContactKey");
         }
 
         /// <summary>
@@ -206,14 +206,14 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.RelinkMemberships<Opportunity>(Store, source.Key, target.Key, EntriesARules.PartnerLink, EntriesARules.CompetitorLink);
+            AbEntryRules.RelinkMemberships<Opportunity>(Store, source.Key, target.Key, AbEntryRules.PartnerLink, AbEntryRules.CompetitorLink);
         }
 
         public void UpdateActionPlan(string sourceKey, string targetKey)
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.Repoint<ActionPlan>(Store, source.Key, target.Key, "ParentKey", "ClientKey");
+            AbEntryRules.Repoint<ActionPlan>(Store, source.Key, target.Key, "ParentKey", "ClientKey");
         }
 
         /// <summary>
@@ -223,8 +223,8 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.RelinkMemberships<Campaign>(Store, source.Key, target.Key);
-            EntriesARules.Repoint<CampaignAccount>(Store, source.Key, target.Key, "ClientKey");
+            AbEntryRules.RelinkMemberships<Campaign>(Store, source.Key, target.Key);
+            AbEntryRules.Repoint<CampaignAccount>(Store, source.Key, target.Key, "ClientKey");
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.Relink(Store, FavoriteListLink, source.Key, target.Key, false);
+            AbEntryRules.Relink(Store, FavoriteListLink, source.Key, target.Key, false);
         }
 
         /// <summary>
@@ -245,8 +245,8 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.Relink(Store, EntriesARules.RelatedEntryLink, source.Key, target.Key, true);
-            EntriesARules.Repoint<Contact>(Store, source.Key, target.Key, "ReportsTo");
+            AbEntryRules.Relink(Store, AbEntryRules.RelatedEntryLink, source.Key, target.Key, true);
+            AbEntryRules.Repoint<Contact>(Store, source.Key, target.Key, "ReportsTo");
         }
 
         /// <summary>
@@ -257,19 +257,19 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            foreach (string member in Store.Linked(EntriesARules.PartnerLink, source.Key, null))
+            foreach (string member in Store.Linked(AbEntryRules.PartnerLink, source.Key, null))
                 Store.SetInfo("Partner:" + target.Key + ":" + member, Store.GetInfo("Partner:" + source.Key + ":" + member));
-            EntriesARules.Relink(Store, EntriesARules.PartnerLink, source.Key, target.Key, true);
-            EntriesARules.Relink(Store, EntriesARules.CompetitorLink, source.Key, target.Key, true);
+            AbEntryRules.Relink(Store, AbEntryRules.PartnerLink, source.Key, target.Key, true);
+            AbEntryRules.Relink(Store, AbEntryRules.CompetitorLink, source.Key, target.Key, true);
             foreach (Opportunity opportunity in Store.ReadAll<Opportunity>())
             {
                 bool changed = false;
-                if (EntriesARules.Same(opportunity.CompetitorAssigned.Value, source.Key))
+                if (AbEntryRules.Same(opportunity.CompetitorAssigned.Value, source.Key))
                 {
                     opportunity.CompetitorAssigned.Value = target.Key;
                     changed = true;
                 }
-                if (EntriesARules.Same(opportunity.PartnerAssigned.Value, source.Key))
+                if (AbEntryRules.Same(opportunity.PartnerAssigned.Value, source.Key))
                 {
                     opportunity.PartnerAssigned.Value = target.Key;
                     changed = true;
@@ -286,7 +286,7 @@ namespace Valraria.Data
         {
             AbEntry source, target;
             SourceAndTarget(sourceKey, targetKey, out source, out target);
-            EntriesARules.Relink(Store, EntriesARules.OrderDeskLink, source.Key, target.Key, true);
+            AbEntryRules.Relink(Store, AbEntryRules.OrderDeskLink, source.Key, target.Key, true);
         }
 
         /// <summary>
@@ -299,30 +299,30 @@ namespace Valraria.Data
         /// </summary>
         public string MoveContact(string sourceKey, string targetKey, bool useMainAddress, bool prefixNotes, string prefixText, bool maintainAssociation, bool updateRelatedEntries, bool updateFavoriteLists, bool updateCampaigns, bool deleteSourceEntry)
         {
-            Contact source = EntriesARules.ReadEntry<Contact>(Store, sourceKey);
-            Company company = EntriesARules.ReadEntry<Company>(Store, targetKey);
-            EntriesARules.CheckFullAccess(Session, source);
-            if (EntriesARules.Same(source.ParentKey.Value, company.Key))
+            Contact source = AbEntryRules.ReadEntry<Contact>(Store, sourceKey);
+            Company company = AbEntryRules.ReadEntry<Company>(Store, targetKey);
+            AbEntryRules.CheckFullAccess(Session, source);
+            if (AbEntryRules.Same(source.ParentKey.Value, company.Key))
                 throw new MxException("The contact is already in that company.", "'" + sourceKey + "' is a contact of '" + targetKey + "'.");
 
-            Contact moved = EntriesARules.Clone(source);
+            Contact moved = AbEntryRules.Clone(source);
             moved.ParentKey.Value = company.Key;
-            if (EntriesARules.Same(moved.CompanyName.Value, source.Parent.Value) || string.IsNullOrEmpty(moved.CompanyName.Value))
+            if (AbEntryRules.Same(moved.CompanyName.Value, source.Parent.Value) || string.IsNullOrEmpty(moved.CompanyName.Value))
                 moved.CompanyName.Value = company.CompanyName.Value;
             if (useMainAddress)
             {
-                moved.CurrentAddress = EntriesARules.Clone(company.CurrentAddress);
+                moved.CurrentAddress = AbEntryRules.Clone(company.CurrentAddress);
                 moved.CurrentAddress.Key = company.CurrentAddress.Key;
             }
             Insert(moved);
 
             string oldCompanyKey = source.ParentKey.Value;
-            EntriesARules.CopyBelonging<Note>(Store, source.Key, moved.Key, false, n => Prefix(n.Text, prefixNotes ? prefixText : null));
-            EntriesARules.CopyBelonging<Document>(Store, source.Key, moved.Key, false, null);
+            AbEntryRules.CopyBelonging<Note>(Store, source.Key, moved.Key, false, n => Prefix(n.Text, prefixNotes ? prefixText : null));
+            AbEntryRules.CopyBelonging<Document>(Store, source.Key, moved.Key, false, null);
             if (!useMainAddress)
-                EntriesARules.CopyBelonging<Address>(Store, source.Key, moved.Key, false, null);
+                AbEntryRules.CopyBelonging<Address>(Store, source.Key, moved.Key, false, null);
             if (maintainAssociation && !string.IsNullOrEmpty(oldCompanyKey))
-                Store.Link(EntriesARules.RelatedEntryLink, oldCompanyKey, moved.Key);
+                Store.Link(AbEntryRules.RelatedEntryLink, oldCompanyKey, moved.Key);
             if (updateRelatedEntries)
                 UpdateRelatedEntries(source.Key, moved.Key);
             if (updateFavoriteLists)

@@ -34,7 +34,7 @@ namespace Valraria.Data
 
         public bool DefaultStartupViewExists()
         {
-            return EntriesARules.GetUserSetting(Session, ViewOptionSetting) != null;
+            return AbEntryRules.GetUserSetting(Session, ViewOptionSetting) != null;
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace Valraria.Data
         /// </summary>
         public string ReadDefaultStartupView()
         {
-            string option = EntriesARules.GetUserSetting(Session, ViewOptionSetting);
+            string option = AbEntryRules.GetUserSetting(Session, ViewOptionSetting);
             if (option == SearchCatalogView || option == LastSearchCatalogView)
             {
                 string catalogKey = ReadDefaultStartupViewSearchCatalogKey();
@@ -50,7 +50,7 @@ namespace Valraria.Data
                 if (catalog != null)
                     return CatalogSearchString(catalog);
             }
-            return EntriesARules.GetUserSetting(Session, ViewSetting) ?? "";
+            return AbEntryRules.GetUserSetting(Session, ViewSetting) ?? "";
         }
 
         /// <summary>
@@ -58,14 +58,14 @@ namespace Valraria.Data
         /// </summary>
         public string ReadDefaultStartupViewOption()
         {
-            return EntriesARules.GetUserSetting(Session, ViewOptionSetting) ?? "";
+            return AbEntryRules.GetUserSetting(Session, ViewOptionSetting) ?? "";
         }
 
         public void SetDefaultStartupViewOption(string option)
         {
             if (string.IsNullOrWhiteSpace(option))
                 throw new MxException("No startup view option was given.", "SetDefaultStartupViewOption needs an option.");
-            EntriesARules.SetUserSetting(Session, ViewOptionSetting, option.Trim());
+            AbEntryRules.SetUserSetting(Session, ViewOptionSetting, option.Trim());
         }
 
         /// <summary>
@@ -74,16 +74,16 @@ namespace Valraria.Data
         /// </summary>
         public string ReadDefaultStartupViewSearchCatalogKey()
         {
-            if (EntriesARules.GetUserSetting(Session, ViewOptionSetting) == LastSearchCatalogView)
+            if (AbEntryRules.GetUserSetting(Session, ViewOptionSetting) == LastSearchCatalogView)
                 return GetLastSearchCatalog();
-            return EntriesARules.GetUserSetting(Session, ViewCatalogSetting) ?? "";
+            return AbEntryRules.GetUserSetting(Session, ViewCatalogSetting) ?? "";
         }
 
         public void ClearDefaultStartupView()
         {
-            EntriesARules.SetUserSetting(Session, ViewOptionSetting, null);
-            EntriesARules.SetUserSetting(Session, ViewSetting, null);
-            EntriesARules.SetUserSetting(Session, ViewCatalogSetting, null);
+            AbEntryRules.SetUserSetting(Session, ViewOptionSetting, null);
+            AbEntryRules.SetUserSetting(Session, ViewSetting, null);
+            AbEntryRules.SetUserSetting(Session, ViewCatalogSetting, null);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace Valraria.Data
                 if (entry != null && !(entry is DefaultEntry) && !keys.Contains(entry.Key))
                     keys.Add(entry.Key);
             }
-            EntriesARules.SetUserKeyList(Session, SessionListSetting, keys);
+            AbEntryRules.SetUserKeyList(Session, SessionListSetting, keys);
             SetStartupView(SavedListView, keys.Count == 0 ? NoEntries : MxSearchString.MakeLIST(keys.ToArray()), null);
         }
 
@@ -140,7 +140,7 @@ namespace Valraria.Data
         /// </summary>
         public void SetDefaultStartupViewListFromLastMESession()
         {
-            List<string> keys = EntriesARules.GetUserKeyList(Session, SessionListSetting);
+            List<string> keys = AbEntryRules.GetUserKeyList(Session, SessionListSetting);
             SetStartupView(SavedListView, keys.Count == 0 ? NoEntries : MxSearchString.MakeLIST(keys.ToArray()), null);
         }
 
@@ -149,7 +149,7 @@ namespace Valraria.Data
         /// </summary>
         public string GetListFromLastMESession()
         {
-            List<string> keys = EntriesARules.GetUserKeyList(Session, SessionListSetting);
+            List<string> keys = AbEntryRules.GetUserKeyList(Session, SessionListSetting);
             return keys.Count == 0 ? "" : MxSearchString.MakeLIST(keys.ToArray());
         }
 
@@ -159,15 +159,15 @@ namespace Valraria.Data
         /// </summary>
         public string GetLastSearchCatalog()
         {
-            SearchCatalog last = Store.ReadAll<SearchCatalog>().LastOrDefault(c => EntriesARules.Same(c.Owner.Value, Session.UserKey));
+            SearchCatalog last = Store.ReadAll<SearchCatalog>().LastOrDefault(c => AbEntryRules.Same(c.Owner.Value, Session.UserKey));
             return last == null ? "" : last.Key;
         }
 
         private void SetStartupView(string option, string searchString, string catalogKey)
         {
-            EntriesARules.SetUserSetting(Session, ViewOptionSetting, option);
-            EntriesARules.SetUserSetting(Session, ViewSetting, searchString);
-            EntriesARules.SetUserSetting(Session, ViewCatalogSetting, catalogKey);
+            AbEntryRules.SetUserSetting(Session, ViewOptionSetting, option);
+            AbEntryRules.SetUserSetting(Session, ViewSetting, searchString);
+            AbEntryRules.SetUserSetting(Session, ViewCatalogSetting, catalogKey);
         }
 
         private SearchCatalog ReadSearchCatalog(string key)
@@ -198,34 +198,34 @@ namespace Valraria.Data
 
         public string ReadDefaultStartupFavoriteList()
         {
-            return EntriesARules.GetUserSetting(Session, StartupFavoriteListSetting) ?? "";
+            return AbEntryRules.GetUserSetting(Session, StartupFavoriteListSetting) ?? "";
         }
 
         public void SetDefaultStartupFavoriteList(string favoriteListKey)
         {
             if (string.IsNullOrEmpty(favoriteListKey) || Store.Read<FavoriteList>(favoriteListKey) == null)
                 throw new MxException("The favorite list was not found.", "No favorite list has the key '" + favoriteListKey + "'.");
-            EntriesARules.SetUserSetting(Session, StartupFavoriteListSetting, favoriteListKey);
+            AbEntryRules.SetUserSetting(Session, StartupFavoriteListSetting, favoriteListKey);
         }
 
         public void ClearDefaultStartupFavoriteList()
         {
-            EntriesARules.SetUserSetting(Session, StartupFavoriteListSetting, null);
+            AbEntryRules.SetUserSetting(Session, StartupFavoriteListSetting, null);
         }
 
         public string ReadDefaultStartupSearchCatalog()
         {
-            return EntriesARules.GetUserSetting(Session, StartupSearchCatalogSetting) ?? "";
+            return AbEntryRules.GetUserSetting(Session, StartupSearchCatalogSetting) ?? "";
         }
 
         public void SetDefaultStartupSearchCatalog(string searchCatalogKey)
         {
-            EntriesARules.SetUserSetting(Session, StartupSearchCatalogSetting, ReadSearchCatalog(searchCatalogKey).Key);
+            AbEntryRules.SetUserSetting(Session, StartupSearchCatalogSetting, ReadSearchCatalog(searchCatalogKey).Key);
         }
 
         public void ClearDefaultStartupSearchCatalog()
         {
-            EntriesARules.SetUserSetting(Session, StartupSearchCatalogSetting, null);
+            AbEntryRules.SetUserSetting(Session, StartupSearchCatalogSetting, null);
         }
 
         #endregion
@@ -237,7 +237,7 @@ namespace Valraria.Data
         /// </summary>
         public void AddToRecentEntryList(string sKey)
         {
-            EntriesARules.AddRecentEntry(Session, sKey);
+            AbEntryRules.AddRecentEntry(Session, sKey);
         }
 
         /// <summary>
@@ -246,8 +246,8 @@ namespace Valraria.Data
         public AbEntryList ReadRecentEntryList()
         {
             AbEntryList list = new AbEntryList();
-            Func<AbEntry, bool, bool> viewer = EntriesARules.Viewer(Session);
-            foreach (string key in EntriesARules.GetUserKeyList(Session, RecentEntriesSetting))
+            Func<AbEntry, bool, bool> viewer = AbEntryRules.Viewer(Session);
+            foreach (string key in AbEntryRules.GetUserKeyList(Session, RecentEntriesSetting))
             {
                 AbEntry entry = Store.Read<AbEntry>(key);
                 if (entry != null && !(entry is DefaultEntry) && viewer(entry, false))
@@ -279,7 +279,7 @@ namespace Valraria.Data
             if (pDefaultEntry == null)
                 throw new MxException("No default entry to save.", "SetDefaultEntry was given nothing.");
             CheckUser(sUserKey);
-            if (!EntriesARules.Same(sUserKey, Session.UserKey) && !Session.IsAdministrator())
+            if (!AbEntryRules.Same(sUserKey, Session.UserKey) && !Session.IsAdministrator())
                 throw new MxException("You can only set your own default entry.", "User '" + Session.UserId + "' may not set the default entry of '" + sUserKey + "'.");
             DefaultEntry stored = Store.ReadChildren<DefaultEntry>(sUserKey).FirstOrDefault();
             if (stored == null)
@@ -309,12 +309,12 @@ namespace Valraria.Data
         /// </summary>
         public void ChangeExternalPassword(string sAbEntryKey, string sOldPassword, string sNewPassword)
         {
-            AbEntry entry = EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey);
-            if (!EntriesARules.CheckExternalPassword(Store, entry, sOldPassword))
+            AbEntry entry = AbEntryRules.ReadEntry<AbEntry>(Store, sAbEntryKey);
+            if (!AbEntryRules.CheckExternalPassword(Store, entry, sOldPassword))
                 throw new MxChangePasswordOldPasswordCorrectException("The old password is not correct.", "The password given for '" + sAbEntryKey + "' does not match.");
             if (string.IsNullOrEmpty(sNewPassword))
                 throw new MxException("The new password is mandatory.", "An empty portal password was given for '" + sAbEntryKey + "'.");
-            EntriesARules.SetExternalPassword(Store, entry.Key, sNewPassword);
+            AbEntryRules.SetExternalPassword(Store, entry.Key, sNewPassword);
         }
 
         #endregion

@@ -37,7 +37,7 @@ namespace Valraria.Data
         public AbEntryList ReadList(string sSearchString, int iMaxRecords)
         {
             AbEntryList list = new AbEntryList();
-            list.AddRange(EntriesARules.ReadEntries<AbEntry>(Session, sSearchString, iMaxRecords));
+            list.AddRange(AbEntryRules.ReadEntries<AbEntry>(Session, sSearchString, iMaxRecords));
             return list;
         }
 
@@ -47,7 +47,7 @@ namespace Valraria.Data
         public CompanyList ReadCompanyOnlyList(string sSearchString, int iMaxRecords)
         {
             CompanyList list = new CompanyList();
-            list.AddRange(EntriesARules.ReadEntries<Company>(Session, sSearchString, iMaxRecords));
+            list.AddRange(AbEntryRules.ReadEntries<Company>(Session, sSearchString, iMaxRecords));
             return list;
         }
 
@@ -57,7 +57,7 @@ namespace Valraria.Data
         public ContactList ReadContactOnlyList(string sSearchString, int iMaxRecords)
         {
             ContactList list = new ContactList();
-            list.AddRange(EntriesARules.ReadEntries<Contact>(Session, sSearchString, iMaxRecords));
+            list.AddRange(AbEntryRules.ReadEntries<Contact>(Session, sSearchString, iMaxRecords));
             return list;
         }
 
@@ -67,7 +67,7 @@ namespace Valraria.Data
         public string ComposeSearchStringForContactList(string parentKey)
         {
             if (MxKey.NewKindOf(parentKey) == null) // a new record's key: no contacts yet
-                EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
+                AbEntryRules.ReadEntry<AbEntry>(Store, parentKey);
             return MxSearchString.MakeAND(MxSearchString.MakeEQ("AbEntryType", "Contact"), MxSearchString.MakeEQ("ParentKey", parentKey));
         }
 
@@ -77,8 +77,8 @@ namespace Valraria.Data
         public int ReadContactCount(string parentKey)
         {
             if (MxKey.NewKindOf(parentKey) == null) // a new record's key: no contacts yet
-                EntriesARules.ReadEntry<AbEntry>(Store, parentKey);
-            Func<AbEntry, bool, bool> viewer = EntriesARules.Viewer(Session);
+                AbEntryRules.ReadEntry<AbEntry>(Store, parentKey);
+            Func<AbEntry, bool, bool> viewer = AbEntryRules.Viewer(Session);
             return Store.ReadChildren<Contact>(parentKey).Count(c => viewer(c, false));
         }
 
@@ -90,8 +90,8 @@ namespace Valraria.Data
             if (dataMachineId < 0 || sequenceNumber < 0)
                 throw new MxException("The address book entry was not found.", "Ids " + dataMachineId + "/" + sequenceNumber + " make no key.");
             string key = dataMachineId.ToString(CultureInfo.InvariantCulture) + "-" + sequenceNumber.ToString(CultureInfo.InvariantCulture);
-            AbEntry entry = EntriesARules.ReadEntry<AbEntry>(Store, key);
-            if (!EntriesARules.CanRead(Session, entry))
+            AbEntry entry = AbEntryRules.ReadEntry<AbEntry>(Store, key);
+            if (!AbEntryRules.CanRead(Session, entry))
                 throw new MxException("You are not allowed to see this entry.", "The entry '" + key + "' is not readable for '" + Session.UserId + "'.");
             return entry.Key;
         }
@@ -101,7 +101,7 @@ namespace Valraria.Data
         /// </summary>
         public bool IsFullAccessGranted(string sAbEntryKey)
         {
-            return string.IsNullOrEmpty(sAbEntryKey) || MxKey.NewKindOf(sAbEntryKey) != null || EntriesARules.HasFullAccess(Session, EntriesARules.ReadEntry<AbEntry>(Store, sAbEntryKey));
+            return string.IsNullOrEmpty(sAbEntryKey) || MxKey.NewKindOf(sAbEntryKey) != null || AbEntryRules.HasFullAccess(Session, AbEntryRules.ReadEntry<AbEntry>(Store, sAbEntryKey));
         }
 
         /// <summary>
@@ -122,16 +122,16 @@ namespace Valraria.Data
         {
             if (entry == null || entry is DefaultEntry || !(entry is Company || entry is Individual || entry is Contact))
                 throw new MxException("Only companies, individuals and contacts can be added.", "Insert was given " + (entry == null ? "nothing" : entry.GetType().Name) + ".");
-            EntriesARules.CheckRight(Session, r => r.AbEntryInsert, "add address book entries");
-            entry.FullName.Value = EntriesARules.ComposeFullName(entry);
+            AbEntryRules.CheckRight(Session, r => r.AbEntryInsert, "add address book entries");
+            entry.FullName.Value = AbEntryRules.ComposeFullName(entry);
             if (string.IsNullOrWhiteSpace(entry.FullName.Value))
                 throw new MxException("The entry needs a name.", "A " + entry.AbEntryType + " needs " + (entry is Company ? "a company name." : "a first or last name."));
             string parentKey = null;
             Contact contact = entry as Contact;
             if (contact != null)
             {
-                Company company = EntriesARules.ReadEntry<Company>(Store, contact.ParentKey.Value);
-                EntriesARules.CheckFullAccess(Session, company);
+                Company company = AbEntryRules.ReadEntry<Company>(Store, contact.ParentKey.Value);
+                AbEntryRules.CheckFullAccess(Session, company);
                 parentKey = company.Key;
                 contact.ParentKey.Value = company.Key;
                 contact.Parent.Value = company.CompanyName.Value;
@@ -159,13 +159,13 @@ namespace Valraria.Data
         {
             if (entry == null)
                 throw new MxException("No entry to save.", "Update was given nothing.");
-            if (!EntriesARules.IsPortalOwnEntry(Session, entry.Key))
-                EntriesARules.CheckRight(Session, r => r.AbEntryModify, "change address book entries");
-            AbEntry stored = EntriesARules.ReadEntry<AbEntry>(Store, entry.Key);
+            if (!AbEntryRules.IsPortalOwnEntry(Session, entry.Key))
+                AbEntryRules.CheckRight(Session, r => r.AbEntryModify, "change address book entries");
+            AbEntry stored = AbEntryRules.ReadEntry<AbEntry>(Store, entry.Key);
             if (stored.GetType() != entry.GetType())
                 throw new MxException("The entry can't change its type.", "'" + entry.Key + "' is a " + stored.AbEntryType + ", not a " + entry.AbEntryType + ".");
-            EntriesARules.CheckFullAccess(Session, stored);
-            entry.FullName.Value = EntriesARules.ComposeFullName(entry);
+            AbEntryRules.CheckFullAccess(Session, stored);
+            entry.FullName.Value = AbEntryRules.ComposeFullName(entry);
             if (string.IsNullOrWhiteSpace(entry.FullName.Value))
                 throw new MxException("The entry needs a name.", "The " + entry.AbEntryType + " '" + entry.Key + "' would have no name.");
             entry.Creator.Value = stored.Creator.Value;
@@ -200,11 +200,11 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            AbEntry entry = EntriesARules.ReadEntry<AbEntry>(Store, sKey);
-            EntriesARules.CheckRight(Session, r => r.AbEntryDelete, "delete address book entries");
-            EntriesARules.CheckFullAccess(Session, entry);
+            AbEntry entry = AbEntryRules.ReadEntry<AbEntry>(Store, sKey);
+            AbEntryRules.CheckRight(Session, r => r.AbEntryDelete, "delete address book entries");
+            AbEntryRules.CheckFullAccess(Session, entry);
             foreach (Contact contact in Store.ReadChildren<Contact>(sKey))
-                EntriesARules.CheckFullAccess(Session, contact);
+                AbEntryRules.CheckFullAccess(Session, contact);
             Store.Delete(sKey);
         }
 
@@ -230,7 +230,7 @@ namespace Valraria.Data
         private AbEntry FindDuplicate(AbEntry entry, string parentKey)
         {
             IEnumerable<AbEntry> candidates = parentKey != null ? Store.ReadChildren<Contact>(parentKey).Cast<AbEntry>() : Store.ReadAll<AbEntry>();
-            return candidates.FirstOrDefault(e => e.GetType() == entry.GetType() && !EntriesARules.Same(e.Key, entry.Key)
+            return candidates.FirstOrDefault(e => e.GetType() == entry.GetType() && !AbEntryRules.Same(e.Key, entry.Key)
                 && string.Equals((e.FullName.Value ?? "").Trim(), entry.FullName.Value.Trim(), StringComparison.OrdinalIgnoreCase));
         }
 
@@ -275,7 +275,7 @@ namespace Valraria.Data
         {
             ReadVisibleEntry(sAbEntryKey);
             TaskList list = new TaskList();
-            list.AddRange(EntriesARules.Belonging<Task>(Store, sAbEntryKey, "ParentKey", "ParentContactKey"));
+            list.AddRange(AbEntryRules.Belonging<Task>(Store, sAbEntryKey, "ParentKey", "ParentContactKey"));
             return list;
         }
 
@@ -304,7 +304,7 @@ namespace Valraria.Data
             if (string.IsNullOrWhiteSpace(deviceId))
                 throw new MxException("No device was named.", "GetSearchStringForMeciSyncIds needs a device id.");
             List<string> keys = new List<string>();
-            Func<AbEntry, bool, bool> viewer = EntriesARules.Viewer(Session);
+            Func<AbEntry, bool, bool> viewer = AbEntryRules.Viewer(Session);
             foreach (object id in deviceRecordIds ?? new ArrayList())
             {
                 string key = id == null ? null : id.ToString().Trim();
@@ -319,8 +319,8 @@ namespace Valraria.Data
 
         private AbEntry ReadVisibleEntry(string key)
         {
-            AbEntry entry = EntriesARules.ReadEntry<AbEntry>(Store, key);
-            if (!EntriesARules.CanRead(Session, entry))
+            AbEntry entry = AbEntryRules.ReadEntry<AbEntry>(Store, key);
+            if (!AbEntryRules.CanRead(Session, entry))
                 throw new MxException("You are not allowed to see this entry.", "The entry '" + key + "' is not readable for '" + Session.UserId + "'.");
             return entry;
         }
@@ -335,25 +335,25 @@ namespace Valraria.Data
         /// </summary>
         public void AddPartnerLink(string pParentKey, string sPartnerKey, bool bReplace, string sDescription)
         {
-            AbEntry parent = EntriesARules.ReadEntry<AbEntry>(Store, pParentKey);
-            AbEntry partner = EntriesARules.ReadEntry<AbEntry>(Store, sPartnerKey);
-            if (EntriesARules.Same(parent.Key, partner.Key))
+            AbEntry parent = AbEntryRules.ReadEntry<AbEntry>(Store, pParentKey);
+            AbEntry partner = AbEntryRules.ReadEntry<AbEntry>(Store, sPartnerKey);
+            if (AbEntryRules.Same(parent.Key, partner.Key))
                 throw new MxException("An entry can't be its own partner.", "'" + parent.Key + "' was given as its own partner.");
-            EntriesARules.CheckFullAccess(Session, parent);
+            AbEntryRules.CheckFullAccess(Session, parent);
             if (bReplace)
-                foreach (string other in Store.Linked(EntriesARules.PartnerLink, parent.Key, null))
+                foreach (string other in Store.Linked(AbEntryRules.PartnerLink, parent.Key, null))
                     DeletePartnerLink(parent.Key, other);
-            Store.Link(EntriesARules.PartnerLink, parent.Key, partner.Key);
+            Store.Link(AbEntryRules.PartnerLink, parent.Key, partner.Key);
             Store.SetInfo(PartnerDescriptionName(parent.Key, partner.Key), sDescription);
         }
 
         public void DeletePartnerLink(string pParentKey, string sPartnerKey)
         {
-            AbEntry parent = EntriesARules.ReadEntry<AbEntry>(Store, pParentKey);
-            EntriesARules.CheckFullAccess(Session, parent);
-            if (!Store.Linked(EntriesARules.PartnerLink, parent.Key, null).Any(k => EntriesARules.Same(k, sPartnerKey)))
+            AbEntry parent = AbEntryRules.ReadEntry<AbEntry>(Store, pParentKey);
+            AbEntryRules.CheckFullAccess(Session, parent);
+            if (!Store.Linked(AbEntryRules.PartnerLink, parent.Key, null).Any(k => AbEntryRules.Same(k, sPartnerKey)))
                 throw new MxException("The entry has no such partner.", "'" + sPartnerKey + "' is not a partner of '" + pParentKey + "'.");
-            Store.Unlink(EntriesARules.PartnerLink, parent.Key, sPartnerKey);
+            Store.Unlink(AbEntryRules.PartnerLink, parent.Key, sPartnerKey);
             Store.SetInfo(PartnerDescriptionName(parent.Key, sPartnerKey), null);
         }
 

@@ -27,7 +27,7 @@ namespace Valraria.Data
             AddressList list = new AddressList();
             SearchEvaluator search = SearchEvaluator.Parse(sSearchString);
             SearchContext context = new SearchContext(Store);
-            Func<AbEntry, bool, bool> viewer = EntriesARules.Viewer(Session);
+            Func<AbEntry, bool, bool> viewer = AbEntryRules.Viewer(Session);
             foreach (Address address in Store.ReadAll<Address>())
             {
                 if (iMaxRecords > 0 && list.Count >= iMaxRecords)
@@ -47,8 +47,8 @@ namespace Valraria.Data
         {
             if (address == null)
                 throw new MxException("No address to add.", "Insert was given nothing.");
-            AbEntry entry = EntriesARules.ReadEntry<AbEntry>(Store, address.ParentKey);
-            EntriesARules.CheckFullAccess(Session, entry);
+            AbEntry entry = AbEntryRules.ReadEntry<AbEntry>(Store, address.ParentKey);
+            AbEntryRules.CheckFullAccess(Session, entry);
             Store.Insert(address, entry.Key);
         }
 
@@ -61,13 +61,13 @@ namespace Valraria.Data
             if (address == null)
                 throw new MxException("No address to save.", "Update was given nothing.");
             Address stored = ReadAddress(address.Key, out AbEntry entry);
-            EntriesARules.CheckFullAccess(Session, entry);
+            AbEntryRules.CheckFullAccess(Session, entry);
             foreach (var field in address.GetValues().Where(v => v.Value != null))
                 stored.SetValue(field.Key, field.Value);
             Store.Update(stored);
             address.SetValues(stored.GetValues());
             address.ParentKey = entry.Key;
-            foreach (AbEntry user in Store.ReadAll<AbEntry>().Where(e => EntriesARules.Same(e.CurrentAddress.Key, stored.Key)))
+            foreach (AbEntry user in Store.ReadAll<AbEntry>().Where(e => AbEntryRules.Same(e.CurrentAddress.Key, stored.Key)))
             {
                 string key = user.CurrentAddress.Key;
                 user.CurrentAddress.SetValues(stored.GetValues());
@@ -79,7 +79,7 @@ namespace Valraria.Data
         public void Delete(string sKey)
         {
             Address stored = ReadAddress(sKey, out AbEntry entry);
-            EntriesARules.CheckFullAccess(Session, entry);
+            AbEntryRules.CheckFullAccess(Session, entry);
             Store.Delete(stored.Key);
         }
 

@@ -30,7 +30,7 @@ namespace Valraria.Data
     /// kept per user, the entries' portal passwords and the moving of related records from one
     /// entry to another in the generic store.
     /// </summary>
-    internal static partial class EntriesARules
+    internal static partial class AbEntryRules
     {
         // Link kinds between entries (owner, member): an entry's partners and competitors, and
         // entries related to each other.
