@@ -42,7 +42,7 @@ namespace Valraria.Data
                 pColumnSetup.ObjectType.Value = mergeFieldsType;
             Check(pColumnSetup);
             InsertObject(pColumnSetup);
-            pColumnSetup.ColumnSetupId.Value = EntriesBRules.SequenceOf(pColumnSetup.Key);
+            pColumnSetup.ColumnSetupId.Value = OwnedRecordRules.SequenceOf(pColumnSetup.Key);
             Store.Update(pColumnSetup);
         }
 
@@ -53,13 +53,13 @@ namespace Valraria.Data
         public void Update(ColumnSetup pColumnSetup)
         {
             ColumnSetup current = ReadVisible(pColumnSetup.Key);
-            EntriesBRules.CheckModify(Session, current, "column setup");
+            OwnedRecordRules.CheckModify(Session, current, "column setup");
             if (pColumnSetup.ObjectType.Value == 0)
                 pColumnSetup.ObjectType.Value = current.ObjectType.Value;
-            ColumnSetup stored = EntriesBRules.Merge(this, pColumnSetup);
+            ColumnSetup stored = OwnedRecordRules.Merge(this, pColumnSetup);
             Check(stored);
             UpdateObject(stored);
-            EntriesBRules.CopyBack(stored, pColumnSetup);
+            OwnedRecordRules.CopyBack(stored, pColumnSetup);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            EntriesBRules.CheckModify(Session, ReadVisible(sKey), "column setup");
+            OwnedRecordRules.CheckModify(Session, ReadVisible(sKey), "column setup");
             DeleteObject<ColumnSetup>(sKey);
         }
 
@@ -78,7 +78,7 @@ namespace Valraria.Data
         public ColumnSetupList ReadList(string sSearchString = null, int iMaxRecords = 0)
         {
             ColumnSetupList setups = new ColumnSetupList();
-            setups.AddRange(ReadObjects<ColumnSetup>(SetupSearch(sSearchString)).Where(s => EntriesBRules.CanRead(Session, s)));
+            setups.AddRange(ReadObjects<ColumnSetup>(SetupSearch(sSearchString)).Where(s => OwnedRecordRules.CanRead(Session, s)));
             if (iMaxRecords > 0 && setups.Count > iMaxRecords)
                 setups.RemoveRange(iMaxRecords, setups.Count - iMaxRecords);
             return setups;
@@ -139,7 +139,7 @@ namespace Valraria.Data
         public void UpdateColumnList(string sColumnSetupKey, ColumnList pColumnList)
         {
             ColumnSetup setup = ReadVisible(sColumnSetupKey);
-            EntriesBRules.CheckModify(Session, setup, "column setup");
+            OwnedRecordRules.CheckModify(Session, setup, "column setup");
             foreach (Column old in Store.ReadChildren<Column>(setup.Key))
                 Store.Delete(old.Key);
             int id = 0;
@@ -233,19 +233,19 @@ namespace Valraria.Data
         private ColumnSetup ReadVisible(string key)
         {
             ColumnSetup setup = ReadObject<ColumnSetup>(key);
-            if (!EntriesBRules.CanRead(Session, setup))
+            if (!OwnedRecordRules.CanRead(Session, setup))
                 throw new MxException("You are not allowed to see this column setup.", "The column setup '" + key + "' is not readable by '" + Session.UserId + "'.");
             return setup;
         }
 
         private void Check(ColumnSetup setup)
         {
-            EntriesBRules.CheckMandatory(setup.Name, "name of the column setup");
+            OwnedRecordRules.CheckMandatory(setup.Name, "name of the column setup");
             if (setup.Name.MaximumCharacters > 0 && setup.Name.Value.Length > setup.Name.MaximumCharacters)
                 throw new MxException("The name of the column setup is too long.", "It may have " + setup.Name.MaximumCharacters + " characters.");
             if (!Enum.IsDefined(typeof(ColumnSetup.ObjectTypeType), setup.ObjectType.Value))
                 throw new MxException("Unknown column setup type.", "ObjectType " + setup.ObjectType.Value + " is not a list that column setups are for.");
-            EntriesBRules.CheckOwnerAndReadAccess(Session, setup.Owner, setup.ReadAccess);
+            OwnedRecordRules.CheckOwnerAndReadAccess(Session, setup.Owner, setup.ReadAccess);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Valraria.Data
             OptionList options = new OptionList();
             foreach (UdfSetup udf in Store.ReadAll<UdfSetup>())
             {
-                if (udf is UdfSetupFolder || udf.Inactive.Value || !EntriesBRules.CanRead(Session, udf))
+                if (udf is UdfSetupFolder || udf.Inactive.Value || !OwnedRecordRules.CanRead(Session, udf))
                     continue;
                 bool forType;
                 switch ((ColumnSetup.ObjectTypeType)objectType)

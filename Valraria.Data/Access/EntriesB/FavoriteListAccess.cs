@@ -47,12 +47,12 @@ namespace Valraria.Data
         public void Update(FavoriteList pFavoriteList)
         {
             FavoriteList stored = ReadVisible(pFavoriteList.Key);
-            EntriesBRules.CheckModify(Session, stored, "favourite list");
-            stored = EntriesBRules.Merge(this, pFavoriteList);
+            OwnedRecordRules.CheckModify(Session, stored, "favourite list");
+            stored = OwnedRecordRules.Merge(this, pFavoriteList);
             Check(stored);
             stored.DisplayName = stored.Name.Value;
             UpdateObject(stored);
-            EntriesBRules.CopyBack(stored, pFavoriteList);
+            OwnedRecordRules.CopyBack(stored, pFavoriteList);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Valraria.Data
         /// </summary>
         public void Delete(string sKey)
         {
-            EntriesBRules.CheckModify(Session, ReadVisible(sKey), "favourite list");
+            OwnedRecordRules.CheckModify(Session, ReadVisible(sKey), "favourite list");
             DeleteObject<FavoriteList>(sKey);
         }
 
@@ -71,7 +71,7 @@ namespace Valraria.Data
         public FavoriteListList ReadList(string sSearchString = null, int iMaxRecords = 0)
         {
             FavoriteListList lists = new FavoriteListList();
-            lists.AddRange(ReadObjects<FavoriteList>(sSearchString).Where(l => EntriesBRules.CanRead(Session, l)));
+            lists.AddRange(ReadObjects<FavoriteList>(sSearchString).Where(l => OwnedRecordRules.CanRead(Session, l)));
             if (iMaxRecords > 0 && lists.Count > iMaxRecords)
                 lists.RemoveRange(iMaxRecords, lists.Count - iMaxRecords);
             return lists;
@@ -82,14 +82,14 @@ namespace Valraria.Data
         /// </summary>
         public string GetDescription(string sFavoriteListKey)
         {
-            return EntriesBRules.GetDescription(Store, ReadVisible(sFavoriteListKey).Key);
+            return OwnedRecordRules.GetDescription(Store, ReadVisible(sFavoriteListKey).Key);
         }
 
         public void SetDescription(string sFavoriteListKey, string sDescription)
         {
             FavoriteList list = ReadVisible(sFavoriteListKey);
-            EntriesBRules.CheckModify(Session, list, "favourite list");
-            EntriesBRules.SetDescription(Store, list.Key, sDescription);
+            OwnedRecordRules.CheckModify(Session, list, "favourite list");
+            OwnedRecordRules.SetDescription(Store, list.Key, sDescription);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Valraria.Data
         /// </summary>
         public void AddIn_AddEntry(int list, int dbid, int seqnum)
         {
-            FavoriteList favoriteList = Store.ReadAll<FavoriteList>().FirstOrDefault(l => EntriesBRules.SequenceOf(l.Key) == list);
+            FavoriteList favoriteList = Store.ReadAll<FavoriteList>().FirstOrDefault(l => OwnedRecordRules.SequenceOf(l.Key) == list);
             if (favoriteList == null)
                 throw new MxException("The favourite list was not found.", "No favourite list has the number " + list + ".");
             AddEntriesToFavoriteList(favoriteList.Key, new ArrayList { unchecked((uint)dbid) + "-" + unchecked((uint)seqnum) });
@@ -225,11 +225,11 @@ namespace Valraria.Data
             for (int i = recent.Count - 1; i >= 0; i--)
             {
                 MxAbObject entry = Store.Read<MxAbObject>(recent[i]);
-                if (entry == null || !EntriesBRules.CanRead(Session, entry))
+                if (entry == null || !OwnedRecordRules.CanRead(Session, entry))
                     continue;
                 FavoriteList item = new FavoriteList();
                 item.Key = entry.Key;
-                item.DisplayName = EntriesBRules.DisplayNameOf(entry);
+                item.DisplayName = OwnedRecordRules.DisplayNameOf(entry);
                 item.Name.Value = item.DisplayName;
                 item.Owner.Value = Session.UserKey;
                 entries.Add(item);
@@ -253,7 +253,7 @@ namespace Valraria.Data
         private FavoriteList ReadVisible(string key)
         {
             FavoriteList list = ReadObject<FavoriteList>(key);
-            if (!EntriesBRules.CanRead(Session, list))
+            if (!OwnedRecordRules.CanRead(Session, list))
                 throw new MxException("You are not allowed to see this favourite list.", "The favourite list '" + key + "' is not readable by '" + Session.UserId + "'.");
             return list;
         }
@@ -265,8 +265,8 @@ namespace Valraria.Data
 
         private void Check(FavoriteList list)
         {
-            EntriesBRules.CheckMandatory(list.Name, "name of the favourite list");
-            EntriesBRules.CheckOwnerAndReadAccess(Session, list.Owner, list.ReadAccess);
+            OwnedRecordRules.CheckMandatory(list.Name, "name of the favourite list");
+            OwnedRecordRules.CheckOwnerAndReadAccess(Session, list.Owner, list.ReadAccess);
         }
 
         private int CountVisible<T>(string listKey) where T : MxAbObject
@@ -275,7 +275,7 @@ namespace Valraria.Data
             foreach (string key in Store.Linked(FavoriteListLink, ReadVisible(listKey).Key, null))
             {
                 T member = Store.Read<T>(key);
-                if (member != null && EntriesBRules.CanRead(Session, member))
+                if (member != null && OwnedRecordRules.CanRead(Session, member))
                     count++;
             }
             return count;

@@ -47,17 +47,17 @@ namespace Valraria.Data
         /// </summary>
         public void Update(SearchCatalog pSearchCatalog)
         {
-            EntriesBRules.CheckModify(Session, ReadVisible(pSearchCatalog.Key), "search catalog");
-            SearchCatalog stored = EntriesBRules.Merge(this, pSearchCatalog);
+            OwnedRecordRules.CheckModify(Session, ReadVisible(pSearchCatalog.Key), "search catalog");
+            SearchCatalog stored = OwnedRecordRules.Merge(this, pSearchCatalog);
             Check(stored);
             stored.DisplayName = stored.Name.Value;
             UpdateObject(stored);
-            EntriesBRules.CopyBack(stored, pSearchCatalog);
+            OwnedRecordRules.CopyBack(stored, pSearchCatalog);
         }
 
         public void Delete(string sKey)
         {
-            EntriesBRules.CheckModify(Session, ReadVisible(sKey), "search catalog");
+            OwnedRecordRules.CheckModify(Session, ReadVisible(sKey), "search catalog");
             DeleteObject<SearchCatalog>(sKey);
         }
 
@@ -68,7 +68,7 @@ namespace Valraria.Data
         public SearchCatalogList ReadList(string sSearchString = null, int iMaxRecords = 0)
         {
             SearchCatalogList catalogs = new SearchCatalogList();
-            catalogs.AddRange(ReadObjects<SearchCatalog>(sSearchString).Where(c => EntriesBRules.CanRead(Session, c)));
+            catalogs.AddRange(ReadObjects<SearchCatalog>(sSearchString).Where(c => OwnedRecordRules.CanRead(Session, c)));
             if (iMaxRecords > 0 && catalogs.Count > iMaxRecords)
                 catalogs.RemoveRange(iMaxRecords, catalogs.Count - iMaxRecords);
             return catalogs;
@@ -79,14 +79,14 @@ namespace Valraria.Data
         /// </summary>
         public string GetDescription(string sSearchCatalogKey)
         {
-            return EntriesBRules.GetDescription(Store, ReadVisible(sSearchCatalogKey).Key);
+            return OwnedRecordRules.GetDescription(Store, ReadVisible(sSearchCatalogKey).Key);
         }
 
         public void SetDescription(string sSearchCatalogKey, string sDescription)
         {
             SearchCatalog catalog = ReadVisible(sSearchCatalogKey);
-            EntriesBRules.CheckModify(Session, catalog, "search catalog");
-            EntriesBRules.SetDescription(Store, catalog.Key, sDescription);
+            OwnedRecordRules.CheckModify(Session, catalog, "search catalog");
+            OwnedRecordRules.SetDescription(Store, catalog.Key, sDescription);
         }
 
         /// <summary>
@@ -128,17 +128,17 @@ namespace Valraria.Data
         private SearchCatalog ReadVisible(string key)
         {
             SearchCatalog catalog = ReadObject<SearchCatalog>(key);
-            if (!EntriesBRules.CanRead(Session, catalog))
+            if (!OwnedRecordRules.CanRead(Session, catalog))
                 throw new MxException("You are not allowed to see this search catalog.", "The search catalog '" + key + "' is not readable by '" + Session.UserId + "'.");
             return catalog;
         }
 
         private void Check(SearchCatalog catalog)
         {
-            EntriesBRules.CheckMandatory(catalog.Name, "name of the search catalog");
+            OwnedRecordRules.CheckMandatory(catalog.Name, "name of the search catalog");
             if (catalog.MaximumNumberOfRecords.Value < 0)
                 throw new MxException("The maximum number of records can't be negative.", "MaximumNumberOfRecords is " + catalog.MaximumNumberOfRecords.Value + ".");
-            EntriesBRules.CheckOwnerAndReadAccess(Session, catalog.Owner, catalog.ReadAccess);
+            OwnedRecordRules.CheckOwnerAndReadAccess(Session, catalog.Owner, catalog.ReadAccess);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Valraria.Data
     /// who may see and change a record that has an Owner and a ReadAccess, and the saving of an
     /// object sent with only some of its values.
     /// </summary>
-    internal static class EntriesBRules
+    internal static class OwnedRecordRules
     {
         /// <summary>
         /// Whether the session's user may see a record: administrators see every record; others
