@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-// What the Employee portal's case basic-info tab and strategy dialogs (TabsB) call that the rest of
+// What the Employee portal's case basic-info tab and strategy dialogs call that the rest of
 // the library doesn't have.
 namespace Valraria.Data
 {
