@@ -125,13 +125,13 @@ namespace Karamasoft.WebControls.UltimateEditor
             XmlDocument doc = new XmlDocument();
             doc.Load(Page.MapPath(EditorSource));
             string disabled = "," + ((string)ViewState["DisabledItems"] ?? "") + ",";
-            foreach (XmlElement t in doc.SelectNodes("//Toolbar"))
+            foreach (XmlElement bar in doc.SelectNodes("//Toolbar"))
             {
-                Toolbar toolbar = new Toolbar { ID = t.GetAttribute("ID") };
-                foreach (XmlElement i in t.SelectNodes("ToolbarItem"))
+                Toolbar toolbar = new Toolbar { ID = bar.GetAttribute("ID") };
+                foreach (XmlElement item in bar.SelectNodes("ToolbarItem"))
                 {
-                    string id = i.GetAttribute("ID");
-                    toolbar.Items.Add(new ToolbarItem { ID = id, Text = i.GetAttribute("Text"), Enabled = !disabled.Contains("," + toolbar.ID + "." + id + ",") });
+                    string id = item.GetAttribute("ID");
+                    toolbar.Items.Add(new ToolbarItem { ID = id, Text = item.GetAttribute("Text"), Enabled = !disabled.Contains("," + toolbar.ID + "." + id + ",") });
                 }
                 toolbars.Add(toolbar);
             }
