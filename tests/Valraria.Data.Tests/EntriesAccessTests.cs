@@ -11,13 +11,13 @@ namespace Valraria.Data.Tests
     /// change an entry, what goes with a removed or moved entry, and the per-user settings.
     /// </summary>
     [Collection("library")]
-    public class EntriesAAccessTests : IDisposable
+    public class EntriesAccessTests : IDisposable
     {
         readonly LibraryFixture library;
         readonly MxStore store;
         readonly AbEntryAccess entries;
 
-        public EntriesAAccessTests(LibraryFixture library)
+        public EntriesAccessTests(LibraryFixture library)
         {
             this.library = library;
             store = MxSession.Find(library.LoginString).Store;

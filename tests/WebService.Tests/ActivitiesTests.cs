@@ -10,12 +10,12 @@ namespace WebService.Tests
     /// Notes, tasks and appointments through the running service.
     /// </summary>
     [Collection("service")]
-    public class ActivitiesATests
+    public class ActivitiesTests
     {
         static readonly XNamespace Ns = SoapClient.Ns;
         static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
         readonly ServiceFixture service;
-        public ActivitiesATests(ServiceFixture service) { this.service = service; }
+        public ActivitiesTests(ServiceFixture service) { this.service = service; }
 
         static XElement Field(string name, object value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
 

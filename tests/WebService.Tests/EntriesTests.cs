@@ -12,12 +12,12 @@ namespace WebService.Tests
     /// added by the service's own data library, on the service's data folder.
     /// </summary>
     [Collection("service")]
-    public class EntriesATests
+    public class EntriesTests
     {
         static readonly XNamespace Ns = SoapClient.Ns;
         readonly ServiceFixture service;
         readonly SoapClient soap;
-        public EntriesATests(ServiceFixture service) { this.service = service; soap = service.Soap; }
+        public EntriesTests(ServiceFixture service) { this.service = service; soap = service.Soap; }
 
         static XElement Field(string name, object value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
 

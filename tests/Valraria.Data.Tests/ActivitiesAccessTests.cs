@@ -9,11 +9,11 @@ namespace Valraria.Data.Tests
     /// The rules of notes, tasks, appointments and resources.
     /// </summary>
     [Collection("library")]
-    public class ActivitiesAAccessTests
+    public class ActivitiesAccessTests
     {
         private readonly LibraryFixture fixture;
 
-        public ActivitiesAAccessTests(LibraryFixture fixture)
+        public ActivitiesAccessTests(LibraryFixture fixture)
         {
             this.fixture = fixture;
         }

@@ -10,13 +10,13 @@ namespace WebService.Tests
     /// read back.
     /// </summary>
     [Collection("service")]
-    public class EntriesBTests
+    public class ListSetupsTests
     {
         static readonly XNamespace Ns = SoapClient.Ns;
         static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
         static readonly XNamespace Xsd = "http://www.w3.org/2001/XMLSchema";
         readonly ServiceFixture service;
-        public EntriesBTests(ServiceFixture service) { this.service = service; }
+        public ListSetupsTests(ServiceFixture service) { this.service = service; }
 
         static XElement Text(string name, string value) => new XElement(Ns + name, new XElement(Ns + "Value", value));
 

@@ -11,12 +11,12 @@ using Xunit;
 namespace Valraria.Data.Tests
 {
     [Collection("library")]
-    public class ActivitiesBAccessTests
+    public class DocumentsMailAndPlansAccessTests
     {
         private readonly LibraryFixture fixture;
         private readonly MxStore store;
 
-        public ActivitiesBAccessTests(LibraryFixture fixture)
+        public DocumentsMailAndPlansAccessTests(LibraryFixture fixture)
         {
             this.fixture = fixture;
             store = MxSession.Find(fixture.LoginString).Store;

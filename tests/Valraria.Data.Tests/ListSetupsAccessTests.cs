@@ -9,11 +9,11 @@ namespace Valraria.Data.Tests
     /// links, who sees and changes a record, what bad keys and values get.
     /// </summary>
     [Collection("library")]
-    public class EntriesBAccessTests
+    public class ListSetupsAccessTests
     {
         private readonly LibraryFixture fixture;
 
-        public EntriesBAccessTests(LibraryFixture fixture)
+        public ListSetupsAccessTests(LibraryFixture fixture)
         {
             this.fixture = fixture;
         }

@@ -8,11 +8,11 @@ using Xunit;
 namespace WebService.Tests
 {
     [Collection("service")]
-    public class ActivitiesBTests
+    public class DocumentsTests
     {
         static readonly XNamespace Ns = SoapClient.Ns;
         readonly ServiceFixture service;
-        public ActivitiesBTests(ServiceFixture service) { this.service = service; }
+        public DocumentsTests(ServiceFixture service) { this.service = service; }
 
         [Fact]
         public void Document_is_stored_and_its_content_read_back()
