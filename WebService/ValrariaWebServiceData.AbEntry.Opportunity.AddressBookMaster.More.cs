@@ -22,19 +22,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            // The "as" cast yields null if GetAddressBookMaster returns something that is not an
-            // AddressBookMaster, and the next call would then throw a NullReferenceException,
-            // which is not an MxException and so escapes the catch.
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
             AbEntryAccess abentryAccess = addressbookMaster.CreateAbEntryAccess(sLoginString);
             // Field labels are not requested because no result field labels are used by this call;
             // each method below sets this right after creating its access object and before the
             // first data call, so the setting applies to that call.
             abentryAccess.PopulateFieldLabels = false;
-            // The cast is redundant with the declared type; the result is the list for the access
-            // object created from sLoginString. On MxException ReturnValue keeps whatever the
+            // The result is the list for the access object created from sLoginString. On MxException ReturnValue keeps whatever the
             // client sent in.
-            ReturnValue = ((AbEntryAccess)abentryAccess).ReadDefaultStartupFavoriteList();
+            ReturnValue = abentryAccess.ReadDefaultStartupFavoriteList();
         }
         catch (MxException mxException)
         {
@@ -53,7 +49,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
             OpportunityAccess opportunityAccess = addressbookMaster.CreateOpportunityAccess(sLoginString);
             opportunityAccess.PopulateFieldLabels = false;
 
@@ -134,8 +130,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // This call needs no login string; it acts on the address book master itself rather
             // than on a per-login access object.
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
-            ((AddressBookMaster)addressbookMaster).ForceUnicodeMode();
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
+            addressbookMaster.ForceUnicodeMode();
         }
         catch (MxException mxException)
         {
@@ -153,7 +149,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
             AbEntryAccess abentryAccess = addressbookMaster.CreateAbEntryAccess(sLoginString);
             abentryAccess.PopulateFieldLabels = false;
             // The key is passed through unchecked; any validation of a null or empty sKey is left
@@ -176,7 +172,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
             Valraria.Data.NewsItemAccess newsitemAccess = addressbookMaster.CreateNewsItemAccess(sLoginString);
             newsitemAccess.PopulateFieldLabels = false;
             // A new data-layer item is filled from the client's item; fields not marked Modifiable
@@ -384,10 +380,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
             CSCaseAccess cscaseAccess = addressbookMaster.CreateCSCaseAccess(sLoginString);
             cscaseAccess.PopulateFieldLabels = false;
-            ((CSCaseAccess)cscaseAccess).ReadProductAndCategory(sCSCaseKey, ref sProduct, ref sCategory);
+            cscaseAccess.ReadProductAndCategory(sCSCaseKey, ref sProduct, ref sCategory);
         }
         catch (MxException mxException)
         {
@@ -405,12 +401,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster addressbookMaster = GetAddressBookMaster() as AddressBookMaster;
+            AddressBookMaster addressbookMaster = GetAddressBookMaster();
             CSCaseAccess cscaseAccess = addressbookMaster.CreateCSCaseAccess(sLoginString);
             cscaseAccess.PopulateFieldLabels = false;
             // The user key comes from the access object built from sLoginString, so it reflects
             // the login given in this request.
-            ReturnValue = ((CSCaseAccess)cscaseAccess).GetLoggedInUserKey();
+            ReturnValue = cscaseAccess.GetLoggedInUserKey();
         }
         catch (MxException mxException)
         {

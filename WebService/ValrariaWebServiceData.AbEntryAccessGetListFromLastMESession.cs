@@ -20,7 +20,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster abMaster = GetAddressBookMaster();
-            AbEntryAccess abAccess = abMaster.CreateAbEntryAccess(sLoginString) as AbEntryAccess;
+            AbEntryAccess abAccess = abMaster.CreateAbEntryAccess(sLoginString);
             abAccess.PopulateFieldLabels = false;
 
             // ReturnValue keeps whatever the caller sent if the backend throws first.

@@ -87,16 +87,16 @@ public partial class ValrariaWebServiceData : WebService
                     ((MxInteger)NewUdfDefinition.Field).Value = ((Valraria.Data.MxInteger)t_data.Field).Value;
                     ((MxInteger)NewUdfDefinition.Field).MaximumValue = ((Valraria.Data.MxInteger)t_data.Field).MaximumValue;
                     ((MxInteger)NewUdfDefinition.Field).MinimumValue = ((Valraria.Data.MxInteger)t_data.Field).MinimumValue;
-                    ((MxInteger)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxInteger)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxInteger)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxInteger)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxInteger)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxInteger)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxInteger)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxInteger)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxInteger)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxInteger)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxInteger)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxInteger)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxInteger)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxInteger)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxInteger)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxInteger)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxInteger)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxInteger)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxInteger)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxInteger)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else if (t_data.Field.GetType() == typeof(Valraria.Data.MxString))
                 {
@@ -106,31 +106,31 @@ public partial class ValrariaWebServiceData : WebService
                     ((MxString)NewUdfDefinition.Field).MaximumCharacters = ((Valraria.Data.MxString)t_data.Field).MaximumCharacters;
                     ((MxString)NewUdfDefinition.Field).MinimumCharacters = ((Valraria.Data.MxString)t_data.Field).MinimumCharacters;
                     ((MxString)NewUdfDefinition.Field).Value = ((Valraria.Data.MxString)t_data.Field).Value;
-                    ((MxString)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxString)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxString)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxString)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxString)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxString)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxString)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxString)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxString)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxString)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxString)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxString)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxString)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxString)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxString)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxString)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxString)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxString)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxString)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxString)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else if (t_data.Field.GetType() == typeof(Valraria.Data.MxBoolean))
                 {
                     NewUdfDefinition.Field = new MxBoolean();
                     ((MxBoolean)NewUdfDefinition.Field).Value = ((Valraria.Data.MxBoolean)t_data.Field).Value;
-                    ((MxBoolean)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxBoolean)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxBoolean)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxBoolean)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxBoolean)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxBoolean)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxBoolean)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxBoolean)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxBoolean)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxBoolean)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxBoolean)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxBoolean)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxBoolean)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxBoolean)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxBoolean)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxBoolean)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxBoolean)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxBoolean)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxBoolean)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxBoolean)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else if (t_data.Field.GetType() == typeof(Valraria.Data.MxDouble))
                 {
@@ -139,16 +139,16 @@ public partial class ValrariaWebServiceData : WebService
                     ((MxDouble)NewUdfDefinition.Field).MaximumValue = ((Valraria.Data.MxDouble)t_data.Field).MaximumValue;
                     ((MxDouble)NewUdfDefinition.Field).MinimumValue = ((Valraria.Data.MxDouble)t_data.Field).MinimumValue;
                     ((MxDouble)NewUdfDefinition.Field).Value = ((Valraria.Data.MxDouble)t_data.Field).Value;
-                    ((MxDouble)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxDouble)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxDouble)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxDouble)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxDouble)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxDouble)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxDouble)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxDouble)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxDouble)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxDouble)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxDouble)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxDouble)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxDouble)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxDouble)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxDouble)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxDouble)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxDouble)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxDouble)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxDouble)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxDouble)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else if (t_data.Field.GetType() == typeof(Valraria.Data.MxDateTime))
                 {
@@ -158,16 +158,16 @@ public partial class ValrariaWebServiceData : WebService
                     ((MxDateTime)NewUdfDefinition.Field).DateValue = ((Valraria.Data.MxDateTime)t_data.Field).DateValue;
                     ((MxDateTime)NewUdfDefinition.Field).Value = ((Valraria.Data.MxDateTime)t_data.Field).Value;
                     ((MxDateTime)NewUdfDefinition.Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                    ((MxDateTime)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxDateTime)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxDateTime)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxDateTime)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxDateTime)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxDateTime)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxDateTime)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxDateTime)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxDateTime)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxDateTime)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxDateTime)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxDateTime)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxDateTime)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxDateTime)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxDateTime)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxDateTime)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxDateTime)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxDateTime)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxDateTime)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxDateTime)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else if (t_data.Field.GetType() == typeof(Valraria.Data.MxLong))
                 {
@@ -175,16 +175,16 @@ public partial class ValrariaWebServiceData : WebService
                     ((MxLong)NewUdfDefinition.Field).MaximumValue = ((Valraria.Data.MxLong)t_data.Field).MaximumValue;
                     ((MxLong)NewUdfDefinition.Field).MinimumValue = ((Valraria.Data.MxLong)t_data.Field).MinimumValue;
                     ((MxLong)NewUdfDefinition.Field).Value = ((Valraria.Data.MxLong)t_data.Field).Value;
-                    ((MxLong)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxLong)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxLong)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxLong)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxLong)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxLong)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxLong)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxLong)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxLong)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxLong)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxLong)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxLong)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxLong)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxLong)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxLong)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxLong)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxLong)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxLong)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxLong)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxLong)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else if (t_data.Field.GetType() == typeof(Valraria.Data.MxTable))
                 {
@@ -203,16 +203,16 @@ public partial class ValrariaWebServiceData : WebService
                         ((MxTable)NewUdfDefinition.Field).Items[i].OptionListId = ((Valraria.Data.MxTable)t_data.Field).Items[i].OptionListId;
                         ((MxTable)NewUdfDefinition.Field).Items[i].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)t_data.Field).Items[i]).Key;
                     }
-                    ((MxTable)NewUdfDefinition.Field).Key = ((Valraria.Data.MxField)t_data.Field).Key;
-                    ((MxTable)NewUdfDefinition.Field).OptionListDefined = ((Valraria.Data.MxField)t_data.Field).OptionListDefined;
-                    ((MxTable)NewUdfDefinition.Field).OptionListExclusive = ((Valraria.Data.MxField)t_data.Field).OptionListExclusive;
-                    ((MxTable)NewUdfDefinition.Field).Mandatory = ((Valraria.Data.MxField)t_data.Field).Mandatory;
-                    ((MxTable)NewUdfDefinition.Field).OptionListId = ((Valraria.Data.MxField)t_data.Field).OptionListId;
-                    ((MxTable)NewUdfDefinition.Field).ResourceId = ((Valraria.Data.MxField)t_data.Field).ResourceId;
-                    ((MxTable)NewUdfDefinition.Field).Modifiable = ((Valraria.Data.MxField)t_data.Field).Modifiable;
-                    ((MxTable)NewUdfDefinition.Field).FieldLabel = ((Valraria.Data.MxField)t_data.Field).FieldLabel;
-                    ((MxTable)NewUdfDefinition.Field).FieldName = ((Valraria.Data.MxField)t_data.Field).FieldName;
-                    ((MxTable)NewUdfDefinition.Field).Tag = ((Valraria.Data.MxField)t_data.Field).Tag;
+                    ((MxTable)NewUdfDefinition.Field).Key = t_data.Field.Key;
+                    ((MxTable)NewUdfDefinition.Field).OptionListDefined = t_data.Field.OptionListDefined;
+                    ((MxTable)NewUdfDefinition.Field).OptionListExclusive = t_data.Field.OptionListExclusive;
+                    ((MxTable)NewUdfDefinition.Field).Mandatory = t_data.Field.Mandatory;
+                    ((MxTable)NewUdfDefinition.Field).OptionListId = t_data.Field.OptionListId;
+                    ((MxTable)NewUdfDefinition.Field).ResourceId = t_data.Field.ResourceId;
+                    ((MxTable)NewUdfDefinition.Field).Modifiable = t_data.Field.Modifiable;
+                    ((MxTable)NewUdfDefinition.Field).FieldLabel = t_data.Field.FieldLabel;
+                    ((MxTable)NewUdfDefinition.Field).FieldName = t_data.Field.FieldName;
+                    ((MxTable)NewUdfDefinition.Field).Tag = t_data.Field.Tag;
                 }
                 else
                 {

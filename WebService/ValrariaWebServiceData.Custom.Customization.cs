@@ -26,7 +26,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster AddressBookMaster = GetAddressBookMaster();
-            CustomAccess CustomAccess = (CustomAccess)AddressBookMaster.CreateCustomAccess(sLoginString);
+            CustomAccess CustomAccess = AddressBookMaster.CreateCustomAccess(sLoginString);
             // Field labels are not needed to read the server name, so they are not loaded.
             CustomAccess.PopulateFieldLabels = false;
             // ReturnValue is left unchanged if an MxException is thrown before this assignment.
@@ -56,7 +56,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster AddressBookMaster = GetAddressBookMaster();
-            CustomizationAccess CustomizationAccess = (CustomizationAccess)AddressBookMaster.CreateCustomizationAccess(sLoginString);
+            CustomizationAccess CustomizationAccess = AddressBookMaster.CreateCustomizationAccess(sLoginString);
             CustomizationAccess.PopulateFieldLabels = false;
 
             Valraria.Data.Customization ValrariaCustomization = new Valraria.Data.Customization();

@@ -24,7 +24,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            DetailFieldAccess detailFieldAccess = (DetailFieldAccess)addressBookMaster.CreateDetailFieldAccess(sLoginString);
+            DetailFieldAccess detailFieldAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
             detailFieldAccess.PopulateFieldLabels = false;
             detailFieldAccess.SaveDependencies(MasterItemKey, DependentItems);
         }
@@ -51,7 +51,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CampaignAccountAccess campaignAccountAccess = (CampaignAccountAccess)addressBookMaster.CreateCampaignAccountAccess(sLoginString);
+            CampaignAccountAccess campaignAccountAccess = addressBookMaster.CreateCampaignAccountAccess(sLoginString);
             campaignAccountAccess.PopulateFieldLabels = false;
             // If this read or anything before it throws, ReturnValue keeps the value the caller
             // passed in.

@@ -134,190 +134,190 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // This is an exact type test, so a subclass of KeyFieldDefinition would fall
                     // to the UdfDefinition branch below. The key-field branch exists so that
                     // KeyFieldSortValue comes back to the caller. It copies the same members as
-                    // the plain branch, casting through the library's UdfDefinition to read them.
+                    // the plain branch, reading them through the library's UdfDefinition.
                     if( udfList[i].GetType() == typeof(Valraria.Data.KeyFieldDefinition) ){
                         // A new service-side KeyFieldDefinition replaces whatever the caller had
                         // in this slot. Nothing from the incoming object survives except what the
                         // library returned.
                         pUdfList[i] = new KeyFieldDefinition();
                         ((KeyFieldDefinition)pUdfList[i]).KeyFieldSortValue = ((Valraria.Data.KeyFieldDefinition)udfList[i]).KeyFieldSortValue;
-                        ((KeyFieldDefinition)pUdfList[i]).CodeId = ((Valraria.Data.UdfDefinition)udfList[i]).CodeId;
-                        ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)udfList[i]).AnnuallyRecurringNoYear;
-                        ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringWithYear  = ((Valraria.Data.UdfDefinition)udfList[i]).AnnuallyRecurringWithYear;
-                        ((KeyFieldDefinition)pUdfList[i]).MaximumCharacters = ((Valraria.Data.UdfDefinition)udfList[i]).MaximumCharacters;
-                        ((KeyFieldDefinition)pUdfList[i]).Encrypted = ((Valraria.Data.UdfDefinition)udfList[i]).Encrypted;
-                        ((KeyFieldDefinition)pUdfList[i]).AlternateSortValue = ((Valraria.Data.UdfDefinition)udfList[i]).AlternateSortValue;
-                        ((KeyFieldDefinition)pUdfList[i]).UserClass= ((Valraria.Data.UdfDefinition)udfList[i]).UserClass;
-                        ((KeyFieldDefinition)pUdfList[i]).UserInt = ((Valraria.Data.UdfDefinition)udfList[i]).UserInt;
-                        ((KeyFieldDefinition)pUdfList[i]).Items = new Option[((Valraria.Data.UdfDefinition)udfList[i]).Items.Count];
+                        ((KeyFieldDefinition)pUdfList[i]).CodeId = udfList[i].CodeId;
+                        ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringNoYear = udfList[i].AnnuallyRecurringNoYear;
+                        ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringWithYear  = udfList[i].AnnuallyRecurringWithYear;
+                        ((KeyFieldDefinition)pUdfList[i]).MaximumCharacters = udfList[i].MaximumCharacters;
+                        ((KeyFieldDefinition)pUdfList[i]).Encrypted = udfList[i].Encrypted;
+                        ((KeyFieldDefinition)pUdfList[i]).AlternateSortValue = udfList[i].AlternateSortValue;
+                        ((KeyFieldDefinition)pUdfList[i]).UserClass= udfList[i].UserClass;
+                        ((KeyFieldDefinition)pUdfList[i]).UserInt = udfList[i].UserInt;
+                        ((KeyFieldDefinition)pUdfList[i]).Items = new Option[udfList[i].Items.Count];
                         // Option lists are copied item by item into a new array sized to the
                         // library's count. An empty list gives a zero-length array, not null.
-                        for(int j = 0; j < ((Valraria.Data.UdfDefinition)udfList[i]).Items.Count; j++) {
+                        for(int j = 0; j < udfList[i].Items.Count; j++) {
                             ((KeyFieldDefinition)pUdfList[i]).Items[j] = new Option();
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].Inactive= ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].Inactive;
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].AlternateSortValue = ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].AlternateSortValue;
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].FieldValue = ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].FieldValue;
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].DisplayValue= ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].DisplayValue;
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].InternalOptionListId = ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].InternalOptionListId;
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].OptionListId = ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].OptionListId;
-                            ((KeyFieldDefinition)pUdfList[i]).Items[j].Key = ((Valraria.Data.UdfDefinition)udfList[i]).Items[j].Key;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].Inactive= udfList[i].Items[j].Inactive;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].AlternateSortValue = udfList[i].Items[j].AlternateSortValue;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].FieldValue = udfList[i].Items[j].FieldValue;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].DisplayValue= udfList[i].Items[j].DisplayValue;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].InternalOptionListId = udfList[i].Items[j].InternalOptionListId;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].OptionListId = udfList[i].Items[j].OptionListId;
+                            ((KeyFieldDefinition)pUdfList[i]).Items[j].Key = udfList[i].Items[j].Key;
                         }
-                        ((KeyFieldDefinition)pUdfList[i]).TypeId= ((Valraria.Data.UdfDefinition)udfList[i]).TypeId;
-                        ((KeyFieldDefinition)pUdfList[i]).DataType= ((Valraria.Data.UdfDefinition)udfList[i]).DataType;
-                        ((KeyFieldDefinition)pUdfList[i]).Owner= ((Valraria.Data.UdfDefinition)udfList[i]).Owner;
-                        ((KeyFieldDefinition)pUdfList[i]).Key = ((Valraria.Data.UdfDefinition)udfList[i]).Key;
-                        ((KeyFieldDefinition)pUdfList[i]).Folder = ((Valraria.Data.UdfDefinition)udfList[i]).Folder;
-                        ((KeyFieldDefinition)pUdfList[i]).SingleSelect  = ((Valraria.Data.UdfDefinition)udfList[i]).SingleSelect;
-                        ((KeyFieldDefinition)pUdfList[i]).Inactive = ((Valraria.Data.UdfDefinition)udfList[i]).Inactive;
-                        ((KeyFieldDefinition)pUdfList[i]).InInactiveFolder = ((Valraria.Data.UdfDefinition)udfList[i]).InInactiveFolder;
-                        ((KeyFieldDefinition)pUdfList[i]).Mandatory = ((Valraria.Data.UdfDefinition)udfList[i]).Mandatory;
-                        ((KeyFieldDefinition)pUdfList[i]).Modifiable = ((Valraria.Data.UdfDefinition)udfList[i]).Modifiable;
-                        ((KeyFieldDefinition)pUdfList[i]).FieldName = ((Valraria.Data.UdfDefinition)udfList[i]).FieldName;
-                        ((KeyFieldDefinition)pUdfList[i]).Tag= ((Valraria.Data.UdfDefinition)udfList[i]).Tag;
+                        ((KeyFieldDefinition)pUdfList[i]).TypeId= udfList[i].TypeId;
+                        ((KeyFieldDefinition)pUdfList[i]).DataType= udfList[i].DataType;
+                        ((KeyFieldDefinition)pUdfList[i]).Owner= udfList[i].Owner;
+                        ((KeyFieldDefinition)pUdfList[i]).Key = udfList[i].Key;
+                        ((KeyFieldDefinition)pUdfList[i]).Folder = udfList[i].Folder;
+                        ((KeyFieldDefinition)pUdfList[i]).SingleSelect  = udfList[i].SingleSelect;
+                        ((KeyFieldDefinition)pUdfList[i]).Inactive = udfList[i].Inactive;
+                        ((KeyFieldDefinition)pUdfList[i]).InInactiveFolder = udfList[i].InInactiveFolder;
+                        ((KeyFieldDefinition)pUdfList[i]).Mandatory = udfList[i].Mandatory;
+                        ((KeyFieldDefinition)pUdfList[i]).Modifiable = udfList[i].Modifiable;
+                        ((KeyFieldDefinition)pUdfList[i]).FieldName = udfList[i].FieldName;
+                        ((KeyFieldDefinition)pUdfList[i]).Tag= udfList[i].Tag;
                         // The returned field is rebuilt as a new service-side wrapper of the same
                         // kind. The caller gets its own objects rather than the library's, and
                         // each kind carries its own range and format settings. A null field is
                         // passed back as null.
-                        if( ((Valraria.Data.UdfDefinition)udfList[i]).Field == null )
+                        if( udfList[i].Field == null )
                             ((KeyFieldDefinition)pUdfList[i]).Field = null;
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxInteger )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxInteger )){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxInteger();
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).Value;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).MaximumValue;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).MinimumValue;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxInteger)udfList[i].Field).Value;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxInteger)udfList[i].Field).MaximumValue;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxInteger)udfList[i].Field).MinimumValue;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxInteger)udfList[i].Field).Key;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxInteger)udfList[i].Field).OptionListDefined;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxInteger)udfList[i].Field).OptionListExclusive;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxInteger)udfList[i].Field).Mandatory;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxInteger)udfList[i].Field).OptionListId;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxInteger)udfList[i].Field).ResourceId;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxInteger)udfList[i].Field).Modifiable;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxInteger)udfList[i].Field).FieldLabel;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxInteger)udfList[i].Field).FieldName;
+                            ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxInteger)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxString )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxString )){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxString();
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).MustBeUserOrGroupKey;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).MustBeUserKey;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).MaximumCharacters;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).MinimumCharacters;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).Value;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)udfList[i].Field).MustBeUserOrGroupKey;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserKey = ((Valraria.Data.MxString)udfList[i].Field).MustBeUserKey;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MaximumCharacters = ((Valraria.Data.MxString)udfList[i].Field).MaximumCharacters;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MinimumCharacters = ((Valraria.Data.MxString)udfList[i].Field).MinimumCharacters;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxString)udfList[i].Field).Value;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxString)udfList[i].Field).Key;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxString)udfList[i].Field).OptionListDefined;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxString)udfList[i].Field).OptionListExclusive;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxString)udfList[i].Field).Mandatory;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxString)udfList[i].Field).OptionListId;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxString)udfList[i].Field).ResourceId;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxString)udfList[i].Field).Modifiable;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxString)udfList[i].Field).FieldLabel;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxString)udfList[i].Field).FieldName;
+                            ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxString)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxBoolean )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxBoolean )){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxBoolean();
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).Value;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxBoolean)udfList[i].Field).Value;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxBoolean)udfList[i].Field).Key;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxBoolean)udfList[i].Field).OptionListDefined;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxBoolean)udfList[i].Field).OptionListExclusive;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxBoolean)udfList[i].Field).Mandatory;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxBoolean)udfList[i].Field).OptionListId;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxBoolean)udfList[i].Field).ResourceId;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxBoolean)udfList[i].Field).Modifiable;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxBoolean)udfList[i].Field).FieldLabel;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxBoolean)udfList[i].Field).FieldName;
+                            ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxBoolean)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxDouble)){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxDouble)){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxDouble();
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).DecimalPlaces;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).MaximumValue;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).MinimumValue;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).Value;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)udfList[i].Field).DecimalPlaces;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxDouble)udfList[i].Field).MaximumValue;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxDouble)udfList[i].Field).MinimumValue;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDouble)udfList[i].Field).Value;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxDouble)udfList[i].Field).Key;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxDouble)udfList[i].Field).OptionListDefined;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxDouble)udfList[i].Field).OptionListExclusive;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxDouble)udfList[i].Field).Mandatory;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxDouble)udfList[i].Field).OptionListId;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxDouble)udfList[i].Field).ResourceId;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxDouble)udfList[i].Field).Modifiable;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxDouble)udfList[i].Field).FieldLabel;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxDouble)udfList[i].Field).FieldName;
+                            ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxDouble)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxDateTime)){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxDateTime)){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxDateTime();
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).NullPossible;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).TimeValue;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).DateValue;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).Value;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).NullPossible = ((Valraria.Data.MxDateTime)udfList[i].Field).NullPossible;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).TimeValue = ((Valraria.Data.MxDateTime)udfList[i].Field).TimeValue;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).DateValue = ((Valraria.Data.MxDateTime)udfList[i].Field).DateValue;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDateTime)udfList[i].Field).Value;
                             ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxDateTime)udfList[i].Field).Key;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxDateTime)udfList[i].Field).OptionListDefined;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxDateTime)udfList[i].Field).OptionListExclusive;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxDateTime)udfList[i].Field).Mandatory;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxDateTime)udfList[i].Field).OptionListId;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxDateTime)udfList[i].Field).ResourceId;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxDateTime)udfList[i].Field).Modifiable;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxDateTime)udfList[i].Field).FieldLabel;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxDateTime)udfList[i].Field).FieldName;
+                            ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxDateTime)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxLong)){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxLong)){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxLong();
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).MaximumValue;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).MinimumValue;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).Value;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxLong)udfList[i].Field).MaximumValue;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxLong)udfList[i].Field).MinimumValue;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxLong)udfList[i].Field).Value;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxLong)udfList[i].Field).Key;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxLong)udfList[i].Field).OptionListDefined;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxLong)udfList[i].Field).OptionListExclusive;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxLong)udfList[i].Field).Mandatory;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxLong)udfList[i].Field).OptionListId;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxLong)udfList[i].Field).ResourceId;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxLong)udfList[i].Field).Modifiable;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxLong)udfList[i].Field).FieldLabel;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxLong)udfList[i].Field).FieldName;
+                            ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxLong)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxTable )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxTable )){
                             ((KeyFieldDefinition)pUdfList[i]).Field = new MxTable();
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items.Count];
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items = new Option[((Valraria.Data.MxTable)udfList[i].Field).Items.Count];
                             // This table field's own options are copied the same way as the
                             // definition's items: a fresh array of the library's size, one new
                             // Option per entry.
-                            for(int j = 0; j < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items.Count; j++) {
+                            for(int j = 0; j < ((Valraria.Data.MxTable)udfList[i].Field).Items.Count; j++) {
                                 ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j] = new Option();
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Inactive= ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].Inactive;
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].AlternateSortValue;
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].FieldValue;
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].DisplayValue= ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].DisplayValue;
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].InternalOptionListId;
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].OptionListId;
-                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Key = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Items[j].Key;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Inactive= ((Valraria.Data.MxTable)udfList[i].Field).Items[j].Inactive;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)udfList[i].Field).Items[j].AlternateSortValue;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].FieldValue = ((Valraria.Data.MxTable)udfList[i].Field).Items[j].FieldValue;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].DisplayValue= ((Valraria.Data.MxTable)udfList[i].Field).Items[j].DisplayValue;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)udfList[i].Field).Items[j].InternalOptionListId;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].OptionListId = ((Valraria.Data.MxTable)udfList[i].Field).Items[j].OptionListId;
+                                ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Key = ((Valraria.Data.MxTable)udfList[i].Field).Items[j].Key;
                             }
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Key;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListDefined;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListExclusive;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Mandatory;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).OptionListId;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).ResourceId;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Modifiable;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldLabel;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).FieldName;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)udfList[i]).Field).Tag;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxTable)udfList[i].Field).Key;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxTable)udfList[i].Field).OptionListDefined;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxTable)udfList[i].Field).OptionListExclusive;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxTable)udfList[i].Field).Mandatory;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxTable)udfList[i].Field).OptionListId;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxTable)udfList[i].Field).ResourceId;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxTable)udfList[i].Field).Modifiable;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxTable)udfList[i].Field).FieldLabel;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxTable)udfList[i].Field).FieldName;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Tag= ((Valraria.Data.MxTable)udfList[i].Field).Tag;
 
                         }
                         else {
-                            ((KeyFieldDefinition)pUdfList[i]).Field.Key = ((Valraria.Data.UdfDefinition)udfList[i]).Field.Key;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)udfList[i]).Field.OptionListDefined;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)udfList[i]).Field.OptionListExclusive;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.Mandatory = ((Valraria.Data.UdfDefinition)udfList[i]).Field.Mandatory;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.OptionListId = ((Valraria.Data.UdfDefinition)udfList[i]).Field.OptionListId;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.ResourceId = ((Valraria.Data.UdfDefinition)udfList[i]).Field.ResourceId;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.Modifiable = ((Valraria.Data.UdfDefinition)udfList[i]).Field.Modifiable;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.FieldLabel = ((Valraria.Data.UdfDefinition)udfList[i]).Field.FieldLabel;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.FieldName = ((Valraria.Data.UdfDefinition)udfList[i]).Field.FieldName;
-                            ((KeyFieldDefinition)pUdfList[i]).Field.Tag= ((Valraria.Data.UdfDefinition)udfList[i]).Field.Tag;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.Key = udfList[i].Field.Key;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.OptionListDefined = udfList[i].Field.OptionListDefined;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.OptionListExclusive = udfList[i].Field.OptionListExclusive;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.Mandatory = udfList[i].Field.Mandatory;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.OptionListId = udfList[i].Field.OptionListId;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.ResourceId = udfList[i].Field.ResourceId;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.Modifiable = udfList[i].Field.Modifiable;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.FieldLabel = udfList[i].Field.FieldLabel;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.FieldName = udfList[i].Field.FieldName;
+                            ((KeyFieldDefinition)pUdfList[i]).Field.Tag= udfList[i].Field.Tag;
                         }
                     }
                     else{
@@ -382,7 +382,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                             ((MxInteger)pUdfList[i].Field).FieldName = ((Valraria.Data.MxInteger)udfList[i].Field).FieldName;
                             ((MxInteger)pUdfList[i].Field).Tag= ((Valraria.Data.MxInteger)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxString )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxString )){
                             // A string field brings back its length limits and its key constraints
                             // along with the value.
                             pUdfList[i].Field = new MxString();
@@ -402,7 +402,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                             ((MxString)pUdfList[i].Field).FieldName = ((Valraria.Data.MxString)udfList[i].Field).FieldName;
                             ((MxString)pUdfList[i].Field).Tag= ((Valraria.Data.MxString)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxBoolean )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxBoolean )){
                             // A boolean field carries only the shared settings plus its value.
                             pUdfList[i].Field = new MxBoolean();
                             ((MxBoolean)pUdfList[i].Field).Value = ((Valraria.Data.MxBoolean)udfList[i].Field).Value;
@@ -417,7 +417,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                             ((MxBoolean)pUdfList[i].Field).FieldName = ((Valraria.Data.MxBoolean)udfList[i].Field).FieldName;
                             ((MxBoolean)pUdfList[i].Field).Tag= ((Valraria.Data.MxBoolean)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxDouble)){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxDouble)){
                             // A double field brings back its decimal places and range along with
                             // the value.
                             pUdfList[i].Field = new MxDouble();
@@ -436,7 +436,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                             ((MxDouble)pUdfList[i].Field).FieldName = ((Valraria.Data.MxDouble)udfList[i].Field).FieldName;
                             ((MxDouble)pUdfList[i].Field).Tag= ((Valraria.Data.MxDouble)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxDateTime)){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxDateTime)){
                             // A date-time field brings back the date and time parts separately, as
                             // well as the combined value.
                             pUdfList[i].Field = new MxDateTime();
@@ -456,7 +456,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                             ((MxDateTime)pUdfList[i].Field).FieldName = ((Valraria.Data.MxDateTime)udfList[i].Field).FieldName;
                             ((MxDateTime)pUdfList[i].Field).Tag= ((Valraria.Data.MxDateTime)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxLong)){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxLong)){
                             // A long field brings back its range limits along with the value.
                             pUdfList[i].Field = new MxLong();
                             ((MxLong)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxLong)udfList[i].Field).MaximumValue;
@@ -473,7 +473,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                             ((MxLong)pUdfList[i].Field).FieldName = ((Valraria.Data.MxLong)udfList[i].Field).FieldName;
                             ((MxLong)pUdfList[i].Field).Tag= ((Valraria.Data.MxLong)udfList[i].Field).Tag;
                         }
-                        else if(((Valraria.Data.UdfDefinition)udfList[i]).Field.GetType() == typeof( Valraria.Data.MxTable )){
+                        else if(udfList[i].Field.GetType() == typeof( Valraria.Data.MxTable )){
                             // A table field's options are rebuilt the same way as the
                             // definition-level items.
                             pUdfList[i].Field = new MxTable();

@@ -165,193 +165,193 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
                     // loses its extra members.
                     pUdfList[i] = new KeyFieldDefinition();
                     ((KeyFieldDefinition)pUdfList[i]).KeyFieldSortValue = ((Valraria.Data.KeyFieldDefinition)list[i]).KeyFieldSortValue;
-                    ((KeyFieldDefinition)pUdfList[i]).CodeId = ((Valraria.Data.UdfDefinition)list[i]).CodeId;
-                    ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)list[i]).AnnuallyRecurringNoYear;
-                    ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)list[i]).AnnuallyRecurringWithYear;
-                    ((KeyFieldDefinition)pUdfList[i]).MaximumCharacters = ((Valraria.Data.UdfDefinition)list[i]).MaximumCharacters;
-                    ((KeyFieldDefinition)pUdfList[i]).Encrypted = ((Valraria.Data.UdfDefinition)list[i]).Encrypted;
-                    ((KeyFieldDefinition)pUdfList[i]).AlternateSortValue = ((Valraria.Data.UdfDefinition)list[i]).AlternateSortValue;
-                    ((KeyFieldDefinition)pUdfList[i]).UserClass = ((Valraria.Data.UdfDefinition)list[i]).UserClass;
-                    ((KeyFieldDefinition)pUdfList[i]).UserInt = ((Valraria.Data.UdfDefinition)list[i]).UserInt;
-                    ((KeyFieldDefinition)pUdfList[i]).Items = new Option[((Valraria.Data.UdfDefinition)list[i]).Items.Count];
+                    ((KeyFieldDefinition)pUdfList[i]).CodeId = list[i].CodeId;
+                    ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringNoYear = list[i].AnnuallyRecurringNoYear;
+                    ((KeyFieldDefinition)pUdfList[i]).AnnuallyRecurringWithYear = list[i].AnnuallyRecurringWithYear;
+                    ((KeyFieldDefinition)pUdfList[i]).MaximumCharacters = list[i].MaximumCharacters;
+                    ((KeyFieldDefinition)pUdfList[i]).Encrypted = list[i].Encrypted;
+                    ((KeyFieldDefinition)pUdfList[i]).AlternateSortValue = list[i].AlternateSortValue;
+                    ((KeyFieldDefinition)pUdfList[i]).UserClass = list[i].UserClass;
+                    ((KeyFieldDefinition)pUdfList[i]).UserInt = list[i].UserInt;
+                    ((KeyFieldDefinition)pUdfList[i]).Items = new Option[list[i].Items.Count];
                     // Each option is rebuilt as a new service-side Option instead of being shared
                     // with the library object, so nothing returned to the caller keeps a reference
                     // to library state. Items is read without a null check, so a library entry
                     // with null Items throws NullReferenceException here.
-                    for (int j = 0; j < ((Valraria.Data.UdfDefinition)list[i]).Items.Count; j++) 
+                    for (int j = 0; j < list[i].Items.Count; j++) 
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Items[j] = new Option();
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].Inactive = ((Valraria.Data.UdfDefinition)list[i]).Items[j].Inactive;
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].AlternateSortValue = ((Valraria.Data.UdfDefinition)list[i]).Items[j].AlternateSortValue;
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].FieldValue = ((Valraria.Data.UdfDefinition)list[i]).Items[j].FieldValue;
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].DisplayValue = ((Valraria.Data.UdfDefinition)list[i]).Items[j].DisplayValue;
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].InternalOptionListId = ((Valraria.Data.UdfDefinition)list[i]).Items[j].InternalOptionListId;
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].OptionListId = ((Valraria.Data.UdfDefinition)list[i]).Items[j].OptionListId;
-                        ((KeyFieldDefinition)pUdfList[i]).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.UdfDefinition)list[i]).Items[j]).Key;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].Inactive = list[i].Items[j].Inactive;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].AlternateSortValue = list[i].Items[j].AlternateSortValue;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].FieldValue = list[i].Items[j].FieldValue;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].DisplayValue = list[i].Items[j].DisplayValue;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].InternalOptionListId = list[i].Items[j].InternalOptionListId;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].OptionListId = list[i].Items[j].OptionListId;
+                        ((KeyFieldDefinition)pUdfList[i]).Items[j].Key = ((Valraria.Data.MxObject)list[i].Items[j]).Key;
                     }                
-                    ((KeyFieldDefinition)pUdfList[i]).TypeId = ((Valraria.Data.UdfDefinition)list[i]).TypeId;
-                    ((KeyFieldDefinition)pUdfList[i]).DataType = ((Valraria.Data.UdfDefinition)list[i]).DataType;
-                    ((KeyFieldDefinition)pUdfList[i]).Owner = ((Valraria.Data.UdfDefinition)list[i]).Owner;
-                    ((KeyFieldDefinition)pUdfList[i]).Key = ((Valraria.Data.UdfDefinition)list[i]).Key;
-                    ((KeyFieldDefinition)pUdfList[i]).Folder = ((Valraria.Data.UdfDefinition)list[i]).Folder;
-                    ((KeyFieldDefinition)pUdfList[i]).SingleSelect = ((Valraria.Data.UdfDefinition)list[i]).SingleSelect;
-                    ((KeyFieldDefinition)pUdfList[i]).Inactive = ((Valraria.Data.UdfDefinition)list[i]).Inactive;
-                    ((KeyFieldDefinition)pUdfList[i]).InInactiveFolder = ((Valraria.Data.UdfDefinition)list[i]).InInactiveFolder;
-                    ((KeyFieldDefinition)pUdfList[i]).Mandatory = ((Valraria.Data.UdfDefinition)list[i]).Mandatory;
-                    ((KeyFieldDefinition)pUdfList[i]).Modifiable = ((Valraria.Data.UdfDefinition)list[i]).Modifiable;
-                    ((KeyFieldDefinition)pUdfList[i]).FieldName = ((Valraria.Data.UdfDefinition)list[i]).FieldName;
-                    ((KeyFieldDefinition)pUdfList[i]).Tag = ((Valraria.Data.UdfDefinition)list[i]).Tag;
+                    ((KeyFieldDefinition)pUdfList[i]).TypeId = list[i].TypeId;
+                    ((KeyFieldDefinition)pUdfList[i]).DataType = list[i].DataType;
+                    ((KeyFieldDefinition)pUdfList[i]).Owner = list[i].Owner;
+                    ((KeyFieldDefinition)pUdfList[i]).Key = list[i].Key;
+                    ((KeyFieldDefinition)pUdfList[i]).Folder = list[i].Folder;
+                    ((KeyFieldDefinition)pUdfList[i]).SingleSelect = list[i].SingleSelect;
+                    ((KeyFieldDefinition)pUdfList[i]).Inactive = list[i].Inactive;
+                    ((KeyFieldDefinition)pUdfList[i]).InInactiveFolder = list[i].InInactiveFolder;
+                    ((KeyFieldDefinition)pUdfList[i]).Mandatory = list[i].Mandatory;
+                    ((KeyFieldDefinition)pUdfList[i]).Modifiable = list[i].Modifiable;
+                    ((KeyFieldDefinition)pUdfList[i]).FieldName = list[i].FieldName;
+                    ((KeyFieldDefinition)pUdfList[i]).Tag = list[i].Tag;
                     // The conversion of the field value mirrors the one in the plain-definition
                     // branch below. A change to the fields copied for one type usually needs the
                     // same change in both places, or key fields and ordinary fields will come back
                     // with different members filled.
-                    if (((Valraria.Data.UdfDefinition)list[i]).Field == null) 
+                    if (list[i].Field == null) 
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = null;
                     }            
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxInteger))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxInteger))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxInteger();
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field).Value;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field).MaximumValue;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field).MinimumValue;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxInteger)list[i].Field).Value;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxInteger)list[i].Field).MaximumValue;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxInteger)list[i].Field).MinimumValue;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).Key;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).OptionListDefined;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).OptionListExclusive;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).Mandatory;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).OptionListId;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).ResourceId;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).Modifiable;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).FieldLabel;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).FieldName;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)list[i].Field)).Tag;
                     }                
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxString))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxString))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxString();
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field).MustBeUserOrGroupKey;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field).MustBeUserKey;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field).MaximumCharacters;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field).MinimumCharacters;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field).Value;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)list[i].Field).MustBeUserOrGroupKey;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MustBeUserKey = ((Valraria.Data.MxString)list[i].Field).MustBeUserKey;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MaximumCharacters = ((Valraria.Data.MxString)list[i].Field).MaximumCharacters;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).MinimumCharacters = ((Valraria.Data.MxString)list[i].Field).MinimumCharacters;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxString)list[i].Field).Value;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).Key;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).OptionListDefined;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).OptionListExclusive;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).Mandatory;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).OptionListId;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).ResourceId;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).Modifiable;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).FieldLabel;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).FieldName;
+                        ((MxString)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxString)list[i].Field)).Tag;
                     }                
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxBoolean))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxBoolean();
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field).Value;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxBoolean)list[i].Field).Value;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).Key;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).OptionListDefined;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).OptionListExclusive;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).Mandatory;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).OptionListId;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).ResourceId;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).Modifiable;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).FieldLabel;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).FieldName;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)list[i].Field)).Tag;
                     }                
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxDouble))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxDouble))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxDouble();
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field).DecimalPlaces;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field).MaximumValue;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field).MinimumValue;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field).Value;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)list[i].Field).DecimalPlaces;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxDouble)list[i].Field).MaximumValue;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxDouble)list[i].Field).MinimumValue;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDouble)list[i].Field).Value;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).Key;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).OptionListDefined;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).OptionListExclusive;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).Mandatory;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).OptionListId;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).ResourceId;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).Modifiable;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).FieldLabel;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).FieldName;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)list[i].Field)).Tag;
                     }                
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxDateTime))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxDateTime();
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field).NullPossible;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field).TimeValue;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field).DateValue;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field).Value;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).NullPossible = ((Valraria.Data.MxDateTime)list[i].Field).NullPossible;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).TimeValue = ((Valraria.Data.MxDateTime)list[i].Field).TimeValue;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).DateValue = ((Valraria.Data.MxDateTime)list[i].Field).DateValue;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxDateTime)list[i].Field).Value;
                         ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).Key;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).OptionListDefined;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).OptionListExclusive;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).Mandatory;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).OptionListId;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).ResourceId;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).Modifiable;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).FieldLabel;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).FieldName;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)list[i].Field)).Tag;
                     }                
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxLong))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxLong))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxLong();
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field).MaximumValue;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field).MinimumValue;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field).Value;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MaximumValue = ((Valraria.Data.MxLong)list[i].Field).MaximumValue;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).MinimumValue = ((Valraria.Data.MxLong)list[i].Field).MinimumValue;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Value = ((Valraria.Data.MxLong)list[i].Field).Value;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).Key;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).OptionListDefined;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).OptionListExclusive;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).Mandatory;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).OptionListId;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).ResourceId;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).Modifiable;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).FieldLabel;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).FieldName;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxLong)list[i].Field)).Tag;
                     }                
-                    else if (((Valraria.Data.UdfDefinition)list[i]).Field.GetType() == typeof(Valraria.Data.MxTable))
+                    else if (list[i].Field.GetType() == typeof(Valraria.Data.MxTable))
                     {
                         ((KeyFieldDefinition)pUdfList[i]).Field = new MxTable();
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items.Count];
-                        for (int j = 0; j < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items.Count; j++) 
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items = new Option[((Valraria.Data.MxTable)list[i].Field).Items.Count];
+                        for (int j = 0; j < ((Valraria.Data.MxTable)list[i].Field).Items.Count; j++) 
                         {
                             ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j] = new Option();
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j].Inactive;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j].AlternateSortValue;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j].FieldValue;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j].DisplayValue;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j].InternalOptionListId;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j].OptionListId;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field).Items[j]).Key;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Inactive = ((Valraria.Data.MxTable)list[i].Field).Items[j].Inactive;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)list[i].Field).Items[j].AlternateSortValue;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].FieldValue = ((Valraria.Data.MxTable)list[i].Field).Items[j].FieldValue;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)list[i].Field).Items[j].DisplayValue;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)list[i].Field).Items[j].InternalOptionListId;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].OptionListId = ((Valraria.Data.MxTable)list[i].Field).Items[j].OptionListId;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)list[i].Field).Items[j]).Key;
                         }                
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).Key;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListDefined;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListExclusive;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).Mandatory;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).OptionListId;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).ResourceId;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).Modifiable;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldLabel;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).FieldName;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)list[i]).Field)).Tag;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).Key;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).OptionListDefined;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).OptionListExclusive;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).Mandatory;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).OptionListId;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).ResourceId;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).Modifiable;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).FieldLabel;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).FieldName;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[i]).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxTable)list[i].Field)).Tag;
                     }                
                     else 
                     {
-                        ((KeyFieldDefinition)pUdfList[i]).Field.Key = ((Valraria.Data.UdfDefinition)list[i]).Field.Key;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)list[i]).Field.OptionListDefined;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)list[i]).Field.OptionListExclusive;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.Mandatory = ((Valraria.Data.UdfDefinition)list[i]).Field.Mandatory;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.OptionListId = ((Valraria.Data.UdfDefinition)list[i]).Field.OptionListId;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.ResourceId = ((Valraria.Data.UdfDefinition)list[i]).Field.ResourceId;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.Modifiable = ((Valraria.Data.UdfDefinition)list[i]).Field.Modifiable;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.FieldLabel = ((Valraria.Data.UdfDefinition)list[i]).Field.FieldLabel;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.FieldName = ((Valraria.Data.UdfDefinition)list[i]).Field.FieldName;
-                        ((KeyFieldDefinition)pUdfList[i]).Field.Tag = ((Valraria.Data.UdfDefinition)list[i]).Field.Tag;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.Key = list[i].Field.Key;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.OptionListDefined = list[i].Field.OptionListDefined;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.OptionListExclusive = list[i].Field.OptionListExclusive;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.Mandatory = list[i].Field.Mandatory;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.OptionListId = list[i].Field.OptionListId;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.ResourceId = list[i].Field.ResourceId;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.Modifiable = list[i].Field.Modifiable;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.FieldLabel = list[i].Field.FieldLabel;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.FieldName = list[i].Field.FieldName;
+                        ((KeyFieldDefinition)pUdfList[i]).Field.Tag = list[i].Field.Tag;
                     }                
 
                 }        

@@ -96,7 +96,7 @@ using System.Xml.Serialization;
                         if (currentUDF.Field.GetType() == typeof(MxInteger))
                         {
                             ((Valraria.Data.MxInteger)objUdfDefinitionList[objUdfDefIndex].Field).Value = ((MxInteger)currentUDF.Field).Value;
-                            ((Valraria.Data.MxInteger)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxInteger)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxInteger)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxInteger)currentUDF.Field).Tag;
                         }
                         else if (currentUDF.Field.GetType() == typeof(MxString))
                         {
@@ -105,17 +105,17 @@ using System.Xml.Serialization;
                             // blank a string field through this call.
                             if (((MxString)currentUDF.Field).Value != null)
                                 ((Valraria.Data.MxString)objUdfDefinitionList[objUdfDefIndex].Field).Value = ((MxString)currentUDF.Field).Value;
-                            ((Valraria.Data.MxString)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxString)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxString)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxString)currentUDF.Field).Tag;
                         }
                         else if (currentUDF.Field.GetType() == typeof(MxBoolean))
                         {
                             ((Valraria.Data.MxBoolean)objUdfDefinitionList[objUdfDefIndex].Field).Value = ((MxBoolean)currentUDF.Field).Value;
-                            ((Valraria.Data.MxBoolean)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxBoolean)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxBoolean)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxBoolean)currentUDF.Field).Tag;
                         }
                         else if (currentUDF.Field.GetType() == typeof(MxDouble))
                         {
                             ((Valraria.Data.MxDouble)objUdfDefinitionList[objUdfDefIndex].Field).Value = ((MxDouble)currentUDF.Field).Value;
-                            ((Valraria.Data.MxDouble)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxDouble)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxDouble)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxDouble)currentUDF.Field).Tag;
                         }
                         else if (currentUDF.Field.GetType() == typeof(MxDateTime))
                         {
@@ -133,12 +133,12 @@ using System.Xml.Serialization;
                             // parts.
                             if (((MxDateTime)currentUDF.Field).Value != null)
                                 ((Valraria.Data.MxDateTime)objUdfDefinitionList[objUdfDefIndex].Field).Value = ((MxDateTime)currentUDF.Field).Value;
-                            ((Valraria.Data.MxDateTime)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxDateTime)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxDateTime)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxDateTime)currentUDF.Field).Tag;
                         }
                         else if (currentUDF.Field.GetType() == typeof(MxLong))
                         {
                             ((Valraria.Data.MxLong)objUdfDefinitionList[objUdfDefIndex].Field).Value = ((MxLong)currentUDF.Field).Value;
-                            ((Valraria.Data.MxLong)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxLong)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxLong)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxLong)currentUDF.Field).Tag;
                         }
                         else if (currentUDF.Field.GetType() == typeof(MxTable))
                         {
@@ -149,7 +149,7 @@ using System.Xml.Serialization;
                             {
                             }
 
-                            ((Valraria.Data.MxTable)(Valraria.Data.MxField)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxTable)(MxField)currentUDF.Field).Tag;
+                            ((Valraria.Data.MxTable)objUdfDefinitionList[objUdfDefIndex].Field).Tag = ((MxTable)currentUDF.Field).Tag;
                         }
                         else
                         {
@@ -473,185 +473,183 @@ using System.Xml.Serialization;
                             // The entry-level Tag, separate from the field Tag.
                             pUdfList[i].Tag = objUdfDefinitionList[i].Tag;
 
-                            // The cast to Valraria.Data.UdfDefinition lets Field be read through
-                            // the returned list's element type.
-                            if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field == null)
+                            if (objUdfDefinitionList[i].Field == null)
                             {
                                 // A null field stays null for the client.
                                 pUdfList[i].Field = null;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxInteger))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxInteger))
                             {
                                 // Every supported field kind gets a new client instance. The
                                 // shared metadata (Key, option-list flags, Mandatory, ids,
                                 // Modifiable, label, name, Tag) is copied in each branch, and only
                                 // the value and limit properties differ between branches.
                                 pUdfList[i].Field = new MxInteger();
-                                ((MxInteger)pUdfList[i].Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Value;
-                                ((MxInteger)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MaximumValue;
-                                ((MxInteger)pUdfList[i].Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MinimumValue;
-                                ((MxInteger)pUdfList[i].Field).Key = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxInteger)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxInteger)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxInteger)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxInteger)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxInteger)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxInteger)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxInteger)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxInteger)pUdfList[i].Field).FieldName = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxInteger)pUdfList[i].Field).Tag = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxInteger)pUdfList[i].Field).Value = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).Value;
+                                ((MxInteger)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).MaximumValue;
+                                ((MxInteger)pUdfList[i].Field).MinimumValue = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).MinimumValue;
+                                ((MxInteger)pUdfList[i].Field).Key = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).Key;
+                                ((MxInteger)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxInteger)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxInteger)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxInteger)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxInteger)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxInteger)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxInteger)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxInteger)pUdfList[i].Field).FieldName = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxInteger)pUdfList[i].Field).Tag = ((Valraria.Data.MxInteger)objUdfDefinitionList[i].Field).Tag;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxString))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxString))
                             {
                                 // For strings, the user or group key rules and the length bounds
                                 // are copied along with the value.
                                 pUdfList[i].Field = new MxString();
-                                ((MxString)pUdfList[i].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MustBeUserOrGroupKey;
-                                ((MxString)pUdfList[i].Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MustBeUserKey;
-                                ((MxString)pUdfList[i].Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MaximumCharacters;
-                                ((MxString)pUdfList[i].Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MinimumCharacters;
-                                ((MxString)pUdfList[i].Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Value;
-                                ((MxString)pUdfList[i].Field).Key = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxString)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxString)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxString)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxString)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxString)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxString)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxString)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxString)pUdfList[i].Field).FieldName = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxString)pUdfList[i].Field).Tag = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxString)pUdfList[i].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).MustBeUserOrGroupKey;
+                                ((MxString)pUdfList[i].Field).MustBeUserKey = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).MustBeUserKey;
+                                ((MxString)pUdfList[i].Field).MaximumCharacters = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).MaximumCharacters;
+                                ((MxString)pUdfList[i].Field).MinimumCharacters = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).MinimumCharacters;
+                                ((MxString)pUdfList[i].Field).Value = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).Value;
+                                ((MxString)pUdfList[i].Field).Key = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).Key;
+                                ((MxString)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxString)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxString)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxString)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxString)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxString)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxString)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxString)pUdfList[i].Field).FieldName = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxString)pUdfList[i].Field).Tag = ((Valraria.Data.MxString)objUdfDefinitionList[i].Field).Tag;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxBoolean))
                             {
                                 // Booleans carry only a value beyond the shared metadata.
                                 pUdfList[i].Field = new MxBoolean();
-                                ((MxBoolean)pUdfList[i].Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Value;
-                                ((MxBoolean)pUdfList[i].Field).Key = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxBoolean)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxBoolean)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxBoolean)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxBoolean)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxBoolean)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxBoolean)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxBoolean)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxBoolean)pUdfList[i].Field).FieldName = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxBoolean)pUdfList[i].Field).Tag = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxBoolean)pUdfList[i].Field).Value = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).Value;
+                                ((MxBoolean)pUdfList[i].Field).Key = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).Key;
+                                ((MxBoolean)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxBoolean)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxBoolean)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxBoolean)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxBoolean)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxBoolean)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxBoolean)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxBoolean)pUdfList[i].Field).FieldName = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxBoolean)pUdfList[i].Field).Tag = ((Valraria.Data.MxBoolean)objUdfDefinitionList[i].Field).Tag;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxDouble))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxDouble))
                             {
                                 // For doubles, DecimalPlaces is copied along with the bounds and
                                 // the value.
                                 pUdfList[i].Field = new MxDouble();
-                                ((MxDouble)pUdfList[i].Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).DecimalPlaces;
-                                ((MxDouble)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MaximumValue;
-                                ((MxDouble)pUdfList[i].Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MinimumValue;
-                                ((MxDouble)pUdfList[i].Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Value;
-                                ((MxDouble)pUdfList[i].Field).Key = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxDouble)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxDouble)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxDouble)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxDouble)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxDouble)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxDouble)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxDouble)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxDouble)pUdfList[i].Field).FieldName = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxDouble)pUdfList[i].Field).Tag = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxDouble)pUdfList[i].Field).DecimalPlaces = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).DecimalPlaces;
+                                ((MxDouble)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).MaximumValue;
+                                ((MxDouble)pUdfList[i].Field).MinimumValue = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).MinimumValue;
+                                ((MxDouble)pUdfList[i].Field).Value = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).Value;
+                                ((MxDouble)pUdfList[i].Field).Key = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).Key;
+                                ((MxDouble)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxDouble)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxDouble)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxDouble)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxDouble)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxDouble)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxDouble)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxDouble)pUdfList[i].Field).FieldName = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxDouble)pUdfList[i].Field).Tag = ((Valraria.Data.MxDouble)objUdfDefinitionList[i].Field).Tag;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxDateTime))
                             {
                                 // For dates, NullPossible and all three date/time parts are
                                 // copied.
                                 pUdfList[i].Field = new MxDateTime();
-                                ((MxDateTime)pUdfList[i].Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).NullPossible;
-                                ((MxDateTime)pUdfList[i].Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).TimeValue;
-                                ((MxDateTime)pUdfList[i].Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).DateValue;
-                                ((MxDateTime)pUdfList[i].Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Value;
+                                ((MxDateTime)pUdfList[i].Field).NullPossible = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).NullPossible;
+                                ((MxDateTime)pUdfList[i].Field).TimeValue = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).TimeValue;
+                                ((MxDateTime)pUdfList[i].Field).DateValue = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).DateValue;
+                                ((MxDateTime)pUdfList[i].Field).Value = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).Value;
                                 ((MxDateTime)pUdfList[i].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                                ((MxDateTime)pUdfList[i].Field).Key = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxDateTime)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxDateTime)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxDateTime)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxDateTime)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxDateTime)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxDateTime)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxDateTime)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxDateTime)pUdfList[i].Field).FieldName = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxDateTime)pUdfList[i].Field).Tag = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxDateTime)pUdfList[i].Field).Key = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).Key;
+                                ((MxDateTime)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxDateTime)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxDateTime)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxDateTime)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxDateTime)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxDateTime)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxDateTime)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxDateTime)pUdfList[i].Field).FieldName = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxDateTime)pUdfList[i].Field).Tag = ((Valraria.Data.MxDateTime)objUdfDefinitionList[i].Field).Tag;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxLong))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxLong))
                             {
                                 // Longs carry bounds and a value, like MxInteger.
                                 pUdfList[i].Field = new MxLong();
-                                ((MxLong)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MaximumValue;
-                                ((MxLong)pUdfList[i].Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).MinimumValue;
-                                ((MxLong)pUdfList[i].Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Value;
-                                ((MxLong)pUdfList[i].Field).Key = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxLong)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxLong)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxLong)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxLong)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxLong)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxLong)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxLong)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxLong)pUdfList[i].Field).FieldName = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxLong)pUdfList[i].Field).Tag = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxLong)pUdfList[i].Field).MaximumValue = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).MaximumValue;
+                                ((MxLong)pUdfList[i].Field).MinimumValue = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).MinimumValue;
+                                ((MxLong)pUdfList[i].Field).Value = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).Value;
+                                ((MxLong)pUdfList[i].Field).Key = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).Key;
+                                ((MxLong)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxLong)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxLong)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxLong)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxLong)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxLong)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxLong)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxLong)pUdfList[i].Field).FieldName = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxLong)pUdfList[i].Field).Tag = ((Valraria.Data.MxLong)objUdfDefinitionList[i].Field).Tag;
                             }
-                            else if (((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxTable))
+                            else if (objUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxTable))
                             {
                                 // For tables, the client receives the option list itself, copied
                                 // below.
                                 pUdfList[i].Field = new MxTable();
-                                ((MxTable)pUdfList[i].Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items.Count];
+                                ((MxTable)pUdfList[i].Field).Items = new Option[((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items.Count];
                                 // Each option is copied field by field in server order.
-                                for (int j = 0; j < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items.Count; j++)
+                                for (int j = 0; j < ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items.Count; j++)
                                 {
                                     ((MxTable)pUdfList[i].Field).Items[j] = new Option();
-                                    ((MxTable)pUdfList[i].Field).Items[j].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].Inactive;
-                                    ((MxTable)pUdfList[i].Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].AlternateSortValue;
-                                    ((MxTable)pUdfList[i].Field).Items[j].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].FieldValue;
-                                    ((MxTable)pUdfList[i].Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].DisplayValue;
-                                    ((MxTable)pUdfList[i].Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].InternalOptionListId;
-                                    ((MxTable)pUdfList[i].Field).Items[j].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].OptionListId;
-                                    ((MxTable)pUdfList[i].Field).Items[j].Key = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Items[j].Key;
+                                    ((MxTable)pUdfList[i].Field).Items[j].Inactive = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].Inactive;
+                                    ((MxTable)pUdfList[i].Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].AlternateSortValue;
+                                    ((MxTable)pUdfList[i].Field).Items[j].FieldValue = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].FieldValue;
+                                    ((MxTable)pUdfList[i].Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].DisplayValue;
+                                    ((MxTable)pUdfList[i].Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].InternalOptionListId;
+                                    ((MxTable)pUdfList[i].Field).Items[j].OptionListId = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].OptionListId;
+                                    ((MxTable)pUdfList[i].Field).Items[j].Key = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Items[j].Key;
                                 }
 
-                                ((MxTable)pUdfList[i].Field).Key = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Key;
-                                ((MxTable)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListDefined;
-                                ((MxTable)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListExclusive;
-                                ((MxTable)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Mandatory;
-                                ((MxTable)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).OptionListId;
-                                ((MxTable)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).ResourceId;
-                                ((MxTable)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Modifiable;
-                                ((MxTable)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldLabel;
-                                ((MxTable)pUdfList[i].Field).FieldName = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).FieldName;
-                                ((MxTable)pUdfList[i].Field).Tag = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field).Tag;
+                                ((MxTable)pUdfList[i].Field).Key = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Key;
+                                ((MxTable)pUdfList[i].Field).OptionListDefined = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).OptionListDefined;
+                                ((MxTable)pUdfList[i].Field).OptionListExclusive = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).OptionListExclusive;
+                                ((MxTable)pUdfList[i].Field).Mandatory = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Mandatory;
+                                ((MxTable)pUdfList[i].Field).OptionListId = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).OptionListId;
+                                ((MxTable)pUdfList[i].Field).ResourceId = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).ResourceId;
+                                ((MxTable)pUdfList[i].Field).Modifiable = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Modifiable;
+                                ((MxTable)pUdfList[i].Field).FieldLabel = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).FieldLabel;
+                                ((MxTable)pUdfList[i].Field).FieldName = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).FieldName;
+                                ((MxTable)pUdfList[i].Field).Tag = ((Valraria.Data.MxTable)objUdfDefinitionList[i].Field).Tag;
                             }
                             else
                             {
                                 // Fallback for an unlisted field type: no new client field is
                                 // created, so pUdfList[i].Field is still the one set by the new
                                 // UdfDefinition() constructor.
-                                pUdfList[i].Field.Key = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.Key;
+                                pUdfList[i].Field.Key = objUdfDefinitionList[i].Field.Key;
                                 // The same shared metadata is copied as in the typed branches.
-                                pUdfList[i].Field.OptionListDefined = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.OptionListDefined;
+                                pUdfList[i].Field.OptionListDefined = objUdfDefinitionList[i].Field.OptionListDefined;
                                 // OptionListExclusive is copied into the existing field.
-                                pUdfList[i].Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.OptionListExclusive;
+                                pUdfList[i].Field.OptionListExclusive = objUdfDefinitionList[i].Field.OptionListExclusive;
                                 // Mandatory at field level.
-                                pUdfList[i].Field.Mandatory = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.Mandatory;
+                                pUdfList[i].Field.Mandatory = objUdfDefinitionList[i].Field.Mandatory;
                                 // OptionListId at field level.
-                                pUdfList[i].Field.OptionListId = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.OptionListId;
+                                pUdfList[i].Field.OptionListId = objUdfDefinitionList[i].Field.OptionListId;
                                 // ResourceId at field level.
-                                pUdfList[i].Field.ResourceId = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.ResourceId;
+                                pUdfList[i].Field.ResourceId = objUdfDefinitionList[i].Field.ResourceId;
                                 // Modifiable at field level.
-                                pUdfList[i].Field.Modifiable = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.Modifiable;
+                                pUdfList[i].Field.Modifiable = objUdfDefinitionList[i].Field.Modifiable;
                                 // FieldLabel is copied, although label population was turned off
                                 // above.
-                                pUdfList[i].Field.FieldLabel = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.FieldLabel;
+                                pUdfList[i].Field.FieldLabel = objUdfDefinitionList[i].Field.FieldLabel;
                                 // FieldName at field level.
-                                pUdfList[i].Field.FieldName = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.FieldName;
+                                pUdfList[i].Field.FieldName = objUdfDefinitionList[i].Field.FieldName;
                                 // Tag at field level.
-                                pUdfList[i].Field.Tag = ((Valraria.Data.UdfDefinition)objUdfDefinitionList[i]).Field.Tag;
+                                pUdfList[i].Field.Tag = objUdfDefinitionList[i].Field.Tag;
                             }
 
                         }

@@ -358,226 +358,226 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					baseUdfList[index] = new UdfDefinition();
 					// Definition-level attributes are copied straight from the refreshed
 					// data-layer entry.
-					baseUdfList[index].CodeId = ((Valraria.Data.UdfDefinition) detailFieldList[index]).CodeId;
-					baseUdfList[index].AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition) detailFieldList[index]).AnnuallyRecurringNoYear;
-					baseUdfList[index].AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition) detailFieldList[index]).AnnuallyRecurringWithYear;
-					baseUdfList[index].MaximumCharacters = ((Valraria.Data.UdfDefinition) detailFieldList[index]).MaximumCharacters;
-					baseUdfList[index].Encrypted = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Encrypted;
-					baseUdfList[index].AlternateSortValue = ((Valraria.Data.UdfDefinition) detailFieldList[index]).AlternateSortValue;
-					baseUdfList[index].UserClass = ((Valraria.Data.UdfDefinition) detailFieldList[index]).UserClass;
-					baseUdfList[index].UserInt = ((Valraria.Data.UdfDefinition) detailFieldList[index]).UserInt;
+					baseUdfList[index].CodeId = detailFieldList[index].CodeId;
+					baseUdfList[index].AnnuallyRecurringNoYear = detailFieldList[index].AnnuallyRecurringNoYear;
+					baseUdfList[index].AnnuallyRecurringWithYear = detailFieldList[index].AnnuallyRecurringWithYear;
+					baseUdfList[index].MaximumCharacters = detailFieldList[index].MaximumCharacters;
+					baseUdfList[index].Encrypted = detailFieldList[index].Encrypted;
+					baseUdfList[index].AlternateSortValue = detailFieldList[index].AlternateSortValue;
+					baseUdfList[index].UserClass = detailFieldList[index].UserClass;
+					baseUdfList[index].UserInt = detailFieldList[index].UserInt;
 					
 					// The option array is sized to the data layer's item count before filling. For
 					// example, four items give indexes 0 to 3.
-					baseUdfList[index].Items = new Option[((Valraria.Data.UdfDefinition) detailFieldList[index]).Items.Count];
+					baseUdfList[index].Items = new Option[detailFieldList[index].Items.Count];
 					// Each option is a new web-service object copied property by property, so
 					// nothing in the reply refers to data-layer objects.
-					for(int i = 0;i < ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items.Count;i++)
+					for(int i = 0;i < detailFieldList[index].Items.Count;i++)
 					{
 						// The entry must be created before its properties are set, because the new
 						// array holds only nulls.
 						baseUdfList[index].Items[i] = new Option();
-						baseUdfList[index].Items[i].Inactive = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].Inactive;
-						baseUdfList[index].Items[i].AlternateSortValue = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].AlternateSortValue;
-						baseUdfList[index].Items[i].FieldValue = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].FieldValue;
-						baseUdfList[index].Items[i].DisplayValue = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].DisplayValue;
-						baseUdfList[index].Items[i].InternalOptionListId = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].InternalOptionListId;
-						baseUdfList[index].Items[i].OptionListId = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].OptionListId;
-						baseUdfList[index].Items[i].Key = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Items[i].Key;
+						baseUdfList[index].Items[i].Inactive = detailFieldList[index].Items[i].Inactive;
+						baseUdfList[index].Items[i].AlternateSortValue = detailFieldList[index].Items[i].AlternateSortValue;
+						baseUdfList[index].Items[i].FieldValue = detailFieldList[index].Items[i].FieldValue;
+						baseUdfList[index].Items[i].DisplayValue = detailFieldList[index].Items[i].DisplayValue;
+						baseUdfList[index].Items[i].InternalOptionListId = detailFieldList[index].Items[i].InternalOptionListId;
+						baseUdfList[index].Items[i].OptionListId = detailFieldList[index].Items[i].OptionListId;
+						baseUdfList[index].Items[i].Key = detailFieldList[index].Items[i].Key;
 					}
 					
 					// The type, ownership and folder attributes are copied after the options.
 					// These are the values the propagation step may have refreshed.
-					baseUdfList[index].TypeId = ((Valraria.Data.UdfDefinition) detailFieldList[index]).TypeId;
-					baseUdfList[index].DataType = ((Valraria.Data.UdfDefinition) detailFieldList[index]).DataType;
-					baseUdfList[index].Owner = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Owner;
-					baseUdfList[index].Key = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Key;
-					baseUdfList[index].Folder = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Folder;
-					baseUdfList[index].SingleSelect = ((Valraria.Data.UdfDefinition) detailFieldList[index]).SingleSelect;
-					baseUdfList[index].Inactive = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Inactive;
+					baseUdfList[index].TypeId = detailFieldList[index].TypeId;
+					baseUdfList[index].DataType = detailFieldList[index].DataType;
+					baseUdfList[index].Owner = detailFieldList[index].Owner;
+					baseUdfList[index].Key = detailFieldList[index].Key;
+					baseUdfList[index].Folder = detailFieldList[index].Folder;
+					baseUdfList[index].SingleSelect = detailFieldList[index].SingleSelect;
+					baseUdfList[index].Inactive = detailFieldList[index].Inactive;
 					// InInactiveFolder is the flag recalculated by PropagateInactiveFolders; this
 					// is the main result the caller receives.
-					baseUdfList[index].InInactiveFolder = ((Valraria.Data.UdfDefinition) detailFieldList[index]).InInactiveFolder;
-					baseUdfList[index].Mandatory = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Mandatory;
-					baseUdfList[index].Modifiable = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Modifiable;
-					baseUdfList[index].FieldName = ((Valraria.Data.UdfDefinition) detailFieldList[index]).FieldName;
+					baseUdfList[index].InInactiveFolder = detailFieldList[index].InInactiveFolder;
+					baseUdfList[index].Mandatory = detailFieldList[index].Mandatory;
+					baseUdfList[index].Modifiable = detailFieldList[index].Modifiable;
+					baseUdfList[index].FieldName = detailFieldList[index].FieldName;
 					// The tag comes back from the data-layer entry, not from the caller's input.
-					baseUdfList[index].Tag = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Tag;
+					baseUdfList[index].Tag = detailFieldList[index].Tag;
 					
 					// A missing field stays missing in the reply rather than being replaced by an
 					// empty field object.
-					if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field == null)
+					if(detailFieldList[index].Field == null)
 					{
 						baseUdfList[index].Field = null;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxInteger))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxInteger))
 					{	
 						// Numeric limits are copied together with the value, so callers can
 						// validate against the same bounds.
 						baseUdfList[index].Field = new MxInteger();
-				        ((MxInteger) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Value;
-				        ((MxInteger) (baseUdfList[index].Field)).MaximumValue = ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MaximumValue;
-				        ((MxInteger) (baseUdfList[index].Field)).MinimumValue = ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MinimumValue;
-				        ((MxInteger) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-				        ((MxInteger) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-				        ((MxInteger) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxInteger) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxInteger) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				        ((MxInteger) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxInteger) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxInteger) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				        ((MxInteger) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxInteger) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+				        ((MxInteger) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxInteger) (detailFieldList[index].Field)).Value;
+				        ((MxInteger) (baseUdfList[index].Field)).MaximumValue = ((Valraria.Data.MxInteger) (detailFieldList[index].Field)).MaximumValue;
+				        ((MxInteger) (baseUdfList[index].Field)).MinimumValue = ((Valraria.Data.MxInteger) (detailFieldList[index].Field)).MinimumValue;
+				        ((MxInteger) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).Key;
+				        ((MxInteger) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).OptionListDefined;
+				        ((MxInteger) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxInteger) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).Mandatory;
+				        ((MxInteger) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).OptionListId;
+				        ((MxInteger) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).ResourceId;
+				        ((MxInteger) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).Modifiable;
+				        ((MxInteger) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).FieldLabel;
+				        ((MxInteger) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).FieldName;
+				        ((MxInteger) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxInteger) (detailFieldList[index].Field))).Tag;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxString))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxString))
 					{	
 						// The string constraints (user or group key requirement, minimum and
 						// maximum length) are returned along with the value.
 						baseUdfList[index].Field = new MxString();
-				        ((MxString) (baseUdfList[index].Field)).MustBeUserOrGroupKey = ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MustBeUserOrGroupKey;
-				        ((MxString) (baseUdfList[index].Field)).MustBeUserKey = ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MustBeUserKey;
-				        ((MxString) (baseUdfList[index].Field)).MaximumCharacters = ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MaximumCharacters;
-				        ((MxString) (baseUdfList[index].Field)).MinimumCharacters = ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MinimumCharacters;
-				        ((MxString) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Value;
-				        ((MxString) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-				        ((MxString) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-				        ((MxString) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxString) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxString) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				        ((MxString) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxString) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxString) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				        ((MxString) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxString) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+				        ((MxString) (baseUdfList[index].Field)).MustBeUserOrGroupKey = ((Valraria.Data.MxString) (detailFieldList[index].Field)).MustBeUserOrGroupKey;
+				        ((MxString) (baseUdfList[index].Field)).MustBeUserKey = ((Valraria.Data.MxString) (detailFieldList[index].Field)).MustBeUserKey;
+				        ((MxString) (baseUdfList[index].Field)).MaximumCharacters = ((Valraria.Data.MxString) (detailFieldList[index].Field)).MaximumCharacters;
+				        ((MxString) (baseUdfList[index].Field)).MinimumCharacters = ((Valraria.Data.MxString) (detailFieldList[index].Field)).MinimumCharacters;
+				        ((MxString) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxString) (detailFieldList[index].Field)).Value;
+				        ((MxString) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).Key;
+				        ((MxString) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).OptionListDefined;
+				        ((MxString) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxString) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).Mandatory;
+				        ((MxString) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).OptionListId;
+				        ((MxString) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).ResourceId;
+				        ((MxString) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).Modifiable;
+				        ((MxString) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).FieldLabel;
+				        ((MxString) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).FieldName;
+				        ((MxString) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxString) (detailFieldList[index].Field))).Tag;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxBoolean))
 					{	
 						// A boolean field carries only its value plus the common field attributes.
 						baseUdfList[index].Field = new MxBoolean();
-				        ((MxBoolean) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Value;
-				        ((MxBoolean) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-				        ((MxBoolean) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-				        ((MxBoolean) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxBoolean) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxBoolean) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				        ((MxBoolean) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxBoolean) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxBoolean) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				        ((MxBoolean) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxBoolean) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+				        ((MxBoolean) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxBoolean) (detailFieldList[index].Field)).Value;
+				        ((MxBoolean) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).Key;
+				        ((MxBoolean) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).OptionListDefined;
+				        ((MxBoolean) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxBoolean) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).Mandatory;
+				        ((MxBoolean) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).OptionListId;
+				        ((MxBoolean) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).ResourceId;
+				        ((MxBoolean) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).Modifiable;
+				        ((MxBoolean) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).FieldLabel;
+				        ((MxBoolean) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).FieldName;
+				        ((MxBoolean) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxBoolean) (detailFieldList[index].Field))).Tag;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxDouble))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxDouble))
 					{	
 						// DecimalPlaces and the numeric limits are returned along with the value.
 						baseUdfList[index].Field = new MxDouble();
-				        ((MxDouble) (baseUdfList[index].Field)).DecimalPlaces = ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).DecimalPlaces;
-				        ((MxDouble) (baseUdfList[index].Field)).MaximumValue = ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MaximumValue;
-				        ((MxDouble) (baseUdfList[index].Field)).MinimumValue = ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MinimumValue;
-				        ((MxDouble) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Value;
-				        ((MxDouble) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-				        ((MxDouble) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-				        ((MxDouble) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxDouble) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxDouble) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				        ((MxDouble) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxDouble) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxDouble) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				        ((MxDouble) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxDouble) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+				        ((MxDouble) (baseUdfList[index].Field)).DecimalPlaces = ((Valraria.Data.MxDouble) (detailFieldList[index].Field)).DecimalPlaces;
+				        ((MxDouble) (baseUdfList[index].Field)).MaximumValue = ((Valraria.Data.MxDouble) (detailFieldList[index].Field)).MaximumValue;
+				        ((MxDouble) (baseUdfList[index].Field)).MinimumValue = ((Valraria.Data.MxDouble) (detailFieldList[index].Field)).MinimumValue;
+				        ((MxDouble) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxDouble) (detailFieldList[index].Field)).Value;
+				        ((MxDouble) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).Key;
+				        ((MxDouble) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).OptionListDefined;
+				        ((MxDouble) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxDouble) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).Mandatory;
+				        ((MxDouble) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).OptionListId;
+				        ((MxDouble) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).ResourceId;
+				        ((MxDouble) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).Modifiable;
+				        ((MxDouble) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).FieldLabel;
+				        ((MxDouble) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).FieldName;
+				        ((MxDouble) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxDouble) (detailFieldList[index].Field))).Tag;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxDateTime))
 					{	
 				        // NullPossible tells callers whether an empty date-time is allowed. The
 				        // pattern is taken from the data layer's static pattern, not from the
 				        // individual field.
 				        baseUdfList[index].Field = new MxDateTime();
-				        ((MxDateTime) (baseUdfList[index].Field)).NullPossible = ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).NullPossible;
-				        ((MxDateTime) (baseUdfList[index].Field)).TimeValue = ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).TimeValue;
-				        ((MxDateTime) (baseUdfList[index].Field)).DateValue = ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).DateValue;
-				        ((MxDateTime) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Value;
+				        ((MxDateTime) (baseUdfList[index].Field)).NullPossible = ((Valraria.Data.MxDateTime) (detailFieldList[index].Field)).NullPossible;
+				        ((MxDateTime) (baseUdfList[index].Field)).TimeValue = ((Valraria.Data.MxDateTime) (detailFieldList[index].Field)).TimeValue;
+				        ((MxDateTime) (baseUdfList[index].Field)).DateValue = ((Valraria.Data.MxDateTime) (detailFieldList[index].Field)).DateValue;
+				        ((MxDateTime) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxDateTime) (detailFieldList[index].Field)).Value;
 				        ((MxDateTime) (baseUdfList[index].Field)).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-				        ((MxDateTime) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-				        ((MxDateTime) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-				        ((MxDateTime) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxDateTime) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxDateTime) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				        ((MxDateTime) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxDateTime) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxDateTime) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				        ((MxDateTime) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxDateTime) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+				        ((MxDateTime) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).Key;
+				        ((MxDateTime) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).OptionListDefined;
+				        ((MxDateTime) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxDateTime) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).Mandatory;
+				        ((MxDateTime) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).OptionListId;
+				        ((MxDateTime) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).ResourceId;
+				        ((MxDateTime) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).Modifiable;
+				        ((MxDateTime) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).FieldLabel;
+				        ((MxDateTime) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).FieldName;
+				        ((MxDateTime) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxDateTime) (detailFieldList[index].Field))).Tag;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxLong))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxLong))
 					{	
 						// Long fields return their range along with the value, like integer
 						// fields.
 						baseUdfList[index].Field = new MxLong();
-				        ((MxLong) (baseUdfList[index].Field)).MaximumValue = ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MaximumValue;
-				        ((MxLong) (baseUdfList[index].Field)).MinimumValue = ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).MinimumValue;
-				        ((MxLong) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Value;
-				        ((MxLong) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-				        ((MxLong) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-				        ((MxLong) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxLong) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxLong) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				        ((MxLong) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxLong) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxLong) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				        ((MxLong) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxLong) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+				        ((MxLong) (baseUdfList[index].Field)).MaximumValue = ((Valraria.Data.MxLong) (detailFieldList[index].Field)).MaximumValue;
+				        ((MxLong) (baseUdfList[index].Field)).MinimumValue = ((Valraria.Data.MxLong) (detailFieldList[index].Field)).MinimumValue;
+				        ((MxLong) (baseUdfList[index].Field)).Value = ((Valraria.Data.MxLong) (detailFieldList[index].Field)).Value;
+				        ((MxLong) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).Key;
+				        ((MxLong) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).OptionListDefined;
+				        ((MxLong) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxLong) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).Mandatory;
+				        ((MxLong) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).OptionListId;
+				        ((MxLong) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).ResourceId;
+				        ((MxLong) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).Modifiable;
+				        ((MxLong) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).FieldLabel;
+				        ((MxLong) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).FieldName;
+				        ((MxLong) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxLong) (detailFieldList[index].Field))).Tag;
 					}
-					else if(((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.GetType() == typeof(Valraria.Data.MxTable))
+					else if(detailFieldList[index].Field.GetType() == typeof(Valraria.Data.MxTable))
 					{		
 						// The reply for a table field has its own option array, separate from the
 						// definition-level Items.
 						baseUdfList[index].Field = new MxTable();
-				        ((MxTable) (baseUdfList[index].Field)).Items = new Option[((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items.Count];
+				        ((MxTable) (baseUdfList[index].Field)).Items = new Option[((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items.Count];
 				        // Options are copied by index, so the order matches the data layer's
 				        // order.
-				        for(int i = 0; i < ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items.Count; i++)
+				        for(int i = 0; i < ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items.Count; i++)
 				        {
 				            ((MxTable) (baseUdfList[index].Field)).Items[i] = new Option();
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].Inactive = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].Inactive;
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].AlternateSortValue = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].AlternateSortValue;
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].FieldValue = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].FieldValue;
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].DisplayValue = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].DisplayValue;
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].InternalOptionListId = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].InternalOptionListId;
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].OptionListId = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].OptionListId;
-				            ((MxTable) (baseUdfList[index].Field)).Items[i].Key = ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field)).Items[i].Key;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].Inactive = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].Inactive;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].AlternateSortValue = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].AlternateSortValue;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].FieldValue = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].FieldValue;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].DisplayValue = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].DisplayValue;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].InternalOptionListId = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].InternalOptionListId;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].OptionListId = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].OptionListId;
+				            ((MxTable) (baseUdfList[index].Field)).Items[i].Key = ((Valraria.Data.MxTable) (detailFieldList[index].Field)).Items[i].Key;
 				        }
-                        ((MxTable) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Key;
-                        ((MxTable) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListDefined;
-                        ((MxTable) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListExclusive;
-				        ((MxTable) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Mandatory;
-				        ((MxTable) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).OptionListId;
-				         ((MxTable) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).ResourceId;
-				        ((MxTable) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Modifiable;
-				        ((MxTable) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldLabel;
-				         ((MxTable) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).FieldName;
-				        ((MxTable) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (((Valraria.Data.UdfDefinition) detailFieldList[index]).Field))).Tag;
+                        ((MxTable) (baseUdfList[index].Field)).Key = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).Key;
+                        ((MxTable) (baseUdfList[index].Field)).OptionListDefined = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).OptionListDefined;
+                        ((MxTable) (baseUdfList[index].Field)).OptionListExclusive = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).OptionListExclusive;
+				        ((MxTable) (baseUdfList[index].Field)).Mandatory = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).Mandatory;
+				        ((MxTable) (baseUdfList[index].Field)).OptionListId = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).OptionListId;
+				         ((MxTable) (baseUdfList[index].Field)).ResourceId = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).ResourceId;
+				        ((MxTable) (baseUdfList[index].Field)).Modifiable = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).Modifiable;
+				        ((MxTable) (baseUdfList[index].Field)).FieldLabel = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).FieldLabel;
+				         ((MxTable) (baseUdfList[index].Field)).FieldName = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).FieldName;
+				        ((MxTable) (baseUdfList[index].Field)).Tag = ((Valraria.Data.MxField) ((Valraria.Data.MxTable) (detailFieldList[index].Field))).Tag;
 					}
 					else
 					{
 					    // Fallback for field types without a dedicated branch: only the common
 					    // field attributes are copied.
-					    baseUdfList[index].Field.Key = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.Key;
+					    baseUdfList[index].Field.Key = detailFieldList[index].Field.Key;
 					    // Option-list settings are copied so callers know whether values are
 					    // limited to the list.
-					    baseUdfList[index].Field.OptionListDefined = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.OptionListDefined;
-					    baseUdfList[index].Field.OptionListExclusive = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.OptionListExclusive;
+					    baseUdfList[index].Field.OptionListDefined = detailFieldList[index].Field.OptionListDefined;
+					    baseUdfList[index].Field.OptionListExclusive = detailFieldList[index].Field.OptionListExclusive;
 					    // Mandatory is copied at field level here, separately from the
 					    // definition-level Mandatory above.
-					    baseUdfList[index].Field.Mandatory = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.Mandatory;
-					    baseUdfList[index].Field.OptionListId = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.OptionListId;
+					    baseUdfList[index].Field.Mandatory = detailFieldList[index].Field.Mandatory;
+					    baseUdfList[index].Field.OptionListId = detailFieldList[index].Field.OptionListId;
 					    // ResourceId is carried through unchanged.
-					    baseUdfList[index].Field.ResourceId = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.ResourceId;
-					    baseUdfList[index].Field.Modifiable = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.Modifiable;
+					    baseUdfList[index].Field.ResourceId = detailFieldList[index].Field.ResourceId;
+					    baseUdfList[index].Field.Modifiable = detailFieldList[index].Field.Modifiable;
 					    // FieldLabel reflects the data layer's state while label population is off
 					    // for this call.
-					    baseUdfList[index].Field.FieldLabel = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.FieldLabel;
-					    baseUdfList[index].Field.FieldName = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.FieldName;
+					    baseUdfList[index].Field.FieldLabel = detailFieldList[index].Field.FieldLabel;
+					    baseUdfList[index].Field.FieldName = detailFieldList[index].Field.FieldName;
 					    // The tag is copied last, the same as in the typed branches.
-					    baseUdfList[index].Field.Tag = ((Valraria.Data.UdfDefinition) detailFieldList[index]).Field.Tag;
+					    baseUdfList[index].Field.Tag = detailFieldList[index].Field.Tag;
 					}
 				}
 			}

@@ -267,201 +267,201 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // KeyFieldDefinition. It produces a plain UdfDefinition, so members that exist
                     // only on subclasses are not carried over.
                     ReturnValue[i] = new UdfDefinition();
-                    (ReturnValue[i] as UdfDefinition).CodeId = re[i].CodeId;
-                    (ReturnValue[i] as UdfDefinition).AnnuallyRecurringNoYear = re[i].AnnuallyRecurringNoYear;
-                    (ReturnValue[i] as UdfDefinition).AnnuallyRecurringWithYear = re[i].AnnuallyRecurringWithYear;
-                    (ReturnValue[i] as UdfDefinition).MaximumCharacters = re[i].MaximumCharacters;
-                    (ReturnValue[i] as UdfDefinition).Encrypted = re[i].Encrypted;
-                    (ReturnValue[i] as UdfDefinition).AlternateSortValue = re[i].AlternateSortValue;
-                    (ReturnValue[i] as UdfDefinition).UserClass = re[i].UserClass;
-                    (ReturnValue[i] as UdfDefinition).UserInt = re[i].UserInt;
-                    (ReturnValue[i] as UdfDefinition).Items = new Option[re[i].Items.Count];
+                    ReturnValue[i].CodeId = re[i].CodeId;
+                    ReturnValue[i].AnnuallyRecurringNoYear = re[i].AnnuallyRecurringNoYear;
+                    ReturnValue[i].AnnuallyRecurringWithYear = re[i].AnnuallyRecurringWithYear;
+                    ReturnValue[i].MaximumCharacters = re[i].MaximumCharacters;
+                    ReturnValue[i].Encrypted = re[i].Encrypted;
+                    ReturnValue[i].AlternateSortValue = re[i].AlternateSortValue;
+                    ReturnValue[i].UserClass = re[i].UserClass;
+                    ReturnValue[i].UserInt = re[i].UserInt;
+                    ReturnValue[i].Items = new Option[re[i].Items.Count];
                     // The option list is copied element by element in source order, the same way
                     // as in the key field branch, so both branches produce identical Option
                     // objects.
                     for (int j = 0; j < re[i].Items.Count; j++) 
                     {
-                        (ReturnValue[i] as UdfDefinition).Items[j] = new Option();
-                        (ReturnValue[i] as UdfDefinition).Items[j].Inactive = re[i].Items[j].Inactive;
-                        (ReturnValue[i] as UdfDefinition).Items[j].AlternateSortValue = re[i].Items[j].AlternateSortValue;
-                        (ReturnValue[i] as UdfDefinition).Items[j].FieldValue = re[i].Items[j].FieldValue;
-                        (ReturnValue[i] as UdfDefinition).Items[j].DisplayValue = re[i].Items[j].DisplayValue;
-                        (ReturnValue[i] as UdfDefinition).Items[j].InternalOptionListId = re[i].Items[j].InternalOptionListId;
-                        (ReturnValue[i] as UdfDefinition).Items[j].OptionListId = re[i].Items[j].OptionListId;
-                        (ReturnValue[i] as UdfDefinition).Items[j].Key = re[i].Items[j].Key;
+                        ReturnValue[i].Items[j] = new Option();
+                        ReturnValue[i].Items[j].Inactive = re[i].Items[j].Inactive;
+                        ReturnValue[i].Items[j].AlternateSortValue = re[i].Items[j].AlternateSortValue;
+                        ReturnValue[i].Items[j].FieldValue = re[i].Items[j].FieldValue;
+                        ReturnValue[i].Items[j].DisplayValue = re[i].Items[j].DisplayValue;
+                        ReturnValue[i].Items[j].InternalOptionListId = re[i].Items[j].InternalOptionListId;
+                        ReturnValue[i].Items[j].OptionListId = re[i].Items[j].OptionListId;
+                        ReturnValue[i].Items[j].Key = re[i].Items[j].Key;
                     }
-                    (ReturnValue[i] as UdfDefinition).TypeId = re[i].TypeId;
-                    (ReturnValue[i] as UdfDefinition).DataType = re[i].DataType;
-                    (ReturnValue[i] as UdfDefinition).Owner = re[i].Owner;
-                    (ReturnValue[i] as UdfDefinition).Key = re[i].Key;
-                    (ReturnValue[i] as UdfDefinition).Folder = re[i].Folder;
-                    (ReturnValue[i] as UdfDefinition).SingleSelect = re[i].SingleSelect;
-                    (ReturnValue[i] as UdfDefinition).Inactive = re[i].Inactive;
-                    (ReturnValue[i] as UdfDefinition).InInactiveFolder = re[i].InInactiveFolder;
-                    (ReturnValue[i] as UdfDefinition).Mandatory = re[i].Mandatory;
-                    (ReturnValue[i] as UdfDefinition).Modifiable = re[i].Modifiable;
-                    (ReturnValue[i] as UdfDefinition).FieldName = re[i].FieldName;
-                    (ReturnValue[i] as UdfDefinition).Tag = re[i].Tag;
+                    ReturnValue[i].TypeId = re[i].TypeId;
+                    ReturnValue[i].DataType = re[i].DataType;
+                    ReturnValue[i].Owner = re[i].Owner;
+                    ReturnValue[i].Key = re[i].Key;
+                    ReturnValue[i].Folder = re[i].Folder;
+                    ReturnValue[i].SingleSelect = re[i].SingleSelect;
+                    ReturnValue[i].Inactive = re[i].Inactive;
+                    ReturnValue[i].InInactiveFolder = re[i].InInactiveFolder;
+                    ReturnValue[i].Mandatory = re[i].Mandatory;
+                    ReturnValue[i].Modifiable = re[i].Modifiable;
+                    ReturnValue[i].FieldName = re[i].FieldName;
+                    ReturnValue[i].Tag = re[i].Tag;
                     // This is the same typed Field copy as in the key field branch, read from the
                     // entry directly instead of through a KeyFieldDefinition cast. A change to the
                     // members copied for one Mx* type has to be made in both branches to keep them
                     // in step.
                     if (re[i].Field == null)
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = null;
+                        ReturnValue[i].Field = null;
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxInteger))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxInteger();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).Value = (((re[i].Field as Valraria.Data.MxInteger).Value));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).MaximumValue = (((re[i].Field as Valraria.Data.MxInteger).MaximumValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).MinimumValue = (((re[i].Field as Valraria.Data.MxInteger).MinimumValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).Key = (((re[i].Field as Valraria.Data.MxInteger).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).OptionListDefined = (((re[i].Field as Valraria.Data.MxInteger).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).OptionListExclusive = (((re[i].Field as Valraria.Data.MxInteger).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).Mandatory = (((re[i].Field as Valraria.Data.MxInteger).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).OptionListId = (((re[i].Field as Valraria.Data.MxInteger).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).ResourceId = (((re[i].Field as Valraria.Data.MxInteger).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).Modifiable = (((re[i].Field as Valraria.Data.MxInteger).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).FieldLabel = (((re[i].Field as Valraria.Data.MxInteger).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).FieldName = (((re[i].Field as Valraria.Data.MxInteger).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxInteger).Tag = (((re[i].Field as Valraria.Data.MxInteger).Tag));
+                        ReturnValue[i].Field = new MxInteger();
+                        (ReturnValue[i].Field as MxInteger).Value = (((re[i].Field as Valraria.Data.MxInteger).Value));
+                        (ReturnValue[i].Field as MxInteger).MaximumValue = (((re[i].Field as Valraria.Data.MxInteger).MaximumValue));
+                        (ReturnValue[i].Field as MxInteger).MinimumValue = (((re[i].Field as Valraria.Data.MxInteger).MinimumValue));
+                        (ReturnValue[i].Field as MxInteger).Key = (((re[i].Field as Valraria.Data.MxInteger).Key));
+                        (ReturnValue[i].Field as MxInteger).OptionListDefined = (((re[i].Field as Valraria.Data.MxInteger).OptionListDefined));
+                        (ReturnValue[i].Field as MxInteger).OptionListExclusive = (((re[i].Field as Valraria.Data.MxInteger).OptionListExclusive));
+                        (ReturnValue[i].Field as MxInteger).Mandatory = (((re[i].Field as Valraria.Data.MxInteger).Mandatory));
+                        (ReturnValue[i].Field as MxInteger).OptionListId = (((re[i].Field as Valraria.Data.MxInteger).OptionListId));
+                        (ReturnValue[i].Field as MxInteger).ResourceId = (((re[i].Field as Valraria.Data.MxInteger).ResourceId));
+                        (ReturnValue[i].Field as MxInteger).Modifiable = (((re[i].Field as Valraria.Data.MxInteger).Modifiable));
+                        (ReturnValue[i].Field as MxInteger).FieldLabel = (((re[i].Field as Valraria.Data.MxInteger).FieldLabel));
+                        (ReturnValue[i].Field as MxInteger).FieldName = (((re[i].Field as Valraria.Data.MxInteger).FieldName));
+                        (ReturnValue[i].Field as MxInteger).Tag = (((re[i].Field as Valraria.Data.MxInteger).Tag));
 
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxString))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxString();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).MustBeUserOrGroupKey = (((re[i].Field as Valraria.Data.MxString).MustBeUserOrGroupKey));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).MustBeUserKey = (((re[i].Field as Valraria.Data.MxString).MustBeUserKey));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).MaximumCharacters = (((re[i].Field as Valraria.Data.MxString).MaximumCharacters));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).MinimumCharacters = (((re[i].Field as Valraria.Data.MxString).MinimumCharacters));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).Value = (((re[i].Field as Valraria.Data.MxString).Value));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).Key = (((re[i].Field as Valraria.Data.MxString).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).OptionListDefined = (((re[i].Field as Valraria.Data.MxString).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).OptionListExclusive = (((re[i].Field as Valraria.Data.MxString).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).Mandatory = (((re[i].Field as Valraria.Data.MxString).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).OptionListId = (((re[i].Field as Valraria.Data.MxString).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).ResourceId = (((re[i].Field as Valraria.Data.MxString).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).Modifiable = (((re[i].Field as Valraria.Data.MxString).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).FieldLabel = (((re[i].Field as Valraria.Data.MxString).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).FieldName = (((re[i].Field as Valraria.Data.MxString).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxString).Tag = (((re[i].Field as Valraria.Data.MxString).Tag));
+                        ReturnValue[i].Field = new MxString();
+                        (ReturnValue[i].Field as MxString).MustBeUserOrGroupKey = (((re[i].Field as Valraria.Data.MxString).MustBeUserOrGroupKey));
+                        (ReturnValue[i].Field as MxString).MustBeUserKey = (((re[i].Field as Valraria.Data.MxString).MustBeUserKey));
+                        (ReturnValue[i].Field as MxString).MaximumCharacters = (((re[i].Field as Valraria.Data.MxString).MaximumCharacters));
+                        (ReturnValue[i].Field as MxString).MinimumCharacters = (((re[i].Field as Valraria.Data.MxString).MinimumCharacters));
+                        (ReturnValue[i].Field as MxString).Value = (((re[i].Field as Valraria.Data.MxString).Value));
+                        (ReturnValue[i].Field as MxString).Key = (((re[i].Field as Valraria.Data.MxString).Key));
+                        (ReturnValue[i].Field as MxString).OptionListDefined = (((re[i].Field as Valraria.Data.MxString).OptionListDefined));
+                        (ReturnValue[i].Field as MxString).OptionListExclusive = (((re[i].Field as Valraria.Data.MxString).OptionListExclusive));
+                        (ReturnValue[i].Field as MxString).Mandatory = (((re[i].Field as Valraria.Data.MxString).Mandatory));
+                        (ReturnValue[i].Field as MxString).OptionListId = (((re[i].Field as Valraria.Data.MxString).OptionListId));
+                        (ReturnValue[i].Field as MxString).ResourceId = (((re[i].Field as Valraria.Data.MxString).ResourceId));
+                        (ReturnValue[i].Field as MxString).Modifiable = (((re[i].Field as Valraria.Data.MxString).Modifiable));
+                        (ReturnValue[i].Field as MxString).FieldLabel = (((re[i].Field as Valraria.Data.MxString).FieldLabel));
+                        (ReturnValue[i].Field as MxString).FieldName = (((re[i].Field as Valraria.Data.MxString).FieldName));
+                        (ReturnValue[i].Field as MxString).Tag = (((re[i].Field as Valraria.Data.MxString).Tag));
 
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxBoolean))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxBoolean();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).Value = (((re[i].Field as Valraria.Data.MxBoolean).Value));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).Key = (((re[i].Field as Valraria.Data.MxBoolean).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).OptionListDefined = (((re[i].Field as Valraria.Data.MxBoolean).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).OptionListExclusive = (((re[i].Field as Valraria.Data.MxBoolean).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).Mandatory = (((re[i].Field as Valraria.Data.MxBoolean).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).OptionListId = (((re[i].Field as Valraria.Data.MxBoolean).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).ResourceId = (((re[i].Field as Valraria.Data.MxBoolean).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).Modifiable = (((re[i].Field as Valraria.Data.MxBoolean).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).FieldLabel = (((re[i].Field as Valraria.Data.MxBoolean).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).FieldName = (((re[i].Field as Valraria.Data.MxBoolean).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxBoolean).Tag = (((re[i].Field as Valraria.Data.MxBoolean).Tag));
+                        ReturnValue[i].Field = new MxBoolean();
+                        (ReturnValue[i].Field as MxBoolean).Value = (((re[i].Field as Valraria.Data.MxBoolean).Value));
+                        (ReturnValue[i].Field as MxBoolean).Key = (((re[i].Field as Valraria.Data.MxBoolean).Key));
+                        (ReturnValue[i].Field as MxBoolean).OptionListDefined = (((re[i].Field as Valraria.Data.MxBoolean).OptionListDefined));
+                        (ReturnValue[i].Field as MxBoolean).OptionListExclusive = (((re[i].Field as Valraria.Data.MxBoolean).OptionListExclusive));
+                        (ReturnValue[i].Field as MxBoolean).Mandatory = (((re[i].Field as Valraria.Data.MxBoolean).Mandatory));
+                        (ReturnValue[i].Field as MxBoolean).OptionListId = (((re[i].Field as Valraria.Data.MxBoolean).OptionListId));
+                        (ReturnValue[i].Field as MxBoolean).ResourceId = (((re[i].Field as Valraria.Data.MxBoolean).ResourceId));
+                        (ReturnValue[i].Field as MxBoolean).Modifiable = (((re[i].Field as Valraria.Data.MxBoolean).Modifiable));
+                        (ReturnValue[i].Field as MxBoolean).FieldLabel = (((re[i].Field as Valraria.Data.MxBoolean).FieldLabel));
+                        (ReturnValue[i].Field as MxBoolean).FieldName = (((re[i].Field as Valraria.Data.MxBoolean).FieldName));
+                        (ReturnValue[i].Field as MxBoolean).Tag = (((re[i].Field as Valraria.Data.MxBoolean).Tag));
 
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxDouble))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxDouble();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).DecimalPlaces = (((re[i].Field as Valraria.Data.MxDouble).DecimalPlaces));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).MaximumValue = (((re[i].Field as Valraria.Data.MxDouble).MaximumValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).MinimumValue = (((re[i].Field as Valraria.Data.MxDouble).MinimumValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).Value = (((re[i].Field as Valraria.Data.MxDouble).Value));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).Key = (((re[i].Field as Valraria.Data.MxDouble).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).OptionListDefined = (((re[i].Field as Valraria.Data.MxDouble).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).OptionListExclusive = (((re[i].Field as Valraria.Data.MxDouble).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).Mandatory = (((re[i].Field as Valraria.Data.MxDouble).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).OptionListId = (((re[i].Field as Valraria.Data.MxDouble).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).ResourceId = (((re[i].Field as Valraria.Data.MxDouble).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).Modifiable = (((re[i].Field as Valraria.Data.MxDouble).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).FieldLabel = (((re[i].Field as Valraria.Data.MxDouble).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).FieldName = (((re[i].Field as Valraria.Data.MxDouble).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDouble).Tag = (((re[i].Field as Valraria.Data.MxDouble).Tag));
+                        ReturnValue[i].Field = new MxDouble();
+                        (ReturnValue[i].Field as MxDouble).DecimalPlaces = (((re[i].Field as Valraria.Data.MxDouble).DecimalPlaces));
+                        (ReturnValue[i].Field as MxDouble).MaximumValue = (((re[i].Field as Valraria.Data.MxDouble).MaximumValue));
+                        (ReturnValue[i].Field as MxDouble).MinimumValue = (((re[i].Field as Valraria.Data.MxDouble).MinimumValue));
+                        (ReturnValue[i].Field as MxDouble).Value = (((re[i].Field as Valraria.Data.MxDouble).Value));
+                        (ReturnValue[i].Field as MxDouble).Key = (((re[i].Field as Valraria.Data.MxDouble).Key));
+                        (ReturnValue[i].Field as MxDouble).OptionListDefined = (((re[i].Field as Valraria.Data.MxDouble).OptionListDefined));
+                        (ReturnValue[i].Field as MxDouble).OptionListExclusive = (((re[i].Field as Valraria.Data.MxDouble).OptionListExclusive));
+                        (ReturnValue[i].Field as MxDouble).Mandatory = (((re[i].Field as Valraria.Data.MxDouble).Mandatory));
+                        (ReturnValue[i].Field as MxDouble).OptionListId = (((re[i].Field as Valraria.Data.MxDouble).OptionListId));
+                        (ReturnValue[i].Field as MxDouble).ResourceId = (((re[i].Field as Valraria.Data.MxDouble).ResourceId));
+                        (ReturnValue[i].Field as MxDouble).Modifiable = (((re[i].Field as Valraria.Data.MxDouble).Modifiable));
+                        (ReturnValue[i].Field as MxDouble).FieldLabel = (((re[i].Field as Valraria.Data.MxDouble).FieldLabel));
+                        (ReturnValue[i].Field as MxDouble).FieldName = (((re[i].Field as Valraria.Data.MxDouble).FieldName));
+                        (ReturnValue[i].Field as MxDouble).Tag = (((re[i].Field as Valraria.Data.MxDouble).Tag));
 
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxDateTime))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxDateTime();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).NullPossible = (((re[i].Field as Valraria.Data.MxDateTime).NullPossible));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).TimeValue = (((re[i].Field as Valraria.Data.MxDateTime).TimeValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).DateValue = (((re[i].Field as Valraria.Data.MxDateTime).DateValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).Value = (((re[i].Field as Valraria.Data.MxDateTime).Value));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).MxDateTimePattern = (Valraria.Data.MxDateTime.MxDateTimePattern);
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).Key = (((re[i].Field as Valraria.Data.MxDateTime).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).OptionListDefined = (((re[i].Field as Valraria.Data.MxDateTime).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).OptionListExclusive = (((re[i].Field as Valraria.Data.MxDateTime).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).Mandatory = (((re[i].Field as Valraria.Data.MxDateTime).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).OptionListId = (((re[i].Field as Valraria.Data.MxDateTime).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).ResourceId = (((re[i].Field as Valraria.Data.MxDateTime).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).Modifiable = (((re[i].Field as Valraria.Data.MxDateTime).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).FieldLabel = (((re[i].Field as Valraria.Data.MxDateTime).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).FieldName = (((re[i].Field as Valraria.Data.MxDateTime).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxDateTime).Tag = (((re[i].Field as Valraria.Data.MxDateTime).Tag));
+                        ReturnValue[i].Field = new MxDateTime();
+                        (ReturnValue[i].Field as MxDateTime).NullPossible = (((re[i].Field as Valraria.Data.MxDateTime).NullPossible));
+                        (ReturnValue[i].Field as MxDateTime).TimeValue = (((re[i].Field as Valraria.Data.MxDateTime).TimeValue));
+                        (ReturnValue[i].Field as MxDateTime).DateValue = (((re[i].Field as Valraria.Data.MxDateTime).DateValue));
+                        (ReturnValue[i].Field as MxDateTime).Value = (((re[i].Field as Valraria.Data.MxDateTime).Value));
+                        (ReturnValue[i].Field as MxDateTime).MxDateTimePattern = (Valraria.Data.MxDateTime.MxDateTimePattern);
+                        (ReturnValue[i].Field as MxDateTime).Key = (((re[i].Field as Valraria.Data.MxDateTime).Key));
+                        (ReturnValue[i].Field as MxDateTime).OptionListDefined = (((re[i].Field as Valraria.Data.MxDateTime).OptionListDefined));
+                        (ReturnValue[i].Field as MxDateTime).OptionListExclusive = (((re[i].Field as Valraria.Data.MxDateTime).OptionListExclusive));
+                        (ReturnValue[i].Field as MxDateTime).Mandatory = (((re[i].Field as Valraria.Data.MxDateTime).Mandatory));
+                        (ReturnValue[i].Field as MxDateTime).OptionListId = (((re[i].Field as Valraria.Data.MxDateTime).OptionListId));
+                        (ReturnValue[i].Field as MxDateTime).ResourceId = (((re[i].Field as Valraria.Data.MxDateTime).ResourceId));
+                        (ReturnValue[i].Field as MxDateTime).Modifiable = (((re[i].Field as Valraria.Data.MxDateTime).Modifiable));
+                        (ReturnValue[i].Field as MxDateTime).FieldLabel = (((re[i].Field as Valraria.Data.MxDateTime).FieldLabel));
+                        (ReturnValue[i].Field as MxDateTime).FieldName = (((re[i].Field as Valraria.Data.MxDateTime).FieldName));
+                        (ReturnValue[i].Field as MxDateTime).Tag = (((re[i].Field as Valraria.Data.MxDateTime).Tag));
 
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxLong))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxLong();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).MaximumValue = (((re[i].Field as Valraria.Data.MxLong).MaximumValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).MinimumValue = (((re[i].Field as Valraria.Data.MxLong).MinimumValue));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).Value = (((re[i].Field as Valraria.Data.MxLong).Value));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).Key = (((re[i].Field as Valraria.Data.MxLong).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).OptionListDefined = (((re[i].Field as Valraria.Data.MxLong).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).OptionListExclusive = (((re[i].Field as Valraria.Data.MxLong).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).Mandatory = (((re[i].Field as Valraria.Data.MxLong).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).OptionListId = (((re[i].Field as Valraria.Data.MxLong).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).ResourceId = (((re[i].Field as Valraria.Data.MxLong).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).Modifiable = (((re[i].Field as Valraria.Data.MxLong).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).FieldLabel = (((re[i].Field as Valraria.Data.MxLong).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).FieldName = (((re[i].Field as Valraria.Data.MxLong).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxLong).Tag = (((re[i].Field as Valraria.Data.MxLong).Tag));
+                        ReturnValue[i].Field = new MxLong();
+                        (ReturnValue[i].Field as MxLong).MaximumValue = (((re[i].Field as Valraria.Data.MxLong).MaximumValue));
+                        (ReturnValue[i].Field as MxLong).MinimumValue = (((re[i].Field as Valraria.Data.MxLong).MinimumValue));
+                        (ReturnValue[i].Field as MxLong).Value = (((re[i].Field as Valraria.Data.MxLong).Value));
+                        (ReturnValue[i].Field as MxLong).Key = (((re[i].Field as Valraria.Data.MxLong).Key));
+                        (ReturnValue[i].Field as MxLong).OptionListDefined = (((re[i].Field as Valraria.Data.MxLong).OptionListDefined));
+                        (ReturnValue[i].Field as MxLong).OptionListExclusive = (((re[i].Field as Valraria.Data.MxLong).OptionListExclusive));
+                        (ReturnValue[i].Field as MxLong).Mandatory = (((re[i].Field as Valraria.Data.MxLong).Mandatory));
+                        (ReturnValue[i].Field as MxLong).OptionListId = (((re[i].Field as Valraria.Data.MxLong).OptionListId));
+                        (ReturnValue[i].Field as MxLong).ResourceId = (((re[i].Field as Valraria.Data.MxLong).ResourceId));
+                        (ReturnValue[i].Field as MxLong).Modifiable = (((re[i].Field as Valraria.Data.MxLong).Modifiable));
+                        (ReturnValue[i].Field as MxLong).FieldLabel = (((re[i].Field as Valraria.Data.MxLong).FieldLabel));
+                        (ReturnValue[i].Field as MxLong).FieldName = (((re[i].Field as Valraria.Data.MxLong).FieldName));
+                        (ReturnValue[i].Field as MxLong).Tag = (((re[i].Field as Valraria.Data.MxLong).Tag));
 
                     }
                     else if (re[i].Field.GetType() == typeof(Valraria.Data.MxTable))
                     {
-                        (ReturnValue[i] as UdfDefinition).Field = new MxTable();
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items = new Option[((re[i].Field as Valraria.Data.MxTable).Items.Count)];
+                        ReturnValue[i].Field = new MxTable();
+                        (ReturnValue[i].Field as MxTable).Items = new Option[((re[i].Field as Valraria.Data.MxTable).Items.Count)];
                         // Table items are copied one by one into new Option objects, keeping their
                         // order and count.
                         for (int j = 0; j < ((re[i].Field as Valraria.Data.MxTable).Items.Count); j++) 
                         {
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j] = new Option();
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].Inactive = (((re[i].Field as Valraria.Data.MxTable).Items[j].Inactive));
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].AlternateSortValue = (((re[i].Field as Valraria.Data.MxTable).Items[j].AlternateSortValue));
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].FieldValue = (((re[i].Field as Valraria.Data.MxTable).Items[j].FieldValue));
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].DisplayValue = (((re[i].Field as Valraria.Data.MxTable).Items[j].DisplayValue));
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].InternalOptionListId = (((re[i].Field as Valraria.Data.MxTable).Items[j].InternalOptionListId));
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].OptionListId = (((re[i].Field as Valraria.Data.MxTable).Items[j].OptionListId));
-                            ((ReturnValue[i] as UdfDefinition).Field as MxTable).Items[j].Key = (((re[i].Field as Valraria.Data.MxTable).Items[j].Key));
+                            (ReturnValue[i].Field as MxTable).Items[j] = new Option();
+                            (ReturnValue[i].Field as MxTable).Items[j].Inactive = (((re[i].Field as Valraria.Data.MxTable).Items[j].Inactive));
+                            (ReturnValue[i].Field as MxTable).Items[j].AlternateSortValue = (((re[i].Field as Valraria.Data.MxTable).Items[j].AlternateSortValue));
+                            (ReturnValue[i].Field as MxTable).Items[j].FieldValue = (((re[i].Field as Valraria.Data.MxTable).Items[j].FieldValue));
+                            (ReturnValue[i].Field as MxTable).Items[j].DisplayValue = (((re[i].Field as Valraria.Data.MxTable).Items[j].DisplayValue));
+                            (ReturnValue[i].Field as MxTable).Items[j].InternalOptionListId = (((re[i].Field as Valraria.Data.MxTable).Items[j].InternalOptionListId));
+                            (ReturnValue[i].Field as MxTable).Items[j].OptionListId = (((re[i].Field as Valraria.Data.MxTable).Items[j].OptionListId));
+                            (ReturnValue[i].Field as MxTable).Items[j].Key = (((re[i].Field as Valraria.Data.MxTable).Items[j].Key));
                         }
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).Key = (((re[i].Field as Valraria.Data.MxTable).Key));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).OptionListDefined = (((re[i].Field as Valraria.Data.MxTable).OptionListDefined));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).OptionListExclusive = (((re[i].Field as Valraria.Data.MxTable).OptionListExclusive));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).Mandatory = (((re[i].Field as Valraria.Data.MxTable).Mandatory));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).OptionListId = (((re[i].Field as Valraria.Data.MxTable).OptionListId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).ResourceId = (((re[i].Field as Valraria.Data.MxTable).ResourceId));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).Modifiable = (((re[i].Field as Valraria.Data.MxTable).Modifiable));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).FieldLabel = (((re[i].Field as Valraria.Data.MxTable).FieldLabel));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).FieldName = (((re[i].Field as Valraria.Data.MxTable).FieldName));
-                        ((ReturnValue[i] as UdfDefinition).Field as MxTable).Tag = (((re[i].Field as Valraria.Data.MxTable).Tag));
+                        (ReturnValue[i].Field as MxTable).Key = (((re[i].Field as Valraria.Data.MxTable).Key));
+                        (ReturnValue[i].Field as MxTable).OptionListDefined = (((re[i].Field as Valraria.Data.MxTable).OptionListDefined));
+                        (ReturnValue[i].Field as MxTable).OptionListExclusive = (((re[i].Field as Valraria.Data.MxTable).OptionListExclusive));
+                        (ReturnValue[i].Field as MxTable).Mandatory = (((re[i].Field as Valraria.Data.MxTable).Mandatory));
+                        (ReturnValue[i].Field as MxTable).OptionListId = (((re[i].Field as Valraria.Data.MxTable).OptionListId));
+                        (ReturnValue[i].Field as MxTable).ResourceId = (((re[i].Field as Valraria.Data.MxTable).ResourceId));
+                        (ReturnValue[i].Field as MxTable).Modifiable = (((re[i].Field as Valraria.Data.MxTable).Modifiable));
+                        (ReturnValue[i].Field as MxTable).FieldLabel = (((re[i].Field as Valraria.Data.MxTable).FieldLabel));
+                        (ReturnValue[i].Field as MxTable).FieldName = (((re[i].Field as Valraria.Data.MxTable).FieldName));
+                        (ReturnValue[i].Field as MxTable).Tag = (((re[i].Field as Valraria.Data.MxTable).Tag));
 
                     }
                     else
                     {
-                        (ReturnValue[i] as UdfDefinition).Field.Key = (re[i].Field.Key);
-                        (ReturnValue[i] as UdfDefinition).Field.OptionListDefined = (re[i].Field.OptionListDefined);
-                        (ReturnValue[i] as UdfDefinition).Field.OptionListExclusive = (re[i].Field.OptionListExclusive);
-                        (ReturnValue[i] as UdfDefinition).Field.Mandatory = (re[i].Field.Mandatory);
-                        (ReturnValue[i] as UdfDefinition).Field.OptionListId = (re[i].Field.OptionListId);
-                        (ReturnValue[i] as UdfDefinition).Field.ResourceId = (re[i].Field.ResourceId);
-                        (ReturnValue[i] as UdfDefinition).Field.Modifiable = (re[i].Field.Modifiable);
-                        (ReturnValue[i] as UdfDefinition).Field.FieldLabel = (re[i].Field.FieldLabel);
-                        (ReturnValue[i] as UdfDefinition).Field.FieldName = (re[i].Field.FieldName);
-                        (ReturnValue[i] as UdfDefinition).Field.Tag = (re[i].Field.Tag);
+                        ReturnValue[i].Field.Key = (re[i].Field.Key);
+                        ReturnValue[i].Field.OptionListDefined = (re[i].Field.OptionListDefined);
+                        ReturnValue[i].Field.OptionListExclusive = (re[i].Field.OptionListExclusive);
+                        ReturnValue[i].Field.Mandatory = (re[i].Field.Mandatory);
+                        ReturnValue[i].Field.OptionListId = (re[i].Field.OptionListId);
+                        ReturnValue[i].Field.ResourceId = (re[i].Field.ResourceId);
+                        ReturnValue[i].Field.Modifiable = (re[i].Field.Modifiable);
+                        ReturnValue[i].Field.FieldLabel = (re[i].Field.FieldLabel);
+                        ReturnValue[i].Field.FieldName = (re[i].Field.FieldName);
+                        ReturnValue[i].Field.Tag = (re[i].Field.Tag);
                     }
                 }
             }

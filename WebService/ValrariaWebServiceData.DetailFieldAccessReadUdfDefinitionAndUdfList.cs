@@ -298,50 +298,48 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 else
                 {
                     // Any non-null entry that is not exactly a KeyFieldDefinition becomes a plain
-                    // UdfDefinition. The cast below assumes every such entry is a
-                    // Valraria.Data.UdfDefinition; any other entry type would throw
-                    // InvalidCastException, and that exception is not an MxException.
+                    // UdfDefinition.
                     ReturnValue[i] = new UdfDefinition();
-                    ((ReturnValue[i] as UdfDefinition)).CodeId = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).CodeId;
-                    ((ReturnValue[i] as UdfDefinition)).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).AnnuallyRecurringNoYear;
-                    ((ReturnValue[i] as UdfDefinition)).AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).AnnuallyRecurringWithYear;
-                    ((ReturnValue[i] as UdfDefinition)).MaximumCharacters = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).MaximumCharacters;
-                    ((ReturnValue[i] as UdfDefinition)).Encrypted = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Encrypted;
-                    ((ReturnValue[i] as UdfDefinition)).AlternateSortValue = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).AlternateSortValue;
-                    ((ReturnValue[i] as UdfDefinition)).UserClass = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).UserClass;
-                    ((ReturnValue[i] as UdfDefinition)).UserInt = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).UserInt;
-                    ((ReturnValue[i] as UdfDefinition)).Items = new Option[((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items.Count];
+                    ReturnValue[i].CodeId = oUdfDefinitionList[i].CodeId;
+                    ReturnValue[i].AnnuallyRecurringNoYear = oUdfDefinitionList[i].AnnuallyRecurringNoYear;
+                    ReturnValue[i].AnnuallyRecurringWithYear = oUdfDefinitionList[i].AnnuallyRecurringWithYear;
+                    ReturnValue[i].MaximumCharacters = oUdfDefinitionList[i].MaximumCharacters;
+                    ReturnValue[i].Encrypted = oUdfDefinitionList[i].Encrypted;
+                    ReturnValue[i].AlternateSortValue = oUdfDefinitionList[i].AlternateSortValue;
+                    ReturnValue[i].UserClass = oUdfDefinitionList[i].UserClass;
+                    ReturnValue[i].UserInt = oUdfDefinitionList[i].UserInt;
+                    ReturnValue[i].Items = new Option[oUdfDefinitionList[i].Items.Count];
                     // Copies this definition's option list element by element. The target array
                     // was sized from the same Count, so both indexes stay within bounds as long as
                     // the list is not changed while it is being copied.
-                    for (int j = 0; j < ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items.Count; j++)
+                    for (int j = 0; j < oUdfDefinitionList[i].Items.Count; j++)
                     {
-                        ((ReturnValue[i] as UdfDefinition)).Items[j] = new Option();
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].Inactive = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j].Inactive;
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].AlternateSortValue = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j].AlternateSortValue;
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].FieldValue = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j].FieldValue;
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].DisplayValue = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j].DisplayValue;
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].InternalOptionListId = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j].InternalOptionListId;
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].OptionListId = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j].OptionListId;
-                        ((ReturnValue[i] as UdfDefinition)).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Items[j]).Key;
+                        ReturnValue[i].Items[j] = new Option();
+                        ReturnValue[i].Items[j].Inactive = oUdfDefinitionList[i].Items[j].Inactive;
+                        ReturnValue[i].Items[j].AlternateSortValue = oUdfDefinitionList[i].Items[j].AlternateSortValue;
+                        ReturnValue[i].Items[j].FieldValue = oUdfDefinitionList[i].Items[j].FieldValue;
+                        ReturnValue[i].Items[j].DisplayValue = oUdfDefinitionList[i].Items[j].DisplayValue;
+                        ReturnValue[i].Items[j].InternalOptionListId = oUdfDefinitionList[i].Items[j].InternalOptionListId;
+                        ReturnValue[i].Items[j].OptionListId = oUdfDefinitionList[i].Items[j].OptionListId;
+                        ReturnValue[i].Items[j].Key = ((Valraria.Data.MxObject)oUdfDefinitionList[i].Items[j]).Key;
                     }
-                    ((ReturnValue[i] as UdfDefinition)).TypeId = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).TypeId;
-                    ((ReturnValue[i] as UdfDefinition)).DataType = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).DataType;
-                    ((ReturnValue[i] as UdfDefinition)).Owner = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Owner;
-                    ((ReturnValue[i] as UdfDefinition)).Key = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Key;
-                    ((ReturnValue[i] as UdfDefinition)).Folder = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Folder;
-                    ((ReturnValue[i] as UdfDefinition)).SingleSelect = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).SingleSelect;
-                    ((ReturnValue[i] as UdfDefinition)).Inactive = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Inactive;
-                    ((ReturnValue[i] as UdfDefinition)).InInactiveFolder = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).InInactiveFolder;
-                    ((ReturnValue[i] as UdfDefinition)).Mandatory = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Mandatory;
-                    ((ReturnValue[i] as UdfDefinition)).Modifiable = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Modifiable;
-                    ((ReturnValue[i] as UdfDefinition)).FieldName = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).FieldName;
-                    ((ReturnValue[i] as UdfDefinition)).Tag = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Tag;
+                    ReturnValue[i].TypeId = oUdfDefinitionList[i].TypeId;
+                    ReturnValue[i].DataType = oUdfDefinitionList[i].DataType;
+                    ReturnValue[i].Owner = oUdfDefinitionList[i].Owner;
+                    ReturnValue[i].Key = oUdfDefinitionList[i].Key;
+                    ReturnValue[i].Folder = oUdfDefinitionList[i].Folder;
+                    ReturnValue[i].SingleSelect = oUdfDefinitionList[i].SingleSelect;
+                    ReturnValue[i].Inactive = oUdfDefinitionList[i].Inactive;
+                    ReturnValue[i].InInactiveFolder = oUdfDefinitionList[i].InInactiveFolder;
+                    ReturnValue[i].Mandatory = oUdfDefinitionList[i].Mandatory;
+                    ReturnValue[i].Modifiable = oUdfDefinitionList[i].Modifiable;
+                    ReturnValue[i].FieldName = oUdfDefinitionList[i].FieldName;
+                    ReturnValue[i].Tag = oUdfDefinitionList[i].Tag;
                     // Same null rule as for key fields: when there is no source Field, the
                     // transport Field is left null.
-                    if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field == null)
+                    if (oUdfDefinitionList[i].Field == null)
                     {
-                        ((ReturnValue[i] as UdfDefinition)).Field = null;
+                        ReturnValue[i].Field = null;
                     }
                     else
                     {
@@ -350,158 +348,158 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // type, copy its own settings, then copy the shared MxField settings.
                         // Changes here should be mirrored in the key-field block so that both
                         // kinds of definition serialize alike.
-                        if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxInteger))
+                        if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxInteger))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxInteger();
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Value;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MaximumValue;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MinimumValue;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxInteger)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ReturnValue[i].Field = new MxInteger();
+                            ((MxInteger)ReturnValue[i].Field).Value = ((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field).Value;
+                            ((MxInteger)ReturnValue[i].Field).MaximumValue = ((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field).MaximumValue;
+                            ((MxInteger)ReturnValue[i].Field).MinimumValue = ((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field).MinimumValue;
+                            ((MxInteger)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).Key;
+                            ((MxInteger)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxInteger)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxInteger)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxInteger)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxInteger)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxInteger)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxInteger)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxInteger)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxInteger)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxInteger)oUdfDefinitionList[i].Field)).Tag;
                         }
 
-                        else if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxString))
+                        else if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxString))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxString();
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MustBeUserOrGroupKey;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MustBeUserKey;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MaximumCharacters;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MinimumCharacters;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Value;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxString)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ReturnValue[i].Field = new MxString();
+                            ((MxString)ReturnValue[i].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)oUdfDefinitionList[i].Field).MustBeUserOrGroupKey;
+                            ((MxString)ReturnValue[i].Field).MustBeUserKey = ((Valraria.Data.MxString)oUdfDefinitionList[i].Field).MustBeUserKey;
+                            ((MxString)ReturnValue[i].Field).MaximumCharacters = ((Valraria.Data.MxString)oUdfDefinitionList[i].Field).MaximumCharacters;
+                            ((MxString)ReturnValue[i].Field).MinimumCharacters = ((Valraria.Data.MxString)oUdfDefinitionList[i].Field).MinimumCharacters;
+                            ((MxString)ReturnValue[i].Field).Value = ((Valraria.Data.MxString)oUdfDefinitionList[i].Field).Value;
+                            ((MxString)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).Key;
+                            ((MxString)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxString)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxString)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxString)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxString)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxString)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxString)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxString)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxString)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxString)oUdfDefinitionList[i].Field)).Tag;
                         }
 
-                        else if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                        else if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxBoolean))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxBoolean();
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Value;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxBoolean)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ReturnValue[i].Field = new MxBoolean();
+                            ((MxBoolean)ReturnValue[i].Field).Value = ((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field).Value;
+                            ((MxBoolean)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).Key;
+                            ((MxBoolean)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxBoolean)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxBoolean)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxBoolean)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxBoolean)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxBoolean)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxBoolean)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxBoolean)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxBoolean)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxBoolean)oUdfDefinitionList[i].Field)).Tag;
                         }
 
-                        else if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxDouble))
+                        else if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxDouble))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxDouble();
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).DecimalPlaces;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MaximumValue;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MinimumValue;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Value;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxDouble)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ReturnValue[i].Field = new MxDouble();
+                            ((MxDouble)ReturnValue[i].Field).DecimalPlaces = ((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field).DecimalPlaces;
+                            ((MxDouble)ReturnValue[i].Field).MaximumValue = ((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field).MaximumValue;
+                            ((MxDouble)ReturnValue[i].Field).MinimumValue = ((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field).MinimumValue;
+                            ((MxDouble)ReturnValue[i].Field).Value = ((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field).Value;
+                            ((MxDouble)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).Key;
+                            ((MxDouble)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxDouble)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxDouble)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxDouble)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxDouble)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxDouble)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxDouble)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxDouble)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxDouble)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDouble)oUdfDefinitionList[i].Field)).Tag;
                         }
 
-                        else if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                        else if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxDateTime))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxDateTime();
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).NullPossible;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).TimeValue;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).DateValue;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Value;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxDateTime)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ReturnValue[i].Field = new MxDateTime();
+                            ((MxDateTime)ReturnValue[i].Field).NullPossible = ((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field).NullPossible;
+                            ((MxDateTime)ReturnValue[i].Field).TimeValue = ((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field).TimeValue;
+                            ((MxDateTime)ReturnValue[i].Field).DateValue = ((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field).DateValue;
+                            ((MxDateTime)ReturnValue[i].Field).Value = ((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field).Value;
+                            ((MxDateTime)ReturnValue[i].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+                            ((MxDateTime)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).Key;
+                            ((MxDateTime)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxDateTime)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxDateTime)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxDateTime)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxDateTime)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxDateTime)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxDateTime)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxDateTime)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxDateTime)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxDateTime)oUdfDefinitionList[i].Field)).Tag;
                         }
 
-                        else if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxLong))
+                        else if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxLong))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxLong();
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MaximumValue;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).MinimumValue;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Value;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxLong)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ReturnValue[i].Field = new MxLong();
+                            ((MxLong)ReturnValue[i].Field).MaximumValue = ((Valraria.Data.MxLong)oUdfDefinitionList[i].Field).MaximumValue;
+                            ((MxLong)ReturnValue[i].Field).MinimumValue = ((Valraria.Data.MxLong)oUdfDefinitionList[i].Field).MinimumValue;
+                            ((MxLong)ReturnValue[i].Field).Value = ((Valraria.Data.MxLong)oUdfDefinitionList[i].Field).Value;
+                            ((MxLong)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).Key;
+                            ((MxLong)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxLong)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxLong)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxLong)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxLong)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxLong)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxLong)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxLong)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxLong)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxLong)oUdfDefinitionList[i].Field)).Tag;
                         }
 
-                        else if (((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.GetType() == typeof(Valraria.Data.MxTable))
+                        else if (oUdfDefinitionList[i].Field.GetType() == typeof(Valraria.Data.MxTable))
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field = new MxTable();
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items.Count];
+                            ReturnValue[i].Field = new MxTable();
+                            ((MxTable)ReturnValue[i].Field).Items = new Option[((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items.Count];
                             // Copies each of the table's options into a new Option object, so a
                             // zero-count table gives a zero-length array.
-                            for (int j = 0; j < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items.Count; j++)
+                            for (int j = 0; j < ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items.Count; j++)
                             {
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j] = new Option();
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j].Inactive;
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j].AlternateSortValue;
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j].FieldValue;
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j].DisplayValue;
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j].InternalOptionListId;
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j].OptionListId;
-                                ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field).Items[j]).Key;
+                                ((MxTable)ReturnValue[i].Field).Items[j] = new Option();
+                                ((MxTable)ReturnValue[i].Field).Items[j].Inactive = ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j].Inactive;
+                                ((MxTable)ReturnValue[i].Field).Items[j].AlternateSortValue = ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j].AlternateSortValue;
+                                ((MxTable)ReturnValue[i].Field).Items[j].FieldValue = ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j].FieldValue;
+                                ((MxTable)ReturnValue[i].Field).Items[j].DisplayValue = ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j].DisplayValue;
+                                ((MxTable)ReturnValue[i].Field).Items[j].InternalOptionListId = ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j].InternalOptionListId;
+                                ((MxTable)ReturnValue[i].Field).Items[j].OptionListId = ((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j].OptionListId;
+                                ((MxTable)ReturnValue[i].Field).Items[j].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field).Items[j]).Key;
                             }
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Key;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListDefined;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListExclusive;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Mandatory;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).OptionListId;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).ResourceId;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Modifiable;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldLabel;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).FieldName;
-                            ((MxTable)((ReturnValue[i] as UdfDefinition)).Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field)).Tag;
+                            ((MxTable)ReturnValue[i].Field).Key = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).Key;
+                            ((MxTable)ReturnValue[i].Field).OptionListDefined = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).OptionListDefined;
+                            ((MxTable)ReturnValue[i].Field).OptionListExclusive = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).OptionListExclusive;
+                            ((MxTable)ReturnValue[i].Field).Mandatory = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).Mandatory;
+                            ((MxTable)ReturnValue[i].Field).OptionListId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).OptionListId;
+                            ((MxTable)ReturnValue[i].Field).ResourceId = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).ResourceId;
+                            ((MxTable)ReturnValue[i].Field).Modifiable = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).Modifiable;
+                            ((MxTable)ReturnValue[i].Field).FieldLabel = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).FieldLabel;
+                            ((MxTable)ReturnValue[i].Field).FieldName = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).FieldName;
+                            ((MxTable)ReturnValue[i].Field).Tag = ((Valraria.Data.MxField)((Valraria.Data.MxTable)oUdfDefinitionList[i].Field)).Tag;
                         }
 
                         else
                         {
-                            ((ReturnValue[i] as UdfDefinition)).Field.Key = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.Key;
-                            ((ReturnValue[i] as UdfDefinition)).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.OptionListDefined;
-                            ((ReturnValue[i] as UdfDefinition)).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.OptionListExclusive;
-                            ((ReturnValue[i] as UdfDefinition)).Field.Mandatory = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.Mandatory;
-                            ((ReturnValue[i] as UdfDefinition)).Field.OptionListId = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.OptionListId;
-                            ((ReturnValue[i] as UdfDefinition)).Field.ResourceId = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.ResourceId;
-                            ((ReturnValue[i] as UdfDefinition)).Field.Modifiable = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.Modifiable;
-                            ((ReturnValue[i] as UdfDefinition)).Field.FieldLabel = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.FieldLabel;
-                            ((ReturnValue[i] as UdfDefinition)).Field.FieldName = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.FieldName;
-                            ((ReturnValue[i] as UdfDefinition)).Field.Tag = ((Valraria.Data.UdfDefinition)oUdfDefinitionList[i]).Field.Tag;
+                            ReturnValue[i].Field.Key = oUdfDefinitionList[i].Field.Key;
+                            ReturnValue[i].Field.OptionListDefined = oUdfDefinitionList[i].Field.OptionListDefined;
+                            ReturnValue[i].Field.OptionListExclusive = oUdfDefinitionList[i].Field.OptionListExclusive;
+                            ReturnValue[i].Field.Mandatory = oUdfDefinitionList[i].Field.Mandatory;
+                            ReturnValue[i].Field.OptionListId = oUdfDefinitionList[i].Field.OptionListId;
+                            ReturnValue[i].Field.ResourceId = oUdfDefinitionList[i].Field.ResourceId;
+                            ReturnValue[i].Field.Modifiable = oUdfDefinitionList[i].Field.Modifiable;
+                            ReturnValue[i].Field.FieldLabel = oUdfDefinitionList[i].Field.FieldLabel;
+                            ReturnValue[i].Field.FieldName = oUdfDefinitionList[i].Field.FieldName;
+                            ReturnValue[i].Field.Tag = oUdfDefinitionList[i].Field.Tag;
                         }
                     }
                 }

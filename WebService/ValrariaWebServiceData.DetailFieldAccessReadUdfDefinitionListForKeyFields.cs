@@ -290,61 +290,61 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// KeyFieldDefinition. It copies the same members as the key-field branch, without
 				// KeyFieldSortValue.
 				ReturnValue[j] = new UdfDefinition();
-				ReturnValue[j].CodeId = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).CodeId;
-				ReturnValue[j].AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).AnnuallyRecurringNoYear;
-				ReturnValue[j].AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).AnnuallyRecurringWithYear;
-				ReturnValue[j].MaximumCharacters = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).MaximumCharacters;
-				ReturnValue[j].Encrypted = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Encrypted;
-				ReturnValue[j].AlternateSortValue = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).AlternateSortValue;
-				ReturnValue[j].UserClass = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).UserClass;
-				ReturnValue[j].UserInt = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).UserInt;
+				ReturnValue[j].CodeId = UdfDefinitionListObject[j].CodeId;
+				ReturnValue[j].AnnuallyRecurringNoYear = UdfDefinitionListObject[j].AnnuallyRecurringNoYear;
+				ReturnValue[j].AnnuallyRecurringWithYear = UdfDefinitionListObject[j].AnnuallyRecurringWithYear;
+				ReturnValue[j].MaximumCharacters = UdfDefinitionListObject[j].MaximumCharacters;
+				ReturnValue[j].Encrypted = UdfDefinitionListObject[j].Encrypted;
+				ReturnValue[j].AlternateSortValue = UdfDefinitionListObject[j].AlternateSortValue;
+				ReturnValue[j].UserClass = UdfDefinitionListObject[j].UserClass;
+				ReturnValue[j].UserInt = UdfDefinitionListObject[j].UserInt;
 				// The options array length comes from the source count at this moment. The loop
 				// below re-reads Count on every pass, so it assumes the list does not change
 				// during the copy.
-				ReturnValue[j].Items = new Option[((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items.Count];
-				for ( int k=0 ; k < ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items.Count ; k++ )
+				ReturnValue[j].Items = new Option[UdfDefinitionListObject[j].Items.Count];
+				for ( int k=0 ; k < UdfDefinitionListObject[j].Items.Count ; k++ )
 				{
 					// Each option is a new object. Key is read through the MxObject view of the
 					// option.
 					ReturnValue[j].Items[k] = new Option();
-					ReturnValue[j].Items[k].Inactive = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k].Inactive;
-					ReturnValue[j].Items[k].AlternateSortValue = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k].AlternateSortValue;
-					ReturnValue[j].Items[k].FieldValue = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k].FieldValue;
-					ReturnValue[j].Items[k].DisplayValue = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k].DisplayValue;
-					ReturnValue[j].Items[k].InternalOptionListId = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k].InternalOptionListId;
-					ReturnValue[j].Items[k].OptionListId = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k].OptionListId;
-					ReturnValue[j].Items[k].Key = ((Valraria.Data.MxObject)(((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Items[k])).Key;
+					ReturnValue[j].Items[k].Inactive = UdfDefinitionListObject[j].Items[k].Inactive;
+					ReturnValue[j].Items[k].AlternateSortValue = UdfDefinitionListObject[j].Items[k].AlternateSortValue;
+					ReturnValue[j].Items[k].FieldValue = UdfDefinitionListObject[j].Items[k].FieldValue;
+					ReturnValue[j].Items[k].DisplayValue = UdfDefinitionListObject[j].Items[k].DisplayValue;
+					ReturnValue[j].Items[k].InternalOptionListId = UdfDefinitionListObject[j].Items[k].InternalOptionListId;
+					ReturnValue[j].Items[k].OptionListId = UdfDefinitionListObject[j].Items[k].OptionListId;
+					ReturnValue[j].Items[k].Key = ((Valraria.Data.MxObject)(UdfDefinitionListObject[j].Items[k])).Key;
 				}
 				// TypeId, DataType and the flags below are copied as plain values. No check is
 				// made that DataType agrees with the runtime Field type handled further down.
-				ReturnValue[j].TypeId = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).TypeId;
-				ReturnValue[j].DataType = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).DataType;
-				ReturnValue[j].Owner = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Owner;
-				ReturnValue[j].Key = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Key;
-				ReturnValue[j].Folder = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Folder;
-				ReturnValue[j].SingleSelect = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).SingleSelect;
-				ReturnValue[j].Inactive = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Inactive;
-				ReturnValue[j].InInactiveFolder = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).InInactiveFolder;
-				ReturnValue[j].Mandatory = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Mandatory;
-				ReturnValue[j].Modifiable = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Modifiable;
-				ReturnValue[j].FieldName = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).FieldName;
-				ReturnValue[j].Tag = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Tag;
+				ReturnValue[j].TypeId = UdfDefinitionListObject[j].TypeId;
+				ReturnValue[j].DataType = UdfDefinitionListObject[j].DataType;
+				ReturnValue[j].Owner = UdfDefinitionListObject[j].Owner;
+				ReturnValue[j].Key = UdfDefinitionListObject[j].Key;
+				ReturnValue[j].Folder = UdfDefinitionListObject[j].Folder;
+				ReturnValue[j].SingleSelect = UdfDefinitionListObject[j].SingleSelect;
+				ReturnValue[j].Inactive = UdfDefinitionListObject[j].Inactive;
+				ReturnValue[j].InInactiveFolder = UdfDefinitionListObject[j].InInactiveFolder;
+				ReturnValue[j].Mandatory = UdfDefinitionListObject[j].Mandatory;
+				ReturnValue[j].Modifiable = UdfDefinitionListObject[j].Modifiable;
+				ReturnValue[j].FieldName = UdfDefinitionListObject[j].FieldName;
+				ReturnValue[j].Tag = UdfDefinitionListObject[j].Tag;
 				// A null Field stays null in the output, and this element is finished.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field == null )
+				if ( UdfDefinitionListObject[j].Field == null )
 				{
 					ReturnValue[j].Field = null;
 					continue;
 				}
 				// The typed branches below mirror the key-field ones. The common members are read
 				// through the MxField view of the same source field.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxInteger ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxInteger ) )
 				{
 					// The new service-side MxInteger replaces Field before any member is set, so
 					// the casts on the following lines see the right type.
 					ReturnValue[j].Field = new MxInteger();
-					((MxInteger)ReturnValue[j].Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Value;
-					((MxInteger)ReturnValue[j].Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MaximumValue;
-					((MxInteger)ReturnValue[j].Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MinimumValue;
+					((MxInteger)ReturnValue[j].Field).Value = ((Valraria.Data.MxInteger)UdfDefinitionListObject[j].Field).Value;
+					((MxInteger)ReturnValue[j].Field).MaximumValue = ((Valraria.Data.MxInteger)UdfDefinitionListObject[j].Field).MaximumValue;
+					((MxInteger)ReturnValue[j].Field).MinimumValue = ((Valraria.Data.MxInteger)UdfDefinitionListObject[j].Field).MinimumValue;
 					((MxInteger)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxInteger)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxInteger)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxInteger)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
 					((MxInteger)ReturnValue[j].Field).OptionListExclusive = ((Valraria.Data.MxField)(((Valraria.Data.MxInteger)(UdfDefinitionListObject[j].Field)))).OptionListExclusive;
@@ -359,15 +359,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					continue;
 				}
 				// This is the same string-field copy as in the key-field branch.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxString ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxString ) )
 				{
 					// The service-side MxString is created before its members are assigned.
 					ReturnValue[j].Field = new MxString();
-					((MxString)ReturnValue[j].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MustBeUserOrGroupKey;
-					((MxString)ReturnValue[j].Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MustBeUserKey;
-					((MxString)ReturnValue[j].Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MaximumCharacters;
-					((MxString)ReturnValue[j].Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MinimumCharacters;
-					((MxString)ReturnValue[j].Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Value;
+					((MxString)ReturnValue[j].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)UdfDefinitionListObject[j].Field).MustBeUserOrGroupKey;
+					((MxString)ReturnValue[j].Field).MustBeUserKey = ((Valraria.Data.MxString)UdfDefinitionListObject[j].Field).MustBeUserKey;
+					((MxString)ReturnValue[j].Field).MaximumCharacters = ((Valraria.Data.MxString)UdfDefinitionListObject[j].Field).MaximumCharacters;
+					((MxString)ReturnValue[j].Field).MinimumCharacters = ((Valraria.Data.MxString)UdfDefinitionListObject[j].Field).MinimumCharacters;
+					((MxString)ReturnValue[j].Field).Value = ((Valraria.Data.MxString)UdfDefinitionListObject[j].Field).Value;
 					((MxString)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxString)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxString)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxString)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
 					((MxString)ReturnValue[j].Field).OptionListExclusive = ((Valraria.Data.MxField)(((Valraria.Data.MxString)(UdfDefinitionListObject[j].Field)))).OptionListExclusive;
@@ -382,11 +382,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					continue;
 				}
 				// This is the same yes/no copy as in the key-field branch.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxBoolean ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxBoolean ) )
 				{
 					// The service-side MxBoolean is created before its members are assigned.
 					ReturnValue[j].Field = new MxBoolean();
-					((MxBoolean)ReturnValue[j].Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Value;
+					((MxBoolean)ReturnValue[j].Field).Value = ((Valraria.Data.MxBoolean)UdfDefinitionListObject[j].Field).Value;
 					((MxBoolean)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxBoolean)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxBoolean)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxBoolean)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
 					((MxBoolean)ReturnValue[j].Field).OptionListExclusive = ((Valraria.Data.MxField)(((Valraria.Data.MxBoolean)(UdfDefinitionListObject[j].Field)))).OptionListExclusive;
@@ -401,14 +401,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					continue;
 				}
 				// This is the same decimal number copy as in the key-field branch.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxDouble ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxDouble ) )
 				{
 					// The service-side MxDouble is created before its members are assigned.
 					ReturnValue[j].Field = new MxDouble();
-					((MxDouble)ReturnValue[j].Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).DecimalPlaces;
-					((MxDouble)ReturnValue[j].Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MaximumValue;
-					((MxDouble)ReturnValue[j].Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MinimumValue;
-					((MxDouble)ReturnValue[j].Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Value;
+					((MxDouble)ReturnValue[j].Field).DecimalPlaces = ((Valraria.Data.MxDouble)UdfDefinitionListObject[j].Field).DecimalPlaces;
+					((MxDouble)ReturnValue[j].Field).MaximumValue = ((Valraria.Data.MxDouble)UdfDefinitionListObject[j].Field).MaximumValue;
+					((MxDouble)ReturnValue[j].Field).MinimumValue = ((Valraria.Data.MxDouble)UdfDefinitionListObject[j].Field).MinimumValue;
+					((MxDouble)ReturnValue[j].Field).Value = ((Valraria.Data.MxDouble)UdfDefinitionListObject[j].Field).Value;
 					((MxDouble)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxDouble)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxDouble)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxDouble)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
 					((MxDouble)ReturnValue[j].Field).OptionListExclusive = ((Valraria.Data.MxField)(((Valraria.Data.MxDouble)(UdfDefinitionListObject[j].Field)))).OptionListExclusive;
@@ -424,14 +424,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				}
 				// The pattern again comes from the static library member, not from the instance,
 				// matching the key-field branch.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxDateTime ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxDateTime ) )
 				{
 					// The service-side MxDateTime is created before its members are assigned.
 					ReturnValue[j].Field = new MxDateTime();
-					((MxDateTime)ReturnValue[j].Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).NullPossible;
-					((MxDateTime)ReturnValue[j].Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).TimeValue;
-					((MxDateTime)ReturnValue[j].Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).DateValue;
-					((MxDateTime)ReturnValue[j].Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Value;
+					((MxDateTime)ReturnValue[j].Field).NullPossible = ((Valraria.Data.MxDateTime)UdfDefinitionListObject[j].Field).NullPossible;
+					((MxDateTime)ReturnValue[j].Field).TimeValue = ((Valraria.Data.MxDateTime)UdfDefinitionListObject[j].Field).TimeValue;
+					((MxDateTime)ReturnValue[j].Field).DateValue = ((Valraria.Data.MxDateTime)UdfDefinitionListObject[j].Field).DateValue;
+					((MxDateTime)ReturnValue[j].Field).Value = ((Valraria.Data.MxDateTime)UdfDefinitionListObject[j].Field).Value;
 					((MxDateTime)ReturnValue[j].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
 					((MxDateTime)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxDateTime)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxDateTime)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxDateTime)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
@@ -447,13 +447,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					continue;
 				}
 				// This is the same long integer copy as in the key-field branch.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxLong ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxLong ) )
 				{
 					// The service-side MxLong is created before its members are assigned.
 					ReturnValue[j].Field = new MxLong();
-					((MxLong)ReturnValue[j].Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MaximumValue;
-					((MxLong)ReturnValue[j].Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).MinimumValue;
-					((MxLong)ReturnValue[j].Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Value;
+					((MxLong)ReturnValue[j].Field).MaximumValue = ((Valraria.Data.MxLong)UdfDefinitionListObject[j].Field).MaximumValue;
+					((MxLong)ReturnValue[j].Field).MinimumValue = ((Valraria.Data.MxLong)UdfDefinitionListObject[j].Field).MinimumValue;
+					((MxLong)ReturnValue[j].Field).Value = ((Valraria.Data.MxLong)UdfDefinitionListObject[j].Field).Value;
 					((MxLong)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxLong)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxLong)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxLong)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
 					((MxLong)ReturnValue[j].Field).OptionListExclusive = ((Valraria.Data.MxField)(((Valraria.Data.MxLong)(UdfDefinitionListObject[j].Field)))).OptionListExclusive;
@@ -469,23 +469,23 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				}
 				// The table field's own option list is copied here, separate from the
 				// definition-level Items copied earlier.
-				if ( ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.GetType() == typeof( Valraria.Data.MxTable ) )
+				if ( UdfDefinitionListObject[j].Field.GetType() == typeof( Valraria.Data.MxTable ) )
 				{
 					// The service-side MxTable is created before its Items array is sized and
 					// filled.
 					ReturnValue[j].Field = new MxTable();
-					((MxTable)ReturnValue[j].Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items.Count];
+					((MxTable)ReturnValue[j].Field).Items = new Option[((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items.Count];
 					// The option order of the table field is preserved.
-					for ( int k=0 ; k < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items.Count ; k++ )
+					for ( int k=0 ; k < ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items.Count ; k++ )
 					{
 						((MxTable)ReturnValue[j].Field).Items[k] = new Option();
-						((MxTable)ReturnValue[j].Field).Items[k].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k].Inactive;
-						((MxTable)ReturnValue[j].Field).Items[k].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k].AlternateSortValue;
-						((MxTable)ReturnValue[j].Field).Items[k].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k].FieldValue;
-						((MxTable)ReturnValue[j].Field).Items[k].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k].DisplayValue;
-						((MxTable)ReturnValue[j].Field).Items[k].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k].InternalOptionListId;
-						((MxTable)ReturnValue[j].Field).Items[k].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k].OptionListId;
-						((MxTable)ReturnValue[j].Field).Items[k].Key = ((Valraria.Data.MxObject)(((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field).Items[k])).Key;
+						((MxTable)ReturnValue[j].Field).Items[k].Inactive = ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k].Inactive;
+						((MxTable)ReturnValue[j].Field).Items[k].AlternateSortValue = ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k].AlternateSortValue;
+						((MxTable)ReturnValue[j].Field).Items[k].FieldValue = ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k].FieldValue;
+						((MxTable)ReturnValue[j].Field).Items[k].DisplayValue = ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k].DisplayValue;
+						((MxTable)ReturnValue[j].Field).Items[k].InternalOptionListId = ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k].InternalOptionListId;
+						((MxTable)ReturnValue[j].Field).Items[k].OptionListId = ((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k].OptionListId;
+						((MxTable)ReturnValue[j].Field).Items[k].Key = ((Valraria.Data.MxObject)(((Valraria.Data.MxTable)UdfDefinitionListObject[j].Field).Items[k])).Key;
 					}
 					((MxTable)ReturnValue[j].Field).Key = ((Valraria.Data.MxField)(((Valraria.Data.MxTable)(UdfDefinitionListObject[j].Field)))).Key;
 					((MxTable)ReturnValue[j].Field).OptionListDefined = ((Valraria.Data.MxField)(((Valraria.Data.MxTable)(UdfDefinitionListObject[j].Field)))).OptionListDefined;
@@ -502,16 +502,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				}
 				// Reached only for a non-null Field whose exact type matched none of the checks
 				// above. Only the common members are copied.
-				ReturnValue[j].Field.Key = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.Key;
-				ReturnValue[j].Field.OptionListDefined = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.OptionListDefined;
-				ReturnValue[j].Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.OptionListExclusive;
-				ReturnValue[j].Field.Mandatory = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.Mandatory;
-				ReturnValue[j].Field.OptionListId = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.OptionListId;
-				ReturnValue[j].Field.ResourceId = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.ResourceId;
-				ReturnValue[j].Field.Modifiable = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.Modifiable;
-				ReturnValue[j].Field.FieldLabel = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.FieldLabel;
-				ReturnValue[j].Field.FieldName = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.FieldName;
-				ReturnValue[j].Field.Tag = ((Valraria.Data.UdfDefinition)(UdfDefinitionListObject[j])).Field.Tag;
+				ReturnValue[j].Field.Key = UdfDefinitionListObject[j].Field.Key;
+				ReturnValue[j].Field.OptionListDefined = UdfDefinitionListObject[j].Field.OptionListDefined;
+				ReturnValue[j].Field.OptionListExclusive = UdfDefinitionListObject[j].Field.OptionListExclusive;
+				ReturnValue[j].Field.Mandatory = UdfDefinitionListObject[j].Field.Mandatory;
+				ReturnValue[j].Field.OptionListId = UdfDefinitionListObject[j].Field.OptionListId;
+				ReturnValue[j].Field.ResourceId = UdfDefinitionListObject[j].Field.ResourceId;
+				ReturnValue[j].Field.Modifiable = UdfDefinitionListObject[j].Field.Modifiable;
+				ReturnValue[j].Field.FieldLabel = UdfDefinitionListObject[j].Field.FieldLabel;
+				ReturnValue[j].Field.FieldName = UdfDefinitionListObject[j].Field.FieldName;
+				ReturnValue[j].Field.Tag = UdfDefinitionListObject[j].Field.Tag;
 				// This is the last statement of the loop body. It is kept for symmetry with the
 				// other branches.
 				continue;

@@ -113,9 +113,7 @@ public partial class ValrariaWebServiceData : WebService
                 }
                 // This is the fallback for any other type: only the Key is returned.
                 rightList[i] = new Right();
-                // The "as" cast always succeeds here, because every entry in a RightList is a
-                // Valraria.Data.Right.
-                rightList[i].Key = (rightListIntl[i] as Valraria.Data.Right).Key;
+                rightList[i].Key = rightListIntl[i].Key;
             }
         }
         catch (Valraria.Data.MxException e)

@@ -348,7 +348,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
         Valraria.Data.UserAccess userAccess = abm.CreateUserAccess(sLoginString);
         userAccess.PopulateFieldLabels = false;
-        Valraria.Data.RightList ml_ReturnValue = userAccess.GetUserPrintingRights((System.String)userKey);
+        Valraria.Data.RightList ml_ReturnValue = userAccess.GetUserPrintingRights(userKey);
         // Sized to the server count, so a user with no printing rights gets a zero-length array.
         ReturnValue = new Right[ml_ReturnValue.Count];
         for (int r0 = 0; r0 < ml_ReturnValue.Count; r0++)

@@ -337,7 +337,7 @@ public partial class ValrariaWebServiceData : WebService
                 ((DefaultNote)pNote).Text.FieldLabel = ((Valraria.Data.DefaultNote)theNote).Text.FieldLabel;
                 ((DefaultNote)pNote).Text.FieldName = ((Valraria.Data.DefaultNote)theNote).Text.FieldName;
                 ((DefaultNote)pNote).Text.Tag = ((Valraria.Data.DefaultNote)theNote).Text.Tag;
-                ((DefaultNote)pNote).Key = ((Valraria.Data.Note)theNote).Key;
+                ((DefaultNote)pNote).Key = theNote.Key;
             }
             else
             {

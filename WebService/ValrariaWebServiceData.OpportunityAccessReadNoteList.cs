@@ -358,275 +358,275 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					// these objects. A member left null there throws NullReferenceException, and
 					// the MxException handler below does not catch that.
 					ReturnValue[index].RecordId.Value
-						= (DataCollection[index] as MxData.Note).RecordId.Value;
+						= DataCollection[index].RecordId.Value;
 					ReturnValue[index].RecordId.MaximumValue
-						= (DataCollection[index] as MxData.Note).RecordId.MaximumValue;
+						= DataCollection[index].RecordId.MaximumValue;
 					ReturnValue[index].RecordId.MinimumValue
-						= (DataCollection[index] as MxData.Note).RecordId.MinimumValue;
+						= DataCollection[index].RecordId.MinimumValue;
 					ReturnValue[index].RecordId.Key
-						= (DataCollection[index] as MxData.Note).RecordId.Key;
+						= DataCollection[index].RecordId.Key;
 					ReturnValue[index].RecordId.OptionListDefined
-						= (DataCollection[index] as MxData.Note).RecordId.OptionListDefined;
+						= DataCollection[index].RecordId.OptionListDefined;
 					ReturnValue[index].RecordId.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).RecordId.OptionListExclusive;
+						= DataCollection[index].RecordId.OptionListExclusive;
 					ReturnValue[index].RecordId.Mandatory
-						= (DataCollection[index] as MxData.Note).RecordId.Mandatory;
+						= DataCollection[index].RecordId.Mandatory;
 					ReturnValue[index].RecordId.OptionListId
-						= (DataCollection[index] as MxData.Note).RecordId.OptionListId;
+						= DataCollection[index].RecordId.OptionListId;
 					ReturnValue[index].RecordId.ResourceId
-						= (DataCollection[index] as MxData.Note).RecordId.ResourceId;
+						= DataCollection[index].RecordId.ResourceId;
 					ReturnValue[index].RecordId.Modifiable
-						= (DataCollection[index] as MxData.Note).RecordId.Modifiable;
+						= DataCollection[index].RecordId.Modifiable;
 					ReturnValue[index].RecordId.FieldLabel
-						= (DataCollection[index] as MxData.Note).RecordId.FieldLabel;
+						= DataCollection[index].RecordId.FieldLabel;
 					ReturnValue[index].RecordId.FieldName
-						= (DataCollection[index] as MxData.Note).RecordId.FieldName;
+						= DataCollection[index].RecordId.FieldName;
 					ReturnValue[index].RecordId.Tag
-						= (DataCollection[index] as MxData.Note).RecordId.Tag;
+						= DataCollection[index].RecordId.Tag;
 					ReturnValue[index].Owner.MustBeUserOrGroupKey
-						= (DataCollection[index] as MxData.Note).Owner.MustBeUserOrGroupKey;
+						= DataCollection[index].Owner.MustBeUserOrGroupKey;
 					ReturnValue[index].Owner.MustBeUserKey
-						= (DataCollection[index] as MxData.Note).Owner.MustBeUserKey;
+						= DataCollection[index].Owner.MustBeUserKey;
 					ReturnValue[index].Owner.MaximumCharacters
-						= (DataCollection[index] as MxData.Note).Owner.MaximumCharacters;
+						= DataCollection[index].Owner.MaximumCharacters;
 					ReturnValue[index].Owner.MinimumCharacters
-						= (DataCollection[index] as MxData.Note).Owner.MinimumCharacters;
+						= DataCollection[index].Owner.MinimumCharacters;
 					ReturnValue[index].Owner.Value
-						= (DataCollection[index] as MxData.Note).Owner.Value;
+						= DataCollection[index].Owner.Value;
 					ReturnValue[index].Owner.Key
-						= (DataCollection[index] as MxData.Note).Owner.Key;
+						= DataCollection[index].Owner.Key;
 					ReturnValue[index].Owner.OptionListDefined
-						= (DataCollection[index] as MxData.Note).Owner.OptionListDefined;
+						= DataCollection[index].Owner.OptionListDefined;
 					ReturnValue[index].Owner.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).Owner.OptionListExclusive;
+						= DataCollection[index].Owner.OptionListExclusive;
 					ReturnValue[index].Owner.Mandatory
-						= (DataCollection[index] as MxData.Note).Owner.Mandatory;
+						= DataCollection[index].Owner.Mandatory;
 					ReturnValue[index].Owner.OptionListId
-						= (DataCollection[index] as MxData.Note).Owner.OptionListId;
+						= DataCollection[index].Owner.OptionListId;
 					ReturnValue[index].Owner.ResourceId
-						= (DataCollection[index] as MxData.Note).Owner.ResourceId;
+						= DataCollection[index].Owner.ResourceId;
 					ReturnValue[index].Owner.Modifiable
-						= (DataCollection[index] as MxData.Note).Owner.Modifiable;
+						= DataCollection[index].Owner.Modifiable;
 					ReturnValue[index].Owner.FieldLabel
-						= (DataCollection[index] as MxData.Note).Owner.FieldLabel;
+						= DataCollection[index].Owner.FieldLabel;
 					ReturnValue[index].Owner.FieldName
-						= (DataCollection[index] as MxData.Note).Owner.FieldName;
+						= DataCollection[index].Owner.FieldName;
 					ReturnValue[index].Owner.Tag
-						= (DataCollection[index] as MxData.Note).Owner.Tag;
+						= DataCollection[index].Owner.Tag;
 					ReturnValue[index].ReadAccess.MustBeUserOrGroupKey
-						= (DataCollection[index] as MxData.Note).ReadAccess.MustBeUserOrGroupKey;
+						= DataCollection[index].ReadAccess.MustBeUserOrGroupKey;
 					ReturnValue[index].ReadAccess.MustBeUserKey
-						= (DataCollection[index] as MxData.Note).ReadAccess.MustBeUserKey;
+						= DataCollection[index].ReadAccess.MustBeUserKey;
 					ReturnValue[index].ReadAccess.MaximumCharacters
-						= (DataCollection[index] as MxData.Note).ReadAccess.MaximumCharacters;
+						= DataCollection[index].ReadAccess.MaximumCharacters;
 					ReturnValue[index].ReadAccess.MinimumCharacters
-						= (DataCollection[index] as MxData.Note).ReadAccess.MinimumCharacters;
+						= DataCollection[index].ReadAccess.MinimumCharacters;
 					ReturnValue[index].ReadAccess.Value
-						= (DataCollection[index] as MxData.Note).ReadAccess.Value;
+						= DataCollection[index].ReadAccess.Value;
 					ReturnValue[index].ReadAccess.Key
-						= (DataCollection[index] as MxData.Note).ReadAccess.Key;
+						= DataCollection[index].ReadAccess.Key;
 					ReturnValue[index].ReadAccess.OptionListDefined
-						= (DataCollection[index] as MxData.Note).ReadAccess.OptionListDefined;
+						= DataCollection[index].ReadAccess.OptionListDefined;
 					ReturnValue[index].ReadAccess.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).ReadAccess.OptionListExclusive;
+						= DataCollection[index].ReadAccess.OptionListExclusive;
 					ReturnValue[index].ReadAccess.Mandatory
-						= (DataCollection[index] as MxData.Note).ReadAccess.Mandatory;
+						= DataCollection[index].ReadAccess.Mandatory;
 					ReturnValue[index].ReadAccess.OptionListId
-						= (DataCollection[index] as MxData.Note).ReadAccess.OptionListId;
+						= DataCollection[index].ReadAccess.OptionListId;
 					ReturnValue[index].ReadAccess.ResourceId
-						= (DataCollection[index] as MxData.Note).ReadAccess.ResourceId;
+						= DataCollection[index].ReadAccess.ResourceId;
 					ReturnValue[index].ReadAccess.Modifiable
-						= (DataCollection[index] as MxData.Note).ReadAccess.Modifiable;
+						= DataCollection[index].ReadAccess.Modifiable;
 					ReturnValue[index].ReadAccess.FieldLabel
-						= (DataCollection[index] as MxData.Note).ReadAccess.FieldLabel;
+						= DataCollection[index].ReadAccess.FieldLabel;
 					ReturnValue[index].ReadAccess.FieldName
-						= (DataCollection[index] as MxData.Note).ReadAccess.FieldName;
+						= DataCollection[index].ReadAccess.FieldName;
 					ReturnValue[index].ReadAccess.Tag
-						= (DataCollection[index] as MxData.Note).ReadAccess.Tag;
+						= DataCollection[index].ReadAccess.Tag;
 					ReturnValue[index].Type.Value
-						= (DataCollection[index] as MxData.Note).Type.Value;
+						= DataCollection[index].Type.Value;
 					ReturnValue[index].Type.MaximumValue
-						= (DataCollection[index] as MxData.Note).Type.MaximumValue;
+						= DataCollection[index].Type.MaximumValue;
 					ReturnValue[index].Type.MinimumValue
-						= (DataCollection[index] as MxData.Note).Type.MinimumValue;
+						= DataCollection[index].Type.MinimumValue;
 					ReturnValue[index].Type.Key
-						= (DataCollection[index] as MxData.Note).Type.Key;
+						= DataCollection[index].Type.Key;
 					ReturnValue[index].Type.OptionListDefined
-						= (DataCollection[index] as MxData.Note).Type.OptionListDefined;
+						= DataCollection[index].Type.OptionListDefined;
 					ReturnValue[index].Type.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).Type.OptionListExclusive;
+						= DataCollection[index].Type.OptionListExclusive;
 					ReturnValue[index].Type.Mandatory
-						= (DataCollection[index] as MxData.Note).Type.Mandatory;
+						= DataCollection[index].Type.Mandatory;
 					ReturnValue[index].Type.OptionListId
-						= (DataCollection[index] as MxData.Note).Type.OptionListId;
+						= DataCollection[index].Type.OptionListId;
 					ReturnValue[index].Type.ResourceId
-						= (DataCollection[index] as MxData.Note).Type.ResourceId;
+						= DataCollection[index].Type.ResourceId;
 					ReturnValue[index].Type.Modifiable
-						= (DataCollection[index] as MxData.Note).Type.Modifiable;
+						= DataCollection[index].Type.Modifiable;
 					ReturnValue[index].Type.FieldLabel
-						= (DataCollection[index] as MxData.Note).Type.FieldLabel;
+						= DataCollection[index].Type.FieldLabel;
 					ReturnValue[index].Type.FieldName
-						= (DataCollection[index] as MxData.Note).Type.FieldName;
+						= DataCollection[index].Type.FieldName;
 					ReturnValue[index].Type.Tag
-						= (DataCollection[index] as MxData.Note).Type.Tag;
+						= DataCollection[index].Type.Tag;
 					ReturnValue[index].TypeName.MustBeUserOrGroupKey
-						= (DataCollection[index] as MxData.Note).TypeName.MustBeUserOrGroupKey;
+						= DataCollection[index].TypeName.MustBeUserOrGroupKey;
 					ReturnValue[index].TypeName.MustBeUserKey
-						= (DataCollection[index] as MxData.Note).TypeName.MustBeUserKey;
+						= DataCollection[index].TypeName.MustBeUserKey;
 					ReturnValue[index].TypeName.MaximumCharacters
-						= (DataCollection[index] as MxData.Note).TypeName.MaximumCharacters;
+						= DataCollection[index].TypeName.MaximumCharacters;
 					ReturnValue[index].TypeName.MinimumCharacters
-						= (DataCollection[index] as MxData.Note).TypeName.MinimumCharacters;
+						= DataCollection[index].TypeName.MinimumCharacters;
 					ReturnValue[index].TypeName.Value
-						= (DataCollection[index] as MxData.Note).TypeName.Value;
+						= DataCollection[index].TypeName.Value;
 					ReturnValue[index].TypeName.Key
-						= (DataCollection[index] as MxData.Note).TypeName.Key;
+						= DataCollection[index].TypeName.Key;
 					ReturnValue[index].TypeName.OptionListDefined
-						= (DataCollection[index] as MxData.Note).TypeName.OptionListDefined;
+						= DataCollection[index].TypeName.OptionListDefined;
 					ReturnValue[index].TypeName.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).TypeName.OptionListExclusive;
+						= DataCollection[index].TypeName.OptionListExclusive;
 					ReturnValue[index].TypeName.Mandatory
-						= (DataCollection[index] as MxData.Note).TypeName.Mandatory;
+						= DataCollection[index].TypeName.Mandatory;
 					ReturnValue[index].TypeName.OptionListId
-						= (DataCollection[index] as MxData.Note).TypeName.OptionListId;
+						= DataCollection[index].TypeName.OptionListId;
 					ReturnValue[index].TypeName.ResourceId
-						= (DataCollection[index] as MxData.Note).TypeName.ResourceId;
+						= DataCollection[index].TypeName.ResourceId;
 					ReturnValue[index].TypeName.Modifiable
-						= (DataCollection[index] as MxData.Note).TypeName.Modifiable;
+						= DataCollection[index].TypeName.Modifiable;
 					ReturnValue[index].TypeName.FieldLabel
-						= (DataCollection[index] as MxData.Note).TypeName.FieldLabel;
+						= DataCollection[index].TypeName.FieldLabel;
 					ReturnValue[index].TypeName.FieldName
-						= (DataCollection[index] as MxData.Note).TypeName.FieldName;
+						= DataCollection[index].TypeName.FieldName;
 					ReturnValue[index].TypeName.Tag
-						= (DataCollection[index] as MxData.Note).TypeName.Tag;
+						= DataCollection[index].TypeName.Tag;
 					ReturnValue[index].DateTime.NullPossible
-						= (DataCollection[index] as MxData.Note).DateTime.NullPossible;
+						= DataCollection[index].DateTime.NullPossible;
 					ReturnValue[index].DateTime.TimeValue
-						= (DataCollection[index] as MxData.Note).DateTime.TimeValue;
+						= DataCollection[index].DateTime.TimeValue;
 					ReturnValue[index].DateTime.DateValue
-						= (DataCollection[index] as MxData.Note).DateTime.DateValue;
+						= DataCollection[index].DateTime.DateValue;
 					ReturnValue[index].DateTime.Value
-						= (DataCollection[index] as MxData.Note).DateTime.Value;
+						= DataCollection[index].DateTime.Value;
 					// The pattern is read from the static MxData.MxDateTime.MxDateTimePattern, not
 					// from the source note. Every returned note, standard or not, therefore
 					// carries the same pattern value. The DefaultNote branch above does the same.
 					ReturnValue[index].DateTime.MxDateTimePattern
 						= MxData.MxDateTime.MxDateTimePattern;
 					ReturnValue[index].DateTime.Key
-						= (DataCollection[index] as MxData.Note).DateTime.Key;
+						= DataCollection[index].DateTime.Key;
 					ReturnValue[index].DateTime.OptionListDefined
-						= (DataCollection[index] as MxData.Note).DateTime.OptionListDefined;
+						= DataCollection[index].DateTime.OptionListDefined;
 					ReturnValue[index].DateTime.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).DateTime.OptionListExclusive;
+						= DataCollection[index].DateTime.OptionListExclusive;
 					ReturnValue[index].DateTime.Mandatory
-						= (DataCollection[index] as MxData.Note).DateTime.Mandatory;
+						= DataCollection[index].DateTime.Mandatory;
 					ReturnValue[index].DateTime.OptionListId
-						= (DataCollection[index] as MxData.Note).DateTime.OptionListId;
+						= DataCollection[index].DateTime.OptionListId;
 					ReturnValue[index].DateTime.ResourceId
-						= (DataCollection[index] as MxData.Note).DateTime.ResourceId;
+						= DataCollection[index].DateTime.ResourceId;
 					ReturnValue[index].DateTime.Modifiable
-						= (DataCollection[index] as MxData.Note).DateTime.Modifiable;
+						= DataCollection[index].DateTime.Modifiable;
 					ReturnValue[index].DateTime.FieldLabel
-						= (DataCollection[index] as MxData.Note).DateTime.FieldLabel;
+						= DataCollection[index].DateTime.FieldLabel;
 					ReturnValue[index].DateTime.FieldName
-						= (DataCollection[index] as MxData.Note).DateTime.FieldName;
+						= DataCollection[index].DateTime.FieldName;
 					ReturnValue[index].DateTime.Tag
-						= (DataCollection[index] as MxData.Note).DateTime.Tag;
+						= DataCollection[index].DateTime.Tag;
 					ReturnValue[index].Creator.MustBeUserOrGroupKey
-						= (DataCollection[index] as MxData.Note).Creator.MustBeUserOrGroupKey;
+						= DataCollection[index].Creator.MustBeUserOrGroupKey;
 					ReturnValue[index].Creator.MustBeUserKey
-						= (DataCollection[index] as MxData.Note).Creator.MustBeUserKey;
+						= DataCollection[index].Creator.MustBeUserKey;
 					ReturnValue[index].Creator.MaximumCharacters
-						= (DataCollection[index] as MxData.Note).Creator.MaximumCharacters;
+						= DataCollection[index].Creator.MaximumCharacters;
 					ReturnValue[index].Creator.MinimumCharacters
-						= (DataCollection[index] as MxData.Note).Creator.MinimumCharacters;
+						= DataCollection[index].Creator.MinimumCharacters;
 					ReturnValue[index].Creator.Value
-						= (DataCollection[index] as MxData.Note).Creator.Value;
+						= DataCollection[index].Creator.Value;
 					ReturnValue[index].Creator.Key
-						= (DataCollection[index] as MxData.Note).Creator.Key;
+						= DataCollection[index].Creator.Key;
 					ReturnValue[index].Creator.OptionListDefined
-						= (DataCollection[index] as MxData.Note).Creator.OptionListDefined;
+						= DataCollection[index].Creator.OptionListDefined;
 					ReturnValue[index].Creator.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).Creator.OptionListExclusive;
+						= DataCollection[index].Creator.OptionListExclusive;
 					ReturnValue[index].Creator.Mandatory
-						= (DataCollection[index] as MxData.Note).Creator.Mandatory;
+						= DataCollection[index].Creator.Mandatory;
 					ReturnValue[index].Creator.OptionListId
-						= (DataCollection[index] as MxData.Note).Creator.OptionListId;
+						= DataCollection[index].Creator.OptionListId;
 					ReturnValue[index].Creator.ResourceId
-						= (DataCollection[index] as MxData.Note).Creator.ResourceId;
+						= DataCollection[index].Creator.ResourceId;
 					ReturnValue[index].Creator.Modifiable
-						= (DataCollection[index] as MxData.Note).Creator.Modifiable;
+						= DataCollection[index].Creator.Modifiable;
 					ReturnValue[index].Creator.FieldLabel
-						= (DataCollection[index] as MxData.Note).Creator.FieldLabel;
+						= DataCollection[index].Creator.FieldLabel;
 					ReturnValue[index].Creator.FieldName
-						= (DataCollection[index] as MxData.Note).Creator.FieldName;
+						= DataCollection[index].Creator.FieldName;
 					ReturnValue[index].Creator.Tag
-						= (DataCollection[index] as MxData.Note).Creator.Tag;
+						= DataCollection[index].Creator.Tag;
 					ReturnValue[index].Category.MustBeUserOrGroupKey
-						= (DataCollection[index] as MxData.Note).Category.MustBeUserOrGroupKey;
+						= DataCollection[index].Category.MustBeUserOrGroupKey;
 					ReturnValue[index].Category.MustBeUserKey
-						= (DataCollection[index] as MxData.Note).Category.MustBeUserKey;
+						= DataCollection[index].Category.MustBeUserKey;
 					ReturnValue[index].Category.MaximumCharacters
-						= (DataCollection[index] as MxData.Note).Category.MaximumCharacters;
+						= DataCollection[index].Category.MaximumCharacters;
 					ReturnValue[index].Category.MinimumCharacters
-						= (DataCollection[index] as MxData.Note).Category.MinimumCharacters;
+						= DataCollection[index].Category.MinimumCharacters;
 					ReturnValue[index].Category.Value
-						= (DataCollection[index] as MxData.Note).Category.Value;
+						= DataCollection[index].Category.Value;
 					ReturnValue[index].Category.Key
-						= (DataCollection[index] as MxData.Note).Category.Key;
+						= DataCollection[index].Category.Key;
 					ReturnValue[index].Category.OptionListDefined
-						= (DataCollection[index] as MxData.Note).Category.OptionListDefined;
+						= DataCollection[index].Category.OptionListDefined;
 					ReturnValue[index].Category.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).Category.OptionListExclusive;
+						= DataCollection[index].Category.OptionListExclusive;
 					ReturnValue[index].Category.Mandatory
-						= (DataCollection[index] as MxData.Note).Category.Mandatory;
+						= DataCollection[index].Category.Mandatory;
 					ReturnValue[index].Category.OptionListId
-						= (DataCollection[index] as MxData.Note).Category.OptionListId;
+						= DataCollection[index].Category.OptionListId;
 					ReturnValue[index].Category.ResourceId
-						= (DataCollection[index] as MxData.Note).Category.ResourceId;
+						= DataCollection[index].Category.ResourceId;
 					ReturnValue[index].Category.Modifiable
-						= (DataCollection[index] as MxData.Note).Category.Modifiable;
+						= DataCollection[index].Category.Modifiable;
 					ReturnValue[index].Category.FieldLabel
-						= (DataCollection[index] as MxData.Note).Category.FieldLabel;
+						= DataCollection[index].Category.FieldLabel;
 					ReturnValue[index].Category.FieldName
-						= (DataCollection[index] as MxData.Note).Category.FieldName;
+						= DataCollection[index].Category.FieldName;
 					ReturnValue[index].Category.Tag
-						= (DataCollection[index] as MxData.Note).Category.Tag;
+						= DataCollection[index].Category.Tag;
 					ReturnValue[index].Text.MustBeUserOrGroupKey
-						= (DataCollection[index] as MxData.Note).Text.MustBeUserOrGroupKey;
+						= DataCollection[index].Text.MustBeUserOrGroupKey;
 					ReturnValue[index].Text.MustBeUserKey
-						= (DataCollection[index] as MxData.Note).Text.MustBeUserKey;
+						= DataCollection[index].Text.MustBeUserKey;
 					ReturnValue[index].Text.MaximumCharacters
-						= (DataCollection[index] as MxData.Note).Text.MaximumCharacters;
+						= DataCollection[index].Text.MaximumCharacters;
 					ReturnValue[index].Text.MinimumCharacters
-						= (DataCollection[index] as MxData.Note).Text.MinimumCharacters;
+						= DataCollection[index].Text.MinimumCharacters;
 					ReturnValue[index].Text.Value
-						= (DataCollection[index] as MxData.Note).Text.Value;
+						= DataCollection[index].Text.Value;
 					ReturnValue[index].Text.Key
-						= (DataCollection[index] as MxData.Note).Text.Key;
+						= DataCollection[index].Text.Key;
 					ReturnValue[index].Text.OptionListDefined
-						= (DataCollection[index] as MxData.Note).Text.OptionListDefined;
+						= DataCollection[index].Text.OptionListDefined;
 					ReturnValue[index].Text.OptionListExclusive
-						= (DataCollection[index] as MxData.Note).Text.OptionListExclusive;
+						= DataCollection[index].Text.OptionListExclusive;
 					ReturnValue[index].Text.Mandatory
-						= (DataCollection[index] as MxData.Note).Text.Mandatory;
+						= DataCollection[index].Text.Mandatory;
 					ReturnValue[index].Text.OptionListId
-						= (DataCollection[index] as MxData.Note).Text.OptionListId;
+						= DataCollection[index].Text.OptionListId;
 					ReturnValue[index].Text.ResourceId
-						= (DataCollection[index] as MxData.Note).Text.ResourceId;
+						= DataCollection[index].Text.ResourceId;
 					ReturnValue[index].Text.Modifiable
-						= (DataCollection[index] as MxData.Note).Text.Modifiable;
+						= DataCollection[index].Text.Modifiable;
 					ReturnValue[index].Text.FieldLabel
-						= (DataCollection[index] as MxData.Note).Text.FieldLabel;
+						= DataCollection[index].Text.FieldLabel;
 					ReturnValue[index].Text.FieldName
-						= (DataCollection[index] as MxData.Note).Text.FieldName;
+						= DataCollection[index].Text.FieldName;
 					ReturnValue[index].Text.Tag
-						= (DataCollection[index] as MxData.Note).Text.Tag;
+						= DataCollection[index].Text.Tag;
 					// This is the note's own Key, apart from the Key inside each field copied
 					// above. Both branches copy it last, but each assignment here stands alone, so
 					// the order does not matter.
 					ReturnValue[index].Key
-						= (DataCollection[index] as MxData.Note).Key;
+						= DataCollection[index].Key;
 				}
 			}
 		}

@@ -16,7 +16,7 @@ public partial class ValrariaWebServiceData : WebService
         errMsg = null;
         try{
             AddressBookMaster abMst = GetAddressBookMaster();
-            RightAccess ra = (RightAccess)abMst.CreateRightAccess(sLoginString);
+            RightAccess ra = abMst.CreateRightAccess(sLoginString);
             // Field labels are not populated here; none of these calls return them.
             ra.PopulateFieldLabels = false;
             RightList right_List = new RightList();
@@ -92,7 +92,7 @@ public partial class ValrariaWebServiceData : WebService
         errMsg = null;
         try{
             AddressBookMaster abMst = GetAddressBookMaster();
-            CSCaseAccess csCaseAcc = (CSCaseAccess)abMst.CreateCSCaseAccess(sLoginString);
+            CSCaseAccess csCaseAcc = abMst.CreateCSCaseAccess(sLoginString);
             csCaseAcc.PopulateFieldLabels = false;
             csCaseAcc.RemoveStatusAvbailability(caseStatusKey);
         }
@@ -114,7 +114,7 @@ public partial class ValrariaWebServiceData : WebService
         errMsg = null;
         try{
             AddressBookMaster abMst = GetAddressBookMaster();
-            NewsItemAccess ni = (NewsItemAccess)abMst.CreateNewsItemAccess(sLoginString);
+            NewsItemAccess ni = abMst.CreateNewsItemAccess(sLoginString);
             ni.PopulateFieldLabels = false;
             ReturnValue = ni.ReadCorporateCurrencyKey();
         }

@@ -24,11 +24,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			RightAccess ma = m.CreateRightAccess(sLoginString);
 			ma.PopulateFieldLabels = false;
 
-            RightCodePrintings rightCode1 = (RightCodePrintings)rightCode;
-            Valraria.Data.SecurityPrinting returnValue2 = ma.GetRightPrinting(ownerKey, (RightCodePrintings)rightCode1);
+            RightCodePrintings rightCode1 = rightCode;
+            Valraria.Data.SecurityPrinting returnValue2 = ma.GetRightPrinting(ownerKey, rightCode1);
             // Written back only after GetRightPrinting returns, so on failure the caller's
             // rightCode is left as sent.
-            rightCode = (RightCodePrintings)rightCode1;
+            rightCode = rightCode1;
             // Builds a fresh object and copies only Access, RightCode and Key from the result; any
             // other member of the result is not returned.
             ReturnValue = new SecurityPrinting();
@@ -61,7 +61,7 @@ ReturnValue.Key = returnValue2.Key;
 
             // Assigned only if the read succeeds, so a failed call returns the caller's original
             // value.
-            ReturnValue = (bool)ma.GetMyWorkDayShowDashboards(sUserKey);
+            ReturnValue = ma.GetMyWorkDayShowDashboards(sUserKey);
         }
         catch (MxException e)
         {

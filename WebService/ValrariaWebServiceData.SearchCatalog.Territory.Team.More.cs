@@ -91,17 +91,16 @@ public partial class ValrariaWebServiceData : WebService
             TeamAccess teamAccess = addressBookMaster.CreateTeamAccess(sLoginString);
             teamAccess.PopulateFieldLabels = false;
 
-            // Explicit enum casts map by underlying numeric value, not by name, so these service
-            // enums must keep the same values as the Valraria.Data enums or roles and rights are
-            // silently mismatched.
-            Valraria.Data.TeamMemberRoles tempRole = (Valraria.Data.TeamMemberRoles)role;
-            Valraria.Data.TeamMemberRights tempRight = (Valraria.Data.TeamMemberRights)right;
+            // The service's TeamMemberRoles and TeamMemberRights are the Valraria.Data enums
+            // themselves, so role and right pass through unchanged.
+            Valraria.Data.TeamMemberRoles tempRole = role;
+            Valraria.Data.TeamMemberRights tempRight = right;
 
             // An MxException thrown by AddTeamMember leaves role, right and ReturnValue exactly as
             // the caller sent them.
             Valraria.Data.TeamMember memeber = teamAccess.AddTeamMember(teamKey, userKey, userName, tempRole, tempRight);
-            role = (TeamMemberRoles)tempRole;
-            right = (TeamMemberRights)tempRight;
+            role = tempRole;
+            right = tempRight;
 
             // The service's own TeamMember type is distinct from Valraria.Data.TeamMember, so
             // each field is copied across one by one. Any field added to either type must also be

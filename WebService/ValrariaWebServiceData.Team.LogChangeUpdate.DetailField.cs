@@ -16,7 +16,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			access.PopulateFieldLabels = false;
 			Valraria.Data.TeamMember teamMember = access.GetTeamMember(teamKey, userKey);
 			ReturnValue = new TeamMember();
-			ReturnValue.MemberRight = (TeamMemberRights)teamMember.MemberRight;
+			ReturnValue.MemberRight = teamMember.MemberRight;
 			ReturnValue.MemberRole = teamMember.MemberRole;
 			ReturnValue.UserName = teamMember.UserName;
 			ReturnValue.User = teamMember.User;

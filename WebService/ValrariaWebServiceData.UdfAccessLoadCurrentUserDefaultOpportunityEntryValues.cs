@@ -369,192 +369,192 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // A new wire object replaces the caller's element. Any property the library
                     // does not return or that is not copied here is lost from the request element.
                     pUdfList[list] = new UdfDefinition();
-                    ((UdfDefinition)pUdfList[list]).CodeId = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).CodeId;
-                    ((UdfDefinition)pUdfList[list]).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).AnnuallyRecurringNoYear;
-                    ((UdfDefinition)pUdfList[list]).AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).AnnuallyRecurringWithYear;
-                    ((UdfDefinition)pUdfList[list]).MaximumCharacters = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).MaximumCharacters;
-                    ((UdfDefinition)pUdfList[list]).Encrypted = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Encrypted;
-                    ((UdfDefinition)pUdfList[list]).AlternateSortValue = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).AlternateSortValue;
-                    ((UdfDefinition)pUdfList[list]).UserClass = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).UserClass;
-                    ((UdfDefinition)pUdfList[list]).UserInt = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).UserInt;
-                    ((UdfDefinition)pUdfList[list]).Items = new Option[((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items.Count];
+                    pUdfList[list].CodeId = myMxUdfList[list].CodeId;
+                    pUdfList[list].AnnuallyRecurringNoYear = myMxUdfList[list].AnnuallyRecurringNoYear;
+                    pUdfList[list].AnnuallyRecurringWithYear = myMxUdfList[list].AnnuallyRecurringWithYear;
+                    pUdfList[list].MaximumCharacters = myMxUdfList[list].MaximumCharacters;
+                    pUdfList[list].Encrypted = myMxUdfList[list].Encrypted;
+                    pUdfList[list].AlternateSortValue = myMxUdfList[list].AlternateSortValue;
+                    pUdfList[list].UserClass = myMxUdfList[list].UserClass;
+                    pUdfList[list].UserInt = myMxUdfList[list].UserInt;
+                    pUdfList[list].Items = new Option[myMxUdfList[list].Items.Count];
                     // Definition-level option items are copied the same way as in the key-field
                     // branch. An empty item list gives an empty array.
-                    for (tableOptions = 0; tableOptions < ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items.Count; tableOptions++)
+                    for (tableOptions = 0; tableOptions < myMxUdfList[list].Items.Count; tableOptions++)
                     {
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions] = new Option();
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].Inactive = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items[tableOptions].Inactive;
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].AlternateSortValue = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items[tableOptions].AlternateSortValue;
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].FieldValue = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items[tableOptions].FieldValue;
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].DisplayValue = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items[tableOptions].DisplayValue;
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].InternalOptionListId = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items[tableOptions].InternalOptionListId;
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].OptionListId = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Items[tableOptions].OptionListId;
-                        ((UdfDefinition)pUdfList[list]).Items[tableOptions].Key = ((Valraria.Data.MxObject)myMxUdfList[list].Items[tableOptions]).Key;
+                        pUdfList[list].Items[tableOptions] = new Option();
+                        pUdfList[list].Items[tableOptions].Inactive = myMxUdfList[list].Items[tableOptions].Inactive;
+                        pUdfList[list].Items[tableOptions].AlternateSortValue = myMxUdfList[list].Items[tableOptions].AlternateSortValue;
+                        pUdfList[list].Items[tableOptions].FieldValue = myMxUdfList[list].Items[tableOptions].FieldValue;
+                        pUdfList[list].Items[tableOptions].DisplayValue = myMxUdfList[list].Items[tableOptions].DisplayValue;
+                        pUdfList[list].Items[tableOptions].InternalOptionListId = myMxUdfList[list].Items[tableOptions].InternalOptionListId;
+                        pUdfList[list].Items[tableOptions].OptionListId = myMxUdfList[list].Items[tableOptions].OptionListId;
+                        pUdfList[list].Items[tableOptions].Key = ((Valraria.Data.MxObject)myMxUdfList[list].Items[tableOptions]).Key;
                     }
-                    ((UdfDefinition)pUdfList[list]).TypeId = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).TypeId;
-                    ((UdfDefinition)pUdfList[list]).DataType = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).DataType;
-                    ((UdfDefinition)pUdfList[list]).Owner = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Owner;
-                    ((UdfDefinition)pUdfList[list]).Key = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Key;
-                    ((UdfDefinition)pUdfList[list]).Folder = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Folder;
-                    ((UdfDefinition)pUdfList[list]).SingleSelect = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).SingleSelect;
-                    ((UdfDefinition)pUdfList[list]).Inactive = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Inactive;
-                    ((UdfDefinition)pUdfList[list]).InInactiveFolder = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).InInactiveFolder;
-                    ((UdfDefinition)pUdfList[list]).Mandatory = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Mandatory;
-                    ((UdfDefinition)pUdfList[list]).Modifiable = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Modifiable;
-                    ((UdfDefinition)pUdfList[list]).FieldName = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).FieldName;
-                    ((UdfDefinition)pUdfList[list]).Tag = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Tag;
+                    pUdfList[list].TypeId = myMxUdfList[list].TypeId;
+                    pUdfList[list].DataType = myMxUdfList[list].DataType;
+                    pUdfList[list].Owner = myMxUdfList[list].Owner;
+                    pUdfList[list].Key = myMxUdfList[list].Key;
+                    pUdfList[list].Folder = myMxUdfList[list].Folder;
+                    pUdfList[list].SingleSelect = myMxUdfList[list].SingleSelect;
+                    pUdfList[list].Inactive = myMxUdfList[list].Inactive;
+                    pUdfList[list].InInactiveFolder = myMxUdfList[list].InInactiveFolder;
+                    pUdfList[list].Mandatory = myMxUdfList[list].Mandatory;
+                    pUdfList[list].Modifiable = myMxUdfList[list].Modifiable;
+                    pUdfList[list].FieldName = myMxUdfList[list].FieldName;
+                    pUdfList[list].Tag = myMxUdfList[list].Tag;
                     // Same dispatch on the exact field type as the key-field branch. A field that
                     // the library leaves null is returned as null, so callers must check Field
                     // before reading its value.
-                    if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field == null)
+                    if (myMxUdfList[list].Field == null)
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = null;
+                        pUdfList[list].Field = null;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxInteger))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxInteger))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxInteger)(new MxInteger());
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Value;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MaximumValue;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MinimumValue;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxInteger)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        pUdfList[list].Field = (MxInteger)(new MxInteger());
+                        ((MxInteger)pUdfList[list].Field).Value = ((Valraria.Data.MxInteger)myMxUdfList[list].Field).Value;
+                        ((MxInteger)pUdfList[list].Field).MaximumValue = ((Valraria.Data.MxInteger)myMxUdfList[list].Field).MaximumValue;
+                        ((MxInteger)pUdfList[list].Field).MinimumValue = ((Valraria.Data.MxInteger)myMxUdfList[list].Field).MinimumValue;
+                        ((MxInteger)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Key;
+                        ((MxInteger)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxInteger)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxInteger)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Mandatory;
+                        ((MxInteger)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).OptionListId;
+                        ((MxInteger)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).ResourceId;
+                        ((MxInteger)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Modifiable;
+                        ((MxInteger)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).FieldLabel;
+                        ((MxInteger)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).FieldName;
+                        ((MxInteger)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxString))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxString))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxString)(new MxString());
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MustBeUserOrGroupKey;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MustBeUserKey;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MaximumCharacters;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MinimumCharacters;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Value;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxString)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        pUdfList[list].Field = (MxString)(new MxString());
+                        ((MxString)pUdfList[list].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)myMxUdfList[list].Field).MustBeUserOrGroupKey;
+                        ((MxString)pUdfList[list].Field).MustBeUserKey = ((Valraria.Data.MxString)myMxUdfList[list].Field).MustBeUserKey;
+                        ((MxString)pUdfList[list].Field).MaximumCharacters = ((Valraria.Data.MxString)myMxUdfList[list].Field).MaximumCharacters;
+                        ((MxString)pUdfList[list].Field).MinimumCharacters = ((Valraria.Data.MxString)myMxUdfList[list].Field).MinimumCharacters;
+                        ((MxString)pUdfList[list].Field).Value = ((Valraria.Data.MxString)myMxUdfList[list].Field).Value;
+                        ((MxString)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Key;
+                        ((MxString)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxString)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxString)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Mandatory;
+                        ((MxString)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).OptionListId;
+                        ((MxString)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).ResourceId;
+                        ((MxString)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Modifiable;
+                        ((MxString)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).FieldLabel;
+                        ((MxString)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).FieldName;
+                        ((MxString)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxBoolean))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxBoolean)(new MxBoolean());
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Value;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxBoolean)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        pUdfList[list].Field = (MxBoolean)(new MxBoolean());
+                        ((MxBoolean)pUdfList[list].Field).Value = ((Valraria.Data.MxBoolean)myMxUdfList[list].Field).Value;
+                        ((MxBoolean)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Key;
+                        ((MxBoolean)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxBoolean)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxBoolean)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Mandatory;
+                        ((MxBoolean)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).OptionListId;
+                        ((MxBoolean)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).ResourceId;
+                        ((MxBoolean)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Modifiable;
+                        ((MxBoolean)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).FieldLabel;
+                        ((MxBoolean)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).FieldName;
+                        ((MxBoolean)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxDouble))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxDouble))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxDouble)(new MxDouble());
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).DecimalPlaces;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MaximumValue;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MinimumValue;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Value;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxDouble)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        pUdfList[list].Field = (MxDouble)(new MxDouble());
+                        ((MxDouble)pUdfList[list].Field).DecimalPlaces = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).DecimalPlaces;
+                        ((MxDouble)pUdfList[list].Field).MaximumValue = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).MaximumValue;
+                        ((MxDouble)pUdfList[list].Field).MinimumValue = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).MinimumValue;
+                        ((MxDouble)pUdfList[list].Field).Value = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).Value;
+                        ((MxDouble)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Key;
+                        ((MxDouble)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxDouble)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxDouble)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Mandatory;
+                        ((MxDouble)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).OptionListId;
+                        ((MxDouble)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).ResourceId;
+                        ((MxDouble)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Modifiable;
+                        ((MxDouble)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).FieldLabel;
+                        ((MxDouble)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).FieldName;
+                        ((MxDouble)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxDateTime))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxDateTime)(new MxDateTime());
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).NullPossible;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).TimeValue;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).DateValue;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Value;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxDateTime)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        pUdfList[list].Field = (MxDateTime)(new MxDateTime());
+                        ((MxDateTime)pUdfList[list].Field).NullPossible = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).NullPossible;
+                        ((MxDateTime)pUdfList[list].Field).TimeValue = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).TimeValue;
+                        ((MxDateTime)pUdfList[list].Field).DateValue = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).DateValue;
+                        ((MxDateTime)pUdfList[list].Field).Value = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).Value;
+                        ((MxDateTime)pUdfList[list].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+                        ((MxDateTime)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Key;
+                        ((MxDateTime)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxDateTime)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxDateTime)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Mandatory;
+                        ((MxDateTime)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).OptionListId;
+                        ((MxDateTime)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).ResourceId;
+                        ((MxDateTime)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Modifiable;
+                        ((MxDateTime)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).FieldLabel;
+                        ((MxDateTime)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).FieldName;
+                        ((MxDateTime)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxLong))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxLong))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxLong)(new MxLong());
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MaximumValue;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).MinimumValue;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Value;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxLong)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        pUdfList[list].Field = (MxLong)(new MxLong());
+                        ((MxLong)pUdfList[list].Field).MaximumValue = ((Valraria.Data.MxLong)myMxUdfList[list].Field).MaximumValue;
+                        ((MxLong)pUdfList[list].Field).MinimumValue = ((Valraria.Data.MxLong)myMxUdfList[list].Field).MinimumValue;
+                        ((MxLong)pUdfList[list].Field).Value = ((Valraria.Data.MxLong)myMxUdfList[list].Field).Value;
+                        ((MxLong)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Key;
+                        ((MxLong)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxLong)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxLong)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Mandatory;
+                        ((MxLong)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).OptionListId;
+                        ((MxLong)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).ResourceId;
+                        ((MxLong)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Modifiable;
+                        ((MxLong)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).FieldLabel;
+                        ((MxLong)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).FieldName;
+                        ((MxLong)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxTable))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxTable))
                     {
-                        ((UdfDefinition)pUdfList[list]).Field = (MxTable)(new MxTable());
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items.Count];
+                        pUdfList[list].Field = (MxTable)(new MxTable());
+                        ((MxTable)pUdfList[list].Field).Items = new Option[((Valraria.Data.MxTable)myMxUdfList[list].Field).Items.Count];
                         // Same option copy as for key-field tables. The output array length always
                         // equals the library's item count.
-                        for (tableOptions = 0; tableOptions < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items.Count; tableOptions++)
+                        for (tableOptions = 0; tableOptions < ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items.Count; tableOptions++)
                         {
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions] = new Option();
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions].Inactive;
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions].AlternateSortValue;
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions].FieldValue;
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions].DisplayValue;
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions].InternalOptionListId;
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions].OptionListId;
-                            ((MxTable)((UdfDefinition)pUdfList[list]).Field).Items[tableOptions].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Items[tableOptions]).Key;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions] = new Option();
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].Inactive = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].Inactive;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].AlternateSortValue = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].AlternateSortValue;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].FieldValue = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].FieldValue;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].DisplayValue = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].DisplayValue;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].InternalOptionListId = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].InternalOptionListId;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].OptionListId = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].OptionListId;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions]).Key;
                         }
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Key;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListDefined;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListExclusive;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Mandatory;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).OptionListId;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).ResourceId;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Modifiable;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldLabel;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).FieldName;
-                        ((MxTable)((UdfDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field).Tag;
+                        ((MxTable)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Key;
+                        ((MxTable)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxTable)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxTable)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Mandatory;
+                        ((MxTable)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).OptionListId;
+                        ((MxTable)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).ResourceId;
+                        ((MxTable)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Modifiable;
+                        ((MxTable)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).FieldLabel;
+                        ((MxTable)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).FieldName;
+                        ((MxTable)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Tag;
                     }
                     else
                     {
-                        ((UdfDefinition)pUdfList[list]).Field.Key = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.Key;
-                        ((UdfDefinition)pUdfList[list]).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.OptionListDefined;
-                        ((UdfDefinition)pUdfList[list]).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.OptionListExclusive;
-                        ((UdfDefinition)pUdfList[list]).Field.Mandatory = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.Mandatory;
-                        ((UdfDefinition)pUdfList[list]).Field.OptionListId = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.OptionListId;
-                        ((UdfDefinition)pUdfList[list]).Field.ResourceId = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.ResourceId;
-                        ((UdfDefinition)pUdfList[list]).Field.Modifiable = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.Modifiable;
-                        ((UdfDefinition)pUdfList[list]).Field.FieldLabel = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.FieldLabel;
-                        ((UdfDefinition)pUdfList[list]).Field.FieldName = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.FieldName;
-                        ((UdfDefinition)pUdfList[list]).Field.Tag = ((Valraria.Data.UdfDefinition)myMxUdfList[list]).Field.Tag;
+                        pUdfList[list].Field.Key = myMxUdfList[list].Field.Key;
+                        pUdfList[list].Field.OptionListDefined = myMxUdfList[list].Field.OptionListDefined;
+                        pUdfList[list].Field.OptionListExclusive = myMxUdfList[list].Field.OptionListExclusive;
+                        pUdfList[list].Field.Mandatory = myMxUdfList[list].Field.Mandatory;
+                        pUdfList[list].Field.OptionListId = myMxUdfList[list].Field.OptionListId;
+                        pUdfList[list].Field.ResourceId = myMxUdfList[list].Field.ResourceId;
+                        pUdfList[list].Field.Modifiable = myMxUdfList[list].Field.Modifiable;
+                        pUdfList[list].Field.FieldLabel = myMxUdfList[list].Field.FieldLabel;
+                        pUdfList[list].Field.FieldName = myMxUdfList[list].Field.FieldName;
+                        pUdfList[list].Field.Tag = myMxUdfList[list].Field.Tag;
                     }
                 }
             }

@@ -358,191 +358,191 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					// KeyFieldSortValue. It reads them without the double cast because the entry
 					// is already typed as a library UdfDefinition.
 					KeyFieldsList[ i ] = new UdfDefinition();
-					((UdfDefinition)KeyFieldsList[ i ]).CodeId = KeyFieldsList_dotNetObj[ i ].CodeId;
-					((UdfDefinition)KeyFieldsList[ i ]).AnnuallyRecurringNoYear = KeyFieldsList_dotNetObj[ i ].AnnuallyRecurringNoYear;
-					((UdfDefinition)KeyFieldsList[ i ]).AnnuallyRecurringWithYear = KeyFieldsList_dotNetObj[ i ].AnnuallyRecurringWithYear;
-					((UdfDefinition)KeyFieldsList[ i ]).MaximumCharacters = KeyFieldsList_dotNetObj[ i ].MaximumCharacters;
-					((UdfDefinition)KeyFieldsList[ i ]).Encrypted = KeyFieldsList_dotNetObj[ i ].Encrypted;
-					((UdfDefinition)KeyFieldsList[ i ]).AlternateSortValue = KeyFieldsList_dotNetObj[ i ].AlternateSortValue;
-					((UdfDefinition)KeyFieldsList[ i ]).UserClass = KeyFieldsList_dotNetObj[ i ].UserClass;
-					((UdfDefinition)KeyFieldsList[ i ]).UserInt = KeyFieldsList_dotNetObj[ i ].UserInt;
-					((UdfDefinition)KeyFieldsList[ i ]).Items = new Option[ KeyFieldsList_dotNetObj[ i ].Items.Count ];
+					KeyFieldsList[ i ].CodeId = KeyFieldsList_dotNetObj[ i ].CodeId;
+					KeyFieldsList[ i ].AnnuallyRecurringNoYear = KeyFieldsList_dotNetObj[ i ].AnnuallyRecurringNoYear;
+					KeyFieldsList[ i ].AnnuallyRecurringWithYear = KeyFieldsList_dotNetObj[ i ].AnnuallyRecurringWithYear;
+					KeyFieldsList[ i ].MaximumCharacters = KeyFieldsList_dotNetObj[ i ].MaximumCharacters;
+					KeyFieldsList[ i ].Encrypted = KeyFieldsList_dotNetObj[ i ].Encrypted;
+					KeyFieldsList[ i ].AlternateSortValue = KeyFieldsList_dotNetObj[ i ].AlternateSortValue;
+					KeyFieldsList[ i ].UserClass = KeyFieldsList_dotNetObj[ i ].UserClass;
+					KeyFieldsList[ i ].UserInt = KeyFieldsList_dotNetObj[ i ].UserInt;
+					KeyFieldsList[ i ].Items = new Option[ KeyFieldsList_dotNetObj[ i ].Items.Count ];
 					// This is the same Items copy as in the KeyFieldDefinition branch. A property
 					// added to Option has to be added to every Option loop in this method, eight
 					// in all.
 					for ( int j = 0; j < KeyFieldsList_dotNetObj[ i ].Items.Count; j++ )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ] = new Option();
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].Inactive = KeyFieldsList_dotNetObj[ i ].Items[ j ].Inactive;
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].AlternateSortValue = KeyFieldsList_dotNetObj[ i ].Items[ j ].AlternateSortValue;
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].FieldValue = KeyFieldsList_dotNetObj[ i ].Items[ j ].FieldValue;
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].DisplayValue = KeyFieldsList_dotNetObj[ i ].Items[ j ].DisplayValue;
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].InternalOptionListId = KeyFieldsList_dotNetObj[ i ].Items[ j ].InternalOptionListId;
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].OptionListId = KeyFieldsList_dotNetObj[ i ].Items[ j ].OptionListId;
-						((UdfDefinition)KeyFieldsList[ i ]).Items[ j ].Key = ((Valraria.Data.MxObject)KeyFieldsList_dotNetObj[ i ].Items[ j ]).Key;
+						KeyFieldsList[ i ].Items[ j ] = new Option();
+						KeyFieldsList[ i ].Items[ j ].Inactive = KeyFieldsList_dotNetObj[ i ].Items[ j ].Inactive;
+						KeyFieldsList[ i ].Items[ j ].AlternateSortValue = KeyFieldsList_dotNetObj[ i ].Items[ j ].AlternateSortValue;
+						KeyFieldsList[ i ].Items[ j ].FieldValue = KeyFieldsList_dotNetObj[ i ].Items[ j ].FieldValue;
+						KeyFieldsList[ i ].Items[ j ].DisplayValue = KeyFieldsList_dotNetObj[ i ].Items[ j ].DisplayValue;
+						KeyFieldsList[ i ].Items[ j ].InternalOptionListId = KeyFieldsList_dotNetObj[ i ].Items[ j ].InternalOptionListId;
+						KeyFieldsList[ i ].Items[ j ].OptionListId = KeyFieldsList_dotNetObj[ i ].Items[ j ].OptionListId;
+						KeyFieldsList[ i ].Items[ j ].Key = ((Valraria.Data.MxObject)KeyFieldsList_dotNetObj[ i ].Items[ j ]).Key;
 					}
-					((UdfDefinition)KeyFieldsList[ i ]).TypeId = KeyFieldsList_dotNetObj[ i ].TypeId;
-					((UdfDefinition)KeyFieldsList[ i ]).DataType = KeyFieldsList_dotNetObj[ i ].DataType;
-					((UdfDefinition)KeyFieldsList[ i ]).Owner = KeyFieldsList_dotNetObj[ i ].Owner;
-					((UdfDefinition)KeyFieldsList[ i ]).Key = KeyFieldsList_dotNetObj[ i ].Key;
-					((UdfDefinition)KeyFieldsList[ i ]).Folder = KeyFieldsList_dotNetObj[ i ].Folder;
-					((UdfDefinition)KeyFieldsList[ i ]).SingleSelect = KeyFieldsList_dotNetObj[ i ].SingleSelect;
-					((UdfDefinition)KeyFieldsList[ i ]).Inactive = KeyFieldsList_dotNetObj[ i ].Inactive;
-					((UdfDefinition)KeyFieldsList[ i ]).InInactiveFolder = KeyFieldsList_dotNetObj[ i ].InInactiveFolder;
-					((UdfDefinition)KeyFieldsList[ i ]).Mandatory = KeyFieldsList_dotNetObj[ i ].Mandatory;
-					((UdfDefinition)KeyFieldsList[ i ]).Modifiable = KeyFieldsList_dotNetObj[ i ].Modifiable;
-					((UdfDefinition)KeyFieldsList[ i ]).FieldName = KeyFieldsList_dotNetObj[ i ].FieldName;
-					((UdfDefinition)KeyFieldsList[ i ]).Tag = KeyFieldsList_dotNetObj[ i ].Tag;
+					KeyFieldsList[ i ].TypeId = KeyFieldsList_dotNetObj[ i ].TypeId;
+					KeyFieldsList[ i ].DataType = KeyFieldsList_dotNetObj[ i ].DataType;
+					KeyFieldsList[ i ].Owner = KeyFieldsList_dotNetObj[ i ].Owner;
+					KeyFieldsList[ i ].Key = KeyFieldsList_dotNetObj[ i ].Key;
+					KeyFieldsList[ i ].Folder = KeyFieldsList_dotNetObj[ i ].Folder;
+					KeyFieldsList[ i ].SingleSelect = KeyFieldsList_dotNetObj[ i ].SingleSelect;
+					KeyFieldsList[ i ].Inactive = KeyFieldsList_dotNetObj[ i ].Inactive;
+					KeyFieldsList[ i ].InInactiveFolder = KeyFieldsList_dotNetObj[ i ].InInactiveFolder;
+					KeyFieldsList[ i ].Mandatory = KeyFieldsList_dotNetObj[ i ].Mandatory;
+					KeyFieldsList[ i ].Modifiable = KeyFieldsList_dotNetObj[ i ].Modifiable;
+					KeyFieldsList[ i ].FieldName = KeyFieldsList_dotNetObj[ i ].FieldName;
+					KeyFieldsList[ i ].Tag = KeyFieldsList_dotNetObj[ i ].Tag;
 					// This is the same Field mapping as in the KeyFieldDefinition branch, reached
 					// without the double cast; keep the two in step.
 					if ( KeyFieldsList_dotNetObj[ i ].Field == null)
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = null;
+						KeyFieldsList[ i ].Field = null;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxInteger ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxInteger();
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).Value = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Value;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).MaximumValue = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).MaximumValue;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).MinimumValue = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).MinimumValue;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxInteger)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						KeyFieldsList[ i ].Field = new MxInteger();
+						((MxInteger)KeyFieldsList[ i ].Field).Value = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Value;
+						((MxInteger)KeyFieldsList[ i ].Field).MaximumValue = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).MaximumValue;
+						((MxInteger)KeyFieldsList[ i ].Field).MinimumValue = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).MinimumValue;
+						((MxInteger)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxInteger)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxInteger)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxInteger)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxInteger)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxInteger)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxInteger)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxInteger)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxInteger)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxInteger)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxInteger)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxString ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxString();
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MustBeUserOrGroupKey;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).MustBeUserKey = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MustBeUserKey;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).MaximumCharacters = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MaximumCharacters;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).MinimumCharacters = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MinimumCharacters;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).Value = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Value;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxString)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						KeyFieldsList[ i ].Field = new MxString();
+						((MxString)KeyFieldsList[ i ].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MustBeUserOrGroupKey;
+						((MxString)KeyFieldsList[ i ].Field).MustBeUserKey = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MustBeUserKey;
+						((MxString)KeyFieldsList[ i ].Field).MaximumCharacters = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MaximumCharacters;
+						((MxString)KeyFieldsList[ i ].Field).MinimumCharacters = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).MinimumCharacters;
+						((MxString)KeyFieldsList[ i ].Field).Value = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Value;
+						((MxString)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxString)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxString)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxString)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxString)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxString)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxString)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxString)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxString)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxString)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxString)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxBoolean ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxBoolean();
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).Value = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Value;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxBoolean)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						KeyFieldsList[ i ].Field = new MxBoolean();
+						((MxBoolean)KeyFieldsList[ i ].Field).Value = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Value;
+						((MxBoolean)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxBoolean)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxBoolean)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxBoolean)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxBoolean)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxBoolean)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxBoolean)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxBoolean)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxBoolean)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxBoolean)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxBoolean)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxDouble ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxDouble();
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).DecimalPlaces;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).MaximumValue = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).MaximumValue;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).MinimumValue = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).MinimumValue;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).Value = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Value;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxDouble)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						KeyFieldsList[ i ].Field = new MxDouble();
+						((MxDouble)KeyFieldsList[ i ].Field).DecimalPlaces = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).DecimalPlaces;
+						((MxDouble)KeyFieldsList[ i ].Field).MaximumValue = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).MaximumValue;
+						((MxDouble)KeyFieldsList[ i ].Field).MinimumValue = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).MinimumValue;
+						((MxDouble)KeyFieldsList[ i ].Field).Value = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Value;
+						((MxDouble)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxDouble)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxDouble)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxDouble)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxDouble)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxDouble)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxDouble)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxDouble)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxDouble)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxDouble)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxDouble)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxDateTime ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxDateTime();
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).NullPossible = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).NullPossible;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).TimeValue = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).TimeValue;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).DateValue = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).DateValue;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).Value = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Value;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxDateTime)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						KeyFieldsList[ i ].Field = new MxDateTime();
+						((MxDateTime)KeyFieldsList[ i ].Field).NullPossible = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).NullPossible;
+						((MxDateTime)KeyFieldsList[ i ].Field).TimeValue = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).TimeValue;
+						((MxDateTime)KeyFieldsList[ i ].Field).DateValue = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).DateValue;
+						((MxDateTime)KeyFieldsList[ i ].Field).Value = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Value;
+						((MxDateTime)KeyFieldsList[ i ].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+						((MxDateTime)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxDateTime)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxDateTime)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxDateTime)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxDateTime)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxDateTime)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxDateTime)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxDateTime)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxDateTime)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxDateTime)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxDateTime)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxLong ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxLong();
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).MaximumValue = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).MaximumValue;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).MinimumValue = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).MinimumValue;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).Value = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Value;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxLong)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						KeyFieldsList[ i ].Field = new MxLong();
+						((MxLong)KeyFieldsList[ i ].Field).MaximumValue = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).MaximumValue;
+						((MxLong)KeyFieldsList[ i ].Field).MinimumValue = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).MinimumValue;
+						((MxLong)KeyFieldsList[ i ].Field).Value = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Value;
+						((MxLong)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxLong)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxLong)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxLong)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxLong)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxLong)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxLong)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxLong)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxLong)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxLong)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxLong)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( KeyFieldsList_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxTable ) )
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field = new MxTable();
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items = new Option[ ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items.Count ];
+						KeyFieldsList[ i ].Field = new MxTable();
+						((MxTable)KeyFieldsList[ i ].Field).Items = new Option[ ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items.Count ];
 						// This is the same table-item copy as in the KeyFieldDefinition branch.
 						for ( int j = 0; j < ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items.Count; j++ )
 						{
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ] = new Option();
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].Inactive = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].Inactive;
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].AlternateSortValue = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].AlternateSortValue;
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].FieldValue = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].FieldValue;
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].DisplayValue = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].DisplayValue;
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].InternalOptionListId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].InternalOptionListId;
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].OptionListId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].OptionListId;
-							((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Items[ j ].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ]).Key;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ] = new Option();
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].Inactive = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].Inactive;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].AlternateSortValue = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].AlternateSortValue;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].FieldValue = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].FieldValue;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].DisplayValue = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].DisplayValue;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].InternalOptionListId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].InternalOptionListId;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].OptionListId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ].OptionListId;
+							((MxTable)KeyFieldsList[ i ].Field).Items[ j ].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Items[ j ]).Key;
 						}
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Key = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Key;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListDefined = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Mandatory = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).OptionListId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).ResourceId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Modifiable = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldLabel = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).FieldName = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
-						((MxTable)((UdfDefinition)KeyFieldsList[ i ]).Field).Tag = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Tag;
+						((MxTable)KeyFieldsList[ i ].Field).Key = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Key;
+						((MxTable)KeyFieldsList[ i ].Field).OptionListDefined = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).OptionListDefined;
+						((MxTable)KeyFieldsList[ i ].Field).OptionListExclusive = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxTable)KeyFieldsList[ i ].Field).Mandatory = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Mandatory;
+						((MxTable)KeyFieldsList[ i ].Field).OptionListId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).OptionListId;
+						((MxTable)KeyFieldsList[ i ].Field).ResourceId = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).ResourceId;
+						((MxTable)KeyFieldsList[ i ].Field).Modifiable = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Modifiable;
+						((MxTable)KeyFieldsList[ i ].Field).FieldLabel = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).FieldLabel;
+						((MxTable)KeyFieldsList[ i ].Field).FieldName = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).FieldName;
+						((MxTable)KeyFieldsList[ i ].Field).Tag = ((Valraria.Data.MxTable)KeyFieldsList_dotNetObj[ i ].Field).Tag;
 					}
 					else
 					{
-						((UdfDefinition)KeyFieldsList[ i ]).Field.Key = KeyFieldsList_dotNetObj[ i ].Field.Key;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.OptionListDefined = KeyFieldsList_dotNetObj[ i ].Field.OptionListDefined;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.OptionListExclusive = KeyFieldsList_dotNetObj[ i ].Field.OptionListExclusive;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.Mandatory = KeyFieldsList_dotNetObj[ i ].Field.Mandatory;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.OptionListId = KeyFieldsList_dotNetObj[ i ].Field.OptionListId;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.ResourceId = KeyFieldsList_dotNetObj[ i ].Field.ResourceId;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.Modifiable = KeyFieldsList_dotNetObj[ i ].Field.Modifiable;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.FieldLabel = KeyFieldsList_dotNetObj[ i ].Field.FieldLabel;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.FieldName = KeyFieldsList_dotNetObj[ i ].Field.FieldName;
-						((UdfDefinition)KeyFieldsList[ i ]).Field.Tag = KeyFieldsList_dotNetObj[ i ].Field.Tag;
+						KeyFieldsList[ i ].Field.Key = KeyFieldsList_dotNetObj[ i ].Field.Key;
+						KeyFieldsList[ i ].Field.OptionListDefined = KeyFieldsList_dotNetObj[ i ].Field.OptionListDefined;
+						KeyFieldsList[ i ].Field.OptionListExclusive = KeyFieldsList_dotNetObj[ i ].Field.OptionListExclusive;
+						KeyFieldsList[ i ].Field.Mandatory = KeyFieldsList_dotNetObj[ i ].Field.Mandatory;
+						KeyFieldsList[ i ].Field.OptionListId = KeyFieldsList_dotNetObj[ i ].Field.OptionListId;
+						KeyFieldsList[ i ].Field.ResourceId = KeyFieldsList_dotNetObj[ i ].Field.ResourceId;
+						KeyFieldsList[ i ].Field.Modifiable = KeyFieldsList_dotNetObj[ i ].Field.Modifiable;
+						KeyFieldsList[ i ].Field.FieldLabel = KeyFieldsList_dotNetObj[ i ].Field.FieldLabel;
+						KeyFieldsList[ i ].Field.FieldName = KeyFieldsList_dotNetObj[ i ].Field.FieldName;
+						KeyFieldsList[ i ].Field.Tag = KeyFieldsList_dotNetObj[ i ].Field.Tag;
 					}
 				}
 			}
@@ -759,188 +759,188 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 					// This is the plain path for returned entries that are not exactly a
 					// KeyFieldDefinition; it has no KeyFieldSortValue.
 					ReturnValue[ i ] = new UdfDefinition();
-					((UdfDefinition)ReturnValue[ i ]).CodeId = ReturnValue_dotNetObj[ i ].CodeId;
-					((UdfDefinition)ReturnValue[ i ]).AnnuallyRecurringNoYear = ReturnValue_dotNetObj[ i ].AnnuallyRecurringNoYear;
-					((UdfDefinition)ReturnValue[ i ]).AnnuallyRecurringWithYear = ReturnValue_dotNetObj[ i ].AnnuallyRecurringWithYear;
-					((UdfDefinition)ReturnValue[ i ]).MaximumCharacters = ReturnValue_dotNetObj[ i ].MaximumCharacters;
-					((UdfDefinition)ReturnValue[ i ]).Encrypted = ReturnValue_dotNetObj[ i ].Encrypted;
-					((UdfDefinition)ReturnValue[ i ]).AlternateSortValue = ReturnValue_dotNetObj[ i ].AlternateSortValue;
-					((UdfDefinition)ReturnValue[ i ]).UserClass = ReturnValue_dotNetObj[ i ].UserClass;
-					((UdfDefinition)ReturnValue[ i ]).UserInt = ReturnValue_dotNetObj[ i ].UserInt;
-					((UdfDefinition)ReturnValue[ i ]).Items = new Option[ ReturnValue_dotNetObj[ i ].Items.Count ];
+					ReturnValue[ i ].CodeId = ReturnValue_dotNetObj[ i ].CodeId;
+					ReturnValue[ i ].AnnuallyRecurringNoYear = ReturnValue_dotNetObj[ i ].AnnuallyRecurringNoYear;
+					ReturnValue[ i ].AnnuallyRecurringWithYear = ReturnValue_dotNetObj[ i ].AnnuallyRecurringWithYear;
+					ReturnValue[ i ].MaximumCharacters = ReturnValue_dotNetObj[ i ].MaximumCharacters;
+					ReturnValue[ i ].Encrypted = ReturnValue_dotNetObj[ i ].Encrypted;
+					ReturnValue[ i ].AlternateSortValue = ReturnValue_dotNetObj[ i ].AlternateSortValue;
+					ReturnValue[ i ].UserClass = ReturnValue_dotNetObj[ i ].UserClass;
+					ReturnValue[ i ].UserInt = ReturnValue_dotNetObj[ i ].UserInt;
+					ReturnValue[ i ].Items = new Option[ ReturnValue_dotNetObj[ i ].Items.Count ];
 					// This mirrors the Items copy for plain KeyFieldsList entries.
 					for ( int j = 0; j < ReturnValue_dotNetObj[ i ].Items.Count; j++ )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ] = new Option();
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].Inactive = ReturnValue_dotNetObj[ i ].Items[ j ].Inactive;
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].AlternateSortValue = ReturnValue_dotNetObj[ i ].Items[ j ].AlternateSortValue;
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].FieldValue = ReturnValue_dotNetObj[ i ].Items[ j ].FieldValue;
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].DisplayValue = ReturnValue_dotNetObj[ i ].Items[ j ].DisplayValue;
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].InternalOptionListId = ReturnValue_dotNetObj[ i ].Items[ j ].InternalOptionListId;
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].OptionListId = ReturnValue_dotNetObj[ i ].Items[ j ].OptionListId;
-						((UdfDefinition)ReturnValue[ i ]).Items[ j ].Key = ((Valraria.Data.MxObject)ReturnValue_dotNetObj[ i ].Items[ j ]).Key;
+						ReturnValue[ i ].Items[ j ] = new Option();
+						ReturnValue[ i ].Items[ j ].Inactive = ReturnValue_dotNetObj[ i ].Items[ j ].Inactive;
+						ReturnValue[ i ].Items[ j ].AlternateSortValue = ReturnValue_dotNetObj[ i ].Items[ j ].AlternateSortValue;
+						ReturnValue[ i ].Items[ j ].FieldValue = ReturnValue_dotNetObj[ i ].Items[ j ].FieldValue;
+						ReturnValue[ i ].Items[ j ].DisplayValue = ReturnValue_dotNetObj[ i ].Items[ j ].DisplayValue;
+						ReturnValue[ i ].Items[ j ].InternalOptionListId = ReturnValue_dotNetObj[ i ].Items[ j ].InternalOptionListId;
+						ReturnValue[ i ].Items[ j ].OptionListId = ReturnValue_dotNetObj[ i ].Items[ j ].OptionListId;
+						ReturnValue[ i ].Items[ j ].Key = ((Valraria.Data.MxObject)ReturnValue_dotNetObj[ i ].Items[ j ]).Key;
 					}
-					((UdfDefinition)ReturnValue[ i ]).TypeId = ReturnValue_dotNetObj[ i ].TypeId;
-					((UdfDefinition)ReturnValue[ i ]).DataType = ReturnValue_dotNetObj[ i ].DataType;
-					((UdfDefinition)ReturnValue[ i ]).Owner = ReturnValue_dotNetObj[ i ].Owner;
-					((UdfDefinition)ReturnValue[ i ]).Key = ReturnValue_dotNetObj[ i ].Key;
-					((UdfDefinition)ReturnValue[ i ]).Folder = ReturnValue_dotNetObj[ i ].Folder;
-					((UdfDefinition)ReturnValue[ i ]).SingleSelect = ReturnValue_dotNetObj[ i ].SingleSelect;
-					((UdfDefinition)ReturnValue[ i ]).Inactive = ReturnValue_dotNetObj[ i ].Inactive;
-					((UdfDefinition)ReturnValue[ i ]).InInactiveFolder = ReturnValue_dotNetObj[ i ].InInactiveFolder;
-					((UdfDefinition)ReturnValue[ i ]).Mandatory = ReturnValue_dotNetObj[ i ].Mandatory;
-					((UdfDefinition)ReturnValue[ i ]).Modifiable = ReturnValue_dotNetObj[ i ].Modifiable;
-					((UdfDefinition)ReturnValue[ i ]).FieldName = ReturnValue_dotNetObj[ i ].FieldName;
-					((UdfDefinition)ReturnValue[ i ]).Tag = ReturnValue_dotNetObj[ i ].Tag;
+					ReturnValue[ i ].TypeId = ReturnValue_dotNetObj[ i ].TypeId;
+					ReturnValue[ i ].DataType = ReturnValue_dotNetObj[ i ].DataType;
+					ReturnValue[ i ].Owner = ReturnValue_dotNetObj[ i ].Owner;
+					ReturnValue[ i ].Key = ReturnValue_dotNetObj[ i ].Key;
+					ReturnValue[ i ].Folder = ReturnValue_dotNetObj[ i ].Folder;
+					ReturnValue[ i ].SingleSelect = ReturnValue_dotNetObj[ i ].SingleSelect;
+					ReturnValue[ i ].Inactive = ReturnValue_dotNetObj[ i ].Inactive;
+					ReturnValue[ i ].InInactiveFolder = ReturnValue_dotNetObj[ i ].InInactiveFolder;
+					ReturnValue[ i ].Mandatory = ReturnValue_dotNetObj[ i ].Mandatory;
+					ReturnValue[ i ].Modifiable = ReturnValue_dotNetObj[ i ].Modifiable;
+					ReturnValue[ i ].FieldName = ReturnValue_dotNetObj[ i ].FieldName;
+					ReturnValue[ i ].Tag = ReturnValue_dotNetObj[ i ].Tag;
 					// This mirrors the Field mapping for plain KeyFieldsList entries.
 					if ( ReturnValue_dotNetObj[ i ].Field == null)
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = null;
+						ReturnValue[ i ].Field = null;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxInteger ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxInteger();
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).Value = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Value;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).MaximumValue = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).MaximumValue;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).MinimumValue = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).MinimumValue;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxInteger)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Tag;
+						ReturnValue[ i ].Field = new MxInteger();
+						((MxInteger)ReturnValue[ i ].Field).Value = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Value;
+						((MxInteger)ReturnValue[ i ].Field).MaximumValue = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).MaximumValue;
+						((MxInteger)ReturnValue[ i ].Field).MinimumValue = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).MinimumValue;
+						((MxInteger)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxInteger)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxInteger)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxInteger)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxInteger)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxInteger)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxInteger)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxInteger)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxInteger)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxInteger)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxInteger)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxString ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxString();
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MustBeUserOrGroupKey;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).MustBeUserKey = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MustBeUserKey;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).MaximumCharacters = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MaximumCharacters;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).MinimumCharacters = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MinimumCharacters;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).Value = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Value;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxString)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Tag;
+						ReturnValue[ i ].Field = new MxString();
+						((MxString)ReturnValue[ i ].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MustBeUserOrGroupKey;
+						((MxString)ReturnValue[ i ].Field).MustBeUserKey = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MustBeUserKey;
+						((MxString)ReturnValue[ i ].Field).MaximumCharacters = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MaximumCharacters;
+						((MxString)ReturnValue[ i ].Field).MinimumCharacters = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).MinimumCharacters;
+						((MxString)ReturnValue[ i ].Field).Value = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Value;
+						((MxString)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxString)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxString)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxString)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxString)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxString)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxString)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxString)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxString)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxString)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxString)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxBoolean ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxBoolean();
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).Value = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Value;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxBoolean)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Tag;
+						ReturnValue[ i ].Field = new MxBoolean();
+						((MxBoolean)ReturnValue[ i ].Field).Value = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Value;
+						((MxBoolean)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxBoolean)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxBoolean)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxBoolean)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxBoolean)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxBoolean)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxBoolean)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxBoolean)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxBoolean)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxBoolean)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxBoolean)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxDouble ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxDouble();
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).DecimalPlaces;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).MaximumValue = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).MaximumValue;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).MinimumValue = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).MinimumValue;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).Value = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Value;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxDouble)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Tag;
+						ReturnValue[ i ].Field = new MxDouble();
+						((MxDouble)ReturnValue[ i ].Field).DecimalPlaces = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).DecimalPlaces;
+						((MxDouble)ReturnValue[ i ].Field).MaximumValue = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).MaximumValue;
+						((MxDouble)ReturnValue[ i ].Field).MinimumValue = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).MinimumValue;
+						((MxDouble)ReturnValue[ i ].Field).Value = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Value;
+						((MxDouble)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxDouble)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxDouble)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxDouble)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxDouble)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxDouble)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxDouble)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxDouble)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxDouble)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxDouble)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxDouble)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxDateTime ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxDateTime();
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).NullPossible = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).NullPossible;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).TimeValue = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).TimeValue;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).DateValue = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).DateValue;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).Value = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Value;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxDateTime)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Tag;
+						ReturnValue[ i ].Field = new MxDateTime();
+						((MxDateTime)ReturnValue[ i ].Field).NullPossible = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).NullPossible;
+						((MxDateTime)ReturnValue[ i ].Field).TimeValue = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).TimeValue;
+						((MxDateTime)ReturnValue[ i ].Field).DateValue = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).DateValue;
+						((MxDateTime)ReturnValue[ i ].Field).Value = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Value;
+						((MxDateTime)ReturnValue[ i ].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+						((MxDateTime)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxDateTime)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxDateTime)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxDateTime)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxDateTime)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxDateTime)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxDateTime)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxDateTime)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxDateTime)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxDateTime)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxDateTime)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxLong ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxLong();
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).MaximumValue = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).MaximumValue;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).MinimumValue = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).MinimumValue;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).Value = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Value;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxLong)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Tag;
+						ReturnValue[ i ].Field = new MxLong();
+						((MxLong)ReturnValue[ i ].Field).MaximumValue = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).MaximumValue;
+						((MxLong)ReturnValue[ i ].Field).MinimumValue = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).MinimumValue;
+						((MxLong)ReturnValue[ i ].Field).Value = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Value;
+						((MxLong)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxLong)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxLong)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxLong)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxLong)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxLong)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxLong)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxLong)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxLong)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxLong)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxLong)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else if ( ReturnValue_dotNetObj[ i ].Field.GetType() == typeof( Valraria.Data.MxTable ) )
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field = new MxTable();
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items = new Option[ ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items.Count ];
+						ReturnValue[ i ].Field = new MxTable();
+						((MxTable)ReturnValue[ i ].Field).Items = new Option[ ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items.Count ];
 						// This mirrors the table-item copy for plain KeyFieldsList entries.
 						for ( int j = 0; j < ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items.Count; j++ )
 						{
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ] = new Option();
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].Inactive = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].Inactive;
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].AlternateSortValue = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].AlternateSortValue;
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].FieldValue = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].FieldValue;
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].DisplayValue = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].DisplayValue;
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].InternalOptionListId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].InternalOptionListId;
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].OptionListId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].OptionListId;
-							((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Items[ j ].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ]).Key;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ] = new Option();
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].Inactive = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].Inactive;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].AlternateSortValue = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].AlternateSortValue;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].FieldValue = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].FieldValue;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].DisplayValue = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].DisplayValue;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].InternalOptionListId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].InternalOptionListId;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].OptionListId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ].OptionListId;
+							((MxTable)ReturnValue[ i ].Field).Items[ j ].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Items[ j ]).Key;
 						}
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Key = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Key;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).OptionListDefined = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).OptionListExclusive = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Mandatory = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Mandatory;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).OptionListId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).OptionListId;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).ResourceId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).ResourceId;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Modifiable = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Modifiable;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).FieldLabel = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).FieldName = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).FieldName;
-						((MxTable)((UdfDefinition)ReturnValue[ i ]).Field).Tag = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Tag;
+						((MxTable)ReturnValue[ i ].Field).Key = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Key;
+						((MxTable)ReturnValue[ i ].Field).OptionListDefined = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).OptionListDefined;
+						((MxTable)ReturnValue[ i ].Field).OptionListExclusive = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).OptionListExclusive;
+						((MxTable)ReturnValue[ i ].Field).Mandatory = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Mandatory;
+						((MxTable)ReturnValue[ i ].Field).OptionListId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).OptionListId;
+						((MxTable)ReturnValue[ i ].Field).ResourceId = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).ResourceId;
+						((MxTable)ReturnValue[ i ].Field).Modifiable = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Modifiable;
+						((MxTable)ReturnValue[ i ].Field).FieldLabel = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).FieldLabel;
+						((MxTable)ReturnValue[ i ].Field).FieldName = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).FieldName;
+						((MxTable)ReturnValue[ i ].Field).Tag = ((Valraria.Data.MxTable)ReturnValue_dotNetObj[ i ].Field).Tag;
 					}
 					else
 					{
-						((UdfDefinition)ReturnValue[ i ]).Field.Key = ReturnValue_dotNetObj[ i ].Field.Key;
-						((UdfDefinition)ReturnValue[ i ]).Field.OptionListDefined = ReturnValue_dotNetObj[ i ].Field.OptionListDefined;
-						((UdfDefinition)ReturnValue[ i ]).Field.OptionListExclusive = ReturnValue_dotNetObj[ i ].Field.OptionListExclusive;
-						((UdfDefinition)ReturnValue[ i ]).Field.Mandatory = ReturnValue_dotNetObj[ i ].Field.Mandatory;
-						((UdfDefinition)ReturnValue[ i ]).Field.OptionListId = ReturnValue_dotNetObj[ i ].Field.OptionListId;
-						((UdfDefinition)ReturnValue[ i ]).Field.ResourceId = ReturnValue_dotNetObj[ i ].Field.ResourceId;
-						((UdfDefinition)ReturnValue[ i ]).Field.Modifiable = ReturnValue_dotNetObj[ i ].Field.Modifiable;
-						((UdfDefinition)ReturnValue[ i ]).Field.FieldLabel = ReturnValue_dotNetObj[ i ].Field.FieldLabel;
-						((UdfDefinition)ReturnValue[ i ]).Field.FieldName = ReturnValue_dotNetObj[ i ].Field.FieldName;
-						((UdfDefinition)ReturnValue[ i ]).Field.Tag = ReturnValue_dotNetObj[ i ].Field.Tag;
+						ReturnValue[ i ].Field.Key = ReturnValue_dotNetObj[ i ].Field.Key;
+						ReturnValue[ i ].Field.OptionListDefined = ReturnValue_dotNetObj[ i ].Field.OptionListDefined;
+						ReturnValue[ i ].Field.OptionListExclusive = ReturnValue_dotNetObj[ i ].Field.OptionListExclusive;
+						ReturnValue[ i ].Field.Mandatory = ReturnValue_dotNetObj[ i ].Field.Mandatory;
+						ReturnValue[ i ].Field.OptionListId = ReturnValue_dotNetObj[ i ].Field.OptionListId;
+						ReturnValue[ i ].Field.ResourceId = ReturnValue_dotNetObj[ i ].Field.ResourceId;
+						ReturnValue[ i ].Field.Modifiable = ReturnValue_dotNetObj[ i ].Field.Modifiable;
+						ReturnValue[ i ].Field.FieldLabel = ReturnValue_dotNetObj[ i ].Field.FieldLabel;
+						ReturnValue[ i ].Field.FieldName = ReturnValue_dotNetObj[ i ].Field.FieldName;
+						ReturnValue[ i ].Field.Tag = ReturnValue_dotNetObj[ i ].Field.Tag;
 					}
 				}
 			}

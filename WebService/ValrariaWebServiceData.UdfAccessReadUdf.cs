@@ -37,8 +37,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // applies to the other null-guarded copies below.
                 if (((KeyFieldDefinition)pUdfDefinition).KeyFieldSortValue != null)
                     ((Valraria.Data.KeyFieldDefinition)def).KeyFieldSortValue = ((KeyFieldDefinition)pUdfDefinition).KeyFieldSortValue;
-                ((Valraria.Data.UdfDefinition)def).UserClass = ((KeyFieldDefinition)pUdfDefinition).UserClass;
-                ((Valraria.Data.UdfDefinition)def).UserInt = ((KeyFieldDefinition)pUdfDefinition).UserInt;
+                def.UserClass = ((KeyFieldDefinition)pUdfDefinition).UserClass;
+                def.UserInt = ((KeyFieldDefinition)pUdfDefinition).UserInt;
                 // The loop walks the caller's option items but copies nothing into def, so the
                 // options sent in have no effect on the read. Items must be non-null, otherwise
                 // this loop throws NullReferenceException.
@@ -46,15 +46,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 {
                 }
 
-                ((Valraria.Data.UdfDefinition)def).Inactive = ((KeyFieldDefinition)pUdfDefinition).Inactive;
-                ((Valraria.Data.UdfDefinition)def).InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
-                ((Valraria.Data.UdfDefinition)def).Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
-                ((Valraria.Data.UdfDefinition)def).Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
+                def.Inactive = ((KeyFieldDefinition)pUdfDefinition).Inactive;
+                def.InInactiveFolder = ((KeyFieldDefinition)pUdfDefinition).InInactiveFolder;
+                def.Mandatory = ((KeyFieldDefinition)pUdfDefinition).Mandatory;
+                def.Tag = ((KeyFieldDefinition)pUdfDefinition).Tag;
                 // The test reads Field.Modifiable on the newly constructed library definition,
                 // before any field value has been copied onto it. Whether the caller's value gets
                 // applied therefore depends on the library's default for a new definition, not on
                 // the caller's data.
-                if (((Valraria.Data.UdfDefinition)def).Field.Modifiable)
+                if (def.Field.Modifiable)
                 {
                     // Each transfer field type is paired with the library field of the same name.
                     // The cast of def.Field assumes the library already created a field of the
@@ -62,8 +62,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // handler does not catch.
                     if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxInteger))
                     {
-                        ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxInteger)def.Field).Value = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Value;
+                        def.Field.Tag = ((MxInteger)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxString))
@@ -71,20 +71,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // A null string value is skipped, so the library field keeps whatever
                         // value it started with instead of being set to null.
                         if (((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Value != null)
-                            ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                            ((Valraria.Data.MxString)def.Field).Value = ((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Value;
+                        def.Field.Tag = ((MxString)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxBoolean))
                     {
-                        ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxBoolean)def.Field).Value = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Value;
+                        def.Field.Tag = ((MxBoolean)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxDouble))
                     {
-                        ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxDouble)def.Field).Value = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Value;
+                        def.Field.Tag = ((MxDouble)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxDateTime))
@@ -93,18 +93,18 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // are applied in the order time, date, then Value, so Value is written
                         // last.
                         if (((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).TimeValue != null)
-                            ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).TimeValue = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).TimeValue;
+                            ((Valraria.Data.MxDateTime)def.Field).TimeValue = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).TimeValue;
                         if (((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).DateValue != null)
-                            ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).DateValue = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).DateValue;
+                            ((Valraria.Data.MxDateTime)def.Field).DateValue = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).DateValue;
                         if (((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).Value != null)
-                            ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                            ((Valraria.Data.MxDateTime)def.Field).Value = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).Value;
+                        def.Field.Tag = ((MxDateTime)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxLong))
                     {
-                        ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxLong)def.Field).Value = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Value;
+                        def.Field.Tag = ((MxLong)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else if (((KeyFieldDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
@@ -113,104 +113,104 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // carried over for an MxTable.
                         for (int i = 0; i < ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Items.Length; i++)
                         { }
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
+                        def.Field.Tag = ((MxTable)((KeyFieldDefinition)pUdfDefinition).Field).Tag;
 
                     }
                     else
                     {
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((KeyFieldDefinition)pUdfDefinition).Field.Tag;
+                        def.Field.Tag = ((KeyFieldDefinition)pUdfDefinition).Field.Tag;
                     }
                 }
             }
             else
             {
                 def = new Valraria.Data.UdfDefinition();
-                ((Valraria.Data.UdfDefinition)def).UserClass = ((UdfDefinition)pUdfDefinition).UserClass;
-                ((Valraria.Data.UdfDefinition)def).UserInt = ((UdfDefinition)pUdfDefinition).UserInt;
+                def.UserClass = pUdfDefinition.UserClass;
+                def.UserInt = pUdfDefinition.UserInt;
                 // Nothing inside the loop copies an option, so input options do not reach the
                 // library. A null Items array throws here.
-                for (int i = 0; i < ((UdfDefinition)pUdfDefinition).Items.Length; i++)
+                for (int i = 0; i < pUdfDefinition.Items.Length; i++)
                 {
                 }
 
-                ((Valraria.Data.UdfDefinition)def).Inactive = ((UdfDefinition)pUdfDefinition).Inactive;
-                ((Valraria.Data.UdfDefinition)def).InInactiveFolder = ((UdfDefinition)pUdfDefinition).InInactiveFolder;
-                ((Valraria.Data.UdfDefinition)def).Mandatory = ((UdfDefinition)pUdfDefinition).Mandatory;
-                ((Valraria.Data.UdfDefinition)def).Tag = ((UdfDefinition)pUdfDefinition).Tag;
+                def.Inactive = pUdfDefinition.Inactive;
+                def.InInactiveFolder = pUdfDefinition.InInactiveFolder;
+                def.Mandatory = pUdfDefinition.Mandatory;
+                def.Tag = pUdfDefinition.Tag;
                 // Same as the key-field branch: Modifiable is read from the new library
                 // definition, before the caller's field value has been applied to it.
-                if (((Valraria.Data.UdfDefinition)def).Field.Modifiable)
+                if (def.Field.Modifiable)
                 {
                     // Each transfer field type is mapped to the library field of the same name.
                     // The cast assumes def.Field already has the matching library type.
-                    if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxInteger))
+                    if (pUdfDefinition.Field.GetType() == typeof(MxInteger))
                     {
-                        ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxInteger)def.Field).Value = ((MxInteger)pUdfDefinition.Field).Value;
+                        def.Field.Tag = ((MxInteger)pUdfDefinition.Field).Tag;
 
                     }
-                    else if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxString))
+                    else if (pUdfDefinition.Field.GetType() == typeof(MxString))
                     {
                         // A null string is skipped, and the library field keeps its initial value.
-                        if (((MxString)((UdfDefinition)pUdfDefinition).Field).Value != null)
-                            ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxString)((UdfDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxString)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        if (((MxString)pUdfDefinition.Field).Value != null)
+                            ((Valraria.Data.MxString)def.Field).Value = ((MxString)pUdfDefinition.Field).Value;
+                        def.Field.Tag = ((MxString)pUdfDefinition.Field).Tag;
 
                     }
-                    else if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxBoolean))
+                    else if (pUdfDefinition.Field.GetType() == typeof(MxBoolean))
                     {
-                        ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxBoolean)def.Field).Value = ((MxBoolean)pUdfDefinition.Field).Value;
+                        def.Field.Tag = ((MxBoolean)pUdfDefinition.Field).Tag;
 
                     }
-                    else if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxDouble))
+                    else if (pUdfDefinition.Field.GetType() == typeof(MxDouble))
                     {
-                        ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxDouble)def.Field).Value = ((MxDouble)pUdfDefinition.Field).Value;
+                        def.Field.Tag = ((MxDouble)pUdfDefinition.Field).Tag;
 
                     }
-                    else if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxDateTime))
+                    else if (pUdfDefinition.Field.GetType() == typeof(MxDateTime))
                     {
                         // Time, date and Value are each copied only when non-null. Value is
                         // written last.
-                        if (((MxDateTime)((UdfDefinition)pUdfDefinition).Field).TimeValue != null)
-                            ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).TimeValue = ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).TimeValue;
-                        if (((MxDateTime)((UdfDefinition)pUdfDefinition).Field).DateValue != null)
-                            ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).DateValue = ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).DateValue;
-                        if (((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Value != null)
-                            ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        if (((MxDateTime)pUdfDefinition.Field).TimeValue != null)
+                            ((Valraria.Data.MxDateTime)def.Field).TimeValue = ((MxDateTime)pUdfDefinition.Field).TimeValue;
+                        if (((MxDateTime)pUdfDefinition.Field).DateValue != null)
+                            ((Valraria.Data.MxDateTime)def.Field).DateValue = ((MxDateTime)pUdfDefinition.Field).DateValue;
+                        if (((MxDateTime)pUdfDefinition.Field).Value != null)
+                            ((Valraria.Data.MxDateTime)def.Field).Value = ((MxDateTime)pUdfDefinition.Field).Value;
+                        def.Field.Tag = ((MxDateTime)pUdfDefinition.Field).Tag;
 
                     }
-                    else if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxLong))
+                    else if (pUdfDefinition.Field.GetType() == typeof(MxLong))
                     {
-                        ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)def).Field).Value = ((MxLong)((UdfDefinition)pUdfDefinition).Field).Value;
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxLong)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        ((Valraria.Data.MxLong)def.Field).Value = ((MxLong)pUdfDefinition.Field).Value;
+                        def.Field.Tag = ((MxLong)pUdfDefinition.Field).Tag;
 
                     }
-                    else if (((UdfDefinition)pUdfDefinition).Field.GetType() == typeof(MxTable))
+                    else if (pUdfDefinition.Field.GetType() == typeof(MxTable))
                     {
                         // Table options are not copied onto the library field. Only the Tag is
                         // carried over.
-                        for (int i = 0; i < ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items.Length; i++)
+                        for (int i = 0; i < ((MxTable)pUdfDefinition.Field).Items.Length; i++)
                         { }
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((MxTable)((UdfDefinition)pUdfDefinition).Field).Tag;
+                        def.Field.Tag = ((MxTable)pUdfDefinition.Field).Tag;
 
                     }
                     else
                     {
-                        ((Valraria.Data.UdfDefinition)def).Field.Tag = ((UdfDefinition)pUdfDefinition).Field.Tag;
+                        def.Field.Tag = pUdfDefinition.Field.Tag;
                     }
                 }
             }
             // The read runs against a fresh library definition built from the transfer object. The
             // library fills that object, and everything copied back to the caller below is taken
             // from def after this call.
-            Valraria.Data.MxField mxField = udfAccess.ReadUdf((Valraria.Data.UdfDefinition)def, sParentKey);
+            Valraria.Data.MxField mxField = udfAccess.ReadUdf(def, sParentKey);
             // This branch is chosen by the runtime type of def, not of pUdfDefinition. The two
             // always agree because def was built as a KeyFieldDefinition exactly when
             // pUdfDefinition was one. The casts to KeyFieldDefinition below depend on that.
-            if (((Valraria.Data.UdfDefinition)def).GetType() == typeof(Valraria.Data.KeyFieldDefinition))
+            if (def.GetType() == typeof(Valraria.Data.KeyFieldDefinition))
             {
                 ((KeyFieldDefinition)pUdfDefinition).KeyFieldSortValue = ((Valraria.Data.KeyFieldDefinition)def).KeyFieldSortValue;
                 ((KeyFieldDefinition)pUdfDefinition).CodeId = ((Valraria.Data.UdfDefinition)((Valraria.Data.KeyFieldDefinition)def)).CodeId;
@@ -414,200 +414,200 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             }
             else
             {
-                ((UdfDefinition)pUdfDefinition).CodeId = ((Valraria.Data.UdfDefinition)def).CodeId;
-                ((UdfDefinition)pUdfDefinition).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)def).AnnuallyRecurringNoYear;
-                ((UdfDefinition)pUdfDefinition).AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)def).AnnuallyRecurringWithYear;
-                ((UdfDefinition)pUdfDefinition).MaximumCharacters = ((Valraria.Data.UdfDefinition)def).MaximumCharacters;
-                ((UdfDefinition)pUdfDefinition).Encrypted = ((Valraria.Data.UdfDefinition)def).Encrypted;
-                ((UdfDefinition)pUdfDefinition).AlternateSortValue = ((Valraria.Data.UdfDefinition)def).AlternateSortValue;
-                ((UdfDefinition)pUdfDefinition).UserClass = ((Valraria.Data.UdfDefinition)def).UserClass;
-                ((UdfDefinition)pUdfDefinition).UserInt = ((Valraria.Data.UdfDefinition)def).UserInt;
-                ((UdfDefinition)pUdfDefinition).Items = new Option[((Valraria.Data.UdfDefinition)def).Items.Count];
+                pUdfDefinition.CodeId = def.CodeId;
+                pUdfDefinition.AnnuallyRecurringNoYear = def.AnnuallyRecurringNoYear;
+                pUdfDefinition.AnnuallyRecurringWithYear = def.AnnuallyRecurringWithYear;
+                pUdfDefinition.MaximumCharacters = def.MaximumCharacters;
+                pUdfDefinition.Encrypted = def.Encrypted;
+                pUdfDefinition.AlternateSortValue = def.AlternateSortValue;
+                pUdfDefinition.UserClass = def.UserClass;
+                pUdfDefinition.UserInt = def.UserInt;
+                pUdfDefinition.Items = new Option[def.Items.Count];
                 // The option list is rebuilt from the library's Items in the same order, with one
                 // transfer Option for each entry.
-                for (int i = 0; i < ((Valraria.Data.UdfDefinition)def).Items.Count; i++)
+                for (int i = 0; i < def.Items.Count; i++)
                 {
-                    ((UdfDefinition)pUdfDefinition).Items[i] = new Option();
-                    ((UdfDefinition)pUdfDefinition).Items[i].Inactive = ((Valraria.Data.UdfDefinition)def).Items[i].Inactive;
-                    ((UdfDefinition)pUdfDefinition).Items[i].AlternateSortValue = ((Valraria.Data.UdfDefinition)def).Items[i].AlternateSortValue;
-                    ((UdfDefinition)pUdfDefinition).Items[i].FieldValue = ((Valraria.Data.UdfDefinition)def).Items[i].FieldValue;
-                    ((UdfDefinition)pUdfDefinition).Items[i].DisplayValue = ((Valraria.Data.UdfDefinition)def).Items[i].DisplayValue;
-                    ((UdfDefinition)pUdfDefinition).Items[i].InternalOptionListId = ((Valraria.Data.UdfDefinition)def).Items[i].InternalOptionListId;
-                    ((UdfDefinition)pUdfDefinition).Items[i].OptionListId = ((Valraria.Data.UdfDefinition)def).Items[i].OptionListId;
-                    ((UdfDefinition)pUdfDefinition).Items[i].Key = (((Valraria.Data.UdfDefinition)def).Items[i] as Valraria.Data.MxObject).Key;
+                    pUdfDefinition.Items[i] = new Option();
+                    pUdfDefinition.Items[i].Inactive = def.Items[i].Inactive;
+                    pUdfDefinition.Items[i].AlternateSortValue = def.Items[i].AlternateSortValue;
+                    pUdfDefinition.Items[i].FieldValue = def.Items[i].FieldValue;
+                    pUdfDefinition.Items[i].DisplayValue = def.Items[i].DisplayValue;
+                    pUdfDefinition.Items[i].InternalOptionListId = def.Items[i].InternalOptionListId;
+                    pUdfDefinition.Items[i].OptionListId = def.Items[i].OptionListId;
+                    pUdfDefinition.Items[i].Key = (def.Items[i] as Valraria.Data.MxObject).Key;
                 }
 
-                ((UdfDefinition)pUdfDefinition).TypeId = ((Valraria.Data.UdfDefinition)def).TypeId;
-                ((UdfDefinition)pUdfDefinition).DataType = ((Valraria.Data.UdfDefinition)def).DataType;
-                ((UdfDefinition)pUdfDefinition).Owner = ((Valraria.Data.UdfDefinition)def).Owner;
-                ((UdfDefinition)pUdfDefinition).Key = ((Valraria.Data.UdfDefinition)def).Key;
-                ((UdfDefinition)pUdfDefinition).Folder = ((Valraria.Data.UdfDefinition)def).Folder;
-                ((UdfDefinition)pUdfDefinition).SingleSelect = ((Valraria.Data.UdfDefinition)def).SingleSelect;
-                ((UdfDefinition)pUdfDefinition).Inactive = ((Valraria.Data.UdfDefinition)def).Inactive;
-                ((UdfDefinition)pUdfDefinition).InInactiveFolder = ((Valraria.Data.UdfDefinition)def).InInactiveFolder;
-                ((UdfDefinition)pUdfDefinition).Mandatory = ((Valraria.Data.UdfDefinition)def).Mandatory;
-                ((UdfDefinition)pUdfDefinition).Modifiable = ((Valraria.Data.UdfDefinition)def).Modifiable;
-                ((UdfDefinition)pUdfDefinition).FieldName = ((Valraria.Data.UdfDefinition)def).FieldName;
-                ((UdfDefinition)pUdfDefinition).Tag = ((Valraria.Data.UdfDefinition)def).Tag;
+                pUdfDefinition.TypeId = def.TypeId;
+                pUdfDefinition.DataType = def.DataType;
+                pUdfDefinition.Owner = def.Owner;
+                pUdfDefinition.Key = def.Key;
+                pUdfDefinition.Folder = def.Folder;
+                pUdfDefinition.SingleSelect = def.SingleSelect;
+                pUdfDefinition.Inactive = def.Inactive;
+                pUdfDefinition.InInactiveFolder = def.InInactiveFolder;
+                pUdfDefinition.Mandatory = def.Mandatory;
+                pUdfDefinition.Modifiable = def.Modifiable;
+                pUdfDefinition.FieldName = def.FieldName;
+                pUdfDefinition.Tag = def.Tag;
                 // A null library field clears the caller's Field. Known types get a fresh transfer
                 // object. Any other type updates the caller's existing Field in place, which
                 // throws if that Field is null.
-                if (((Valraria.Data.UdfDefinition)def).Field == null)
+                if (def.Field == null)
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = null;
+                    pUdfDefinition.Field = null;
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxInteger))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxInteger))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxInteger();
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)def).Field).Value;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)def).Field).MaximumValue;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)def).Field).MinimumValue;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxInteger)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field = new MxInteger();
+                    ((MxInteger)pUdfDefinition.Field).Value = ((Valraria.Data.MxInteger)def.Field).Value;
+                    ((MxInteger)pUdfDefinition.Field).MaximumValue = ((Valraria.Data.MxInteger)def.Field).MaximumValue;
+                    ((MxInteger)pUdfDefinition.Field).MinimumValue = ((Valraria.Data.MxInteger)def.Field).MinimumValue;
+                    ((MxInteger)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxInteger)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxInteger)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxInteger)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxInteger)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxInteger)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxInteger)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxInteger)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxInteger)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxInteger)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxString))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxString))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxString();
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).MustBeUserOrGroupKey;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).MustBeUserKey;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).MaximumCharacters;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).MinimumCharacters;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)def).Field).Value;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxString)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field = new MxString();
+                    ((MxString)pUdfDefinition.Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)def.Field).MustBeUserOrGroupKey;
+                    ((MxString)pUdfDefinition.Field).MustBeUserKey = ((Valraria.Data.MxString)def.Field).MustBeUserKey;
+                    ((MxString)pUdfDefinition.Field).MaximumCharacters = ((Valraria.Data.MxString)def.Field).MaximumCharacters;
+                    ((MxString)pUdfDefinition.Field).MinimumCharacters = ((Valraria.Data.MxString)def.Field).MinimumCharacters;
+                    ((MxString)pUdfDefinition.Field).Value = ((Valraria.Data.MxString)def.Field).Value;
+                    ((MxString)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxString)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxString)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxString)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxString)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxString)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxString)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxString)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxString)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxString)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxBoolean))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxBoolean();
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)def).Field).Value;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxBoolean)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field = new MxBoolean();
+                    ((MxBoolean)pUdfDefinition.Field).Value = ((Valraria.Data.MxBoolean)def.Field).Value;
+                    ((MxBoolean)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxBoolean)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxBoolean)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxBoolean)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxBoolean)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxBoolean)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxBoolean)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxBoolean)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxBoolean)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxBoolean)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxDouble))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxDouble))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxDouble();
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)def).Field).DecimalPlaces;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)def).Field).MaximumValue;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)def).Field).MinimumValue;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)def).Field).Value;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxDouble)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field = new MxDouble();
+                    ((MxDouble)pUdfDefinition.Field).DecimalPlaces = ((Valraria.Data.MxDouble)def.Field).DecimalPlaces;
+                    ((MxDouble)pUdfDefinition.Field).MaximumValue = ((Valraria.Data.MxDouble)def.Field).MaximumValue;
+                    ((MxDouble)pUdfDefinition.Field).MinimumValue = ((Valraria.Data.MxDouble)def.Field).MinimumValue;
+                    ((MxDouble)pUdfDefinition.Field).Value = ((Valraria.Data.MxDouble)def.Field).Value;
+                    ((MxDouble)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxDouble)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxDouble)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxDouble)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxDouble)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxDouble)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxDouble)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxDouble)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxDouble)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxDouble)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxDateTime))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxDateTime();
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).NullPossible;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).TimeValue;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).DateValue;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)def).Field).Value;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxDateTime)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field = new MxDateTime();
+                    ((MxDateTime)pUdfDefinition.Field).NullPossible = ((Valraria.Data.MxDateTime)def.Field).NullPossible;
+                    ((MxDateTime)pUdfDefinition.Field).TimeValue = ((Valraria.Data.MxDateTime)def.Field).TimeValue;
+                    ((MxDateTime)pUdfDefinition.Field).DateValue = ((Valraria.Data.MxDateTime)def.Field).DateValue;
+                    ((MxDateTime)pUdfDefinition.Field).Value = ((Valraria.Data.MxDateTime)def.Field).Value;
+                    ((MxDateTime)pUdfDefinition.Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+                    ((MxDateTime)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxDateTime)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxDateTime)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxDateTime)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxDateTime)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxDateTime)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxDateTime)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxDateTime)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxDateTime)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxDateTime)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxLong))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxLong))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxLong();
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)def).Field).MaximumValue;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)def).Field).MinimumValue;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)def).Field).Value;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxLong)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field = new MxLong();
+                    ((MxLong)pUdfDefinition.Field).MaximumValue = ((Valraria.Data.MxLong)def.Field).MaximumValue;
+                    ((MxLong)pUdfDefinition.Field).MinimumValue = ((Valraria.Data.MxLong)def.Field).MinimumValue;
+                    ((MxLong)pUdfDefinition.Field).Value = ((Valraria.Data.MxLong)def.Field).Value;
+                    ((MxLong)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxLong)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxLong)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxLong)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxLong)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxLong)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxLong)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxLong)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxLong)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxLong)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
-                else if (((Valraria.Data.UdfDefinition)def).Field.GetType() == typeof(Valraria.Data.MxTable))
+                else if (def.Field.GetType() == typeof(Valraria.Data.MxTable))
                 {
-                    ((UdfDefinition)pUdfDefinition).Field = new MxTable();
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items.Count];
+                    pUdfDefinition.Field = new MxTable();
+                    ((MxTable)pUdfDefinition.Field).Items = new Option[((Valraria.Data.MxTable)def.Field).Items.Count];
                     // Same per-option copy as the key-field table branch.
-                    for (int i = 0; i < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items.Count; i++)
+                    for (int i = 0; i < ((Valraria.Data.MxTable)def.Field).Items.Count; i++)
                     {
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i] = new Option();
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i].Inactive;
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i].AlternateSortValue;
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i].FieldValue;
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i].DisplayValue;
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i].InternalOptionListId;
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i].OptionListId;
-                        ((MxTable)((UdfDefinition)pUdfDefinition).Field).Items[i].Key = (((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)def).Field).Items[i] as Valraria.Data.MxObject).Key;
+                        ((MxTable)pUdfDefinition.Field).Items[i] = new Option();
+                        ((MxTable)pUdfDefinition.Field).Items[i].Inactive = ((Valraria.Data.MxTable)def.Field).Items[i].Inactive;
+                        ((MxTable)pUdfDefinition.Field).Items[i].AlternateSortValue = ((Valraria.Data.MxTable)def.Field).Items[i].AlternateSortValue;
+                        ((MxTable)pUdfDefinition.Field).Items[i].FieldValue = ((Valraria.Data.MxTable)def.Field).Items[i].FieldValue;
+                        ((MxTable)pUdfDefinition.Field).Items[i].DisplayValue = ((Valraria.Data.MxTable)def.Field).Items[i].DisplayValue;
+                        ((MxTable)pUdfDefinition.Field).Items[i].InternalOptionListId = ((Valraria.Data.MxTable)def.Field).Items[i].InternalOptionListId;
+                        ((MxTable)pUdfDefinition.Field).Items[i].OptionListId = ((Valraria.Data.MxTable)def.Field).Items[i].OptionListId;
+                        ((MxTable)pUdfDefinition.Field).Items[i].Key = (((Valraria.Data.MxTable)def.Field).Items[i] as Valraria.Data.MxObject).Key;
                     }
 
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((MxTable)((UdfDefinition)pUdfDefinition).Field).Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    ((MxTable)pUdfDefinition.Field).Key = def.Field.Key;
+                    ((MxTable)pUdfDefinition.Field).OptionListDefined = def.Field.OptionListDefined;
+                    ((MxTable)pUdfDefinition.Field).OptionListExclusive = def.Field.OptionListExclusive;
+                    ((MxTable)pUdfDefinition.Field).Mandatory = def.Field.Mandatory;
+                    ((MxTable)pUdfDefinition.Field).OptionListId = def.Field.OptionListId;
+                    ((MxTable)pUdfDefinition.Field).ResourceId = def.Field.ResourceId;
+                    ((MxTable)pUdfDefinition.Field).Modifiable = def.Field.Modifiable;
+                    ((MxTable)pUdfDefinition.Field).FieldLabel = def.Field.FieldLabel;
+                    ((MxTable)pUdfDefinition.Field).FieldName = def.Field.FieldName;
+                    ((MxTable)pUdfDefinition.Field).Tag = def.Field.Tag;
 
                 }
                 else
                 {
-                    ((UdfDefinition)pUdfDefinition).Field.Key = ((Valraria.Data.UdfDefinition)def).Field.Key;
-                    ((UdfDefinition)pUdfDefinition).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)def).Field.OptionListDefined;
-                    ((UdfDefinition)pUdfDefinition).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)def).Field.OptionListExclusive;
-                    ((UdfDefinition)pUdfDefinition).Field.Mandatory = ((Valraria.Data.UdfDefinition)def).Field.Mandatory;
-                    ((UdfDefinition)pUdfDefinition).Field.OptionListId = ((Valraria.Data.UdfDefinition)def).Field.OptionListId;
-                    ((UdfDefinition)pUdfDefinition).Field.ResourceId = ((Valraria.Data.UdfDefinition)def).Field.ResourceId;
-                    ((UdfDefinition)pUdfDefinition).Field.Modifiable = ((Valraria.Data.UdfDefinition)def).Field.Modifiable;
-                    ((UdfDefinition)pUdfDefinition).Field.FieldLabel = ((Valraria.Data.UdfDefinition)def).Field.FieldLabel;
-                    ((UdfDefinition)pUdfDefinition).Field.FieldName = ((Valraria.Data.UdfDefinition)def).Field.FieldName;
-                    ((UdfDefinition)pUdfDefinition).Field.Tag = ((Valraria.Data.UdfDefinition)def).Field.Tag;
+                    pUdfDefinition.Field.Key = def.Field.Key;
+                    pUdfDefinition.Field.OptionListDefined = def.Field.OptionListDefined;
+                    pUdfDefinition.Field.OptionListExclusive = def.Field.OptionListExclusive;
+                    pUdfDefinition.Field.Mandatory = def.Field.Mandatory;
+                    pUdfDefinition.Field.OptionListId = def.Field.OptionListId;
+                    pUdfDefinition.Field.ResourceId = def.Field.ResourceId;
+                    pUdfDefinition.Field.Modifiable = def.Field.Modifiable;
+                    pUdfDefinition.Field.FieldLabel = def.Field.FieldLabel;
+                    pUdfDefinition.Field.FieldName = def.Field.FieldName;
+                    pUdfDefinition.Field.Tag = def.Field.Tag;
                 }
             }
             // The transfer type of ReturnValue follows the exact library type of the value read.
@@ -621,16 +621,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ((MxInteger)ReturnValue).Value = ((Valraria.Data.MxInteger)mxField).Value;
                 ((MxInteger)ReturnValue).MaximumValue = ((Valraria.Data.MxInteger)mxField).MaximumValue;
                 ((MxInteger)ReturnValue).MinimumValue = ((Valraria.Data.MxInteger)mxField).MinimumValue;
-                ((MxInteger)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxInteger)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxInteger)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxInteger)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxInteger)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxInteger)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxInteger)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxInteger)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxInteger)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxInteger)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxInteger)ReturnValue).Key = mxField.Key;
+                ((MxInteger)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxInteger)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxInteger)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxInteger)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxInteger)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxInteger)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxInteger)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxInteger)ReturnValue).FieldName = mxField.FieldName;
+                ((MxInteger)ReturnValue).Tag = mxField.Tag;
 
             }
             else if (mxField.GetType() == typeof(Valraria.Data.MxString))
@@ -643,16 +643,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ((MxString)ReturnValue).MaximumCharacters = ((Valraria.Data.MxString)mxField).MaximumCharacters;
                 ((MxString)ReturnValue).MinimumCharacters = ((Valraria.Data.MxString)mxField).MinimumCharacters;
                 ((MxString)ReturnValue).Value = ((Valraria.Data.MxString)mxField).Value;
-                ((MxString)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxString)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxString)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxString)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxString)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxString)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxString)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxString)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxString)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxString)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxString)ReturnValue).Key = mxField.Key;
+                ((MxString)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxString)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxString)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxString)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxString)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxString)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxString)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxString)ReturnValue).FieldName = mxField.FieldName;
+                ((MxString)ReturnValue).Tag = mxField.Tag;
 
             }
             else if (mxField.GetType() == typeof(Valraria.Data.MxBoolean))
@@ -660,16 +660,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // Boolean fields carry only the value on top of the base properties.
                 ReturnValue = new MxBoolean();
                 ((MxBoolean)ReturnValue).Value = ((Valraria.Data.MxBoolean)mxField).Value;
-                ((MxBoolean)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxBoolean)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxBoolean)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxBoolean)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxBoolean)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxBoolean)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxBoolean)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxBoolean)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxBoolean)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxBoolean)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxBoolean)ReturnValue).Key = mxField.Key;
+                ((MxBoolean)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxBoolean)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxBoolean)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxBoolean)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxBoolean)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxBoolean)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxBoolean)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxBoolean)ReturnValue).FieldName = mxField.FieldName;
+                ((MxBoolean)ReturnValue).Tag = mxField.Tag;
 
             }
             else if (mxField.GetType() == typeof(Valraria.Data.MxDouble))
@@ -680,16 +680,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ((MxDouble)ReturnValue).MaximumValue = ((Valraria.Data.MxDouble)mxField).MaximumValue;
                 ((MxDouble)ReturnValue).MinimumValue = ((Valraria.Data.MxDouble)mxField).MinimumValue;
                 ((MxDouble)ReturnValue).Value = ((Valraria.Data.MxDouble)mxField).Value;
-                ((MxDouble)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxDouble)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxDouble)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxDouble)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxDouble)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxDouble)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxDouble)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxDouble)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxDouble)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxDouble)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxDouble)ReturnValue).Key = mxField.Key;
+                ((MxDouble)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxDouble)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxDouble)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxDouble)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxDouble)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxDouble)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxDouble)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxDouble)ReturnValue).FieldName = mxField.FieldName;
+                ((MxDouble)ReturnValue).Tag = mxField.Tag;
 
             }
             else if (mxField.GetType() == typeof(Valraria.Data.MxDateTime))
@@ -702,16 +702,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ((MxDateTime)ReturnValue).DateValue = ((Valraria.Data.MxDateTime)mxField).DateValue;
                 ((MxDateTime)ReturnValue).Value = ((Valraria.Data.MxDateTime)mxField).Value;
                 ((MxDateTime)ReturnValue).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                ((MxDateTime)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxDateTime)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxDateTime)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxDateTime)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxDateTime)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxDateTime)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxDateTime)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxDateTime)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxDateTime)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxDateTime)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxDateTime)ReturnValue).Key = mxField.Key;
+                ((MxDateTime)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxDateTime)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxDateTime)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxDateTime)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxDateTime)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxDateTime)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxDateTime)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxDateTime)ReturnValue).FieldName = mxField.FieldName;
+                ((MxDateTime)ReturnValue).Tag = mxField.Tag;
 
             }
             else if (mxField.GetType() == typeof(Valraria.Data.MxLong))
@@ -721,16 +721,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ((MxLong)ReturnValue).MaximumValue = ((Valraria.Data.MxLong)mxField).MaximumValue;
                 ((MxLong)ReturnValue).MinimumValue = ((Valraria.Data.MxLong)mxField).MinimumValue;
                 ((MxLong)ReturnValue).Value = ((Valraria.Data.MxLong)mxField).Value;
-                ((MxLong)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxLong)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxLong)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxLong)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxLong)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxLong)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxLong)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxLong)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxLong)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxLong)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxLong)ReturnValue).Key = mxField.Key;
+                ((MxLong)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxLong)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxLong)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxLong)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxLong)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxLong)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxLong)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxLong)ReturnValue).FieldName = mxField.FieldName;
+                ((MxLong)ReturnValue).Tag = mxField.Tag;
 
             }
             else if (mxField.GetType() == typeof(Valraria.Data.MxTable))
@@ -751,16 +751,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     ((MxTable)ReturnValue).Items[i].Key = (((Valraria.Data.MxTable)mxField).Items[i] as Valraria.Data.MxObject).Key;
                 }
 
-                ((MxTable)ReturnValue).Key = ((Valraria.Data.MxField)mxField).Key;
-                ((MxTable)ReturnValue).OptionListDefined = ((Valraria.Data.MxField)mxField).OptionListDefined;
-                ((MxTable)ReturnValue).OptionListExclusive = ((Valraria.Data.MxField)mxField).OptionListExclusive;
-                ((MxTable)ReturnValue).Mandatory = ((Valraria.Data.MxField)mxField).Mandatory;
-                ((MxTable)ReturnValue).OptionListId = ((Valraria.Data.MxField)mxField).OptionListId;
-                ((MxTable)ReturnValue).ResourceId = ((Valraria.Data.MxField)mxField).ResourceId;
-                ((MxTable)ReturnValue).Modifiable = ((Valraria.Data.MxField)mxField).Modifiable;
-                ((MxTable)ReturnValue).FieldLabel = ((Valraria.Data.MxField)mxField).FieldLabel;
-                ((MxTable)ReturnValue).FieldName = ((Valraria.Data.MxField)mxField).FieldName;
-                ((MxTable)ReturnValue).Tag = ((Valraria.Data.MxField)mxField).Tag;
+                ((MxTable)ReturnValue).Key = mxField.Key;
+                ((MxTable)ReturnValue).OptionListDefined = mxField.OptionListDefined;
+                ((MxTable)ReturnValue).OptionListExclusive = mxField.OptionListExclusive;
+                ((MxTable)ReturnValue).Mandatory = mxField.Mandatory;
+                ((MxTable)ReturnValue).OptionListId = mxField.OptionListId;
+                ((MxTable)ReturnValue).ResourceId = mxField.ResourceId;
+                ((MxTable)ReturnValue).Modifiable = mxField.Modifiable;
+                ((MxTable)ReturnValue).FieldLabel = mxField.FieldLabel;
+                ((MxTable)ReturnValue).FieldName = mxField.FieldName;
+                ((MxTable)ReturnValue).Tag = mxField.Tag;
 
             }
             else
