@@ -30,10 +30,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster masterOm = this.GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The access object is built from the caller's login string, so the copy runs in that
             // login's context.
-            AbEntryAccess oO = masterOm.CreateAbEntryAccess(sLoginString);
+            AbEntryAccess oO = addressBookMaster.CreateAbEntryAccess(sLoginString);
             // This is set before CopyUdfs so that it is already in effect for the call.
             oO.PopulateFieldLabels = false;
             // evenEmpty and deleteSource are passed through unchanged. Their effect on empty
@@ -69,10 +69,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster masterOm = this.GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The access object is created from the caller's login string, so the server reported
             // is the one for that login.
-            ColumnSetupAccess oO = masterOm.CreateColumnSetupAccess(sLoginString);
+            ColumnSetupAccess oO = addressBookMaster.CreateColumnSetupAccess(sLoginString);
             oO.PopulateFieldLabels = false;
             // On failure ReturnValue is not assigned and keeps whatever the caller sent in.
             ReturnValue = oO.GetLoggedInDbServer();
@@ -133,10 +133,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster masterOm = this.GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The news access object is created from the caller's login string, so the list is
             // read in that login's context.
-            NewsItemAccess oO = masterOm.CreateNewsItemAccess(sLoginString);
+            NewsItemAccess oO = addressBookMaster.CreateNewsItemAccess(sLoginString);
             oO.PopulateFieldLabels = false;
             // sSearchString and iMaxRecords are passed through unchecked. The array length below
             // follows the list returned, not iMaxRecords.
@@ -304,10 +304,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster masterOm = this.GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The note access object is created from the login string, so the key returned is tied
             // to that login.
-            NoteAccess oO = masterOm.CreateNoteAccess(sLoginString);
+            NoteAccess oO = addressBookMaster.CreateNoteAccess(sLoginString);
             oO.PopulateFieldLabels = false;
             // On failure ReturnValue keeps the caller's incoming value.
             ReturnValue = oO.GetLoggedInUserKey();

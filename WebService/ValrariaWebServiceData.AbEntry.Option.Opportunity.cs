@@ -30,8 +30,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // not caught here and leaves the method.
         try
         {
-            var objDataModel = GetAddressBookMaster();
-            var objObject = objDataModel.CreateAbEntryAccess(sLoginString);
+            var addressBookMaster = GetAddressBookMaster();
+            var objObject = addressBookMaster.CreateAbEntryAccess(sLoginString);
             objObject.PopulateFieldLabels = false;
             // ReturnValue is assigned only after the read returns, so on failure it keeps whatever
             // value the caller passed in.
@@ -65,8 +65,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            var objDataModel = GetAddressBookMaster();
-            var objObject = objDataModel.CreateOptionAccess(sLoginString);
+            var addressBookMaster = GetAddressBookMaster();
+            var objObject = addressBookMaster.CreateOptionAccess(sLoginString);
             objObject.PopulateFieldLabels = false;
             // As with the contact count, ReturnValue keeps the caller's value when the lookup
             // throws.
@@ -100,8 +100,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            var objDataModel = GetAddressBookMaster();
-            var objObject = objDataModel.CreateOpportunityAccess(sLoginString);
+            var addressBookMaster = GetAddressBookMaster();
+            var objObject = addressBookMaster.CreateOpportunityAccess(sLoginString);
             objObject.PopulateFieldLabels = false;
             // If the read throws, ReturnValue is never replaced.
             var objOptionList = objObject.ReadSalesTeamList();

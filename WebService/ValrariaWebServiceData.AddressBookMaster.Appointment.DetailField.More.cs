@@ -24,8 +24,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // No access object is created here, unlike the other methods. The login string goes
             // straight to the master call.
-            Valraria.Data.AddressBookMaster arg0 = GetAddressBookMaster();
-            ReturnValue = arg0.GetDatabaseUsedSize(
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ReturnValue = addressBookMaster.GetDatabaseUsedSize(
             loginString);
         }
         catch (Valraria.Data.MxException mxe)
@@ -115,8 +115,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster arg0 = GetAddressBookMaster();
-            Valraria.Data.NoteAccess noteAccess = arg0.CreateNoteAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.NoteAccess noteAccess = addressBookMaster.CreateNoteAccess(sLoginString);
             noteAccess.PopulateFieldLabels = false;
             // The count is only meaningful when the method returns true. Otherwise the caller's
             // value is echoed back.
@@ -216,8 +216,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster arg0 = GetAddressBookMaster();
-            Valraria.Data.SearchCatalogAccess searchCatalogAccess = arg0.CreateSearchCatalogAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.SearchCatalogAccess searchCatalogAccess = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
             searchCatalogAccess.PopulateFieldLabels = false;
             // If the read throws an MxException, ReturnValue keeps the string the caller passed
             // in.

@@ -21,10 +21,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // the method and reaches the SOAP client as a fault.
         try
         {
-            AddressBookMaster c = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             // ReturnValue is a ref parameter, so if the login throws it is not assigned and the
             // client gets back the value it sent.
-            ReturnValue = c.LoginValrariaDSN(sDSN, sUserId, sPassword);
+            ReturnValue = addressBookMaster.LoginValrariaDSN(sDSN, sUserId, sPassword);
         }
         catch (MxException e)
         {
@@ -50,8 +50,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster c = GetAddressBookMaster();
-            ReturnValue = c.LoginValrariaAuthSetup(sAddressBookKey, sUserId, sPassword);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ReturnValue = addressBookMaster.LoginValrariaAuthSetup(sAddressBookKey, sUserId, sPassword);
         }
         catch (MxException e)
         {
@@ -75,8 +75,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster c = GetAddressBookMaster();
-            ArticleAccess objArticleAccess = c.CreateArticleAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ArticleAccess objArticleAccess = addressBookMaster.CreateArticleAccess(sLoginString);
             objArticleAccess.PopulateFieldLabels = false;
 
             ReturnValue = objArticleAccess.IsFullTextSearchingSupported();
@@ -103,8 +103,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster c = GetAddressBookMaster();
-            OpportunityAccess objOpportunityAccess = c.CreateOpportunityAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            OpportunityAccess objOpportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
             objOpportunityAccess.PopulateFieldLabels = false;
 
             ReturnValue = objOpportunityAccess.GetLoggedInUserKey();
@@ -132,8 +132,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster c = GetAddressBookMaster();
-            ColumnSetupAccess objColumnSetupAccess = c.CreateColumnSetupAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ColumnSetupAccess objColumnSetupAccess = addressBookMaster.CreateColumnSetupAccess(sLoginString);
             objColumnSetupAccess.PopulateFieldLabels = false;
 
             ColumnSetupList objColumnSetupList = objColumnSetupAccess.ReadCSCaseColumnSetupList();

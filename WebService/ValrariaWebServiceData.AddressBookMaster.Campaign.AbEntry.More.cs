@@ -29,8 +29,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // becomes a SOAP fault.
         try
         {
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();            
-            ReturnValue = ObjAdcAccess.LoginWireless(sUserId, sPassword);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();            
+            ReturnValue = addressBookMaster.LoginWireless(sUserId, sPassword);
         }
         catch(MxException ex)
         {
@@ -63,8 +63,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
 
 
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();
-            CampaignAccess ObjCampaignAccess = ObjAdcAccess.CreateCampaignAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CampaignAccess ObjCampaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
             // Field labels are not needed for these calls, so every access object in this class
             // has PopulateFieldLabels turned off.
             ObjCampaignAccess.PopulateFieldLabels = false;
@@ -99,9 +99,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             AbEntryAccess ObjAbEntryAccess;
-            ObjAbEntryAccess = ObjAdcAccess.CreateAbEntryAccess(sLoginString);
+            ObjAbEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
             ObjAbEntryAccess.PopulateFieldLabels = false;
             ObjAbEntryAccess.UpdateOpportunityRoleContacts(sourceKey,targetKey);
         }
@@ -131,9 +131,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             NewsItemAccess pAbsAccess;
-            pAbsAccess = ObjAdcAccess.CreateNewsItemAccess(sLoginString);
+            pAbsAccess = addressBookMaster.CreateNewsItemAccess(sLoginString);
             pAbsAccess.PopulateFieldLabels = false;
             
             // ReturnValue is changed only on success; on failure it keeps the value the client
@@ -169,8 +169,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
 
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();
-            DetailFieldAccess ObjDetailFieldAccess = ObjAdcAccess.CreateDetailFieldAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            DetailFieldAccess ObjDetailFieldAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
             ObjDetailFieldAccess.PopulateFieldLabels = false;
 
 
@@ -203,9 +203,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             CSCaseAccess ObjCSCaseAccess;
-            ObjCSCaseAccess = ObjAdcAccess.CreateCSCaseAccess(sLoginString);
+            ObjCSCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             ObjCSCaseAccess.PopulateFieldLabels = false;
             
             ReturnValue = ObjCSCaseAccess.IsUserNotificationTemplateDefinedForCSCaseCreate();
@@ -238,8 +238,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
 
-            AddressBookMaster ObjAdcAccess = GetAddressBookMaster();
-            NoteAccess ObjNoteAccess = ObjAdcAccess.CreateNoteAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            NoteAccess ObjNoteAccess = addressBookMaster.CreateNoteAccess(sLoginString);
             ObjNoteAccess.PopulateFieldLabels = false;
             // The caller's note is copied field by field into a fresh library DefaultNote rather
             // than passed through, because the library call needs its own Valraria.Data type; the

@@ -20,9 +20,9 @@ public partial class ValrariaWebServiceData : WebService
         errMsg = null;
         try
         {
-            AddressBookMaster accessAddressBookMaster = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             // If the lookup throws, ReturnValue keeps whatever value the caller sent in.
-            ReturnValue = accessAddressBookMaster.GetConnectionSqlDatabaseName(loginString);
+            ReturnValue = addressBookMaster.GetConnectionSqlDatabaseName(loginString);
         }
         catch(MxException ex)
         {
@@ -42,8 +42,8 @@ public partial class ValrariaWebServiceData : WebService
 	errMsg = null;
 	try
 	{
-	    AddressBookMaster m_abMaster = GetAddressBookMaster();
-	    EmailAccess emailAccess = m_abMaster.CreateEmailAccess(sLoginString);
+	    AddressBookMaster addressBookMaster = GetAddressBookMaster();
+	    EmailAccess emailAccess = addressBookMaster.CreateEmailAccess(sLoginString);
 	    emailAccess.PopulateFieldLabels = false;
 	    // The arguments are passed through unchanged, with no checks here for null or empty
 	    // addresses or text.
@@ -66,8 +66,8 @@ public partial class ValrariaWebServiceData : WebService
 	errMsg = null;
 	try
 	{
-	    AddressBookMaster m_abMaster = GetAddressBookMaster();
-	    AbEntryAccess abEntryAccess = m_abMaster.CreateAbEntryAccess(sLoginString);
+	    AddressBookMaster addressBookMaster = GetAddressBookMaster();
+	    AbEntryAccess abEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
 	    abEntryAccess.PopulateFieldLabels = false;
 	    abEntryAccess.SetDefaultStartupFavoriteList(favoriteListKey);
 	}
@@ -91,9 +91,9 @@ public partial class ValrariaWebServiceData : WebService
 	errMsg = null;
 	try
 	{
-	    AddressBookMaster m_abMaster = GetAddressBookMaster();
+	    AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-	    TeamAccess teamAccess = m_abMaster.CreateTeamAccess(sLoginString);
+	    TeamAccess teamAccess = addressBookMaster.CreateTeamAccess(sLoginString);
 	    teamAccess.PopulateFieldLabels = false;
 
 	    // The login string is used twice: once to create the access object and again as the query
@@ -173,9 +173,9 @@ public partial class ValrariaWebServiceData : WebService
 	errMsg = null;
 	try
 	{
-	    AddressBookMaster m_abMaster = GetAddressBookMaster();
+	    AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-	    TaskAccess taskAccess = m_abMaster.CreateTaskAccess(sLoginString);
+	    TaskAccess taskAccess = addressBookMaster.CreateTaskAccess(sLoginString);
 	    taskAccess.PopulateFieldLabels = false;
 	    taskAccess.SetCarryForwardFlag(carryForward);
 	}
@@ -196,9 +196,9 @@ public partial class ValrariaWebServiceData : WebService
 	errMsg = null;
 	try
 	{
-	    AddressBookMaster m_abMaster = GetAddressBookMaster();
+	    AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-	    CSCaseAccess csCaseAccess = m_abMaster.CreateCSCaseAccess(sLoginString);
+	    CSCaseAccess csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
 	    csCaseAccess.PopulateFieldLabels = false;
 	    // iStatusId is passed on without any range check in this method.
 	    csCaseAccess.SetCSCaseDefaultStatus(iStatusId);

@@ -32,9 +32,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster ambB = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.UserAccess uOls = ambB.CreateUserAccess(sLoginString);
+            Valraria.Data.UserAccess uOls = addressBookMaster.CreateUserAccess(sLoginString);
             uOls.PopulateFieldLabels = false;
 
             ReturnValue = uOls.GetLoggedInUserKey();

@@ -19,8 +19,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster _entity = GetAddressBookMaster();
-            _entity.CompleteForcedPasswordChange(sPasswordPolicyErrorToken, sNewPassword);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            addressBookMaster.CompleteForcedPasswordChange(sPasswordPolicyErrorToken, sNewPassword);
         }
         catch (MxException _ex)
         {

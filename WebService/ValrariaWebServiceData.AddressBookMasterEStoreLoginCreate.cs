@@ -8,8 +8,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         bool bRtnVal = true;
         errMsg = null;
         try {
-            AddressBookMaster oObject = GetAddressBookMaster();
-        oObject.EStoreLoginCreate( sContext, sSubContext, sAlternateRequiredCategory, bIsCompany, sUserId, sPassword, ref sLoggedInAbEntryKey, ref sLoginString );
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+        addressBookMaster.EStoreLoginCreate( sContext, sSubContext, sAlternateRequiredCategory, bIsCompany, sUserId, sPassword, ref sLoggedInAbEntryKey, ref sLoginString );
         } catch ( MxException e) {
             bRtnVal = false;
             errMsg = new ErrorMessage();

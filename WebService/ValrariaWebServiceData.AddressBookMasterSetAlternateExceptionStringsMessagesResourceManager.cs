@@ -28,8 +28,8 @@ public partial class ValrariaWebServiceData : WebService
 
         try
         {
-            AddressBookMaster abp = this.GetAddressBookMaster();
-            abp.SetAlternateExceptionStringsMessagesResourceManager(rm);
+            AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
+            addressBookMaster.SetAlternateExceptionStringsMessagesResourceManager(rm);
         }
         catch (MxException ex)
         {

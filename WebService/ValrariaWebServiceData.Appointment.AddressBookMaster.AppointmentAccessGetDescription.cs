@@ -48,11 +48,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			AddressBookMaster xab = GetAddressBookMaster ();
+			AddressBookMaster addressBookMaster = GetAddressBookMaster ();
 			CustomizationAction xaction = action;
 			// ImportXmlToDb takes action by value, so the copy assigned back to action afterwards
 			// is unchanged; only customizationId can come back modified.
-			xab.ImportXmlToDb(ref customizationId, xmlString, xaction, loginString);
+			addressBookMaster.ImportXmlToDb(ref customizationId, xmlString, xaction, loginString);
 			action = xaction;
 		}
 		catch(MxException e)

@@ -17,8 +17,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	errMsg = null;
 
     try {
-		AddressBookMaster m_MxAbMst = GetAddressBookMaster();
-		Valraria.Data.ArticleAccess aArticleAccess = m_MxAbMst.CreateArticleAccess(sLoginString);
+		AddressBookMaster addressBookMaster = GetAddressBookMaster();
+		Valraria.Data.ArticleAccess aArticleAccess = addressBookMaster.CreateArticleAccess(sLoginString);
 		aArticleAccess.PopulateFieldLabels = false;		
 		aArticleAccess.Delete(sKey);
     }
@@ -37,8 +37,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	errMsg = null;
 
     try {
-		AddressBookMaster m_MxAbMst = GetAddressBookMaster();
-		Valraria.Data.NoteAccess aNoteAccess = m_MxAbMst.CreateNoteAccess(sLoginString);
+		AddressBookMaster addressBookMaster = GetAddressBookMaster();
+		Valraria.Data.NoteAccess aNoteAccess = addressBookMaster.CreateNoteAccess(sLoginString);
 		aNoteAccess.PopulateFieldLabels = false;		
 		// If this call throws, ReturnValue keeps whatever value the caller passed in, because it
 		// is assigned only on success.

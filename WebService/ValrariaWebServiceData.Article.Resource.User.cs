@@ -14,8 +14,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster ms = GetAddressBookMaster();
-            ArticleAccess ac = ms.CreateArticleAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ArticleAccess ac = addressBookMaster.CreateArticleAccess(sLoginString);
             // Field labels are switched off before the read; these methods return only the data
             // values.
             ac.PopulateFieldLabels = false;
@@ -42,8 +42,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster ms = GetAddressBookMaster();
-            ResourceAccess ac = ms.CreateResourceAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ResourceAccess ac = addressBookMaster.CreateResourceAccess(sLoginString);
             ac.PopulateFieldLabels = false;
             // Nothing comes back from the insert, so a true result only means no MxException was
             // thrown.
@@ -66,8 +66,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster ms = GetAddressBookMaster();
-            UserAccess ac = ms.CreateUserAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            UserAccess ac = addressBookMaster.CreateUserAccess(sLoginString);
             ac.PopulateFieldLabels = false;
             Valraria.Data.RightList lstRight = ac.GetUserUserRoleRights(userKey);
             // The output array is sized from the list, so a user with no role rights gets an empty

@@ -20,8 +20,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            CSCaseAccess  m_property = m_oAddr.CreateCSCaseAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CSCaseAccess  m_property = addressBookMaster.CreateCSCaseAccess(sLoginString);
 
             // The flag is set before the operation so it is already in effect when the operation
             // runs. Every method here that uses an access object sets it the same way.
@@ -49,8 +49,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            UdfAccess m_property = m_oAddr.CreateUdfAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            UdfAccess m_property = addressBookMaster.CreateUdfAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -81,8 +81,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            CurrencyAccess  m_property = m_oAddr.CreateCurrencyAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CurrencyAccess  m_property = addressBookMaster.CreateCurrencyAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -284,8 +284,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            AppointmentAccess  m_property = m_oAddr.CreateAppointmentAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            AppointmentAccess  m_property = addressBookMaster.CreateAppointmentAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -340,8 +340,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            OpportunityAccess  m_property = m_oAddr.CreateOpportunityAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            OpportunityAccess  m_property = addressBookMaster.CreateOpportunityAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -371,8 +371,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            GroupAccess  m_property = m_oAddr.CreateGroupAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            GroupAccess  m_property = addressBookMaster.CreateGroupAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -452,8 +452,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            RightAccess  m_property = m_oAddr.CreateRightAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            RightAccess  m_property = addressBookMaster.CreateRightAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -490,8 +490,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            EmailAccess  m_property = m_oAddr.CreateEmailAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            EmailAccess  m_property = addressBookMaster.CreateEmailAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 
@@ -518,8 +518,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster m_oAddr = GetAddressBookMaster();
-            AddressAccess  m_property = m_oAddr.CreateAddressAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            AddressAccess  m_property = addressBookMaster.CreateAddressAccess(sLoginString);
 
             m_property.PopulateFieldLabels = false;
 

@@ -12,8 +12,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try
         {
-            AddressBookMaster m = GetAddressBookMaster();
-            CSCaseAccess _object = m.CreateCSCaseAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CSCaseAccess _object = addressBookMaster.CreateCSCaseAccess(sLoginString);
             // Field labels are not needed for this yes-or-no check.
             _object.PopulateFieldLabels = false;
             // ReturnValue is assigned only on success; on failure the caller's value is left

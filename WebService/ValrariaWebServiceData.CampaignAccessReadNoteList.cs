@@ -35,13 +35,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // Despite the m_ prefix these are locals, created fresh on each call, so nothing from
             // one request's access object or list is kept for the next.
-            AddressBookMaster m_objMxAddressBookMaster;
+            AddressBookMaster addressBookMaster;
             CampaignAccess m_objMxCampaignAccess;
             Valraria.Data.NoteList m_NoteList;
-            m_objMxAddressBookMaster = GetAddressBookMaster();
+            addressBookMaster = GetAddressBookMaster();
             // The access object is bound to the caller's login string. Everything read below goes
             // through it, so what comes back is whatever that login is allowed to read.
-            m_objMxCampaignAccess = m_objMxAddressBookMaster.CreateCampaignAccess(sLoginString);
+            m_objMxCampaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
             // This is set on the access object before ReadNoteList, so it is already in effect
             // when the notes are read. The FieldLabel values copied below are whatever the library
             // leaves after this setting.

@@ -13,8 +13,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	    errMsg = null;
 	    try
 	    {
-		    AddressBookMaster	masterService = GetAddressBookMaster();
-		    ColumnSetupAccess	Service = masterService.CreateColumnSetupAccess(sLoginString);
+		    AddressBookMaster	addressBookMaster = GetAddressBookMaster();
+		    ColumnSetupAccess	Service = addressBookMaster.CreateColumnSetupAccess(sLoginString);
 		    Service.PopulateFieldLabels = false;
 		    // Assigned only after the read returns, so on an MxException the caller's incoming
 		    // ReturnValue is left unchanged.
@@ -38,8 +38,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	    errMsg = null;
 	    try
 	    {
-		    AddressBookMaster	masterService = GetAddressBookMaster();
-		    TeamAccess			Service = masterService.CreateTeamAccess(sLoginString);
+		    AddressBookMaster	addressBookMaster = GetAddressBookMaster();
+		    TeamAccess			Service = addressBookMaster.CreateTeamAccess(sLoginString);
 		    Service.PopulateFieldLabels = false;
 		    Service.Delete(teamKey);
 	    }
@@ -60,8 +60,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	    errMsg = null;
 	    try
 	    {
-		    AddressBookMaster	masterService = GetAddressBookMaster();
-		    CSCaseAccess		Service = masterService.CreateCSCaseAccess(sLoginString);
+		    AddressBookMaster	addressBookMaster = GetAddressBookMaster();
+		    CSCaseAccess		Service = addressBookMaster.CreateCSCaseAccess(sLoginString);
 		    Service.PopulateFieldLabels = false;
 		    // ReturnValue keeps its incoming value if this call throws.
 		    ReturnValue = Service.GetLoggedInDbServer();

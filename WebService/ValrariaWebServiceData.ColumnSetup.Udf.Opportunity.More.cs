@@ -27,10 +27,10 @@ using Valraria.Data;
 			// the client as a SOAP fault instead of a false return with errMsg filled in.
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
 				// The access object lives only for this call, and it is built from the login
 				// string the client sends with each request.
-				ColumnSetupAccess oColumnSetupAccess = m.CreateColumnSetupAccess(sLoginString);
+				ColumnSetupAccess oColumnSetupAccess = addressBookMaster.CreateColumnSetupAccess(sLoginString);
 				// This is set on the access object before the read so that it applies to that
 				// call.
 				oColumnSetupAccess.PopulateFieldLabels = false;
@@ -168,8 +168,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				UdfAccess oUdfAccess = m.CreateUdfAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				UdfAccess oUdfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
 				oUdfAccess.PopulateFieldLabels = false;
 				// On failure the ref string keeps the caller's value instead of being cleared.
 				ReturnValue = oUdfAccess.GetLoggedInDbServer();
@@ -203,8 +203,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				OpportunityAccess oOpportunityAccess = m.CreateOpportunityAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				OpportunityAccess oOpportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
 				oOpportunityAccess.PopulateFieldLabels = false;
 				// The full type name is spelled out so this is the library stage. The parameter's
 				// unqualified OpportunityStage is looked up in the enclosing namespace before the
@@ -329,8 +329,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				DocumentAccess oDocumentAccess = m.CreateDocumentAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				DocumentAccess oDocumentAccess = addressBookMaster.CreateDocumentAccess(sLoginString);
 				oDocumentAccess.PopulateFieldLabels = false;
 				// sFolderKey is passed on as given, so any check on a null or empty key is left to
 				// GetSubFolderList.
@@ -380,8 +380,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				OptionAccess oOptionAccess = m.CreateOptionAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				OptionAccess oOptionAccess = addressBookMaster.CreateOptionAccess(sLoginString);
 				oOptionAccess.PopulateFieldLabels = false;
 				// On failure ReturnValue keeps the caller's int, which could be taken for a
 				// converted key unless the returned flag is checked.
@@ -416,8 +416,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				AbEntryAccess oAbEntryAccess = m.CreateAbEntryAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				AbEntryAccess oAbEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
 				oAbEntryAccess.PopulateFieldLabels = false;
 				// sKey is passed on unchecked. Only an MxException from AddToRecentEntryList turns
 				// into a false return.
@@ -452,8 +452,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				ColumnSetupAccess oColumnSetupAccess = m.CreateColumnSetupAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				ColumnSetupAccess oColumnSetupAccess = addressBookMaster.CreateColumnSetupAccess(sLoginString);
 				oColumnSetupAccess.PopulateFieldLabels = false;
 				OptionList l = oColumnSetupAccess.ReadAbEntryUdfColumnSetupMergeFields();
 				// This uses the same Option copy as DocumentAccessGetSubFolderList, so a change to
@@ -500,8 +500,8 @@ using Valraria.Data;
 
 			try
 			{
-				AddressBookMaster m = GetAddressBookMaster();
-				UdfAccess oUdfAccess = m.CreateUdfAccess(sLoginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				UdfAccess oUdfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
 				oUdfAccess.PopulateFieldLabels = false;
 				// As with the server name, a failed call leaves the caller's string in
 				// ReturnValue.

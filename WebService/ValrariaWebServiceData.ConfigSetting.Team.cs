@@ -21,8 +21,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster R = GetAddressBookMaster();
-            ConfigSettingAccess M = R.CreateConfigSettingAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ConfigSettingAccess M = addressBookMaster.CreateConfigSettingAccess(sLoginString);
             M.PopulateFieldLabels = false;
             // If anything above throws, ReturnValue keeps the value the caller passed in.
             ReturnValue = M.GetMyWorkDayShowAnnouncements(sUserKey);
@@ -54,8 +54,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster R = GetAddressBookMaster();
-            TeamAccess M = R.CreateTeamAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            TeamAccess M = addressBookMaster.CreateTeamAccess(sLoginString);
             M.PopulateFieldLabels = false;
             ReturnValue = M.ReadCurrencyPrefix(sCurrencyKey);
 

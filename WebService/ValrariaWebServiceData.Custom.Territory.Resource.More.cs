@@ -22,8 +22,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		// success for the caller.
 		errMsg = null;
 		try
-		{	AddressBookMaster ci=GetAddressBookMaster();
-			CustomAccess oMethod=ci.CreateCustomAccess(sLoginString);
+		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
+			CustomAccess oMethod=addressBookMaster.CreateCustomAccess(sLoginString);
 			// Field labels are not needed for this call, so loading them is switched off before
 			// the operation runs.
 			oMethod.PopulateFieldLabels=false;		
@@ -45,8 +45,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{	bool success = true;
 		errMsg = null;
 		try
-		{	AddressBookMaster ci=GetAddressBookMaster();
-			TerritoryAccess oMethod=ci.CreateTerritoryAccess(sLoginString);
+		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
+			TerritoryAccess oMethod=addressBookMaster.CreateTerritoryAccess(sLoginString);
 			oMethod.PopulateFieldLabels=false;		
 			oMethod.MoveDown(sTerritoryKey);
 		}
@@ -64,8 +64,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{	bool success = true;
 		errMsg = null;
 		try
-		{	AddressBookMaster ci=GetAddressBookMaster();
-			ResourceAccess oMethod=ci.CreateResourceAccess(sLoginString);
+		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
+			ResourceAccess oMethod=addressBookMaster.CreateResourceAccess(sLoginString);
 			oMethod.PopulateFieldLabels=false;		
 			// If the read throws, ReturnValue keeps whatever the caller sent in, because it is a
 			// ref parameter; check the returned bool before using it.
@@ -85,8 +85,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{	bool success = true;
 		errMsg = null;
 		try
-		{	AddressBookMaster ci=GetAddressBookMaster();
-			ActionPlanAccess oMethod=ci.CreateActionPlanAccess(sLoginString);
+		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
+			ActionPlanAccess oMethod=addressBookMaster.CreateActionPlanAccess(sLoginString);
 			oMethod.PopulateFieldLabels=false;		
 			ReturnValue=oMethod.GetLoggedInDbServer();
 		}
@@ -104,8 +104,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{	bool success = true;
 		errMsg = null;
 		try
-		{	AddressBookMaster ci=GetAddressBookMaster();
-			AbEntryAccess oMethod=ci.CreateAbEntryAccess(sLoginString);
+		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
+			AbEntryAccess oMethod=addressBookMaster.CreateAbEntryAccess(sLoginString);
 			oMethod.PopulateFieldLabels=false;		
 			// On failure the caller's original ReturnValue is sent back unchanged, since the
 			// assignment never happens.
@@ -125,8 +125,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	{	bool success = true;
 		errMsg = null;
 		try
-		{	AddressBookMaster ci=GetAddressBookMaster();
-			EmailAccess oMethod=ci.CreateEmailAccess(sLoginString);
+		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
+			EmailAccess oMethod=addressBookMaster.CreateEmailAccess(sLoginString);
 			oMethod.PopulateFieldLabels=false;		
 			// stripLegacyTag is passed through as given; this method does not interpret it.
 			ReturnValue=oMethod.GetEmailSignatureHtmlForEdit(stripLegacyTag);

@@ -22,10 +22,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try
         {
-            AddressBookMaster m_ABM = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
             // A CustomAccess is created on every call from sLoginString and held only in a local,
             // so nothing here keeps it once the method returns.
-            CustomAccess custAcc = m_ABM.CreateCustomAccess(sLoginString);
+            CustomAccess custAcc = addressBookMaster.CreateCustomAccess(sLoginString);
             // This is set before ReadChildList so that the read runs without populating field
             // labels. The FieldLabel values copied below are whatever the records hold under this
             // setting.

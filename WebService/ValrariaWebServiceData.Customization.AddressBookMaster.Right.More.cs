@@ -19,9 +19,9 @@ public partial class ValrariaWebServiceData : WebService
 
         try
         {
-            Valraria.Data.AddressBookMaster oParentWSObj = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.CustomizationAccess oReferenceObj = oParentWSObj.CreateCustomizationAccess(sLoginString);
+            Valraria.Data.CustomizationAccess oReferenceObj = addressBookMaster.CreateCustomizationAccess(sLoginString);
             oReferenceObj.PopulateFieldLabels = false;
 
             Valraria.Data.CustomizationString oCustomizationStr = oReferenceObj.GetCustomizationStr(customizationId, resourceId);
@@ -62,8 +62,8 @@ public partial class ValrariaWebServiceData : WebService
 
         try
         {
-            Valraria.Data.AddressBookMaster oParentWSObj = GetAddressBookMaster();
-            ReturnValue = oParentWSObj.LoginValraria(sAddressBookKey, sUserId, sPassword, bAdminAuthentication);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ReturnValue = addressBookMaster.LoginValraria(sAddressBookKey, sUserId, sPassword, bAdminAuthentication);
         }
         catch (Valraria.Data.MxException exc)
         {
@@ -83,9 +83,9 @@ public partial class ValrariaWebServiceData : WebService
 
         try
         {
-            Valraria.Data.AddressBookMaster oParentWSObj = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.RightAccess oReferenceObj = oParentWSObj.CreateRightAccess(sLoginString);
+            Valraria.Data.RightAccess oReferenceObj = addressBookMaster.CreateRightAccess(sLoginString);
             oReferenceObj.PopulateFieldLabels = false;
 
             // The value given to GetRightPermission is written back to the ref parameter, so the
@@ -124,9 +124,9 @@ public partial class ValrariaWebServiceData : WebService
 
         try
         {
-            Valraria.Data.AddressBookMaster oParentWSObj = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.CSCaseAccess oReferenceObj = oParentWSObj.CreateCSCaseAccess(sLoginString);
+            Valraria.Data.CSCaseAccess oReferenceObj = addressBookMaster.CreateCSCaseAccess(sLoginString);
             oReferenceObj.PopulateFieldLabels = false;
 
             oReferenceObj.SetCSCaseAssignedModifiable(bAssignedModifiable);

@@ -22,8 +22,8 @@ public partial class ValrariaWebServiceData : WebService
     errMsg = null;
     try
     {
-      AddressBookMaster abmGlue = this.GetAddressBookMaster();
-      CustomizationAccess caGlue = abmGlue.CreateCustomizationAccess(sLoginString);
+      AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
+      CustomizationAccess caGlue = addressBookMaster.CreateCustomizationAccess(sLoginString);
       caGlue.PopulateFieldLabels = false;
 
       ReturnValue = caGlue.ReadCorporateCurrencyKey();
@@ -57,8 +57,8 @@ public partial class ValrariaWebServiceData : WebService
     errMsg = null;
     try
     {
-      AddressBookMaster abmGlue = this.GetAddressBookMaster();
-      UdfAccess uaGlue = abmGlue.CreateUdfAccess(sLoginString);
+      AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
+      UdfAccess uaGlue = addressBookMaster.CreateUdfAccess(sLoginString);
       uaGlue.PopulateFieldLabels = false;
       uaGlue.SetObjectCulture(sCultureString);
     }
@@ -88,8 +88,8 @@ public partial class ValrariaWebServiceData : WebService
     errMsg = null;
     try
     {
-      AddressBookMaster abmGlue = this.GetAddressBookMaster();
-      AddressAccess aaGlue = abmGlue.CreateAddressAccess(sLoginString);
+      AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
+      AddressAccess aaGlue = addressBookMaster.CreateAddressAccess(sLoginString);
       aaGlue.PopulateFieldLabels = false;
 
       // The same login string both creates the access object and names the user whose groups are
@@ -173,8 +173,8 @@ public partial class ValrariaWebServiceData : WebService
     errMsg = null;
     try
     {
-      AddressBookMaster abmGlue = this.GetAddressBookMaster();
-      GroupAccess gaGlue = abmGlue.CreateGroupAccess(sLoginString);
+      AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
+      GroupAccess gaGlue = addressBookMaster.CreateGroupAccess(sLoginString);
       gaGlue.PopulateFieldLabels = false;
 
       Valraria.Data.GroupMember groupMember = gaGlue.AddGroupMember(groupKey, userKey);

@@ -32,10 +32,10 @@ using System.Xml.Serialization;
 				// The address book master comes from GetAddressBookMaster on this service. The
 				// detail field access below is created from it for the login string the caller
 				// supplied.
-				Valraria.Data.AddressBookMaster atMasterAccess = GetAddressBookMaster();
+				Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 				// The login string decides whose default values get loaded, so every value
 				// returned belongs to that user's session.
-				Valraria.Data.DetailFieldAccess fieldAccess = atMasterAccess.CreateDetailFieldAccess(sLoginString);
+				Valraria.Data.DetailFieldAccess fieldAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
 				// Field labels are not needed for loading default values, so label population is
 				// turned off before any call that fills fields.
 				fieldAccess.PopulateFieldLabels = false;

@@ -11,8 +11,8 @@ public partial class ValrariaWebServiceData : WebService {
         // An out parameter must be assigned on every path, so errMsg is null on success.
         errMsg = null;
         try {
-            AddressBookMaster mms = GetAddressBookMaster();
-            DocumentAccess obj = mms.CreateDocumentAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            DocumentAccess obj = addressBookMaster.CreateDocumentAccess(sLoginString);
             // populate field labels only when required to obtain better performance
             obj.PopulateFieldLabels = false;
             // The PopulateFieldLabels switch above must be set before this call, since it is read
@@ -33,8 +33,8 @@ public partial class ValrariaWebServiceData : WebService {
         bool success = true;
         errMsg = null;
         try {
-            AddressBookMaster mms = GetAddressBookMaster();
-            CustomizationAccess obj = mms.CreateCustomizationAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CustomizationAccess obj = addressBookMaster.CreateCustomizationAccess(sLoginString);
             // populate field labels only when required to obtain better performance
             obj.PopulateFieldLabels = false;
             // ReturnValue is left unchanged when this throws.

@@ -22,11 +22,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster base1 = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
             string str = "";
             Valraria.Data.MECISyncScheduleAccess tmpx = null;
             {
-                tmpx = base1.CreateMECISyncScheduleAccess(sLoginString);
+                tmpx = addressBookMaster.CreateMECISyncScheduleAccess(sLoginString);
                 (tmpx as Valraria.Data.MxAccess).PopulateFieldLabels = false;
                 str = tmpx.GetLoggedInUserKey();
             }
@@ -56,11 +56,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster base1 = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
             string str = "";
             Valraria.Data.RightAccess tmpx = null;
             {
-                tmpx = base1.CreateRightAccess(sLoginString);
+                tmpx = addressBookMaster.CreateRightAccess(sLoginString);
                 (tmpx as Valraria.Data.MxAccess).PopulateFieldLabels = false;
                 str = tmpx.ReadCurrencyPrefix(sCurrencyKey);
             }

@@ -24,9 +24,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.OptionAccess myOptionAccess = myValraria.CreateOptionAccess(sLoginString);
+            Valraria.Data.OptionAccess myOptionAccess = addressBookMaster.CreateOptionAccess(sLoginString);
 
             // This is set before the operation so that the call runs with field label population
             // turned off.
@@ -57,9 +57,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.AbEntryAccess myAbEntryAccess = myValraria.CreateAbEntryAccess(sLoginString);
+            Valraria.Data.AbEntryAccess myAbEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
 
             myAbEntryAccess.PopulateFieldLabels = false;
 
@@ -84,9 +84,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.CSCaseAccess myCSCaseAccess = myValraria.CreateCSCaseAccess(sLoginString);
+            Valraria.Data.CSCaseAccess myCSCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
 
             myCSCaseAccess.PopulateFieldLabels = false;
 
@@ -113,9 +113,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.CSCaseAccess myCSCaseAccess = myValraria.CreateCSCaseAccess(sLoginString);
+            Valraria.Data.CSCaseAccess myCSCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
 
             myCSCaseAccess.PopulateFieldLabels = false;
 
@@ -141,9 +141,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.AppointmentAccess myAppointmentAccess = myValraria.CreateAppointmentAccess(sLoginString);
+            Valraria.Data.AppointmentAccess myAppointmentAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
 
             myAppointmentAccess.PopulateFieldLabels = false;
 
@@ -169,9 +169,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.AppointmentAccess myAppointmentAccess = myValraria.CreateAppointmentAccess(sLoginString);
+            Valraria.Data.AppointmentAccess myAppointmentAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
 
             myAppointmentAccess.PopulateFieldLabels = false;
 
@@ -258,9 +258,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
 
         try {
-            Valraria.Data.AddressBookMaster myValraria = this.GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
 
-            Valraria.Data.OptionAccess myOptionAccess = myValraria.CreateOptionAccess(sLoginString);
+            Valraria.Data.OptionAccess myOptionAccess = addressBookMaster.CreateOptionAccess(sLoginString);
 
             myOptionAccess.PopulateFieldLabels = false;
 

@@ -20,8 +20,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         bool bFunctionResult = true;
         errMsg = null;
         try{
-            AddressBookMaster m = GetAddressBookMaster();
-			RightAccess ma = m.CreateRightAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			RightAccess ma = addressBookMaster.CreateRightAccess(sLoginString);
 			ma.PopulateFieldLabels = false;
 
             RightCodePrintings rightCode1 = rightCode;
@@ -55,8 +55,8 @@ ReturnValue.Key = returnValue2.Key;
         bool bFunctionResult = true;
         errMsg = null;
         try{
-            AddressBookMaster m = GetAddressBookMaster();
-			ConfigSettingAccess ma = m.CreateConfigSettingAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			ConfigSettingAccess ma = addressBookMaster.CreateConfigSettingAccess(sLoginString);
 			ma.PopulateFieldLabels = false;
 
             // Assigned only if the read succeeds, so a failed call returns the caller's original
@@ -80,8 +80,8 @@ ReturnValue.Key = returnValue2.Key;
         bool bFunctionResult = true;
         errMsg = null;
         try{
-            AddressBookMaster m = GetAddressBookMaster();
-			DocumentAccess ma = m.CreateDocumentAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			DocumentAccess ma = addressBookMaster.CreateDocumentAccess(sLoginString);
 			ma.PopulateFieldLabels = false;
             ReturnValue = (int)ma.ReadDocumentCount(parentKey);
         }
@@ -102,8 +102,8 @@ ReturnValue.Key = returnValue2.Key;
         bool bFunctionResult = true;
         errMsg = null;
         try{
-            AddressBookMaster m = GetAddressBookMaster();
-			CampaignAccountAccess ma = m.CreateCampaignAccountAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			CampaignAccountAccess ma = addressBookMaster.CreateCampaignAccountAccess(sLoginString);
 			ma.PopulateFieldLabels = false;
 
             // There is no ReturnValue here, so success is shown only by the true result and a null

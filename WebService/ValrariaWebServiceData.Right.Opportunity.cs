@@ -33,8 +33,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try
         {
-            AddressBookMaster m_AdrBkMaster = GetAddressBookMaster();
-            RightAccess m_RightAccess = m_AdrBkMaster.CreateRightAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            RightAccess m_RightAccess = addressBookMaster.CreateRightAccess(sLoginString);
             m_RightAccess.PopulateFieldLabels = false;
 
             // ReturnValue is a ref parameter written only here, so if an MxException is thrown
@@ -67,8 +67,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try
         {
-            AddressBookMaster m_AdrBkMaster = GetAddressBookMaster();
-            OpportunityAccess m_opportunityAccess = m_AdrBkMaster.CreateOpportunityAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            OpportunityAccess m_opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
             m_opportunityAccess.PopulateFieldLabels = false;
 
             OpportunityStageList data = m_opportunityAccess.ReadOpportunityStageList();

@@ -223,11 +223,11 @@ public partial class ValrariaWebServiceData : WebService
 
         try
         {
-            AddressBookMaster m_addressBookMaster = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
             // The customization list is read straight from the address book master with the login
             // string, so no access object or PopulateFieldLabels setting applies here.
-            CustomizationList aList = m_addressBookMaster.ReadCustomizationList(loginString);
+            CustomizationList aList = addressBookMaster.ReadCustomizationList(loginString);
             // An empty customization list yields a zero-length array rather than null.
             ReturnValue = new Customization[aList.Count];
             for(int i=0;i<aList.Count;i++)

@@ -14,11 +14,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
             // The access object is bound to the login string, so membership is checked under that
             // session's identity. A new session is created on every call; nothing is cached
             // between requests.
-            Valraria.Data.TeamAccess accessObj = tmpAccessObj.CreateTeamAccess(sLoginString);
+            Valraria.Data.TeamAccess accessObj = addressBookMaster.CreateTeamAccess(sLoginString);
             // Turned off before the call on every access object in this class, so the data layer
             // skips populating field labels that these methods never return.
             accessObj.PopulateFieldLabels = false;
@@ -45,8 +45,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
-            Valraria.Data.FavoriteListAccess accessObj = tmpAccessObj.CreateFavoriteListAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.FavoriteListAccess accessObj = addressBookMaster.CreateFavoriteListAccess(sLoginString);
             accessObj.PopulateFieldLabels = false;
             // sEffectiveDateTime is passed through as text, so its format is interpreted by the
             // data layer, not here. With dAmount of 0 the data layer still runs and its result is
@@ -71,8 +71,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
-            Valraria.Data.AppointmentAccess accessObj = tmpAccessObj.CreateAppointmentAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.AppointmentAccess accessObj = addressBookMaster.CreateAppointmentAccess(sLoginString);
             accessObj.PopulateFieldLabels = false;
             // The culture applies only to this call's access object. It is dropped when the method
             // returns, so it does not carry over into later requests.
@@ -96,8 +96,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
-            Valraria.Data.AbEntryAccess accessObj = tmpAccessObj.CreateAbEntryAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.AbEntryAccess accessObj = addressBookMaster.CreateAbEntryAccess(sLoginString);
             accessObj.PopulateFieldLabels = false;
             // The ref string is overwritten even if the catalog result is null.
             ReturnValue = accessObj.GetLastSearchCatalog();
@@ -120,8 +120,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
-            Valraria.Data.RightAccess accessObj = tmpAccessObj.CreateRightAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.RightAccess accessObj = addressBookMaster.CreateRightAccess(sLoginString);
             accessObj.PopulateFieldLabels = false;
             Valraria.Data.RightList securityPermissionList = accessObj.GetSecurityPermissionListByOwner(ownerKey);
             // The array is sized from Count before the loop. With an empty list the caller gets a
@@ -192,8 +192,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
-            Valraria.Data.TerritoryAccess accessObj = tmpAccessObj.CreateTerritoryAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.TerritoryAccess accessObj = addressBookMaster.CreateTerritoryAccess(sLoginString);
             accessObj.PopulateFieldLabels = false;
             // This is the same conversion as the FavoriteListAccess method, reached through a
             // territory access object. The two should stay in step if either one changes.
@@ -217,8 +217,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster tmpAccessObj = GetAddressBookMaster();
-            Valraria.Data.FavoriteListAccess accessObj = tmpAccessObj.CreateFavoriteListAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.FavoriteListAccess accessObj = addressBookMaster.CreateFavoriteListAccess(sLoginString);
             accessObj.PopulateFieldLabels = false;
             // The count reflects what is visible to the session's user, so different logins can
             // get different counts for the same list key.

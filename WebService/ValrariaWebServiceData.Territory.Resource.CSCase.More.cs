@@ -155,8 +155,8 @@ using System.Web.Services.Protocols;
 			errMsg = null;
 			try
 			{
-				AddressBookMaster access = GetAddressBookMaster();
-				access.ExportFromDb(customizationId, filePath, loginString);
+				AddressBookMaster addressBookMaster = GetAddressBookMaster();
+				addressBookMaster.ExportFromDb(customizationId, filePath, loginString);
 			}
 			catch(MxException mxErr)
 			{

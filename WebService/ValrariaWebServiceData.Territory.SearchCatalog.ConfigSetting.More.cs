@@ -21,8 +21,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            TerritoryAccess dataAccess = axMaster.CreateTerritoryAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            TerritoryAccess dataAccess = addressBookMaster.CreateTerritoryAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
             Valraria.Data.Territory dataObject = new Valraria.Data.Territory();
 
@@ -259,8 +259,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            SearchCatalogAccess dataAccess = axMaster.CreateSearchCatalogAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            SearchCatalogAccess dataAccess = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
             // Field labels are not needed for a plain update, so loading them is turned off in
             // every method of this service.
             dataAccess.PopulateFieldLabels = false;
@@ -291,8 +291,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            ConfigSettingAccess dataAccess = axMaster.CreateConfigSettingAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            ConfigSettingAccess dataAccess = addressBookMaster.CreateConfigSettingAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
             
             dataAccess.SetMyWorkDayForceStartup(sUserKey, bOption);
@@ -321,8 +321,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            CSCaseAccess dataAccess = axMaster.CreateCSCaseAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CSCaseAccess dataAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
                                     
             ReturnValue = dataAccess.IsCustomerNotificationTemplateDefinedForCSCaseCreate();
@@ -351,8 +351,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            TerritoryAccess dataAccess = axMaster.CreateTerritoryAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            TerritoryAccess dataAccess = addressBookMaster.CreateTerritoryAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
             
             dataAccess.ReadAlignStats(ref retrieved, ref aligned, ref unassigned, ref skipped, ref failed);
@@ -381,8 +381,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            AppointmentAccess dataAccess = axMaster.CreateAppointmentAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            AppointmentAccess dataAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
                                     
             // The arguments are passed through without checks. Parsing the dateTime text and
@@ -414,8 +414,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            AbEntryAccess dataAccess = axMaster.CreateAbEntryAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            AbEntryAccess dataAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
             
             dataAccess.SaveDefaultStartupViewListFromThisSession(listOfKeys);
@@ -444,8 +444,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            CSCaseAccess dataAccess = axMaster.CreateCSCaseAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            CSCaseAccess dataAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
                                     
             ReturnValue = dataAccess.IsCustomerNotificationTemplateDefinedForCSCaseAssign();
@@ -475,8 +475,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster axMaster = GetAddressBookMaster();
-            OpportunityAccess dataAccess = axMaster.CreateOpportunityAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            OpportunityAccess dataAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
             dataAccess.PopulateFieldLabels = false;
             
             dataAccess.DeleteCompetitorLink(pParentKey, sCompetitorKey);

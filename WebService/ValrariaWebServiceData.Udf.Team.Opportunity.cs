@@ -20,8 +20,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster MbinaryMaster = GetAddressBookMaster();
-            UdfAccess driver = MbinaryMaster.CreateUdfAccess( sLoginString );
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            UdfAccess driver = addressBookMaster.CreateUdfAccess( sLoginString );
             driver.PopulateFieldLabels = false;
             // If this throws, ReturnValue keeps whatever the caller sent in, so read it only when
             // the method returns true.
@@ -48,8 +48,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster MbinaryMaster = GetAddressBookMaster();
-            TeamAccess driver = MbinaryMaster.CreateTeamAccess( sLoginString );
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            TeamAccess driver = addressBookMaster.CreateTeamAccess( sLoginString );
             driver.PopulateFieldLabels = false;
             driver.RemoveTeamMember( teamKey, userKey );
         }
@@ -74,8 +74,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            AddressBookMaster MbinaryMaster = GetAddressBookMaster();
-            OpportunityAccess driver = MbinaryMaster.CreateOpportunityAccess( sLoginString );
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            OpportunityAccess driver = addressBookMaster.CreateOpportunityAccess( sLoginString );
             driver.PopulateFieldLabels = false;
             OpportunityCompletionReasonList List_OpportunityCompletionReason = driver.ReadOpportunityCompletionReasonList( StatusId );
             // ReturnValue is assigned before the loop, so an MxException partway through leaves it

@@ -17,8 +17,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Mx.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Mx.UdfAccess access = objValrariaDB.CreateUdfAccess( sLoginString);
+			Mx.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Mx.UdfAccess access = addressBookMaster.CreateUdfAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			access.UdfSetupCloneAbEntryFolderContents( udfSetupFolderKey, udfSetupFolderToCloneKey);
 		}
@@ -39,8 +39,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Valraria.Data.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Valraria.Data.UserAccess access = objValrariaDB.CreateUserAccess( sLoginString);
+			Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Valraria.Data.UserAccess access = addressBookMaster.CreateUserAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			// If the load throws, ReturnValue is never replaced and the caller gets back the value
 			// it sent.
@@ -79,8 +79,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Mx.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Mx.AppointmentAccess access = objValrariaDB.CreateAppointmentAccess( sLoginString);
+			Mx.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Mx.AppointmentAccess access = addressBookMaster.CreateAppointmentAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			ReturnValue = access.ReadCurrencyPrefix( sCurrencyKey);
 		}
@@ -100,8 +100,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Mx.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Mx.CurrencyAccess access = objValrariaDB.CreateCurrencyAccess( sLoginString);
+			Mx.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Mx.CurrencyAccess access = addressBookMaster.CreateCurrencyAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			// sEffectiveDateTime is handed on as text and not parsed here. On failure ReturnValue
 			// keeps the value the caller sent.
@@ -123,8 +123,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Mx.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Mx.UserAccess access = objValrariaDB.CreateUserAccess( sLoginString);
+			Mx.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Mx.UserAccess access = addressBookMaster.CreateUserAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			access.UpdateUtcOffset( userKey, timeZone, utcOffset, alwaysUseSDT);
 		}
@@ -144,8 +144,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Mx.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Mx.TeamAccess access = objValrariaDB.CreateTeamAccess( sLoginString);
+			Mx.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Mx.TeamAccess access = addressBookMaster.CreateTeamAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			Mx.TeamMemberList ret = access.GetTeamMemberList( teamKey);
 			// The array is sized from ret.Count, so an empty team yields an empty array, not null.
@@ -180,8 +180,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Mx.AddressBookMaster objValrariaDB = GetAddressBookMaster();
-			Mx.DetailFieldAccess access = objValrariaDB.CreateDetailFieldAccess( sLoginString);
+			Mx.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+			Mx.DetailFieldAccess access = addressBookMaster.CreateDetailFieldAccess( sLoginString);
 			access.PopulateFieldLabels = false;
 			access.SetUdfSetupDescription( udfSetupKey, description);
 		}

@@ -31,12 +31,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             // Gives access to the address book that all later Valraria calls go through.
-            AddressBookMaster oDB = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
             // The login string selects the user, and that user is whose default entry values are
             // loaded. A failed login is expected to come back as an MxException and be reported
             // through errMsg.
-            UdfAccess myMaxUdfAccess = oDB.CreateUdfAccess(sLoginString);
+            UdfAccess myMaxUdfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
             // Turn OFF  field labels
             myMaxUdfAccess.PopulateFieldLabels = false;
 

@@ -27,8 +27,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster mom = GetAddressBookMaster();
-            Valraria.Data.UdfAccess udfAccessMain = mom.CreateUdfAccess(sLoginString);
+            Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            Valraria.Data.UdfAccess udfAccessMain = addressBookMaster.CreateUdfAccess(sLoginString);
             udfAccessMain.PopulateFieldLabels = false;
             Valraria.Data.UdfDefinitionList retval = udfAccessMain.ReadUdfDefinitionListForKeyFields(sParentKey);
             // The output array is sized to the library count so that index i on both sides refers

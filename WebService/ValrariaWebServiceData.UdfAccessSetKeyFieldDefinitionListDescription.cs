@@ -24,10 +24,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            AddressBookMaster DataAccess = GetAddressBookMaster();
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
             
-            UdfAccess MyUdfAccess = DataAccess.CreateUdfAccess(sLoginString);
+            UdfAccess MyUdfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
             MyUdfAccess.PopulateFieldLabels = false;
             
         // A fresh library object is built rather than using the incoming one, because the incoming

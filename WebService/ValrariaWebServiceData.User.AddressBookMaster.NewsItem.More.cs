@@ -94,8 +94,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             
-            AddressBookMaster adrmHostTable = GetAddressBookMaster();
-            NewsItemAccess newsaUdf = adrmHostTable.CreateNewsItemAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            NewsItemAccess newsaUdf = addressBookMaster.CreateNewsItemAccess(sLoginString);
             newsaUdf.PopulateFieldLabels = false;
             Valraria.Data.NewsItem newsUdf = new Valraria.Data.NewsItem();
             // A null or empty key leaves the new item with whatever key the constructor gives it;
@@ -442,8 +442,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
 
-            AddressBookMaster adrmHostTable = GetAddressBookMaster();
-            OptionAccess optionaUdf = adrmHostTable.CreateOptionAccess(sLoginString);
+            AddressBookMaster addressBookMaster = GetAddressBookMaster();
+            OptionAccess optionaUdf = addressBookMaster.CreateOptionAccess(sLoginString);
             optionaUdf.PopulateFieldLabels = false;
 
             ReturnValue = optionaUdf.UdfSetupTableItemKeyToInt(sUdfSetupTableItemKey);
