@@ -15,7 +15,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod()]
     public bool AbEntryAccessDefaultStartupViewExists(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
     {
-        bool bTest = true;
+        bool success = true;
         // Out parameters must be set on every path, so errMsg stays null on success.
         errMsg = null;
         try
@@ -29,12 +29,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         catch (MxException ex)
         {
             // Only MxException is caught; any other exception reaches the caller.
-            bTest = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
-        return bTest;
+        return success;
     }
     #endregion
     #endregion

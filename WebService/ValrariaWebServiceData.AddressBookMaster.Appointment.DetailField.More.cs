@@ -16,7 +16,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // The flag starts true and is cleared only in the MxException handler. Any other exception
         // escapes and reaches the caller as a SOAP fault rather than as an ErrorMessage.
-        bool bArg1 = true;
+        bool success = true;
         // An out parameter must be set on every path, so it is cleared first. On success callers
         // receive null.
         errMsg = null;
@@ -32,12 +32,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // When the call fails, ReturnValue comes back as the caller sent it, so callers must
             // check the returned flag before reading it.
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
     #endregion AddressBookMaster.AddressBookMaster.GetDatabaseUsedSize
     #endregion AddressBookMaster Methods
@@ -52,7 +52,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     ArrayList appointmentKeyList,
     out ErrorMessage errMsg)
     {
-        bool bArg1 = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -66,12 +66,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException mxe)
         {
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
     #endregion Turn Off Alarm
     #endregion AppointmentAccess Methods
@@ -85,7 +85,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     string udfSetupTableItemKey,
     out ErrorMessage errMsg)
     {
-        bool bArg1 = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -97,12 +97,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException mxe)
         {
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
     #endregion DetailFieldAccess.DetailFieldAccess Web Service Methods
     #endregion DetailFieldAccess Methods
@@ -111,7 +111,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool NoteAccessReadNoteCount(string sLoginString, string parentKey, ref int ReturnValue, out ErrorMessage errMsg)
     {
-        bool bArg1 = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -125,12 +125,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException mxe)
         {
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
     #endregion NoteAccess.NoteAccess.ReadNoteCount
     #endregion NoteAccess Methods
@@ -141,7 +141,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool OptionAccessReadDepartmentsAndDivisions(string sLoginString, ref ArrayList Departments, ref ArrayList Divisions, out ErrorMessage errMsg)
     {
-        bool bArg1 = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -154,12 +154,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException mxe)
         {
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
     #endregion OptionAccess.OptionAccess Web Service Methods
     #endregion OptionAccess Methods
@@ -170,7 +170,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     public bool OpportunityAccessGetReasonListForStatus(
     string sLoginString, int status, ref Option[] ReturnValue, out ErrorMessage errMsg)
     {
-        bool bArg1 = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -197,12 +197,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException mxe)
         {
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
 
     #endregion OpportunityAccess.OpportunityAccess Web Service Methods
@@ -212,7 +212,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool SearchCatalogAccessReadSearchString(string sLoginString, string sSearchCatalog, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool bArg1 = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -226,12 +226,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException mxe)
         {
-            bArg1 = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxe.ErrorDetail;
             errMsg.Message = mxe.ErrorMessage;
         }
-        return bArg1;
+        return success;
     }
 
 

@@ -20,7 +20,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         bool isPartialReset,
         out ErrorMessage errMsg)
     {
-        bool onSuccess = true;
+        bool success = true;
         errMsg = null;
 
         try
@@ -36,13 +36,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException ex)
         {
-            onSuccess = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return onSuccess;
+        return success;
     }
     #endregion
 
@@ -57,7 +57,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         string sSeparator,
         out ErrorMessage errMsg)
     {
-        bool onSuccess = true;
+        bool success = true;
         errMsg = null;
 
         try
@@ -77,13 +77,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException ex)
         {
-            onSuccess = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return onSuccess;
+        return success;
     }
     #endregion
 
@@ -95,7 +95,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         ref string ReturnValue,
         out ErrorMessage errMsg)
     {
-        bool onSuccess = true;
+        bool success = true;
         errMsg = null;
 
         try
@@ -110,13 +110,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException ex)
         {
-            onSuccess = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return onSuccess;
+        return success;
     }
     #endregion
 
@@ -128,7 +128,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         ref Team[] ReturnValue,
         out ErrorMessage errMsg)
     {
-        bool onSuccess = true;
+        bool success = true;
         errMsg = null;
 
         try
@@ -223,13 +223,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException ex)
         {
-            onSuccess = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return onSuccess;
+        return success;
     }
     #endregion
 
@@ -241,7 +241,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         string sCultureString,
         out ErrorMessage errMsg)
     {
-        bool onSuccess = true;
+        bool success = true;
         errMsg = null;
 
         try
@@ -255,13 +255,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException ex)
         {
-            onSuccess = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return onSuccess;
+        return success;
     }
     #endregion
 }

@@ -16,7 +16,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	[WebMethod]
 	public bool AddressBookMasterGetConnectionAddressBookName(string loginString, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		// An out parameter must be assigned before the method can return, and a null errMsg is how
 		// a successful call reads to the client.
 		errMsg = null;
@@ -29,16 +29,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		{
 			// On failure ReturnValue is not reset. The client gets back whatever it sent in the
 			// ref argument, so it must check the bool result before trusting ReturnValue.
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage {Detail=errValraria.ErrorDetail, Message=errValraria.ErrorMessage};
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool OpportunityAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -51,16 +51,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool DetailFieldAccessUdfSetupCloneCSCaseFolderContents(string sLoginString, string udfSetupFolderKey, string udfSetupFolderToCloneKey, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -74,16 +74,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool EmailAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -94,16 +94,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool AbEntryAccessReadCorporateCurrencyKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -114,16 +114,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool SearchCatalogAccessSetObjectCulture(string sLoginString, string sCultureString, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -134,16 +134,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool UserAccessGetUsersFriendlyName(string sLoginString, string sId, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -154,16 +154,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool DetailFieldAccessUdfSetupMoveUp(string sLoginString, string udfSetupKey, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -174,16 +174,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool OpportunityAccessReadOpportunityStepCount(string sLoginString, string sStrategyKey, ref int ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -196,16 +196,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool CSCaseAccessIsUserNotificationTemplateDefinedForCSCaseEscalate(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -216,16 +216,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool FavoriteListAccessGetLoggedInUserKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -236,10 +236,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 
@@ -248,7 +248,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	public bool AddressBookMasterExternalLoginAuth(string sContext, string sSubContext, string sAlternateRequiredCategory, string sUserId, string sPassword,
 		ref string sLoggedInAbEntryKey, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -260,16 +260,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool CSCaseAccessIsUserNotificationTemplateDefinedForCSCaseResolve(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -280,16 +280,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool TaskAccessGetGroupListForLoggedInUser(string sLoginString, ref Group[] ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -361,16 +361,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool OpportunityAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -381,16 +381,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 
 	[WebMethod]
 	public bool AppointmentAccessMarkComplete(string sLoginString, ArrayList appointmentKeyList, out ErrorMessage errMsg)
 	{
-		bool ss = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -403,9 +403,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		}
 		catch (MxException errValraria)
 		{
-			ss = false;
+			success = false;
 			errMsg = new ErrorMessage { Detail = errValraria.ErrorDetail, Message = errValraria.ErrorMessage };
 		}
-		return ss;
+		return success;
 	}
 }

@@ -10,7 +10,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool CSCaseAccessGetSolutionNote(string sLoginString, string sCSCaseKey, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         // out parameter must be assigned on every path; null here means the lookup succeeded, so
         // callers read errMsg only when the method returns false.
         errMsg = null;
@@ -24,11 +24,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
-        return b;
+        return success;
     }
 }

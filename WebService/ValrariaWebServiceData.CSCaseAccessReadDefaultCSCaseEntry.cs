@@ -23,7 +23,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Starts as success. Only the MxException handler clears it, so reaching the end of the
         // try block is the sole way to return true.
-        bool flag = true;
+        bool success = true;
         // An out parameter must be assigned on every path before the method returns. A null errMsg
         // is the success signal that callers see next to a true result.
         errMsg = null;
@@ -889,7 +889,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // Only MxException ends up here. By the time it is caught, ReturnValue may already be
             // the new object, partly filled, if the exception came after construction. Callers
             // should not use ReturnValue when the result is false.
-            flag = false;
+            success = false;
             // errMsg is created only on this path, so a non-null errMsg always goes with a false
             // result.
             errMsg = new ErrorMessage();
@@ -900,6 +900,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
 
         // True unless the MxException handler ran. Other exceptions never reach this line.
-        return flag;
+        return success;
     }
 }

@@ -19,7 +19,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // This flag starts true and only the catch block clears it. So the result stays true
         // whenever every copy below completes.
-        bool errorOcurred = true;
+        bool success = true;
         // C# requires out parameters to be assigned on every path before return. Setting both here
         // means a failure in the first constructor call returns NewCompany as null. errMsg is set
         // only by the catch block.
@@ -732,7 +732,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // NewCompany was assigned, NewCompany is returned holding the fields copied so far.
             // When the throw comes from the Valraria.Data.Company constructor, NewCompany stays
             // null.
-            errorOcurred = false;
+            success = false;
             errMsg = new ErrorMessage();
             // Detail and Message are taken from the exception's ErrorDetail and ErrorMessage. The
             // exception's type and stack trace are not passed on to the caller.
@@ -742,6 +742,6 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // A true result means the try block ran to its end with no MxException. False comes only
         // from the catch block, and then errMsg is filled. Callers should test this value, because
         // NewCompany alone does not tell success from failure.
-        return errorOcurred;
+        return success;
     }
 }

@@ -19,7 +19,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     public bool CreateNewConfigSetting(out ConfigSetting NewConfigSetting, out ErrorMessage errMsg) {
         // Only the catch block sets this to false, so reaching the return without an MxException
         // always reports success.
-        bool CreateNewObject = true;
+        bool success = true;
         NewConfigSetting = null;
         errMsg = null;
         try {
@@ -247,12 +247,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         catch (Valraria.Data.MxException exc) {
             // An exception cannot be returned through the out parameters, so its detail and
             // message are copied into the ErrorMessage that travels back in the SOAP response.
-            CreateNewObject = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = exc.ErrorDetail;
             errMsg.Message = exc.ErrorMessage;
         }
-        return CreateNewObject;
+        return success;
     }
 
 }

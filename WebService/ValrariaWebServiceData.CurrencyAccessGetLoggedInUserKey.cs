@@ -14,7 +14,7 @@ public partial class ValrariaWebServiceData : WebService {
     [WebMethod]
     public bool CurrencyAccessGetLoggedInUserKey(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg) {
 
-        bool fCreated = true;
+        bool success = true;
         // An out parameter must be assigned on every path, so it starts as null and stays null on
         // success.
         errMsg = null;
@@ -31,13 +31,13 @@ public partial class ValrariaWebServiceData : WebService {
 
         } catch (MxException me) {
             // ReturnValue keeps whatever the caller passed in when the lookup fails.
-            fCreated = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
         // Return results.
-        return fCreated;
+        return success;
     }
 }

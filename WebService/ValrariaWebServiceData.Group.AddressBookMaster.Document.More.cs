@@ -9,7 +9,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 	[WebMethod]
 	public bool GroupAccessGetGroupMemberList(string sLoginString, string groupKey, ref GroupMember[] ReturnValue, out ErrorMessage errMsg)
 	{
-		bool flag = true;
+		bool success = true;
 		// errMsg stays null on success. Callers should test the returned flag rather than errMsg
 		// alone.
 		errMsg = null;
@@ -36,18 +36,18 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		}
 		catch (Valraria.Data.MxException ex)
 		{
-			flag = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}
-		return flag;
+		return success;
 	}
 
 	[WebMethod]
 	public bool AddressBookMasterGetCurrentRequiresAuthentication(ref bool ReturnValue, out ErrorMessage errMsg)
 	{
-		bool flag = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -56,18 +56,18 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		}
 		catch (Valraria.Data.MxException ex)
 		{
-			flag = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}
-		return flag;
+		return success;
 	}
 
 	[WebMethod]
 	public bool DocumentAccessInsert(string sLoginString, ref Document pDocument, string sParentKey, string sFilename, byte[] pArray, out ErrorMessage errMsg)
 	{
-		bool flag = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -345,18 +345,18 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		}
 		catch (Valraria.Data.MxException ex)
 		{
-			flag = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}
-		return flag;
+		return success;
 	}
 
 	[WebMethod]
 	public bool MxSearchStringMakeNLIKE(string sFieldName, string sSearch, ref string ReturnValue, out ErrorMessage errMsg)
 	{
-		bool flag = true;
+		bool success = true;
 		errMsg = null;
 		try
 		{
@@ -364,11 +364,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		}
 		catch (Valraria.Data.MxException ex)
 		{
-			flag = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = ex.ErrorDetail;
 			errMsg.Message = ex.ErrorMessage;
 		}
-		return flag;
+		return success;
 	}
 }

@@ -11,7 +11,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool MxSearchStringMakeFLIST(string sFavoriteListKey, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -19,20 +19,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return b;
+        return success;
     }
 
     // DocumentAccess Functions.
     [WebMethod]
     public bool DocumentAccessIsFullTextSearchingSupported(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -43,20 +43,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return b;
+        return success;
     }
 
     // GlobalAccess Functions.
     [WebMethod]
     public bool GlobalAccessGetValrariaExpiryString(ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -66,20 +66,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return b;
+        return success;
     }
 
     // FavoriteListAccess Functions.
     [WebMethod]
     public bool FavoriteListAccessGetLoggedInDbServer(string sLoginString, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -90,20 +90,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return b;
+        return success;
     }
 
     // ArticleAccess Functions.
     [WebMethod]
     public bool ArticleAccessDownload(string sLoginString, string sKey, string sPath, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -114,13 +114,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
 
-        return b;
+        return success;
     }
     
 }

@@ -13,7 +13,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool SearchCatalogAccessDelete(string sLoginString, string sKey, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         // errMsg is an out parameter, so it has to be assigned on every path. Setting it first
         // makes null the success value.
         errMsg = null;
@@ -30,12 +30,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException mxexception)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxexception.ErrorDetail;
             errMsg.Message = mxexception.ErrorMessage;
         }
-        return b;
+        return success;
     }
 
     /// <summary>
@@ -45,7 +45,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool ColumnSetupAccessReadCurrencyPrefix(string sLoginString, string sCurrencyKey, ref string ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -56,12 +56,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException mxexception)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxexception.ErrorDetail;
             errMsg.Message = mxexception.ErrorMessage;
         }
-        return b;
+        return success;
     }
 
     /// <summary>
@@ -71,7 +71,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool ColumnSetupAccessReadCampaignColumnSetupList(string sLoginString, ref ColumnSetup[] ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -189,12 +189,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException mxexception)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxexception.ErrorDetail;
             errMsg.Message = mxexception.ErrorMessage;
         }
-        return b;
+        return success;
     }
 
     /// <summary>
@@ -204,7 +204,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool NewsItemAccessCalculateCorporateCurrencyEquivalent(string sLoginString, string sCurrencyKey, double dAmount, string sEffectiveDateTime, ref double ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -215,12 +215,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException mxexception)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxexception.ErrorDetail;
             errMsg.Message = mxexception.ErrorMessage;
         }
-        return b;
+        return success;
     }
 
     /// <summary>
@@ -230,7 +230,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool FavoriteListAccessGetNumberOfVisibleAbEntries(string sLoginString, string sFavoriteListKey, ref int ReturnValue, out ErrorMessage errMsg)
     {
-        bool b = true;
+        bool success = true;
         errMsg = null;
         try
         {
@@ -241,11 +241,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException mxexception)
         {
-            b = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = mxexception.ErrorDetail;
             errMsg.Message = mxexception.ErrorMessage;
         }
-        return b;
+        return success;
     }
 }

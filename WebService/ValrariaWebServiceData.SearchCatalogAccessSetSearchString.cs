@@ -16,7 +16,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // The result starts as true and is set to false only in the MxException handler. Any path
         // that reaches the return without that handler reports success.
-        bool bOut = true;
+        bool success = true;
         // errMsg is an out parameter, so it must be assigned on every path. It stays null on
         // success. A client can test for null as well as the return value.
         errMsg = null;
@@ -524,7 +524,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // Only MxException is handled here. Any other exception leaves the method without
             // setting errMsg, and is surfaced by the web service layer instead of being returned
             // as false.
-            bOut = false;
+            success = false;
             // A new ErrorMessage is built only in this handler, so a non-null errMsg always means
             // an MxException occurred.
             errMsg = new ErrorMessage();
@@ -533,8 +533,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             errMsg.Detail = e.ErrorDetail;
             errMsg.Message = e.ErrorMessage;
         }
-        // The single return point keeps bOut and errMsg consistent with each other: true with
+        // The single return point keeps success and errMsg consistent with each other: true with
         // null, or false with a filled message.
-        return bOut;
+        return success;
     }
 }
