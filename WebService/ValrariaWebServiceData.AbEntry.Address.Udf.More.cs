@@ -49,13 +49,13 @@ using Valraria.Data;
             	// A new access object is created from sLoginString on every call, so nothing about
             	// the login is held by this service between requests.
             	AddressBookMaster objMaster = GetAddressBookMaster();
-            	AbEntryAccess serviceObj = objMaster.CreateAbEntryAccess(sLoginString);
+            	AbEntryAccess abEntryAccess = objMaster.CreateAbEntryAccess(sLoginString);
             	// The flag is set before the read so that the read runs with it in place. Every
             	// operation here sets it the same way.
-            	serviceObj.PopulateFieldLabels = false;
+            	abEntryAccess.PopulateFieldLabels = false;
                 // ReturnValue is assigned last, so when an MxException is raised earlier it still
                 // holds whatever value the client sent in.
-                ReturnValue = serviceObj.ReadCurrencyPrefix(sCurrencyKey);
+                ReturnValue = abEntryAccess.ReadCurrencyPrefix(sCurrencyKey);
             }
             catch (MxException ex)
             {
@@ -98,11 +98,11 @@ using Valraria.Data;
             	// The master is used here only to create the access object for this login and is
             	// not kept after the call.
             	AddressBookMaster objMaster = GetAddressBookMaster();
-            	AddressAccess serviceObj = objMaster.CreateAddressAccess(sLoginString);
-            	serviceObj.PopulateFieldLabels = false;
+            	AddressAccess addressAccess = objMaster.CreateAddressAccess(sLoginString);
+            	addressAccess.PopulateFieldLabels = false;
                 // iMaxRecords is passed through unchanged, so any limit or handling of zero or
                 // negative values is left to ReadList.
-                AddressList retObj = serviceObj.ReadList(sSearchString, iMaxRecords);		
+                AddressList retObj = addressAccess.ReadList(sSearchString, iMaxRecords);		
                 // The array is sized from the returned count, so an empty search yields a
                 // zero-length array, not null. It is assigned before the copy loop, so an
                 // MxException raised inside the loop returns this partly filled array to the
@@ -263,12 +263,12 @@ using Valraria.Data;
             try
             {
             	AddressBookMaster objMaster = GetAddressBookMaster();
-            	UdfAccess serviceObj = objMaster.CreateUdfAccess(sLoginString);
-            	serviceObj.PopulateFieldLabels = false;
+            	UdfAccess udfAccess = objMaster.CreateUdfAccess(sLoginString);
+            	udfAccess.PopulateFieldLabels = false;
                 // This method and DetailFieldAccessReadMaxExchangeDistributionFieldName have the
                 // same shape and call a method of the same name. They differ only in which access
                 // object serves the read.
-                ReturnValue = serviceObj.ReadMaxExchangeDistributionFieldName();
+                ReturnValue = udfAccess.ReadMaxExchangeDistributionFieldName();
             }
             catch (MxException ex)
             {
@@ -306,9 +306,9 @@ using Valraria.Data;
             try
             {
             	AddressBookMaster objMaster = GetAddressBookMaster();
-            	DetailFieldAccess serviceObj = objMaster.CreateDetailFieldAccess(sLoginString);
-            	serviceObj.PopulateFieldLabels = false;
-                ReturnValue = serviceObj.ReadMaxExchangeDistributionFieldName();
+            	DetailFieldAccess detailFieldAccess = objMaster.CreateDetailFieldAccess(sLoginString);
+            	detailFieldAccess.PopulateFieldLabels = false;
+                ReturnValue = detailFieldAccess.ReadMaxExchangeDistributionFieldName();
             }
             catch (MxException ex)
             {
@@ -344,11 +344,11 @@ using Valraria.Data;
             try
             {
             	AddressBookMaster objMaster = GetAddressBookMaster();
-            	AppointmentAccess serviceObj = objMaster.CreateAppointmentAccess(sLoginString);
-            	serviceObj.PopulateFieldLabels = false;
+            	AppointmentAccess appointmentAccess = objMaster.CreateAppointmentAccess(sLoginString);
+            	appointmentAccess.PopulateFieldLabels = false;
                 // ReturnValue is an int passed by ref and is left as the client sent it on
                 // failure, so a returned count must always be read together with the flag.
-                ReturnValue = serviceObj.ReadAppointmentCount(parentKey);
+                ReturnValue = appointmentAccess.ReadAppointmentCount(parentKey);
             }
             catch (MxException ex)
             {

@@ -56,10 +56,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster abm = GetAddressBookMaster();
-			ColumnSetupAccess layer = abm.CreateColumnSetupAccess(sLoginString);
+			ColumnSetupAccess columnSetupAccess = abm.CreateColumnSetupAccess(sLoginString);
             // Field labels are not needed for this update, so loading them is turned off;
             // FieldLabel values copied back below reflect this setting.
-            layer.PopulateFieldLabels = false;
+            columnSetupAccess.PopulateFieldLabels = false;
 			Valraria.Data.ColumnSetup p = new Valraria.Data.ColumnSetup(); 
 			// The key is reset only for a non-empty client key; with a null or empty key the
 			// object keeps the key it was constructed with, which Update receives as is.
@@ -116,7 +116,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			}
 			// Everything below runs only after Update returns without throwing, so on failure the
 			// ref argument comes back exactly as the client sent it.
-			layer.Update( p );
+			columnSetupAccess.Update( p );
 			// Each field's value, limits, labels and flags are copied back from the server object
 			// so the client sees what was actually stored, including fields it was not allowed to
 			// change.

@@ -33,13 +33,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The access object is built from the caller's login string, so the copy runs in that
             // login's context.
-            AbEntryAccess oO = addressBookMaster.CreateAbEntryAccess(sLoginString);
+            AbEntryAccess abEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
             // This is set before CopyUdfs so that it is already in effect for the call.
-            oO.PopulateFieldLabels = false;
+            abEntryAccess.PopulateFieldLabels = false;
             // evenEmpty and deleteSource are passed through unchanged. Their effect on empty
             // source values and on the source entry is decided inside CopyUdfs. No result value
             // comes back, so success is known only from the bool.
-            oO.CopyUdfs(sourceKey, targetKey, type, evenEmpty, deleteSource);
+            abEntryAccess.CopyUdfs(sourceKey, targetKey, type, evenEmpty, deleteSource);
             return bRetVal;
         }
         catch (MxException ex)
@@ -72,10 +72,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The access object is created from the caller's login string, so the server reported
             // is the one for that login.
-            ColumnSetupAccess oO = addressBookMaster.CreateColumnSetupAccess(sLoginString);
-            oO.PopulateFieldLabels = false;
+            ColumnSetupAccess columnSetupAccess = addressBookMaster.CreateColumnSetupAccess(sLoginString);
+            columnSetupAccess.PopulateFieldLabels = false;
             // On failure ReturnValue is not assigned and keeps whatever the caller sent in.
-            ReturnValue = oO.GetLoggedInDbServer();
+            ReturnValue = columnSetupAccess.GetLoggedInDbServer();
             return bRetVal;
         }
         catch (MxException ex)
@@ -103,11 +103,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // on AddressBookName.
         try
         {
-            GlobalAccess oO = null;
-            oO = new GlobalAccess();
+            GlobalAccess globalAccess = null;
+            globalAccess = new GlobalAccess();
             // On failure ReturnValue is not assigned, so the caller's incoming value comes back
             // unchanged. Check the bool result before reading it.
-            ReturnValue = oO.IsDashboardEnabled(AddressBookName);
+            ReturnValue = globalAccess.IsDashboardEnabled(AddressBookName);
             return bRetVal;
         }
         catch (MxException ex)
@@ -136,11 +136,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The news access object is created from the caller's login string, so the list is
             // read in that login's context.
-            NewsItemAccess oO = addressBookMaster.CreateNewsItemAccess(sLoginString);
-            oO.PopulateFieldLabels = false;
+            NewsItemAccess newsItemAccess = addressBookMaster.CreateNewsItemAccess(sLoginString);
+            newsItemAccess.PopulateFieldLabels = false;
             // sSearchString and iMaxRecords are passed through unchecked. The array length below
             // follows the list returned, not iMaxRecords.
-            NewsItemList oR = oO.ReadList(sSearchString, iMaxRecords);
+            NewsItemList oR = newsItemAccess.ReadList(sSearchString, iMaxRecords);
             // ReturnValue is assigned before the loop. If reading an item fails partway, the
             // caller still gets this array, with later slots null, alongside a false result. An
             // empty list yields a zero-length array, not null.
@@ -307,10 +307,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
             // The note access object is created from the login string, so the key returned is tied
             // to that login.
-            NoteAccess oO = addressBookMaster.CreateNoteAccess(sLoginString);
-            oO.PopulateFieldLabels = false;
+            NoteAccess noteAccess = addressBookMaster.CreateNoteAccess(sLoginString);
+            noteAccess.PopulateFieldLabels = false;
             // On failure ReturnValue keeps the caller's incoming value.
-            ReturnValue = oO.GetLoggedInUserKey();
+            ReturnValue = noteAccess.GetLoggedInUserKey();
             return bRetVal;
         }
         catch (MxException ex)

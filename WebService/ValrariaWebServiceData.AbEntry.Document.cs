@@ -20,10 +20,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		try
 		{
             Valraria.Data.AddressBookMaster oMaster = GetAddressBookMaster();
-            Valraria.Data.AbEntryAccess ObjToUse = oMaster.CreateAbEntryAccess(sLoginString);
-            ObjToUse.PopulateFieldLabels = false;		// Disregard any pre-populated field names
+            Valraria.Data.AbEntryAccess abEntryAccess = oMaster.CreateAbEntryAccess(sLoginString);
+            abEntryAccess.PopulateFieldLabels = false;		// Disregard any pre-populated field names
 
-			ObjToUse.UpdateCSCases(sourceKey, targetKey);
+			abEntryAccess.UpdateCSCases(sourceKey, targetKey);
 
 		}
         catch (Valraria.Data.MxException ex)
@@ -50,11 +50,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		try
 		{
             Valraria.Data.AddressBookMaster oMaster = GetAddressBookMaster();
-            Valraria.Data.DocumentAccess ObjToUse = oMaster.CreateDocumentAccess(sLoginString);
-            ObjToUse.PopulateFieldLabels = false;		// Disregard any pre-populated field names
+            Valraria.Data.DocumentAccess documentAccess = oMaster.CreateDocumentAccess(sLoginString);
+            documentAccess.PopulateFieldLabels = false;		// Disregard any pre-populated field names
 
 			Valraria.Data.OptionList oOptionList;
-			oOptionList = ObjToUse.GetDocumentList(sFolderKey);
+			oOptionList = documentAccess.GetDocumentList(sFolderKey);
 			// An empty folder yields a zero-length array, not null.
 			ReturnValue = new Option[oOptionList.Count];
 			for(int iIndex = 0; iIndex < oOptionList.Count; iIndex++)

@@ -31,11 +31,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             var addressBookMaster = GetAddressBookMaster();
-            var objObject = addressBookMaster.CreateAbEntryAccess(sLoginString);
-            objObject.PopulateFieldLabels = false;
+            var abEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
+            abEntryAccess.PopulateFieldLabels = false;
             // ReturnValue is assigned only after the read returns, so on failure it keeps whatever
             // value the caller passed in.
-            ReturnValue = objObject.ReadContactCount(parentKey);
+            ReturnValue = abEntryAccess.ReadContactCount(parentKey);
         }
         catch (MxException ex)
         {
@@ -66,11 +66,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             var addressBookMaster = GetAddressBookMaster();
-            var objObject = addressBookMaster.CreateOptionAccess(sLoginString);
-            objObject.PopulateFieldLabels = false;
+            var optionAccess = addressBookMaster.CreateOptionAccess(sLoginString);
+            optionAccess.PopulateFieldLabels = false;
             // As with the contact count, ReturnValue keeps the caller's value when the lookup
             // throws.
-            ReturnValue = objObject.SalesTeamKeyToInt(sSalesTeamKey);
+            ReturnValue = optionAccess.SalesTeamKeyToInt(sSalesTeamKey);
         }
         catch (MxException ex)
         {
@@ -101,10 +101,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             var addressBookMaster = GetAddressBookMaster();
-            var objObject = addressBookMaster.CreateOpportunityAccess(sLoginString);
-            objObject.PopulateFieldLabels = false;
+            var opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+            opportunityAccess.PopulateFieldLabels = false;
             // If the read throws, ReturnValue is never replaced.
-            var objOptionList = objObject.ReadSalesTeamList();
+            var objOptionList = opportunityAccess.ReadSalesTeamList();
             // The array matches the list one to one and in order. An empty list gives a
             // zero-length array, not null.
             ReturnValue = new Option[objOptionList.Count];

@@ -19,11 +19,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster abm = GetAddressBookMaster();
-			AbEntryAccess aba	= abm.CreateAbEntryAccess(sLoginString);
+			AbEntryAccess abEntryAccess	= abm.CreateAbEntryAccess(sLoginString);
 
 			// Field labels are turned off because the web-service copies never carry them.
-			aba.PopulateFieldLabels = false;
-			aba.UpdateActionPlan(sourceKey,targetKey);
+			abEntryAccess.PopulateFieldLabels = false;
+			abEntryAccess.UpdateActionPlan(sourceKey,targetKey);
 		}
 		catch(MxException e)
 		{

@@ -29,15 +29,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             AddressBookMaster abook = GetAddressBookMaster();
             // The entry access is created from sLoginString, so the read below runs under that
             // login. An MxException raised here returns false before ReturnValue is touched.
-            AbEntryAccess abEntry1 = abook.CreateAbEntryAccess(sLoginString);
+            AbEntryAccess abEntryAccess = abook.CreateAbEntryAccess(sLoginString);
             // This is set before the read so that it applies to the entry ReadDefaultEntry builds.
             // The FieldLabel values copied below come from that entry as read with this flag
             // false.
-            abEntry1.PopulateFieldLabels = false;
+            abEntryAccess.PopulateFieldLabels = false;
             // The full name selects the Valraria.Data type. ReturnValue is declared with the
             // short name, and it is filled member by member from this object rather than assigned
             // from it.
-            Valraria.Data.DefaultEntry webMethodObject2 = abEntry1.ReadDefaultEntry(sUserKey);
+            Valraria.Data.DefaultEntry webMethodObject2 = abEntryAccess.ReadDefaultEntry(sUserKey);
             // ReturnValue is replaced only after ReadDefaultEntry returns. If the read throws
             // MxException, the caller's ref value comes back as it was sent. If an MxException is
             // thrown by any getter below, ReturnValue is a new object that is only partly copied,

@@ -37,13 +37,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         	AddressBookMaster abm = GetAddressBookMaster();
             // The access object is created per call from the caller's login string; nothing from
             // it is kept between calls.
-            ActionPlanAccess h = abm.CreateActionPlanAccess(sLoginString);
+            ActionPlanAccess actionPlanAccess = abm.CreateActionPlanAccess(sLoginString);
             // Set on the access object before ReadTemplateTaskList runs. The FieldLabel values
             // copied below are whatever that read produced under this setting.
-            h.PopulateFieldLabels = false;
+            actionPlanAccess.PopulateFieldLabels = false;
             // PlanKey goes through unchecked. Handling an empty or unknown key is left to
             // ReadTemplateTaskList, and only an MxException from it ends up in errMsg.
-            TaskList RetVal = h.ReadTemplateTaskList(PlanKey);
+            TaskList RetVal = actionPlanAccess.ReadTemplateTaskList(PlanKey);
             // Sized from Count before the loop, so an empty task list yields a zero-length array
             // rather than null. Output index i always matches source index i, so task order is
             // kept.

@@ -25,12 +25,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster AbMaster = GetAddressBookMaster();
-            AddressAccess AbObj = AbMaster.CreateAddressAccess(sLoginString);
-            AbObj.PopulateFieldLabels = false;
-            // The cast throws InvalidCastException, not MxException, if AbObj is not an
+            AddressAccess addressAccess = AbMaster.CreateAddressAccess(sLoginString);
+            addressAccess.PopulateFieldLabels = false;
+            // The cast throws InvalidCastException, not MxException, if addressAccess is not an
             // MxAbAccess, so the catch below does not handle it. ReturnValue is assigned last, so
             // on any failure the caller's value is unchanged.
-            ReturnValue = ((MxAbAccess)AbObj).CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+            ReturnValue = ((MxAbAccess)addressAccess).CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
         }
         catch (MxException mxEx)
         {

@@ -132,13 +132,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            NewsItemAccess pAbsAccess;
-            pAbsAccess = addressBookMaster.CreateNewsItemAccess(sLoginString);
-            pAbsAccess.PopulateFieldLabels = false;
+            NewsItemAccess newsItemAccess;
+            newsItemAccess = addressBookMaster.CreateNewsItemAccess(sLoginString);
+            newsItemAccess.PopulateFieldLabels = false;
             
             // ReturnValue is changed only on success; on failure it keeps the value the client
             // sent, because it is a ref parameter.
-            ReturnValue = pAbsAccess.GetLoggedInDbServer();
+            ReturnValue = newsItemAccess.GetLoggedInDbServer();
         }
         catch(MxException ex)
         {

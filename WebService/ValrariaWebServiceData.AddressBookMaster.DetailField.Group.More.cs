@@ -63,13 +63,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
-            Valraria.Data.DetailFieldAccess ao = abm.CreateDetailFieldAccess(sLoginString);
+            Valraria.Data.DetailFieldAccess detailFieldAccess = abm.CreateDetailFieldAccess(sLoginString);
 
 
-            ao.PopulateFieldLabels = false;
+            detailFieldAccess.PopulateFieldLabels = false;
 
 
-            ao.SetFieldValue(                    
+            detailFieldAccess.SetFieldValue(                    
                     iFieldId,
                     sParentKey,
                     value,
@@ -101,12 +101,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
-            Valraria.Data.GroupAccess ao = abm.CreateGroupAccess(sLoginString);
+            Valraria.Data.GroupAccess groupAccess = abm.CreateGroupAccess(sLoginString);
 
 
-            ao.PopulateFieldLabels = false;
+            groupAccess.PopulateFieldLabels = false;
 
-            ReturnValue = ao.ReadCorporateCurrencyKey();
+            ReturnValue = groupAccess.ReadCorporateCurrencyKey();
         }
         catch (Valraria.Data.MxException ex)
         {
@@ -134,12 +134,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
-            Valraria.Data.TeamAccess ao = abm.CreateTeamAccess(sLoginString);
+            Valraria.Data.TeamAccess teamAccess = abm.CreateTeamAccess(sLoginString);
 
 
-            ao.PopulateFieldLabels = false;
+            teamAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.TeamList tmp = ao.ReadList();
+            Valraria.Data.TeamList tmp = teamAccess.ReadList();
             ReturnValue = new Team[tmp.Count];
 
             for (int i = 0; i < tmp.Count; i++)
@@ -247,11 +247,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
-            Valraria.Data.OpportunityAccess ao = abm.CreateOpportunityAccess(sLoginString);
+            Valraria.Data.OpportunityAccess opportunityAccess = abm.CreateOpportunityAccess(sLoginString);
 
 
-            ao.PopulateFieldLabels = false;
-            ao.SetObjectCulture(sCultureString);
+            opportunityAccess.PopulateFieldLabels = false;
+            opportunityAccess.SetObjectCulture(sCultureString);
         }
         catch (Valraria.Data.MxException ex)
         {

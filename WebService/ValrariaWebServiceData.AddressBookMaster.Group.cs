@@ -45,12 +45,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster mxdata = GetAddressBookMaster();
-            GroupAccess mxObject = mxdata.CreateGroupAccess(sLoginString);            
+            GroupAccess groupAccess = mxdata.CreateGroupAccess(sLoginString);            
             // Field labels are switched off before Delete, since a delete needs no label lookup.
-            mxObject.PopulateFieldLabels = false;            
+            groupAccess.PopulateFieldLabels = false;            
             // An empty or unknown groupKey is passed through unchanged; any rejection surfaces as
             // MxException.
-            mxObject.Delete(groupKey);
+            groupAccess.Delete(groupKey);
             
         }
         catch (MxException e)

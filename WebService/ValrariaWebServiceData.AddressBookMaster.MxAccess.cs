@@ -47,12 +47,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.MxAccess objThis;
-            objThis = new Valraria.Data.MxAccess();
+            Valraria.Data.MxAccess mxAccess;
+            mxAccess = new Valraria.Data.MxAccess();
             // This is set before the query, so it is in place for the list the query returns.
-            objThis.PopulateFieldLabels = false;
+            mxAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.GroupList ResultList = objThis.GetGroupListForLoggedInUser(sLoginString);
+            Valraria.Data.GroupList ResultList = mxAccess.GetGroupListForLoggedInUser(sLoginString);
             // The array is sized from the list count, so a user with no groups gets an empty
             // array, not null.
             ReturnValue = new Group[ResultList.Count];

@@ -43,11 +43,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+			var opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
 			// Each access object is created per call from the login string, and field labels are
 			// switched off on it before any read or write is made through it.
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.ReadCorporateCurrencyKey();
+			opportunityAccess.PopulateFieldLabels = false;
+			ReturnValue = opportunityAccess.ReadCorporateCurrencyKey();
 		}
 		catch (MxException errValraria)
 		{
@@ -65,12 +65,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
+			var detailFieldAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
+			detailFieldAccess.PopulateFieldLabels = false;
 			// The two folder keys have the same type, so swapping these arguments still compiles
 			// but sends the folder keys to UdfSetupCloneCSCaseFolderContents in the opposite
 			// order.
-			spAccess.UdfSetupCloneCSCaseFolderContents(udfSetupFolderKey, udfSetupFolderToCloneKey);
+			detailFieldAccess.UdfSetupCloneCSCaseFolderContents(udfSetupFolderKey, udfSetupFolderToCloneKey);
 		}
 		catch (MxException errValraria)
 		{
@@ -88,9 +88,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateEmailAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.ReadCorporateCurrencyKey();
+			var emailAccess = addressBookMaster.CreateEmailAccess(sLoginString);
+			emailAccess.PopulateFieldLabels = false;
+			ReturnValue = emailAccess.ReadCorporateCurrencyKey();
 		}
 		catch (MxException errValraria)
 		{
@@ -108,9 +108,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.ReadCorporateCurrencyKey();
+			var abEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
+			abEntryAccess.PopulateFieldLabels = false;
+			ReturnValue = abEntryAccess.ReadCorporateCurrencyKey();
 		}
 		catch (MxException errValraria)
 		{
@@ -128,9 +128,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			spAccess.SetObjectCulture(sCultureString);
+			var searchCatalogAccess = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
+			searchCatalogAccess.PopulateFieldLabels = false;
+			searchCatalogAccess.SetObjectCulture(sCultureString);
 		}
 		catch (MxException errValraria)
 		{
@@ -148,9 +148,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateUserAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.GetUsersFriendlyName(sId);
+			var userAccess = addressBookMaster.CreateUserAccess(sLoginString);
+			userAccess.PopulateFieldLabels = false;
+			ReturnValue = userAccess.GetUsersFriendlyName(sId);
 		}
 		catch (MxException errValraria)
 		{
@@ -168,9 +168,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			spAccess.UdfSetupMoveUp(udfSetupKey);
+			var detailFieldAccess = addressBookMaster.CreateDetailFieldAccess(sLoginString);
+			detailFieldAccess.PopulateFieldLabels = false;
+			detailFieldAccess.UdfSetupMoveUp(udfSetupKey);
 		}
 		catch (MxException errValraria)
 		{
@@ -188,11 +188,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
+			var opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+			opportunityAccess.PopulateFieldLabels = false;
 			// ReturnValue is an int here, so on failure the client sees its own input value, which
 			// may be zero, and zero cannot be told apart from a real count without the bool.
-			ReturnValue = spAccess.ReadOpportunityStepCount(sStrategyKey);
+			ReturnValue = opportunityAccess.ReadOpportunityStepCount(sStrategyKey);
 		}
 		catch (MxException errValraria)
 		{
@@ -210,9 +210,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.IsUserNotificationTemplateDefinedForCSCaseEscalate();
+			var csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
+			csCaseAccess.PopulateFieldLabels = false;
+			ReturnValue = csCaseAccess.IsUserNotificationTemplateDefinedForCSCaseEscalate();
 		}
 		catch (MxException errValraria)
 		{
@@ -230,9 +230,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateFavoriteListAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.GetLoggedInUserKey();
+			var favoriteListAccess = addressBookMaster.CreateFavoriteListAccess(sLoginString);
+			favoriteListAccess.PopulateFieldLabels = false;
+			ReturnValue = favoriteListAccess.GetLoggedInUserKey();
 		}
 		catch (MxException errValraria)
 		{
@@ -274,9 +274,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.IsUserNotificationTemplateDefinedForCSCaseResolve();
+			var csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
+			csCaseAccess.PopulateFieldLabels = false;
+			ReturnValue = csCaseAccess.IsUserNotificationTemplateDefinedForCSCaseResolve();
 		}
 		catch (MxException errValraria)
 		{
@@ -294,11 +294,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateTaskAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
+			var taskAccess = addressBookMaster.CreateTaskAccess(sLoginString);
+			taskAccess.PopulateFieldLabels = false;
 			// The login string is passed twice: once to create the task access and again to the
 			// group query.
-			var returnObject = spAccess.GetGroupListForLoggedInUser(sLoginString);
+			var returnObject = taskAccess.GetGroupListForLoggedInUser(sLoginString);
 			// The array is assigned before it is filled. If an MxException is thrown partway
 			// through the copy, the client receives an array whose later entries are still null.
 			// An empty group list gives a zero-length array, not null.
@@ -375,9 +375,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
-			ReturnValue = spAccess.GetLoggedInDbServer();
+			var opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+			opportunityAccess.PopulateFieldLabels = false;
+			ReturnValue = opportunityAccess.GetLoggedInDbServer();
 		}
 		catch (MxException errValraria)
 		{
@@ -395,11 +395,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			var addressBookMaster = GetAddressBookMaster();
-			var spAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
-			spAccess.PopulateFieldLabels = false;
+			var appointmentAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
+			appointmentAccess.PopulateFieldLabels = false;
 			// The ArrayList is passed on exactly as received, with no check for null or empty, so
 			// any rejection comes from the library as an MxException.
-			spAccess.MarkComplete(appointmentKeyList);
+			appointmentAccess.MarkComplete(appointmentKeyList);
 		}
 		catch (MxException errValraria)
 		{

@@ -34,10 +34,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.UserAccess uOls = addressBookMaster.CreateUserAccess(sLoginString);
-            uOls.PopulateFieldLabels = false;
+            Valraria.Data.UserAccess userAccess = addressBookMaster.CreateUserAccess(sLoginString);
+            userAccess.PopulateFieldLabels = false;
 
-            ReturnValue = uOls.GetLoggedInUserKey();
+            ReturnValue = userAccess.GetLoggedInUserKey();
         } catch (MxException ex) {
             ret = false;
             errMsg = new ErrorMessage();

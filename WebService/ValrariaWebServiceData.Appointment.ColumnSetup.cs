@@ -16,11 +16,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		errMsg = null;
 		try {
 			Valraria.Data.AddressBookMaster abMaster = GetAddressBookMaster();
-			Valraria.Data.AppointmentAccess a = abMaster.CreateAppointmentAccess(sLoginString);
-			a.PopulateFieldLabels = false;
+			Valraria.Data.AppointmentAccess appointmentAccess = abMaster.CreateAppointmentAccess(sLoginString);
+			appointmentAccess.PopulateFieldLabels = false;
 			// If TranslateKeyForUser throws, this assignment never runs and the caller gets
 			// ReturnValue back exactly as it was sent.
-			ReturnValue = a.TranslateKeyForUser(sKey,sUserId);
+			ReturnValue = appointmentAccess.TranslateKeyForUser(sKey,sUserId);
 		}
 		catch (Valraria.Data.MxException mxEx) {
 			WebMethodResult = false;
@@ -40,9 +40,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		errMsg = null;
 		try {
 			Valraria.Data.AddressBookMaster abMaster = GetAddressBookMaster();
-			Valraria.Data.ColumnSetupAccess a = abMaster.CreateColumnSetupAccess(sLoginString);
-			a.PopulateFieldLabels = false;
-			Valraria.Data.ColumnSetupList list0 = a.ReadOpportunityColumnSetupList();
+			Valraria.Data.ColumnSetupAccess columnSetupAccess = abMaster.CreateColumnSetupAccess(sLoginString);
+			columnSetupAccess.PopulateFieldLabels = false;
+			Valraria.Data.ColumnSetupList list0 = columnSetupAccess.ReadOpportunityColumnSetupList();
 			// ReturnValue is replaced before any item is copied. An empty list gives an empty
 			// array, not null. If an MxException is raised after this point, the caller gets false
 			// together with a partly filled array.

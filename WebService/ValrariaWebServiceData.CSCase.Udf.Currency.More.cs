@@ -21,13 +21,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CSCaseAccess  m_property = addressBookMaster.CreateCSCaseAccess(sLoginString);
+            CSCaseAccess  csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
 
             // The flag is set before the operation so it is already in effect when the operation
             // runs. Every method here that uses an access object sets it the same way.
-            m_property.PopulateFieldLabels = false;
+            csCaseAccess.PopulateFieldLabels = false;
 
-            m_property.SetCSCaseStatusModifiable(bStatusModifiable);
+            csCaseAccess.SetCSCaseStatusModifiable(bStatusModifiable);
         }
         catch (MxException ex)
         {
@@ -50,13 +50,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            UdfAccess m_property = addressBookMaster.CreateUdfAccess(sLoginString);
+            UdfAccess udfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            udfAccess.PopulateFieldLabels = false;
 
             // ReturnValue is a ref parameter assigned only on success. If GetUdfSetupDescription
             // throws, the client gets back the value it sent.
-            ReturnValue = m_property.GetUdfSetupDescription(udfSetupKey);
+            ReturnValue = udfAccess.GetUdfSetupDescription(udfSetupKey);
         }
         catch (MxException ex)
         {
@@ -82,13 +82,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CurrencyAccess  m_property = addressBookMaster.CreateCurrencyAccess(sLoginString);
+            CurrencyAccess  currencyAccess = addressBookMaster.CreateCurrencyAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            currencyAccess.PopulateFieldLabels = false;
 
             // The search string and record limit are passed through unchanged, so any matching or
             // limit rules belong to ReadList.
-            CurrencyList list = m_property.ReadList(sSearchString, iMaxRecords);
+            CurrencyList list = currencyAccess.ReadList(sSearchString, iMaxRecords);
 
             // An empty list yields a zero-length array, not null. If ReadList throws, ReturnValue
             // keeps whatever the client sent.
@@ -285,13 +285,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            AppointmentAccess  m_property = addressBookMaster.CreateAppointmentAccess(sLoginString);
+            AppointmentAccess  appointmentAccess = addressBookMaster.CreateAppointmentAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            appointmentAccess.PopulateFieldLabels = false;
 
             // pSortedUserList is typed object, so it reaches SetSortedUserList as whatever the
             // SOAP serializer built from the request. No conversion or check happens here.
-            m_property.SetSortedUserList(pSortedUserList);
+            appointmentAccess.SetSortedUserList(pSortedUserList);
         }
         catch (MxException ex)
         {
@@ -341,13 +341,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            OpportunityAccess  m_property = addressBookMaster.CreateOpportunityAccess(sLoginString);
+            OpportunityAccess  opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            opportunityAccess.PopulateFieldLabels = false;
 
             // bReplace and sDescription are forwarded as given, and AddCompetitorLink decides what
             // replacing means.
-            m_property.AddCompetitorLink(pParentKey, sCompetitorKey, bReplace, sDescription);
+            opportunityAccess.AddCompetitorLink(pParentKey, sCompetitorKey, bReplace, sDescription);
         }
         catch (MxException ex)
         {
@@ -372,11 +372,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            GroupAccess  m_property = addressBookMaster.CreateGroupAccess(sLoginString);
+            GroupAccess  groupAccess = addressBookMaster.CreateGroupAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            groupAccess.PopulateFieldLabels = false;
 
-            RightList list = m_property.GetGroupPrintingRights(groupKey);
+            RightList list = groupAccess.GetGroupPrintingRights(groupKey);
 
             ReturnValue = new Right[list.Count];
             for (int i = 0; i < list.Count; i++)
@@ -453,14 +453,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            RightAccess  m_property = addressBookMaster.CreateRightAccess(sLoginString);
+            RightAccess  rightAccess = addressBookMaster.CreateRightAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            rightAccess.PopulateFieldLabels = false;
 
             // This assignment relies on the service's rightCode converting to the Valraria.Data
             // type.
             Valraria.Data.RightCodeUserRoles m_rightCode = rightCode;
-							   Valraria.Data.SecurityRole m_ReturnValue = m_property.GetRightUserRole(ownerKey, m_rightCode);
+							   Valraria.Data.SecurityRole m_ReturnValue = rightAccess.GetRightUserRole(ownerKey, m_rightCode);
 							   // The value is written back to the ref parameter, so rightCode is
 							   // echoed in the response.
 							   rightCode = m_rightCode;
@@ -491,14 +491,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            EmailAccess  m_property = addressBookMaster.CreateEmailAccess(sLoginString);
+            EmailAccess  emailAccess = addressBookMaster.CreateEmailAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            emailAccess.PopulateFieldLabels = false;
 
             // Both flags are passed by ref straight to GetEmailSignatureOptions, so it receives
             // their incoming values. Any value it writes before throwing is still returned to the
             // client alongside errMsg.
-            m_property.GetEmailSignatureOptions(ref enableAutoSignature, ref enableForForwardReply);
+            emailAccess.GetEmailSignatureOptions(ref enableAutoSignature, ref enableForForwardReply);
         }
         catch (MxException ex)
         {
@@ -519,13 +519,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            AddressAccess  m_property = addressBookMaster.CreateAddressAccess(sLoginString);
+            AddressAccess  addressAccess = addressBookMaster.CreateAddressAccess(sLoginString);
 
-            m_property.PopulateFieldLabels = false;
+            addressAccess.PopulateFieldLabels = false;
 
             // On an MxException, ReturnValue is not assigned, so the client gets back the value it
             // sent.
-            ReturnValue = m_property.GetLoggedInUserKey();
+            ReturnValue = addressAccess.GetLoggedInUserKey();
         }
         catch (MxException ex)
         {

@@ -13,12 +13,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CSCaseAccess _object = addressBookMaster.CreateCSCaseAccess(sLoginString);
+            CSCaseAccess csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
             // Field labels are not needed for this yes-or-no check.
-            _object.PopulateFieldLabels = false;
+            csCaseAccess.PopulateFieldLabels = false;
             // ReturnValue is assigned only on success; on failure the caller's value is left
             // unchanged.
-            ReturnValue = _object.IsCustomerNotificationTemplateDefinedForCSCaseEscalate();
+            ReturnValue = csCaseAccess.IsCustomerNotificationTemplateDefinedForCSCaseEscalate();
         }
         catch (MxException mexc)
         {

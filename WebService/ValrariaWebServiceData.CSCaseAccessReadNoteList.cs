@@ -30,14 +30,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
             // Every read below goes through this access object, which is created from the caller's
             // login string. An MxException here is handled the same way as a failed read.
-            Valraria.Data.CSCaseAccess mx = abm.CreateCSCaseAccess(sLoginString);
+            Valraria.Data.CSCaseAccess csCaseAccess = abm.CreateCSCaseAccess(sLoginString);
             // Set before ReadNoteList so the setting is in effect for that read. FieldLabel is
             // still copied for every field below, taking whatever value the data layer supplies
             // under this setting.
-            mx.PopulateFieldLabels = false;
+            csCaseAccess.PopulateFieldLabels = false;
             // sCSCaseKey is passed to the data layer as given, with no checking here. An
             // MxException from this read is caught below and reported through errMsg.
-            Valraria.Data.NoteList fcs = mx.ReadNoteList(sCSCaseKey);
+            Valraria.Data.NoteList fcs = csCaseAccess.ReadNoteList(sCSCaseKey);
             // One slot per list entry, in list order, so index i in the response matches index i
             // in fcs. An empty list gives a zero-length array, not null.
             ReturnValue = new Note[fcs.Count];

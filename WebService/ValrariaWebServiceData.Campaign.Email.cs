@@ -52,12 +52,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try { 
             //Get the object model and Email access object
             AddressBookMaster amAddressBook;
-            EmailAccess am_eaEmail;
+            EmailAccess emailAccess;
             amAddressBook = GetAddressBookMaster();
-            am_eaEmail = amAddressBook.CreateEmailAccess(sLoginString);
-            am_eaEmail.PopulateFieldLabels = false;
+            emailAccess = amAddressBook.CreateEmailAccess(sLoginString);
+            emailAccess.PopulateFieldLabels = false;
             // As above, ReturnValue keeps the caller's value if this call throws MxException.
-            ReturnValue = am_eaEmail.IsEmailAddressDefinedForLoggedInUser();
+            ReturnValue = emailAccess.IsEmailAddressDefinedForLoggedInUser();
         }
         catch (MxException Ex)
         {

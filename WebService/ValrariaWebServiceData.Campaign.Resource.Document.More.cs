@@ -31,14 +31,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abmMaster = GetAddressBookMaster();
-            CampaignAccess caObject = abmMaster.CreateCampaignAccess(sLoginString);
+            CampaignAccess campaignAccess = abmMaster.CreateCampaignAccess(sLoginString);
             // Set on the access object before its data call so that the call runs with this
             // setting.
-            caObject.PopulateFieldLabels = false;
+            campaignAccess.PopulateFieldLabels = false;
 
             // ReturnValue is assigned only here, as the last step. If anything before it throws,
             // the caller gets back the value it passed in.
-            ReturnValue = caObject.GetLoggedInUserKey();
+            ReturnValue = campaignAccess.GetLoggedInUserKey();
 
         }
         catch (MxException mxe)
@@ -71,12 +71,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abmMaster = GetAddressBookMaster();
-            ResourceAccess raObject = abmMaster.CreateResourceAccess(sLoginString);
-            raObject.PopulateFieldLabels = false;
+            ResourceAccess resourceAccess = abmMaster.CreateResourceAccess(sLoginString);
+            resourceAccess.PopulateFieldLabels = false;
 
             // The login string is passed twice: once to create the access object, and again to the
             // list call.
-            GroupList GetGroupListForLoggedInUser_retList = raObject.GetGroupListForLoggedInUser(sLoginString);
+            GroupList GetGroupListForLoggedInUser_retList = resourceAccess.GetGroupListForLoggedInUser(sLoginString);
             // ReturnValue is replaced here, before the loop. If a later step throws MxException,
             // the caller gets this new array with unfilled slots still null, not its original
             // value. A Count of 0 yields an empty array, not null.
@@ -214,10 +214,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abmMaster = GetAddressBookMaster();
-            CurrencyAccess caObject = abmMaster.CreateCurrencyAccess(sLoginString);
-            caObject.PopulateFieldLabels = false;
+            CurrencyAccess currencyAccess = abmMaster.CreateCurrencyAccess(sLoginString);
+            currencyAccess.PopulateFieldLabels = false;
 
-            GroupList GetGroupListForLoggedInUser_retList = caObject.GetGroupListForLoggedInUser(sLoginString);
+            GroupList GetGroupListForLoggedInUser_retList = currencyAccess.GetGroupListForLoggedInUser(sLoginString);
             // Replaced before the loop. An MxException partway through leaves a partly filled
             // array in ReturnValue while the method returns false.
             ReturnValue = new Group[GetGroupListForLoggedInUser_retList.Count];

@@ -20,10 +20,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // A new CampaignAccess is created for each call, from the shared address book master
             // and the caller's login string. Nothing from it is kept between requests.
             AddressBookMaster xMaster = GetAddressBookMaster();
-            CampaignAccess musCampaignAccess = xMaster.CreateCampaignAccess(sLoginString);
+            CampaignAccess campaignAccess = xMaster.CreateCampaignAccess(sLoginString);
             // Label population is switched off on this access object. The FieldLabel values copied
             // back later are whatever the data layer provides with that setting in place.
-            musCampaignAccess.PopulateFieldLabels = false;
+            campaignAccess.PopulateFieldLabels = false;
             // This is a fresh data-layer campaign, not one read from storage. Only the key and the
             // modifiable fields copied below reach ReadKeyFieldListList.
             Valraria.Data.Campaign musCampaign = new Valraria.Data.Campaign();
@@ -158,7 +158,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // The lookup runs on the filled-in server campaign. Everything after this line copies
             // state back to the caller, so any field the data layer changes during the call is
             // reflected in the response.
-            musOptionList = musCampaignAccess.ReadKeyFieldListList(musCampaign);
+            musOptionList = campaignAccess.ReadKeyFieldListList(musCampaign);
 
             // From here on, every field is copied back with no Modifiable or null check. Values
             // the caller sent are overwritten by the server campaign's values, including fields

@@ -22,14 +22,14 @@ public partial class ValrariaWebServiceData :
         try
         {
             AddressBookMaster abm = GetAddressBookMaster();
-            CampaignAccess obj = abm.CreateCampaignAccess(sLoginString);
+            CampaignAccess campaignAccess = abm.CreateCampaignAccess(sLoginString);
             // This is set before ReadList so it is already in force when the list is read.
             // FieldLabel is still copied for every field below, whatever value the data layer
             // leaves in it.
-            obj.PopulateFieldLabels = false;
+            campaignAccess.PopulateFieldLabels = false;
             // iMaxRecords and sSearchString go to the data layer unchanged. Any range check or
             // meaning for zero or negative counts happens there, not here.
-            CampaignList cl = obj.ReadList(sSearchString, iMaxRecords);
+            CampaignList cl = campaignAccess.ReadList(sSearchString, iMaxRecords);
             // The array length equals the number of records read. An empty result gives a
             // zero-length array, not null, and the loop body never runs.
             ReturnValue = new Campaign[cl.Count];

@@ -36,20 +36,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // Despite the m_ prefix these are locals, created fresh on each call, so nothing from
             // one request's access object or list is kept for the next.
             AddressBookMaster addressBookMaster;
-            CampaignAccess m_objMxCampaignAccess;
+            CampaignAccess campaignAccess;
             Valraria.Data.NoteList m_NoteList;
             addressBookMaster = GetAddressBookMaster();
             // The access object is bound to the caller's login string. Everything read below goes
             // through it, so what comes back is whatever that login is allowed to read.
-            m_objMxCampaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
+            campaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
             // This is set on the access object before ReadNoteList, so it is already in effect
             // when the notes are read. The FieldLabel values copied below are whatever the library
             // leaves after this setting.
-            m_objMxCampaignAccess.PopulateFieldLabels = false;
+            campaignAccess.PopulateFieldLabels = false;
             // The campaign key is passed on unchanged, with no null or empty check here. The
             // library decides what a bad key does, and an MxException from it becomes the false
             // result below.
-            m_NoteList = m_objMxCampaignAccess.ReadNoteList(sCampaignKey);
+            m_NoteList = campaignAccess.ReadNoteList(sCampaignKey);
             // Unqualified Note and DefaultNote are the service's own serializable types. The
             // library types are always written as Valraria.Data.* in this method, which keeps the
             // two apart even though Valraria.Data is imported. The array length always equals the

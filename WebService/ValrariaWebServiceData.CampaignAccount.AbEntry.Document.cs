@@ -23,13 +23,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             Valraria.Data.AddressBookMaster WSAddressbookMaster = GetAddressBookMaster();
 
-            Valraria.Data.CampaignAccountAccess MxWSObject = WSAddressbookMaster.CreateCampaignAccountAccess(sLoginString);
+            Valraria.Data.CampaignAccountAccess campaignAccountAccess = WSAddressbookMaster.CreateCampaignAccountAccess(sLoginString);
             // This is set on the access object before the read call, so it governs the items that
             // call returns. The FieldLabel values copied below are whatever the library leaves
             // with this flag off.
-            MxWSObject.PopulateFieldLabels = false;
+            campaignAccountAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.GroupList MxReturnValue = MxWSObject.GetGroupListForLoggedInUser(sLoginString);
+            Valraria.Data.GroupList MxReturnValue = campaignAccountAccess.GetGroupListForLoggedInUser(sLoginString);
 
             // The array is sized from Count, so an empty group list yields a zero-length array,
             // not null. If an MxException is raised before this line, ReturnValue keeps whatever
@@ -128,12 +128,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             Valraria.Data.AddressBookMaster WSAddressbookMaster = GetAddressBookMaster();
 
-            Valraria.Data.AbEntryAccess MxWSObject = WSAddressbookMaster.CreateAbEntryAccess(sLoginString);
-            MxWSObject.PopulateFieldLabels = false;
+            Valraria.Data.AbEntryAccess abEntryAccess = WSAddressbookMaster.CreateAbEntryAccess(sLoginString);
+            abEntryAccess.PopulateFieldLabels = false;
 
             // ReturnValue is assigned only after the call returns, so on an MxException the
             // caller's value comes back unchanged.
-            ReturnValue = MxWSObject.GetSearchStringForMeciSyncIds(deviceId, deviceRecordIds);
+            ReturnValue = abEntryAccess.GetSearchStringForMeciSyncIds(deviceId, deviceRecordIds);
         }
         catch (Valraria.Data.MxException e)
         {
@@ -165,12 +165,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             Valraria.Data.AddressBookMaster WSAddressbookMaster = GetAddressBookMaster();
 
-            Valraria.Data.DocumentAccess MxWSObject = WSAddressbookMaster.CreateDocumentAccess(sLoginString);
+            Valraria.Data.DocumentAccess documentAccess = WSAddressbookMaster.CreateDocumentAccess(sLoginString);
             // As with the other calls, this flag is set before the read so it applies to the
             // templates returned.
-            MxWSObject.PopulateFieldLabels = false;
+            documentAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.TemplateDocumentList MxReturnValue = MxWSObject.ReadTemplateDocumentList(templateType, iMaxRecords);
+            Valraria.Data.TemplateDocumentList MxReturnValue = documentAccess.ReadTemplateDocumentList(templateType, iMaxRecords);
 
             // Zero templates yield a zero-length array. An MxException before this point leaves
             // the caller's ReturnValue as it was sent.

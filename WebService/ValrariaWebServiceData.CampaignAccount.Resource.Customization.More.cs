@@ -16,11 +16,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster oAbMaster = GetAddressBookMaster();
-			CampaignAccountAccess oInstance = oAbMaster.CreateCampaignAccountAccess(sLoginString);
+			CampaignAccountAccess campaignAccountAccess = oAbMaster.CreateCampaignAccountAccess(sLoginString);
 			// Field labels are turned off on each access object, since these calls return only
 			// plain values.
-			oInstance.PopulateFieldLabels = false;
-			ReturnValue = oInstance.CalculateCorporateCurrencyEquivalent(sCurrencyKey,dAmount,sEffectiveDateTime);
+			campaignAccountAccess.PopulateFieldLabels = false;
+			ReturnValue = campaignAccountAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey,dAmount,sEffectiveDateTime);
  		} catch (MxException e)
 		{
 			bSuccess = false;
@@ -40,9 +40,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster oAbMaster = GetAddressBookMaster();
-			ResourceAccess oInstance = oAbMaster.CreateResourceAccess(sLoginString);
-			oInstance.PopulateFieldLabels = false;
-			ReturnValue = oInstance.GetLoggedInDbServer();
+			ResourceAccess resourceAccess = oAbMaster.CreateResourceAccess(sLoginString);
+			resourceAccess.PopulateFieldLabels = false;
+			ReturnValue = resourceAccess.GetLoggedInDbServer();
  		} catch (MxException e)
 		{
 			bSuccess = false;
@@ -65,8 +65,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster oAbMaster = GetAddressBookMaster();
-			CustomizationAccess oInstance = oAbMaster.CreateCustomizationAccess(sLoginString);
-			oInstance.PopulateFieldLabels = false;
+			CustomizationAccess customizationAccess = oAbMaster.CreateCustomizationAccess(sLoginString);
+			customizationAccess.PopulateFieldLabels = false;
  // A fresh object is built rather than passing the client's copy, so only fields the client
  // actually sent are applied; null strings leave the new object's defaults in place.
  Valraria.Data.CustomizationString oCustomizationStr = new Valraria.Data.CustomizationString();
@@ -90,7 +90,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	oCustomizationStr.CustomizationId = customizationStr.CustomizationId;
 			// After the update, every field is copied back into the ref parameter so the client
 			// sees server-set values such as LastModifyDate and ModifiedBy.
-			oInstance.UpdateCustomizationStr(oCustomizationStr);
+			customizationAccess.UpdateCustomizationStr(oCustomizationStr);
 	
 				customizationStr.LastModifyDate = oCustomizationStr.LastModifyDate;
 	
@@ -133,9 +133,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster oAbMaster = GetAddressBookMaster();
-			ConfigSettingAccess oInstance = oAbMaster.CreateConfigSettingAccess(sLoginString);
-			oInstance.PopulateFieldLabels = false;
-			ReturnValue = oInstance.GetLoggedInDbServer();
+			ConfigSettingAccess configSettingAccess = oAbMaster.CreateConfigSettingAccess(sLoginString);
+			configSettingAccess.PopulateFieldLabels = false;
+			ReturnValue = configSettingAccess.GetLoggedInDbServer();
  		} catch (MxException e)
 		{
 			bSuccess = false;

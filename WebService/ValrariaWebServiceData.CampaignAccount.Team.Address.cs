@@ -17,11 +17,11 @@ public partial class ValrariaWebServiceData : WebService
         try
         {
             AddressBookMaster oAddBkMaster = GetAddressBookMaster();
-            CampaignAccountAccess oAccessInfo = 
+            CampaignAccountAccess campaignAccountAccess = 
                 oAddBkMaster.CreateCampaignAccountAccess(sLoginString);
-            oAccessInfo.PopulateFieldLabels = false;
+            campaignAccountAccess.PopulateFieldLabels = false;
 
-            ReturnValue = oAccessInfo.GetLoggedInUserKey();
+            ReturnValue = campaignAccountAccess.GetLoggedInUserKey();
         }
         catch (MxException ex)
         {
@@ -51,10 +51,10 @@ public partial class ValrariaWebServiceData : WebService
         try
         {
             AddressBookMaster oAddBkMaster = GetAddressBookMaster();
-            TeamAccess oAccessInfo = oAddBkMaster.CreateTeamAccess(sLoginString);
-            oAccessInfo.PopulateFieldLabels = false;
+            TeamAccess teamAccess = oAddBkMaster.CreateTeamAccess(sLoginString);
+            teamAccess.PopulateFieldLabels = false;
 
-            TeamMemberList list = oAccessInfo.AddMembersFromGroup(teamKey, groupKey);
+            TeamMemberList list = teamAccess.AddMembersFromGroup(teamKey, groupKey);
 
             // An empty member list yields a zero-length array, not null.
             ReturnValue = new TeamMember[list.Count];
@@ -94,11 +94,11 @@ public partial class ValrariaWebServiceData : WebService
         try
         {
             AddressBookMaster oAddBkMaster = GetAddressBookMaster();
-            AddressAccess oAccessInfo = oAddBkMaster.CreateAddressAccess(sLoginString);
-            oAccessInfo.PopulateFieldLabels = false;
+            AddressAccess addressAccess = oAddBkMaster.CreateAddressAccess(sLoginString);
+            addressAccess.PopulateFieldLabels = false;
             // No value comes back, so the false flag and errMsg are the only sign that an
             // MxException occurred.
-            oAccessInfo.Delete(sKey);
+            addressAccess.Delete(sKey);
         }
         catch (MxException ex)
         {

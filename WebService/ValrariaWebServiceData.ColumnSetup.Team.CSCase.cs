@@ -14,11 +14,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	    try
 	    {
 		    AddressBookMaster	addressBookMaster = GetAddressBookMaster();
-		    ColumnSetupAccess	Service = addressBookMaster.CreateColumnSetupAccess(sLoginString);
-		    Service.PopulateFieldLabels = false;
+		    ColumnSetupAccess	columnSetupAccess = addressBookMaster.CreateColumnSetupAccess(sLoginString);
+		    columnSetupAccess.PopulateFieldLabels = false;
 		    // Assigned only after the read returns, so on an MxException the caller's incoming
 		    // ReturnValue is left unchanged.
-		    ReturnValue = Service.ReadCorporateCurrencyKey();
+		    ReturnValue = columnSetupAccess.ReadCorporateCurrencyKey();
 	    }
 	    catch(MxException ex)
 	    {
@@ -39,9 +39,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	    try
 	    {
 		    AddressBookMaster	addressBookMaster = GetAddressBookMaster();
-		    TeamAccess			Service = addressBookMaster.CreateTeamAccess(sLoginString);
-		    Service.PopulateFieldLabels = false;
-		    Service.Delete(teamKey);
+		    TeamAccess			teamAccess = addressBookMaster.CreateTeamAccess(sLoginString);
+		    teamAccess.PopulateFieldLabels = false;
+		    teamAccess.Delete(teamKey);
 	    }
 	    catch(MxException ex)
 	    {
@@ -61,10 +61,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 	    try
 	    {
 		    AddressBookMaster	addressBookMaster = GetAddressBookMaster();
-		    CSCaseAccess		Service = addressBookMaster.CreateCSCaseAccess(sLoginString);
-		    Service.PopulateFieldLabels = false;
+		    CSCaseAccess		csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
+		    csCaseAccess.PopulateFieldLabels = false;
 		    // ReturnValue keeps its incoming value if this call throws.
-		    ReturnValue = Service.GetLoggedInDbServer();
+		    ReturnValue = csCaseAccess.GetLoggedInDbServer();
 	    }
 	    catch(MxException ex)
 	    {

@@ -29,11 +29,11 @@ public partial class ValrariaWebServiceData : WebService
         {
             AddressBookMaster moMaster = GetAddressBookMaster();
 
-            ColumnSetupAccess moClass = moMaster.CreateColumnSetupAccess(sLoginString);
-            moClass.PopulateFieldLabels = false;
+            ColumnSetupAccess columnSetupAccess = moMaster.CreateColumnSetupAccess(sLoginString);
+            columnSetupAccess.PopulateFieldLabels = false;
 
             //Perform work
-            OptionList result = moClass.ReadOpportunityUdfColumnSetupMergeFields();
+            OptionList result = columnSetupAccess.ReadOpportunityUdfColumnSetupMergeFields();
 
             //Move results to an array
             ReturnValue = new Option[result.Count];
@@ -90,11 +90,11 @@ public partial class ValrariaWebServiceData : WebService
         {
             AddressBookMaster moMaster = GetAddressBookMaster();
 
-            UdfAccess moClass = moMaster.CreateUdfAccess(sLoginString);
-            moClass.PopulateFieldLabels = false;
+            UdfAccess udfAccess = moMaster.CreateUdfAccess(sLoginString);
+            udfAccess.PopulateFieldLabels = false;
 
             //Perform work
-            ReturnValue = moClass.GetBestEmailAddress(sParentKey, bCheckAll, bInherit);
+            ReturnValue = udfAccess.GetBestEmailAddress(sParentKey, bCheckAll, bInherit);
         }
         catch (MxException ex)
         {

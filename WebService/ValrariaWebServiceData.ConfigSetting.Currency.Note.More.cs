@@ -13,14 +13,14 @@ public partial class ValrariaWebServiceData : WebService {
 		try
 		{
 			AddressBookMaster abm = GetAddressBookMaster();
-			MxAccess obj = abm.CreateConfigSettingAccess(sLoginString);
+			MxAccess mxAccess = abm.CreateConfigSettingAccess(sLoginString);
 			// Field labels are turned off before the access object is used. The same order is kept
 			// in every method here.
-			obj.PopulateFieldLabels = false;
+			mxAccess.PopulateFieldLabels = false;
 			// The result of CreateConfigSettingAccess is cast to ConfigSettingAccess. If that cast
 			// fails, the InvalidCastException is not an MxException and leaves the method as a
 			// fault instead of an ErrorMessage.
-			GroupList objsReturnList = ((ConfigSettingAccess)obj).GetGroupListForLoggedInUser( sLoginString );
+			GroupList objsReturnList = ((ConfigSettingAccess)mxAccess).GetGroupListForLoggedInUser( sLoginString );
 			// The array is sized from Count, so an empty group list returns an empty array, not
 			// null.
 			ReturnValue = new Group[objsReturnList.Count];
@@ -99,9 +99,9 @@ public partial class ValrariaWebServiceData : WebService {
 		try
 		{
 			AddressBookMaster abm = GetAddressBookMaster();
-			MxAccess obj = abm.CreateCurrencyAccess(sLoginString);
-			obj.PopulateFieldLabels = false;
-			((CurrencyAccess)obj).Delete(currencyKey);
+			MxAccess mxAccess = abm.CreateCurrencyAccess(sLoginString);
+			mxAccess.PopulateFieldLabels = false;
+			((CurrencyAccess)mxAccess).Delete(currencyKey);
 		}
 		catch (MxException ex)
 		{
@@ -125,8 +125,8 @@ public partial class ValrariaWebServiceData : WebService {
 			// The access object is created from the login string, and the user key is passed
 			// separately to SetDefaultOpportunityNote.
 			AddressBookMaster abm = GetAddressBookMaster();
-			MxAccess obj = abm.CreateNoteAccess(sLoginString);
-			obj.PopulateFieldLabels = false;
+			MxAccess mxAccess = abm.CreateNoteAccess(sLoginString);
+			mxAccess.PopulateFieldLabels = false;
 			// A new library note is built on every call, and the caller's object is used only as a
 			// source of values. Any field the caller can't change keeps the library's default.
 			Valraria.Data.DefaultNote objDefaultNote = new Valraria.Data.DefaultNote();
@@ -201,7 +201,7 @@ public partial class ValrariaWebServiceData : WebService {
 				((Valraria.Data.Note)objDefaultNote).Text.Tag = pDefaultNote.Text.Tag;
 			}
 
-            ((NoteAccess)obj).SetDefaultOpportunityNote(objDefaultNote, sUserKey);
+            ((NoteAccess)mxAccess).SetDefaultOpportunityNote(objDefaultNote, sUserKey);
 			// After the save, every property of every field is copied back into the caller's note,
 			// so the reply shows the note as the library left it rather than as it was sent.
 			// Modifiable is copied back too, and decides what a later call is allowed to change.
@@ -363,9 +363,9 @@ public partial class ValrariaWebServiceData : WebService {
 		try
 		{
 			AddressBookMaster abm = GetAddressBookMaster();
-			MxAccess obj = abm.CreateTerritoryAccess(sLoginString);
-			obj.PopulateFieldLabels = false;
-			((TerritoryAccess)obj).SetObjectCulture(sCultureString);
+			MxAccess mxAccess = abm.CreateTerritoryAccess(sLoginString);
+			mxAccess.PopulateFieldLabels = false;
+			((TerritoryAccess)mxAccess).SetObjectCulture(sCultureString);
 		}
 		catch (MxException ex)
 		{

@@ -96,12 +96,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try {
             AddressBookMaster ab    = GetAddressBookMaster();
 
-            CurrencyAccess curA     = ab.CreateCurrencyAccess(sLoginString);
+            CurrencyAccess currencyAccess     = ab.CreateCurrencyAccess(sLoginString);
 
-            curA.PopulateFieldLabels= false;
+            currencyAccess.PopulateFieldLabels= false;
             // ReturnValue is passed by ref and is only assigned on success, so after a failure the
             // caller still holds the value it sent in.
-            ReturnValue     = curA.GetLoggedInDbServer();
+            ReturnValue     = currencyAccess.GetLoggedInDbServer();
         }
         catch(MxException ex)	{
             retVal              = false;

@@ -22,10 +22,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            ConfigSettingAccess M = addressBookMaster.CreateConfigSettingAccess(sLoginString);
-            M.PopulateFieldLabels = false;
+            ConfigSettingAccess configSettingAccess = addressBookMaster.CreateConfigSettingAccess(sLoginString);
+            configSettingAccess.PopulateFieldLabels = false;
             // If anything above throws, ReturnValue keeps the value the caller passed in.
-            ReturnValue = M.GetMyWorkDayShowAnnouncements(sUserKey);
+            ReturnValue = configSettingAccess.GetMyWorkDayShowAnnouncements(sUserKey);
 
         }
         catch (MxException mx)
@@ -55,9 +55,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            TeamAccess M = addressBookMaster.CreateTeamAccess(sLoginString);
-            M.PopulateFieldLabels = false;
-            ReturnValue = M.ReadCurrencyPrefix(sCurrencyKey);
+            TeamAccess teamAccess = addressBookMaster.CreateTeamAccess(sLoginString);
+            teamAccess.PopulateFieldLabels = false;
+            ReturnValue = teamAccess.ReadCurrencyPrefix(sCurrencyKey);
 
         }
         catch (MxException mx)

@@ -41,12 +41,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			AddressBookMaster abm = GetAddressBookMaster();
 			// The login string is given both to the data layer factory here and to the group query
 			// below. Both calls work on the same user.
-			CustomAccess datalayer = abm.CreateCustomAccess(sLoginString);
+			CustomAccess customAccess = abm.CreateCustomAccess(sLoginString);
 			// Set before the list is read so that the setting applies to that read. FieldLabel is
 			// still copied for every field below, so callers receive whatever the data layer
 			// leaves in it with this off.
-			datalayer.PopulateFieldLabels = false;
-			GroupList list = datalayer.GetGroupListForLoggedInUser(sLoginString);
+			customAccess.PopulateFieldLabels = false;
+			GroupList list = customAccess.GetGroupListForLoggedInUser(sLoginString);
 			// An empty group list yields a zero-length array, not null. Because the array is
 			// assigned before the loop, an exception during the copy leaves the caller with this
 			// array and its later entries still null.
@@ -138,11 +138,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 		try {
 			AddressBookMaster abm = GetAddressBookMaster();
-			ColumnSetupAccess datalayer = abm.CreateColumnSetupAccess(sLoginString);
-			datalayer.PopulateFieldLabels = false;
+			ColumnSetupAccess columnSetupAccess = abm.CreateColumnSetupAccess(sLoginString);
+			columnSetupAccess.PopulateFieldLabels = false;
 			// Unlike the group call, the login string is not passed again. The data layer already
 			// holds it from its creation.
-			ColumnSetupList list = datalayer.ReadTaskColumnSetupList();
+			ColumnSetupList list = columnSetupAccess.ReadTaskColumnSetupList();
 			// An empty setup list yields a zero-length array. As in the group call, an exception
 			// while copying leaves later entries null.
 			ReturnValue = new ColumnSetup[list.Count];
@@ -276,12 +276,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 		try {
 			AddressBookMaster abm = GetAddressBookMaster();
-			SearchCatalogAccess datalayer = abm.CreateSearchCatalogAccess(sLoginString);
+			SearchCatalogAccess searchCatalogAccess = abm.CreateSearchCatalogAccess(sLoginString);
 			// Set before GetDescription so that it applies to that read.
-			datalayer.PopulateFieldLabels = false;
+			searchCatalogAccess.PopulateFieldLabels = false;
 			// ReturnValue is set only when GetDescription returns. On failure, the caller's value
 			// is left as sent.
-			ReturnValue = datalayer.GetDescription(sSearchCatalogKey);
+			ReturnValue = searchCatalogAccess.GetDescription(sSearchCatalogKey);
 		} catch (MxException err) {
 			bResult = false;
 			errMsg = new ErrorMessage();
@@ -313,12 +313,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
 		try {
 			AddressBookMaster abm = GetAddressBookMaster();
-			UdfAccess datalayer = abm.CreateUdfAccess(sLoginString);
+			UdfAccess udfAccess = abm.CreateUdfAccess(sLoginString);
 			// Set before ReadCurrencyPrefix so that it applies to that read.
-			datalayer.PopulateFieldLabels = false;
+			udfAccess.PopulateFieldLabels = false;
 			// ReturnValue is set only when ReadCurrencyPrefix returns. On failure, the caller's
 			// value is left as sent.
-			ReturnValue = datalayer.ReadCurrencyPrefix(sCurrencyKey);
+			ReturnValue = udfAccess.ReadCurrencyPrefix(sCurrencyKey);
 		} catch (MxException err) {
 			bResult = false;
 			errMsg = new ErrorMessage();

@@ -23,11 +23,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
-			CustomAccess oMethod=addressBookMaster.CreateCustomAccess(sLoginString);
+			CustomAccess customAccess=addressBookMaster.CreateCustomAccess(sLoginString);
 			// Field labels are not needed for this call, so loading them is switched off before
 			// the operation runs.
-			oMethod.PopulateFieldLabels=false;		
-			oMethod.Delete(sKey);
+			customAccess.PopulateFieldLabels=false;		
+			customAccess.Delete(sKey);
 		}
 		catch(Valraria.Data.MxException ex)
 		{	success = false;
@@ -46,9 +46,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
-			TerritoryAccess oMethod=addressBookMaster.CreateTerritoryAccess(sLoginString);
-			oMethod.PopulateFieldLabels=false;		
-			oMethod.MoveDown(sTerritoryKey);
+			TerritoryAccess territoryAccess=addressBookMaster.CreateTerritoryAccess(sLoginString);
+			territoryAccess.PopulateFieldLabels=false;		
+			territoryAccess.MoveDown(sTerritoryKey);
 		}
 		catch(Valraria.Data.MxException ex)
 		{	success = false;
@@ -65,11 +65,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
-			ResourceAccess oMethod=addressBookMaster.CreateResourceAccess(sLoginString);
-			oMethod.PopulateFieldLabels=false;		
+			ResourceAccess resourceAccess=addressBookMaster.CreateResourceAccess(sLoginString);
+			resourceAccess.PopulateFieldLabels=false;		
 			// If the read throws, ReturnValue keeps whatever the caller sent in, because it is a
 			// ref parameter; check the returned bool before using it.
-			ReturnValue=oMethod.ReadCurrencyPrefix(sCurrencyKey);
+			ReturnValue=resourceAccess.ReadCurrencyPrefix(sCurrencyKey);
 		}
 		catch(Valraria.Data.MxException ex)
 		{	success = false;
@@ -86,9 +86,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
-			ActionPlanAccess oMethod=addressBookMaster.CreateActionPlanAccess(sLoginString);
-			oMethod.PopulateFieldLabels=false;		
-			ReturnValue=oMethod.GetLoggedInDbServer();
+			ActionPlanAccess actionPlanAccess=addressBookMaster.CreateActionPlanAccess(sLoginString);
+			actionPlanAccess.PopulateFieldLabels=false;		
+			ReturnValue=actionPlanAccess.GetLoggedInDbServer();
 		}
 		catch(Valraria.Data.MxException ex)
 		{	success = false;
@@ -105,11 +105,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
-			AbEntryAccess oMethod=addressBookMaster.CreateAbEntryAccess(sLoginString);
-			oMethod.PopulateFieldLabels=false;		
+			AbEntryAccess abEntryAccess=addressBookMaster.CreateAbEntryAccess(sLoginString);
+			abEntryAccess.PopulateFieldLabels=false;		
 			// On failure the caller's original ReturnValue is sent back unchanged, since the
 			// assignment never happens.
-			ReturnValue=oMethod.ComposeSearchStringForContactList(parentKey);
+			ReturnValue=abEntryAccess.ComposeSearchStringForContactList(parentKey);
 		}
 		catch(Valraria.Data.MxException ex)
 		{	success = false;
@@ -126,10 +126,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{	AddressBookMaster addressBookMaster=GetAddressBookMaster();
-			EmailAccess oMethod=addressBookMaster.CreateEmailAccess(sLoginString);
-			oMethod.PopulateFieldLabels=false;		
+			EmailAccess emailAccess=addressBookMaster.CreateEmailAccess(sLoginString);
+			emailAccess.PopulateFieldLabels=false;		
 			// stripLegacyTag is passed through as given; this method does not interpret it.
-			ReturnValue=oMethod.GetEmailSignatureHtmlForEdit(stripLegacyTag);
+			ReturnValue=emailAccess.GetEmailSignatureHtmlForEdit(stripLegacyTag);
 		}
 		catch(Valraria.Data.MxException ex)
 		{	success = false;

@@ -21,10 +21,10 @@ public partial class ValrariaWebServiceData : WebService
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.CustomizationAccess oReferenceObj = addressBookMaster.CreateCustomizationAccess(sLoginString);
-            oReferenceObj.PopulateFieldLabels = false;
+            Valraria.Data.CustomizationAccess customizationAccess = addressBookMaster.CreateCustomizationAccess(sLoginString);
+            customizationAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.CustomizationString oCustomizationStr = oReferenceObj.GetCustomizationStr(customizationId, resourceId);
+            Valraria.Data.CustomizationString oCustomizationStr = customizationAccess.GetCustomizationStr(customizationId, resourceId);
 
             // Each field is copied into a new instance of the service's type, so the response
             // carries only the members assigned here. A member added to the data type will not
@@ -85,13 +85,13 @@ public partial class ValrariaWebServiceData : WebService
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.RightAccess oReferenceObj = addressBookMaster.CreateRightAccess(sLoginString);
-            oReferenceObj.PopulateFieldLabels = false;
+            Valraria.Data.RightAccess rightAccess = addressBookMaster.CreateRightAccess(sLoginString);
+            rightAccess.PopulateFieldLabels = false;
 
             // The value given to GetRightPermission is written back to the ref parameter, so the
             // client receives it in the response along with ReturnValue.
             Valraria.Data.RightCodePermissions getRightCode = rightCode;
-            Valraria.Data.SecurityPermissions oSecurityPermissions = oReferenceObj.GetRightPermission(ownerKey, getRightCode);
+            Valraria.Data.SecurityPermissions oSecurityPermissions = rightAccess.GetRightPermission(ownerKey, getRightCode);
             rightCode = getRightCode;
 
             ReturnValue = new SecurityPermissions();
@@ -126,10 +126,10 @@ public partial class ValrariaWebServiceData : WebService
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.CSCaseAccess oReferenceObj = addressBookMaster.CreateCSCaseAccess(sLoginString);
-            oReferenceObj.PopulateFieldLabels = false;
+            Valraria.Data.CSCaseAccess csCaseAccess = addressBookMaster.CreateCSCaseAccess(sLoginString);
+            csCaseAccess.PopulateFieldLabels = false;
 
-            oReferenceObj.SetCSCaseAssignedModifiable(bAssignedModifiable);
+            csCaseAccess.SetCSCaseAssignedModifiable(bAssignedModifiable);
         }
         catch (Valraria.Data.MxException exc)
         {

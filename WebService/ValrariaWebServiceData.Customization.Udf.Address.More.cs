@@ -23,10 +23,10 @@ public partial class ValrariaWebServiceData : WebService
     try
     {
       AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
-      CustomizationAccess caGlue = addressBookMaster.CreateCustomizationAccess(sLoginString);
-      caGlue.PopulateFieldLabels = false;
+      CustomizationAccess customizationAccess = addressBookMaster.CreateCustomizationAccess(sLoginString);
+      customizationAccess.PopulateFieldLabels = false;
 
-      ReturnValue = caGlue.ReadCorporateCurrencyKey();
+      ReturnValue = customizationAccess.ReadCorporateCurrencyKey();
     }
     catch (MxException ex)
     {
@@ -58,9 +58,9 @@ public partial class ValrariaWebServiceData : WebService
     try
     {
       AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
-      UdfAccess uaGlue = addressBookMaster.CreateUdfAccess(sLoginString);
-      uaGlue.PopulateFieldLabels = false;
-      uaGlue.SetObjectCulture(sCultureString);
+      UdfAccess udfAccess = addressBookMaster.CreateUdfAccess(sLoginString);
+      udfAccess.PopulateFieldLabels = false;
+      udfAccess.SetObjectCulture(sCultureString);
     }
     catch (MxException ex)
     {
@@ -89,12 +89,12 @@ public partial class ValrariaWebServiceData : WebService
     try
     {
       AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
-      AddressAccess aaGlue = addressBookMaster.CreateAddressAccess(sLoginString);
-      aaGlue.PopulateFieldLabels = false;
+      AddressAccess addressAccess = addressBookMaster.CreateAddressAccess(sLoginString);
+      addressAccess.PopulateFieldLabels = false;
 
       // The same login string both creates the access object and names the user whose groups are
       // listed.
-      GroupList groupList = aaGlue.GetGroupListForLoggedInUser(sLoginString);
+      GroupList groupList = addressAccess.GetGroupListForLoggedInUser(sLoginString);
       // An empty list gives a zero-length array, not null. The array is assigned before the copy
       // loop, so the caller's old value is gone once the list has been read.
       ReturnValue = new Group[groupList.Count];
@@ -174,10 +174,10 @@ public partial class ValrariaWebServiceData : WebService
     try
     {
       AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
-      GroupAccess gaGlue = addressBookMaster.CreateGroupAccess(sLoginString);
-      gaGlue.PopulateFieldLabels = false;
+      GroupAccess groupAccess = addressBookMaster.CreateGroupAccess(sLoginString);
+      groupAccess.PopulateFieldLabels = false;
 
-      Valraria.Data.GroupMember groupMember = gaGlue.AddGroupMember(groupKey, userKey);
+      Valraria.Data.GroupMember groupMember = groupAccess.AddGroupMember(groupKey, userKey);
       // The unqualified GroupMember is the service's own type, distinct from
       // Valraria.Data.GroupMember above, so the four fields are copied across one by one.
       ReturnValue = new GroupMember();

@@ -14,13 +14,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try {
             AddressBookMaster masterObj = GetAddressBookMaster();
-            DetailFieldAccess Obj = masterObj.CreateDetailFieldAccess(sLoginString);
+            DetailFieldAccess detailFieldAccess = masterObj.CreateDetailFieldAccess(sLoginString);
             // Field labels are switched off on every access object in this class; the results here
             // do not use them.
-            Obj.PopulateFieldLabels = false;
+            detailFieldAccess.PopulateFieldLabels = false;
             // ignoreKey is passed through so a caller can exclude one entry, such as the field
             // being renamed, from the name check.
-            ReturnValue = Obj.IsOpportunityUdfSetupNameTakenInFolder(folderKey, name, ignoreKey);
+            ReturnValue = detailFieldAccess.IsOpportunityUdfSetupNameTakenInFolder(folderKey, name, ignoreKey);
         }
         catch (Valraria.Data.MxException ex) {
             // A false return always comes with a non-null errMsg. A true return always has errMsg
@@ -39,8 +39,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try {
             AddressBookMaster masterObj = GetAddressBookMaster();
-            AddressAccess Obj = masterObj.CreateAddressAccess(sLoginString);
-            Obj.PopulateFieldLabels = false;
+            AddressAccess addressAccess = masterObj.CreateAddressAccess(sLoginString);
+            addressAccess.PopulateFieldLabels = false;
             // The record to insert is built from the parent key rather than from the caller's
             // object, so defaults tied to the parent are present before any caller values are
             // applied.
@@ -91,7 +91,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // Everything after this line copies the stored state back into the caller's ref
             // object. If Insert throws an MxException, none of it runs, pAddress is returned with
             // the caller's original contents, and errMsg carries the details.
-            Obj.Insert(pParentAddress);
+            addressAccess.Insert(pParentAddress);
             // Each field's metadata is returned along with its value: limits, option list
             // settings, Mandatory, labels and Tag. The caller therefore sees the rules that apply
             // to the stored record, not the ones it sent.
@@ -221,9 +221,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster masterObj = GetAddressBookMaster();
             // The login string decides which session the user-rights lookup runs under. userKey
             // selects whose rights are listed.
-            UserAccess Obj = masterObj.CreateUserAccess(sLoginString);
-            Obj.PopulateFieldLabels = false;
-            RightList value = Obj.GetUserPermissionRights(userKey);
+            UserAccess userAccess = masterObj.CreateUserAccess(sLoginString);
+            userAccess.PopulateFieldLabels = false;
+            RightList value = userAccess.GetUserPermissionRights(userKey);
             // The array length always equals the list count, including zero, so an empty list
             // gives an empty array rather than null.
             ReturnValue = new Right[value.Count];

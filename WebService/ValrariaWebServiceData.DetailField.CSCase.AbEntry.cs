@@ -46,9 +46,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster abMaster = GetAddressBookMaster();
-            CSCaseAccess csCase = abMaster.CreateCSCaseAccess(sLoginString);
-            csCase.PopulateFieldLabels = false;
-            csCase.SetSolutionNote(sCSCaseKey, sSolutionNote);
+            CSCaseAccess csCaseAccess = abMaster.CreateCSCaseAccess(sLoginString);
+            csCaseAccess.PopulateFieldLabels = false;
+            csCaseAccess.SetSolutionNote(sCSCaseKey, sSolutionNote);
         }
         catch (MxException ex)
         {
@@ -72,11 +72,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster abMaster = GetAddressBookMaster();
-            AbEntryAccess Entry = abMaster.CreateAbEntryAccess(sLoginString);
-            Entry.PopulateFieldLabels = false;
+            AbEntryAccess abEntryAccess = abMaster.CreateAbEntryAccess(sLoginString);
+            abEntryAccess.PopulateFieldLabels = false;
             // If the read throws MxException, ReturnValue keeps whatever the caller passed in. Use
             // it only when the method returns true.
-            ReturnValue = Entry.ReadAbEntryKeyFromIds(dataMachineId,sequenceNumber);
+            ReturnValue = abEntryAccess.ReadAbEntryKeyFromIds(dataMachineId,sequenceNumber);
 
         }
         catch (MxException ex)

@@ -23,12 +23,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
         {
             AddressBookMaster aAddressBookMaster = GetAddressBookMaster();
-            DetailFieldAccess x = aAddressBookMaster.CreateDetailFieldAccess(sLoginString);
-            x.PopulateFieldLabels = false;
+            DetailFieldAccess detailFieldAccess = aAddressBookMaster.CreateDetailFieldAccess(sLoginString);
+            detailFieldAccess.PopulateFieldLabels = false;
 
             // ReturnValue is assigned only after the call succeeds, so on an MxException the
             // caller gets back the value it passed in.
-            ReturnValue = x.GetLoggedInUserKey();
+            ReturnValue = detailFieldAccess.GetLoggedInUserKey();
 		}
 
 		catch (MxException MxExc)
@@ -54,10 +54,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
         {
             AddressBookMaster aAddressBookMaster = GetAddressBookMaster();
-            CustomizationAccess x = aAddressBookMaster.CreateCustomizationAccess(sLoginString);
-            x.PopulateFieldLabels = false;
+            CustomizationAccess customizationAccess = aAddressBookMaster.CreateCustomizationAccess(sLoginString);
+            customizationAccess.PopulateFieldLabels = false;
 
-			x.DeleteCustomization(customizationKey);
+			customizationAccess.DeleteCustomization(customizationKey);
 		}
 
 		catch (MxException MxExc)
@@ -80,10 +80,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster aAddressBookMaster = GetAddressBookMaster();
-			TerritoryAccess x = aAddressBookMaster.CreateTerritoryAccess(sLoginString);
-			x.PopulateFieldLabels = false;
+			TerritoryAccess territoryAccess = aAddressBookMaster.CreateTerritoryAccess(sLoginString);
+			territoryAccess.PopulateFieldLabels = false;
 
-			ReturnValue = x.GetLoggedInDbServer();
+			ReturnValue = territoryAccess.GetLoggedInDbServer();
 		}
 
 		catch (MxException MxExc)
@@ -106,10 +106,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster aAddressBookMaster = GetAddressBookMaster();
-			DetailFieldAccess x = aAddressBookMaster.CreateDetailFieldAccess(sLoginString);
-			x.PopulateFieldLabels = false;
+			DetailFieldAccess detailFieldAccess = aAddressBookMaster.CreateDetailFieldAccess(sLoginString);
+			detailFieldAccess.PopulateFieldLabels = false;
 
-			ReturnValue = x.ReadCorporateCurrencyKey();
+			ReturnValue = detailFieldAccess.ReadCorporateCurrencyKey();
 		}
 
 		catch (MxException MxExc)

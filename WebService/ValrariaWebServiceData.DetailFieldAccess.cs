@@ -26,10 +26,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster ABM = GetAddressBookMaster();
-			DetailFieldAccess FA = ABM.CreateDetailFieldAccess(sLoginString);
+			DetailFieldAccess detailFieldAccess = ABM.CreateDetailFieldAccess(sLoginString);
 			// Labels are turned off for this access object. FieldLabel in the copy-back is still
 			// read from the list.
-			FA.PopulateFieldLabels = false;
+			detailFieldAccess.PopulateFieldLabels = false;
 			Valraria.Data.KeyFieldDefinitionList d = new Valraria.Data.KeyFieldDefinitionList();
       
 			// A null or empty Key leaves the new list without a key. With a key, the update goes
@@ -102,7 +102,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			}
 			// The copy-back below runs only after a successful update, so on an MxException the
 			// caller's object keeps whatever it sent.
-			FA.UpdateKeyFieldDefinitionList(d);
+			detailFieldAccess.UpdateKeyFieldDefinitionList(d);
 			// Every field, whether or not it was modifiable, is refreshed from the list after the
 			// update. This returns server-side rules such as limits, option lists and mandatory
 			// flags along with the stored values. A new field property added to the data class
@@ -250,11 +250,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			AddressBookMaster ABM = GetAddressBookMaster();
-			DetailFieldAccess FA = ABM.CreateDetailFieldAccess(sLoginString);
-			FA.PopulateFieldLabels = false;
+			DetailFieldAccess detailFieldAccess = ABM.CreateDetailFieldAccess(sLoginString);
+			detailFieldAccess.PopulateFieldLabels = false;
 			// ignoreKey is passed through so the check can leave out one entry. When an
 			// MxException occurs, ReturnValue keeps the value the caller sent in.
-			ReturnValue = FA.IsUserUdfSetupNameTakenInFolder(folderKey,name,ignoreKey);
+			ReturnValue = detailFieldAccess.IsUserUdfSetupNameTakenInFolder(folderKey,name,ignoreKey);
 		}
 		catch (MxException e)
 		{

@@ -12,12 +12,12 @@ public partial class ValrariaWebServiceData : WebService {
         errMsg = null;
         try {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            DocumentAccess obj = addressBookMaster.CreateDocumentAccess(sLoginString);
+            DocumentAccess documentAccess = addressBookMaster.CreateDocumentAccess(sLoginString);
             // populate field labels only when required to obtain better performance
-            obj.PopulateFieldLabels = false;
+            documentAccess.PopulateFieldLabels = false;
             // The PopulateFieldLabels switch above must be set before this call, since it is read
             // when the call runs; reordering the lines would make it take no effect.
-            ReturnValue = obj.GetLoggedInDbServer();
+            ReturnValue = documentAccess.GetLoggedInDbServer();
         } catch (MxException ex) {
             success = false;
             errMsg = new ErrorMessage();
@@ -34,11 +34,11 @@ public partial class ValrariaWebServiceData : WebService {
         errMsg = null;
         try {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            CustomizationAccess obj = addressBookMaster.CreateCustomizationAccess(sLoginString);
+            CustomizationAccess customizationAccess = addressBookMaster.CreateCustomizationAccess(sLoginString);
             // populate field labels only when required to obtain better performance
-            obj.PopulateFieldLabels = false;
+            customizationAccess.PopulateFieldLabels = false;
             // ReturnValue is left unchanged when this throws.
-            ReturnValue = obj.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+            ReturnValue = customizationAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
         } catch (MxException ex) {
             success = false;
             errMsg = new ErrorMessage();

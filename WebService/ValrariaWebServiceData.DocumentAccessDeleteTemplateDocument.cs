@@ -26,11 +26,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster cMaster = GetAddressBookMaster();
-            DocumentAccess cDoc = cMaster.CreateDocumentAccess(sLoginString);
+            DocumentAccess documentAccess = cMaster.CreateDocumentAccess(sLoginString);
             // Field labels are not needed to delete a template, so populating them is switched
             // off.
-            cDoc.PopulateFieldLabels = false;
-            cDoc.DeleteTemplateDocument(sKey);
+            documentAccess.PopulateFieldLabels = false;
+            documentAccess.DeleteTemplateDocument(sKey);
         }
         catch (MxException ex)
         {

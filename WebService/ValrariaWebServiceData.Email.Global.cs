@@ -19,11 +19,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abm = GetAddressBookMaster();
-            EmailAccess m = abm.CreateEmailAccess(sLoginString);
-            m.PopulateFieldLabels = false;
+            EmailAccess emailAccess = abm.CreateEmailAccess(sLoginString);
+            emailAccess.PopulateFieldLabels = false;
             // On failure ReturnValue keeps whatever the caller sent, since it is only assigned
             // here.
-            ReturnValue = m.GetEmailSignatureHtml(stripLegacyTag);
+            ReturnValue = emailAccess.GetEmailSignatureHtml(stripLegacyTag);
         }
         catch (MxException ex)
         {
@@ -48,8 +48,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
         try
         {
-            Valraria.Data.GlobalAccess m = new Valraria.Data.GlobalAccess();
-            m.CheckValrariaEnabled();
+            Valraria.Data.GlobalAccess globalAccess = new Valraria.Data.GlobalAccess();
+            globalAccess.CheckValrariaEnabled();
         }
         catch (MxException ex)
         {

@@ -37,9 +37,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abmaster = GetAddressBookMaster();
-            AbEntryAccess abef = abmaster.CreateAbEntryAccess(sLoginString);
-            abef.PopulateFieldLabels = false;
-            AddressList wsAddress = abef.ReadAddressList(sAbEntryKey);
+            AbEntryAccess abEntryAccess = abmaster.CreateAbEntryAccess(sLoginString);
+            abEntryAccess.PopulateFieldLabels = false;
+            AddressList wsAddress = abEntryAccess.ReadAddressList(sAbEntryKey);
             
             ReturnValue = new Address[wsAddress.Count];
                                     

@@ -31,11 +31,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		{
 			AddressBookMaster ABM = GetAddressBookMaster();
 
-			FavoriteListAccess iFavoriteListAccess = ABM.CreateFavoriteListAccess(sLoginString);
+			FavoriteListAccess favoriteListAccess = ABM.CreateFavoriteListAccess(sLoginString);
 			// Set before ReadList so the setting is in force for that read. The FieldLabel values
 			// copied below are whatever the list holds under it.
-			iFavoriteListAccess.PopulateFieldLabels = false;
-			FavoriteListList iFavoriteListList = iFavoriteListAccess.ReadList(sSearchString,iMaxRecords);
+			favoriteListAccess.PopulateFieldLabels = false;
+			FavoriteListList iFavoriteListList = favoriteListAccess.ReadList(sSearchString,iMaxRecords);
 
 			// Sized to the result count, so an empty search returns a zero-length array with
 			// success true. If an MxException is thrown partway through the loop, the caller gets

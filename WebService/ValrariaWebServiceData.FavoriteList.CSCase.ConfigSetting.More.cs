@@ -27,11 +27,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // The access object is bound to the caller's login string, so any login failure
             // surfaces as an MxException and is reported through errMsg.
-            FavoriteListAccess Instance = MasterObject.CreateFavoriteListAccess(sLoginString);
+            FavoriteListAccess favoriteListAccess = MasterObject.CreateFavoriteListAccess(sLoginString);
             // Field labels are not needed in a service reply, so they are not populated.
-            Instance.PopulateFieldLabels = false;
+            favoriteListAccess.PopulateFieldLabels = false;
 
-            ReturnValue = Instance.GetDescription(sFavoriteListKey);
+            ReturnValue = favoriteListAccess.GetDescription(sFavoriteListKey);
         }
         catch ( MxException e )
         {
@@ -58,10 +58,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             AddressBookMaster MasterObject = GetAddressBookMaster();
 
-            CSCaseAccess Instance = MasterObject.CreateCSCaseAccess(sLoginString);
-            Instance.PopulateFieldLabels = false;
+            CSCaseAccess csCaseAccess = MasterObject.CreateCSCaseAccess(sLoginString);
+            csCaseAccess.PopulateFieldLabels = false;
 
-            ReturnValue = Instance.GetCSCaseStatusModifiable();
+            ReturnValue = csCaseAccess.GetCSCaseStatusModifiable();
         }
         catch ( MxException e )
         {
@@ -87,10 +87,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             AddressBookMaster MasterObject = GetAddressBookMaster();
 
-            ConfigSettingAccess Instance = MasterObject.CreateConfigSettingAccess(sLoginString);
-            Instance.PopulateFieldLabels = false;
+            ConfigSettingAccess configSettingAccess = MasterObject.CreateConfigSettingAccess(sLoginString);
+            configSettingAccess.PopulateFieldLabels = false;
 
-            ReturnValue = Instance.GetMyWorkDayCaption();
+            ReturnValue = configSettingAccess.GetMyWorkDayCaption();
         }
         catch ( MxException e )
         {
@@ -117,8 +117,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             AddressBookMaster MasterObject = GetAddressBookMaster();
             
-            UserAccess Instance = MasterObject.CreateUserAccess(sLoginString);
-            Instance.PopulateFieldLabels = false;
+            UserAccess userAccess = MasterObject.CreateUserAccess(sLoginString);
+            userAccess.PopulateFieldLabels = false;
             
             // Only the keys of the incoming rights are passed on; every other field a caller sets
             // on a Right is dropped, and each entry becomes a plain Valraria.Data.Right.
@@ -140,7 +140,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // UpdateUserRights may replace entries in updateList, so the list is read back
             // afterwards and its count and types can differ from what was sent.
-            Instance.UpdateUserRights(userKey, updateList);
+            userAccess.UpdateUserRights(userKey, updateList);
 
             // Sample retrieved updates
             rightList = new Right[updateList.Count];
@@ -217,11 +217,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster MasterObject = GetAddressBookMaster();
-            OpportunityAccess Instance = MasterObject.CreateOpportunityAccess(sLoginString);
-            Instance.PopulateFieldLabels = false;
+            OpportunityAccess opportunityAccess = MasterObject.CreateOpportunityAccess(sLoginString);
+            opportunityAccess.PopulateFieldLabels = false;
             // bReplace and sDescription are passed through unchanged; their meaning is defined by
             // OpportunityAccess.AddPartnerLink.
-            Instance.AddPartnerLink(pParentKey, sPartnerKey, bReplace, sDescription);
+            opportunityAccess.AddPartnerLink(pParentKey, sPartnerKey, bReplace, sDescription);
         }
         catch ( MxException e )
         {

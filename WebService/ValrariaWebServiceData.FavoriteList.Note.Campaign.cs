@@ -27,10 +27,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		{
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.FavoriteListAccess favorite = addressBookMaster.CreateFavoriteListAccess(sLoginString);
-            favorite.PopulateFieldLabels = false;
+            Valraria.Data.FavoriteListAccess favoriteListAccess = addressBookMaster.CreateFavoriteListAccess(sLoginString);
+            favoriteListAccess.PopulateFieldLabels = false;
 
-            favorite.Delete(sKey);
+            favoriteListAccess.Delete(sKey);
 		}
 		catch(MxException mxEx) 
 		{
@@ -59,10 +59,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		{
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.NoteAccess note = addressBookMaster.CreateNoteAccess(sLoginString);
-            note.PopulateFieldLabels = false;
+            Valraria.Data.NoteAccess noteAccess = addressBookMaster.CreateNoteAccess(sLoginString);
+            noteAccess.PopulateFieldLabels = false;
 
-            note.Delete(sKey);
+            noteAccess.Delete(sKey);
 		}
 		catch(MxException mxEx) 
 		{
@@ -89,12 +89,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		{
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
 
-            Valraria.Data.CampaignAccess campaign = addressBookMaster.CreateCampaignAccess(sLoginString);
-            campaign.PopulateFieldLabels = false;
+            Valraria.Data.CampaignAccess campaignAccess = addressBookMaster.CreateCampaignAccess(sLoginString);
+            campaignAccess.PopulateFieldLabels = false;
 
             // ReturnValue is ref, so when the read throws it keeps whatever value the caller
             // passed in; check the returned bool before using it.
-            ReturnValue = campaign.ReadCorporateCurrencyKey();
+            ReturnValue = campaignAccess.ReadCorporateCurrencyKey();
 		}
 		catch(MxException mxEx) 
 		{

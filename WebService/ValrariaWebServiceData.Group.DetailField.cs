@@ -25,12 +25,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // we must connect to Valraria
             AddressBookMaster master = GetAddressBookMaster();
             // call methods defined in GroupAccess class
-            GroupAccess ba = master.CreateGroupAccess(sLoginString);
-            ba.PopulateFieldLabels = false;
+            GroupAccess groupAccess = master.CreateGroupAccess(sLoginString);
+            groupAccess.PopulateFieldLabels = false;
 
             // ReturnValue is ref, so if an MxException is thrown it keeps whatever value the
             // caller sent in.
-            ReturnValue = ba.IsMemberOf(groupKey, userKey);
+            ReturnValue = groupAccess.IsMemberOf(groupKey, userKey);
         }
         catch (MxException ex)
         {
@@ -56,11 +56,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // we must connect to Valraria
             AddressBookMaster master = GetAddressBookMaster();
             // call methods defined in DetailFieldAccess class
-            DetailFieldAccess ba = master.CreateDetailFieldAccess(sLoginString);
-            ba.PopulateFieldLabels = false;
+            DetailFieldAccess detailFieldAccess = master.CreateDetailFieldAccess(sLoginString);
+            detailFieldAccess.PopulateFieldLabels = false;
 
             // ReturnValue stays unchanged on failure. Check the bool result before using it.
-            ReturnValue = ba.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+            ReturnValue = detailFieldAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
         }
         catch (MxException ex)
         {

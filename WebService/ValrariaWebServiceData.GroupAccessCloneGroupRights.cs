@@ -20,10 +20,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster ABMaster = GetAddressBookMaster();
-            GroupAccess GroupAccessDR = ABMaster.CreateGroupAccess(sLoginString);
-            GroupAccessDR.PopulateFieldLabels = false;
+            GroupAccess groupAccess = ABMaster.CreateGroupAccess(sLoginString);
+            groupAccess.PopulateFieldLabels = false;
 
-            RightList DR = GroupAccessDR.CloneGroupRights(fromGroupKey);
+            RightList DR = groupAccess.CloneGroupRights(fromGroupKey);
 
             // The array is sized from DR.Count, so an empty rights list returns an empty array,
             // not null.

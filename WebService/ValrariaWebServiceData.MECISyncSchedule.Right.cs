@@ -24,11 +24,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
             string str = "";
-            Valraria.Data.MECISyncScheduleAccess tmpx = null;
+            Valraria.Data.MECISyncScheduleAccess meciSyncScheduleAccess = null;
             {
-                tmpx = addressBookMaster.CreateMECISyncScheduleAccess(sLoginString);
-                (tmpx as Valraria.Data.MxAccess).PopulateFieldLabels = false;
-                str = tmpx.GetLoggedInUserKey();
+                meciSyncScheduleAccess = addressBookMaster.CreateMECISyncScheduleAccess(sLoginString);
+                (meciSyncScheduleAccess as Valraria.Data.MxAccess).PopulateFieldLabels = false;
+                str = meciSyncScheduleAccess.GetLoggedInUserKey();
             }
             // Set only after the read returns, so a failed call never overwrites the caller's
             // value.
@@ -58,11 +58,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
             string str = "";
-            Valraria.Data.RightAccess tmpx = null;
+            Valraria.Data.RightAccess rightAccess = null;
             {
-                tmpx = addressBookMaster.CreateRightAccess(sLoginString);
-                (tmpx as Valraria.Data.MxAccess).PopulateFieldLabels = false;
-                str = tmpx.ReadCurrencyPrefix(sCurrencyKey);
+                rightAccess = addressBookMaster.CreateRightAccess(sLoginString);
+                (rightAccess as Valraria.Data.MxAccess).PopulateFieldLabels = false;
+                str = rightAccess.ReadCurrencyPrefix(sCurrencyKey);
             }
             ReturnValue = str;
         }

@@ -16,10 +16,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 
         try {
             AddressBookMaster abm = GetAddressBookMaster();
-            var ma = abm.CreateMECISyncScheduleAccess(sLoginString);
-            ma.PopulateFieldLabels = false;
+            var meciSyncScheduleAccess = abm.CreateMECISyncScheduleAccess(sLoginString);
+            meciSyncScheduleAccess.PopulateFieldLabels = false;
             // If the conversion throws, ReturnValue keeps the caller's value.
-            ReturnValue = ma.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+            ReturnValue = meciSyncScheduleAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
         }
         catch (MxException e) {
             success = false;

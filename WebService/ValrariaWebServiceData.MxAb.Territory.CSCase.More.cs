@@ -68,11 +68,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// Access objects are created fresh from the login string on each request. No state is
 			// kept between calls.
 			Valraria.Data.AddressBookMaster oAddressBookMaster = this.GetAddressBookMaster();
-			Valraria.Data.TerritoryAccess loTrr = null;
-			loTrr = oAddressBookMaster.CreateTerritoryAccess(sLoginString);
-			loTrr.PopulateFieldLabels = false;
+			Valraria.Data.TerritoryAccess territoryAccess = null;
+			territoryAccess = oAddressBookMaster.CreateTerritoryAccess(sLoginString);
+			territoryAccess.PopulateFieldLabels = false;
 
-			ReturnValue = loTrr.ReadCorporateCurrencyKey();
+			ReturnValue = territoryAccess.ReadCorporateCurrencyKey();
 		}
 		catch (Valraria.Data.MxException mxE)
 		{
@@ -101,11 +101,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			Valraria.Data.AddressBookMaster oAddressBookMaster = this.GetAddressBookMaster();
-			Valraria.Data.CSCaseAccess loCsc = null;
-			loCsc = oAddressBookMaster.CreateCSCaseAccess(sLoginString);
-			loCsc.PopulateFieldLabels = false;
+			Valraria.Data.CSCaseAccess csCaseAccess = null;
+			csCaseAccess = oAddressBookMaster.CreateCSCaseAccess(sLoginString);
+			csCaseAccess.PopulateFieldLabels = false;
 
-			loCsc.Delete(sKey);
+			csCaseAccess.Delete(sKey);
 		}
 		catch (Valraria.Data.MxException mxE)
 		{
@@ -378,11 +378,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			Valraria.Data.AddressBookMaster oAddressBookMaster = this.GetAddressBookMaster();
-			Valraria.Data.CampaignAccess loCpg = null;
-			loCpg = oAddressBookMaster.CreateCampaignAccess(sLoginString);
-			loCpg.PopulateFieldLabels = false;
+			Valraria.Data.CampaignAccess campaignAccess = null;
+			campaignAccess = oAddressBookMaster.CreateCampaignAccess(sLoginString);
+			campaignAccess.PopulateFieldLabels = false;
 
-			ReturnValue = loCpg.ReadKeyFieldSettings();
+			ReturnValue = campaignAccess.ReadKeyFieldSettings();
 		}
 		catch (Valraria.Data.MxException mxE)
 		{
@@ -410,11 +410,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{
 			Valraria.Data.AddressBookMaster oAddressBookMaster = this.GetAddressBookMaster();
-			Valraria.Data.FavoriteListAccess loLst = null;
-			loLst = oAddressBookMaster.CreateFavoriteListAccess(sLoginString);
-			loLst.PopulateFieldLabels = false;
+			Valraria.Data.FavoriteListAccess favoriteListAccess = null;
+			favoriteListAccess = oAddressBookMaster.CreateFavoriteListAccess(sLoginString);
+			favoriteListAccess.PopulateFieldLabels = false;
 
-			loLst.AddIn_AddEntry(list,dbid,seqnum);
+			favoriteListAccess.AddIn_AddEntry(list,dbid,seqnum);
 		}
 		catch (Valraria.Data.MxException mxE)
 		{

@@ -37,9 +37,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abm = GetAddressBookMaster();
-            DocumentAccess obj = abm.CreateDocumentAccess(sLoginString);
-            obj.PopulateFieldLabels = false;
-            ReturnValue = obj.IsFullTextSearchingSupported();
+            DocumentAccess documentAccess = abm.CreateDocumentAccess(sLoginString);
+            documentAccess.PopulateFieldLabels = false;
+            ReturnValue = documentAccess.IsFullTextSearchingSupported();
         }
         catch (MxException ex)
         {
@@ -60,9 +60,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            GlobalAccess obj = null;
-            obj = new GlobalAccess();
-            ReturnValue = obj.GetValrariaExpiryString();
+            GlobalAccess globalAccess = null;
+            globalAccess = new GlobalAccess();
+            ReturnValue = globalAccess.GetValrariaExpiryString();
         }
         catch (MxException ex)
         {
@@ -84,9 +84,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abm = GetAddressBookMaster();
-            FavoriteListAccess obj = abm.CreateFavoriteListAccess(sLoginString);
-            obj.PopulateFieldLabels = false;
-            ReturnValue = obj.GetLoggedInDbServer();
+            FavoriteListAccess favoriteListAccess = abm.CreateFavoriteListAccess(sLoginString);
+            favoriteListAccess.PopulateFieldLabels = false;
+            ReturnValue = favoriteListAccess.GetLoggedInDbServer();
         }
         catch (MxException ex)
         {
@@ -108,9 +108,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abm = GetAddressBookMaster();
-            ArticleAccess obj = abm.CreateArticleAccess(sLoginString);
-            obj.PopulateFieldLabels = false;
-            ReturnValue = obj.Download(sKey, sPath);
+            ArticleAccess articleAccess = abm.CreateArticleAccess(sLoginString);
+            articleAccess.PopulateFieldLabels = false;
+            ReturnValue = articleAccess.Download(sKey, sPath);
         }
         catch (MxException ex)
         {

@@ -45,9 +45,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster abm = GetAddressBookMaster();
-            Valraria.Data.EmailAccess emaa = abm.CreateEmailAccess(sLoginString);
-            emaa.PopulateFieldLabels = false;
-            emaa.ReadAbEntryKeyListForEmailAddress( Email, ref Clients);
+            Valraria.Data.EmailAccess emailAccess = abm.CreateEmailAccess(sLoginString);
+            emailAccess.PopulateFieldLabels = false;
+            emailAccess.ReadAbEntryKeyListForEmailAddress( Email, ref Clients);
         }
         catch (Valraria.Data.MxException mxex)
         {

@@ -13,9 +13,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null; // assume success for now
         try {
             Valraria.Data.AddressBookMaster addrBookMaster = GetAddressBookMaster();
-            Valraria.Data.NewsItemAccess serviceDataObj = addrBookMaster.CreateNewsItemAccess(sLoginString);
-            serviceDataObj.PopulateFieldLabels = false;
-            Valraria.Data.GroupList retValServiceList = serviceDataObj.GetGroupListForLoggedInUser(sLoginString);
+            Valraria.Data.NewsItemAccess newsItemAccess = addrBookMaster.CreateNewsItemAccess(sLoginString);
+            newsItemAccess.PopulateFieldLabels = false;
+            Valraria.Data.GroupList retValServiceList = newsItemAccess.GetGroupListForLoggedInUser(sLoginString);
             // Sized from Count, so an empty group list returns a zero-length array, not null.
             ReturnValue = new Group[retValServiceList.Count];
             for (int i = 0; i < retValServiceList.Count; i++) {
@@ -95,9 +95,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null; // assume success for now
         try {
             Valraria.Data.AddressBookMaster addrBookMaster = GetAddressBookMaster();
-            Valraria.Data.AppointmentAccess serviceDataObj = addrBookMaster.CreateAppointmentAccess(sLoginString);
-            serviceDataObj.PopulateFieldLabels = false;
-            ReturnValue = serviceDataObj.GetLoggedInUserKey();
+            Valraria.Data.AppointmentAccess appointmentAccess = addrBookMaster.CreateAppointmentAccess(sLoginString);
+            appointmentAccess.PopulateFieldLabels = false;
+            ReturnValue = appointmentAccess.GetLoggedInUserKey();
         }
         catch (Valraria.Data.MxException mxE) {
             // Only MxException is turned into an error message. Other exceptions propagate as a

@@ -17,10 +17,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
       errMsg = null;
       try {
        Valraria.Data.AddressBookMaster ABM = GetAddressBookMaster();
-      Valraria.Data.NoteAccess Values = ABM.CreateNoteAccess(sLoginString);
-        Values.PopulateFieldLabels = false;
+      Valraria.Data.NoteAccess noteAccess = ABM.CreateNoteAccess(sLoginString);
+        noteAccess.PopulateFieldLabels = false;
         // The login string is passed again here, as well as to CreateNoteAccess above.
-        GroupList retVal = Values.GetGroupListForLoggedInUser(sLoginString);
+        GroupList retVal = noteAccess.GetGroupListForLoggedInUser(sLoginString);
 
         // Sized from the library's count, so an empty group list gives a zero-length array rather
         // than null.
@@ -103,11 +103,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
       errMsg = null;
       try {
        Valraria.Data.AddressBookMaster ABM = GetAddressBookMaster();
-      Valraria.Data.DocumentAccess Values = ABM.CreateDocumentAccess(sLoginString);
-        Values.PopulateFieldLabels = false;
+      Valraria.Data.DocumentAccess documentAccess = ABM.CreateDocumentAccess(sLoginString);
+        documentAccess.PopulateFieldLabels = false;
         // ReturnValue is set only when Download returns; on MxException it keeps the caller's
         // value.
-        ReturnValue = Values.Download(sKey,sPath);
+        ReturnValue = documentAccess.Download(sKey,sPath);
       }
       catch(MxException ex) {
         ret = false;
@@ -127,10 +127,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
       errMsg = null;
       try {
        Valraria.Data.AddressBookMaster ABM = GetAddressBookMaster();
-      Valraria.Data.UdfAccess Values = ABM.CreateUdfAccess(sLoginString);
-        Values.PopulateFieldLabels = false;
+      Valraria.Data.UdfAccess udfAccess = ABM.CreateUdfAccess(sLoginString);
+        udfAccess.PopulateFieldLabels = false;
         // Nothing is returned, so success is shown only by the absence of an MxException.
-        Values.UdfSetupDelete(udfSetupKey);
+        udfAccess.UdfSetupDelete(udfSetupKey);
       }
       catch(MxException ex) {
         ret = false;

@@ -21,9 +21,9 @@ using Valraria.Data;
             try
             {
                 AddressBookMaster oMaster = GetAddressBookMaster();
-                OpportunityAccess oObj = oMaster.CreateOpportunityAccess(sLoginString);
-                oObj.PopulateFieldLabels = false; // auto populate field labels not supported for interactive objects, set by default
-                ReturnValue = oObj.ReadKeyFieldSettings();
+                OpportunityAccess opportunityAccess = oMaster.CreateOpportunityAccess(sLoginString);
+                opportunityAccess.PopulateFieldLabels = false; // auto populate field labels not supported for interactive objects, set by default
+                ReturnValue = opportunityAccess.ReadKeyFieldSettings();
             }
             catch (MxException eX)
             {
@@ -56,11 +56,11 @@ using Valraria.Data;
             try
             {
                 AddressBookMaster oMaster = GetAddressBookMaster();
-                GroupAccess oObj = oMaster.CreateGroupAccess(sLoginString);
-                oObj.PopulateFieldLabels = false; // auto populate field labels not supported for interactive objects, set by default
+                GroupAccess groupAccess = oMaster.CreateGroupAccess(sLoginString);
+                groupAccess.PopulateFieldLabels = false; // auto populate field labels not supported for interactive objects, set by default
                 // The effective date is passed through as a string, and any parsing or validation
                 // of it happens inside GroupAccess.
-                ReturnValue = oObj.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+                ReturnValue = groupAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
             }
             catch (MxException eX)
             {
@@ -83,9 +83,9 @@ using Valraria.Data;
             try
             {
                 AddressBookMaster oMaster = GetAddressBookMaster();
-                ActionPlanAccess oObj = oMaster.CreateActionPlanAccess(sLoginString);
-                oObj.PopulateFieldLabels = false; // auto populate field labels not supported for interactive objects, set by default
-                oObj.SetObjectCulture(sCultureString);
+                ActionPlanAccess actionPlanAccess = oMaster.CreateActionPlanAccess(sLoginString);
+                actionPlanAccess.PopulateFieldLabels = false; // auto populate field labels not supported for interactive objects, set by default
+                actionPlanAccess.SetObjectCulture(sCultureString);
             }
             catch (MxException eX)
             {

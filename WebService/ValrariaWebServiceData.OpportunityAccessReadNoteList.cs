@@ -39,15 +39,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			MxData.AddressBookMaster oAddressBookMaster = GetAddressBookMaster();
 			// The login string reaches the data layer only here. The read below takes no login of
 			// its own, so it runs through this access object.
-			MxData.OpportunityAccess DataObject
+			MxData.OpportunityAccess opportunityAccess
 				= oAddressBookMaster.CreateOpportunityAccess(sLoginString);
 			// Set before ReadNoteList is called so the setting is already in place when the notes
 			// are read. FieldLabel is still copied for every field below, whatever value this
 			// setting leaves in it.
-			DataObject.PopulateFieldLabels = false;
+			opportunityAccess.PopulateFieldLabels = false;
 
 			// The key is passed on as received; this method does not check it.
-			MxData.NoteList DataCollection = DataObject.ReadNoteList(sOpportunityKey);
+			MxData.NoteList DataCollection = opportunityAccess.ReadNoteList(sOpportunityKey);
 
 			// The array is sized to Count so each output position matches its source position one
 			// for one, null slots included. Example: a list of 3 whose entry 1 is null gives a

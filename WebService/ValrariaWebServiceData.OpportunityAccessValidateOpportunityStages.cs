@@ -28,10 +28,10 @@ using Valraria.Data;
                 AddressBookMaster oMxMaster = GetAddressBookMaster();
 
                 //  Create Opportunity access object
-                OpportunityAccess ia = oMxMaster.CreateOpportunityAccess(sLoginString);
+                OpportunityAccess opportunityAccess = oMxMaster.CreateOpportunityAccess(sLoginString);
                 // Field labels are not loaded here, so FieldLabel on the returned fields holds
                 // whatever the data layer sets without them.
-                ia.PopulateFieldLabels = false;
+                opportunityAccess.PopulateFieldLabels = false;
 
                 //  Construct Opportunity Stage list
                 OpportunityStageList xoList = new OpportunityStageList();
@@ -80,7 +80,7 @@ using Valraria.Data;
                 }
 
                 //  Validate opportunity stage list
-                ia.ValidateOpportunityStages(xoList, ref bStagesTableIncomplete);
+                opportunityAccess.ValidateOpportunityStages(xoList, ref bStagesTableIncomplete);
 
                 // Index into oList in step with enumeration of xoList, so results line up with the
                 // submitted order only while the data layer keeps the order in which stages were

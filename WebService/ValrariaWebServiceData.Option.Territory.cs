@@ -55,10 +55,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             AddressBookMaster oAddressBookMaster = GetAddressBookMaster();
 
-            TerritoryAccess oRegionAccess = oAddressBookMaster.CreateTerritoryAccess(sLoginString);
+            TerritoryAccess territoryAccess = oAddressBookMaster.CreateTerritoryAccess(sLoginString);
 
-            oRegionAccess.PopulateFieldLabels = false;
-            oRegionAccess.AlignAbEntryList(sSearchString, bOverwriteSetByManager, bResetOnly);
+            territoryAccess.PopulateFieldLabels = false;
+            territoryAccess.AlignAbEntryList(sSearchString, bOverwriteSetByManager, bResetOnly);
         }
         catch (MxException se)
         {

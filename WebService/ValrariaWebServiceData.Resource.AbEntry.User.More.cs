@@ -22,11 +22,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster myABMaster = GetAddressBookMaster();
-            ResourceAccess myObjAccess = myABMaster.CreateResourceAccess(sLoginString);
-            myObjAccess.PopulateFieldLabels = false;
+            ResourceAccess resourceAccess = myABMaster.CreateResourceAccess(sLoginString);
+            resourceAccess.PopulateFieldLabels = false;
             // ReturnValue is set only if the read completes. After an MxException it holds the
             // caller's original value.
-            ReturnValue = myObjAccess.ReadCorporateCurrencyKey();
+            ReturnValue = resourceAccess.ReadCorporateCurrencyKey();
         }
         catch (MxException mxExcep)
         {
@@ -47,9 +47,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster myABMaster = GetAddressBookMaster();
-            AbEntryAccess myObjAccess = myABMaster.CreateAbEntryAccess(sLoginString);
-            myObjAccess.PopulateFieldLabels = false;
-            myObjAccess.ChangeExternalPassword(sAbEntryKey, sOldPassword, sNewPassword);
+            AbEntryAccess abEntryAccess = myABMaster.CreateAbEntryAccess(sLoginString);
+            abEntryAccess.PopulateFieldLabels = false;
+            abEntryAccess.ChangeExternalPassword(sAbEntryKey, sOldPassword, sNewPassword);
         }
         catch (MxException mxExcep)
         {
@@ -69,9 +69,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster myABMaster = GetAddressBookMaster();
-            UserAccess myObjAccess = myABMaster.CreateUserAccess(sLoginString);
-            myObjAccess.PopulateFieldLabels = false;
-            ReturnValue = myObjAccess.GetUserEmailAddress(userKey);
+            UserAccess userAccess = myABMaster.CreateUserAccess(sLoginString);
+            userAccess.PopulateFieldLabels = false;
+            ReturnValue = userAccess.GetUserEmailAddress(userKey);
         }
         catch (MxException mxExcep)
         {
@@ -91,9 +91,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster myABMaster = GetAddressBookMaster();
-            UserAccess myObjAccess = myABMaster.CreateUserAccess(sLoginString);
-            myObjAccess.PopulateFieldLabels = false;
-            myObjAccess.SetObjectCulture(sCultureString);
+            UserAccess userAccess = myABMaster.CreateUserAccess(sLoginString);
+            userAccess.PopulateFieldLabels = false;
+            userAccess.SetObjectCulture(sCultureString);
         }
         catch (MxException mxExcep)
         {

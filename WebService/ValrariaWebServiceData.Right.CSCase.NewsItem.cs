@@ -114,9 +114,9 @@ public partial class ValrariaWebServiceData : WebService
         errMsg = null;
         try{
             AddressBookMaster abMst = GetAddressBookMaster();
-            NewsItemAccess ni = abMst.CreateNewsItemAccess(sLoginString);
-            ni.PopulateFieldLabels = false;
-            ReturnValue = ni.ReadCorporateCurrencyKey();
+            NewsItemAccess newsItemAccess = abMst.CreateNewsItemAccess(sLoginString);
+            newsItemAccess.PopulateFieldLabels = false;
+            ReturnValue = newsItemAccess.ReadCorporateCurrencyKey();
         }
         catch(MxException mxe){
             retStatus = false;

@@ -21,11 +21,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try{
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-			RightAccess ma = addressBookMaster.CreateRightAccess(sLoginString);
-			ma.PopulateFieldLabels = false;
+			RightAccess rightAccess = addressBookMaster.CreateRightAccess(sLoginString);
+			rightAccess.PopulateFieldLabels = false;
 
             RightCodePrintings rightCode1 = rightCode;
-            Valraria.Data.SecurityPrinting returnValue2 = ma.GetRightPrinting(ownerKey, rightCode1);
+            Valraria.Data.SecurityPrinting returnValue2 = rightAccess.GetRightPrinting(ownerKey, rightCode1);
             // Written back only after GetRightPrinting returns, so on failure the caller's
             // rightCode is left as sent.
             rightCode = rightCode1;
@@ -56,12 +56,12 @@ ReturnValue.Key = returnValue2.Key;
         errMsg = null;
         try{
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-			ConfigSettingAccess ma = addressBookMaster.CreateConfigSettingAccess(sLoginString);
-			ma.PopulateFieldLabels = false;
+			ConfigSettingAccess configSettingAccess = addressBookMaster.CreateConfigSettingAccess(sLoginString);
+			configSettingAccess.PopulateFieldLabels = false;
 
             // Assigned only if the read succeeds, so a failed call returns the caller's original
             // value.
-            ReturnValue = ma.GetMyWorkDayShowDashboards(sUserKey);
+            ReturnValue = configSettingAccess.GetMyWorkDayShowDashboards(sUserKey);
         }
         catch (MxException e)
         {
@@ -81,9 +81,9 @@ ReturnValue.Key = returnValue2.Key;
         errMsg = null;
         try{
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-			DocumentAccess ma = addressBookMaster.CreateDocumentAccess(sLoginString);
-			ma.PopulateFieldLabels = false;
-            ReturnValue = (int)ma.ReadDocumentCount(parentKey);
+			DocumentAccess documentAccess = addressBookMaster.CreateDocumentAccess(sLoginString);
+			documentAccess.PopulateFieldLabels = false;
+            ReturnValue = (int)documentAccess.ReadDocumentCount(parentKey);
         }
         catch (MxException e)
         {
@@ -103,12 +103,12 @@ ReturnValue.Key = returnValue2.Key;
         errMsg = null;
         try{
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-			CampaignAccountAccess ma = addressBookMaster.CreateCampaignAccountAccess(sLoginString);
-			ma.PopulateFieldLabels = false;
+			CampaignAccountAccess campaignAccountAccess = addressBookMaster.CreateCampaignAccountAccess(sLoginString);
+			campaignAccountAccess.PopulateFieldLabels = false;
 
             // There is no ReturnValue here, so success is shown only by the true result and a null
             // errMsg.
-            ma.SetObjectCulture(sCultureString);
+            campaignAccountAccess.SetObjectCulture(sCultureString);
         }
         catch (MxException e)
         {

@@ -140,11 +140,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			Valraria.Data.AddressBookMaster abm = this.GetAddressBookMaster();
 			// The culture is set on an access object that this method creates and does not keep
 			// after it returns.
-			Valraria.Data.DetailFieldAccess daa = abm.CreateDetailFieldAccess(sLoginString);
-			daa.PopulateFieldLabels = false;
+			Valraria.Data.DetailFieldAccess detailFieldAccess = abm.CreateDetailFieldAccess(sLoginString);
+			detailFieldAccess.PopulateFieldLabels = false;
 	
 			// Invoke wrapped method.
-			daa.SetObjectCulture (sCultureString);
+			detailFieldAccess.SetObjectCulture (sCultureString);
 		}
 		catch (Valraria.Data.MxException exception)
 		{

@@ -34,12 +34,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            RightAccess m_RightAccess = addressBookMaster.CreateRightAccess(sLoginString);
-            m_RightAccess.PopulateFieldLabels = false;
+            RightAccess rightAccess = addressBookMaster.CreateRightAccess(sLoginString);
+            rightAccess.PopulateFieldLabels = false;
 
             // ReturnValue is a ref parameter written only here, so if an MxException is thrown
             // earlier the caller's value is left unchanged.
-            ReturnValue = m_RightAccess.GetLoggedInDbServer();
+            ReturnValue = rightAccess.GetLoggedInDbServer();
         }
         catch (MxException ex)
         {
@@ -68,10 +68,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            OpportunityAccess m_opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
-            m_opportunityAccess.PopulateFieldLabels = false;
+            OpportunityAccess opportunityAccess = addressBookMaster.CreateOpportunityAccess(sLoginString);
+            opportunityAccess.PopulateFieldLabels = false;
 
-            OpportunityStageList data = m_opportunityAccess.ReadOpportunityStageList();
+            OpportunityStageList data = opportunityAccess.ReadOpportunityStageList();
 
             // The array length always equals data.Count, so an empty stage list gives a
             // zero-length array rather than null. ReturnValue is replaced here, before any stage

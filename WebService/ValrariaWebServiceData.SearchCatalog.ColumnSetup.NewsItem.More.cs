@@ -50,9 +50,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressbookMaster = GetAddressBookMaster();
-            ColumnSetupAccess col = addressbookMaster.CreateColumnSetupAccess(sLoginString);
-            col.PopulateFieldLabels = false;
-            ReturnValue = col.ReadCurrencyPrefix(sCurrencyKey);
+            ColumnSetupAccess columnSetupAccess = addressbookMaster.CreateColumnSetupAccess(sLoginString);
+            columnSetupAccess.PopulateFieldLabels = false;
+            ReturnValue = columnSetupAccess.ReadCurrencyPrefix(sCurrencyKey);
         }
         catch (MxException mxexception)
         {
@@ -76,9 +76,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressbookMaster = GetAddressBookMaster();
-            ColumnSetupAccess col = addressbookMaster.CreateColumnSetupAccess(sLoginString);
-            col.PopulateFieldLabels = false;
-            ColumnSetupList columnsetuplist = col.ReadCampaignColumnSetupList();
+            ColumnSetupAccess columnSetupAccess = addressbookMaster.CreateColumnSetupAccess(sLoginString);
+            columnSetupAccess.PopulateFieldLabels = false;
+            ColumnSetupList columnsetuplist = columnSetupAccess.ReadCampaignColumnSetupList();
             // ReturnValue is replaced before any element is filled. An empty list gives an empty
             // array, not null. If an MxException stops the copy partway, false is returned with an
             // array whose slots from that point on are still null.
@@ -209,9 +209,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressbookMaster = GetAddressBookMaster();
-            NewsItemAccess newsitem = addressbookMaster.CreateNewsItemAccess(sLoginString);
-            newsitem.PopulateFieldLabels = false;
-            ReturnValue = newsitem.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
+            NewsItemAccess newsItemAccess = addressbookMaster.CreateNewsItemAccess(sLoginString);
+            newsItemAccess.PopulateFieldLabels = false;
+            ReturnValue = newsItemAccess.CalculateCorporateCurrencyEquivalent(sCurrencyKey, dAmount, sEffectiveDateTime);
         }
         catch (MxException mxexception)
         {

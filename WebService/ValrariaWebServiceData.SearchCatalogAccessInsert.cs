@@ -29,10 +29,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // The access object is created per call from the caller's login string, so the insert
             // runs with that caller's rights. An MxException raised here is reported through
             // errMsg the same way as an insert failure.
-            SearchCatalogAccess pData = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
+            SearchCatalogAccess searchCatalogAccess = addressBookMaster.CreateSearchCatalogAccess(sLoginString);
             // Field labels are not requested from the access object, so FieldLabel returned below
             // holds only what the entry itself carries.
-            pData.PopulateFieldLabels = false;
+            searchCatalogAccess.PopulateFieldLabels = false;
             // The fresh entry built from sKeyToSpecifyType supplies the defaults and the
             // Modifiable flags used below. The caller's own Modifiable flags are never consulted,
             // so a client cannot unlock a field by sending Modifiable = true.
@@ -171,7 +171,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // runs. pSearchCatalog then still holds exactly what the caller sent, with no stored
             // values mixed in. Keep every copy-back step after this call so the caller never sees
             // half-updated data on failure.
-            pData.Insert(DLL_SearchCatalog);
+            searchCatalogAccess.Insert(DLL_SearchCatalog);
             
             // Copy-back runs only after a successful insert, so the caller gets the values as the
             // entry holds them after Insert. That includes defaults kept for non-modifiable or

@@ -49,14 +49,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // Creating the access object sits inside the try, so an MxException thrown while
             // creating it is reported through errMsg the same way as one from the read.
             AddressBookMaster AbMaster = GetAddressBookMaster();
-            TaskAccess TaskObject = AbMaster.CreateTaskAccess(sLoginString);
+            TaskAccess taskAccess = AbMaster.CreateTaskAccess(sLoginString);
 
             // Set before the read so that the read runs with it already off.
-            TaskObject.PopulateFieldLabels = false;
+            taskAccess.PopulateFieldLabels = false;
 
             // ReturnValue is passed by ref and is only assigned once the read returns. On failure
             // the caller gets back whatever value it sent.
-            ReturnValue = TaskObject.GetLoggedInDbServer();
+            ReturnValue = taskAccess.GetLoggedInDbServer();
         }
         catch (MxException mxExp)
         {
@@ -95,13 +95,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster AbMaster = GetAddressBookMaster();
-            ColumnSetupAccess UserObject = AbMaster.CreateColumnSetupAccess(sLoginString);
+            ColumnSetupAccess columnSetupAccess = AbMaster.CreateColumnSetupAccess(sLoginString);
 
-            UserObject.PopulateFieldLabels = false;
+            columnSetupAccess.PopulateFieldLabels = false;
 
             // On failure this is never reached, so ReturnValue keeps the list the caller passed
             // in, which may be null.
-            ReturnValue = UserObject.GetSortedUserList();
+            ReturnValue = columnSetupAccess.GetSortedUserList();
         }
         catch (MxException mxExp)
         {
@@ -140,12 +140,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster AbMaster = GetAddressBookMaster();
-            OpportunityAccess OppObject = AbMaster.CreateOpportunityAccess(sLoginString);
+            OpportunityAccess opportunityAccess = AbMaster.CreateOpportunityAccess(sLoginString);
 
-            OppObject.PopulateFieldLabels = false;
+            opportunityAccess.PopulateFieldLabels = false;
 
             // sCurrencyKey is passed on as given, and this method does no checks of its own.
-            ReturnValue = OppObject.ReadCurrencyPrefix(sCurrencyKey);
+            ReturnValue = opportunityAccess.ReadCurrencyPrefix(sCurrencyKey);
         }
         catch (MxException mxExp)
         {

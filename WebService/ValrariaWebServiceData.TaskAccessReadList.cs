@@ -26,13 +26,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
       // Every read below goes through this access object, which is created for the caller's login
       // string.
       AddressBookMaster abm = this.GetAddressBookMaster();
-      TaskAccess oItem = abm.CreateTaskAccess(sLoginString);
+      TaskAccess taskAccess = abm.CreateTaskAccess(sLoginString);
       // This is set on the access object before ReadList is called. FieldLabel is still copied for
       // every field below, so callers receive whatever the read produces with this setting off.
-      oItem.PopulateFieldLabels = false;
+      taskAccess.PopulateFieldLabels = false;
       // The search string, plan keys and maximum count are passed on unchanged. This method checks
       // none of them itself.
-      TaskList oList = oItem.ReadList(sSearchString, PlanKeys, iMaxRecords);
+      TaskList oList = taskAccess.ReadList(sSearchString, PlanKeys, iMaxRecords);
       // The array length equals the number of tasks read. An empty result gives a zero-length
       // array and a true return code, not an error.
       ReturnValue = new Task[oList.Count];

@@ -41,9 +41,9 @@ using Valraria.Data;
                 // The login string is handed over unparsed. A malformed or rejected login surfaces
                 // as an exception from this call or a later one; no access object is created
                 // before it succeeds.
-                TaskAccess ACObj = pABMaster.CreateTaskAccess(sLoginString);
+                TaskAccess taskAccess = pABMaster.CreateTaskAccess(sLoginString);
                 // Set before any field is read or written through this access object.
-                ACObj.PopulateFieldLabels = false;
+                taskAccess.PopulateFieldLabels = false;
                 // The record is built from scratch rather than loaded. Any field skipped below,
                 // whether read-only or null in the request, is sent to Update with the value a new
                 // Task starts with, not the value already stored.
@@ -216,7 +216,7 @@ using Valraria.Data;
                 // Update is the only write to storage. Nothing before this line writes to pTask,
                 // so if Update or any earlier step throws an MxException, the caller gets pTask
                 // back exactly as it was sent.
-                ACObj.Update(pMxTask);
+                taskAccess.Update(pMxTask);
                 // From here on, every field of pTask is overwritten from pMxTask. Because pTask is
                 // passed by ref, the caller receives the record as the data library left it after
                 // Update, including field metadata such as limits, option lists, Mandatory and

@@ -31,12 +31,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             MxBus.AddressBookMaster abMstr = this.GetAddressBookMaster();
             // The access object is built from the caller's login string and is local to this call.
-            MxBus.TeamAccess teamAccessMstr = abMstr.CreateTeamAccess(sLoginString);
-            teamAccessMstr.PopulateFieldLabels = false;
+            MxBus.TeamAccess teamAccess = abMstr.CreateTeamAccess(sLoginString);
+            teamAccess.PopulateFieldLabels = false;
 
             // Team and user keys are passed through unchecked. Null, empty or unknown keys are
             // left to SetTeamLeader, which reports them only through an MxException.
-            teamAccessMstr.SetTeamLeader(teamKey, userKey);
+            teamAccess.SetTeamLeader(teamKey, userKey);
 
         }
         catch (MxBus.MxException mxEx)
@@ -79,12 +79,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             MxBus.AddressBookMaster abMstr = this.GetAddressBookMaster();
             // The access object is built from the caller's login string and is local to this call.
-            MxBus.ActionPlanAccess actMstr = abMstr.CreateActionPlanAccess(sLoginString);
-            actMstr.PopulateFieldLabels = false;
+            MxBus.ActionPlanAccess actionPlanAccess = abMstr.CreateActionPlanAccess(sLoginString);
+            actionPlanAccess.PopulateFieldLabels = false;
 
             // This is the only assignment to ReturnValue. If an MxException is thrown before it,
             // the caller gets back the value it sent.
-            ReturnValue = actMstr.GetLoggedInUserKey();
+            ReturnValue = actionPlanAccess.GetLoggedInUserKey();
 
         }
         catch (MxBus.MxException mxEx)
@@ -130,13 +130,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             MxBus.AddressBookMaster abMstr = this.GetAddressBookMaster();
             // The access object is built from the caller's login string and is local to this call.
-            MxBus.ArticleAccess artMstr = abMstr.CreateArticleAccess(sLoginString);
+            MxBus.ArticleAccess articleAccess = abMstr.CreateArticleAccess(sLoginString);
             // Each access object is set up before its first call, and every operation in this
             // class uses the same setting.
-            artMstr.PopulateFieldLabels = false;
+            articleAccess.PopulateFieldLabels = false;
             // The search string and record limit are passed through unchanged. Empty, zero or
             // negative values are handled only by ReadList.
-            MxBus.ArticleList artList = artMstr.ReadList(sSearchString, iMaxRecords);
+            MxBus.ArticleList artList = articleAccess.ReadList(sSearchString, iMaxRecords);
             // The reply array is sized to the result count, so a search with no matches returns an
             // empty array rather than null.
             ReturnValue = new Article[artList.Count];

@@ -22,8 +22,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             try
             {
                 Valraria.Data.AddressBookMaster addrMast = GetAddressBookMaster();    
-                Valraria.Data.TeamAccess obj = addrMast.CreateTeamAccess(sLoginString);    
-                obj.PopulateFieldLabels = false;    
+                Valraria.Data.TeamAccess teamAccess = addrMast.CreateTeamAccess(sLoginString);    
+                teamAccess.PopulateFieldLabels = false;    
                 Valraria.Data.TeamMember Md_teamMember = new Valraria.Data.TeamMember();    
                 // Without a non-empty key the new member keeps whatever key its constructor gives,
                 // so the update is not pinned to an existing record.
@@ -38,7 +38,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 {
                     Md_teamMember.UserName=teamMember.UserName;    
                 }
-                obj.UpdateTeamMember(Md_teamMember);    
+                teamAccess.UpdateTeamMember(Md_teamMember);    
                 // Copy back after the update so the ref parameter returns the saved member's
                 // values, including its key, user and team.
                 teamMember.MemberRight = Md_teamMember.MemberRight;
@@ -73,11 +73,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             try
             {
                 Valraria.Data.AddressBookMaster addrMast = GetAddressBookMaster();    
-                Valraria.Data.UserAccess obj = addrMast.CreateUserAccess(sLoginString);    
-                obj.PopulateFieldLabels = false;    
+                Valraria.Data.UserAccess userAccess = addrMast.CreateUserAccess(sLoginString);    
+                userAccess.PopulateFieldLabels = false;    
                 // ReturnValue is written only on success; on failure the caller keeps the value it
                 // sent in.
-                ReturnValue = obj.ReadUtcTimeZone(userKey);
+                ReturnValue = userAccess.ReadUtcTimeZone(userKey);
             }
             catch(Valraria.Data.MxException mxEx)
             {

@@ -22,13 +22,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // An access object is created from the caller's login string on every call, so each
             // request works under its own login.
-            TerritoryAccess tea = objABM.CreateTerritoryAccess(sLoginString);
+            TerritoryAccess territoryAccess = objABM.CreateTerritoryAccess(sLoginString);
             // This is set before ReadList so the setting is already in place when the list is
             // read.
-            tea.PopulateFieldLabels = false;
+            territoryAccess.PopulateFieldLabels = false;
             // iMaxRecords is passed straight through. How zero or negative values are treated is
             // up to ReadList.
-            TerritoryList Territories = tea.ReadList(sSearchString, iMaxRecords);
+            TerritoryList Territories = territoryAccess.ReadList(sSearchString, iMaxRecords);
 
             // The array is sized from the count actually returned, which can be below iMaxRecords.
             // An empty result gives a zero-length array rather than null. If an MxException is

@@ -71,11 +71,11 @@ public partial class ValrariaWebServiceData : WebService
         errMsg=null;
         try
             {
-            Valraria.Data.GlobalAccess o=null;
+            Valraria.Data.GlobalAccess globalAccess=null;
             // This method takes no login string. The list is read through a fresh GlobalAccess on
             // each call.
-            o=new Valraria.Data.GlobalAccess();
-            Valraria.Data.AddressBookList returnVal =  o.ReadAddressBookList();
+            globalAccess=new Valraria.Data.GlobalAccess();
+            Valraria.Data.AddressBookList returnVal =  globalAccess.ReadAddressBookList();
             // The array is sized from the source count, so an empty list gives a zero-length array
             // rather than null. If an MxException is thrown inside the loop, ReturnValue keeps
             // this array, with null entries from the failing index on, while the method returns

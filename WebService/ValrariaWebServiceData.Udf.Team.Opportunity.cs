@@ -21,11 +21,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            UdfAccess driver = addressBookMaster.CreateUdfAccess( sLoginString );
-            driver.PopulateFieldLabels = false;
+            UdfAccess udfAccess = addressBookMaster.CreateUdfAccess( sLoginString );
+            udfAccess.PopulateFieldLabels = false;
             // If this throws, ReturnValue keeps whatever the caller sent in, so read it only when
             // the method returns true.
-            ReturnValue = driver.IsCampaignUdfSetupNameTakenInFolder( folderKey, name, ignoreKey );
+            ReturnValue = udfAccess.IsCampaignUdfSetupNameTakenInFolder( folderKey, name, ignoreKey );
         }
         catch ( MxException ex )
         {
@@ -49,9 +49,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            TeamAccess driver = addressBookMaster.CreateTeamAccess( sLoginString );
-            driver.PopulateFieldLabels = false;
-            driver.RemoveTeamMember( teamKey, userKey );
+            TeamAccess teamAccess = addressBookMaster.CreateTeamAccess( sLoginString );
+            teamAccess.PopulateFieldLabels = false;
+            teamAccess.RemoveTeamMember( teamKey, userKey );
         }
         catch ( MxException ex )
         {
@@ -75,9 +75,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            OpportunityAccess driver = addressBookMaster.CreateOpportunityAccess( sLoginString );
-            driver.PopulateFieldLabels = false;
-            OpportunityCompletionReasonList List_OpportunityCompletionReason = driver.ReadOpportunityCompletionReasonList( StatusId );
+            OpportunityAccess opportunityAccess = addressBookMaster.CreateOpportunityAccess( sLoginString );
+            opportunityAccess.PopulateFieldLabels = false;
+            OpportunityCompletionReasonList List_OpportunityCompletionReason = opportunityAccess.ReadOpportunityCompletionReasonList( StatusId );
             // ReturnValue is assigned before the loop, so an MxException partway through leaves it
             // holding a partly filled array even though the method returns false.
             ReturnValue = new OpportunityCompletionReason[List_OpportunityCompletionReason.Count];

@@ -28,11 +28,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
       try
       {
         Valraria.Data.AddressBookMaster    abm     = GetAddressBookMaster();
-        Valraria.Data.UdfAccess            udfM    = abm.CreateUdfAccess(sLoginString);
+        Valraria.Data.UdfAccess            udfAccess    = abm.CreateUdfAccess(sLoginString);
         // Field labels are switched off for this access object before loading. FieldLabel values
         // copied back below therefore come from whatever the library still returns with this
         // setting.
-        udfM.PopulateFieldLabels            = false;
+        udfAccess.PopulateFieldLabels            = false;
         Valraria.Data.UdfDefinitionList    items   = new Valraria.Data.UdfDefinitionList();
         // pUdfList must not be null. A null array throws here, and this method does not catch that
         // exception because it is not an MxException.
@@ -110,7 +110,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         
         // The list is passed by reference, so the library may fill, change or replace the entries
         // that are read back below.
-        udfM.LoadCurrentUserDefaultEntryValues(ref items);
+        udfAccess.LoadCurrentUserDefaultEntryValues(ref items);
         
         // Results are written back by index, so this relies on items keeping the caller's order
         // and count. The method contract promises the returned array matches the length of the

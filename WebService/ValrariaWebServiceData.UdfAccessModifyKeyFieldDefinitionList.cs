@@ -27,8 +27,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			// A new UdfAccess is created for each call from the caller's login string, so no
 			// session state carries over between requests.
 			AddressBookMaster MasterAb = GetAddressBookMaster();
-			UdfAccess u = MasterAb.CreateUdfAccess(sLoginString);
-			u.PopulateFieldLabels = false;			
+			UdfAccess udfAccess = MasterAb.CreateUdfAccess(sLoginString);
+			udfAccess.PopulateFieldLabels = false;			
 
 			// The data-layer list is built fresh rather than taken from the client, so every flag
 			// it reports, including Modifiable, comes from the server side.
@@ -177,7 +177,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			}
 			// The data layer is expected to update cmdKfDefList and cmdAssignedUdfList in place.
 			// Everything after this line reads the results back from those objects.
-			u.ModifyKeyFieldDefinitionList(cmdKfDefList, iEntryType, cmdAssignedUdfList);
+			udfAccess.ModifyKeyFieldDefinitionList(cmdKfDefList, iEntryType, cmdAssignedUdfList);
 						
 			// From here, every property is overwritten with the stored state, including Value, Key
 			// and Modifiable. The client therefore sees what the server kept, not what it sent.

@@ -35,10 +35,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// this method.
 			AddressBookMaster amAddressBookMaster = GetAddressBookMaster();
 			// sLoginString is passed straight through, with no check in this method.
-			Valraria.Data.UdfAccess UdfObject = amAddressBookMaster.CreateUdfAccess( sLoginString );
+			Valraria.Data.UdfAccess udfAccess = amAddressBookMaster.CreateUdfAccess( sLoginString );
 			// This is set before the move so it is in force for that call. FieldLabel is still
 			// copied back from whatever the library objects hold.
-			UdfObject.PopulateFieldLabels = false;
+			udfAccess.PopulateFieldLabels = false;
 			// The library list is built fresh from the caller's array in the same order, so
 			// position i here matches position i in KeyFieldsList. The copy back after the move
 			// writes by that index. Every entry is created as a plain
@@ -137,7 +137,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// it reaches the caller through the ref KeyFieldsList. KeyFieldDefinitionKey and
 			// DirectionUp are passed on unchanged. This method does not check that the key is in
 			// the list or that the entry can move in that direction.
-			Valraria.Data.UdfDefinitionList ReturnValue_dotNetObj = UdfObject.MoveUdfDefinitionInKeyFieldsList( KeyFieldsList_dotNetObj, KeyFieldDefinitionKey, DirectionUp );
+			Valraria.Data.UdfDefinitionList ReturnValue_dotNetObj = udfAccess.MoveUdfDefinitionInKeyFieldsList( KeyFieldsList_dotNetObj, KeyFieldDefinitionKey, DirectionUp );
 			//begin outdata
 
 			for ( int i = 0; i < KeyFieldsList_dotNetObj.Count; i++ )

@@ -95,8 +95,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            NewsItemAccess newsaUdf = addressBookMaster.CreateNewsItemAccess(sLoginString);
-            newsaUdf.PopulateFieldLabels = false;
+            NewsItemAccess newsItemAccess = addressBookMaster.CreateNewsItemAccess(sLoginString);
+            newsItemAccess.PopulateFieldLabels = false;
             Valraria.Data.NewsItem newsUdf = new Valraria.Data.NewsItem();
             // A null or empty key leaves the new item with whatever key the constructor gives it;
             // only a non-empty caller key is applied through ResetKey.
@@ -164,7 +164,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // Alerts are sent from the item built here, not from the caller's object, so only the
             // fields that passed the modifiable checks above reach the send.
-            newsaUdf.SendEmailAlerts(newsUdf, sFrom, sSubjectPrefix, sBodyPrefix, sBodySuffix, sCategory, iInterestsTypeId);
+            newsItemAccess.SendEmailAlerts(newsUdf, sFrom, sSubjectPrefix, sBodyPrefix, sBodySuffix, sCategory, iInterestsTypeId);
 
             // After sending, every field of the caller's item is overwritten with the state the
             // item holds now, so the ref parameter returns values and field metadata, not the
@@ -443,10 +443,10 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
 
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            OptionAccess optionaUdf = addressBookMaster.CreateOptionAccess(sLoginString);
-            optionaUdf.PopulateFieldLabels = false;
+            OptionAccess optionAccess = addressBookMaster.CreateOptionAccess(sLoginString);
+            optionAccess.PopulateFieldLabels = false;
 
-            ReturnValue = optionaUdf.UdfSetupTableItemKeyToInt(sUdfSetupTableItemKey);
+            ReturnValue = optionAccess.UdfSetupTableItemKeyToInt(sUdfSetupTableItemKey);
             
         }
         catch (MxException mxException)

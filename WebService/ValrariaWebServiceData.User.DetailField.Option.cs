@@ -36,13 +36,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 				// A new access object is created from the login string on each call, so no
 				// per-user state is kept between web method calls.
 				AddressBookMaster abm = GetAddressBookMaster();
-				UserAccess iUserAccess = abm.CreateUserAccess(sLoginString);
+				UserAccess userAccess = abm.CreateUserAccess(sLoginString);
 				// Field labels are not needed for a single flag lookup, so loading them is turned
 				// off.
-				iUserAccess.PopulateFieldLabels = false;
+				userAccess.PopulateFieldLabels = false;
 				// ReturnValue is changed only if the query succeeds; on failure the caller's value
 				// passes back unchanged.
-				ReturnValue = iUserAccess.IsDisabledUserHidden(userKey);
+				ReturnValue = userAccess.IsDisabledUserHidden(userKey);
 			}
 			catch (MxException e)
 			{
@@ -328,11 +328,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			try
 			{
 				AddressBookMaster abm = GetAddressBookMaster();
-				OptionAccess iOptionAccess = abm.CreateOptionAccess(sLoginString);
+				OptionAccess optionAccess = abm.CreateOptionAccess(sLoginString);
 				// Only the server name is wanted, so field labels are not loaded.
-				iOptionAccess.PopulateFieldLabels = false;
+				optionAccess.PopulateFieldLabels = false;
 				// ReturnValue keeps the caller's original value if this call throws.
-				ReturnValue = iOptionAccess.GetLoggedInDbServer();
+				ReturnValue = optionAccess.GetLoggedInDbServer();
 			}
 			catch (MxException e)
 			{

@@ -49,12 +49,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		try
 		{	
 			AddressBookMaster abMaster = GetAddressBookMaster();
-			UserAccess user = abMaster.CreateUserAccess(sLoginString);
+			UserAccess userAccess = abMaster.CreateUserAccess(sLoginString);
 			// Field labels are turned off for this object, which is used only to delete.
-			user.PopulateFieldLabels = false;
+			userAccess.PopulateFieldLabels = false;
 
 			// A null transfer key means nothing is handed over for that kind of item.
-			user.Delete(userKey, notesTransferTo, casesTransferTo);
+			userAccess.Delete(userKey, notesTransferTo, casesTransferTo);
 
 		}
 		catch(MxException ex)
