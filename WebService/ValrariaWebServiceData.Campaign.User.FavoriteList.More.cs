@@ -51,59 +51,59 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster amaster = GetAddressBookMaster();
             UserAccess useraccess = amaster.CreateUserAccess(sLoginString);
             useraccess.PopulateFieldLabels = false;
-            RightList rerum = useraccess.GetUserRights(userKey);
+            RightList rightList = useraccess.GetUserRights(userKey);
             // Sized to the source count so indexes line up one to one; a null source entry stays
             // null in the result rather than being skipped.
-            ReturnValue = new Right[rerum.Count];
-            for (int i = 0; i < rerum.Count; i++)
+            ReturnValue = new Right[rightList.Count];
+            for (int i = 0; i < rightList.Count; i++)
             {
                 // Matching uses GetType() ==, not is, so a subclass of one of these security types
                 // falls through to the plain Right branch and keeps only its Key.
-                if (rerum[i] == null)//The rerum[i] while it has a type of MxObject actual subtypes are used.
+                if (rightList[i] == null)//The rightList[i] while it has a type of MxObject actual subtypes are used.
                     ReturnValue[i] = null;
-                else if (rerum[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
                 {
 
                     // A new web-side object is built and filled field by field because the
                     // Valraria.Data type is not the one this service returns.
                     ReturnValue[i] = new SecurityPermissions();
-                    (ReturnValue[i] as SecurityPermissions).Delete = (rerum[i] as Valraria.Data.SecurityPermissions).Delete;
-                    (ReturnValue[i] as SecurityPermissions).Modify = (rerum[i] as Valraria.Data.SecurityPermissions).Modify;
-                    (ReturnValue[i] as SecurityPermissions).Insert = (rerum[i] as Valraria.Data.SecurityPermissions).Insert;
-                    (ReturnValue[i] as SecurityPermissions).Read = (rerum[i] as Valraria.Data.SecurityPermissions).Read;
-                    (ReturnValue[i] as SecurityPermissions).RightCode = (rerum[i] as Valraria.Data.SecurityPermissions).RightCode;
-                    (ReturnValue[i] as SecurityPermissions).Key = rerum[i].Key;
+                    (ReturnValue[i] as SecurityPermissions).Delete = (rightList[i] as Valraria.Data.SecurityPermissions).Delete;
+                    (ReturnValue[i] as SecurityPermissions).Modify = (rightList[i] as Valraria.Data.SecurityPermissions).Modify;
+                    (ReturnValue[i] as SecurityPermissions).Insert = (rightList[i] as Valraria.Data.SecurityPermissions).Insert;
+                    (ReturnValue[i] as SecurityPermissions).Read = (rightList[i] as Valraria.Data.SecurityPermissions).Read;
+                    (ReturnValue[i] as SecurityPermissions).RightCode = (rightList[i] as Valraria.Data.SecurityPermissions).RightCode;
+                    (ReturnValue[i] as SecurityPermissions).Key = rightList[i].Key;
                 }
-                else if (rerum[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
                 {
 
                     ReturnValue[i] = new SecurityPrinting();
-                    (ReturnValue[i] as SecurityPrinting).Access = (rerum[i] as Valraria.Data.SecurityPrinting).Access;
-                    (ReturnValue[i] as SecurityPrinting).RightCode = (rerum[i] as Valraria.Data.SecurityPrinting).RightCode;
-                    (ReturnValue[i] as SecurityPrinting).Key = rerum[i].Key;
+                    (ReturnValue[i] as SecurityPrinting).Access = (rightList[i] as Valraria.Data.SecurityPrinting).Access;
+                    (ReturnValue[i] as SecurityPrinting).RightCode = (rightList[i] as Valraria.Data.SecurityPrinting).RightCode;
+                    (ReturnValue[i] as SecurityPrinting).Key = rightList[i].Key;
                 }
-                else if (rerum[i].GetType() == typeof(Valraria.Data.SecurityRole))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityRole))
                 {
 
                     ReturnValue[i] = new SecurityRole();
-                    (ReturnValue[i] as SecurityRole).Access = (rerum[i] as Valraria.Data.SecurityRole).Access;
-                    (ReturnValue[i] as SecurityRole).RightCode = (rerum[i] as Valraria.Data.SecurityRole).RightCode;
-                    (ReturnValue[i] as SecurityRole).Key = rerum[i].Key;
+                    (ReturnValue[i] as SecurityRole).Access = (rightList[i] as Valraria.Data.SecurityRole).Access;
+                    (ReturnValue[i] as SecurityRole).RightCode = (rightList[i] as Valraria.Data.SecurityRole).RightCode;
+                    (ReturnValue[i] as SecurityRole).Key = rightList[i].Key;
                 }
-                else if (rerum[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
                 {
 
                     ReturnValue[i] = new SecurityPrivilege();
-                    (ReturnValue[i] as SecurityPrivilege).Access = (rerum[i] as Valraria.Data.SecurityPrivilege).Access;
-                    (ReturnValue[i] as SecurityPrivilege).RightCode = (rerum[i] as Valraria.Data.SecurityPrivilege).RightCode;
-                    (ReturnValue[i] as SecurityPrivilege).Key = rerum[i].Key;
+                    (ReturnValue[i] as SecurityPrivilege).Access = (rightList[i] as Valraria.Data.SecurityPrivilege).Access;
+                    (ReturnValue[i] as SecurityPrivilege).RightCode = (rightList[i] as Valraria.Data.SecurityPrivilege).RightCode;
+                    (ReturnValue[i] as SecurityPrivilege).Key = rightList[i].Key;
                 }
                 else
                 {
                     // Any right type not listed above is sent as a base Right carrying only its
                     // Key, so the caller still gets an entry at this index.
                     ReturnValue[i] = new Right();
-                    ReturnValue[i].Key = rerum[i].Key;
+                    ReturnValue[i].Key = rightList[i].Key;
                 }
             }
         }

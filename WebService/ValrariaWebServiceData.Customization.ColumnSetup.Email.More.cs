@@ -21,12 +21,12 @@ public partial class ValrariaWebServiceData : WebService {
 			// query.
 			Valraria.Data.CustomizationAccess access = master.CreateCustomizationAccess(sLoginString);
 			access.PopulateFieldLabels = false;
-			Valraria.Data.GroupList mgr = access.GetGroupListForLoggedInUser(sLoginString);
+			Valraria.Data.GroupList groupList = access.GetGroupListForLoggedInUser(sLoginString);
 			// The array is sized from the list count, so an empty group list yields a zero-length
 			// array, not null. If an MxException is thrown during the copy loop, the caller
 			// receives this array with the unfilled entries still null.
-			ReturnValue = new Group[mgr.Count];
-			for (int i2 = 0; i2 < mgr.Count; ++i2)
+			ReturnValue = new Group[groupList.Count];
+			for (int i2 = 0; i2 < groupList.Count; ++i2)
 			{
 				// The writes below need InternalGroupId, Name and Id to be non-null after
 				// construction. A NullReferenceException here is not caught by the MxException
@@ -34,52 +34,52 @@ public partial class ValrariaWebServiceData : WebService {
 				ReturnValue[i2] = new Group();
 				// Each of InternalGroupId, Name and Id copies the same fifteen properties. A
 				// property added to their type needs a line in all three blocks.
-				ReturnValue[i2].InternalGroupId.MustBeUserOrGroupKey = mgr[i2].InternalGroupId.MustBeUserOrGroupKey;
-				ReturnValue[i2].InternalGroupId.MustBeUserKey = mgr[i2].InternalGroupId.MustBeUserKey;
-				ReturnValue[i2].InternalGroupId.MaximumCharacters = mgr[i2].InternalGroupId.MaximumCharacters;
-				ReturnValue[i2].InternalGroupId.MinimumCharacters = mgr[i2].InternalGroupId.MinimumCharacters;
-				ReturnValue[i2].InternalGroupId.Value = mgr[i2].InternalGroupId.Value;
-				ReturnValue[i2].InternalGroupId.Key = mgr[i2].InternalGroupId.Key;
-				ReturnValue[i2].InternalGroupId.OptionListDefined = mgr[i2].InternalGroupId.OptionListDefined;
-				ReturnValue[i2].InternalGroupId.OptionListExclusive = mgr[i2].InternalGroupId.OptionListExclusive;
-				ReturnValue[i2].InternalGroupId.Mandatory = mgr[i2].InternalGroupId.Mandatory;
-				ReturnValue[i2].InternalGroupId.OptionListId = mgr[i2].InternalGroupId.OptionListId;
-				ReturnValue[i2].InternalGroupId.ResourceId = mgr[i2].InternalGroupId.ResourceId;
-				ReturnValue[i2].InternalGroupId.Modifiable = mgr[i2].InternalGroupId.Modifiable;
-				ReturnValue[i2].InternalGroupId.FieldLabel = mgr[i2].InternalGroupId.FieldLabel;
-				ReturnValue[i2].InternalGroupId.FieldName = mgr[i2].InternalGroupId.FieldName;
-				ReturnValue[i2].InternalGroupId.Tag = mgr[i2].InternalGroupId.Tag;
-				ReturnValue[i2].Name.MustBeUserOrGroupKey = mgr[i2].Name.MustBeUserOrGroupKey;
-				ReturnValue[i2].Name.MustBeUserKey = mgr[i2].Name.MustBeUserKey;
-				ReturnValue[i2].Name.MaximumCharacters = mgr[i2].Name.MaximumCharacters;
-				ReturnValue[i2].Name.MinimumCharacters = mgr[i2].Name.MinimumCharacters;
-				ReturnValue[i2].Name.Value = mgr[i2].Name.Value;
-				ReturnValue[i2].Name.Key = mgr[i2].Name.Key;
-				ReturnValue[i2].Name.OptionListDefined = mgr[i2].Name.OptionListDefined;
-				ReturnValue[i2].Name.OptionListExclusive = mgr[i2].Name.OptionListExclusive;
-				ReturnValue[i2].Name.Mandatory = mgr[i2].Name.Mandatory;
-				ReturnValue[i2].Name.OptionListId = mgr[i2].Name.OptionListId;
-				ReturnValue[i2].Name.ResourceId = mgr[i2].Name.ResourceId;
-				ReturnValue[i2].Name.Modifiable = mgr[i2].Name.Modifiable;
-				ReturnValue[i2].Name.FieldLabel = mgr[i2].Name.FieldLabel;
-				ReturnValue[i2].Name.FieldName = mgr[i2].Name.FieldName;
-				ReturnValue[i2].Name.Tag = mgr[i2].Name.Tag;
-				ReturnValue[i2].Id.MustBeUserOrGroupKey = mgr[i2].Id.MustBeUserOrGroupKey;
-				ReturnValue[i2].Id.MustBeUserKey = mgr[i2].Id.MustBeUserKey;
-				ReturnValue[i2].Id.MaximumCharacters = mgr[i2].Id.MaximumCharacters;
-				ReturnValue[i2].Id.MinimumCharacters = mgr[i2].Id.MinimumCharacters;
-				ReturnValue[i2].Id.Value = mgr[i2].Id.Value;
-				ReturnValue[i2].Id.Key = mgr[i2].Id.Key;
-				ReturnValue[i2].Id.OptionListDefined = mgr[i2].Id.OptionListDefined;
-				ReturnValue[i2].Id.OptionListExclusive = mgr[i2].Id.OptionListExclusive;
-				ReturnValue[i2].Id.Mandatory = mgr[i2].Id.Mandatory;
-				ReturnValue[i2].Id.OptionListId = mgr[i2].Id.OptionListId;
-				ReturnValue[i2].Id.ResourceId = mgr[i2].Id.ResourceId;
-				ReturnValue[i2].Id.Modifiable = mgr[i2].Id.Modifiable;
-				ReturnValue[i2].Id.FieldLabel = mgr[i2].Id.FieldLabel;
-				ReturnValue[i2].Id.FieldName = mgr[i2].Id.FieldName;
-				ReturnValue[i2].Id.Tag = mgr[i2].Id.Tag;
-				ReturnValue[i2].Key = mgr[i2].Key;
+				ReturnValue[i2].InternalGroupId.MustBeUserOrGroupKey = groupList[i2].InternalGroupId.MustBeUserOrGroupKey;
+				ReturnValue[i2].InternalGroupId.MustBeUserKey = groupList[i2].InternalGroupId.MustBeUserKey;
+				ReturnValue[i2].InternalGroupId.MaximumCharacters = groupList[i2].InternalGroupId.MaximumCharacters;
+				ReturnValue[i2].InternalGroupId.MinimumCharacters = groupList[i2].InternalGroupId.MinimumCharacters;
+				ReturnValue[i2].InternalGroupId.Value = groupList[i2].InternalGroupId.Value;
+				ReturnValue[i2].InternalGroupId.Key = groupList[i2].InternalGroupId.Key;
+				ReturnValue[i2].InternalGroupId.OptionListDefined = groupList[i2].InternalGroupId.OptionListDefined;
+				ReturnValue[i2].InternalGroupId.OptionListExclusive = groupList[i2].InternalGroupId.OptionListExclusive;
+				ReturnValue[i2].InternalGroupId.Mandatory = groupList[i2].InternalGroupId.Mandatory;
+				ReturnValue[i2].InternalGroupId.OptionListId = groupList[i2].InternalGroupId.OptionListId;
+				ReturnValue[i2].InternalGroupId.ResourceId = groupList[i2].InternalGroupId.ResourceId;
+				ReturnValue[i2].InternalGroupId.Modifiable = groupList[i2].InternalGroupId.Modifiable;
+				ReturnValue[i2].InternalGroupId.FieldLabel = groupList[i2].InternalGroupId.FieldLabel;
+				ReturnValue[i2].InternalGroupId.FieldName = groupList[i2].InternalGroupId.FieldName;
+				ReturnValue[i2].InternalGroupId.Tag = groupList[i2].InternalGroupId.Tag;
+				ReturnValue[i2].Name.MustBeUserOrGroupKey = groupList[i2].Name.MustBeUserOrGroupKey;
+				ReturnValue[i2].Name.MustBeUserKey = groupList[i2].Name.MustBeUserKey;
+				ReturnValue[i2].Name.MaximumCharacters = groupList[i2].Name.MaximumCharacters;
+				ReturnValue[i2].Name.MinimumCharacters = groupList[i2].Name.MinimumCharacters;
+				ReturnValue[i2].Name.Value = groupList[i2].Name.Value;
+				ReturnValue[i2].Name.Key = groupList[i2].Name.Key;
+				ReturnValue[i2].Name.OptionListDefined = groupList[i2].Name.OptionListDefined;
+				ReturnValue[i2].Name.OptionListExclusive = groupList[i2].Name.OptionListExclusive;
+				ReturnValue[i2].Name.Mandatory = groupList[i2].Name.Mandatory;
+				ReturnValue[i2].Name.OptionListId = groupList[i2].Name.OptionListId;
+				ReturnValue[i2].Name.ResourceId = groupList[i2].Name.ResourceId;
+				ReturnValue[i2].Name.Modifiable = groupList[i2].Name.Modifiable;
+				ReturnValue[i2].Name.FieldLabel = groupList[i2].Name.FieldLabel;
+				ReturnValue[i2].Name.FieldName = groupList[i2].Name.FieldName;
+				ReturnValue[i2].Name.Tag = groupList[i2].Name.Tag;
+				ReturnValue[i2].Id.MustBeUserOrGroupKey = groupList[i2].Id.MustBeUserOrGroupKey;
+				ReturnValue[i2].Id.MustBeUserKey = groupList[i2].Id.MustBeUserKey;
+				ReturnValue[i2].Id.MaximumCharacters = groupList[i2].Id.MaximumCharacters;
+				ReturnValue[i2].Id.MinimumCharacters = groupList[i2].Id.MinimumCharacters;
+				ReturnValue[i2].Id.Value = groupList[i2].Id.Value;
+				ReturnValue[i2].Id.Key = groupList[i2].Id.Key;
+				ReturnValue[i2].Id.OptionListDefined = groupList[i2].Id.OptionListDefined;
+				ReturnValue[i2].Id.OptionListExclusive = groupList[i2].Id.OptionListExclusive;
+				ReturnValue[i2].Id.Mandatory = groupList[i2].Id.Mandatory;
+				ReturnValue[i2].Id.OptionListId = groupList[i2].Id.OptionListId;
+				ReturnValue[i2].Id.ResourceId = groupList[i2].Id.ResourceId;
+				ReturnValue[i2].Id.Modifiable = groupList[i2].Id.Modifiable;
+				ReturnValue[i2].Id.FieldLabel = groupList[i2].Id.FieldLabel;
+				ReturnValue[i2].Id.FieldName = groupList[i2].Id.FieldName;
+				ReturnValue[i2].Id.Tag = groupList[i2].Id.Tag;
+				ReturnValue[i2].Key = groupList[i2].Key;
 			}
 		}
 		catch(Valraria.Data.MxException ex)

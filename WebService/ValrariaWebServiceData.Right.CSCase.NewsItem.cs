@@ -20,17 +20,17 @@ public partial class ValrariaWebServiceData : WebService
             // Field labels are not populated here; none of these calls return them.
             ra.PopulateFieldLabels = false;
             RightList right_List = new RightList();
-            Right rightLs;
+            Right right;
             int i;
             
             // Each incoming right becomes a blank Valraria.Data.Right carrying only its key; the
             // caller's other fields are not copied, so the update is driven by keys alone.
             for(int j=0; j<rightList.Length; j++){
-                rightLs = rightList[j];
+                right = rightList[j];
                 i = 0;
                 i = right_List.Add(new Valraria.Data.Right());
-                if(rightLs.Key != null && rightLs.Key.Length > 0){
-                    ((Valraria.Data.MxObject)right_List[i]).ResetKey(rightLs.Key);
+                if(right.Key != null && right.Key.Length > 0){
+                    ((Valraria.Data.MxObject)right_List[i]).ResetKey(right.Key);
                 }
             }
             ra.UpdateRightsByOwner(ownerKey,right_List);

@@ -98,7 +98,7 @@ public partial class ValrariaWebServiceData : WebService
 
             // An MxException thrown by AddTeamMember leaves role, right and ReturnValue exactly as
             // the caller sent them.
-            Valraria.Data.TeamMember memeber = teamAccess.AddTeamMember(teamKey, userKey, userName, tempRole, tempRight);
+            Valraria.Data.TeamMember member = teamAccess.AddTeamMember(teamKey, userKey, userName, tempRole, tempRight);
             role = tempRole;
             right = tempRight;
 
@@ -106,12 +106,12 @@ public partial class ValrariaWebServiceData : WebService
             // each field is copied across one by one. Any field added to either type must also be
             // added here.
             ReturnValue = new TeamMember();
-            ReturnValue.MemberRight = memeber.MemberRight;
-            ReturnValue.MemberRole = memeber.MemberRole;
-            ReturnValue.UserName = memeber.UserName;
-            ReturnValue.User = memeber.User;
-            ReturnValue.Team = memeber.Team;
-            ReturnValue.Key = memeber.Key;
+            ReturnValue.MemberRight = member.MemberRight;
+            ReturnValue.MemberRole = member.MemberRole;
+            ReturnValue.UserName = member.UserName;
+            ReturnValue.User = member.User;
+            ReturnValue.Team = member.Team;
+            ReturnValue.Key = member.Key;
         }
         catch (MxException mex)
         {

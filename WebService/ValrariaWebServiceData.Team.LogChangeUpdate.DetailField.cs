@@ -40,9 +40,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			LogChange access = null;
-			access = new LogChange(sUserName, sFieldName, sOld, sNew);
-			access.Update(sNew);
+			LogChange logChange = null;
+			logChange = new LogChange(sUserName, sFieldName, sOld, sNew);
+			logChange.Update(sNew);
 		}
 		catch (MxException ex)
 		{

@@ -512,52 +512,52 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // An empty list yields a zero-length array, not null.
             ReturnValue = new Right[pRightList.Count];
 
-            for (int test = 0; test < pRightList.Count; test++)
+            for (int i = 0; i < pRightList.Count; i++)
             {
                 // A null entry stays null at the same index, so the returned array lines up
                 // one-to-one with the data-layer list.
-                if (pRightList[test] == null)
+                if (pRightList[i] == null)
                 {
-                    ReturnValue[test] = null;
+                    ReturnValue[i] = null;
                 }
-                else if (pRightList[test].GetType() == typeof(Valraria.Data.SecurityPermissions))
+                else if (pRightList[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
                 {
                     // The service-side SecurityPermissions is a separate wire type; the data-layer
                     // object is not returned as it is, and only the listed properties are copied.
-                    ReturnValue[test] = new SecurityPermissions();
-                    ((ReturnValue[test] as SecurityPermissions)).Delete = (pRightList[test] as Valraria.Data.SecurityPermissions).Delete;
-                    ((ReturnValue[test] as SecurityPermissions)).Modify = (pRightList[test] as Valraria.Data.SecurityPermissions).Modify;
-                    ((ReturnValue[test] as SecurityPermissions)).Insert = (pRightList[test] as Valraria.Data.SecurityPermissions).Insert;
-                    ((ReturnValue[test] as SecurityPermissions)).Read = (pRightList[test] as Valraria.Data.SecurityPermissions).Read;
-                    ((ReturnValue[test] as SecurityPermissions)).RightCode = (pRightList[test] as Valraria.Data.SecurityPermissions).RightCode;
-                    ((ReturnValue[test] as SecurityPermissions)).Key = (pRightList[test] as Valraria.Data.SecurityPermissions).Key;
+                    ReturnValue[i] = new SecurityPermissions();
+                    ((ReturnValue[i] as SecurityPermissions)).Delete = (pRightList[i] as Valraria.Data.SecurityPermissions).Delete;
+                    ((ReturnValue[i] as SecurityPermissions)).Modify = (pRightList[i] as Valraria.Data.SecurityPermissions).Modify;
+                    ((ReturnValue[i] as SecurityPermissions)).Insert = (pRightList[i] as Valraria.Data.SecurityPermissions).Insert;
+                    ((ReturnValue[i] as SecurityPermissions)).Read = (pRightList[i] as Valraria.Data.SecurityPermissions).Read;
+                    ((ReturnValue[i] as SecurityPermissions)).RightCode = (pRightList[i] as Valraria.Data.SecurityPermissions).RightCode;
+                    ((ReturnValue[i] as SecurityPermissions)).Key = (pRightList[i] as Valraria.Data.SecurityPermissions).Key;
                 }
-                else if (pRightList[test].GetType() == typeof(Valraria.Data.SecurityPrinting))
+                else if (pRightList[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
                 {
-                    ReturnValue[test] = new SecurityPrinting();
-                    (ReturnValue[test] as SecurityPrinting).Access = (pRightList[test] as Valraria.Data.SecurityPrinting).Access;
-                    (ReturnValue[test] as SecurityPrinting).RightCode = (pRightList[test] as Valraria.Data.SecurityPrinting).RightCode;
-                    (ReturnValue[test] as SecurityPrinting).Key = (pRightList[test] as Valraria.Data.SecurityPrinting).Key;
+                    ReturnValue[i] = new SecurityPrinting();
+                    (ReturnValue[i] as SecurityPrinting).Access = (pRightList[i] as Valraria.Data.SecurityPrinting).Access;
+                    (ReturnValue[i] as SecurityPrinting).RightCode = (pRightList[i] as Valraria.Data.SecurityPrinting).RightCode;
+                    (ReturnValue[i] as SecurityPrinting).Key = (pRightList[i] as Valraria.Data.SecurityPrinting).Key;
                 }
-                else if (pRightList[test].GetType() == typeof(Valraria.Data.SecurityRole))
+                else if (pRightList[i].GetType() == typeof(Valraria.Data.SecurityRole))
                 {
-                    ReturnValue[test] = new SecurityRole();
-                    (ReturnValue[test] as SecurityRole).Access = (pRightList[test] as Valraria.Data.SecurityRole).Access;
-                    (ReturnValue[test] as SecurityRole).RightCode = (pRightList[test] as Valraria.Data.SecurityRole).RightCode;
-                    (ReturnValue[test] as SecurityRole).Key = (pRightList[test] as Valraria.Data.SecurityRole).Key;
+                    ReturnValue[i] = new SecurityRole();
+                    (ReturnValue[i] as SecurityRole).Access = (pRightList[i] as Valraria.Data.SecurityRole).Access;
+                    (ReturnValue[i] as SecurityRole).RightCode = (pRightList[i] as Valraria.Data.SecurityRole).RightCode;
+                    (ReturnValue[i] as SecurityRole).Key = (pRightList[i] as Valraria.Data.SecurityRole).Key;
                 }
-                else if (pRightList[test].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+                else if (pRightList[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
                 {
-                    ReturnValue[test] = new SecurityPrivilege();
-                    (ReturnValue[test] as SecurityPrivilege).Access = (pRightList[test] as Valraria.Data.SecurityPrivilege).Access;
-                    (ReturnValue[test] as SecurityPrivilege).RightCode = (pRightList[test] as Valraria.Data.SecurityPrivilege).RightCode;
-                    (ReturnValue[test] as SecurityPrivilege).Key = (pRightList[test] as Valraria.Data.SecurityPrivilege).Key;
+                    ReturnValue[i] = new SecurityPrivilege();
+                    (ReturnValue[i] as SecurityPrivilege).Access = (pRightList[i] as Valraria.Data.SecurityPrivilege).Access;
+                    (ReturnValue[i] as SecurityPrivilege).RightCode = (pRightList[i] as Valraria.Data.SecurityPrivilege).RightCode;
+                    (ReturnValue[i] as SecurityPrivilege).Key = (pRightList[i] as Valraria.Data.SecurityPrivilege).Key;
                 }
                 else
                 {
                     // Unrecognised right types lose every property except Key.
-                    ReturnValue[test] = new Right();
-                    ReturnValue[test].Key = pRightList[test].Key;
+                    ReturnValue[i] = new Right();
+                    ReturnValue[i].Key = pRightList[i].Key;
                 }
             }// end for
 

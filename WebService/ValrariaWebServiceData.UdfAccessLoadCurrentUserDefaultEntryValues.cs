@@ -36,74 +36,74 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         Valraria.Data.UdfDefinitionList    items   = new Valraria.Data.UdfDefinitionList();
         // pUdfList must not be null. A null array throws here, and this method does not catch that
         // exception because it is not an MxException.
-        foreach (UdfDefinition lst in pUdfList)
+        foreach (UdfDefinition definition in pUdfList)
         {
           // Add returns the index of the new entry, and the flags below are set through that index
           // on the stored definition.
           int pos = 0;
           pos = items.Add(new Valraria.Data.UdfDefinition{
-                            Key         = lst.Key,
-                            UserClass   = lst.UserClass,
-                            UserInt     = lst.UserInt,
+                            Key         = definition.Key,
+                            UserClass   = definition.UserClass,
+                            UserInt     = definition.UserInt,
                           });
           // These flags are set after the definition is built from UserClass and UserInt, so they
           // apply to the stored entry whose Field is checked next.
-          items[pos].Inactive         = lst.Inactive;
-          items[pos].InInactiveFolder = lst.InInactiveFolder;
-          items[pos].Mandatory        = lst.Mandatory;
-          items[pos].Tag              = lst.Tag;
+          items[pos].Inactive         = definition.Inactive;
+          items[pos].InInactiveFolder = definition.InInactiveFolder;
+          items[pos].Mandatory        = definition.Mandatory;
+          items[pos].Tag              = definition.Tag;
           //For modifiable fields, we just run once through the field to match its
           //data value, otherwise we maintain simply the field value
           if (items[pos].Field.Modifiable)
           {
             // Matching is by exact runtime type, so a subclass of one of these field types falls
             // through to the final branch and only its Tag is copied.
-            if (lst.Field.GetType() == typeof(MxInteger))
+            if (definition.Field.GetType() == typeof(MxInteger))
             {
-              ((Valraria.Data.MxInteger)items[pos].Field).Value                    = ((MxInteger)lst.Field).Value;
-              ((Valraria.Data.MxInteger)items[pos].Field).Tag                      = ((MxInteger)lst.Field).Tag;
+              ((Valraria.Data.MxInteger)items[pos].Field).Value                    = ((MxInteger)definition.Field).Value;
+              ((Valraria.Data.MxInteger)items[pos].Field).Tag                      = ((MxInteger)definition.Field).Tag;
             }
-            else if (lst.Field.GetType() == typeof(MxString))
+            else if (definition.Field.GetType() == typeof(MxString))
             {
               // A null string from the caller is skipped so it does not overwrite the value the
               // library already holds for this field; Tag is still copied either way.
-              if (((MxString)lst.Field).Value != null)
-                ((Valraria.Data.MxString)items[pos].Field).Value                   = ((MxString)lst.Field).Value;
-              ((Valraria.Data.MxString)items[pos].Field).Tag                       = ((MxString)lst.Field).Tag;
+              if (((MxString)definition.Field).Value != null)
+                ((Valraria.Data.MxString)items[pos].Field).Value                   = ((MxString)definition.Field).Value;
+              ((Valraria.Data.MxString)items[pos].Field).Tag                       = ((MxString)definition.Field).Tag;
             }
-            else if (lst.Field.GetType() == typeof(MxBoolean))
+            else if (definition.Field.GetType() == typeof(MxBoolean))
             {
-              ((Valraria.Data.MxBoolean)items[pos].Field).Value                    = ((MxBoolean)lst.Field).Value;
-              ((Valraria.Data.MxBoolean)items[pos].Field).Tag                      = ((MxBoolean)lst.Field).Tag;
+              ((Valraria.Data.MxBoolean)items[pos].Field).Value                    = ((MxBoolean)definition.Field).Value;
+              ((Valraria.Data.MxBoolean)items[pos].Field).Tag                      = ((MxBoolean)definition.Field).Tag;
             }
-            else if (lst.Field.GetType() == typeof(MxDouble))
+            else if (definition.Field.GetType() == typeof(MxDouble))
             {
-              ((Valraria.Data.MxDouble)items[pos].Field).Value                     = ((MxDouble)lst.Field).Value;
-              ((Valraria.Data.MxDouble)items[pos].Field).Tag                       = ((MxDouble)lst.Field).Tag;
+              ((Valraria.Data.MxDouble)items[pos].Field).Value                     = ((MxDouble)definition.Field).Value;
+              ((Valraria.Data.MxDouble)items[pos].Field).Tag                       = ((MxDouble)definition.Field).Tag;
             }
-            else if (lst.Field.GetType() == typeof(MxDateTime))
+            else if (definition.Field.GetType() == typeof(MxDateTime))
             {
               // Each date part is copied only when the caller supplied it, so a missing time, date
               // or combined value keeps the library's own value instead of clearing it.
-              if (((MxDateTime)lst.Field).TimeValue != null)
-                ((Valraria.Data.MxDateTime)items[pos].Field).TimeValue             = ((MxDateTime)lst.Field).TimeValue;
-              if (((MxDateTime)lst.Field).DateValue != null)
-                ((Valraria.Data.MxDateTime)items[pos].Field).DateValue             = ((MxDateTime)lst.Field).DateValue;
-              if (((MxDateTime)lst.Field).Value != null)
-                ((Valraria.Data.MxDateTime)items[pos].Field).Value                 = ((MxDateTime)lst.Field).Value;
-              ((Valraria.Data.MxDateTime)items[pos].Field).Tag                     = ((MxDateTime)lst.Field).Tag;
+              if (((MxDateTime)definition.Field).TimeValue != null)
+                ((Valraria.Data.MxDateTime)items[pos].Field).TimeValue             = ((MxDateTime)definition.Field).TimeValue;
+              if (((MxDateTime)definition.Field).DateValue != null)
+                ((Valraria.Data.MxDateTime)items[pos].Field).DateValue             = ((MxDateTime)definition.Field).DateValue;
+              if (((MxDateTime)definition.Field).Value != null)
+                ((Valraria.Data.MxDateTime)items[pos].Field).Value                 = ((MxDateTime)definition.Field).Value;
+              ((Valraria.Data.MxDateTime)items[pos].Field).Tag                     = ((MxDateTime)definition.Field).Tag;
             }
-            else if (lst.Field.GetType() == typeof(MxLong))
+            else if (definition.Field.GetType() == typeof(MxLong))
             {
-              ((Valraria.Data.MxLong)items[pos].Field).Value                       = ((MxLong)lst.Field).Value;
-              ((Valraria.Data.MxLong)items[pos].Field).Tag                         = ((MxLong)lst.Field).Tag;
+              ((Valraria.Data.MxLong)items[pos].Field).Value                       = ((MxLong)definition.Field).Value;
+              ((Valraria.Data.MxLong)items[pos].Field).Tag                         = ((MxLong)definition.Field).Tag;
             }
-            else if (lst.Field.GetType() == typeof(MxTable))
+            else if (definition.Field.GetType() == typeof(MxTable))
             {
-              ((Valraria.Data.MxTable)items[pos].Field).Tag                        = ((MxTable)lst.Field).Tag;
+              ((Valraria.Data.MxTable)items[pos].Field).Tag                        = ((MxTable)definition.Field).Tag;
             }
             else
-              items[pos].Field.Tag                                                  = lst.Field.Tag;
+              items[pos].Field.Tag                                                  = definition.Field.Tag;
 
           }
         }

@@ -97,208 +97,208 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             AddressBookMaster addressBookMaster = GetAddressBookMaster();
             NewsItemAccess newsItemAccess = addressBookMaster.CreateNewsItemAccess(sLoginString);
             newsItemAccess.PopulateFieldLabels = false;
-            Valraria.Data.NewsItem newsUdf = new Valraria.Data.NewsItem();
+            Valraria.Data.NewsItem newsItem = new Valraria.Data.NewsItem();
             // A null or empty key leaves the new item with whatever key the constructor gives it;
             // only a non-empty caller key is applied through ResetKey.
             if (pNewsItem.Key != null && pNewsItem.Key.Length > 0)
-                newsUdf.ResetKey(pNewsItem.Key);
+                newsItem.ResetKey(pNewsItem.Key);
             // Each field is copied in only when the fresh item reports it as modifiable, so caller
             // values for locked fields are dropped silently rather than raising an error.
-            if (newsUdf.Headline.Modifiable)
+            if (newsItem.Headline.Modifiable)
             {
                 // A null caller value leaves the item's own value in place, so a caller cannot
                 // clear a text field this way; the Tag is copied regardless, including a null one.
                 if (pNewsItem.Headline.Value != null)
-                    newsUdf.Headline.Value = pNewsItem.Headline.Value;
-                newsUdf.Headline.Tag = pNewsItem.Headline.Tag;
+                    newsItem.Headline.Value = pNewsItem.Headline.Value;
+                newsItem.Headline.Tag = pNewsItem.Headline.Tag;
             }
-            if (newsUdf.UserContext.Modifiable)
+            if (newsItem.UserContext.Modifiable)
             {
                 if (pNewsItem.UserContext.Value != null)
-                    newsUdf.UserContext.Value = pNewsItem.UserContext.Value;
-                newsUdf.UserContext.Tag = pNewsItem.UserContext.Tag;
+                    newsItem.UserContext.Value = pNewsItem.UserContext.Value;
+                newsItem.UserContext.Tag = pNewsItem.UserContext.Tag;
             }
-            if (newsUdf.LinkType.Modifiable)
+            if (newsItem.LinkType.Modifiable)
             {
                 // LinkType and Importance are copied without a null check, unlike the text fields,
                 // so the caller's value always replaces the default when the field is modifiable.
-                newsUdf.LinkType.Value = pNewsItem.LinkType.Value;
-                newsUdf.LinkType.Tag = pNewsItem.LinkType.Tag;
+                newsItem.LinkType.Value = pNewsItem.LinkType.Value;
+                newsItem.LinkType.Tag = pNewsItem.LinkType.Tag;
             }
-            if (newsUdf.Importance.Modifiable)
+            if (newsItem.Importance.Modifiable)
             {
-                newsUdf.Importance.Value = pNewsItem.Importance.Value;
-                newsUdf.Importance.Tag = pNewsItem.Importance.Tag;
+                newsItem.Importance.Value = pNewsItem.Importance.Value;
+                newsItem.Importance.Tag = pNewsItem.Importance.Tag;
             }
-            if (newsUdf.ReleaseDate.Modifiable)
+            if (newsItem.ReleaseDate.Modifiable)
             {
                 // Time, date and combined value are applied in this order, each only when
                 // non-null; the combined Value comes last, so when it is supplied it is the final
                 // assignment to the field.
                 if (pNewsItem.ReleaseDate.TimeValue != null)
-                    newsUdf.ReleaseDate.TimeValue = pNewsItem.ReleaseDate.TimeValue;
+                    newsItem.ReleaseDate.TimeValue = pNewsItem.ReleaseDate.TimeValue;
                 if (pNewsItem.ReleaseDate.DateValue != null)
-                    newsUdf.ReleaseDate.DateValue = pNewsItem.ReleaseDate.DateValue;
+                    newsItem.ReleaseDate.DateValue = pNewsItem.ReleaseDate.DateValue;
                 if (pNewsItem.ReleaseDate.Value != null)
-                    newsUdf.ReleaseDate.Value = pNewsItem.ReleaseDate.Value;
-                newsUdf.ReleaseDate.Tag = pNewsItem.ReleaseDate.Tag;
+                    newsItem.ReleaseDate.Value = pNewsItem.ReleaseDate.Value;
+                newsItem.ReleaseDate.Tag = pNewsItem.ReleaseDate.Tag;
             }
-            if (newsUdf.KeyWords.Modifiable)
+            if (newsItem.KeyWords.Modifiable)
             {
                 if (pNewsItem.KeyWords.Value != null)
-                    newsUdf.KeyWords.Value = pNewsItem.KeyWords.Value;
-                newsUdf.KeyWords.Tag = pNewsItem.KeyWords.Tag;
+                    newsItem.KeyWords.Value = pNewsItem.KeyWords.Value;
+                newsItem.KeyWords.Tag = pNewsItem.KeyWords.Tag;
             }
-            if (newsUdf.Abstract.Modifiable)
+            if (newsItem.Abstract.Modifiable)
             {
                 if (pNewsItem.Abstract.Value != null)
-                    newsUdf.Abstract.Value = pNewsItem.Abstract.Value;
-                newsUdf.Abstract.Tag = pNewsItem.Abstract.Tag;
+                    newsItem.Abstract.Value = pNewsItem.Abstract.Value;
+                newsItem.Abstract.Tag = pNewsItem.Abstract.Tag;
             }
-            if (newsUdf.StoryText.Modifiable)
+            if (newsItem.StoryText.Modifiable)
             {
                 if (pNewsItem.StoryText.Value != null)
-                    newsUdf.StoryText.Value = pNewsItem.StoryText.Value;
-                newsUdf.StoryText.Tag = pNewsItem.StoryText.Tag;
+                    newsItem.StoryText.Value = pNewsItem.StoryText.Value;
+                newsItem.StoryText.Tag = pNewsItem.StoryText.Tag;
             }
 
             // Alerts are sent from the item built here, not from the caller's object, so only the
             // fields that passed the modifiable checks above reach the send.
-            newsItemAccess.SendEmailAlerts(newsUdf, sFrom, sSubjectPrefix, sBodyPrefix, sBodySuffix, sCategory, iInterestsTypeId);
+            newsItemAccess.SendEmailAlerts(newsItem, sFrom, sSubjectPrefix, sBodyPrefix, sBodySuffix, sCategory, iInterestsTypeId);
 
             // After sending, every field of the caller's item is overwritten with the state the
             // item holds now, so the ref parameter returns values and field metadata, not the
             // caller's input. An exception thrown by the send skips this copy-back, and the
             // caller's item then stays exactly as it was passed in.
-            pNewsItem.Headline.Modifiable = newsUdf.Headline.Modifiable;
-            pNewsItem.Headline.MustBeUserOrGroupKey = newsUdf.Headline.MustBeUserOrGroupKey;
-            pNewsItem.Headline.MustBeUserKey = newsUdf.Headline.MustBeUserKey;
-            pNewsItem.Headline.MaximumCharacters = newsUdf.Headline.MaximumCharacters;
-            pNewsItem.Headline.MinimumCharacters = newsUdf.Headline.MinimumCharacters;
-            pNewsItem.Headline.Value = newsUdf.Headline.Value;
-            pNewsItem.Headline.Key = newsUdf.Headline.Key;
-            pNewsItem.Headline.OptionListDefined = newsUdf.Headline.OptionListDefined;
-            pNewsItem.Headline.OptionListExclusive = newsUdf.Headline.OptionListExclusive;
-            pNewsItem.Headline.Mandatory = newsUdf.Headline.Mandatory;
-            pNewsItem.Headline.OptionListId = newsUdf.Headline.OptionListId;
-            pNewsItem.Headline.ResourceId = newsUdf.Headline.ResourceId;
-            pNewsItem.Headline.FieldLabel = newsUdf.Headline.FieldLabel;
-            pNewsItem.Headline.FieldName = newsUdf.Headline.FieldName;
-            pNewsItem.Headline.Tag = newsUdf.Headline.Tag;
+            pNewsItem.Headline.Modifiable = newsItem.Headline.Modifiable;
+            pNewsItem.Headline.MustBeUserOrGroupKey = newsItem.Headline.MustBeUserOrGroupKey;
+            pNewsItem.Headline.MustBeUserKey = newsItem.Headline.MustBeUserKey;
+            pNewsItem.Headline.MaximumCharacters = newsItem.Headline.MaximumCharacters;
+            pNewsItem.Headline.MinimumCharacters = newsItem.Headline.MinimumCharacters;
+            pNewsItem.Headline.Value = newsItem.Headline.Value;
+            pNewsItem.Headline.Key = newsItem.Headline.Key;
+            pNewsItem.Headline.OptionListDefined = newsItem.Headline.OptionListDefined;
+            pNewsItem.Headline.OptionListExclusive = newsItem.Headline.OptionListExclusive;
+            pNewsItem.Headline.Mandatory = newsItem.Headline.Mandatory;
+            pNewsItem.Headline.OptionListId = newsItem.Headline.OptionListId;
+            pNewsItem.Headline.ResourceId = newsItem.Headline.ResourceId;
+            pNewsItem.Headline.FieldLabel = newsItem.Headline.FieldLabel;
+            pNewsItem.Headline.FieldName = newsItem.Headline.FieldName;
+            pNewsItem.Headline.Tag = newsItem.Headline.Tag;
 
-            pNewsItem.UserContext.Modifiable = newsUdf.UserContext.Modifiable;
-            pNewsItem.UserContext.MustBeUserOrGroupKey = newsUdf.UserContext.MustBeUserOrGroupKey;
-            pNewsItem.UserContext.MustBeUserKey = newsUdf.UserContext.MustBeUserKey;
-            pNewsItem.UserContext.MaximumCharacters = newsUdf.UserContext.MaximumCharacters;
-            pNewsItem.UserContext.MinimumCharacters = newsUdf.UserContext.MinimumCharacters;
-            pNewsItem.UserContext.Value = newsUdf.UserContext.Value;
-            pNewsItem.UserContext.Key = newsUdf.UserContext.Key;
-            pNewsItem.UserContext.OptionListDefined = newsUdf.UserContext.OptionListDefined;
-            pNewsItem.UserContext.OptionListExclusive = newsUdf.UserContext.OptionListExclusive;
-            pNewsItem.UserContext.Mandatory = newsUdf.UserContext.Mandatory;
-            pNewsItem.UserContext.OptionListId = newsUdf.UserContext.OptionListId;
-            pNewsItem.UserContext.ResourceId = newsUdf.UserContext.ResourceId;
-            pNewsItem.UserContext.FieldLabel = newsUdf.UserContext.FieldLabel;
-            pNewsItem.UserContext.FieldName = newsUdf.UserContext.FieldName;
-            pNewsItem.UserContext.Tag = newsUdf.UserContext.Tag;
+            pNewsItem.UserContext.Modifiable = newsItem.UserContext.Modifiable;
+            pNewsItem.UserContext.MustBeUserOrGroupKey = newsItem.UserContext.MustBeUserOrGroupKey;
+            pNewsItem.UserContext.MustBeUserKey = newsItem.UserContext.MustBeUserKey;
+            pNewsItem.UserContext.MaximumCharacters = newsItem.UserContext.MaximumCharacters;
+            pNewsItem.UserContext.MinimumCharacters = newsItem.UserContext.MinimumCharacters;
+            pNewsItem.UserContext.Value = newsItem.UserContext.Value;
+            pNewsItem.UserContext.Key = newsItem.UserContext.Key;
+            pNewsItem.UserContext.OptionListDefined = newsItem.UserContext.OptionListDefined;
+            pNewsItem.UserContext.OptionListExclusive = newsItem.UserContext.OptionListExclusive;
+            pNewsItem.UserContext.Mandatory = newsItem.UserContext.Mandatory;
+            pNewsItem.UserContext.OptionListId = newsItem.UserContext.OptionListId;
+            pNewsItem.UserContext.ResourceId = newsItem.UserContext.ResourceId;
+            pNewsItem.UserContext.FieldLabel = newsItem.UserContext.FieldLabel;
+            pNewsItem.UserContext.FieldName = newsItem.UserContext.FieldName;
+            pNewsItem.UserContext.Tag = newsItem.UserContext.Tag;
 
-            pNewsItem.LinkType.Modifiable = newsUdf.LinkType.Modifiable;
-            pNewsItem.LinkType.Value = newsUdf.LinkType.Value;
-            pNewsItem.LinkType.MaximumValue = newsUdf.LinkType.MaximumValue;
-            pNewsItem.LinkType.MinimumValue = newsUdf.LinkType.MinimumValue;
-            pNewsItem.LinkType.Key = newsUdf.LinkType.Key;
-            pNewsItem.LinkType.OptionListDefined = newsUdf.LinkType.OptionListDefined;
-            pNewsItem.LinkType.OptionListExclusive = newsUdf.LinkType.OptionListExclusive;
-            pNewsItem.LinkType.Mandatory = newsUdf.LinkType.Mandatory;
-            pNewsItem.LinkType.OptionListId = newsUdf.LinkType.OptionListId;
-            pNewsItem.LinkType.ResourceId = newsUdf.LinkType.ResourceId;
-            pNewsItem.LinkType.FieldLabel = newsUdf.LinkType.FieldLabel;
-            pNewsItem.LinkType.FieldName = newsUdf.LinkType.FieldName;
-            pNewsItem.LinkType.Tag = newsUdf.LinkType.Tag;
+            pNewsItem.LinkType.Modifiable = newsItem.LinkType.Modifiable;
+            pNewsItem.LinkType.Value = newsItem.LinkType.Value;
+            pNewsItem.LinkType.MaximumValue = newsItem.LinkType.MaximumValue;
+            pNewsItem.LinkType.MinimumValue = newsItem.LinkType.MinimumValue;
+            pNewsItem.LinkType.Key = newsItem.LinkType.Key;
+            pNewsItem.LinkType.OptionListDefined = newsItem.LinkType.OptionListDefined;
+            pNewsItem.LinkType.OptionListExclusive = newsItem.LinkType.OptionListExclusive;
+            pNewsItem.LinkType.Mandatory = newsItem.LinkType.Mandatory;
+            pNewsItem.LinkType.OptionListId = newsItem.LinkType.OptionListId;
+            pNewsItem.LinkType.ResourceId = newsItem.LinkType.ResourceId;
+            pNewsItem.LinkType.FieldLabel = newsItem.LinkType.FieldLabel;
+            pNewsItem.LinkType.FieldName = newsItem.LinkType.FieldName;
+            pNewsItem.LinkType.Tag = newsItem.LinkType.Tag;
 
-            pNewsItem.Importance.Modifiable = newsUdf.Importance.Modifiable;
-            pNewsItem.Importance.Value = newsUdf.Importance.Value;
-            pNewsItem.Importance.MaximumValue = newsUdf.Importance.MaximumValue;
-            pNewsItem.Importance.MinimumValue = newsUdf.Importance.MinimumValue;
-            pNewsItem.Importance.Key = newsUdf.Importance.Key;
-            pNewsItem.Importance.OptionListDefined = newsUdf.Importance.OptionListDefined;
-            pNewsItem.Importance.OptionListExclusive = newsUdf.Importance.OptionListExclusive;
-            pNewsItem.Importance.Mandatory = newsUdf.Importance.Mandatory;
-            pNewsItem.Importance.OptionListId = newsUdf.Importance.OptionListId;
-            pNewsItem.Importance.ResourceId = newsUdf.Importance.ResourceId;
-            pNewsItem.Importance.FieldLabel = newsUdf.Importance.FieldLabel;
-            pNewsItem.Importance.FieldName = newsUdf.Importance.FieldName;
-            pNewsItem.Importance.Tag = newsUdf.Importance.Tag;
+            pNewsItem.Importance.Modifiable = newsItem.Importance.Modifiable;
+            pNewsItem.Importance.Value = newsItem.Importance.Value;
+            pNewsItem.Importance.MaximumValue = newsItem.Importance.MaximumValue;
+            pNewsItem.Importance.MinimumValue = newsItem.Importance.MinimumValue;
+            pNewsItem.Importance.Key = newsItem.Importance.Key;
+            pNewsItem.Importance.OptionListDefined = newsItem.Importance.OptionListDefined;
+            pNewsItem.Importance.OptionListExclusive = newsItem.Importance.OptionListExclusive;
+            pNewsItem.Importance.Mandatory = newsItem.Importance.Mandatory;
+            pNewsItem.Importance.OptionListId = newsItem.Importance.OptionListId;
+            pNewsItem.Importance.ResourceId = newsItem.Importance.ResourceId;
+            pNewsItem.Importance.FieldLabel = newsItem.Importance.FieldLabel;
+            pNewsItem.Importance.FieldName = newsItem.Importance.FieldName;
+            pNewsItem.Importance.Tag = newsItem.Importance.Tag;
 
-            pNewsItem.ReleaseDate.Modifiable = newsUdf.ReleaseDate.Modifiable;
-            pNewsItem.ReleaseDate.NullPossible = newsUdf.ReleaseDate.NullPossible;
-            pNewsItem.ReleaseDate.TimeValue = newsUdf.ReleaseDate.TimeValue;
-            pNewsItem.ReleaseDate.DateValue = newsUdf.ReleaseDate.DateValue;
-            pNewsItem.ReleaseDate.Value = newsUdf.ReleaseDate.Value;
+            pNewsItem.ReleaseDate.Modifiable = newsItem.ReleaseDate.Modifiable;
+            pNewsItem.ReleaseDate.NullPossible = newsItem.ReleaseDate.NullPossible;
+            pNewsItem.ReleaseDate.TimeValue = newsItem.ReleaseDate.TimeValue;
+            pNewsItem.ReleaseDate.DateValue = newsItem.ReleaseDate.DateValue;
+            pNewsItem.ReleaseDate.Value = newsItem.ReleaseDate.Value;
             // The date pattern comes from the static MxDateTime setting rather than from the
             // item's field, so every returned date field carries the same shared pattern.
             pNewsItem.ReleaseDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            pNewsItem.ReleaseDate.Key = newsUdf.ReleaseDate.Key;
-            pNewsItem.ReleaseDate.OptionListDefined = newsUdf.ReleaseDate.OptionListDefined;
-            pNewsItem.ReleaseDate.OptionListExclusive = newsUdf.ReleaseDate.OptionListExclusive;
-            pNewsItem.ReleaseDate.Mandatory = newsUdf.ReleaseDate.Mandatory;
-            pNewsItem.ReleaseDate.OptionListId = newsUdf.ReleaseDate.OptionListId;
-            pNewsItem.ReleaseDate.ResourceId = newsUdf.ReleaseDate.ResourceId;
-            pNewsItem.ReleaseDate.FieldLabel = newsUdf.ReleaseDate.FieldLabel;
-            pNewsItem.ReleaseDate.FieldName = newsUdf.ReleaseDate.FieldName;
-            pNewsItem.ReleaseDate.Tag = newsUdf.ReleaseDate.Tag;
+            pNewsItem.ReleaseDate.Key = newsItem.ReleaseDate.Key;
+            pNewsItem.ReleaseDate.OptionListDefined = newsItem.ReleaseDate.OptionListDefined;
+            pNewsItem.ReleaseDate.OptionListExclusive = newsItem.ReleaseDate.OptionListExclusive;
+            pNewsItem.ReleaseDate.Mandatory = newsItem.ReleaseDate.Mandatory;
+            pNewsItem.ReleaseDate.OptionListId = newsItem.ReleaseDate.OptionListId;
+            pNewsItem.ReleaseDate.ResourceId = newsItem.ReleaseDate.ResourceId;
+            pNewsItem.ReleaseDate.FieldLabel = newsItem.ReleaseDate.FieldLabel;
+            pNewsItem.ReleaseDate.FieldName = newsItem.ReleaseDate.FieldName;
+            pNewsItem.ReleaseDate.Tag = newsItem.ReleaseDate.Tag;
 
-            pNewsItem.KeyWords.Modifiable = newsUdf.KeyWords.Modifiable;
-            pNewsItem.KeyWords.MustBeUserOrGroupKey = newsUdf.KeyWords.MustBeUserOrGroupKey;
-            pNewsItem.KeyWords.MustBeUserKey = newsUdf.KeyWords.MustBeUserKey;
-            pNewsItem.KeyWords.MaximumCharacters = newsUdf.KeyWords.MaximumCharacters;
-            pNewsItem.KeyWords.MinimumCharacters = newsUdf.KeyWords.MinimumCharacters;
-            pNewsItem.KeyWords.Value = newsUdf.KeyWords.Value;
-            pNewsItem.KeyWords.Key = newsUdf.KeyWords.Key;
-            pNewsItem.KeyWords.OptionListDefined = newsUdf.KeyWords.OptionListDefined;
-            pNewsItem.KeyWords.OptionListExclusive = newsUdf.KeyWords.OptionListExclusive;
-            pNewsItem.KeyWords.Mandatory = newsUdf.KeyWords.Mandatory;
-            pNewsItem.KeyWords.OptionListId = newsUdf.KeyWords.OptionListId;
-            pNewsItem.KeyWords.ResourceId = newsUdf.KeyWords.ResourceId;
-            pNewsItem.KeyWords.FieldLabel = newsUdf.KeyWords.FieldLabel;
-            pNewsItem.KeyWords.FieldName = newsUdf.KeyWords.FieldName;
-            pNewsItem.KeyWords.Tag = newsUdf.KeyWords.Tag;
+            pNewsItem.KeyWords.Modifiable = newsItem.KeyWords.Modifiable;
+            pNewsItem.KeyWords.MustBeUserOrGroupKey = newsItem.KeyWords.MustBeUserOrGroupKey;
+            pNewsItem.KeyWords.MustBeUserKey = newsItem.KeyWords.MustBeUserKey;
+            pNewsItem.KeyWords.MaximumCharacters = newsItem.KeyWords.MaximumCharacters;
+            pNewsItem.KeyWords.MinimumCharacters = newsItem.KeyWords.MinimumCharacters;
+            pNewsItem.KeyWords.Value = newsItem.KeyWords.Value;
+            pNewsItem.KeyWords.Key = newsItem.KeyWords.Key;
+            pNewsItem.KeyWords.OptionListDefined = newsItem.KeyWords.OptionListDefined;
+            pNewsItem.KeyWords.OptionListExclusive = newsItem.KeyWords.OptionListExclusive;
+            pNewsItem.KeyWords.Mandatory = newsItem.KeyWords.Mandatory;
+            pNewsItem.KeyWords.OptionListId = newsItem.KeyWords.OptionListId;
+            pNewsItem.KeyWords.ResourceId = newsItem.KeyWords.ResourceId;
+            pNewsItem.KeyWords.FieldLabel = newsItem.KeyWords.FieldLabel;
+            pNewsItem.KeyWords.FieldName = newsItem.KeyWords.FieldName;
+            pNewsItem.KeyWords.Tag = newsItem.KeyWords.Tag;
 
-            pNewsItem.Abstract.Modifiable = newsUdf.Abstract.Modifiable;
-            pNewsItem.Abstract.MustBeUserOrGroupKey = newsUdf.Abstract.MustBeUserOrGroupKey;
-            pNewsItem.Abstract.MustBeUserKey = newsUdf.Abstract.MustBeUserKey;
-            pNewsItem.Abstract.MaximumCharacters = newsUdf.Abstract.MaximumCharacters;
-            pNewsItem.Abstract.MinimumCharacters = newsUdf.Abstract.MinimumCharacters;
-            pNewsItem.Abstract.Value = newsUdf.Abstract.Value;
-            pNewsItem.Abstract.Key = newsUdf.Abstract.Key;
-            pNewsItem.Abstract.OptionListDefined = newsUdf.Abstract.OptionListDefined;
-            pNewsItem.Abstract.OptionListExclusive = newsUdf.Abstract.OptionListExclusive;
-            pNewsItem.Abstract.Mandatory = newsUdf.Abstract.Mandatory;
-            pNewsItem.Abstract.OptionListId = newsUdf.Abstract.OptionListId;
-            pNewsItem.Abstract.ResourceId = newsUdf.Abstract.ResourceId;
-            pNewsItem.Abstract.FieldLabel = newsUdf.Abstract.FieldLabel;
-            pNewsItem.Abstract.FieldName = newsUdf.Abstract.FieldName;
-            pNewsItem.Abstract.Tag = newsUdf.Abstract.Tag;
+            pNewsItem.Abstract.Modifiable = newsItem.Abstract.Modifiable;
+            pNewsItem.Abstract.MustBeUserOrGroupKey = newsItem.Abstract.MustBeUserOrGroupKey;
+            pNewsItem.Abstract.MustBeUserKey = newsItem.Abstract.MustBeUserKey;
+            pNewsItem.Abstract.MaximumCharacters = newsItem.Abstract.MaximumCharacters;
+            pNewsItem.Abstract.MinimumCharacters = newsItem.Abstract.MinimumCharacters;
+            pNewsItem.Abstract.Value = newsItem.Abstract.Value;
+            pNewsItem.Abstract.Key = newsItem.Abstract.Key;
+            pNewsItem.Abstract.OptionListDefined = newsItem.Abstract.OptionListDefined;
+            pNewsItem.Abstract.OptionListExclusive = newsItem.Abstract.OptionListExclusive;
+            pNewsItem.Abstract.Mandatory = newsItem.Abstract.Mandatory;
+            pNewsItem.Abstract.OptionListId = newsItem.Abstract.OptionListId;
+            pNewsItem.Abstract.ResourceId = newsItem.Abstract.ResourceId;
+            pNewsItem.Abstract.FieldLabel = newsItem.Abstract.FieldLabel;
+            pNewsItem.Abstract.FieldName = newsItem.Abstract.FieldName;
+            pNewsItem.Abstract.Tag = newsItem.Abstract.Tag;
 
-            pNewsItem.StoryText.Modifiable = newsUdf.StoryText.Modifiable;
-            pNewsItem.StoryText.MustBeUserOrGroupKey = newsUdf.StoryText.MustBeUserOrGroupKey;
-            pNewsItem.StoryText.MustBeUserKey = newsUdf.StoryText.MustBeUserKey;
-            pNewsItem.StoryText.MaximumCharacters = newsUdf.StoryText.MaximumCharacters;
-            pNewsItem.StoryText.MinimumCharacters = newsUdf.StoryText.MinimumCharacters;
-            pNewsItem.StoryText.Value = newsUdf.StoryText.Value;
-            pNewsItem.StoryText.Key = newsUdf.StoryText.Key;
-            pNewsItem.StoryText.OptionListDefined = newsUdf.StoryText.OptionListDefined;
-            pNewsItem.StoryText.OptionListExclusive = newsUdf.StoryText.OptionListExclusive;
-            pNewsItem.StoryText.Mandatory = newsUdf.StoryText.Mandatory;
-            pNewsItem.StoryText.OptionListId = newsUdf.StoryText.OptionListId;
-            pNewsItem.StoryText.ResourceId = newsUdf.StoryText.ResourceId;
-            pNewsItem.StoryText.FieldLabel = newsUdf.StoryText.FieldLabel;
-            pNewsItem.StoryText.FieldName = newsUdf.StoryText.FieldName;
-            pNewsItem.StoryText.Tag = newsUdf.StoryText.Tag;
+            pNewsItem.StoryText.Modifiable = newsItem.StoryText.Modifiable;
+            pNewsItem.StoryText.MustBeUserOrGroupKey = newsItem.StoryText.MustBeUserOrGroupKey;
+            pNewsItem.StoryText.MustBeUserKey = newsItem.StoryText.MustBeUserKey;
+            pNewsItem.StoryText.MaximumCharacters = newsItem.StoryText.MaximumCharacters;
+            pNewsItem.StoryText.MinimumCharacters = newsItem.StoryText.MinimumCharacters;
+            pNewsItem.StoryText.Value = newsItem.StoryText.Value;
+            pNewsItem.StoryText.Key = newsItem.StoryText.Key;
+            pNewsItem.StoryText.OptionListDefined = newsItem.StoryText.OptionListDefined;
+            pNewsItem.StoryText.OptionListExclusive = newsItem.StoryText.OptionListExclusive;
+            pNewsItem.StoryText.Mandatory = newsItem.StoryText.Mandatory;
+            pNewsItem.StoryText.OptionListId = newsItem.StoryText.OptionListId;
+            pNewsItem.StoryText.ResourceId = newsItem.StoryText.ResourceId;
+            pNewsItem.StoryText.FieldLabel = newsItem.StoryText.FieldLabel;
+            pNewsItem.StoryText.FieldName = newsItem.StoryText.FieldName;
+            pNewsItem.StoryText.Tag = newsItem.StoryText.Tag;
 
             // The key is copied last, so the caller gets back whatever key the item holds after
             // the send, which may differ from the key passed in.
-            pNewsItem.Key = newsUdf.Key;
+            pNewsItem.Key = newsItem.Key;
         }
         catch (MxException mxException)
         {
