@@ -23,10 +23,9 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		    // Field labels are not needed to read a prefix, so they are switched off before the
 		    // read.
 		    aa.PopulateFieldLabels = false;
-		    string newReturnValue = aa.ReadCurrencyPrefix(sCurrencyKey);
-		    // The result is held in a local first, so ReturnValue is left unchanged if the read
-		    // throws.
-		    ReturnValue = newReturnValue;
+		    // ReturnValue is assigned only once the read returns, so it is left unchanged if the
+		    // read throws.
+		    ReturnValue = aa.ReadCurrencyPrefix(sCurrencyKey);
 		}
         catch (MxException ex)
         {
