@@ -23,52 +23,52 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             GroupAccess groupAccess = ABMaster.CreateGroupAccess(sLoginString);
             groupAccess.PopulateFieldLabels = false;
 
-            RightList DR = groupAccess.CloneGroupRights(fromGroupKey);
+            RightList rightList = groupAccess.CloneGroupRights(fromGroupKey);
 
-            // The array is sized from DR.Count, so an empty rights list returns an empty array,
-            // not null.
-            ReturnValue = new Right[DR.Count];
-            for (int i = 0; i < DR.Count; i++)
+            // The array is sized from rightList.Count, so an empty rights list returns an empty
+            // array, not null.
+            ReturnValue = new Right[rightList.Count];
+            for (int i = 0; i < rightList.Count; i++)
             {
                 // A null entry in the source list stays null at the same index, so positions and
                 // length match the list returned by CloneGroupRights.
-                if (DR[i] == null)
+                if (rightList[i] == null)
                 {
                     ReturnValue[i] = null;
                 }
-                else if (DR[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityPermissions))
                 {
                     // The service-side types share names with Valraria.Data types, so each entry
                     // is copied field by field into the web service's own type before it is
                     // serialized.
                     ReturnValue[i] = new SecurityPermissions();
-                    (ReturnValue[i] as SecurityPermissions).Delete = (DR[i] as Valraria.Data.SecurityPermissions).Delete;
-                    (ReturnValue[i] as SecurityPermissions).Modify = (DR[i] as Valraria.Data.SecurityPermissions).Modify;
-                    (ReturnValue[i] as SecurityPermissions).Insert = (DR[i] as Valraria.Data.SecurityPermissions).Insert;
-                    (ReturnValue[i] as SecurityPermissions).Read = (DR[i] as Valraria.Data.SecurityPermissions).Read;
-                    (ReturnValue[i] as SecurityPermissions).RightCode = (DR[i] as Valraria.Data.SecurityPermissions).RightCode;
-                    (ReturnValue[i] as SecurityPermissions).Key = (DR[i] as Valraria.Data.SecurityPermissions).Key;
+                    (ReturnValue[i] as SecurityPermissions).Delete = (rightList[i] as Valraria.Data.SecurityPermissions).Delete;
+                    (ReturnValue[i] as SecurityPermissions).Modify = (rightList[i] as Valraria.Data.SecurityPermissions).Modify;
+                    (ReturnValue[i] as SecurityPermissions).Insert = (rightList[i] as Valraria.Data.SecurityPermissions).Insert;
+                    (ReturnValue[i] as SecurityPermissions).Read = (rightList[i] as Valraria.Data.SecurityPermissions).Read;
+                    (ReturnValue[i] as SecurityPermissions).RightCode = (rightList[i] as Valraria.Data.SecurityPermissions).RightCode;
+                    (ReturnValue[i] as SecurityPermissions).Key = (rightList[i] as Valraria.Data.SecurityPermissions).Key;
                 }
-                else if (DR[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityPrinting))
                 {
                     ReturnValue[i] = new SecurityPrinting();
-                    (ReturnValue[i] as SecurityPrinting).Access = (DR[i] as Valraria.Data.SecurityPrinting).Access;
-                    (ReturnValue[i] as SecurityPrinting).RightCode = (DR[i] as Valraria.Data.SecurityPrinting).RightCode;
-                    (ReturnValue[i] as SecurityPrinting).Key = (DR[i] as Valraria.Data.SecurityPrinting).Key;
+                    (ReturnValue[i] as SecurityPrinting).Access = (rightList[i] as Valraria.Data.SecurityPrinting).Access;
+                    (ReturnValue[i] as SecurityPrinting).RightCode = (rightList[i] as Valraria.Data.SecurityPrinting).RightCode;
+                    (ReturnValue[i] as SecurityPrinting).Key = (rightList[i] as Valraria.Data.SecurityPrinting).Key;
                 }
-                else if (DR[i].GetType() == typeof(Valraria.Data.SecurityRole))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityRole))
                 {
                     ReturnValue[i] = new SecurityRole();
-                    (ReturnValue[i] as SecurityRole).Access = (DR[i] as Valraria.Data.SecurityRole).Access;
-                    (ReturnValue[i] as SecurityRole).RightCode = (DR[i] as Valraria.Data.SecurityRole).RightCode;
-                    (ReturnValue[i] as SecurityRole).Key = (DR[i] as Valraria.Data.SecurityRole).Key;
+                    (ReturnValue[i] as SecurityRole).Access = (rightList[i] as Valraria.Data.SecurityRole).Access;
+                    (ReturnValue[i] as SecurityRole).RightCode = (rightList[i] as Valraria.Data.SecurityRole).RightCode;
+                    (ReturnValue[i] as SecurityRole).Key = (rightList[i] as Valraria.Data.SecurityRole).Key;
                 }
-                else if (DR[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+                else if (rightList[i].GetType() == typeof(Valraria.Data.SecurityPrivilege))
                 {
                     ReturnValue[i] = new SecurityPrivilege();
-                    (ReturnValue[i] as SecurityPrivilege).Access = (DR[i] as Valraria.Data.SecurityPrivilege).Access;
-                    (ReturnValue[i] as SecurityPrivilege).RightCode = (DR[i] as Valraria.Data.SecurityPrivilege).RightCode;
-                    (ReturnValue[i] as SecurityPrivilege).Key = (DR[i] as Valraria.Data.SecurityPrivilege).Key;
+                    (ReturnValue[i] as SecurityPrivilege).Access = (rightList[i] as Valraria.Data.SecurityPrivilege).Access;
+                    (ReturnValue[i] as SecurityPrivilege).RightCode = (rightList[i] as Valraria.Data.SecurityPrivilege).RightCode;
+                    (ReturnValue[i] as SecurityPrivilege).Key = (rightList[i] as Valraria.Data.SecurityPrivilege).Key;
                 }
                 else
                 {
@@ -76,7 +76,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     // Right carrying only Key; matching is by exact runtime type, so subclasses of
                     // the four known types also land here.
                     ReturnValue[i] = new Right();
-                    ReturnValue[i].Key = DR[i].Key;
+                    ReturnValue[i].Key = rightList[i].Key;
                 }
             }
         }
