@@ -40,15 +40,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             //  Apply culture override
             ColumnSetupAccess.SetObjectCulture(sCultureString);
         }
-        catch (MxException chex)
+        catch (MxException ex)
         {
             //  error condition - return statement specific error message
             bRet = false;
             // errMsg stays null on success and is only built here, so callers can test it for null
             // as well as the return value.
             errMsg = new ErrorMessage();
-            errMsg.Detail = chex.ErrorDetail;
-            errMsg.Message = chex.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
         return bRet;
     }
@@ -254,15 +254,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // library returns after the update.
             pAddress.Key = maxAddr.Key;
         }
-        catch (MxException chex)
+        catch (MxException ex)
         {
             // error condition - return statement specific error message
             bRet = false;
             // Detail and Message come straight from the library exception so the client sees the
             // library's own wording.
             errMsg = new ErrorMessage();
-            errMsg.Detail = chex.ErrorDetail;
-            errMsg.Message = chex.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return bRet;

@@ -42,15 +42,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewSearchCatalogNativeRecord.StartValue = TmpSearchCatalogNativeRecord.StartValue;
             NewSearchCatalogNativeRecord.EndValue = TmpSearchCatalogNativeRecord.EndValue;
         }
-        catch (Max.MxException errSuspect) {
+        catch (Max.MxException ex) {
             // Only Max.MxException becomes a false result with an ErrorMessage. Any other
             // exception leaves the method, and ASMX reports it to the client as a SOAP fault.
             isSuccess=false;
             errMsg=new ErrorMessage();
             // Detail and Message are taken directly from the library exception, so the client sees
             // the library's own wording.
-            errMsg.Detail=errSuspect.ErrorDetail;
-            errMsg.Message=errSuspect.ErrorMessage;
+            errMsg.Detail=ex.ErrorDetail;
+            errMsg.Message=ex.ErrorMessage;
         }
 
         return isSuccess;
@@ -219,11 +219,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // carries the template's key.
             NewTerritory.Key = TmpTerritory.Key;
         }
-        catch (Max.MxException errSuspect) {
+        catch (Max.MxException ex) {
             isSuccess=false;
             errMsg=new ErrorMessage();
-            errMsg.Detail=errSuspect.ErrorDetail;
-            errMsg.Message=errSuspect.ErrorMessage;
+            errMsg.Detail=ex.ErrorDetail;
+            errMsg.Message=ex.ErrorMessage;
         }
 
         return isSuccess;
@@ -345,13 +345,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewAddressBook.RequiresWindowsAuthentication = TmpAddressBook.RequiresWindowsAuthentication;
             NewAddressBook.Key = TmpAddressBook.Key;
         }
-        catch (Max.MxException errSuspect) {
+        catch (Max.MxException ex) {
             // The error record is created only here, so errMsg is non-null only when the result is
             // false.
             isSuccess=false;
             errMsg=new ErrorMessage();
-            errMsg.Detail=errSuspect.ErrorDetail;
-            errMsg.Message=errSuspect.ErrorMessage;
+            errMsg.Detail=ex.ErrorDetail;
+            errMsg.Message=ex.ErrorMessage;
         }
 
         return isSuccess;

@@ -255,7 +255,7 @@ using Valraria.Data;
                 NewArticle.Key = sourceArticle.Key;
 
             }
-            catch (MxException umex)
+            catch (MxException ex)
             {
                 // Signals failure. NewArticle is not reset here, so it may be null or partly
                 // filled depending on where the exception occurred.
@@ -264,8 +264,8 @@ using Valraria.Data;
                 errMsg = new ErrorMessage();
                 // Detail and Message are copied from the exception's own properties, not from the
                 // standard Exception.Message.
-                errMsg.Detail = umex.ErrorDetail;
-                errMsg.Message = umex.ErrorMessage;
+                errMsg.Detail = ex.ErrorDetail;
+                errMsg.Message = ex.ErrorMessage;
             }
             // The single exit point. Every path leading here has already assigned both out
             // parameters.

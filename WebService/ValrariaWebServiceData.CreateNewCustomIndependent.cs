@@ -509,15 +509,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     // a freshly constructed SDK object it holds whatever default the SDK assigns.
     NewCustomIndependent.Key = obj.Key;
       }
-      catch (MxException swEx)
+      catch (MxException ex)
       {
         // This is the only path that returns false, and the only one on which errMsg is not null.
         success = false;
         errMsg = new ErrorMessage();
         // Detail and Message come straight from the SDK exception. NewCustomIndependent is not
         // reset here, so it may still hold the fields copied before the throw.
-        errMsg.Detail = swEx.ErrorDetail;
-        errMsg.Message = swEx.ErrorMessage;
+        errMsg.Detail = ex.ErrorDetail;
+        errMsg.Message = ex.ErrorMessage;
       }
       // This is the single exit: true with a filled record, or false with errMsg set and the
       // record possibly partly filled.

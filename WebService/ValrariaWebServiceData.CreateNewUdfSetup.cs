@@ -238,13 +238,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             NewUdfSetup.Deletable = maxNewUdfSetup.Deletable;
             NewUdfSetup.Key = maxNewUdfSetup.Key;
         }
-        catch (MxException lookupError) {
+        catch (MxException ex) {
             successful = false;
             // errMsg is created only here. It is non-null exactly when the method returns false
             // through this handler.
             errMsg = new ErrorMessage ();
-            errMsg.Detail = lookupError.ErrorDetail;
-            errMsg.Message = lookupError.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
         return (successful);
     }

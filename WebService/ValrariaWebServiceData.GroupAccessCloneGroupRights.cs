@@ -80,14 +80,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 }
             }
         }
-        catch (MxException dre)
+        catch (MxException ex)
         {
             // Only MxException is caught and turned into errMsg with a false result; any other
             // exception propagates to the ASMX runtime as a SOAP fault.
             success = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = dre.ErrorDetail;
-            errMsg.Message = dre.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return success;

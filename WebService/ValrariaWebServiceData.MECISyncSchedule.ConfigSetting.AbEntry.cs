@@ -99,14 +99,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
               ReturnValue[iIndex].Key = lstGroup[iIndex].Key ;
             }        
         }
-        catch (MxException NetE)
+        catch (MxException ex)
         {
             bSuccess=false;
             errMsg = new ErrorMessage();
             // Only ErrorDetail and ErrorMessage reach the client. The exception type and stack are
             // not returned.
-            errMsg.Detail = NetE.ErrorDetail ;
-            errMsg.Message = NetE.ErrorMessage ;
+            errMsg.Detail = ex.ErrorDetail ;
+            errMsg.Message = ex.ErrorMessage ;
         }
         return bSuccess;
     }
@@ -332,12 +332,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
               ReturnValue[iIndex].Key = lstConfigSetting[iIndex].Key ;
             }        
         }
-        catch (MxException NetE)
+        catch (MxException ex)
         {
             bSuccess=false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = NetE.ErrorDetail ;
-            errMsg.Message = NetE.ErrorMessage ;
+            errMsg.Detail = ex.ErrorDetail ;
+            errMsg.Message = ex.ErrorMessage ;
         }
         return bSuccess;
     }
@@ -364,12 +364,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // echoes the incoming ReturnValue.
             ReturnValue = shAbEntryAccess.ReadDefaultStartupSearchCatalog();
         }
-        catch (MxException NetE)
+        catch (MxException ex)
         {
             bSuccess=false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = NetE.ErrorDetail ;
-            errMsg.Message = NetE.ErrorMessage ;
+            errMsg.Detail = ex.ErrorDetail ;
+            errMsg.Message = ex.ErrorMessage ;
         }
         return bSuccess;
     }
@@ -394,12 +394,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // method adds no check of its own.
             shAbEntryAccess.SetDefaultStartupViewEmptyList();
         }
-        catch (MxException NetE)
+        catch (MxException ex)
         {
             bSuccess=false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = NetE.ErrorDetail ;
-            errMsg.Message = NetE.ErrorMessage ;
+            errMsg.Detail = ex.ErrorDetail ;
+            errMsg.Message = ex.ErrorMessage ;
         }
         return bSuccess;
     }
@@ -425,14 +425,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // to the library.
             shAbEntryAccess.AddPartnerLink(pParentKey, sPartnerKey, bReplace, sDescription);
         }
-        catch (MxException NetE)
+        catch (MxException ex)
         {
             // A failure here means the link call raised an MxException. Whether anything was
             // written before it threw is not visible at this level.
             bSuccess=false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = NetE.ErrorDetail ;
-            errMsg.Message = NetE.ErrorMessage ;
+            errMsg.Detail = ex.ErrorDetail ;
+            errMsg.Message = ex.ErrorMessage ;
         }
         return bSuccess;
     }

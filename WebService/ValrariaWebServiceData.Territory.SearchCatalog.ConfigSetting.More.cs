@@ -235,12 +235,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // needs to address the new territory must read it from here.
             pTerritory.Key = dataObject.Key;
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -267,12 +267,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             
             dataAccess.SetDescription(sSearchCatalogKey, sDescription);
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -297,12 +297,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             
             dataAccess.SetMyWorkDayForceStartup(sUserKey, bOption);
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -327,12 +327,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                                     
             ReturnValue = dataAccess.IsCustomerNotificationTemplateDefinedForCSCaseCreate();
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -357,12 +357,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             
             dataAccess.ReadAlignStats(ref retrieved, ref aligned, ref unassigned, ref skipped, ref failed);
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -389,12 +389,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // handling null or empty key lists and negative minutes is left to QuickInsert.
             ReturnValue = dataAccess.QuickInsert(dateTime, durationMinutes, subject, userKeyList, abEntryKeyList, locationKeyOrString, resourceKeyList, productKeyList, categoryKeyList, description, isPrivate, isCompleted, priority, icon, alarmLeadMinutes, notificationLeadMinutes);
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -420,12 +420,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             
             dataAccess.SaveDefaultStartupViewListFromThisSession(listOfKeys);
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -450,12 +450,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                                     
             ReturnValue = dataAccess.IsCustomerNotificationTemplateDefinedForCSCaseAssign();
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;
@@ -481,12 +481,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             
             dataAccess.DeleteCompetitorLink(pParentKey, sCompetitorKey);
         }
-        catch (MxException axEx)
+        catch (MxException ex)
         {
             returnValue = false;
             errMsg = new ErrorMessage();
-            errMsg.Detail = axEx.ErrorDetail;
-            errMsg.Message = axEx.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
 
         return returnValue;

@@ -456,7 +456,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 ReturnValue[i].Field.Tag = retval[i].Field.Tag;
             }
         }
-        catch (MxException dne)
+        catch (MxException ex)
         {
             // Only MxException is turned into a false result with a message. Any other exception
             // leaves this method unhandled, and ASP.NET Web Services return it to the client as a
@@ -465,8 +465,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             errMsg = new ErrorMessage();
             // Detail and Message are taken straight from the library exception, so the caller sees
             // the library's own wording.
-            errMsg.Detail = dne.ErrorDetail;
-            errMsg.Message = dne.ErrorMessage;
+            errMsg.Detail = ex.ErrorDetail;
+            errMsg.Message = ex.ErrorMessage;
         }
         // The return value is false only when the MxException handler ran.
         return bRV;
