@@ -427,16 +427,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 			// The array is sized from Count before the loop, and each element is a new Option, so
 			// the result never shares objects with the library list.
 			ReturnValue = new Option[returnOptionList.Count];
-			for (int count = 0; count < returnOptionList.Count; count++) 
+			for (int index = 0; index < returnOptionList.Count; index++) 
 			{
-				ReturnValue[count] = new Option();
-				ReturnValue[count].Inactive = returnOptionList[count].Inactive;
-				ReturnValue[count].AlternateSortValue = returnOptionList[count].AlternateSortValue;
-				ReturnValue[count].FieldValue = returnOptionList[count].FieldValue;
-				ReturnValue[count].DisplayValue = returnOptionList[count].DisplayValue;
-				ReturnValue[count].InternalOptionListId = returnOptionList[count].InternalOptionListId;
-				ReturnValue[count].OptionListId = returnOptionList[count].OptionListId;
-				ReturnValue[count].Key = returnOptionList[count].Key;
+				ReturnValue[index] = new Option();
+				ReturnValue[index].Inactive = returnOptionList[index].Inactive;
+				ReturnValue[index].AlternateSortValue = returnOptionList[index].AlternateSortValue;
+				ReturnValue[index].FieldValue = returnOptionList[index].FieldValue;
+				ReturnValue[index].DisplayValue = returnOptionList[index].DisplayValue;
+				ReturnValue[index].InternalOptionListId = returnOptionList[index].InternalOptionListId;
+				ReturnValue[index].OptionListId = returnOptionList[index].OptionListId;
+				ReturnValue[index].Key = returnOptionList[index].Key;
 			}
 		}
 		catch (MxException mxe) 

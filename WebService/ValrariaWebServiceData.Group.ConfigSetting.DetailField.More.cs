@@ -25,7 +25,7 @@ public partial class ValrariaWebServiceData : WebService
 
             RightList rlistsrc = new RightList();
             Valraria.Data.Right r;
-            int count;
+            int index;
             // Each incoming entry adds exactly one entry to rlistsrc, so position j in rlistsrc
             // matches position j in rightList when the results are copied back below. Only the Key
             // is carried over, and an empty or null Key leaves the new entry's key as it was
@@ -33,8 +33,8 @@ public partial class ValrariaWebServiceData : WebService
             // MxException handler does not catch.
             foreach (Right reference in rightList) {
                 r = new Valraria.Data.Right();
-                count = rlistsrc.Add(r);
-                if (reference.Key != null && reference.Key.Length > 0) rlistsrc[count].ResetKey(reference.Key);
+                index = rlistsrc.Add(r);
+                if (reference.Key != null && reference.Key.Length > 0) rlistsrc[index].ResetKey(reference.Key);
             }
 
             // The loop below reads the entries back from rlistsrc after this call and checks their
