@@ -168,8 +168,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             catch (Valraria.Data.MxException MxExceptionValue)
             {
                  // Only MxException is turned into a false result. Because the copy-backs run in
-                 // order, a failure after step 91 can leave KeyFieldsList rewritten while
-                 // ReturnValue still holds the caller's original array.
+                 // order, a failure after the first copy-back can leave KeyFieldsList rewritten
+                 // while ReturnValue still holds the caller's original array.
                  bReturn = false;
             // The error object is created only on this path, so errMsg is non-null exactly when
             // the method returns false.

@@ -537,7 +537,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     }
                     else
                     {
-                        // In this fallback the entry was just created at line 303 and its Field is
+                        // In this fallback the entry was just created above and its Field is
                         // never assigned, so it is used as whatever the new UdfDefinition starts
                         // with. Only the MxField base properties are copied; subtype-specific
                         // values are not.
