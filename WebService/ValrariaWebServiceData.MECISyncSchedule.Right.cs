@@ -23,16 +23,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            string str = "";
+            string userKey = "";
             Valraria.Data.MECISyncScheduleAccess meciSyncScheduleAccess = null;
             {
                 meciSyncScheduleAccess = addressBookMaster.CreateMECISyncScheduleAccess(sLoginString);
                 (meciSyncScheduleAccess as Valraria.Data.MxAccess).PopulateFieldLabels = false;
-                str = meciSyncScheduleAccess.GetLoggedInUserKey();
+                userKey = meciSyncScheduleAccess.GetLoggedInUserKey();
             }
             // Set only after the read returns, so a failed call never overwrites the caller's
             // value.
-            ReturnValue = str;
+            ReturnValue = userKey;
         }
         catch (Valraria.Data.MxException ex)
         {
@@ -57,14 +57,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         try
         {
             Valraria.Data.AddressBookMaster addressBookMaster = GetAddressBookMaster();
-            string str = "";
+            string currencyPrefix = "";
             Valraria.Data.RightAccess rightAccess = null;
             {
                 rightAccess = addressBookMaster.CreateRightAccess(sLoginString);
                 (rightAccess as Valraria.Data.MxAccess).PopulateFieldLabels = false;
-                str = rightAccess.ReadCurrencyPrefix(sCurrencyKey);
+                currencyPrefix = rightAccess.ReadCurrencyPrefix(sCurrencyKey);
             }
-            ReturnValue = str;
+            ReturnValue = currencyPrefix;
         }
         catch (Valraria.Data.MxException ex)
         {
