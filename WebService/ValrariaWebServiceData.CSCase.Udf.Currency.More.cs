@@ -13,7 +13,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool CSCaseAccessSetCSCaseStatusModifiable(string sLoginString, bool bStatusModifiable, out ErrorMessage errMsg)
     {
-        bool ReturnValue = true;
+        bool success = true;
         // An out parameter must be assigned on every path, and null is what tells the caller the
         // call succeeded.
         errMsg = null;
@@ -33,12 +33,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // The result is false only on this path. Any work the access object completed before
             // throwing is not undone here.
-            ReturnValue = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
-        return ReturnValue;
+        return success;
     }
 
     [WebMethod]
@@ -335,7 +335,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     [WebMethod]
     public bool OpportunityAccessAddCompetitorLink(string sLoginString, string pParentKey, string sCompetitorKey, bool bReplace, string sDescription, out ErrorMessage errMsg)
     {
-        bool ReturnValue = true;
+        bool success = true;
         errMsg = null;
 
         try
@@ -351,12 +351,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (MxException ex)
         {
-            ReturnValue = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
-        return ReturnValue;
+        return success;
     }
 
     /// <summary>

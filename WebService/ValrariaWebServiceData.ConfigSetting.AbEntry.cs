@@ -6,7 +6,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
     [WebMethod]
 	public bool ConfigSettingAccessUpdate(string sLoginString, ref ConfigSetting pConfigSetting, out ErrorMessage errMsg) {	
 		// Starts as true and is cleared only in the MxException handler.
-		bool ReturnValue = true;		
+		bool success = true;		
  		// The out parameter must be assigned on every path. Null here means no error.
  		errMsg = null;
 		
@@ -549,17 +549,17 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 		} catch (MxException e) {	
 			// A false return always comes with a non-null errMsg holding the exception's detail
 			// and message.
-			ReturnValue = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = e.ErrorDetail;
 			errMsg.Message = e.ErrorMessage;
 		}
 		// True means Update and the copy-back finished, and errMsg stays null.
-		return ReturnValue;
+		return success;
 	}  
     [WebMethod]
 	public bool ConfigSettingAccessGetPartnerNotificationOnBool(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg) {	
-		bool ReturnValue1 = true;		
+		bool success = true;		
  		errMsg = null;
 		
         try {	
@@ -575,16 +575,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			
 		} catch (MxException e) {	
 			// Mirrors the error handling of ConfigSettingAccessUpdate: false plus a filled errMsg.
-			ReturnValue1 = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = e.ErrorDetail;
 			errMsg.Message = e.ErrorMessage;
 		}
-		return ReturnValue1;
+		return success;
 	}
     [WebMethod]
 	public bool AbEntryAccessIsAddingDuplicatesAllowedForLoggedInUser(string sLoginString, ref bool ReturnValue, out ErrorMessage errMsg) {	
-		bool ReturnValue1 = true;		
+		bool success = true;		
  		errMsg = null;
 		
         try {	
@@ -601,11 +601,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			
 		} catch (MxException e) {	
 			// On failure the ref value is not meaningful, and errMsg carries the reason.
-			ReturnValue1 = false;
+			success = false;
 			errMsg = new ErrorMessage();
 			errMsg.Detail = e.ErrorDetail;
 			errMsg.Message = e.ErrorMessage;
 		}
-		return ReturnValue1;
+		return success;
 	}
 }

@@ -17,7 +17,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
   {
     // Starts true, and only the MxException handler sets it false, so any run that finishes the
     // copy reports success.
-    bool ReturnValue = true;
+    bool success = true;
     // C# requires out parameters to be assigned on every path. Null here means errMsg stays null
     // on success, and NewCampaignAccount stays null if the Valraria record cannot be built.
     NewCampaignAccount = null;
@@ -159,7 +159,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
       // Only MxException is handled. If it is thrown after NewCampaignAccount was created, that
       // out value keeps the partly copied record rather than null, so callers have to go by the
       // return value and not by testing the record for null.
-      ReturnValue = false;
+      success = false;
       // Message and detail come straight from the MxException; nothing here adds to or translates
       // them.
       errMsg = new ErrorMessage();
@@ -169,7 +169,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
     // On false, NewCampaignAccount may be null or partly filled, depending on where the
     // MxException arose.
-    return ReturnValue;
+    return success;
   }
 
   /* ON EXIT:
@@ -180,7 +180,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
   public bool CreateNewNewsItem(out NewsItem NewNewsItem, out ErrorMessage errMsg)
   {
     // Same scheme as CreateNewCampaignAccount: true unless an MxException is caught.
-    bool ReturnValue = true;
+    bool success = true;
     // Out parameters must be assigned on every path. NewNewsItem stays null only if the Valraria
     // record cannot be built.
     NewNewsItem = null;
@@ -333,13 +333,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
       // Only MxException is handled. As with the campaign account, NewNewsItem may already hold a
       // partly copied record when this runs, so the return value is what tells success from
       // failure.
-      ReturnValue = false;
+      success = false;
       errMsg = new ErrorMessage();
       errMsg.Detail = e.ErrorDetail;
       errMsg.Message = e.ErrorMessage;
     }
 
     // On true, errMsg is always null; on false, errMsg is always set.
-    return ReturnValue;
+    return success;
   }
 }
