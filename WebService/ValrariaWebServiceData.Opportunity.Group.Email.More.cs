@@ -85,49 +85,49 @@ public partial class ValrariaWebServiceData : WebService {
 			AddressBookMaster abm = this.GetAddressBookMaster();
 			RightAccess access = abm.CreateRightAccess(sLoginString);
 			access.PopulateFieldLabels = false;
-			RightList iRightList = new RightList();
+			RightList rights = new RightList();
 			// Each incoming right becomes a blank library Right that keeps only its key, and only
 			// when that key is non-empty. A null rightList is not caught here, because only
 			// MxException is handled.
 			foreach (Right ArrayItem in rightList) {
 				int iIndex = 0;
-				iIndex = iRightList.Add(new Valraria.Data.Right());
+				iIndex = rights.Add(new Valraria.Data.Right());
 				if (ArrayItem.Key != null && ArrayItem.Key.Length > 0)
-					iRightList[iIndex].ResetKey(ArrayItem.Key);
+					rights[iIndex].ResetKey(ArrayItem.Key);
 			}
-			access.CreateRightsByOwner(ownerKey, iRightList);
+			access.CreateRightsByOwner(ownerKey, rights);
 			// Results are written back by position, so rightList must have at least as many slots
-			// as iRightList. One Add per input item keeps the two counts equal unless
+			// as rights. One Add per input item keeps the two counts equal unless
 			// CreateRightsByOwner changes the list.
-			for (int i = 0; i < iRightList.Count; i++) {
-				if (iRightList[i] == null) {
+			for (int i = 0; i < rights.Count; i++) {
+				if (rights[i] == null) {
 					rightList[i] = null;
-				} else if (iRightList[i].GetType() == typeof(Valraria.Data.SecurityPermissions)) {
+				} else if (rights[i].GetType() == typeof(Valraria.Data.SecurityPermissions)) {
 					rightList[i] = new SecurityPermissions();
-					((SecurityPermissions)rightList[i]).Delete = ((Valraria.Data.SecurityPermissions)iRightList[i]).Delete;
-					((SecurityPermissions)rightList[i]).Modify = ((Valraria.Data.SecurityPermissions)iRightList[i]).Modify;
-					((SecurityPermissions)rightList[i]).Insert = ((Valraria.Data.SecurityPermissions)iRightList[i]).Insert;
-					((SecurityPermissions)rightList[i]).Read = ((Valraria.Data.SecurityPermissions)iRightList[i]).Read;
-					((SecurityPermissions)rightList[i]).RightCode = ((Valraria.Data.SecurityPermissions)iRightList[i]).RightCode;
-					((SecurityPermissions)rightList[i]).Key = ((Valraria.Data.SecurityPermissions)iRightList[i]).Key;
-				} else if (iRightList[i].GetType() == typeof(Valraria.Data.SecurityPrinting)) {
+					((SecurityPermissions)rightList[i]).Delete = ((Valraria.Data.SecurityPermissions)rights[i]).Delete;
+					((SecurityPermissions)rightList[i]).Modify = ((Valraria.Data.SecurityPermissions)rights[i]).Modify;
+					((SecurityPermissions)rightList[i]).Insert = ((Valraria.Data.SecurityPermissions)rights[i]).Insert;
+					((SecurityPermissions)rightList[i]).Read = ((Valraria.Data.SecurityPermissions)rights[i]).Read;
+					((SecurityPermissions)rightList[i]).RightCode = ((Valraria.Data.SecurityPermissions)rights[i]).RightCode;
+					((SecurityPermissions)rightList[i]).Key = ((Valraria.Data.SecurityPermissions)rights[i]).Key;
+				} else if (rights[i].GetType() == typeof(Valraria.Data.SecurityPrinting)) {
 					rightList[i] = new SecurityPrinting();
-					((SecurityPrinting)rightList[i]).Access = ((Valraria.Data.SecurityPrinting)iRightList[i]).Access;
-					((SecurityPrinting)rightList[i]).RightCode = ((Valraria.Data.SecurityPrinting)iRightList[i]).RightCode;
-					((SecurityPrinting)rightList[i]).Key = ((Valraria.Data.SecurityPrinting)iRightList[i]).Key;
-				} else if (iRightList[i].GetType() == typeof(Valraria.Data.SecurityRole)) {
+					((SecurityPrinting)rightList[i]).Access = ((Valraria.Data.SecurityPrinting)rights[i]).Access;
+					((SecurityPrinting)rightList[i]).RightCode = ((Valraria.Data.SecurityPrinting)rights[i]).RightCode;
+					((SecurityPrinting)rightList[i]).Key = ((Valraria.Data.SecurityPrinting)rights[i]).Key;
+				} else if (rights[i].GetType() == typeof(Valraria.Data.SecurityRole)) {
 					rightList[i] = new SecurityRole();
-					((SecurityRole)rightList[i]).Access = ((Valraria.Data.SecurityRole)iRightList[i]).Access;
-					((SecurityRole)rightList[i]).RightCode = ((Valraria.Data.SecurityRole)iRightList[i]).RightCode;
-					((SecurityRole)rightList[i]).Key = ((Valraria.Data.SecurityRole)iRightList[i]).Key;
-				} else if (iRightList[i].GetType() == typeof(Valraria.Data.SecurityPrivilege)) {
+					((SecurityRole)rightList[i]).Access = ((Valraria.Data.SecurityRole)rights[i]).Access;
+					((SecurityRole)rightList[i]).RightCode = ((Valraria.Data.SecurityRole)rights[i]).RightCode;
+					((SecurityRole)rightList[i]).Key = ((Valraria.Data.SecurityRole)rights[i]).Key;
+				} else if (rights[i].GetType() == typeof(Valraria.Data.SecurityPrivilege)) {
 					rightList[i] = new SecurityPrivilege();
-					((SecurityPrivilege)rightList[i]).Access = ((Valraria.Data.SecurityPrivilege)iRightList[i]).Access;
-					((SecurityPrivilege)rightList[i]).RightCode = ((Valraria.Data.SecurityPrivilege)iRightList[i]).RightCode;
-					((SecurityPrivilege)rightList[i]).Key = ((Valraria.Data.SecurityPrivilege)iRightList[i]).Key;
+					((SecurityPrivilege)rightList[i]).Access = ((Valraria.Data.SecurityPrivilege)rights[i]).Access;
+					((SecurityPrivilege)rightList[i]).RightCode = ((Valraria.Data.SecurityPrivilege)rights[i]).RightCode;
+					((SecurityPrivilege)rightList[i]).Key = ((Valraria.Data.SecurityPrivilege)rights[i]).Key;
 				} else {
 					rightList[i] = new Right();
-					rightList[i].Key = iRightList[i].Key;
+					rightList[i].Key = rights[i].Key;
 				}
 			}
 		} catch (MxException ex) {
