@@ -28,8 +28,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // each method below sets this right after creating its access object and before the
             // first data call, so the setting applies to that call.
             abentryAccess.PopulateFieldLabels = false;
-            // The result is the list for the access object created from sLoginString. On MxException ReturnValue keeps whatever the
-            // client sent in.
+            // The result is the list for the access object created from sLoginString. On
+            // MxException ReturnValue keeps whatever the client sent in.
             ReturnValue = abentryAccess.ReadDefaultStartupFavoriteList();
         }
         catch (MxException mxException)
