@@ -459,18 +459,18 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // This assignment relies on the service's rightCode converting to the Valraria.Data
             // type.
-            Valraria.Data.RightCodeUserRoles m_rightCode = rightCode;
-							   Valraria.Data.SecurityRole m_ReturnValue = rightAccess.GetRightUserRole(ownerKey, m_rightCode);
+            Valraria.Data.RightCodeUserRoles code = rightCode;
+							   Valraria.Data.SecurityRole securityRole = rightAccess.GetRightUserRole(ownerKey, code);
 							   // The value is written back to the ref parameter, so rightCode is
 							   // echoed in the response.
-							   rightCode = m_rightCode;
+							   rightCode = code;
 															   // Access, RightCode and Key are read from the result
 															   // with no null check. This requires GetRightUserRole
 															   // to return an object.
 															   ReturnValue = new SecurityRole();
-			  ReturnValue.Access = m_ReturnValue.Access;
-			  ReturnValue.RightCode = m_ReturnValue.RightCode;
-			  ReturnValue.Key = m_ReturnValue.Key;
+			  ReturnValue.Access = securityRole.Access;
+			  ReturnValue.RightCode = securityRole.RightCode;
+			  ReturnValue.Key = securityRole.Key;
 		}
         catch (MxException ex)
         {

@@ -25,16 +25,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
 			rightAccess.PopulateFieldLabels = false;
 
             RightCodePrintings rightCode1 = rightCode;
-            Valraria.Data.SecurityPrinting returnValue2 = rightAccess.GetRightPrinting(ownerKey, rightCode1);
+            Valraria.Data.SecurityPrinting securityPrinting = rightAccess.GetRightPrinting(ownerKey, rightCode1);
             // Written back only after GetRightPrinting returns, so on failure the caller's
             // rightCode is left as sent.
             rightCode = rightCode1;
             // Builds a fresh object and copies only Access, RightCode and Key from the result; any
             // other member of the result is not returned.
             ReturnValue = new SecurityPrinting();
-ReturnValue.Access = returnValue2.Access;
-ReturnValue.RightCode = returnValue2.RightCode;
-ReturnValue.Key = returnValue2.Key;
+ReturnValue.Access = securityPrinting.Access;
+ReturnValue.RightCode = securityPrinting.RightCode;
+ReturnValue.Key = securityPrinting.Key;
 
 
         }

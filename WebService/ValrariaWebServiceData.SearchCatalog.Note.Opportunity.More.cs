@@ -404,101 +404,101 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // the caller's group.
             groupAccess.PopulateFieldLabels = false;
 
-            Valraria.Data.Group m_group = new Valraria.Data.Group();
+            Valraria.Data.Group dataGroup = new Valraria.Data.Group();
 
             // The key is applied only when the client sends a non-empty one, because it names the
             // record that Update targets. With a null or empty key the fresh object keeps whatever
             // key it was constructed with.
             if (group.Key != null && group.Key.Length > 0)
-                m_group.ResetKey(group.Key);
+                dataGroup.ResetKey(group.Key);
 
             // Each field is copied only when the target reports Modifiable, so a read-only field
             // is never written. A null Value leaves the fresh object's default in place, which
             // keeps a client that omits the field from clearing it. Tag is copied even when Value
             // is null.
-            if (m_group.InternalGroupId.Modifiable)
+            if (dataGroup.InternalGroupId.Modifiable)
             {
                 if (group.InternalGroupId.Value != null)
-                    m_group.InternalGroupId.Value = group.InternalGroupId.Value;
-                m_group.InternalGroupId.Tag = group.InternalGroupId.Tag;
+                    dataGroup.InternalGroupId.Value = group.InternalGroupId.Value;
+                dataGroup.InternalGroupId.Tag = group.InternalGroupId.Tag;
             }
-            if (m_group.Name.Modifiable)
+            if (dataGroup.Name.Modifiable)
             {
                 if (group.Name.Value != null)
-                    m_group.Name.Value = group.Name.Value;
-                m_group.Name.Tag = group.Name.Tag;
+                    dataGroup.Name.Value = group.Name.Value;
+                dataGroup.Name.Tag = group.Name.Tag;
             }
-            if (m_group.Id.Modifiable)
+            if (dataGroup.Id.Modifiable)
             {
                 if (group.Id.Value != null)
-                    m_group.Id.Value = group.Id.Value;
-                m_group.Id.Tag = group.Id.Tag;
+                    dataGroup.Id.Value = group.Id.Value;
+                dataGroup.Id.Tag = group.Id.Tag;
             }
 
 
             // Copying back must come after Update so the client receives the values and metadata
             // as they stand after the write. If Update throws, none of the copy-back lines run,
             // and the caller's group stays exactly as it was sent.
-            groupAccess.Update(m_group);
+            groupAccess.Update(dataGroup);
 
 
             // Modifiable is copied back here as well, so the client learns which fields it may
             // change on the next call.
-            group.InternalGroupId.Modifiable = m_group.InternalGroupId.Modifiable;
-            group.InternalGroupId.MustBeUserOrGroupKey = m_group.InternalGroupId.MustBeUserOrGroupKey;
-            group.InternalGroupId.MustBeUserKey = m_group.InternalGroupId.MustBeUserKey;
-            group.InternalGroupId.MaximumCharacters = m_group.InternalGroupId.MaximumCharacters;
-            group.InternalGroupId.MinimumCharacters = m_group.InternalGroupId.MinimumCharacters;
-            group.InternalGroupId.Value = m_group.InternalGroupId.Value;
+            group.InternalGroupId.Modifiable = dataGroup.InternalGroupId.Modifiable;
+            group.InternalGroupId.MustBeUserOrGroupKey = dataGroup.InternalGroupId.MustBeUserOrGroupKey;
+            group.InternalGroupId.MustBeUserKey = dataGroup.InternalGroupId.MustBeUserKey;
+            group.InternalGroupId.MaximumCharacters = dataGroup.InternalGroupId.MaximumCharacters;
+            group.InternalGroupId.MinimumCharacters = dataGroup.InternalGroupId.MinimumCharacters;
+            group.InternalGroupId.Value = dataGroup.InternalGroupId.Value;
 
-            group.InternalGroupId.Key = m_group.InternalGroupId.Key;
-            group.InternalGroupId.OptionListDefined = m_group.InternalGroupId.OptionListDefined;
-            group.InternalGroupId.OptionListExclusive = m_group.InternalGroupId.OptionListExclusive;
-            group.InternalGroupId.Mandatory = m_group.InternalGroupId.Mandatory;
-            group.InternalGroupId.OptionListId = m_group.InternalGroupId.OptionListId;
-            group.InternalGroupId.ResourceId = m_group.InternalGroupId.ResourceId;
-            group.InternalGroupId.FieldLabel = m_group.InternalGroupId.FieldLabel;
-            group.InternalGroupId.FieldName = m_group.InternalGroupId.FieldName;
-            group.InternalGroupId.Tag = m_group.InternalGroupId.Tag;
-
-
-            group.Name.Modifiable = m_group.Name.Modifiable;
-            group.Name.MustBeUserOrGroupKey = m_group.Name.MustBeUserOrGroupKey;
-            group.Name.MustBeUserKey = m_group.Name.MustBeUserKey;
-            group.Name.MaximumCharacters = m_group.Name.MaximumCharacters;
-            group.Name.MinimumCharacters = m_group.Name.MinimumCharacters;
-            group.Name.Value = m_group.Name.Value;
-
-            group.Name.Key = m_group.Name.Key;
-            group.Name.OptionListDefined = m_group.Name.OptionListDefined;
-            group.Name.OptionListExclusive = m_group.Name.OptionListExclusive;
-            group.Name.Mandatory = m_group.Name.Mandatory;
-            group.Name.OptionListId = m_group.Name.OptionListId;
-            group.Name.ResourceId = m_group.Name.ResourceId;
-            group.Name.FieldLabel = m_group.Name.FieldLabel;
-            group.Name.FieldName = m_group.Name.FieldName;
-            group.Name.Tag = m_group.Name.Tag;
+            group.InternalGroupId.Key = dataGroup.InternalGroupId.Key;
+            group.InternalGroupId.OptionListDefined = dataGroup.InternalGroupId.OptionListDefined;
+            group.InternalGroupId.OptionListExclusive = dataGroup.InternalGroupId.OptionListExclusive;
+            group.InternalGroupId.Mandatory = dataGroup.InternalGroupId.Mandatory;
+            group.InternalGroupId.OptionListId = dataGroup.InternalGroupId.OptionListId;
+            group.InternalGroupId.ResourceId = dataGroup.InternalGroupId.ResourceId;
+            group.InternalGroupId.FieldLabel = dataGroup.InternalGroupId.FieldLabel;
+            group.InternalGroupId.FieldName = dataGroup.InternalGroupId.FieldName;
+            group.InternalGroupId.Tag = dataGroup.InternalGroupId.Tag;
 
 
-            group.Id.Modifiable = m_group.Id.Modifiable;
-            group.Id.MustBeUserOrGroupKey = m_group.Id.MustBeUserOrGroupKey;
-            group.Id.MustBeUserKey = m_group.Id.MustBeUserKey;
-            group.Id.MaximumCharacters = m_group.Id.MaximumCharacters;
-            group.Id.MinimumCharacters = m_group.Id.MinimumCharacters;
-            group.Id.Value = m_group.Id.Value;
+            group.Name.Modifiable = dataGroup.Name.Modifiable;
+            group.Name.MustBeUserOrGroupKey = dataGroup.Name.MustBeUserOrGroupKey;
+            group.Name.MustBeUserKey = dataGroup.Name.MustBeUserKey;
+            group.Name.MaximumCharacters = dataGroup.Name.MaximumCharacters;
+            group.Name.MinimumCharacters = dataGroup.Name.MinimumCharacters;
+            group.Name.Value = dataGroup.Name.Value;
 
-            group.Id.Key = m_group.Id.Key;
-            group.Id.OptionListDefined = m_group.Id.OptionListDefined;
-            group.Id.OptionListExclusive = m_group.Id.OptionListExclusive;
-            group.Id.Mandatory = m_group.Id.Mandatory;
-            group.Id.OptionListId = m_group.Id.OptionListId;
-            group.Id.ResourceId = m_group.Id.ResourceId;
-            group.Id.FieldLabel = m_group.Id.FieldLabel;
-            group.Id.FieldName = m_group.Id.FieldName;
-            group.Id.Tag = m_group.Id.Tag;
+            group.Name.Key = dataGroup.Name.Key;
+            group.Name.OptionListDefined = dataGroup.Name.OptionListDefined;
+            group.Name.OptionListExclusive = dataGroup.Name.OptionListExclusive;
+            group.Name.Mandatory = dataGroup.Name.Mandatory;
+            group.Name.OptionListId = dataGroup.Name.OptionListId;
+            group.Name.ResourceId = dataGroup.Name.ResourceId;
+            group.Name.FieldLabel = dataGroup.Name.FieldLabel;
+            group.Name.FieldName = dataGroup.Name.FieldName;
+            group.Name.Tag = dataGroup.Name.Tag;
 
 
-            group.Key = m_group.Key;
+            group.Id.Modifiable = dataGroup.Id.Modifiable;
+            group.Id.MustBeUserOrGroupKey = dataGroup.Id.MustBeUserOrGroupKey;
+            group.Id.MustBeUserKey = dataGroup.Id.MustBeUserKey;
+            group.Id.MaximumCharacters = dataGroup.Id.MaximumCharacters;
+            group.Id.MinimumCharacters = dataGroup.Id.MinimumCharacters;
+            group.Id.Value = dataGroup.Id.Value;
+
+            group.Id.Key = dataGroup.Id.Key;
+            group.Id.OptionListDefined = dataGroup.Id.OptionListDefined;
+            group.Id.OptionListExclusive = dataGroup.Id.OptionListExclusive;
+            group.Id.Mandatory = dataGroup.Id.Mandatory;
+            group.Id.OptionListId = dataGroup.Id.OptionListId;
+            group.Id.ResourceId = dataGroup.Id.ResourceId;
+            group.Id.FieldLabel = dataGroup.Id.FieldLabel;
+            group.Id.FieldName = dataGroup.Id.FieldName;
+            group.Id.Tag = dataGroup.Id.Tag;
+
+
+            group.Key = dataGroup.Key;
         }
         catch (Valraria.Data.MxException ex)
         {

@@ -24,29 +24,29 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 Valraria.Data.AddressBookMaster addrMast = GetAddressBookMaster();    
                 Valraria.Data.TeamAccess teamAccess = addrMast.CreateTeamAccess(sLoginString);    
                 teamAccess.PopulateFieldLabels = false;    
-                Valraria.Data.TeamMember Md_teamMember = new Valraria.Data.TeamMember();    
+                Valraria.Data.TeamMember member = new Valraria.Data.TeamMember();    
                 // Without a non-empty key the new member keeps whatever key its constructor gives,
                 // so the update is not pinned to an existing record.
                 if(teamMember.Key != null && teamMember.Key.Length>0)
                 {
-                    Md_teamMember.ResetKey(teamMember.Key);    
+                    member.ResetKey(teamMember.Key);    
                 }
-                Md_teamMember.MemberRight=teamMember.MemberRight;    
-                Md_teamMember.MemberRole=teamMember.MemberRole;    
+                member.MemberRight=teamMember.MemberRight;    
+                member.MemberRole=teamMember.MemberRole;    
                 // A null user name leaves the member's default in place rather than clearing it.
                 if(teamMember.UserName != null)
                 {
-                    Md_teamMember.UserName=teamMember.UserName;    
+                    member.UserName=teamMember.UserName;    
                 }
-                teamAccess.UpdateTeamMember(Md_teamMember);    
+                teamAccess.UpdateTeamMember(member);    
                 // Copy back after the update so the ref parameter returns the saved member's
                 // values, including its key, user and team.
-                teamMember.MemberRight = Md_teamMember.MemberRight;
-                teamMember.MemberRole = Md_teamMember.MemberRole;
-                teamMember.UserName = Md_teamMember.UserName;
-                teamMember.User = Md_teamMember.User;
-                teamMember.Team = Md_teamMember.Team;
-                teamMember.Key = Md_teamMember.Key;
+                teamMember.MemberRight = member.MemberRight;
+                teamMember.MemberRole = member.MemberRole;
+                teamMember.UserName = member.UserName;
+                teamMember.User = member.User;
+                teamMember.Team = member.Team;
+                teamMember.Key = member.Key;
             }
             catch(Valraria.Data.MxException mxEx)
             {
