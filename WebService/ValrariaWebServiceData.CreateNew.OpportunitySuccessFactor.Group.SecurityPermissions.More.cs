@@ -24,7 +24,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // copied below is that constructor's default. Unqualified type names here resolve to the
         // service's own types, which take precedence over those imported by the using directive.
         // For that reason the library types are always written fully qualified.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewOpportunitySuccessFactor = null;
         // Out parameters must be assigned on every path before returning. This null is what
@@ -208,14 +208,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // Only MxException is turned into errMsg. Any other exception leaves the method
             // unhandled and reaches the SOAP caller as a fault, with no errMsg.
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
         // On the success path this is still the initial true. Only the catch sets it to false.
-        return _success;
+        return success;
     }
 
 
@@ -230,7 +230,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Same contract as CreateNewOpportunitySuccessFactor: true with errMsg null, or false with
         // errMsg taken from the MxException.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewGroup = null;
         errMsg = null;
@@ -303,13 +303,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // Only MxException reaches here. Its ErrorDetail and ErrorMessage are passed through
             // unchanged.
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
-        return _success;
+        return success;
     }
 
 
@@ -324,7 +324,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Same contract as the other CreateNew methods: true with errMsg null, or false with
         // errMsg taken from the MxException.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewSecurityPermissions = null;
         errMsg = null;
@@ -354,13 +354,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // An MxException before this point leaves NewSecurityPermissions either null or partly
             // filled, so callers rely on the returned false.
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
-        return _success;
+        return success;
     }
 
 
@@ -375,7 +375,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Same contract as the other CreateNew methods: true with errMsg null, or false with
         // errMsg taken from the MxException.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewSecurityPrinting = null;
         errMsg = null;
@@ -398,13 +398,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException me)
         {
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
-        return _success;
+        return success;
     }
 
 
@@ -419,7 +419,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Same contract as the other CreateNew methods: true with errMsg null, or false with
         // errMsg taken from the MxException.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewSecurityRole = null;
         errMsg = null;
@@ -441,13 +441,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException me)
         {
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
-        return _success;
+        return success;
     }
 
 
@@ -462,7 +462,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Same contract as the other CreateNew methods: true with errMsg null, or false with
         // errMsg taken from the MxException.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewSecurityPrivilege = null;
         errMsg = null;
@@ -485,13 +485,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         }
         catch (Valraria.Data.MxException me)
         {
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
-        return _success;
+        return success;
     }
 
 
@@ -506,7 +506,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
     {
         // Same contract as the other CreateNew methods: true with errMsg null, or false with
         // errMsg taken from the MxException.
-        bool _success = true;
+        bool success = true;
         // Defaults for out parameters
         NewResource = null;
         errMsg = null;
@@ -549,13 +549,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // Only MxException reaches here. Any other exception from the copy above leaves the
             // method as a SOAP fault.
-            _success = false;
+            success = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = me.ErrorDetail;
             errMsg.Message = me.ErrorMessage;
         }
 
-        return _success;
+        return success;
     }
 
 

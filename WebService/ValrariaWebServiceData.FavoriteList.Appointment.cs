@@ -233,7 +233,7 @@ public partial class ValrariaWebServiceData
     public bool AppointmentAccessGetHolidays(string sLoginString, string sStartDate, string sEndDate, ref Option[] ReturnValue, out ErrorMessage errMsg)
     {
         // Success is assumed until an MxException is caught.
-        bool _retVal = true;
+        bool retVal = true;
         errMsg = null;
         try
         {
@@ -270,12 +270,12 @@ public partial class ValrariaWebServiceData
         }
         catch (MxException ex)
         {
-            _retVal = false;
+            retVal = false;
             errMsg = new ErrorMessage();
             errMsg.Detail = ex.ErrorDetail;
             errMsg.Message = ex.ErrorMessage;
         }
-        return _retVal;
+        return retVal;
     }
 
 }

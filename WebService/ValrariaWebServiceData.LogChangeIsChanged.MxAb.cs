@@ -24,15 +24,15 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
               errMsg = null;
                 try
                 {
-                    LogChange _LogChange = null;
-                    _LogChange = new LogChange(
+                    LogChange logChange = null;
+                    logChange = new LogChange(
                         sUserName,
                         sFieldName,
                         sOld,
                         sNew);
 
                     // When IsChanged throws, ReturnValue keeps the value the caller passed in.
-                    ReturnValue = _LogChange.IsChanged();
+                    ReturnValue = logChange.IsChanged();
                 }
 
                 catch (MxException e)
@@ -54,12 +54,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
               errMsg = null;
                 try
                 {
-                    MxAbAccess _MxAbAccess = null;
-                    _MxAbAccess = new MxAbAccess();
+                    MxAbAccess mxAbAccess = null;
+                    mxAbAccess = new MxAbAccess();
                     // Field labels are turned off because this call only needs the user key.
-                    _MxAbAccess.PopulateFieldLabels = false;
+                    mxAbAccess.PopulateFieldLabels = false;
 
-                    ReturnValue = _MxAbAccess.GetLoggedInUserKey();
+                    ReturnValue = mxAbAccess.GetLoggedInUserKey();
                 }
 
                 catch (MxException e)
