@@ -8,7 +8,7 @@ namespace CyteDor
     /// </summary>
     static class TalkToBrowser
     {
-        private const string m_sResKeyName = @"Software\Valraria Software\Valraria\Modules\CyteDor";
+        private const string m_sRegKeyName = @"Software\Valraria Software\Valraria\Modules\CyteDor";
 
         public static string GetURL()
         {
@@ -22,7 +22,7 @@ namespace CyteDor
 
         private static string Setting(string name)
         {
-            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(m_sResKeyName))
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(m_sRegKeyName))
                 return k == null ? "" : k.GetValue(name, "") as string ?? "";
         }
     }

@@ -18,7 +18,7 @@ namespace CyteDor
 	    private const string	m_sRegServer_Id  = "ServerId";
 	    private const string	m_sRegServer_Pwd = "ServerPwd";
 	    private const string	m_sRegServer_Dom = "ServerDomain";
-	    private const string	m_sResKeyName    = @"Software\Valraria Software\Valraria\Modules\CyteDor";
+	    private const string	m_sRegKeyName    = @"Software\Valraria Software\Valraria\Modules\CyteDor";
 
         private WebProxy	m_Proxy;
         private string		m_sBaseURL = "";
@@ -529,7 +529,7 @@ namespace CyteDor
 		sPwd = "";
 		sDomain = "";
 
-		RegistryKey	k = root.OpenSubKey(m_sResKeyName);
+		RegistryKey	k = root.OpenSubKey(m_sRegKeyName);
 		if(k == null)
 		{
 			Logger.Log("Cannot open add-in registry entry");
@@ -585,7 +585,7 @@ namespace CyteDor
 		}
 
 		RegistryKey	root = Registry.CurrentUser;
-		RegistryKey	k = root.CreateSubKey(m_sResKeyName);
+		RegistryKey	k = root.CreateSubKey(m_sRegKeyName);
 		if(k == null)
 		{
 			Logger.Log("Cannot create add-in registry entry");
