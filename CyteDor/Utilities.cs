@@ -75,23 +75,23 @@ namespace CyteDor
 
 	public static void  ShowException(Exception e)
 	{
-		string	message3;
-		string	message2;
+		string	shownMessage;
+		string	loggedMessage;
 		StackTrace stackTrace = new StackTrace();
 		if(e.InnerException != null)
-			message2 = e.InnerException.Message;
+			loggedMessage = e.InnerException.Message;
 		else
-			message2 = e.Message;
+			loggedMessage = e.Message;
 
 		if(e.Message == "The server committed a protocol violation. Section=ResponseStatusLine")
-			message3 = ResString("SESSION_EXPIRED");
+			shownMessage = ResString("SESSION_EXPIRED");
 		else
-			message3 = message2;
+			shownMessage = loggedMessage;
 
-		message2 = message2 + "\n";
-		message2 = message2 + stackTrace.ToString();
-		Logger.Log(message2);
-		MessageBox.Show(message3, "Valraria");
+		loggedMessage = loggedMessage + "\n";
+		loggedMessage = loggedMessage + stackTrace.ToString();
+		Logger.Log(loggedMessage);
+		MessageBox.Show(shownMessage, "Valraria");
 	}
     #endregion
     	
