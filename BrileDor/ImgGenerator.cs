@@ -132,17 +132,17 @@ namespace BrileDor
             data[0] = ';';
             char[] sp;
             sp = data;
-            string[] arrParis = sValuePairs.Split(sp );
+            string[] arrPairs = sValuePairs.Split(sp );
             char[] BeginCut = new char[1];
             BeginCut[0] = '=';
             char[] ksp;
             ksp= BeginCut;
-            for (int i = 0; i < arrParis.Length; i++)
+            for (int i = 0; i < arrPairs.Length; i++)
             {
-                string paristr = arrParis[i];
-                if( paristr.Length > 0 )
+                string pairStr = arrPairs[i];
+                if( pairStr.Length > 0 )
                 {
-                    string[] onePair = paristr.Split(ksp);
+                    string[] onePair = pairStr.Split(ksp);
                     if (onePair.Length == 2 && onePair[0].Length > 0 && onePair[1].Length > 0)
                     {
                         string key = onePair[0];
