@@ -407,7 +407,7 @@ namespace BrileDor
             }
 
             String sEncryptedPWD = "";
-            String sQueyStmt = "";
+            String sRequestURL = "";
             String sResult = "";
             WebPCrypLib.CryptAxFo cryptor = null;
             try
@@ -416,7 +416,7 @@ namespace BrileDor
                 Object oOut = cryptor.MxEncrypt(sPassword);
                 sEncryptedPWD = oOut.ToString();
 
-                sQueyStmt = string.Format("{0}EncLogin?Workspace={1}&UserID={2}&EncPWD={3}",
+                sRequestURL = string.Format("{0}EncLogin?Workspace={1}&UserID={2}&EncPWD={3}",
                     m_sCurrentDashboardURL, Uri.EscapeDataString(sDB), Uri.EscapeDataString(sUserID), Uri.EscapeDataString(sEncryptedPWD));
             }
             catch(System.Exception ex)
@@ -425,9 +425,9 @@ namespace BrileDor
 
             try 
             {
-                if (sQueyStmt.Length > 0)
+                if (sRequestURL.Length > 0)
                 {
-                    System.Net.HttpWebRequest req = (HttpWebRequest)WebRequest.Create(sQueyStmt);
+                    System.Net.HttpWebRequest req = (HttpWebRequest)WebRequest.Create(sRequestURL);
                     req.Method = "GET";
                     System.Net.HttpWebResponse response = (HttpWebResponse)req.GetResponse();
 
@@ -470,16 +470,16 @@ namespace BrileDor
             }
             if (sMXZResult == "0" && sSessionID.Length > 0)
             {
-                sQueyStmt = string.Format("{0}QueryStatus?SessionID={1}&Indicator=ALL",
+                sRequestURL = string.Format("{0}QueryStatus?SessionID={1}&Indicator=ALL",
                                             m_sCurrentDashboardURL, sSessionID);
             }
 
             try
             {
                 sResult = "";
-                if (sQueyStmt.Length > 0)
+                if (sRequestURL.Length > 0)
                 {
-                    System.Net.HttpWebRequest req = (HttpWebRequest)WebRequest.Create(sQueyStmt);
+                    System.Net.HttpWebRequest req = (HttpWebRequest)WebRequest.Create(sRequestURL);
                     req.Method = "GET";
                     System.Net.HttpWebResponse response = (HttpWebResponse)req.GetResponse();
 
