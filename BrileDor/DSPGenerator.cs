@@ -506,28 +506,28 @@ namespace BrileDor
             {
             }
 
-            String sRetDashbaord = "";
+            String sRetDashboard = "";
             String sINI = "";
             if (GetDashboardINIFromDB(eType, sUserID, sDashboardID, out sDashboardID, out sINI) == true)
             {
                 if (LoadDashboardFromINI(sUserID, sDashboardID, sINI) == true)
                 {
-                    sRetDashbaord = GenerateHTMLCode(sDashboardID, sUserID, sParameters);
+                    sRetDashboard = GenerateHTMLCode(sDashboardID, sUserID, sParameters);
                     m_sCurrentDashboardID = sDashboardID;
                 }
                 else
                 {
                     String sHtml = Resource1.Error_Page_HTML;
-                    sRetDashbaord = sHtml.Replace("[ERROR]", GetLastErrorMsg(sUserID));
+                    sRetDashboard = sHtml.Replace("[ERROR]", GetLastErrorMsg(sUserID));
                 }
             }
             else
             {
                 String sHtml = Resource1.Error_Page_HTML;
-                sRetDashbaord = sHtml.Replace("[ERROR]", sINI);
+                sRetDashboard = sHtml.Replace("[ERROR]", sINI);
             }
 
-            return sRetDashbaord;
+            return sRetDashboard;
         }
 
         private Boolean GetDashboardINIFromDB(DashboardPageType eType, String sUserID, String sRefDashboardID, out String sRtDashboardID, out String sOut)
