@@ -60,8 +60,8 @@ namespace BrileDor
                 {
                     int NowChar = BrileDor.Encryptor.hexStringValue(DataIn.Substring(2 * i - 2, 2));
                     int index = (i % CodeKey.Length);
-                    int iskeychar = Convert.ToInt32(CodeKey.Substring(index, 1).ToCharArray()[0]);
-                    strOut = strOut + (char)(NowChar ^ iskeychar);
+                    int codekeychar = Convert.ToInt32(CodeKey.Substring(index, 1).ToCharArray()[0]);
+                    strOut = strOut + (char)(NowChar ^ codekeychar);
                 }
             }
             catch (Exception excp)
