@@ -244,24 +244,24 @@ namespace BrileDor
                                             pTmpSLibrary.GetDescription(16, out oOut);
                                             m_mapIndicatorDescs[pTmpSLibrary.Item_Id] = (String)oOut;
 
-                                            String sTmp = img.GetIndicatorClickThruWindowsClient();
-                                            String sMobileTmp = img.GetIndicatorClickThruMobile();
-                                            if (sTmp == null)
-                                                sTmp = "";
-                                            if (sMobileTmp == null)
-                                                sMobileTmp = "";
-                                            if (sMobileTmp.Length > 0 &&
-                                                sMobileTmp.ToLower().IndexOf("http://") != 0)
+                                            String sClickThru = img.GetIndicatorClickThruWindowsClient();
+                                            String sMobileClickThru = img.GetIndicatorClickThruMobile();
+                                            if (sClickThru == null)
+                                                sClickThru = "";
+                                            if (sMobileClickThru == null)
+                                                sMobileClickThru = "";
+                                            if (sMobileClickThru.Length > 0 &&
+                                                sMobileClickThru.ToLower().IndexOf("http://") != 0)
                                             {
-                                                if (sMobileTmp.Substring(0, 1) != "&")
+                                                if (sMobileClickThru.Substring(0, 1) != "&")
                                                 {
-                                                    sMobileTmp = "&" + sMobileTmp;
+                                                    sMobileClickThru = "&" + sMobileClickThru;
                                                 }
-                                                sMobileTmp = m_sClickThruMobileBaseRef + sMobileTmp;
-                                                sMobileTmp = sMobileTmp.Replace("{?USERID}", sUID);
+                                                sMobileClickThru = m_sClickThruMobileBaseRef + sMobileClickThru;
+                                                sMobileClickThru = sMobileClickThru.Replace("{?USERID}", sUID);
                                             }
-                                            m_mapIndicatorClickThrus[pTmpSLibrary.Item_Id] = sTmp;
-                                            m_mapIndicatorClickThruMobiles[pTmpSLibrary.Item_Id] = sMobileTmp;
+                                            m_mapIndicatorClickThrus[pTmpSLibrary.Item_Id] = sClickThru;
+                                            m_mapIndicatorClickThruMobiles[pTmpSLibrary.Item_Id] = sMobileClickThru;
                                             img.Clear();
                                             img = null;
                                         }
