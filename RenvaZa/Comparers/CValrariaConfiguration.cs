@@ -378,9 +378,9 @@ namespace RenvaZa.Comparers
                     // value is not an integer, the conversion throws and the comparison falls back
                     // to ordinal-style invariant string order, where "10" precedes "9". A mixed
                     // list can therefore be ordered inconsistently.
-                    int one1 = Convert.ToInt32(one.FieldValue);
-                    int two1 = Convert.ToInt32(two.FieldValue);
-                    return Comparer.DefaultInvariant.Compare(one1, two1);
+                    int oneNumber = Convert.ToInt32(one.FieldValue);
+                    int twoNumber = Convert.ToInt32(two.FieldValue);
+                    return Comparer.DefaultInvariant.Compare(oneNumber, twoNumber);
                 }
                 catch
                 {
