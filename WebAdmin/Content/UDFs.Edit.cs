@@ -78,7 +78,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 		{
 			PutCurrentCloneUdfSetupInSession(null);
 
-			string prepend = "\\";
+			string parentFolder = "\\";
 			string parentKey = GetParentFolderKeyOfSelection();
 
 			// A null parent key aborts the edit. An empty key means the root, which keeps the "\\"
@@ -91,42 +91,42 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 			bool isAnyParentInactive = false;
 			if (0 < parentKey.Length)
 			{
-				prepend = ReadUdfSetupParentFolder(parentKey, false, ref isAnyParentInactive);
+				parentFolder = ReadUdfSetupParentFolder(parentKey, false, ref isAnyParentInactive);
 			}
 
 			if (0 == type.CompareTo("FO"))
 			{
 				UdfFolderFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_FOLDER1");
 				UdfSetupFolder folderSetup = new UdfSetupFolder(setupFor);
-				LoadUpdateFolderPanelFields(folderSetup, prepend);
+				LoadUpdateFolderPanelFields(folderSetup, parentFolder);
 				PutCurrentUdfSetupInSession(folderSetup);
 			}
 			else if (0 == type.CompareTo("AL"))
 			{
 				UdfAlphanumericFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_ALPHA_FLD");
 				UdfSetupAlphanumeric alphaSetup = new UdfSetupAlphanumeric(setupFor);
-				LoadUpdateAlphanumericPanelFields(alphaSetup, "", prepend, isAnyParentInactive);
+				LoadUpdateAlphanumericPanelFields(alphaSetup, "", parentFolder, isAnyParentInactive);
 				PutCurrentUdfSetupInSession(alphaSetup);
 			}
 			else if (0 == type.CompareTo("NU"))
 			{
 				UdfNumericFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_NUMERIC_FLD");
 				UdfSetupNumeric numericSetup = new UdfSetupNumeric(setupFor);
-				LoadUpdateNumericPanelFields(numericSetup, "", prepend, isAnyParentInactive);
+				LoadUpdateNumericPanelFields(numericSetup, "", parentFolder, isAnyParentInactive);
 				PutCurrentUdfSetupInSession(numericSetup);
 			}
 			else if (0 == type.CompareTo("DA"))
 			{
 				UdfDateFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_DATE_FLD");
 				UdfSetupDate dateSetup = new UdfSetupDate(setupFor);
-				LoadUpdateDatePanelFields(dateSetup, "", prepend, isAnyParentInactive);
+				LoadUpdateDatePanelFields(dateSetup, "", parentFolder, isAnyParentInactive);
 				PutCurrentUdfSetupInSession(dateSetup);
 			}
 			else if (0 == type.CompareTo("TA"))
 			{
 				UdfTableFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_FLD");
 				UdfSetupTable tableSetup = new UdfSetupTable(setupFor);
-				LoadUpdateTablePanelFields(tableSetup, "", prepend, isAnyParentInactive);
+				LoadUpdateTablePanelFields(tableSetup, "", parentFolder, isAnyParentInactive);
 				PutCurrentUdfSetupInSession(tableSetup);
 			}
 			else
@@ -162,7 +162,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 			CurrentSelectedTreeNodeValuePath.Value = "FO@" + setup.ParentFolder.Value;
 			string description = ReadUdfSetupDescription(nodeKey);
 			bool isAnyParentInactive = false;
-			string prepend = ReadUdfSetupParentFolder(nodeKey, true, ref isAnyParentInactive);
+			string parentFolder = ReadUdfSetupParentFolder(nodeKey, true, ref isAnyParentInactive);
 
 			if (null != setup)
 			{
@@ -207,7 +207,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 						UdfFolderFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_FOLDER1");
 					else
 						UdfFolderFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_FOLDER1");
-                    LoadUpdateFolderPanelFields((UdfSetupFolder) setup, prepend);
+                    LoadUpdateFolderPanelFields((UdfSetupFolder) setup, parentFolder);
 				}
 				else if (0 == type.CompareTo("AL"))
 				{
@@ -215,7 +215,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 						UdfAlphanumericFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_ALPHA_FLD");
 					else
 						UdfAlphanumericFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_ALPHA_FLD");
-                    LoadUpdateAlphanumericPanelFields((UdfSetupAlphanumeric) setup, description, prepend, isAnyParentInactive);
+                    LoadUpdateAlphanumericPanelFields((UdfSetupAlphanumeric) setup, description, parentFolder, isAnyParentInactive);
 				}
 				else if (0 == type.CompareTo("NU"))
 				{
@@ -223,7 +223,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 						UdfNumericFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_NUMERIC_FLD");
 					else
 						UdfNumericFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_NUMERIC_FLD");
-                    LoadUpdateNumericPanelFields((UdfSetupNumeric) setup, description, prepend, isAnyParentInactive);
+                    LoadUpdateNumericPanelFields((UdfSetupNumeric) setup, description, parentFolder, isAnyParentInactive);
 				}
 				else if (0 == type.CompareTo("DA"))
 				{
@@ -231,7 +231,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 						UdfDateFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_DATE_FLD");
 					else
 						UdfDateFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_DATE_FLD");
-                    LoadUpdateDatePanelFields((UdfSetupDate) setup, description, prepend, isAnyParentInactive);
+                    LoadUpdateDatePanelFields((UdfSetupDate) setup, description, parentFolder, isAnyParentInactive);
 				}
 				else if (0 == type.CompareTo("TA"))
 				{
@@ -239,7 +239,7 @@ public partial class Content_UDFs : MaxAdminContentPage, IRequiresSessionState
 						UdfTableFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_ADD") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_FLD");
 					else
 						UdfTableFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_TXT_MODIFY") + " " + m_StrResMgr.GetString(-1, "GEN_UDF_TABLE_FLD");
-                    LoadUpdateTablePanelFields((UdfSetupTable) setup, description, prepend, isAnyParentInactive);
+                    LoadUpdateTablePanelFields((UdfSetupTable) setup, description, parentFolder, isAnyParentInactive);
 				}
 				else if (0 == type.CompareTo("MO"))
 				{
