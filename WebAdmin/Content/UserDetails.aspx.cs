@@ -555,15 +555,15 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                 if(hdfUserKey.Value != "")
                 {
                     //Clone the user's preferences
-                    Valraria.Data.User lastUser = ua.GetUser(hdfUserKey.Value);
+                    Valraria.Data.User userSource = ua.GetUser(hdfUserKey.Value);
 
                     if((Convert.ToInt16(hdfUserCopyFlag.Value) & 1) != 0)
-                        u.ClonePreferences(lastUser);
+                        u.ClonePreferences(userSource);
 
                     //Clone the user's access settings. This includes the product
                     //access rights and miscellaneous settings.
                     if((Convert.ToInt16(hdfUserCopyFlag.Value) & 4) != 0)
-                        u.CloneAccessSettings(lastUser);
+                        u.CloneAccessSettings(userSource);
                 }
 
                 ua.Insert(u);
