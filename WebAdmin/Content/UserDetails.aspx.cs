@@ -573,8 +573,8 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                 {
                     Valraria.Data.UdfAccess uda =  CreateUdfAccess();
                     Valraria.Data.UdfDefinitionList udfList = uda.ReadUdfDefinitionAndUdfList(hdfUserKey.Value, false);
-                    foreach(Valraria.Data.UdfDefinition u1 in udfList)
-                        uda.Insert(u1.Field, u.Key);
+                    foreach(Valraria.Data.UdfDefinition udfDefinition in udfList)
+                        uda.Insert(udfDefinition.Field, u.Key);
                 }
             }
 
