@@ -1425,9 +1425,9 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
         {
             GridViewRow r;
 
-            foreach(GridViewRow dummy in gdvGTAvailable.Rows)
+            foreach(GridViewRow row in gdvGTAvailable.Rows)
             {
-                r = dummy;
+                r = row;
                 if(((HiddenField)r.FindControl("hdfGTAvailItemKey")).Value == hdfUserGroupKey.Value)
                 {
                     //update the name in the available grid
@@ -1436,9 +1436,9 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                 }
             }
 
-            foreach(GridViewRow dummy in gdvGTMemberOf.Rows)
+            foreach(GridViewRow row in gdvGTMemberOf.Rows)
             {
-                r = dummy;
+                r = row;
                 if(((HiddenField)r.FindControl("hdfGTMemberItemKey")).Value == hdfUserGroupKey.Value)
                 {
                     //update the name in the member of grid
