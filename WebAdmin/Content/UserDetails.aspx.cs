@@ -2027,11 +2027,11 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
 
     protected void btnMsgOK_Click(object sender, EventArgs e)
     {
-        string strSen = hdfMsgSender.Value;
+        string strSender = hdfMsgSender.Value;
         string strArg = hdfMsgArg.Value;
         hdfMsgSender.Value = hdfMsgArg.Value = "";
 
-        switch (strSen)
+        switch (strSender)
         {
             case MSG_ON_SAVE:
                 this.btnUserSave_Click(null, EventArgs.Empty);
