@@ -143,13 +143,13 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
             // First request only: this decides Create, Modify or View from the Key query value. A
             // key that does not name a group, or names a group that does not exist, falls back to
             // Create with an empty hidden key.
-            GroupAccess group_next = CreateGroupAccess();
+            GroupAccess groupAccess = CreateGroupAccess();
             Group viewingGroup = null;
             String sGroupKey = Request.QueryString["Key"];
             MxKey key = new MxKey(sGroupKey);
             if (key.IsForObject("Group"))
             {
-                viewingGroup = group_next.GetGroup(sGroupKey);
+                viewingGroup = groupAccess.GetGroup(sGroupKey);
                 if (viewingGroup != null)
                 {
                     hdfGroupKey.Value = sGroupKey;
@@ -186,10 +186,10 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
 
             if (viewingGroup != null)
             {
-                RightList group_permission_rights = group_next.GetGroupPermissionRights(hdfGroupKey.Value);
-                RightList group_privilege_rights = group_next.GetGroupPrivilegeRights(hdfGroupKey.Value);
-                RightList user_role_rights = group_next.GetGroupUserRoleRights(hdfGroupKey.Value);
-                RightList printing_rights = group_next.GetGroupPrintingRights(hdfGroupKey.Value);
+                RightList group_permission_rights = groupAccess.GetGroupPermissionRights(hdfGroupKey.Value);
+                RightList group_privilege_rights = groupAccess.GetGroupPrivilegeRights(hdfGroupKey.Value);
+                RightList user_role_rights = groupAccess.GetGroupUserRoleRights(hdfGroupKey.Value);
+                RightList printing_rights = groupAccess.GetGroupPrintingRights(hdfGroupKey.Value);
 
                 SetPageData_General(viewingGroup, group_permission_rights, group_privilege_rights, user_role_rights, printing_rights);
                 // save the old values
@@ -207,7 +207,7 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
             // init the group members tab
             DataTable grpMemberTbl = InitGroupMembersTable(m_UsersTbl);
             // For a new group the hidden key is empty at this point.
-            GroupMemberList memberList = group_next.GetGroupMemberList(hdfGroupKey.Value);
+            GroupMemberList memberList = groupAccess.GetGroupMemberList(hdfGroupKey.Value);
             SetGroupMembers(grpMemberTbl, memberList);
             BindUsersTree(grpMemberTbl);
             BindMemberGrid(grpMemberTbl);
