@@ -345,14 +345,14 @@ public partial class Content_UserPreferences : MaxAdminContentPage, System.Web.S
             dt.Rows.Add(dr);
         }
 
-        OptionAccess acctHotlist = ABMaster.CreateOptionAccess(LoginString);
+        OptionAccess optionAccess = ABMaster.CreateOptionAccess(LoginString);
         // The option reads below are for the user being edited, so the selected user is set before
         // any list is read.
-        acctHotlist.SetSelectedUserInAdmin(user);
-        OptionList oUserModify = acctHotlist.ReadList(user.Calendar.UserModify, true);
-        OptionList oUserBusy = acctHotlist.ReadList(user.Calendar.UserBusy, true);
-        OptionList oHotlistUserModify = acctHotlist.ReadList(user.Calendar.HotlistUserModify, true);
-        OptionList oHotlistUserBusy = acctHotlist.ReadList(user.Calendar.HotlistUserBusy, true);
+        optionAccess.SetSelectedUserInAdmin(user);
+        OptionList oUserModify = optionAccess.ReadList(user.Calendar.UserModify, true);
+        OptionList oUserBusy = optionAccess.ReadList(user.Calendar.UserBusy, true);
+        OptionList oHotlistUserModify = optionAccess.ReadList(user.Calendar.HotlistUserModify, true);
+        OptionList oHotlistUserBusy = optionAccess.ReadList(user.Calendar.HotlistUserBusy, true);
         // The four option lists are read in one loop up to the length of the first list. They are
         // assumed to be the same length and in the same order.
         for(int i=0; i < oUserModify.Count; i++)
