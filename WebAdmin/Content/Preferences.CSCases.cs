@@ -758,22 +758,22 @@
             oResultList.Add(new Option(0, m_StrResMgr.GetString(-1, "GEN_PREF_HOURS"), "H"));
             oResultList.Add(new Option(0, m_StrResMgr.GetString(-1, "GEN_PREF_MINS"), "I"));
 
-            CSCaseAccess res2UDFAccess = this.CreateCSCaseAccess();
+            CSCaseAccess caseAccess = this.CreateCSCaseAccess();
 
             // Returns the number and fills selectedText with the stored unit code used for
             // preselection.
-            int responseTime = res2UDFAccess.GetCSCaseDefaultResponseTime(ref selectedText);
+            int responseTime = caseAccess.GetCSCaseDefaultResponseTime(ref selectedText);
             this.CaseResponseTimeText.Text = responseTime.ToString();
             BindDropDown(this.CaseResponseTimeDropDownList, oResultList, selectedText);
 
             // Populate Case Status dropdown
             OptionList oCaseStatusList = this.CreateOptionAccess().ReadList(new Valraria.Data.CSCase().Status);
             BindDropDown(this.CaseStatusDropDownList, oCaseStatusList, 
-                res2UDFAccess.GetCSCaseDefaultStatus().ToString());
+                caseAccess.GetCSCaseDefaultStatus().ToString());
 
             // Read the case action options
-            this.CaseActionsOptionsList.Items[0].Selected = !res2UDFAccess.GetCSCaseStatusModifiable();
-            this.CaseActionsOptionsList.Items[1].Selected = !res2UDFAccess.GetCSCaseAssignedToModifiable();
+            this.CaseActionsOptionsList.Items[0].Selected = !caseAccess.GetCSCaseStatusModifiable();
+            this.CaseActionsOptionsList.Items[1].Selected = !caseAccess.GetCSCaseAssignedToModifiable();
         }
 
         protected void EditCSOptionsButton_Click(object sender, EventArgs e)
@@ -784,7 +784,7 @@
         protected void SubmitCSOptionsButton_Click(object sender, EventArgs e)
         {
             // Submit the options back to the database
-            CSCaseAccess res2UDFAccess = this.CreateCSCaseAccess();
+            CSCaseAccess caseAccess = this.CreateCSCaseAccess();
 
             int res2DefaultResponseTime = 0;
             try
@@ -803,12 +803,12 @@
                 return;
             }
             
-            res2UDFAccess.SetCSCaseDefaultResponseTime(res2DefaultResponseTime, this.CaseResponseTimeDropDownList.SelectedValue);
+            caseAccess.SetCSCaseDefaultResponseTime(res2DefaultResponseTime, this.CaseResponseTimeDropDownList.SelectedValue);
             // These apply the same inversion to the checkbox states as when the form is filled.
-            res2UDFAccess.SetCSCaseStatusModifiable(!this.CaseActionsOptionsList.Items[0].Selected);
-            res2UDFAccess.SetCSCaseAssignedModifiable(!this.CaseActionsOptionsList.Items[1].Selected);
+            caseAccess.SetCSCaseStatusModifiable(!this.CaseActionsOptionsList.Items[0].Selected);
+            caseAccess.SetCSCaseAssignedModifiable(!this.CaseActionsOptionsList.Items[1].Selected);
             // The selected value is the status option's FieldValue, which must parse as an int.
-            res2UDFAccess.SetCSCaseDefaultStatus(int.Parse(this.CaseStatusDropDownList.SelectedValue));
+            caseAccess.SetCSCaseDefaultStatus(int.Parse(this.CaseStatusDropDownList.SelectedValue));
 
             EnableCSOptionsFormElements(false);
             ClearCSNoItemSelectedMessage(ButtonLocation.Both);
