@@ -786,14 +786,14 @@
             // Submit the options back to the database
             CSCaseAccess caseAccess = this.CreateCSCaseAccess();
 
-            int res2DefaultResponseTime = 0;
+            int defaultResponseTime = 0;
             try
             {
-                res2DefaultResponseTime = int.Parse(this.CaseResponseTimeText.Text);
+                defaultResponseTime = int.Parse(this.CaseResponseTimeText.Text);
                 // Only whole numbers from 0 to 400 are accepted. Anything else, including text
                 // that does not parse, returns without saving anything and keeps the form in edit
                 // mode.
-                if (res2DefaultResponseTime < 0 || res2DefaultResponseTime > 400)
+                if (defaultResponseTime < 0 || defaultResponseTime > 400)
                 {
                     return;
                 }
@@ -803,7 +803,7 @@
                 return;
             }
             
-            caseAccess.SetCSCaseDefaultResponseTime(res2DefaultResponseTime, this.CaseResponseTimeDropDownList.SelectedValue);
+            caseAccess.SetCSCaseDefaultResponseTime(defaultResponseTime, this.CaseResponseTimeDropDownList.SelectedValue);
             // These apply the same inversion to the checkbox states as when the form is filled.
             caseAccess.SetCSCaseStatusModifiable(!this.CaseActionsOptionsList.Items[0].Selected);
             caseAccess.SetCSCaseAssignedModifiable(!this.CaseActionsOptionsList.Items[1].Selected);
