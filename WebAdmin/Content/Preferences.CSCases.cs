@@ -14,14 +14,14 @@
             // Stages flagged as overlapping render in red, both in the row style and in each cell.
             string textcolor = (((oStage != null) && oStage.IsOverlapping) ? "red" : "black");
             string style = "display:inline;table-layout:fixed;cursor:arrow;vertical-align:text-bottom;background-color:#eee;color:" + textcolor;
-            string clicker = String.Empty;
+            string clickAttribute = String.Empty;
             string underline = "none";
             if (oStage != null)
             {
                 // Climbs five parent elements from the span so that clicking the name fires the
                 // click handler of the enclosing tree-node element. The click handler only exists
                 // for real stages, not for the header row.
-                clicker = "style='cursor:pointer' onclick='parentElement.parentElement.parentElement.parentElement.parentElement.click()'";
+                clickAttribute = "style='cursor:pointer' onclick='parentElement.parentElement.parentElement.parentElement.parentElement.click()'";
                 underline = "underline";
                 style = "display:inline;table-layout:fixed;cursor:arrow;vertical-align:text-bottom;color:" + textcolor;
             }
@@ -32,7 +32,7 @@
             
             output += "<tr>";
             output += string.Format("<td style='width:200px;overflow:hidden;text-decoration:{0};color:{1}'>", underline, textcolor);
-            output += string.Format("<span {0}>", clicker);
+            output += string.Format("<span {0}>", clickAttribute);
             // A null stage renders the column header row ("Name", "From", "To") instead of a data
             // row. Stage values are HTML-encoded, while header text is inserted as is.
             output += (oStage == null) ? StageTableHeader("Name") : Server.HtmlEncode(oStage.Name.Value);
