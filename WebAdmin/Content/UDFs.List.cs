@@ -356,37 +356,37 @@
 
         private static string GetImageTag(Valraria.Data.UdfSetup setup)
         {
-            string myImage = "";
+            string imageName = "";
             // GetType().Equals matches the exact type only, so a subclass of these types gets an
             // empty image name.
             if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupAlphanumeric)))
             {
-                myImage = "alphanumeric";
+                imageName = "alphanumeric";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupNumeric)))
             {
-                myImage = "numeric";
+                imageName = "numeric";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupDate)))
             {
-                myImage = "date";
+                imageName = "date";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupTable)))
             {
-                myImage = "table";
+                imageName = "table";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupFolder)))
             {
-                myImage = "folder";
+                imageName = "folder";
             }
             
             // Folders never get the "_mandatory" suffix. Other mandatory types get, for example,
             // "ICO_UDF_date_mandatory_16.gif".
             if (setup.Mandatory.Value && !setup.GetType().Equals(typeof(Valraria.Data.UdfSetupFolder)))
             {
-                myImage += "_mandatory";
+                imageName += "_mandatory";
             }
-            return "<img border=0 src=\"../images/Content/UDFs/ICO_UDF_" + myImage + "_16.gif\" />";
+            return "<img border=0 src=\"../images/Content/UDFs/ICO_UDF_" + imageName + "_16.gif\" />";
         }
 
         private static string GetRequestedByCell(string requestedBy, string clickAttribute)
