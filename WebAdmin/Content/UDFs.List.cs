@@ -398,31 +398,31 @@
 
         private static string GetTypeCell(Valraria.Data.UdfSetup setup, string clickAttribute)
         {
-            string myString = "";
+            string typeName = "";
             if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupAlphanumeric)))
             {
                 if (((Valraria.Data.UdfSetupAlphanumeric)setup).Encrypted.Value)
-                    myString = "Alpha-Encrypted";
+                    typeName = "Alpha-Encrypted";
                 else
-                    myString = "Alphanumeric";
+                    typeName = "Alphanumeric";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupNumeric)))
             {
-                myString = "Numeric";
+                typeName = "Numeric";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupDate)))
             {
-                myString = "Date";
+                typeName = "Date";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupTable)))
             {
-                myString = "Table";
+                typeName = "Table";
             }
             else if (setup.GetType().Equals(typeof(Valraria.Data.UdfSetupFolder)))
             {
-                myString = "Folder";
+                typeName = "Folder";
             }
-            return "<td style='width:200px;overflow:hidden;cursor:pointer;'><span style='text-decoration:underline;white-space:nowrap;'" + clickAttribute + ">" + myString + "</span></td>";
+            return "<td style='width:200px;overflow:hidden;cursor:pointer;'><span style='text-decoration:underline;white-space:nowrap;'" + clickAttribute + ">" + typeName + "</span></td>";
         }        
 
         private void LoadUDFItemList(string udfKey)
