@@ -154,13 +154,13 @@
                 // Sort key is AlternateSortValue followed by Name, so fields order by sort value
                 // first and name second within the SortedList. Both are concatenated as strings,
                 // so the ordering is ordinal on text, not numeric.
-                string ifk = setup.AlternateSortValue.ToString() + setup.Name.ToString();
+                string sortKey = setup.AlternateSortValue.ToString() + setup.Name.ToString();
                 // SortedList rejects duplicate keys. When two setups produce the same key, "A" is
                 // appended until the key is unique, so both are kept, and the later one sorts just
                 // after the earlier.
-                while (tempSort.ContainsKey(ifk))
-                    ifk = ifk + "A";
-                tempSort.Add(ifk, setup);
+                while (tempSort.ContainsKey(sortKey))
+                    sortKey = sortKey + "A";
+                tempSort.Add(sortKey, setup);
             }
             // The list is emptied and refilled in sorted order. PopulateUdfTreeBranch walks it in
             // this order, which sets the order of siblings in the tree.
