@@ -643,14 +643,14 @@ namespace Valraria.Web
 
         public static OptionList SortOptionList(OptionList optList)
         {
-            OptionList optList2 = new OptionList();
+            OptionList sortedList = new OptionList();
             ArrayList list = new ArrayList(optList);
             list.Sort(new RenvaZa.Comparers.OptionsComparer());
             for (int i = 0; i < list.Count; i++)
             {
-                optList2.Add((Option)list[i]);
+                sortedList.Add((Option)list[i]);
             }
-            return optList2;
+            return sortedList;
         }
 
 		/// <summary>Lets the text box take only a number with decimals (checked in the browser).</summary>
