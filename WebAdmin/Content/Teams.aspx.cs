@@ -85,22 +85,22 @@ public partial class Content_Teams : MaxAdminContentPage
         }
         
 
-        TeamComparer ec = new TeamComparer();
+        TeamComparer comparer = new TeamComparer();
         if (ViewState["SortField"].ToString() != "")
         {
             if (ViewState["SortDirection"].ToString() == "ASC")
-                ec.Direction = SortDirection.Ascending;
+                comparer.Direction = SortDirection.Ascending;
             else
-                ec.Direction = SortDirection.Descending;
+                comparer.Direction = SortDirection.Descending;
 
-            ec.SortField = ViewState["SortField"].ToString();
+            comparer.SortField = ViewState["SortField"].ToString();
         }
         else
         {
-            ec.Direction = SortDirection.Ascending;
-            ec.SortField = "Name";
+            comparer.Direction = SortDirection.Ascending;
+            comparer.SortField = "Name";
         }
-        rptSource.Sort(ec);
+        rptSource.Sort(comparer);
 
         gdvTeams.DataSource = rptSource;
         gdvTeams.DataBind();
