@@ -79,22 +79,22 @@ public class Content_Groups:MaxAdminContentPage, System.Web.SessionState.IRequir
         foreach (Valraria.Data.Group group in groupList)
             groupBindingList.Add(group);
 
-        RenvaZa.Comparers.GroupComparer g = new RenvaZa.Comparers.GroupComparer();
+        RenvaZa.Comparers.GroupComparer comparer = new RenvaZa.Comparers.GroupComparer();
         if (ViewState["SortField"].ToString() != "")
         {
             if (ViewState["SortDirection"].ToString() == "ASC")
-                g.Direction = SortDirection.Ascending;
+                comparer.Direction = SortDirection.Ascending;
             else
-                g.Direction = SortDirection.Descending;
+                comparer.Direction = SortDirection.Descending;
 
-            g.SortField = ViewState["SortField"].ToString();
+            comparer.SortField = ViewState["SortField"].ToString();
         }
         else
         {
-            g.Direction = SortDirection.Ascending;
-            g.SortField = "Name";
+            comparer.Direction = SortDirection.Ascending;
+            comparer.SortField = "Name";
         }
-        groupBindingList.Sort((System.Collections.IComparer)g);
+        groupBindingList.Sort((System.Collections.IComparer)comparer);
 
         // Bind the binding list to the grid, then bind the grid to its 
         // data source
