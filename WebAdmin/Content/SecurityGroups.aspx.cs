@@ -94,7 +94,7 @@ public class Content_Groups:MaxAdminContentPage, System.Web.SessionState.IRequir
             comparer.Direction = SortDirection.Ascending;
             comparer.SortField = "Name";
         }
-        groupBindingList.Sort((System.Collections.IComparer)comparer);
+        groupBindingList.Sort(comparer);
 
         // Bind the binding list to the grid, then bind the grid to its 
         // data source
