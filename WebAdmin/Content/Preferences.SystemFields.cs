@@ -649,7 +649,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 		// branch rebuilds it repeatedly.
 		foreach (string idx in nodeCodeList)
 		{
-			string nodeCode = (string)idx;
+			string nodeCode = idx;
 
 			foreach (RootNode oRootNode in oTopRoots)
 			{
