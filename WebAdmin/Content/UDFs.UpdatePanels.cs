@@ -327,7 +327,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         ArrayList foldersToOmit = new ArrayList();
         // The exact type is compared, so only objects whose runtime type is UdfSetupFolder count
         // as folders, not subclasses of it.
-        if ( ((object)setup).GetType().Equals( typeof( UdfSetupFolder ) ) )
+        if ( setup.GetType().Equals( typeof( UdfSetupFolder ) ) )
         {
             AddFoldersBelow( foldersToOmit, udfSetupList, setup.Key );
 
@@ -367,7 +367,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         foldersToOmit.Add( key );
         foreach ( UdfSetup setup in list )
         {
-            if ( ((object)setup).GetType().Equals( typeof( UdfSetupFolder ) ) )
+            if ( setup.GetType().Equals( typeof( UdfSetupFolder ) ) )
             {
                 if ( 0 == setup.ParentFolder.Value.CompareTo( key ) )
                 {
@@ -384,7 +384,7 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
             // Only folders whose parent is rootKey are taken at each level, and any key in
             // skipKeys is dropped together with its whole subtree, because the recursion never
             // descends into it.
-            if ( (((object)setup).GetType().Equals( typeof( UdfSetupFolder ) ) ) && ( 0 == rootKey.CompareTo( setup.ParentFolder.Value ) ) && ( ! skipKeys.Contains( setup.Key ) ) )
+            if ( (setup.GetType().Equals( typeof( UdfSetupFolder ) ) ) && ( 0 == rootKey.CompareTo( setup.ParentFolder.Value ) ) && ( ! skipKeys.Contains( setup.Key ) ) )
             {
                 string path = rootPath + "\\" + setup.Name.Value;
 
