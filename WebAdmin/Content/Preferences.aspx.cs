@@ -38,17 +38,17 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         // localized.
         ADD_NEW_VALUE_LINK = "<span class=NewItemLink>&lt;&lt; " + m_StrResMgr.GetString(-1, "GEN_TXT_ADD_NEW_VALUE") + "... &gt;&gt;</span>";
         SectionTitle.Text = m_StrResMgr.GetString(-1, "GEN_PREF_TITLE");
-        ((LinkButton)DeleteAbCategoryButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteAbCategoryButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteAbNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteAbCategoryYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteAbCategoryNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-        ((LinkButton)DeleteAbCategoryButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteAbCategoryYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteAbCategoryNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteAbCategoryButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteAbNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteAbCategoryYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteAbCategoryNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteAbCategoryYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteAbCategoryNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         ABCategoryFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton)ABCategorySubmitButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)ABCategoryCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        ABCategorySubmitButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        ABCategoryCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         Label3.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");
         AbCategoryRequired.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQUIRE");
         Label4.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
@@ -56,62 +56,62 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         ABCategoryHidden.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SET_TO_HIDDEN");
         AbFormValidator.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
         Label16.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FLD_WITH_CUSTOMIZABLE_VAL");
-        ((LinkButton)DeleteCSFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteCSFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteCSNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // The resource string holds the line break escaped as "&lt;br/&gt;", and Replace turns it
         // into a real tag so Label.Text renders a line break. Only that exact spelling matches. A
         // break written as "&lt;br /&gt;", with a space, stays as visible text.
         Label10.Text = m_StrResMgr.GetString(-1, "MSG_PREF_UDF_DEL_CONFIRM").Replace("&lt;br/&gt;", "<br />");
-        ((LinkButton)DeleteCSFieldYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteCSFieldNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-        ((LinkButton)DeleteCSFieldButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteCSFieldYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteCSFieldNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteCSFieldButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteCSNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // This is the same confirmation text as Label10, unescaped the same way, for the second
         // copy of the case-field delete controls.
         Label102.Text = m_StrResMgr.GetString(-1, "MSG_PREF_UDF_DEL_CONFIRM").Replace("&lt;br/&gt;", "<br />");
-        ((LinkButton)DeleteCSFieldYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteCSFieldNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteCSFieldYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteCSFieldNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         // This label ends with a trailing space, unlike the other form labels built from
         // GEN_BTN_MODIFY.
         CSFieldFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY") + " ";
-        ((LinkButton)SubmitCSFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelCSFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SubmitCSFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelCSFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         Label13.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");
         Label14.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         Label15.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
         CSFormValidator.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
         lblViewOptions.Text = m_StrResMgr.GetString(-1, "GEN_PREF_VIEW_OPTIONS");
-        ((LinkButton)EditCSOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
-        ((LinkButton)SubmitCSOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelCSOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        EditCSOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
+        SubmitCSOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelCSOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         Label11_1.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEFAULT_VAL");
         CaseResponseTimeLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEFAULT_CASE_RESPONSE_TIME");
         CaseStatusLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEFAULT_CASE_STATUS");
         Label11.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ACTION");
         CaseOptionsValidationSummary.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
         lblSelUserForCaseMonitor.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
-        ((LinkButton)SwitchToEditModeButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
-        ((LinkButton)MonitoringSaveButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)MonitoringCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
-        ((LinkButton)MonitoringCandidateYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)MonitoringCandidateNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        SwitchToEditModeButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
+        MonitoringSaveButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        MonitoringCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        MonitoringCandidateYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        MonitoringCandidateNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         Label1.Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAILABLE_USER");
         lblSelUser.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SELECTED_USER");
-        ((LinkButton)SwitchToEditModeButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
-        ((LinkButton)MonitoringSaveButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)MonitoringCancelButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SwitchToEditModeButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_USER_CASE_MONITOR");
+        MonitoringSaveButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        MonitoringCancelButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         lblFldWithCustomizableVal.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FLD_WITH_CUSTOMIZABLE_VAL");
-        ((LinkButton)DeleteOppCategoryButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteOppCategoryButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteOppNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteOppCategoryYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteOppCategoryNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-        ((LinkButton)DeleteOppCategoryButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteOppCategoryYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteOppCategoryNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteOppCategoryButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteOppNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteOppCategoryYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteOppCategoryNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteOppCategoryYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteOppCategoryNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         OppCategoryFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton)OppCategorySubmitButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)OppCategoryCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        OppCategorySubmitButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        OppCategoryCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         OppCategoryValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");
         Label2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         Label6.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
@@ -119,39 +119,39 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         Label8.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FROM");
         Label9.Text = m_StrResMgr.GetString(-1, "GEN_PREF_TO");
         OppFormValidator.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
-        ((LinkButton)KeyFieldsAddButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_ADD1");
-        ((LinkButton)KeyFieldsDeleteButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_DEL");
-        ((LinkButton)KeyFieldsDeleteConfirmButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)KeyFieldsDeleteCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-        ((LinkButton)KeyFieldsAddButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_ADD1");
-        ((LinkButton)KeyFieldsDeleteButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_DEL");
-        ((LinkButton)KeyFieldsDeleteConfirmButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)KeyFieldsDeleteCancelButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        KeyFieldsAddButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_ADD1");
+        KeyFieldsDeleteButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_DEL");
+        KeyFieldsDeleteConfirmButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        KeyFieldsDeleteCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        KeyFieldsAddButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_ADD1");
+        KeyFieldsDeleteButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_DEL");
+        KeyFieldsDeleteConfirmButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        KeyFieldsDeleteCancelButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         KeyFieldsFormHeaderTextLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_KEY_FLD");
-        ((LinkButton)KeyFieldsSaveButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)KeyFieldsCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        KeyFieldsSaveButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        KeyFieldsCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         KFListValidationSummary.HeaderText = m_StrResMgr.GetString(-1, "GEN_PREF_ERROR_WHEN_SAVING");
         ListNameLable.Text = m_StrResMgr.GetString(-1, "GEN_PREF_LIST_NAME");
-        ((LinkButton)KFDetailsButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DETAILS") + " <<";
+        KFDetailsButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DETAILS") + " <<";
         DescriptionLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESCRIPTION");
         CreatorLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         OwnerLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_OWNER");
         RequestedByLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
         LastModifiedLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_LAST_MODIFIED_BY");
-        ((LinkButton)MoveKFUp).Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEUP");
-        ((LinkButton)MoveKFDown).Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEDOWN");
+        MoveKFUp.Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEUP");
+        MoveKFDown.Text = m_StrResMgr.GetString(-1, "GEN_UDF_MOVEDOWN");
         Label12.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SYS_FLD1");
-        ((LinkButton)DeleteSysFieldButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteSysFieldButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteSysFieldNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteSysFieldYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteSysFieldNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-        ((LinkButton)DeleteSysFieldButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteSysFieldYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteSysFieldNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteSysFieldButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteSysFieldNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteSysFieldYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteSysFieldNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteSysFieldYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteSysFieldNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         SystemFieldFormLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton)SystemFieldSubmitButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)SystemFieldCancelButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SystemFieldSubmitButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        SystemFieldCancelButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         SystemFieldValueLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_ITEM");
         SystemFieldCreatorLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_CREATOR");
         SystemFieldRequestedByLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_REQ_BY");
@@ -159,21 +159,21 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         SystemFieldFullAccessLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_FULL_ACCESS");
         SystemFieldReadAccessLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_READ_ACCESS");
         Label17.Text = m_StrResMgr.GetString(-1, "GEN_PREF_LOCATION_RESOURCE");
-        ((LinkButton)DeleteLocResButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteLocResButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteLocResNoItemSelected.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
-        ((LinkButton)DeleteLocResYesButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteLocResNoButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
-        ((LinkButton)DeleteLocResButton2).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
+        DeleteLocResYesButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteLocResNoButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteLocResButton2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_SEL_ITEMS");
         DeleteLocResNoItemSelected2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_NO_ITEM_SEL");
         // The appended break is part of the label's own text, so whatever follows the label in the
         // markup starts on a new line. The same holds for the other GEN_PREF_DEL_ITEM_CONFIRM
         // labels below.
         DeleteLocResConfirmLabel2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_ITEM_CONFIRM") + "<br />";
-        ((LinkButton)DeleteLocResYesButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
-        ((LinkButton)DeleteLocResNoButton2).Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
+        DeleteLocResYesButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_YES");
+        DeleteLocResNoButton2.Text = m_StrResMgr.GetString(-1, "GEN_BTN_NO");
         ItemLabel.Text = m_StrResMgr.GetString(-1, "GEN_BTN_MODIFY");
-        ((LinkButton)SubmitLocationButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelLocationButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        SubmitLocationButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelLocationButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         DeleteLocResConfirmLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_ITEM_CONFIRM") + "<br />";
         DeleteSysFieldConfirmLabel2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_ITEM_CONFIRM") + "<br />";
         DeleteSysFieldConfirmLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DEL_ITEM_CONFIRM") + "<br />";
@@ -188,7 +188,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         DeleteOppCategoryConfirmLabel.Text = m_StrResMgr.GetString(-1, "MSG_PREF_DEL_STAGE_RATING_REASON_CONFIRM");
         DeleteOppCategorySystemStageWarningLabel.Text = m_StrResMgr.GetString(-1, "MSG_PREF_STAGE_MAY_NOT_DEL").Replace("&lt;br/&gt;", "<br />");
         DeleteOppCategoryWarningLabel.Text = m_StrResMgr.GetString(-1, "MSG_PREF_REASON_MAY_NOT_DEL").Replace("&lt;br/&gt;", "<br />");
-        ((LinkButton)SelectAllMonitButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_ALL");
+        SelectAllMonitButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_SEL_ALL");
         // InnerText HTML-encodes what it is given, unlike Label.Text. Any markup in this resource
         // string shows as literal characters instead of being rendered.
         lblCategory.InnerText = m_StrResMgr.GetString(-1, "GEN_PREF_CATEOGRIES");
@@ -209,7 +209,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         CSFieldStatusAvailability.Items[0].Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAIL_ASSIGN");
         CSFieldStatusAvailability.Items[1].Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAIL_ESCALATE");
         CSFieldStatusAvailability.Items[2].Text = m_StrResMgr.GetString(-1, "GEN_PREF_AVAIL_RESOLVE");
-        ((LinkButton)DeselectAllMonitButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESEL_ALL");
+        DeselectAllMonitButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_DESEL_ALL");
         // Only columns 2 to 4 get localized headers; columns 0 and 1 keep whatever the markup
         // gives them. Inserting a column before index 2 shifts these headers onto the wrong
         // columns.
@@ -223,9 +223,9 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         // The e-mail form header gets no resource text. The entity keeps the label from rendering
         // as an empty element.
         EmailFormHeaderLabel.Text = "&nbsp";
-        ((LinkButton)ModifyEmailServerButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
-        ((LinkButton)SubmitEmailServerButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelEmailServerButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        ModifyEmailServerButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
+        SubmitEmailServerButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelEmailServerButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         IMAPHeader.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_IMAP_HEADER");
         SMTPHeader.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_SMTP_HEADER");
         IMAPHeader2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_IMAP_HEADER");
@@ -256,9 +256,9 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
         IMAPServerDeletedItemsFolderLabel2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_EMAIL_SERVER_DELETED_ITEMS_FOLDER");
         ShowOnlyMemberUsersLabel.Text = m_StrResMgr.GetString(-1, "GEN_PREF_USER_GROUP_OPTIONS_SHOW_ONLY_MEMBERS");
         ShowOnlyMemberUsersCheckBox2.Text = m_StrResMgr.GetString(-1, "GEN_PREF_USER_GROUP_OPTIONS_SHOW_ONLY_MEMBERS");
-        ((LinkButton)ModifyUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
-        ((LinkButton)SubmitUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
-        ((LinkButton)CancelUserGroupOptionsButton).Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
+        ModifyUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_PREF_MODIFY_OPTION");
+        SubmitUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_SAVE");
+        CancelUserGroupOptionsButton.Text = m_StrResMgr.GetString(-1, "GEN_BTN_CANCEL");
         // This caption comes from the strongly typed global resource class, not from m_StrResMgr.
         // It is therefore resolved from the .resx files for the thread's current UI culture. A
         // change to this text goes in the resource file, not in the string manager's keys.
