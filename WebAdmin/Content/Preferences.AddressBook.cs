@@ -156,7 +156,7 @@ public partial class Content_Preferences : MaxAdminContentPage {
         UdfAccess Access = CreateUdfAccess();
         UdfSetupTable Categories;
 
-        Categories = (UdfSetupTable)Access.ReadAbEntryCategoryUdfSetup();
+        Categories = Access.ReadAbEntryCategoryUdfSetup();
 
         ArrayList RootNodes = new ArrayList();
         // The list goes into session before it is filled. Later Add calls still show up there
@@ -635,7 +635,7 @@ public partial class Content_Preferences : MaxAdminContentPage {
         RootNode[] rootNodes = new RootNode[3];
         rootNodes[0] = new RootNode(m_StrResMgr.GetString(-1, "GEN_PREF_STAGE_AND_PROB"), "Stages",
             CreateOpportunityAccess().ReadOpportunityStageList(), "Stage");
-        rootNodes[1] = new RootNode((UdfSetupTable)CreateUdfAccess().ReadOpportunityConfidenceRatingUdfSetup());
+        rootNodes[1] = new RootNode(CreateUdfAccess().ReadOpportunityConfidenceRatingUdfSetup());
         rootNodes[2] = new RootNode(m_StrResMgr.GetString(-1, "GEN_PREF_COMPLETE_REASON"), "Reasons",
             additionalListItems);     //additional list item
 

@@ -170,7 +170,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 		if (isProducts)
 		{
 			UdfAccess udfAccess = CreateUdfAccess();
-			UdfSetupTable categories = (UdfSetupTable)udfAccess.ReadCSCaseCategoryUdfSetup();
+			UdfSetupTable categories = udfAccess.ReadCSCaseCategoryUdfSetup();
 			UdfSetupTableItemList categorySortedItems = SortUdfSetupTableItemListByDisplayName(categories.Items);
 
 			// Artificat or category scenario? (Artifact has no product/srv id).
@@ -546,7 +546,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 		{
 			// Duplicated product/serv. category name.
 			// Undo checkings, restoring dependencies.
-			UdfSetupTable categories = (UdfSetupTable)CreateUdfAccess().ReadCSCaseCategoryUdfSetup();
+			UdfSetupTable categories = CreateUdfAccess().ReadCSCaseCategoryUdfSetup();
 			UdfSetupTableItemList categorySortedItems = SortUdfSetupTableItemListByDisplayName(categories.Items);
 			string[] dependentCats = ProductCategoryKeyList.Value.Split(",".ToCharArray(),
 				StringSplitOptions.RemoveEmptyEntries);
