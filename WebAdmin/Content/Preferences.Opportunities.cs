@@ -379,7 +379,7 @@ public partial class Content_Preferences : MaxAdminContentPage
             {
                 foreach (TreeNode node in OppCategoriesTreeView.CheckedNodes)
                 {
-                    nodeItem = (TreeNode)node;
+                    nodeItem = node;
                     foreach (OpportunityStage item in (OpportunityStageList)n.MemberList)
                     {
                         // The node value "<Code>,<Key>" must equal the item's full value exactly.
@@ -400,7 +400,7 @@ public partial class Content_Preferences : MaxAdminContentPage
             {
                 foreach (TreeNode node in OppCategoriesTreeView.CheckedNodes)
                 {
-                    nodeItem = (TreeNode)node;
+                    nodeItem = node;
                     foreach (OpportunityCompletionReason item in (OpportunityCompletionReasonList)n.MemberList)
                     {
                         if (nodeItem.Value == n.Node.Value + "," + item.Key)
