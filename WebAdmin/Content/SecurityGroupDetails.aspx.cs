@@ -949,7 +949,7 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
 
                     for (int i = 0; i < dbGroupMemberList.Count; i++)
                     {
-                        GroupMember dbGrpMem = (GroupMember)dbGroupMemberList[i];
+                        GroupMember dbGrpMem = dbGroupMemberList[i];
                         if (dbGrpMem.User == strUserKey)
                         {
                             bInDBList = false;
