@@ -32,8 +32,8 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
 		BindDropDownToUserField( UdfAlphanumericRequestedBy, setup.RequestedBy, true, setup );
 
-		BindDropDownToOwnerTypeField( UdfAlphanumericOwner, setup.Owner, false, (UdfSetup)setup );
-		BindDropDownToOwnerTypeField( UdfAlphanumericReadAccess, setup.ReadAccess, false, (UdfSetup)setup );
+		BindDropDownToOwnerTypeField( UdfAlphanumericOwner, setup.Owner, false, setup );
+		BindDropDownToOwnerTypeField( UdfAlphanumericReadAccess, setup.ReadAccess, false, setup );
 
         UdfAlphanumericMandatory.Checked = setup.Mandatory.Value;
         UdfAlphanumericInactive.Checked = setup.Inactive.Value;
@@ -103,8 +103,8 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
 		BindDropDownToUserField( UdfNumericRequestedBy, setup.RequestedBy, true, setup );
 
-		BindDropDownToOwnerTypeField( UdfNumericOwner, setup.Owner, false, (UdfSetup)setup );
-		BindDropDownToOwnerTypeField( UdfNumericReadAccess, setup.ReadAccess, false, (UdfSetup)setup );
+		BindDropDownToOwnerTypeField( UdfNumericOwner, setup.Owner, false, setup );
+		BindDropDownToOwnerTypeField( UdfNumericReadAccess, setup.ReadAccess, false, setup );
 
         UdfNumericMandatory.Checked = setup.Mandatory.Value;
         UdfNumericInactive.Checked = setup.Inactive.Value;
@@ -166,8 +166,8 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
 		BindDropDownToUserField( UdfDateRequestedBy, setup.RequestedBy, true, setup );
 
-		BindDropDownToOwnerTypeField( UdfDateOwner, setup.Owner, false, (UdfSetup)setup );
-		BindDropDownToOwnerTypeField( UdfDateReadAccess, setup.ReadAccess, false, (UdfSetup)setup );
+		BindDropDownToOwnerTypeField( UdfDateOwner, setup.Owner, false, setup );
+		BindDropDownToOwnerTypeField( UdfDateReadAccess, setup.ReadAccess, false, setup );
 
         UdfDateMandatory.Checked = setup.Mandatory.Value;
         UdfDateInactive.Checked = setup.Inactive.Value;
@@ -245,8 +245,8 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
 
 		BindDropDownToUserField( UdfTableRequestedBy, setup.RequestedBy, true, setup );
 
-		BindDropDownToOwnerTypeField( UdfTableOwner, setup.Owner, false, (UdfSetup)setup );
-		BindDropDownToOwnerTypeField( UdfTableReadAccess, setup.ReadAccess, false, (UdfSetup)setup );
+		BindDropDownToOwnerTypeField( UdfTableOwner, setup.Owner, false, setup );
+		BindDropDownToOwnerTypeField( UdfTableReadAccess, setup.ReadAccess, false, setup );
 
         UdfTableMandatory.Checked = setup.Mandatory.Value;
         UdfTableInactive.Checked = setup.Inactive.Value;
