@@ -117,7 +117,7 @@ public partial class Content_TeamDetails : MaxAdminContentPage
             UpdateEmptyDisplayNameForUserView(userListTbl);
             // A new team loads with an empty key, so the member lookup starts from the empty
             // string.
-            m_MemberTbl = LoadTeamMembersTable(userListTbl, team == null ? "" : ((MxObject)team).Key);
+            m_MemberTbl = LoadTeamMembersTable(userListTbl, team == null ? "" : team.Key);
             BindUsersTree(m_MemberTbl);
             BindMemberGrid(m_MemberTbl);
 
@@ -797,7 +797,7 @@ public partial class Content_TeamDetails : MaxAdminContentPage
                 if (!isNewlyAdded)
                 {
                     // The team key is read after Insert or Update has already run on this object.
-                    TeamMember tm = new TeamMember(((MxObject)team).Key, ((HiddenField)row.FindControl("hdfUserKey")).Value);
+                    TeamMember tm = new TeamMember(team.Key, ((HiddenField)row.FindControl("hdfUserKey")).Value);
                     tm.MemberRight = (TeamMemberRights)(((DropDownList)row.FindControl("ddlMemberRight")).SelectedIndex);
                     tm.MemberRole = (TeamMemberRoles)(((DropDownList)row.FindControl("ddlMemberRole")).SelectedIndex);
                     tm.UserName = ((Label)row.FindControl("lblMemberName")).Text;
