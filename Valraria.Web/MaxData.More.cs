@@ -139,7 +139,7 @@ namespace Valraria.Web
         public static Valraria.Data.User GetUserByKey(Valraria.Data.UserAccess uAccess, string userKey)
         {
             UserList userList = uAccess.ReadList(MxSearchString.MakeKEY(userKey));
-            return userList.Count > 0 ? (Valraria.Data.User)userList[0] : null;
+            return userList.Count > 0 ? userList[0] : null;
         }
 
         /// <summary>The options of both lists, each value once.</summary>

@@ -258,7 +258,7 @@ namespace Valraria.Web
 					userList = uAccess.ReadList(MxSearchString.MakeEQ("UserId", UserID));
 					if (userList.Count > 0)
 					{
-						string result = ((Valraria.Data.User)userList[0]).DisplayName;
+						string result = userList[0].DisplayName;
 						p.Session.Add(SessionName, result);
 						return result;
 					}
@@ -347,7 +347,7 @@ namespace Valraria.Web
 			UserList userList = uAccess.ReadList(Valraria.Data.MxSearchString.MakeEQ("UserId", UserID));
 			if (userList.Count > 0)
 			{
-				return (Valraria.Data.User)userList[0];
+				return userList[0];
 			}
 			else
 				return null;
