@@ -451,7 +451,7 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 			// reload item and refresh it
 			UdfSetupList newOne = ReadUdfSetupList(strNodeCode);
 			// check agains <Demographics>
-			UdfSetup strLibraryDocumentCategory = null;
+			UdfSetup libraryDocumentCategory = null;
 			// If none of the setup readers knows this code, the library-document category setup is
 			// used as the fresh data. The node match in RefreshUpdatedNode decides whether that
 			// actually updates anything.
@@ -459,11 +459,11 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 			{
 				// Okay, it's not part of Contact table. 
 				// Maybe it belongs to Article (aka Library Document) ~ Library Category
-				strLibraryDocumentCategory = CreateUdfAccess().ReadCompanyLibraryDocumentCategoryUdfSetup();
+				libraryDocumentCategory = CreateUdfAccess().ReadCompanyLibraryDocumentCategoryUdfSetup();
 			}
-			if (newOne.Count > 0 || strLibraryDocumentCategory != null)
+			if (newOne.Count > 0 || libraryDocumentCategory != null)
 			{
-				UdfSetupTable udfSetupItem = newOne.Count > 0 ? (UdfSetupTable)newOne[0] : (UdfSetupTable)strLibraryDocumentCategory;
+				UdfSetupTable udfSetupItem = newOne.Count > 0 ? (UdfSetupTable)newOne[0] : (UdfSetupTable)libraryDocumentCategory;
 
 				// Find <Demographics>
 				for (int i = 0; i < SystemFieldsTreeView.Nodes.Count; i++)
