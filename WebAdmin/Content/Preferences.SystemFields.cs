@@ -449,21 +449,21 @@ public partial class Content_Preferences : MaxAdminContentPage, System.Web.Sessi
 			}
 
 			// reload item and refresh it
-			UdfSetupList newOne = ReadUdfSetupList(strNodeCode);
+			UdfSetupList reloadedList = ReadUdfSetupList(strNodeCode);
 			// check agains <Demographics>
 			UdfSetup libraryDocumentCategory = null;
 			// If none of the setup readers knows this code, the library-document category setup is
 			// used as the fresh data. The node match in RefreshUpdatedNode decides whether that
 			// actually updates anything.
-			if (newOne.Count == 0)
+			if (reloadedList.Count == 0)
 			{
 				// Okay, it's not part of Contact table. 
 				// Maybe it belongs to Article (aka Library Document) ~ Library Category
 				libraryDocumentCategory = CreateUdfAccess().ReadCompanyLibraryDocumentCategoryUdfSetup();
 			}
-			if (newOne.Count > 0 || libraryDocumentCategory != null)
+			if (reloadedList.Count > 0 || libraryDocumentCategory != null)
 			{
-				UdfSetupTable udfSetupItem = newOne.Count > 0 ? (UdfSetupTable)newOne[0] : (UdfSetupTable)libraryDocumentCategory;
+				UdfSetupTable udfSetupItem = reloadedList.Count > 0 ? (UdfSetupTable)reloadedList[0] : (UdfSetupTable)libraryDocumentCategory;
 
 				// Find <Demographics>
 				for (int i = 0; i < SystemFieldsTreeView.Nodes.Count; i++)
