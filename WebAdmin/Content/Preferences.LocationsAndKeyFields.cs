@@ -767,12 +767,12 @@ public partial class Content_Preferences : MaxAdminContentPage
                     if (opt1.FieldValue.CompareTo(opt2.FieldValue) == 0)
                     {
                         udfListForFilling = ua.ReadKeyFieldList(opt1.FieldValue);
-                        EntryTypeEnum tempEnum = (EntryTypeEnum)Convert.ToInt32(entryTypeNode.Value);
+                        EntryTypeEnum entryType = (EntryTypeEnum)Convert.ToInt32(entryTypeNode.Value);
 						// Important: When saved, the dynamic (named, number) Key fields are turned into Common (userid) udfs.
 						// Thereafter, when we re-select an item, the dynamic elements must be restored.
-                        ReplaceDynamicKeyFields(udfListForFilling, udfListsByEntryType.GetUdfListByEntryType(tempEnum).UdfList);
+                        ReplaceDynamicKeyFields(udfListForFilling, udfListsByEntryType.GetUdfListByEntryType(entryType).UdfList);
                         recentUsed = opt1.FieldValue;
-                        udfListsByEntryType.SetAssignedFields(tempEnum, udfListForFilling, recentUsed);
+                        udfListsByEntryType.SetAssignedFields(entryType, udfListForFilling, recentUsed);
                         relationFlag = true;
                         break;
                     }
@@ -784,11 +784,11 @@ public partial class Content_Preferences : MaxAdminContentPage
 
             if (!relationFlag)
             {
-                EntryTypeEnum tempEnum = (EntryTypeEnum)Convert.ToInt32(entryTypeNode.Value);
+                EntryTypeEnum entryType = (EntryTypeEnum)Convert.ToInt32(entryTypeNode.Value);
                 // Entry types 0, 2 and 4 are the lead variants, so true is passed for them only.
-                KeyFieldDefinitionList fieldDefinitionList = new KeyFieldDefinitionList(selKFList, EntryTypeUdfList.GetParentKeyByEntryType(tempEnum), ((entryTypeNode.Value == "0") || (entryTypeNode.Value == "2") || (entryTypeNode.Value == "4")));
+                KeyFieldDefinitionList fieldDefinitionList = new KeyFieldDefinitionList(selKFList, EntryTypeUdfList.GetParentKeyByEntryType(entryType), ((entryTypeNode.Value == "0") || (entryTypeNode.Value == "2") || (entryTypeNode.Value == "4")));
                 recentUsed = fieldDefinitionList.Key;
-                udfListsByEntryType.SetAssignedFields(tempEnum, new UdfDefinitionList(), recentUsed);
+                udfListsByEntryType.SetAssignedFields(entryType, new UdfDefinitionList(), recentUsed);
             }
             #endregion 
             // This must run before Value is overwritten below, because the entry type is still
