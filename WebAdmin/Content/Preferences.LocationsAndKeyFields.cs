@@ -828,12 +828,12 @@ public partial class Content_Preferences : MaxAdminContentPage
     /// record type. For companies, individuals and contacts, LeadStatus 1 selects the lead variant
     /// and 0 the non-lead variant. Any other number throws.
     /// </summary>
-    private OptionList GetKeyFieldListByEntryType(int p)
+    private OptionList GetKeyFieldListByEntryType(int entryType)
     {
         Valraria.Data.Company comp = new Company();
         Valraria.Data.Individual indv = new Individual();
         Valraria.Data.Contact cnt = new Contact();
-        switch (p)
+        switch (entryType)
 	    {
 		case 0:
             comp.LeadStatus.Value = 1;
@@ -860,7 +860,7 @@ public partial class Content_Preferences : MaxAdminContentPage
 		case 8:
             return CreateCSCaseAccess().ReadKeyFieldListList(new CSCase());            
         default:
-            throw new Exception("GetKeyFieldListByEntryType: Unknown entry type " + p);
+            throw new Exception("GetKeyFieldListByEntryType: Unknown entry type " + entryType);
 	    }
     }
 
