@@ -1483,7 +1483,7 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
     #endregion
 
     #region Function - General
-    private void InitTab_UserGeneral(Valraria.Data.User u, Valraria.Data.User copyUser, string timeZone, bool alwaysUseSDT)
+    private void InitTab_UserGeneral(Valraria.Data.User u, Valraria.Data.User copyUser, string timeZone, bool alwaysUseDST)
     {
         //Set max length for small data-fields
         txtUserId.MaxLength         = u.UserId.MaximumCharacters;
@@ -1679,7 +1679,7 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                 }
             }
             this.hidTMRegionIndex.Value = this.ddlGenTMRegion.SelectedIndex.ToString();
-            this.ckGenTMUseDST.Checked = alwaysUseSDT;
+            this.ckGenTMUseDST.Checked = alwaysUseDST;
             this.ckGenTMUseDST.Disabled = String.IsNullOrEmpty(this.ddlGenTMRegion.SelectedValue);
         }
     }
