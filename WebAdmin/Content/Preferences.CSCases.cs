@@ -735,11 +735,11 @@
             ScrManager.SetFocus(SubmitCSFieldButton);
         }
 
-        private string PrepareCSDupeWarningMessage(string p)
+        private string PrepareCSDupeWarningMessage(string name)
         {
             // The resource text holds an HTML-encoded line break. It is turned back into a real
             // break, while the user's value stays encoded.
-            return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_CREATE_DUPLICATE").Replace("&lt;br/&gt;", "<br />"), Server.HtmlEncode(p));
+            return string.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_CREATE_DUPLICATE").Replace("&lt;br/&gt;", "<br />"), Server.HtmlEncode(name));
         }
         #endregion
 

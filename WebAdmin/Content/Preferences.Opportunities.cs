@@ -763,17 +763,17 @@ public partial class Content_Preferences : MaxAdminContentPage
         ScrManager.SetFocus(OppCategoryValue);
     }
     
-    private string PrepareOppDupeErrorMessage(string p)
+    private string PrepareOppDupeErrorMessage(string name)
     {
-        return String.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(p));
+        return String.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(name));
     }
 
-    private string PrepareDupeWarningMessage(string p)
+    private string PrepareDupeWarningMessage(string name)
     {
-        return String.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(p));
+        return String.Format(m_StrResMgr.GetString(-1, "MSG_PREF_NAME_EXISTS"), Server.HtmlEncode(name));
     }
 
-    private bool CheckOppDuplicate(string p, OpportuntyPreferenceKind opk)
+    private bool CheckOppDuplicate(string name, OpportuntyPreferenceKind opk)
     {
         ArrayList Data = (ArrayList)Session[OppPreferencesSessionVarID];
         foreach (RootNode n in Data)
@@ -785,7 +785,7 @@ public partial class Content_Preferences : MaxAdminContentPage
                     // Only the typed name is trimmed, so a stored name with leading or trailing
                     // spaces never matches. The comparison ignores case in the invariant culture,
                     // so "Won" and "won " count as duplicates.
-                    if (item.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim())
+                    if (item.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim())
                     {
                         return true;
                     }
@@ -795,7 +795,7 @@ public partial class Content_Preferences : MaxAdminContentPage
             {
                 foreach (UdfSetupTableItem item in (UdfSetupTableItemList)n.MemberList)
                 {
-                    if (item.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim() )
+                    if (item.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim() )
                     {
                         return true;
                     }
@@ -805,7 +805,7 @@ public partial class Content_Preferences : MaxAdminContentPage
             {
                 foreach (OpportunityCompletionReason item in (OpportunityCompletionReasonList)n.MemberList)
                 {
-                    if (item.Name.Value.ToUpperInvariant() == p.ToUpperInvariant().Trim() )
+                    if (item.Name.Value.ToUpperInvariant() == name.ToUpperInvariant().Trim() )
                     {
                         return true;
                     }
