@@ -224,10 +224,10 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
         // selection.
         if (0 < udfSetupKey.Length)
         {
-            string[] k = udfSetupKey.Split('@');
-            string key = k[1];
+            string[] valuePathStrings = udfSetupKey.Split('@');
+            string key = valuePathStrings[1];
 
-            if (0 == k[0].CompareTo("TA"))
+            if (0 == valuePathStrings[0].CompareTo("TA"))
             {
                 HideAllPanels();
                 UdfItemPanel.Visible = true;
