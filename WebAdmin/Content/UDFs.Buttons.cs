@@ -24,13 +24,13 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
     {
         CheckSession();
 
-        string udfSetupKey = CurrentSelectedTreeNodeValuePath.Value;
+        string strValuePath = CurrentSelectedTreeNodeValuePath.Value;
 
-        if (3 < udfSetupKey.Length)
+        if (3 < strValuePath.Length)
         {
             // Tree node values have the form "<type>@<key>". The key after the '@' is what the
             // data layer works with, so a value that has no '@' would throw here.
-            string[] path = udfSetupKey.Split('@');
+            string[] path = strValuePath.Split('@');
             string key = path[1];
 
             // "MO" puts the edit panel into move mode for this key instead of starting an insert.
@@ -55,11 +55,11 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
     {
         CheckSession();
 
-        string udfSetupKey = CurrentSelectedTreeNodeValuePath.Value;
+        string strValuePath = CurrentSelectedTreeNodeValuePath.Value;
 
-        if (3 < udfSetupKey.Length)
+        if (3 < strValuePath.Length)
         {
-            string[] path = udfSetupKey.Split('@');
+            string[] path = strValuePath.Split('@');
             string key = path[1];
 
             UdfAccess access = this.CreateUdfAccess();
@@ -92,11 +92,11 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
     {
         CheckSession();
 
-        string udfSetupKey = CurrentSelectedTreeNodeValuePath.Value;
+        string strValuePath = CurrentSelectedTreeNodeValuePath.Value;
 
-        if (3 < udfSetupKey.Length)
+        if (3 < strValuePath.Length)
         {
-            string[] path = udfSetupKey.Split('@');
+            string[] path = strValuePath.Split('@');
             string key = path[1];
 
             UdfAccess access = this.CreateUdfAccess();
@@ -218,13 +218,13 @@ public partial class Content_UDFs : MaxAdminContentPage, System.Web.SessionState
     {
         CheckSession();
 
-        string udfSetupKey = CurrentSelectedTreeNodeValuePath.Value;
+        string strValuePath = CurrentSelectedTreeNodeValuePath.Value;
 
         // This uses a looser selection test than the move handlers: any non-empty path counts as a
         // selection.
-        if (0 < udfSetupKey.Length)
+        if (0 < strValuePath.Length)
         {
-            string[] valuePathStrings = udfSetupKey.Split('@');
+            string[] valuePathStrings = strValuePath.Split('@');
             string key = valuePathStrings[1];
 
             if (0 == valuePathStrings[0].CompareTo("TA"))
