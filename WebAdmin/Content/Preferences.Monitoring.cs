@@ -566,7 +566,7 @@ public partial class Content_Preferences : MaxAdminContentPage
     
     private void LoadSystemFields()
     {
-        using (UdfAccess olsysf = base.CreateUdfAccess())
+        using (UdfAccess udfAccess = base.CreateUdfAccess())
         {
             this.PreferencesMultiView.SetActiveView(this.SystemFieldsView);
 
@@ -584,19 +584,19 @@ public partial class Content_Preferences : MaxAdminContentPage
             String productText = this.m_StrResMgr.GetString(-1, "GEN_PREF_PROD_SERV");
             SystemFieldLoaderStub[] SystemFieldList =
             {
-      new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadAbEntryDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_AB_DOC_CATEGORY"), 0),
-      new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadAbEntryNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_AB_NOTE_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCampaignDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CAMP_DOC_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCampaignNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CAMP_NOTE_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCSCaseCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CATEOGRIES"), 1),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCompanyLibraryDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CO_LIB_DOC_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCSCaseDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CS_DOC_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCSCaseNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CS_NOTE_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadAbEntryDoNotSolicitByUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_DONOT_SOLICIT"), true, 1),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadAbEntryMaxExchangeDistributionUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_MAXEXCHANGE"), true, 1),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadOpportunityDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_OPP_DOC_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadOpportunityNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_OPP_NOTE_CATEGORY"), 0),
-       new SystemFieldLoaderStub(new ReadSystemFieldMethod(olsysf.ReadCSCaseProductUdfSetup), productText, 1)
+      new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadAbEntryDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_AB_DOC_CATEGORY"), 0),
+      new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadAbEntryNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_AB_NOTE_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCampaignDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CAMP_DOC_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCampaignNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CAMP_NOTE_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCSCaseCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CATEOGRIES"), 1),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCompanyLibraryDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CO_LIB_DOC_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCSCaseDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CS_DOC_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCSCaseNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_CS_NOTE_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadAbEntryDoNotSolicitByUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_DONOT_SOLICIT"), true, 1),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadAbEntryMaxExchangeDistributionUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_MAXEXCHANGE"), true, 1),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadOpportunityDocumentCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_OPP_DOC_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadOpportunityNoteCategoryUdfSetup), this.m_StrResMgr.GetString(-1, "GEN_PREF_OPP_NOTE_CATEGORY"), 0),
+       new SystemFieldLoaderStub(new ReadSystemFieldMethod(udfAccess.ReadCSCaseProductUdfSetup), productText, 1)
             };
 
             TreeNode abEntryNode = new TreeNode(this.m_StrResMgr.GetString(-1, "GEN_PREF_NOTE_DOC_CATEGORY"));
