@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Web.UI.WebControls;
 
-// What the Employee portal's case and strategy tabs (TabsB) call of the shared web classes that the
+// What the Employee portal's case and strategy tabs call of the shared web classes that the
 // rest of Valraria.Web doesn't have.
 namespace Valraria.Web.UI
 {
