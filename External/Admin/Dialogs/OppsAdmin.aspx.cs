@@ -168,7 +168,7 @@ namespace Valraria.External.AdminDialogs {
 				optionList = opportunityAccess.ReadUserList("");
 				// A synthetic entry with an empty field value is added so that "" can be selected,
 				// both as the user's choice and as the fallback when the stored leader is gone.
-				optionList.Add(new Option(((int) -1), "*First Alphabetical", ""));
+				optionList.Add(new Option(-1, "*First Alphabetical", ""));
 				ExternalSessionManagement.SortOptionList(ref optionList);
 				foreach (Option option in optionList) {
 					// The item value is the converted key string from SalesTeamLeaderKeyToString,
@@ -188,7 +188,7 @@ namespace Valraria.External.AdminDialogs {
 				// The synthetic entry's field value is "", and it is stored as whatever
 				// SalesTeamKeyToInt returns for "". The fallback below selects "0", so it works
 				// only if that conversion produces 0.
-				optionList.Add(new Option(((int) -1), "*Single User", ""));
+				optionList.Add(new Option(-1, "*Single User", ""));
 				ExternalSessionManagement.SortOptionList(ref optionList);
 				foreach (Option option in optionList) {
 					cbDefaultTeam.Items.Add(new System.Web.UI.WebControls.ListItem(option.DisplayValue, optionAccess.SalesTeamKeyToInt(option.FieldValue).ToString()));

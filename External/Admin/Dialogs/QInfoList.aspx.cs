@@ -256,7 +256,7 @@ namespace Valraria.External.AdminDialogs
          
             // Using the CurrentPage and CurrentIndex properties to "translate" 
             // between the item of the current page and the items of the whole DataSource. 
-             int Identifier = (int)(intCurrPage*DataGrid1.PageSize + e.Item.ItemIndex); 
+             int Identifier = intCurrPage*DataGrid1.PageSize + e.Item.ItemIndex; 
             TableRow tr = e.Item; 
             tr.Attributes.Add("ID", "LinkRow" + Identifier); 
             Label lblCell = (Label) e.Item.FindControl("chkLabel");

@@ -31,7 +31,7 @@ namespace Valraria.External.Dialogs.AdvSearch {
 			IsEqual			= true;
 
 			MaxFieldID		= maxField.ID;
-			_maxFieldType	= (int) maxField.Type;
+			_maxFieldType	= maxField.Type;
 			FieldName		= maxField.Label;
 			FieldCode		= maxField.Key;
 			Conditions		= false;

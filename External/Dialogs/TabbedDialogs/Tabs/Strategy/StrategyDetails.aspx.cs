@@ -128,15 +128,15 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 				return 0;
 			else
 				if (units < (60*60*24))// less than a day(24 hrs)
-				return (int)((units/60)/60);//convert to hours
+				return (units/60)/60;//convert to hours
 			else
 				if (units < (60*60*24*7))// less than a week(7 days)
-				return (int)((units/60)/1440);//convert to days
+				return (units/60)/1440;//convert to days
 			else
 				if (units < (60*60*24*7*4))// less than a month
-				return (int)((units/60)/10080);//convert to weeks
+				return (units/60)/10080;//convert to weeks
 			else
-				return (int)((units/60)/40320);
+				return (units/60)/40320;
 		}
 		public  string GetDurationUnitType(string sunits)
 		{
