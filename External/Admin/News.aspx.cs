@@ -278,7 +278,7 @@ namespace Valraria.External.Admin
 
 		private void BindGrid()
 		{
-			dv.Sort = (String)SortExpression.Value;
+			dv.Sort = SortExpression.Value;
 			DataGrid1.DataSource = dv;
 
 			// next 4 lines handle the edge case of deleting the last item on

@@ -545,7 +545,7 @@ namespace Valraria.External.AdminDialogs {
                     // Each selected code gets a leading comma. TrimStart below removes only the
                     // first one, so codes 3 and 7 give "3,7". If nothing is checked, the empty
                     // string is stored.
-                    keyList = keyList + "," + ((string)chkItem.Value).ToString();
+                    keyList = keyList + "," + chkItem.Value.ToString();
                 }
             }
             keyList = keyList.TrimStart(",".ToCharArray());
@@ -575,7 +575,7 @@ namespace Valraria.External.AdminDialogs {
             {
                 if (chkItem.Selected)
                 {
-                    keyList = keyList + "," + ((string)chkItem.Value).ToString();
+                    keyList = keyList + "," + chkItem.Value.ToString();
                 }
             }
             keyList = keyList.TrimStart(",".ToCharArray());
@@ -605,7 +605,7 @@ namespace Valraria.External.AdminDialogs {
             {
                 if (chkItem.Selected)
                 {
-                    keyList = keyList + "," + ((string)chkItem.Value).ToString();
+                    keyList = keyList + "," + chkItem.Value.ToString();
                 }
             }
             keyList = keyList.TrimStart(",".ToCharArray());

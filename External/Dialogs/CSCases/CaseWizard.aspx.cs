@@ -487,7 +487,7 @@ namespace Valraria.External.Dialogs.CSCases
                 // The blank entry is keyed by an empty string so it sorts first, and it has value
                 // "0". It is added only for non-mandatory fields, which lets the visitor leave the
                 // field unset.
-                slSortedOptions.Add((string)"", (Option)new Option(0, "", "0"));
+                slSortedOptions.Add("", new Option(0, "", "0"));
             }
             foreach(Option oOption in oList)
             {
@@ -495,7 +495,7 @@ namespace Valraria.External.Dialogs.CSCases
                 {   
                     // Entries with an empty display text are dropped. Entries are keyed by display
                     // text, so two options with the same text make SortedList.Add throw.
-                    slSortedOptions.Add((string)oOption.DisplayValue, (Option)oOption);
+                    slSortedOptions.Add(oOption.DisplayValue, oOption);
                 }
             }
 

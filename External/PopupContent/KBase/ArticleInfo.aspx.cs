@@ -177,7 +177,7 @@ namespace Valraria.External.PopupContent.KBase
 							return ;
 						}
 
-						oArticle = (Article)oArticleList[0];
+						oArticle = oArticleList[0];
 						
 						// get the file type
 						articleType = (oArticle.Extension.Value.ToLower().EndsWith(".txt")) ? 0 : 1;
@@ -190,7 +190,7 @@ namespace Valraria.External.PopupContent.KBase
                         PrepareArticleCombos(oArticle, true);
 
 						// make the creator the login user
-						string creator = MaxData.GetUserDisplayNameByKey(this, oUserAcc,(string) oUser.Key);
+						string creator = MaxData.GetUserDisplayNameByKey(this, oUserAcc,oUser.Key);
 						txtCreator.Text = creator;
 						if (Convert.ToBoolean(System.Configuration.ConfigurationSettings.AppSettings["EventLogging"])==true)
 							SessionVars.Alert(this, "Actual data for Creator=" + creator + ", UserID=" + oUser.UserId.Value);

@@ -215,7 +215,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 
 			((MaxContentControl)this).TabDialog = (MaxTabbedCaseDialog)Parent.Parent.Parent;
 			if( TabDialog.Mode == MaxTabbedDialogMode.New ) TabDialog.Mode = MaxTabbedDialogMode.View;
-			CurrentCase = (CSCase)TabDialog.CurrentEntry;
+			CurrentCase = TabDialog.CurrentEntry;
 
 
 			eUdfAccess = TabDialog.Master.CreateUdfAccess( TabDialog.LoginString );
