@@ -223,7 +223,7 @@ namespace Valraria.External
 					userList = uAccess.ReadList("EQ(UserId, " + UserID + ")");
 					if (userList.Count > 0)
 					{
-						string result = ((User)userList[0]).DisplayName;
+						string result = userList[0].DisplayName;
 						p.Session.Add(SessionName, result);
 						return result;
 					}
@@ -311,7 +311,7 @@ namespace Valraria.External
 			UserList userList = uAccess.ReadList("EQ(UserId, " + UserID + ")");
 			if (userList.Count > 0)
 			{
-				return (User)userList[0];
+				return userList[0];
 			}
 			else
 				return null;

@@ -63,7 +63,7 @@ namespace Valraria.External.Dialogs
 			else if (0 == this.m_sMode.CompareTo("PROP"))
 			{
 				JavaScript.DialogCaption(this,"Favorite List Properties");
-				FavoriteListList oFavoriteListList = (FavoriteListList) this.oFavoriteListAccess.ReadList( );
+				FavoriteListList oFavoriteListList = this.oFavoriteListAccess.ReadList( );
 				FavoriteList oFoundFavoriteList = null;
 				// Looks the list up by key among all lists; if none matches, the form stays empty.
 				foreach (FavoriteList oFavoriteList in oFavoriteListList)
@@ -191,7 +191,7 @@ namespace Valraria.External.Dialogs
 			if (this.txtName.Text.Length < 1)
 				return false;
 
-			FavoriteListList oFavoriteListList = (FavoriteListList) this.oFavoriteListAccess.ReadList( );
+			FavoriteListList oFavoriteListList = this.oFavoriteListAccess.ReadList( );
 			foreach (FavoriteList oFavoriteList in oFavoriteListList)
 			{
 				// The comparison trims both names and is case-sensitive, so "Team " clashes with
@@ -246,7 +246,7 @@ namespace Valraria.External.Dialogs
 			}
 			else
 			{
-				FavoriteListList oFavoriteListList = (FavoriteListList) this.oFavoriteListAccess.ReadList( );
+				FavoriteListList oFavoriteListList = this.oFavoriteListAccess.ReadList( );
 				// When no list matches the key, nothing is saved and the window stays open.
 				foreach (FavoriteList oFavoriteList in oFavoriteListList)
 				{

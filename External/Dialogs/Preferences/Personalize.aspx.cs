@@ -233,7 +233,7 @@ namespace Valraria.External.Dialogs.Preferences
 			// The entry access is built from the address book and login string kept in session. At
 			// most one record is read, keyed by the visitor key.
 			AbEntryAccess writeableAbEntry = ((AddressBookMaster) Session["maxAb"]).CreateAbEntryAccess(Session["loginString"].ToString());
-			AbEntryList abEntryList = (AbEntryList) writeableAbEntry.ReadList("KEY(\"" + Session["visitorKey"] + "\")", 1);
+			AbEntryList abEntryList = writeableAbEntry.ReadList("KEY(\"" + Session["visitorKey"] + "\")", 1);
 			// No matching record leaves the address box empty.
 			if (0 < abEntryList.Count) {
 				// The record type is matched by its exact full type name, so a subclass of
@@ -282,7 +282,7 @@ namespace Valraria.External.Dialogs.Preferences
 					// A failed parent lookup is swallowed, so the contact is still shown, just
 					// without the parent company line.
 					try {
-						AbEntryList parentList = (AbEntryList)writeableAbEntry.ReadList("KEY(\"" + aContact.ParentKey.ToString() + "\")");
+						AbEntryList parentList = writeableAbEntry.ReadList("KEY(\"" + aContact.ParentKey.ToString() + "\")");
 						if (0 < parentList.Count) {
 							AbEntry oParent = parentList.Item(0);
 							string parentCompanyName = "";
