@@ -389,9 +389,9 @@ namespace Valraria.External.Content {
         /// gate their own command on top of that.
         /// </summary>
         private void DisableMenus() {
-            bool boolTest;
-            boolTest = this.CurrentUser.Rights.KnowledgeBaseRead.Value;
-            if ((boolTest == false)) {
+            bool hasRight;
+            hasRight = this.CurrentUser.Rights.KnowledgeBaseRead.Value;
+            if ((hasRight == false)) {
                 base.DisableMenuCommand("ddAddArticle");
                 base.DisableMenuCommand("ddDeleteArticle");
                 base.DisableMenuCommand("ddmenucmd005");
@@ -402,12 +402,12 @@ namespace Valraria.External.Content {
                 base.DisableMenuCommand("ddEmail");
                 base.DisableMenuCommand("ddApprove");
             }
-            boolTest = this.CurrentUser.Rights.KnowledgeBaseInsert.Value;
-            if ((boolTest == false)) {
+            hasRight = this.CurrentUser.Rights.KnowledgeBaseInsert.Value;
+            if ((hasRight == false)) {
                 base.DisableMenuCommand("ddAddArticle");
             }
-            boolTest = this.CurrentUser.Rights.KnowledgeBaseDelete.Value;
-            if ((boolTest == false)) {
+            hasRight = this.CurrentUser.Rights.KnowledgeBaseDelete.Value;
+            if ((hasRight == false)) {
                 base.DisableMenuCommand("ddDeleteArticle");
             }
             // Row-based commands need at least one bound item, so they are also disabled when the
