@@ -466,14 +466,14 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             // no address book entry, gets the fixed English text instead.
             if (CurrentOpportunity.Status.Value == 4)
             {
-                string culprit = null;
-                culprit = CurrentOpportunity.LostTo.Value;
+                string lostToKey = null;
+                lostToKey = CurrentOpportunity.LostTo.Value;
 
-                if (culprit != "")
+                if (lostToKey != "")
                 {
                     AbEntryList lst;
                     String Buffer1="";
-                    lst = abEntryAccess.ReadList(Search.KEY(culprit));
+                    lst = abEntryAccess.ReadList(Search.KEY(lostToKey));
 
                     if(lst!=null && lst.Count > 0)
                     {
