@@ -335,8 +335,8 @@ namespace Valraria.External.TabbedDialogs.Tabs
 	
 			{
 				// if session variable defined check equality
-				int iVariable = int.Parse( Session["UDFDefListCount"].ToString());
-				if (iVariable > udfDefList.Count)
+				int iStoredCount = int.Parse( Session["UDFDefListCount"].ToString());
+				if (iStoredCount > udfDefList.Count)
 				{
 					bLoad = true;
 				}
