@@ -210,7 +210,7 @@ namespace Valraria.External
 
 			return resultString;
 		}
-		/// to fix listkeyword bug 031999.
+		/// to fix listkeyword bug.
 		public static string FakeListKeyword(string searchString)
 		{
 			// Rewrites the first LIST(...) found as KEY(...) terms; e.g. LIST(a, b) becomes

@@ -770,7 +770,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 					}
 					else
 					{
-						return false;	// #46477 - do not refresh the list on Cancel
+						return false;	// do not refresh the list on Cancel
 					}
 				}
 
