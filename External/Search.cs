@@ -217,7 +217,7 @@ namespace Valraria.External
 			// OR(KEY("a"),KEY("b")). Text outside the parentheses is dropped.
 			int startInd = -1, finInd = -1;
 			string strIndexSymbs = "" ; 
-			string resutlString = "";
+			string resultString = "";
 
 			if (searchString == null) return string.Empty;
 
@@ -237,17 +237,17 @@ namespace Valraria.External
 			int len = values.Length;
 			if ( len == 0) return "";
 			if (len==1) return Search.KEY(values[0]);
-			resutlString = "OR(";
+			resultString = "OR(";
 			for (int i=0;i<len;i++)
 			{
-				resutlString +=Search.KEY(values[i]);
+				resultString +=Search.KEY(values[i]);
 				if (i < len-1)
 				{
-					resutlString +=",";
+					resultString +=",";
 				}
 			}
-			resutlString +=")";
-			return resutlString;
+			resultString +=")";
+			return resultString;
 		}
 	}
 

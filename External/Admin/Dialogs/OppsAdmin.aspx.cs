@@ -98,7 +98,7 @@ namespace Valraria.External.AdminDialogs {
 				String noteCat = "";
 				String docCat = "";
 				String defaultLeader = "";
-				String defatultTeam = "";
+				String defaultTeam = "";
 
 				ConfigSettingAccess     cfgAccess  = ((AddressBookMaster) Session["maxAb"]).CreateConfigSettingAccess(Session["loginString"].ToString ());
 				// Every config row for this portal context is read, then filtered here by task and
@@ -122,7 +122,7 @@ namespace Valraria.External.AdminDialogs {
 							} catch (Exception ex) {}
 						} else if (cfgSetting.KeyCode.Value.CompareTo("DefaultTeam") == 0) {
 							try {
-								defatultTeam = cfgSetting.StringValue.Value;
+								defaultTeam = cfgSetting.StringValue.Value;
 							} catch (Exception ex) {}
 						}
 					}
@@ -195,7 +195,7 @@ namespace Valraria.External.AdminDialogs {
 				}
 				try {
 					//this could fail if the selected team was deleted
-					cbDefaultTeam.SelectedValue = defatultTeam;
+					cbDefaultTeam.SelectedValue = defaultTeam;
 				} catch {
 					cbDefaultTeam.SelectedValue = "0";
 				}
