@@ -179,7 +179,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 		private Valraria.Data.OptionAccess optAccess;
 		private DBRead dbRead;
 		private string g_sUdfClientCode = "";
-		private int randomX = 0;
+		private int fieldIdCounter = 0;
 		private bool GlobalSetupIsDone = false;
 		private bool IsDefaultCSEntry =false;
 		#endregion
@@ -437,7 +437,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 			if ( field != null )
 				value = Server.HtmlEncode( field.ToFriendlyString(MaxData.GetPortalCultureString(Page)) );
 
-			id = "kudfviewFld" + def.FieldName + randomX++;
+			id = "kudfviewFld" + def.FieldName + fieldIdCounter++;
 			id = Server.UrlEncode(id.Replace(" ","_"));
 			AddUdfClientCode(def.Key , id);
 			return "<tr><td class=fieldLabel>" + strLabel + "</td><td class=fieldValue id=\"" + id + "\">" + value + "</td></tr>";
@@ -451,7 +451,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs {
 			if( def == null ) return "";
 
 			strLabel = Server.HtmlEncode(def.FieldName) + ":";
-			id = "kudfviewFld" + def.FieldName + randomX++;
+			id = "kudfviewFld" + def.FieldName + fieldIdCounter++;
 			id = Server.UrlEncode(id.Replace(" ","_"));
 			AddUdfClientCode(def.Key , id);
 			return "<tr><td class=fieldLabel>" + strLabel + "</td><td class=fieldValue id=\"" + id + "\">" + Server.HtmlEncode( valueToDisplay ) + "</td></tr>";

@@ -107,7 +107,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         private DBRead dbRead;
 
         private string g_sUdfClientCode = "";
-        private int randomX = 0;
+        private int fieldIdCounter = 0;
 
         private string UDFSessionID;
 
@@ -743,8 +743,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         }
 
         /// <summary>
-        /// Each call gives the value cell a unique id from the field name plus the running randomX
-        /// counter, with spaces replaced by "_". For example, a field "Due Date" with randomX 3
+        /// Each call gives the value cell a unique id from the field name plus the running fieldIdCounter
+        /// counter, with spaces replaced by "_". For example, a field "Due Date" with fieldIdCounter 3
         /// gets "kudfviewFldDue_Date3". The id is registered with _auc.
         /// </summary>
         private string KeyFieldLine(UdfDefinition def)
@@ -761,7 +761,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             if (field != null)
                 rightSide = Server.HtmlEncode(field.ToFriendlyString(MaxData.GetPortalCultureString(this.Page)));
 
-            controlId = "kudfview" + "Fld" + def.FieldName + (randomX++);
+            controlId = "kudfview" + "Fld" + def.FieldName + (fieldIdCounter++);
             controlId = controlId.Replace(" ", "_");
             AddUdfClientCode(def.Key, controlId);
             return "<tr><td class=fieldLabel>" + leftSide + "</td><td class=fieldValue id=\"" + Server.HtmlEncode(controlId) + "\">" + rightSide + "</td></tr>";
@@ -780,7 +780,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             leftSide = Server.HtmlEncode(def.FieldName)+":";
             MxField field = def.Field;
             
-            controlId = "kudfview" + "Fld" + def.FieldName + (randomX++);
+            controlId = "kudfview" + "Fld" + def.FieldName + (fieldIdCounter++);
             controlId = controlId.Replace(" ", "_");
             AddUdfClientCode(def.Key, controlId);
             return "<tr><td class=fieldLabel>" + leftSide + "</td><td class=fieldValue id=\"" + Server.HtmlEncode(controlId) + "\">" + Server.HtmlEncode(valueToDisplay) + "</td></tr>";
