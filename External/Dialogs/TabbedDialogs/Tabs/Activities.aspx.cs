@@ -168,7 +168,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
         private void DoComplete (string key, bool IsCompleted, bool ReverseCurrentState)
         {
             if ( key == null) return;
-            int compTemp = IsCompleted ? 1 : 0;
+            int completedValue = IsCompleted ? 1 : 0;
             if ( ObjectType.GetObjectType( key ) == Outlook.olTask )
             {
                 Task t = GetTask ( key ) ;
@@ -176,9 +176,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 {
                     if ( ReverseCurrentState)
                     {
-                        compTemp = Math.Abs ( t.Completed.Value - 1); 
+                        completedValue = Math.Abs ( t.Completed.Value - 1); 
                     }
-                    t.Completed.Value = compTemp;
+                    t.Completed.Value = completedValue;
                     try
                     {
                         taskAccess.Update ( t );
@@ -197,9 +197,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 {
                     if ( ReverseCurrentState)
                     {
-                        compTemp = Math.Abs ( a.Completed.Value -1); 
+                        completedValue = Math.Abs ( a.Completed.Value -1); 
                     }
-                    a.Completed.Value = compTemp;
+                    a.Completed.Value = completedValue;
                     try
                     {
                         apptAccess.Update ( a, groupAppointment, recChange );
