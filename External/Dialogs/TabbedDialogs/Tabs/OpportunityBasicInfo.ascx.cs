@@ -2464,15 +2464,15 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
             // Each save helper shows its own alert, so a false result here only needs to stop the
             // save.
-            bool ssdrtn = SaveDate(CurrentOpportunity.StartDate, fieldStartDate);
-            if (!ssdrtn) return false;
+            bool bSaved = SaveDate(CurrentOpportunity.StartDate, fieldStartDate);
+            if (!bSaved) return false;
 
-            ssdrtn = SaveDate(CurrentOpportunity.CloseDate, fieldEditCloseDate);
-            if (!ssdrtn) return false;
-            ssdrtn = SaveStringAsDouble(CurrentOpportunity.ForecastRevenue, fieldEditRevenue);
-            if (!ssdrtn) return false;
-            ssdrtn = SaveStringAsDouble(CurrentOpportunity.Cost, fieldCost);
-            if (!ssdrtn) return false;
+            bSaved = SaveDate(CurrentOpportunity.CloseDate, fieldEditCloseDate);
+            if (!bSaved) return false;
+            bSaved = SaveStringAsDouble(CurrentOpportunity.ForecastRevenue, fieldEditRevenue);
+            if (!bSaved) return false;
+            bSaved = SaveStringAsDouble(CurrentOpportunity.Cost, fieldCost);
+            if (!bSaved) return false;
 
 
             //
