@@ -2712,7 +2712,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                     // The returned date is not used. The call matters for the
                     // NoStrategyScheduledException it may raise, which skips
                     // UpdateOpportunityStrategy.
-                    DateTime strScheduledDate = StrategySession.get_StrategyScheduleDate(this.Page);
+                    DateTime scheduledDate = StrategySession.get_StrategyScheduleDate(this.Page);
 
                     if (Session["___strat__CurrentStrategy"] != null)
                         TabDialog.oppAccess.UpdateOpportunityStrategy(CurrentOpportunity, (OpportunityStrategy)Session["___strat__CurrentStrategy"]);
