@@ -632,11 +632,11 @@ namespace Valraria.External.AdminDialogs
 			panelEdit.Visible = !blDo;
 		}
 
-		private TableRow getGroupItemRow(string iGroupID, string sGroupName)
+		private TableRow getGroupItemRow(string sGroupID, string sGroupName)
 		{
 			TableRow newrow = createGroupRow("", sGroupName);
 
-			if (iGroupID == groupID.Value.ToString())
+			if (sGroupID == groupID.Value.ToString())
 			{
 				newrow.Attributes.Clear();
 				newrow.Style.Add("font-weight", "bold");
@@ -644,7 +644,7 @@ namespace Valraria.External.AdminDialogs
 			else
 			{
 				newrow.CssClass = "contact_list_item";
-				newrow.Attributes.Add("onclick", "switchLeftMenu('" + Server.UrlEncode(iGroupID) + "','" + ExternalSessionManagement.EncodeJS(this, sGroupName)  + "','None','View')");
+				newrow.Attributes.Add("onclick", "switchLeftMenu('" + Server.UrlEncode(sGroupID) + "','" + ExternalSessionManagement.EncodeJS(this, sGroupName)  + "','None','View')");
 			}
 			return newrow;
 		}
