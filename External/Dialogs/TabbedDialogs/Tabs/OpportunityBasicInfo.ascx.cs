@@ -1488,7 +1488,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             
             DataTable table = CreateNameKeyDataTable("Competitors");
             Hashtable allRelatedEntryComments = new Hashtable();
-            Valraria.Data.AbEntryList selectedCompetiorAbEntryList = TabDialog.oppAccess.ReadCompetitorList(CurrentOpportunity.Key, ref allRelatedEntryComments);
+            Valraria.Data.AbEntryList selectedCompetitorAbEntryList = TabDialog.oppAccess.ReadCompetitorList(CurrentOpportunity.Key, ref allRelatedEntryComments);
             if (bIsViewMode)
             {
                 // This clears the stored competitor comments so the reload starts from the saved
@@ -1496,7 +1496,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
                 Session[this.CompetitorCommentsHashtableSessionId] = null;
             }
 
-            foreach (AbEntry entry in selectedCompetiorAbEntryList)
+            foreach (AbEntry entry in selectedCompetitorAbEntryList)
             {
                 table.Rows.Add( CreateDataRowFromAbEntry(entry, false) );
 
@@ -1512,7 +1512,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             listCompetitors.DataBind();
 
             btnUnassignCompetitor.Enabled = false;      // NOTE: Explicitly disabling the button has NO immedate effect.
-            if (selectedCompetiorAbEntryList.Count > 0)
+            if (selectedCompetitorAbEntryList.Count > 0)
             {
                 btnUnassignCompetitor.Enabled = true;       // NOTE: Explicitly enabling the button has NO immedate effect.
             }
@@ -1608,14 +1608,14 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             hidPreviousComment.Value = fieldComment.Text;
 
             Hashtable allRelatedEntryComments = new Hashtable();
-            Valraria.Data.AbEntryList competiorAbEntryList = TabDialog.oppAccess.ReadCompetitorList(CurrentOpportunity.Key, ref allRelatedEntryComments);
+            Valraria.Data.AbEntryList competitorAbEntryList = TabDialog.oppAccess.ReadCompetitorList(CurrentOpportunity.Key, ref allRelatedEntryComments);
             DataTable table = new DataTable("Competitors");
             DataColumn[] columns = new DataColumn[2] {
                 new DataColumn("Name"),
                 new DataColumn("Key") };
             table.Columns.AddRange(columns);
 
-            foreach (AbEntry entry in competiorAbEntryList)
+            foreach (AbEntry entry in competitorAbEntryList)
             {
                 table.Rows.Add(CreateDataRowFromAbEntry(entry, true));
             }
@@ -2756,10 +2756,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
             // These read the links as they are now stored. The partner list and its comment table
             // are read but not used further below.
-            Valraria.Data.AbEntryList hasBeenSavedSelectricCompetiorAbEntryList = TabDialog.oppAccess.ReadCompetitorList(CurrentOpportunity.Key, ref oldAllRelatedEntryComments);
-            Valraria.Data.AbEntryList hasBeenSavedSelectricPartnerAbEntryList = TabDialog.oppAccess.ReadPartnerList(CurrentOpportunity.Key, ref placeHolder);
+            Valraria.Data.AbEntryList hasBeenSavedSelectedCompetitorAbEntryList = TabDialog.oppAccess.ReadCompetitorList(CurrentOpportunity.Key, ref oldAllRelatedEntryComments);
+            Valraria.Data.AbEntryList hasBeenSavedSelectedPartnerAbEntryList = TabDialog.oppAccess.ReadPartnerList(CurrentOpportunity.Key, ref placeHolder);
             
-            foreach( AbEntry entryInContainer in hasBeenSavedSelectricCompetiorAbEntryList )
+            foreach( AbEntry entryInContainer in hasBeenSavedSelectedCompetitorAbEntryList )
             {
                 // The list holds URL-encoded keys, so IsAbEntryInItemList encodes the stored key
                 // before comparing.
