@@ -190,10 +190,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			// Three digits allow weights up to 999.
 			RoleWeight.MaxLength	= 3;
 			
-			PopulateStandigsList();
+			PopulateStandingsList();
 		}
 
-		private void PopulateStandigsList()
+		private void PopulateStandingsList()
 		{
 			StandingsList.Items.Clear();
 
@@ -258,7 +258,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 		{
 			// The standing dialog opened by the client script updates the session copy, so only
 			// the list needs refreshing here.
-			PopulateStandigsList();
+			PopulateStandingsList();
 		}
 		#endregion
 		#region	MODIFY_BUTTON
@@ -267,7 +267,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 		/// </summary>
 		private void ModifyButton_Click(object sender, System.EventArgs e)
 		{
-			PopulateStandigsList();
+			PopulateStandingsList();
 		}
 		#endregion
 		#region	DELETE_BUTTON
@@ -277,7 +277,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 		private void DeleteButton_Click(object sender, System.EventArgs e)
 		{
 			DeleteSelectedStanding();
-			PopulateStandigsList();
+			PopulateStandingsList();
 		}
 
 		private void DeleteSelectedStanding()

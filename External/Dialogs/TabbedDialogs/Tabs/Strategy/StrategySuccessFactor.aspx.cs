@@ -177,10 +177,10 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
       SuccessFactorDescription.Text = CurrentSuccessFactor.Description.Value;
       SuccessFactorWeight.Text = CurrentSuccessFactor.Weight.ToFriendlyString(MaxData.GetPortalCultureString(this));
 
-      PopulateStandigsList();
+      PopulateStandingsList();
     }
 
-    private void PopulateStandigsList()
+    private void PopulateStandingsList()
     {
       StandingsList.Items.Clear();
 
@@ -236,18 +236,18 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 
     private void NewButton_Click(object sender, System.EventArgs e)
     {
-        PopulateStandigsList();
+        PopulateStandingsList();
     }
 
     private void ModifyButton_Click(object sender, System.EventArgs e)
     {
-        PopulateStandigsList();
+        PopulateStandingsList();
     }
 
     private void DeleteButton_Click(object sender, System.EventArgs e)
     {
         DeleteSelectedStanding();
-        PopulateStandigsList();
+        PopulateStandingsList();
     }
 
     private void DeleteSelectedStanding()
