@@ -236,7 +236,7 @@ namespace Valraria.External.Dialogs.ABook
 					curMA = Session["SELECTED_MA"] as String;
 				
 				AddressList	listAddresses	= abAccess.ReadAddressList(entry);
-				IEnumerator	enumAdress		= listAddresses.GetEnumerator();
+				IEnumerator	enumAddress		= listAddresses.GetEnumerator();
 
 				#region Set 'Addresses' listBox
 				AddressesListBox.Items.Clear();
@@ -258,9 +258,9 @@ namespace Valraria.External.Dialogs.ABook
 				string firstKey = string.Empty;
 				bool found = false;
 
-				for(i = 0;enumAdress.MoveNext();i++)
+				for(i = 0;enumAddress.MoveNext();i++)
 				{
-					Address address = (Valraria.Data.Address)enumAdress.Current;
+					Address address = (Valraria.Data.Address)enumAddress.Current;
 					
 					if ( i == 0 ) 
 						firstKey = address.Key;
