@@ -33,7 +33,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		/// Window size in pixels for the favorite-list dialogs opened by the ddCmd handlers.
 		/// </summary>
 		private const int favListWidth = 385;
-		private const int favListHeihgt = 510;
+		private const int favListHeight = 510;
 
 		#endregion
 
@@ -653,19 +653,19 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 						
 		private void ddCmd1_Click(object sender, System.EventArgs e) // edit
 		{
-			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?key="+Server.UrlEncode(CurrentEntry.Key),favListWidth,favListHeihgt);
+			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?key="+Server.UrlEncode(CurrentEntry.Key),favListWidth,favListHeight);
 			Bind();
 			Content.RefreshContent();
 		}
 		private void ddCmd2_Click(object sender, System.EventArgs e) // add
 		{
-			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?mode=add&key="+Server.UrlEncode(CurrentEntry.Key),favListWidth,favListHeihgt);
+			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?mode=add&key="+Server.UrlEncode(CurrentEntry.Key),favListWidth,favListHeight);
 			Bind();
 			Content.RefreshContent();
 		}
 		private void ddCmd3_Click(object sender, System.EventArgs e) // remove
 		{
-			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?mode=remove&key="+Server.UrlEncode(CurrentEntry.Key),favListWidth,favListHeihgt);
+			jscript.openDialog(this, "../AddressBook/FavoriteList/ViewLists.aspx?mode=remove&key="+Server.UrlEncode(CurrentEntry.Key),favListWidth,favListHeight);
 			Bind();
 			Content.RefreshContent();
 		}
