@@ -304,7 +304,7 @@ namespace Valraria.External.AdminDialogs
 
 			DataSet dsExtLinks = new DataSet();
 
-			#region Gorups Table
+			#region Groups Table
 			dtGroups.TableName = "Groups";
 			dvGrps.Table = dtGroups;
             
