@@ -562,8 +562,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 			// nothing.
 			if(ext!=""){ext= " ext "+ext;}
 
-			string str = "<tr><td>"+desc+"</td><td>"+phone+ext+"</td></tr>";
-			return str;
+			return "<tr><td>"+desc+"</td><td>"+phone+ext+"</td></tr>";
 		}
 
 		private String EmailLine(String desc,String email)

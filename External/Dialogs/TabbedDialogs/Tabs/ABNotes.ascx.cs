@@ -864,8 +864,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
         private string ConstructNoteTypeLabel(Note note)
         {
-            string text = note.TypeName.Value.ToString();
-            return text;
+            return note.TypeName.Value.ToString();
         }
 
         private string GetFullNameByKey(string key)
