@@ -2478,16 +2478,16 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             //
             // Status
             //
-            int nNativeStatus = -1;
+            int nRealStatus = -1;
             // hidStatus holds the status code as the client script left it. It is converted with
             // NativeToReal before use, and an empty or non-numeric value fails Convert.ToInt32 and
             // is reported against the status field.
             try
             {
-                nNativeStatus = OppStatus.NativeToReal(Convert.ToInt32(hidStatus.Value));
+                nRealStatus = OppStatus.NativeToReal(Convert.ToInt32(hidStatus.Value));
 
                 if (CurrentOpportunity.Status.Modifiable)
-                    CurrentOpportunity.Status.Value = nNativeStatus;
+                    CurrentOpportunity.Status.Value = nRealStatus;
             }
             catch (Exception ex)
             {
@@ -2498,7 +2498,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             // status tab revenue becomes the actual revenue and is copied into the forecast. The
             // currency symbol of the current culture and all spaces are removed first. For
             // example, "$1 200.50" becomes 1200.50 under an en-US culture.
-            if (nNativeStatus == OppStatus.Real.WON)
+            if (nRealStatus == OppStatus.Real.WON)
             {
                 try
                 {
@@ -2535,7 +2535,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             }
 
             // if the Status is Lost, store the competitor it was lost to
-            if (nNativeStatus == OppStatus.Real.LOST)
+            if (nRealStatus == OppStatus.Real.LOST)
             {
                 try
                 {
