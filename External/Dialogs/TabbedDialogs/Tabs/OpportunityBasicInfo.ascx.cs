@@ -2163,7 +2163,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             if (hidStatus.Value != "")
             {
                 int real = OppStatus.NativeToReal(System.Convert.ToInt32(hidStatus.Value));
-                if (real == 3)
+                if (real == OppStatus.Real.WON)
                 {
 
                     fieldEditRevenue.Text = fieldRevenue.Text;
@@ -2209,7 +2209,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             if (hidStatus.Value != "")
             {
                 int real = OppStatus.NativeToReal(System.Convert.ToInt32(hidStatus.Value));
-                if (real == 3)
+                if (real == OppStatus.Real.WON)
                 {
 
                     fieldRevenue.Text = fieldEditRevenue.Text;
