@@ -275,7 +275,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             {
                 // Status value 3 shows actual revenue, and every other status shows forecast
                 // revenue. The same split applies in the fallback branch below.
-                if ( CurrentOpportunity.Status.Value == 3)
+                if ( CurrentOpportunity.Status.Value == (int)OppStatus.RealStatus.Won)
                 {
                     double dReportingCurrency = CurrentOpportunity.CorporateActualRevenue.Value;
                     // The corporate amount is added in brackets only when the two prefixes differ.
@@ -309,7 +309,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             else
             {
                 // Don't show currency info, use the "normal" format instead
-                if ( CurrentOpportunity.Status.Value == 3)
+                if ( CurrentOpportunity.Status.Value == (int)OppStatus.RealStatus.Won)
                 {
                     // "C" formats with the current thread culture's currency symbol, not with any
                     // stored currency.
@@ -464,7 +464,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             fieldStatus.Text = Server.HtmlEncode(CurrentOpportunity.StatusName.Value);
             // Only status value 4 gets the "to" suffix. An empty LostTo key, or one that matches
             // no address book entry, gets the fixed English text instead.
-            if (CurrentOpportunity.Status.Value == 4)
+            if (CurrentOpportunity.Status.Value == (int)OppStatus.RealStatus.LostTo)
             {
                 string lostToKey = null;
                 lostToKey = CurrentOpportunity.LostTo.Value;
