@@ -192,7 +192,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 					Session.Add("___strat__CurrentOpportunity", CurrentOpp);
 				}
 
-				LoadSelectorWitAllAvailableStrategies();
+				LoadSelectorWithAllAvailableStrategies();
 
 				if (CurrentOpp != null && CurrentOpp.Strategy.Value != "")
 				{
@@ -265,7 +265,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			}
 		}
 
-		private void LoadSelectorWitAllAvailableStrategies() {
+		private void LoadSelectorWithAllAvailableStrategies() {
 			OptionList strategyList = ExternalSessionManagement.GetStrategyListForOpportunities(this);
 			
 			StratsSelector.Items.Clear();
