@@ -32,7 +32,7 @@ namespace Valraria.External.Dialogs
         /// Shared setup for both constructors; it has to run before ContentTable or Folders are
         /// used.
         /// </summary>
-        void GlobalStuff()
+        void SharedSetup()
         {
             Folders = new ArrayList();
 
@@ -50,7 +50,7 @@ namespace Valraria.External.Dialogs
         public TreeFolder(Page _page)
         {
             // The root has no heading row, only the content row, and its title is empty.
-            GlobalStuff();
+            SharedSetup();
 
             page = _page;
             level = 0;
@@ -67,7 +67,7 @@ namespace Valraria.External.Dialogs
         /// </summary>
         public TreeFolder(string Title, bool exp)
         {
-            GlobalStuff();
+            SharedSetup();
 
             TableRow mainRow = new TableRow();
             TableCell cell = new TableCell();

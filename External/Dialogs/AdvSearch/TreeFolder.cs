@@ -27,7 +27,7 @@ namespace Valraria.External.Dialogs.AdvSearch
     /// <summary>
     /// Shared setup for both constructors; must run first because they add ContentTable to a row.
     /// </summary>
-    private void GlobalStuff()
+    private void SharedSetup()
     {
       Folders = new ArrayList ();
       CellPadding	= 0;
@@ -44,7 +44,7 @@ namespace Valraria.External.Dialogs.AdvSearch
     /// </summary>
     public TreeFolder(Page _page)
     {
-      GlobalStuff();
+      SharedSetup();
       
       page = _page;
       level = 0;
@@ -61,7 +61,7 @@ namespace Valraria.External.Dialogs.AdvSearch
     /// </summary>
     public TreeFolder (String Title, bool exp)
 		{
-      GlobalStuff();
+      SharedSetup();
 
       TableRow tr		= new TableRow();
 		
