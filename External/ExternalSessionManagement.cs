@@ -1329,7 +1329,7 @@ namespace Valraria.External
 		/// </summary>
 		public static ArrayList LoadCustomCaseWizardData(System.Web.UI.Page p)
 		{
-			System.Collections.ArrayList alfd = new ArrayList();
+			System.Collections.ArrayList alWizards = new ArrayList();
 			try
 			{
 				string sFileName = p.Request.PhysicalApplicationPath + "/config/customcscasewizards.xml";	// This is the best I've got - in /config/customcscasewizards.xml
@@ -1390,7 +1390,7 @@ namespace Valraria.External
 							SetConfigValueFromFile(oRow, ref cw.HeaderStep1, "HeaderStep1");
 							SetConfigValueFromFile(oRow, ref cw.HeaderStep2, "HeaderStep2");
 							SetConfigValueFromFile(oRow, ref cw.HeaderStep3, "HeaderStep3");
-							alfd.Add(cw);
+							alWizards.Add(cw);
 						}
 					}
 					catch (Exception e)
@@ -1401,7 +1401,7 @@ namespace Valraria.External
 			catch
 			{
 			}
-			return alfd;
+			return alWizards;
 		}
 
 		/// <summary>
