@@ -216,7 +216,7 @@ namespace Valraria.External
 			// Rewrites the first LIST(...) found as KEY(...) terms; e.g. LIST(a, b) becomes
 			// OR(KEY("a"),KEY("b")). Text outside the parentheses is dropped.
 			int startInd = -1, finInd = -1;
-			string strIndexSymbs = "" ; 
+			string strKeys = "" ; 
 			string resultString = "";
 
 			if (searchString == null) return string.Empty;
@@ -229,11 +229,11 @@ namespace Valraria.External
 			startInd = searchString.IndexOf("(",startInd)+1;
 			finInd = searchString.IndexOf(")", startInd);
 			if (startInd == 0 || finInd == -1) return searchString;
-			strIndexSymbs = searchString.Substring(startInd, finInd-startInd);
+			strKeys = searchString.Substring(startInd, finInd-startInd);
 
-			strIndexSymbs = strIndexSymbs.Replace(" ","");
+			strKeys = strKeys.Replace(" ","");
 
-			string[] values = strIndexSymbs.Split(',');
+			string[] values = strKeys.Split(',');
 			int len = values.Length;
 			if ( len == 0) return "";
 			if (len==1) return Search.KEY(values[0]);
