@@ -153,8 +153,8 @@ namespace Valraria.External.Admin
 			sImportanceClause = sImportanceClause.TrimEnd(",".ToCharArray()) + ")";
 
 			sClause = sClause.Replace("<xxximportance>", sImportanceClause);
-			Valraria.Data.NewsItemList nil = access.ReadList(sClause, 0);
-			foreach(Valraria.Data.NewsItem ni in nil)
+			Valraria.Data.NewsItemList newsItemList = access.ReadList(sClause, 0);
+			foreach(Valraria.Data.NewsItem ni in newsItemList)
 			{
 				// The cast truncates the age, so 90.9 days counts as 90 days.
 				int iAgeInDays = (int)System.DateTime.Now.Subtract(System.DateTime.Parse(ni.ReleaseDate.Value)).TotalDays;
