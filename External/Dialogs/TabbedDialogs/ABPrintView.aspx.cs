@@ -54,7 +54,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 		private AbEntryAccess abEntryAccess;
 		private AbEntry CurrentEntry;
         private RenvaZa.StrResourceMgr m_StrMgr;
-        private int randomX = 0;
+        private int fieldIdCounter = 0;
 
 
 		
@@ -514,9 +514,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 			
 			if(field!=null)
 				formattedValue = Server.HtmlEncode(field.ToFriendlyString(GetPortalCultureString(this)));
-			// randomX grows on every call, so two rows for the same field name still get distinct
+			// fieldIdCounter grows on every call, so two rows for the same field name still get distinct
 			// ids, e.g. kudfviewFldCity0 and kudfviewFldCity1.
-			spanID = string.Format("kudfviewFld{0}{1}", def.FieldName, randomX++);
+			spanID = string.Format("kudfviewFld{0}{1}", def.FieldName, fieldIdCounter++);
 			// Spaces in field names would break the id, so they become underscores.
 			spanID = spanID.Replace(" ","_");
 			return string.Format("<tr><td class=fieldLabel>{0}</td><td class=fieldValue id=\"{1}\">{2}</td></tr>", FieldLabel, HttpUtility.HtmlAttributeEncode(spanID), formattedValue);
@@ -535,7 +535,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 
 			// Shares the same counter as the other overload so ids stay unique across the whole
 			// page.
-			spanID = string.Format("kudfviewFld{0}{1}", def.FieldName, randomX++);
+			spanID = string.Format("kudfviewFld{0}{1}", def.FieldName, fieldIdCounter++);
 			spanID = spanID.Replace(" ","_");
 			return string.Format("<tr><td class=fieldLabel>{0}</td><td class=fieldValue id=\"{1}\">{2}</td></tr>", FieldLabel, HttpUtility.HtmlAttributeEncode(spanID), Server.HtmlEncode(valueToDisplay));
 		}

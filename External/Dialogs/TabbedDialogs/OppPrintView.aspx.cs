@@ -77,7 +77,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs
 
         private DBRead dbRead;
         private StrResourceMgr m_StrResMgr;
-        int randomX = 0;
+        int fieldIdCounter = 0;
 
         #region App objects
         protected new System.Web.Profile.DefaultProfile Profile
@@ -400,9 +400,9 @@ namespace Valraria.External.Dialogs.TabbedDialogs
             if (def == null)
                 return "";
             udflabel = Server.HtmlEncode(def.FieldName) + ":";
-            // randomX grows with every row, so element ids stay distinct within one response even
+            // fieldIdCounter grows with every row, so element ids stay distinct within one response even
             // when field names repeat.
-            udfValueID = "kudfviewFld" + def.FieldName + (randomX++);
+            udfValueID = "kudfviewFld" + def.FieldName + (fieldIdCounter++);
             udfValueID = udfValueID.Replace(" ", "_");    // Name as UDF ID for debugging purpose
             kfieldlabels = "<tr><td class=fieldLabel>" + udflabel + "</td>"
                 + "<td class=fieldValue id=\"" + Server.HtmlEncode(udfValueID) + "\">" + Server.HtmlEncode(valueToDisplay) + "</td></tr>";

@@ -199,7 +199,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 		private KeyFieldValues KfValues;
 		private string g_sUdfClientCode = "";
 
-		private int randomX = 0;
+		private int fieldIdCounter = 0;
 
 		#region strings
 		protected string interfaceStringNameAddr = "";
@@ -1521,7 +1521,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 
 			MxField field = def.Field;
 			if ( field!=null ) sValue = Server.HtmlEncode( field.ToFriendlyString( MaxData.GetPortalCultureString( Page ) ) );
-			sClientID = "kudfviewFld" + def.FieldName + randomX++;
+			sClientID = "kudfviewFld" + def.FieldName + fieldIdCounter++;
 			sClientID = Server.UrlEncode( sClientID.Replace( " ", "_" ) );
 			AddUdfClientCode( def.Key, sClientID );
 			return "<tr><td class=fieldLabel>" + sLabel + "</td><td class=fieldValue id=\"" + sClientID + "\">" + sValue + "</td></tr>";
@@ -1542,7 +1542,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
 			sLabel = Server.HtmlEncode( def.FieldName ) + ":";
 			MxField field = def.Field;
 			
-			string sClientID = "kudfviewFld" + def.FieldName + randomX++;
+			string sClientID = "kudfviewFld" + def.FieldName + fieldIdCounter++;
 			sClientID = Server.UrlEncode( sClientID.Replace( " ", "_" ) );
 			AddUdfClientCode( def.Key, sClientID );
 			return "<tr><td class=fieldLabel>" + sLabel + "</td><td class=fieldValue id=\"" + sClientID + "\">" + Server.HtmlEncode( valueToDisplay ) + "</td></tr>";
