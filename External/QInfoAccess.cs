@@ -100,10 +100,10 @@ namespace Valraria.External
 			// example, 4500 characters give rows 0 and 1 of 2000 each and row 2 of 500.
 			if (iLen > 2000)
 			{
-				int iresult = Convert.ToInt32(iLen/2000);
+				int iFullChunks = Convert.ToInt32(iLen/2000);
 				iRemainder = Convert.ToInt32(iLen%2000);
 			
-				iMax = iresult + 1;
+				iMax = iFullChunks + 1;
 				for (int i = 0; i < iMax ; i++)
 				{
 					string subString;
