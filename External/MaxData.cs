@@ -815,19 +815,19 @@ namespace Valraria.External
 			OptionList csRepList = cscAccess.ReadCSRepresentativesList();
 			OptionList csManList = cscAccess.ReadCSManagersList(); 
 			OptionList csManAndRepList = csRepList;
-			bool repeated;
+			bool notListed;
 			foreach (Option manItem in csManList)
 			{
-				repeated = true;
+				notListed = true;
 				foreach (Option manAndRepItem in csManAndRepList)
 				{
 					if (manAndRepItem.FieldValue == manItem.FieldValue)
 					{
-						repeated = false;
+						notListed = false;
 						break;
 					}
 				}
-				if (repeated)
+				if (notListed)
 				{
 					csManAndRepList.Add(manItem);
 				}
