@@ -114,8 +114,8 @@ namespace Valraria.External.AdminDialogs
 
 					};
                 returnTable.Columns.AddRange(colArray);
-                OptionAccess udfs = ((AddressBookMaster)Session["maxAb"]).CreateOptionAccess(Session["loginString"].ToString());                
-				OptionList list = udfs.ReadUdfNames();
+                OptionAccess optAccess = ((AddressBookMaster)Session["maxAb"]).CreateOptionAccess(Session["loginString"].ToString());                
+				OptionList list = optAccess.ReadUdfNames();
                 string udfName;
                 string displayGroupName;
                 for(int i=0; i < QInfo.ds.Tables[1].Rows.Count; i++)
