@@ -368,8 +368,8 @@ namespace Valraria.External
             SortIndex = UDF.AlternateSortValue;
             Definition = UDF;
             UdfTypeId = UDF.TypeId;
-            NoLike = UDF.DataType == 2;
-            _IsDate = UDF.DataType == 1;
+            NoLike = UDF.DataType == UdfDefinition.dtDOUBLE;
+            _IsDate = UDF.DataType == UdfDefinition.dtDATE;
             bReserved = false;
         }
 

@@ -145,7 +145,7 @@ namespace Valraria.External.AdminDialogs
             {
                 // Only plain date fields (DataType 1) that do not recur annually are offered as
                 // the login timestamp field.
-                if ((1 == def.DataType)
+                if ((UdfDefinition.dtDATE == def.DataType)
                     && !def.AnnuallyRecurringNoYear
                     && !def.AnnuallyRecurringWithYear)
                 {

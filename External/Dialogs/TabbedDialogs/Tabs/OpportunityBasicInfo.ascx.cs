@@ -803,7 +803,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             string js = "";
             if (definition != null)
             {
-                if (!(definition.DataType == 0 && !definition.SingleSelect))
+                if (!(definition.DataType == UdfDefinition.dtTABLE && !definition.SingleSelect))
                 {
                     js = "return ShowSimpleUDFValue('" + Server.UrlEncode(CurrentOpportunity.Key) + "', '" + Server.UrlEncode(definition.Key) + "','edit','" + kudfField.ClientID + "');";
                 }
@@ -1405,7 +1405,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs
             string js = "";
             if (definition != null)
             {
-                if (!(definition.DataType == 0 && !definition.SingleSelect))
+                if (!(definition.DataType == UdfDefinition.dtTABLE && !definition.SingleSelect))
                 {
                     js = "return ShowSimpleUDFValue('" + Server.UrlEncode(CurrentOpportunity.Key) + "', '" + Server.UrlEncode(definition.Key) + "','edit','" + kudfField.ClientID + "');";
                 }
