@@ -215,10 +215,10 @@ namespace Valraria.External
                         }
 
                         Valraria.Data.UserAccess myUserAccess = ((Valraria.Data.AddressBookMaster)Session["maxAb"]).CreateUserAccess(_loginString);
-                        Valraria.Data.User usrTmp = myUserAccess.ReadLoggedInUser();
+                        Valraria.Data.User loggedInUser = myUserAccess.ReadLoggedInUser();
 						m_StrMgr.InitAddressBookCustomizedStrings((Valraria.Data.AddressBookMaster)Session["maxAb"], _loginString);
 						Session["StringResourceManager"] = m_StrMgr;
-                        Session["currentUser"] = usrTmp;
+                        Session["currentUser"] = loggedInUser;
                         Session["visitorKey"] = "";
                         Session["blIsAdminMode"] = true;
                     }
