@@ -370,16 +370,16 @@ namespace Valraria.External.Dialogs.TabbedDialogs
         private void KeyFields_View()
         {
             string keyfieldlabels = "";
-            UdfDefinitionList tmpudf = null;
-            UdfAccess tmpudfAccess = Master.CreateUdfAccess(LoginString);
+            UdfDefinitionList keyFieldList = null;
+            UdfAccess udfAccess = Master.CreateUdfAccess(LoginString);
             try
             {
 
-                tmpudf = tmpudfAccess.ReadKeyFieldList(ddKeyFields.SelectedValue);
-                if (tmpudf.Count > 0)
+                keyFieldList = udfAccess.ReadKeyFieldList(ddKeyFields.SelectedValue);
+                if (keyFieldList.Count > 0)
                 {
                     keyfieldlabels = "<table width=\"100%\">";
-                    foreach (UdfDefinition udf in tmpudf)
+                    foreach (UdfDefinition udf in keyFieldList)
                     {
                         // Each value is looked up in the definitions already loaded for this
                         // opportunity. A field absent from both lists shows as empty.
