@@ -559,13 +559,13 @@ namespace Valraria.Employee.Content
 				if (task.ParentKey.Value.Trim() != "")
 				{
 					string ConceptName = "";
-					string theMethipna = task.ParentContactKey.Value;
+					string entryKey = task.ParentContactKey.Value;
 
-					if(theMethipna.Length == 0){
-						theMethipna = task.ParentKey.Value;
+					if(entryKey.Length == 0){
+						entryKey = task.ParentKey.Value;
 					}
 
-					parentListMgr.GetParentKey(theMethipna, ref ConceptName);
+					parentListMgr.GetParentKey(entryKey, ref ConceptName);
 					PrepareClientArray (task, ConceptName);
 				}
 #endregion
