@@ -878,7 +878,7 @@ namespace Valraria.Employee.Content
 				{
 					//get email to ab entries
 					Hashtable hashEmailToAbEntries = new Hashtable();
-					string emaillower = "";
+					string emailUpper = "";
 					AbEntryAccess access;
 
 					if (ShowAbEntryFilter.Checked) 
@@ -886,28 +886,28 @@ namespace Valraria.Employee.Content
 						//1.1) first pass - break up by email-ab-entries hashtable
 						foreach (ImapMessage im in imapMessages) 
 						{
-							emaillower = "";
+							emailUpper = "";
 							if (flagIsFolderForSentItems)
 							{
 								if (0 < im.Message.To.Count)
 								{
-									emaillower = im.Message.To[0].Address.ToUpper().Replace("<", "").Replace(">", "");
+									emailUpper = im.Message.To[0].Address.ToUpper().Replace("<", "").Replace(">", "");
 								}
 							}
 							else
 							{
 								try
 								{
-									emaillower = im.Message.From.Address.ToUpper().Replace("<", "").Replace(">", "");
+									emailUpper = im.Message.From.Address.ToUpper().Replace("<", "").Replace(">", "");
 								}
 								catch (Exception)
 								{
-									emaillower = "";
+									emailUpper = "";
 								}
 							}
-							if (0 < emaillower.Length && !hashEmailToAbEntries.ContainsKey(emaillower))
+							if (0 < emailUpper.Length && !hashEmailToAbEntries.ContainsKey(emailUpper))
 							{
-								hashEmailToAbEntries.Add(emaillower, "");
+								hashEmailToAbEntries.Add(emailUpper, "");
 							}
 						}
 
