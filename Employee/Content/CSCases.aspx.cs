@@ -598,13 +598,13 @@ namespace Valraria.Employee.Content
 
 		private void ColorRows(string sSearchString)
 		{
-			foreach (DataGridItem drgKeys in cases.Items)
+			foreach (DataGridItem row in cases.Items)
 			{
 				// Cell 1 holds a marker that ends in "_DEADLINELATE" for late cases. The
 				// sSearchString argument is not used.
-				if (drgKeys.Cells[1].Text.ToString().EndsWith("_DEADLINELATE"))
+				if (row.Cells[1].Text.ToString().EndsWith("_DEADLINELATE"))
 				{
-					MaxGridBase.ColorRow(drgKeys, Color.Red);
+					MaxGridBase.ColorRow(row, Color.Red);
 				}
 			}
 		}
