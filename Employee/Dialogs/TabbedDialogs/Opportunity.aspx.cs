@@ -293,13 +293,13 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs
 			// PreviousEntryKey and ParentContactKey, which are used below.
 			this.GetParentKey( sMasterKey );
 
-			DefaultOpportunityEntry dcole;	
+			DefaultOpportunityEntry defaultEntry;	
 
-			dcole = oppAccess.ReadDefaultOpportunityEntry(CurrentUser.Key);
+			defaultEntry = oppAccess.ReadDefaultOpportunityEntry(CurrentUser.Key);
 
 			// The new entry takes PreviousEntryKey as its parent and the user's stored defaults as
 			// its field values.
-			CurrentEntry = new Valraria.Data.Opportunity(PreviousEntryKey, dcole);
+			CurrentEntry = new Valraria.Data.Opportunity(PreviousEntryKey, defaultEntry);
 			CurrentEntry.SetFieldLabels();
 
 			// Default currency
