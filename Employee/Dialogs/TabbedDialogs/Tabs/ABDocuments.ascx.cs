@@ -484,10 +484,10 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     }
                     else
                     {
-                        byte[] bitePicked = new byte[size];
+                        byte[] buffer = new byte[size];
                         System.IO.Stream fileContent = fileAttachment.FileContent;
-                        fileContent.Read(bitePicked, 0, (int)size);
-                        inputStream.Write(bitePicked, 0, (int)size);
+                        fileContent.Read(buffer, 0, (int)size);
+                        inputStream.Write(buffer, 0, (int)size);
                     }
                 }
 
