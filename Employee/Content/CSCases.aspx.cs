@@ -709,9 +709,9 @@ namespace Valraria.Employee.Content
 				CSQueueFilter.AllOptionValue = ALLCASES_FILTER_VALUE;
 
 				// Add the option MyEntryList-
-				CSQueueFilter.AddOption(new Option((int) 0, m_StrResMgr.GetString( "GEN_CS_MY_CASE" ), MYCASES_FILTER_VALUE));
+				CSQueueFilter.AddOption(new Option(0, m_StrResMgr.GetString( "GEN_CS_MY_CASE" ), MYCASES_FILTER_VALUE));
 				// Add the option MyCurrentEntryList
-				CSQueueFilter.AddOption(new Option((int) 0, m_StrResMgr.GetString( "GEN_CS_MY_CURRENT_CASE" ), MYCURRENTCASES_FILTER_VALUE));
+				CSQueueFilter.AddOption(new Option(0, m_StrResMgr.GetString( "GEN_CS_MY_CURRENT_CASE" ), MYCURRENTCASES_FILTER_VALUE));
 
 				// Special values
 				CSQueueFilter.SpecialCaseForValue(MYCASES_FILTER_VALUE, mineWithStatus);
@@ -730,12 +730,12 @@ namespace Valraria.Employee.Content
 			if (this.DateRangeFilter == null)
 			{
 				OptionList lstOptions = new OptionList();
-				lstOptions.Add(new Option((int) 0, "Today", "Today"));		
-				lstOptions.Add(new Option((int) 0, "Tomorrow", "Tomorrow"));		
-				lstOptions.Add(new Option((int) 0, "Yesterday", "Yesterday"));		
-				lstOptions.Add(new Option((int) 0,  m_StrResMgr.GetString( "MNU_CS_THIS_WEEK" ),  "ThisWeek"));
-				lstOptions.Add(new Option((int) 0,  m_StrResMgr.GetString( "MNU_CS_NEXT_WEEK" ),  "NextWeek"));
-				lstOptions.Add(new Option((int) 0,  "Custom",  "Custom"));
+				lstOptions.Add(new Option(0, "Today", "Today"));		
+				lstOptions.Add(new Option(0, "Tomorrow", "Tomorrow"));		
+				lstOptions.Add(new Option(0, "Yesterday", "Yesterday"));		
+				lstOptions.Add(new Option(0,  m_StrResMgr.GetString( "MNU_CS_THIS_WEEK" ),  "ThisWeek"));
+				lstOptions.Add(new Option(0,  m_StrResMgr.GetString( "MNU_CS_NEXT_WEEK" ),  "NextWeek"));
+				lstOptions.Add(new Option(0,  "Custom",  "Custom"));
 
 				string aValue = "All";
 				// The "Custom" selection lives in the session (see cases_FilterChange), so it is
@@ -960,7 +960,7 @@ namespace Valraria.Employee.Content
 			// Add the custom option to all abook entry list filter
 			if (!this.CSQueueFilter.HasOption(CUSTOM_SEARCH_DD_ID))
 			{
-				Option clsOption = new Option((int)0, m_StrResMgr.GetString("GEN_CS_SEARCH"), CUSTOM_SEARCH_DD_ID);
+				Option clsOption = new Option(0, m_StrResMgr.GetString("GEN_CS_SEARCH"), CUSTOM_SEARCH_DD_ID);
 				this.CSQueueFilter.AddOption(clsOption);				
 			}
 			this.cases.SetFilterValue(CSQueueFilterID, CUSTOM_SEARCH_DD_ID);
