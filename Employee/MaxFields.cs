@@ -208,55 +208,55 @@ namespace Valraria.Employee {
       MaxField[] fields = new MaxField[] {
         bArrayMandatoryUDFExists ? new MaxField(59900) : null,
         new MaxFieldUser(m_abEntry.AccountManager.FieldLabel, "AccountManager", m_abEntry.AccountManager),
-        new MaxField((string) m_abEntry.CurrentAddress.AddressLine1.FieldLabel, "AddressLine1"),
-        new MaxField((string) m_abEntry.CurrentAddress.AddressLine2.FieldLabel, "AddressLine2"),
+        new MaxField(m_abEntry.CurrentAddress.AddressLine1.FieldLabel, "AddressLine1"),
+        new MaxField(m_abEntry.CurrentAddress.AddressLine2.FieldLabel, "AddressLine2"),
         new MaxField(60030),
-        new MaxField((string) m_abEntry.CurrentAddress.City.FieldLabel, "City"),
-        new MaxField((string) m_contact.CompanyName.FieldLabel, "CompanyName"),
-        new MaxField((string) m_abEntry.CurrentAddress.Country.FieldLabel, "Country"),
-        new MaxField((string) m_contact.CreationDate.FieldLabel, "CreationDate", true),
+        new MaxField(m_abEntry.CurrentAddress.City.FieldLabel, "City"),
+        new MaxField(m_contact.CompanyName.FieldLabel, "CompanyName"),
+        new MaxField(m_abEntry.CurrentAddress.Country.FieldLabel, "Country"),
+        new MaxField(m_contact.CreationDate.FieldLabel, "CreationDate", true),
         new MaxFieldUser(m_abEntry.Creator.FieldLabel, "Creator", m_abEntry.Creator),
-        new MaxField((string) m_contact.Department.FieldLabel, "Department"),
-        new MaxField((string) m_contact.Division.FieldLabel, "Division"),
+        new MaxField(m_contact.Department.FieldLabel, "Department"),
+        new MaxField(m_contact.Division.FieldLabel, "Division"),
         new MaxField(60031),
         //email1address
-        new MaxField((string) m_contact.EmailAddress1.FieldLabel, "EmailAddress1"),
+        new MaxField(m_contact.EmailAddress1.FieldLabel, "EmailAddress1"),
         //email2address
-        new MaxField((string) LangResMgr.GetString(-1, "FLD_EMAIL_ADDR2"), "EmailAddress2"),
+        new MaxField(LangResMgr.GetString(-1, "FLD_EMAIL_ADDR2"), "EmailAddress2"),
         //email3address
-        new MaxField((string) LangResMgr.GetString(-1, "FLD_EMAIL_ADDR3"), "EmailAddress3"),
-        new MaxField((string) m_contact.EmailAddress1Description.FieldLabel, "EmailAddress1Description"),
-        new MaxField((string) m_contact.EmailAddress2Description.FieldLabel, "EmailAddress2Description"),
-        new MaxField((string) m_contact.EmailAddress3Description.FieldLabel, "EmailAddress3Description"),
-        new MaxField((string) m_contact.FirstName.FieldLabel, "FirstName"),
+        new MaxField(LangResMgr.GetString(-1, "FLD_EMAIL_ADDR3"), "EmailAddress3"),
+        new MaxField(m_contact.EmailAddress1Description.FieldLabel, "EmailAddress1Description"),
+        new MaxField(m_contact.EmailAddress2Description.FieldLabel, "EmailAddress2Description"),
+        new MaxField(m_contact.EmailAddress3Description.FieldLabel, "EmailAddress3Description"),
+        new MaxField(m_contact.FirstName.FieldLabel, "FirstName"),
         new MaxFieldUser(m_abEntry.Owner.FieldLabel, "Owner", m_abEntry.Owner),
-        new MaxField((string) m_contact.ClientId.FieldLabel, "ClientId"),
-        new MaxField((string) m_abEntry.LastModifyDate.FieldLabel, "LastModifyDate", true),
-        new MaxField((string) m_contact.LastName.FieldLabel, "LastName"),
+        new MaxField(m_contact.ClientId.FieldLabel, "ClientId"),
+        new MaxField(m_abEntry.LastModifyDate.FieldLabel, "LastModifyDate", true),
+        new MaxField(m_contact.LastName.FieldLabel, "LastName"),
         new MaxFieldUser(m_abEntry.ModifiedBy.FieldLabel, "ModifiedBy", m_abEntry.ModifiedBy),
-        new MaxField((string) m_contact.MrMs.FieldLabel, "MrMs"),
-        new MaxField((string) m_abEntry.Phone1Extension.FieldLabel, "Phone1Extension"),
-        new MaxField((string) m_abEntry.Phone1.FieldLabel, "Phone1"),
-        new MaxField((string) m_abEntry.Phone1Description.FieldLabel, "Phone1Description"),
-        new MaxField((string) m_abEntry.Phone2Extension.FieldLabel, "Phone2Extension"),
-        new MaxField((string) m_abEntry.Phone2.FieldLabel, "Phone2"),
-        new MaxField((string) m_abEntry.Phone2Description.FieldLabel, "Phone2Description"),
-        new MaxField((string) m_abEntry.Phone3Extension.FieldLabel, "Phone3Extension"),
-        new MaxField((string) m_abEntry.Phone3.FieldLabel, "Phone3"),
-        new MaxField((string) m_abEntry.Phone3Description.FieldLabel, "Phone3Description"),
-        new MaxField((string) m_abEntry.Phone4Extension.FieldLabel, "Phone4Extension"),
-        new MaxField((string) m_abEntry.Phone4.FieldLabel, "Phone4"),
-        new MaxField((string) m_abEntry.Phone4Description.FieldLabel, "Phone4Description"),
+        new MaxField(m_contact.MrMs.FieldLabel, "MrMs"),
+        new MaxField(m_abEntry.Phone1Extension.FieldLabel, "Phone1Extension"),
+        new MaxField(m_abEntry.Phone1.FieldLabel, "Phone1"),
+        new MaxField(m_abEntry.Phone1Description.FieldLabel, "Phone1Description"),
+        new MaxField(m_abEntry.Phone2Extension.FieldLabel, "Phone2Extension"),
+        new MaxField(m_abEntry.Phone2.FieldLabel, "Phone2"),
+        new MaxField(m_abEntry.Phone2Description.FieldLabel, "Phone2Description"),
+        new MaxField(m_abEntry.Phone3Extension.FieldLabel, "Phone3Extension"),
+        new MaxField(m_abEntry.Phone3.FieldLabel, "Phone3"),
+        new MaxField(m_abEntry.Phone3Description.FieldLabel, "Phone3Description"),
+        new MaxField(m_abEntry.Phone4Extension.FieldLabel, "Phone4Extension"),
+        new MaxField(m_abEntry.Phone4.FieldLabel, "Phone4"),
+        new MaxField(m_abEntry.Phone4Description.FieldLabel, "Phone4Description"),
         new MaxField(60035),
-        new MaxField((string) m_contact.Position.FieldLabel, "Position"),
+        new MaxField(m_contact.Position.FieldLabel, "Position"),
         new MaxFieldUser(m_abEntry.ReadAccess.FieldLabel, "ReadAccess", m_abEntry.ReadAccess),
-        new MaxField((string) m_contact.ReportsTo.FieldLabel, "ReportsTo"),
-        new MaxField((string) m_contact.Salutation.FieldLabel, "Salutation"),
-        new MaxField((string) m_abEntry.CurrentAddress.StateProvince.FieldLabel, "StateProvince"),
+        new MaxField(m_contact.ReportsTo.FieldLabel, "ReportsTo"),
+        new MaxField(m_contact.Salutation.FieldLabel, "Salutation"),
+        new MaxField(m_abEntry.CurrentAddress.StateProvince.FieldLabel, "StateProvince"),
         territoryMgmtAvailable ? new MaxFieldUser(m_company.Territory.FieldLabel, "Territory", m_company.Territory) : null,
         territoryMgmtAvailable ? new MaxFieldUser(m_company.TerritoryStatus.FieldLabel, "TerritoryStatus", m_company.TerritoryStatus) : null,
-        new MaxField((string) LangResMgr.GetString(-1, "FLD_AB_WEBSITE"), "Website"),
-        new MaxField((string) m_abEntry.CurrentAddress.ZipCode.FieldLabel, "ZipCode")
+        new MaxField(LangResMgr.GetString(-1, "FLD_AB_WEBSITE"), "Website"),
+        new MaxField(m_abEntry.CurrentAddress.ZipCode.FieldLabel, "ZipCode")
       };
       // The fixed fields must come first, because the reserved-only pass after this only fills in
       // entries that are already in the list.
@@ -293,19 +293,19 @@ namespace Valraria.Employee {
         m_case.SetFieldLabels();
         MaxField[] fields = new MaxField[] {
           //article number
-          new MaxField((string) m_case.ArticleNumber.FieldLabel, "ArticleNumber", false, true),
+          new MaxField(m_case.ArticleNumber.FieldLabel, "ArticleNumber", false, true),
           //assigned to
           new MaxFieldUser(m_case.AssignedTo.FieldLabel, "AssignedTo", m_case.AssignedTo),
           //billable time
-          new MaxField((string) m_case.BillableTime.FieldLabel, "BillableTime", false, true, true),
+          new MaxField(m_case.BillableTime.FieldLabel, "BillableTime", false, true, true),
           //billing rate
-          new MaxField((string) m_case.BillingRate.FieldLabel, "BillingRate", false, true, true),
+          new MaxField(m_case.BillingRate.FieldLabel, "BillingRate", false, true, true),
           //fee type
           new MaxFieldUser(m_case.FeeType.FieldLabel, "FeeType", m_case.FeeType),
           //case fee
-          new MaxField((string) m_case.Fee.FieldLabel, "Fee", false, true, true),                    
+          new MaxField(m_case.Fee.FieldLabel, "Fee", false, true, true),                    
           //case number
-          new MaxField((string) m_case.CaseNumber.FieldLabel, "CaseNumber"),                    
+          new MaxField(m_case.CaseNumber.FieldLabel, "CaseNumber"),                    
           //case origin
           new MaxFieldUser(m_case.Origin.FieldLabel, "Origin", m_case.Origin),                    
           //case owner
@@ -317,23 +317,23 @@ namespace Valraria.Employee {
           //case type
           new MaxFieldUser(m_case.Type.FieldLabel, "Type", m_case.Type),      
           new MaxField(60025),
-          new MaxField((string) m_case.ParentName.FieldLabel, "ParentName"),
-          new MaxField((string) m_case.ContactName.FieldLabel, "ContactName", false, false),          
+          new MaxField(m_case.ParentName.FieldLabel, "ParentName"),
+          new MaxField(m_case.ContactName.FieldLabel, "ContactName", false, false),          
           //creator
           new MaxFieldUser(m_case.Creator.FieldLabel, "Creator", m_case.Creator),           
-          new MaxField((string) m_case.CreationDate.FieldLabel, "CreationDate", true), 
-          new MaxField((string) m_case.Description.FieldLabel, true), 
-          new MaxField((string) m_case.DeadlineDate.FieldLabel, "DeadlineDate", true), 
-          new MaxField((string) m_case.LastModifyDate.FieldLabel, "LastModifyDate", true), 
+          new MaxField(m_case.CreationDate.FieldLabel, "CreationDate", true), 
+          new MaxField(m_case.Description.FieldLabel, true), 
+          new MaxField(m_case.DeadlineDate.FieldLabel, "DeadlineDate", true), 
+          new MaxField(m_case.LastModifyDate.FieldLabel, "LastModifyDate", true), 
           //modified by
           new MaxFieldUser(m_case.ModifiedBy.FieldLabel, "ModifiedBy", m_case.ModifiedBy), 
           new MaxFieldUser(m_case.Priority.FieldLabel, "Priority", m_case.Priority), 
           new MaxField(60028),
-          new MaxField((string) m_case.ResolvedDate.FieldLabel, "ResolvedDate", true), 
+          new MaxField(m_case.ResolvedDate.FieldLabel, "ResolvedDate", true), 
           new MaxFieldUser(m_case.ResolvedBy.FieldLabel, "ResolvedBy", m_case.ResolvedBy), 
           new MaxFieldUser(m_case.Severity.FieldLabel, "Severity", m_case.Severity), 
           new MaxFieldUser(m_case.Status.FieldLabel, "Status", m_case.Status),                  
-          new MaxField((string) m_case.Subject.FieldLabel)};        
+          new MaxField(m_case.Subject.FieldLabel)};        
         this.AddList(fields);
         DetailFieldAccess _m_udfAccess;
         _m_udfAccess = m_maxAb.CreateDetailFieldAccess(LoginString);
@@ -365,35 +365,35 @@ namespace Valraria.Employee {
       // comes from Rating.
       MaxField[] fields = new MaxField[] {
         //Parent Name             
-        new MaxField((string) LangResMgr.GetString(-1, "GEN_ABOOK_DIALOG_TITLE"), "ParentName"),
+        new MaxField(LangResMgr.GetString(-1, "GEN_ABOOK_DIALOG_TITLE"), "ParentName"),
         new MaxField(60025),
-        new MaxField((string) _m_opportunity.CloseDate.FieldLabel, "CloseDate", true),
+        new MaxField(_m_opportunity.CloseDate.FieldLabel, "CloseDate", true),
         new MaxFieldAbEntry(LangResMgr.GetString(-1, "FLD_OPP_COMPETITOR"), "CompetitorOnly", "?type=all&partners=2"),
-        new MaxField((string) _m_opportunity.CompletionComment.FieldLabel, "CompletionComment"),
+        new MaxField(_m_opportunity.CompletionComment.FieldLabel, "CompletionComment"),
         new MaxFieldUser(_m_opportunity.Reason.FieldLabel, "Reason", _m_opportunity.Reason),
         new MaxField(60045),
-        new MaxField((string) _m_opportunity.ContactName.FieldLabel, "ContactName"),
-        new MaxField((string) _m_opportunity.Cost.FieldLabel, "Cost", false, true, true),
-        new MaxField((string) _m_opportunity.CreationDate.FieldLabel, "CreationDate", true),
+        new MaxField(_m_opportunity.ContactName.FieldLabel, "ContactName"),
+        new MaxField(_m_opportunity.Cost.FieldLabel, "Cost", false, true, true),
+        new MaxField(_m_opportunity.CreationDate.FieldLabel, "CreationDate", true),
         //creator
         new MaxFieldUser(_m_opportunity.Creator.FieldLabel, "Creator", _m_opportunity.Creator),
         new MaxFieldUser(_m_opportunity.RevenueCurrencyKey.FieldLabel, "RevenueCurrencyKey", _m_opportunity.RevenueCurrencyKey),
-        new MaxField((string) _m_opportunity.Comment.FieldLabel, "Comment"),
-        new MaxField((string) _m_opportunity.OpportunityId.FieldLabel, "OpportunityId", false, true),
-        new MaxField((string) _m_opportunity.LastModifyDate.FieldLabel, "LastModifyDate", true),
+        new MaxField(_m_opportunity.Comment.FieldLabel, "Comment"),
+        new MaxField(_m_opportunity.OpportunityId.FieldLabel, "OpportunityId", false, true),
+        new MaxField(_m_opportunity.LastModifyDate.FieldLabel, "LastModifyDate", true),
         //modified by
         new MaxFieldUser(_m_opportunity.ModifiedBy.FieldLabel, "ModifiedBy", _m_opportunity.ModifiedBy),
-        new MaxField((string) _m_opportunity.NextAction.FieldLabel, "NextAction"),            
-        new MaxField((string) _m_opportunity.Objective.FieldLabel, "Objective"),
+        new MaxField(_m_opportunity.NextAction.FieldLabel, "NextAction"),            
+        new MaxField(_m_opportunity.Objective.FieldLabel, "Objective"),
         new MaxFieldUser(LangResMgr.GetString(-1, "GEN_QSEARCH_FLD_OPP_LEADER"), "TeamLeader", _m_opportunity.TeamLeader),
         new MaxFieldAbEntry(LangResMgr.GetString(-1, "FLD_OPP_PARTNER"), "PartnerOnly", "?type=all&partners=1"),
-        new MaxField((string) LangResMgr.GetString(-1, "GEN_OPP_PROB_CLOSING"), "ProbabilityClosing", false, true, true), 
+        new MaxField(LangResMgr.GetString(-1, "GEN_OPP_PROB_CLOSING"), "ProbabilityClosing", false, true, true), 
         new MaxField(60028),
-        new MaxField((string) LangResMgr.GetString(-1, "GEN_OPP_PROJ_CLOSE_DATE"), "EstimatedCloseDate", true),
-        new MaxField((string) _m_opportunity.ForecastRevenue.FieldLabel, "ActualRevenue", false, true, true),
+        new MaxField(LangResMgr.GetString(-1, "GEN_OPP_PROJ_CLOSE_DATE"), "EstimatedCloseDate", true),
+        new MaxField(_m_opportunity.ForecastRevenue.FieldLabel, "ActualRevenue", false, true, true),
         //rating
         new MaxFieldUser(_m_opportunity.Rating.FieldLabel, "Rating", _m_opportunity.ProbabilityClosing, true),
-        new MaxField((string) _m_opportunity.StartDate.FieldLabel, "StartDate", true),
+        new MaxField(_m_opportunity.StartDate.FieldLabel, "StartDate", true),
         //Strategy
         new MaxFieldUser(_m_opportunity.Strategy.FieldLabel, "StrategyKey", _m_opportunity.Strategy),
         //team
