@@ -66,11 +66,11 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 		private void SetInterfaceStrings()
 		{
 			m_StrResMgr = (Session["StringResourceManager"]) as StrResourceMgr;
-			chkShowBlanks.Text = (string)m_StrResMgr.GetString(-1, "GEN_SHOW_BLANK_FLD");
-			chkShowHidden.Text = (string)m_StrResMgr.GetString(-1, "GEN_SHOW_HIDDEN_FLD");
+			chkShowBlanks.Text = m_StrResMgr.GetString(-1, "GEN_SHOW_BLANK_FLD");
+			chkShowHidden.Text = m_StrResMgr.GetString(-1, "GEN_SHOW_HIDDEN_FLD");
 
-			lblColHeadField.Text = (string)m_StrResMgr.GetString(-1, "GEN_UDF_COLHEAD_FIELD");
-			lblColHeadValues.Text = (string)m_StrResMgr.GetString(-1, "GEN_UDF_COLHEAD_VALUES");
+			lblColHeadField.Text = m_StrResMgr.GetString(-1, "GEN_UDF_COLHEAD_FIELD");
+			lblColHeadValues.Text = m_StrResMgr.GetString(-1, "GEN_UDF_COLHEAD_VALUES");
 		}
 		#endregion
 
