@@ -359,8 +359,8 @@ namespace Valraria.Employee.Content.MyWorkDay
 			// prepare the script for completing the appointment or uncompleting it
 			PrepareCompleteInfo (apptInfoBlockScript, appt);
 			
-			string imageSrcName = (((int)appt.Completed.Value)==0) ? Images.Hotlist.UncheckedIcon : Images.Hotlist.CheckedIcon;
-			string eventHandler = (((int)appt.Completed.Value)==0) ? "completed" : "uncompleted";
+			string imageSrcName = (appt.Completed.Value==0) ? Images.Hotlist.UncheckedIcon : Images.Hotlist.CheckedIcon;
+			string eventHandler = (appt.Completed.Value==0) ? "completed" : "uncompleted";
 			string clickScript = string.Format ("completeAppt (\"{0}\", \"{1}\");", linkKey, appt.RecordId.Value);
 			// create image w checkbox
 			ImageTag img = new ImageTag (imageSrcName, clickScript);
