@@ -854,7 +854,7 @@ namespace Valraria.Employee.Dialogs
 				if( this.OwnerType =="OPPORTUNITY")
 					ss.SetFindMatching( this.FindMatchingOppStatus);
 				else if( this.OwnerType == "ABENTRY")
-					ss.SetFindMatching( ((System.Web.UI.WebControls.CheckBoxList)this.FindMatching));
+					ss.SetFindMatching( this.FindMatching);
 
 				if( this.SearchInputList.Items.Count > 0)
 					this.Page.RegisterStartupScript( "setListBoxIdx", 
