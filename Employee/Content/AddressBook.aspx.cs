@@ -528,7 +528,7 @@ namespace Valraria.Employee.Content
 			if ((colsList != null) && CurrentColSetupKey != "")
 			{
 				Trace.Write("ColList assignment ...");
-				abGrid.ColumnSetupList = (ColumnSetupList)colsList;
+				abGrid.ColumnSetupList = colsList;
 				abGrid.CurrentColumnSetup = CurrentColSetupKey;
 				abGrid.ColumnList = (ColumnList)colsAccess.ReadColumnList(CurrentColSetupKey, true);
 			}
