@@ -225,7 +225,7 @@ namespace Valraria.Employee.Content
 			GetSortExpression();
 			SetFilters();
 			prefs = new Preferences(this);
-			prefs.Load( (AddressBookMaster)Master, LoginString, (Valraria.Data.User)CurrentUser, false );
+			prefs.Load( Master, LoginString, CurrentUser, false );
 			new Common().SetGridSize( this.PageID, oppGrid, prefs );
 		}
 
