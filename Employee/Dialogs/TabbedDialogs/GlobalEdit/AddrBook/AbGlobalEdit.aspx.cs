@@ -589,7 +589,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 			string udfOpr = null;
 			this.ReadCtrlValue("rblUdf",ref udfOpr,"Add");
 			UdfDefinitionList regularUDFList = udfAccess.ReadUdfDefinitionAndUdfList(abEntry.Key, true);
-			GlobalEditHelper.UpdateUDFList(regularUDFList,this.RegularUDFs,abEntry.Key,string.Compare(udfOpr,"Add",true)==0,udfAccess,(User)this.CurrentUser);
+			GlobalEditHelper.UpdateUDFList(regularUDFList,this.RegularUDFs,abEntry.Key,string.Compare(udfOpr,"Add",true)==0,udfAccess,this.CurrentUser);
 
 			foreach(UdfDefinition basicUDFInCtrl in regularUDFList)
 			{
@@ -849,7 +849,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				string sysUDFSessID = udfSessID + "_sys";
 				if ( Session[sysUDFSessID] == null )
 				{
-                    DBRead dbRead = new DBRead(this, (AddressBookMaster)this.Master, this.LoginString, udfSessID);
+                    DBRead dbRead = new DBRead(this, this.Master, this.LoginString, udfSessID);
 					return dbRead.GetSysUdfDefList(base.CurrentEntry.Key, true, true);
 				}
 				else
@@ -881,7 +881,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				string udfSessID = UDFSessionID.DefineUDFSessionID(base.CurrentEntry.Key);
 				if ( Session[udfSessID] == null )
 				{
-                    DBRead dbRead = new DBRead(this, (AddressBookMaster)this.Master, this.LoginString, udfSessID);
+                    DBRead dbRead = new DBRead(this, this.Master, this.LoginString, udfSessID);
 					return dbRead.GetUdfDefList(base.CurrentEntry.Key, true, true);
 				}
 				else
