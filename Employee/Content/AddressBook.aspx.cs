@@ -341,7 +341,7 @@ namespace Valraria.Employee.Content
 				SortExpression = "";
 			prefs = new Preferences(this);
 
-            prefs.Load((Valraria.Data.AddressBookMaster)Master, LoginString, CurrentUser, false);
+            prefs.Load(Master, LoginString, CurrentUser, false);
 			new Common().SetGridSize(base.PageID, abGrid, prefs);
 
 			SetInterfaceStrings();
