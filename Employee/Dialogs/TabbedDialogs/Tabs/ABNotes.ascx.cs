@@ -1280,7 +1280,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             #region Fill Note Drop Down Lists with FullAccess/ReadAccess lists of users/groups
             //Retrieve all the full access users from database
             OptionList owner = this.optionAccess.ReadList(note.Owner, bNewNote);
-            OptionList ownerAccess = this.optionAccess.ReadList(note.ReadAccess, bNewNote);
+            OptionList readAccessOptions = this.optionAccess.ReadList(note.ReadAccess, bNewNote);
 
             if (CurrentUser.Rights.AllowPrivateEntries.Value == false)
 			{
@@ -1298,7 +1298,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 						if (opt.FieldValue == note.Owner.Value)
 							this.noteOwner.Items.Add(new ListItem(opt.DisplayValue, opt.FieldValue));
 					}
-					foreach(Option opt in ownerAccess)
+					foreach(Option opt in readAccessOptions)
 					{
 						if (opt.FieldValue == note.ReadAccess.Value)
 							this.noteReadAccess.Items.Add(new ListItem(opt.DisplayValue, opt.FieldValue));
@@ -1311,7 +1311,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 						if (opt.DisplayValue == "Public")
 							this.noteOwner.Items.Add(new ListItem(opt.DisplayValue, opt.FieldValue));
 					}
-					foreach(Option opt in ownerAccess)
+					foreach(Option opt in readAccessOptions)
 					{
 						if (opt.DisplayValue == "Public")
 							this.noteReadAccess.Items.Add(new ListItem(opt.DisplayValue, opt.FieldValue));
@@ -1321,7 +1321,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			else
 			{
 				FillNoteCombo(owner, this.noteOwner, note.Owner.Value);
-				FillNoteCombo(ownerAccess, this.noteReadAccess, note.ReadAccess.Value);
+				FillNoteCombo(readAccessOptions, this.noteReadAccess, note.ReadAccess.Value);
 			}
 			#endregion 
 
