@@ -38,7 +38,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 		private string defaultActivityText = "";
 		private string forUser = "";
 		private const string IsFollowUpViewStateKey = "VS_IsFollowUpViewStateKey";
-		//Task Type Related, DEV247
+		//Task Type Related
 		private const string TaskType_PersonalTask = "PPPP";
 		private const int CHECKBOX_TEXT_LEN = 40;
 
@@ -296,7 +296,6 @@ namespace Valraria.Employee.Dialogs.Hotlist
 			string scheduledDateLabel = "";
 
 			// for setting ActionPlanTaskFlag.Value
-			// verse DEV952 0602
 			if (IsActionPlanTask) 
 			{
 				if (CurrentDialogMode == "new")
@@ -345,7 +344,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
         {
             if(IsPostBack) return;
 
-            GetAlarmSetting(); // DEV247
+            GetAlarmSetting();
 
             Valraria.Data.Task aTask = GetTask(false); 
 			SetDialogTitle(aTask);
@@ -391,7 +390,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 
 			ActionPlanTaskFlag.Value = IsActionPlanTask ? "1" : "0";
 
-			//CreateActionPlan Related, DEV247
+			//CreateActionPlan Related
 			PersonalTaskCheckbox.TextAlign = TextAlign.Right;
 			PersonalTaskCheckbox.Text      = m_StrResMgr.GetString(-1,"MSG_ALARM_PersonalHotlistTask");
 			PersonalTaskCheckbox.Checked   = (aTask.PersonalActivity.Value == 1);
@@ -422,7 +421,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
                     TimeTextBox.Value = "";
                 }
             }
-            //CreateActionPlan Related, DEV247
+            //CreateActionPlan Related
 			else
             {
 				ScheduleActivityUnitText.Text = Math.Abs(aTask.DateOffset.Value).ToString();
@@ -566,7 +565,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 					strParentName = GetParentName(aTask.ParentKey.Value, aTask.ParentContactKey.Value);
 					if (strParentName == "")
 					{
-						//DEV361 clear parentname (name of company when ACTION -> abentry when done)
+						//clear parentname (name of company when ACTION -> abentry when done)
 						strParentName = Server.HtmlEncode(aTask.Parent.Value);
 					}
 				}
@@ -576,7 +575,6 @@ namespace Valraria.Employee.Dialogs.Hotlist
 
 				RelatedToRadio.SelectedIndex = 0;
 
-				//DEV247
 				if (!IsTaskForActivities)
 				{
 					//if it was created from Activities tab
@@ -594,7 +592,6 @@ namespace Valraria.Employee.Dialogs.Hotlist
 						}
 					}
 				}
-				//DEV247 End
 
 				//don't includes open when called from dialogs
 				if (CallerIsDialog)
@@ -608,7 +605,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 			
 			{
 
-                bool allAllowed = false; // DEV985
+                bool allAllowed = false;
 
                 if (CurrentDialogMode == "modify") 
 				{
@@ -896,7 +893,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
         {
             try
             {
-				//Hotlist new task from ParentContactEntry Dialog tab -no Personal Option,DEV247
+				//Hotlist new task from ParentContactEntry Dialog tab -no Personal Option
 				//so,it doesnt get task from db retrive,ordering only create new one
 				if (bOnSave && RelatedToRadio.SelectedValue == TaskType_PersonalTask && CurrentDialogMode != "modify")
 				{
@@ -920,7 +917,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 					} 
 					else if(theObjectType == (int)MxObjType.ActionPlanTask) 
 					{
-						//check if it is in temp task list,bcs ap template has already created-DEV247
+						//check if it is in temp task list,bcs ap template has already created
 						Valraria.Data.TaskList actionPlanTasks = null;
 						bool bFound = false;
 						if (Session["!_CurrentActionPlanTasks"] != null)
@@ -964,7 +961,6 @@ namespace Valraria.Employee.Dialogs.Hotlist
 						
 							if (list.Count > 0)
 							{
-                                //FIX DEV1749
                                 //appointment with participants sometimes crash
 								if (list[0].AbEntryKeys.Count > 1)
 								{
@@ -986,7 +982,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 							Valraria.Data.Opportunity theOpp = (Valraria.Data.Opportunity)Session["___strat__CurrentOpportunity"];					
 							aTask = new Valraria.Data.Task(theOpp.ParentKey);
 							
-							//DEV247, default hotlist text added
+							//default hotlist text added
 							if (!IsTaskForActivities)
 								defaultActivityText = "To-do";
 
@@ -996,12 +992,12 @@ namespace Valraria.Employee.Dialogs.Hotlist
 						{
 							aTask = new Valraria.Data.Task(CurrentKey);
 							
-							//DEV247 default from apTemplate but to change lateron
+							//default from apTemplate but to change lateron
 							aTask.Owner.Value = Valraria.Data.ActionPlan.ComposeGenericCurrentUserKey();
 
 							double difference =  TimeZoneHelper.GetTimeZoneOffset(this.userAccess, aUser.Key, this);
 
-							aTask.ScheduledTime.Value = MaxData.Date2StringNextHour(aUser.Calendar.IntervalMinutes.Value, difference);//DEV247
+							aTask.ScheduledTime.Value = MaxData.Date2StringNextHour(aUser.Calendar.IntervalMinutes.Value, difference);
 						}
 						else 
 						{
@@ -1031,7 +1027,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 							if( found == false ) 
 								aTask = new Valraria.Data.Task(CurrentKey, "");
 
-							//DEV244, default hotlist text added
+							//default hotlist text added
 							if (!IsTaskForActivities && CallSource!="HOTLIST")
 								defaultActivityText = "To-do";
 							if (CallSource.Equals("PHONETIMER"))
@@ -1092,7 +1088,6 @@ namespace Valraria.Employee.Dialogs.Hotlist
                 if (CurrentDialogMode == "modify")
 					throw new Exception(m_StrResMgr.GetString(-1, "MSG_EXP_HOTLIST_UNABLE_MODIFY_TASK")); // 'Ownership has changed, you are unable to modify Hotlist task.'
 
-			// DEV247
 			if (IsActionPlanTask == false)
 			{
 				try
@@ -1102,7 +1097,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 				}
 				catch (Exception e)
 				{
-					JavaScript.SetFocusOn(this, DateTextBox.ClientID);//DEV247
+					JavaScript.SetFocusOn(this, DateTextBox.ClientID);
 					SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_HOTLIST_INVALID_DATE"));
 					throw(e);
 				}
@@ -1119,12 +1114,12 @@ namespace Valraria.Employee.Dialogs.Hotlist
 				}
 				catch (Exception e)
 				{
-					JavaScript.SetFocusOn(this, TimeTextBox.ClientID);//DEV247
+					JavaScript.SetFocusOn(this, TimeTextBox.ClientID);
 					SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_HOTLIST_INVALID_TIME"));
 					throw(e);
 				}
             }
-			//CreateActionPlan Related, DEV247
+			//CreateActionPlan Related
 			else
 			{
 				try
@@ -1139,7 +1134,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 				}
 				catch(Exception e)
 				{
-					JavaScript.SetFocusOn(this, ScheduleActivityUnitText.ClientID);//DEV247
+					JavaScript.SetFocusOn(this, ScheduleActivityUnitText.ClientID);
 					SessionVars.Alert(this, "Invalid Date unit.");
 					throw (e);
 				}
@@ -1153,12 +1148,12 @@ namespace Valraria.Employee.Dialogs.Hotlist
 				}
 				catch (Exception e)
 				{
-					JavaScript.SetFocusOn(this, ScheduleStartTimeText.ClientID);//DEV247
+					JavaScript.SetFocusOn(this, ScheduleStartTimeText.ClientID);
 					SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_HOTLIST_INVALID_TIME"));
 					throw(e);
 				}
 
-				aTask.PersonalActivity.Value = PersonalTaskCheckbox.Checked ? 1 : 0; //DEV247
+				aTask.PersonalActivity.Value = PersonalTaskCheckbox.Checked ? 1 : 0;
 			}
 
 			GetAlarmSetting();
@@ -1173,7 +1168,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 					}
 					catch
 					{
-						JavaScript.SetFocusOn(this, taskAlarmUnits.ClientID);//DEV247
+						JavaScript.SetFocusOn(this, taskAlarmUnits.ClientID);
 						SessionVars.Alert(this, m_StrResMgr.GetString(-1, "MSG_HOTLIST_INVALID_ALARM"));
 						throw new Exception(m_StrResMgr.GetString(-1, "MSG_HOTLIST_INVALID_ALARM"));
 					}
@@ -1189,7 +1184,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 			}
 			else
 			{
-				//DEV247 default to 0
+				//default to 0
 				aTask.LeadMinutes.Value = 0; 
 			}
 
@@ -1197,7 +1192,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 			string activityText = this.ActivityTextbox.Text;
 			if (activityText.Length > aTask.Text.MaximumCharacters || (activityText.Length) < aTask.Text.MinimumCharacters) 
 			{
-				JavaScript.SetFocusOn(this, ActivityTextbox.ClientID);//DEV247
+				JavaScript.SetFocusOn(this, ActivityTextbox.ClientID);
 				throw new Exception(string.Format(m_StrResMgr.GetString(-1, "MSG_EXP_HOTLIST_INVALID_ACT_TEXT"), aTask.Text.MinimumCharacters, aTask.Text.MaximumCharacters));  // GEN_INVALID_DESCRIPTION_TEXT=Please enter a valid hotlist description note (from {0} to {1} characters)
 			}
 			aTask.Text.Value = activityText;
@@ -1216,7 +1211,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 			//Get Userkey
 			aTask.Owner.Value = AssignedToHiddenField.Value;
 
-			//DEV247 not applicable for actionplan template
+			//not applicable for actionplan template
 			if(!CCheck(aTask))
 				return false;
 
@@ -1226,11 +1221,10 @@ namespace Valraria.Employee.Dialogs.Hotlist
                 if (IsFollowUp)
                     return true;
 
-				//check if task is type personal DEV247
+				//check if task is type personal
 				if(RelatedToRadio.SelectedValue == TaskType_PersonalTask)
 					aTask.ParentContactKey.Value = "";
 
-				// DEV2443
 				if (ObjectType.GetObjectType(aTask.Key) == (int)MxObjType.ActionPlanTask && IsActionPlanTask) 	// 'ActionPlanTask'
 				{
 					//modify temp AP
@@ -1283,7 +1277,6 @@ namespace Valraria.Employee.Dialogs.Hotlist
 						oppStep.FollowUpTasks.Add(aTask);
 				}
 
-				//DEV247
 				else if (ObjectType.GetObjectType(aTask.Key) == (int)MxObjType.ActionPlanTask)
 				{
 					Valraria.Data.TaskList actionPlanTasks;
@@ -1313,7 +1306,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
         
         private bool CCheck(Valraria.Data.Task currentTask) 
         {
-			//DEV247, if user doesn't want to check conflict always
+			//if user doesn't want to check conflict always
 			if (aUser.Calendar.IgnoreConflictChecking.Value == 1 || IsActionPlanTask)
 				return true;
 
@@ -1364,7 +1357,7 @@ namespace Valraria.Employee.Dialogs.Hotlist
 			{
 				if (SaveInput())
 				{
-					TimeTextBox.Visible = false; // DEV247:required for safari
+					TimeTextBox.Visible = false; // required for safari
 					string sReturn = @"
 					<script type=""text/javascript"">
 						window.returnValue = '1';
