@@ -270,7 +270,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			catch
 			{
 				Page.ClientScript.RegisterStartupScript(this.GetType(), "_sessionexpired", "parent.document.forms[0].submit();", true); // redraw grid completely
-				return; // 20151218 tfs#44429 - user has closed his current session (logged out) in another browser tab or instance
+				return; // user has closed his current session (logged out) in another browser tab or instance
 			}
             ABMaster = (AddressBookMaster)Session[ "maxAb" ];
 			CurrentUser = (User)Session["loggedInUser"];
@@ -372,9 +372,9 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                         apptAccess.Update( appt, modifyRelated, modifyReccurings );
                         ActivitiesGrid.RemoveSelection(key);
                     }
-                    catch // tfs#38415 General defect (apt owned by someone else fails to update when user owns the Hotlist; cannot update appointment with same key and RecordID of different ownership)
+                    catch // General defect (apt owned by someone else fails to update when user owns the Hotlist; cannot update appointment with same key and RecordID of different ownership)
                     {
-                        try // tfs#38934
+                        try
                         {// since hotlist item is hit, try to update the appointment owned by the user as well ( AppointmentAccess only reads user's own apps so no duplicate key issue )
                             if (OwnerFilter.Value == "") // all users
                             {
@@ -629,7 +629,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
             }
             else if ((this.LastActivitySelectorCommand == ((int)ActivitiesSelectorValues.DoFilterActionPlans).ToString()) || (this.LastActivitySelectorCommand == String.Empty)) // the last condition here is the user leaving the selector in this case we do not respect the filter
             {
-                filterFrom = "1/1/1900"; // min + 2 days (see ticket #34687)
+                filterFrom = "1/1/1900"; // min + 2 days
                 if ( (ActionPlanSearch.FromDate.Year != 1) && (ActionPlanSearch.FromDate.Year > 1900))
                     filterFrom = MaxData.ParseDateTimeToMxString(ActionPlanSearch.FromDate);
 
@@ -794,7 +794,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			if ( (OwnerFilter.Value.Length > 0) && 
 				  (OwnerFilter.Value != CurrentUser.Key) )
 			{	// not for everyone
-				if( HasAppointmentFullAccess( OwnerFilter.Value ) ) // tfs#43438 The user is allowed to post Activity for selected owner
+				if( HasAppointmentFullAccess( OwnerFilter.Value ) ) // The user is allowed to post Activity for selected owner
 				{
 					Page.ClientScript.RegisterStartupScript(this.GetType(), "__enableAddApptMenuItem", "document.getElementById('ddAddAppointment').className = 'ddmenucommand';", true);
 					AddJavascriptForApptMenu( OwnerFilter.Value ); // modifies createAppt()
@@ -802,7 +802,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				else
 					Page.ClientScript.RegisterStartupScript(this.GetType(), "__disableAddApptMenuItem", "GBI('ddAddAppointment').className = 'ddmenucommanddisabled';", true);
 
-				if( HasHotlistFullAccess( OwnerFilter.Value ) ) // tfs#43438 The user is allowed to post Hotlist for selected owner
+				if( HasHotlistFullAccess( OwnerFilter.Value ) ) // The user is allowed to post Hotlist for selected owner
 				{
 					Page.ClientScript.RegisterStartupScript(this.GetType(), "__enableAddTaskMenuItem", "document.getElementById('ddAddTask').className = 'ddmenucommand';", true);
 					AddJavascriptForTaskMenu( OwnerFilter.Value ); // modifies createTask()
@@ -862,7 +862,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                     }
 
                     if (!bFoundAddedInAppt && newlyAddedEntryKey != string.Empty)
-                    {// tfs#47900 issue with user being unable to select the appointment - broke after tfs#43572 release
+                    {// issue with user being unable to select the appointment
                         AppointmentList oSingleList = apptAccess.ReadListSpecial(newlyAddedEntryKey, "", "", "", "", false, 0);
                         if (oSingleList.Count > 0)
                         {
@@ -904,7 +904,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			this.ActivitiesGrid.HideSortingColumns = true;
 			ActivitiesGrid.DataSource = table.DefaultView;
 			ActivitiesGrid.EnableViewState = true;
-			// tfs#43997 - on AddNew entryKey is not found from ViewState thus crash
+			// on AddNew entryKey is not found from ViewState thus crash
             string newlyAdded = string.Empty;
             if (Session["newlyAddedEntryKey"] != null)
             {
@@ -912,7 +912,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
                 if (ObjectType.GetObjectType(newlyAdded) == ObjectType.OBJ_TASK ||
                     (ShowAppointments && ObjectType.GetObjectType(newlyAdded) == ObjectType.OBJ_APPOINTMENT)) // checking the last Activity Selector state
                 {
-                    Session.Remove("newlyAddedEntryKey"); // but don't remove if it wasn't shown on grid ( #39260 )
+                    Session.Remove("newlyAddedEntryKey"); // but don't remove if it wasn't shown on grid
                 }
             }
             else if (Session["LastUpdatedAppointmentKey"] != null)
@@ -1421,7 +1421,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 					break;
             }
 
-			// strip away empty lines from the beginning of Text (fixes defect #30339)
+			// strip away empty lines from the beginning of Text
 			int startIdx = 0;
 			Text = Text.Trim(); // strip off empty spaces at beginning and end of string. Requires encoded (web-safe) line delimiters or uses "" otherwise.
 			while (startIdx == 0) // this removes empty lines from the beginning. Requires **encoded** line delimiters ("\r\n")
@@ -1786,7 +1786,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 					}
 					else
 					{
-						return false;	// #46477 - do not refresh the list on Cancel
+						return false;	// do not refresh the list on Cancel
 					}
 				}
 
@@ -1911,7 +1911,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 				data += "GroupApps[GroupAppsCount] = '" + appt.RecordId.Value + "';" + 
 				"GroupAppKeys[GroupAppsCount++] = '" + appt.RecordId.Value+ "';";  
 
-			if (bIsRecurring)	// tfs#38110 added RecAppDates[] to easily be able to edit the individual appointmetn of interest
+			if (bIsRecurring)	// added RecAppDates[] to easily be able to edit the individual appointmetn of interest
 				data += "RecApps[RecAppsCount] = '" + appt.RecordId.Value + "';" + 
 					"RecAppDates[RecAppsCount] = '" + appt.DateTime.DateValue + "';" + 
 					"RecAppKeys[RecAppsCount++] = '" + appt.RecordId.Value+ "';";  
