@@ -521,7 +521,6 @@ namespace Valraria.Employee.Content
 				}
 			
 	
-				//bug fix, for 156
 				base.ResetSearchString(taskRecords);
 				
 				StatusLine = new Common().RecordsFoundStatusLine(taskRecords.Rows.Count, m_StrResMgr);
@@ -758,7 +757,6 @@ namespace Valraria.Employee.Content
 			}
 			hidCurrentSortExpression.Value = sortExp;
 
-			// for bug-fix case #95
 			Page.RegisterHiddenField(HiddenFieldForSorting, SortExpression);
 
 		}
@@ -783,7 +781,6 @@ namespace Valraria.Employee.Content
 				};
 			int i = 0;
 
-			// for bug fix case #95
 			foreach (DataColumn col in newCols)
 			{
 				try
