@@ -2146,7 +2146,6 @@ namespace Valraria.Employee.Dialogs {
 					return;
 				}
 
-				//Fix bug - #5258
                 // If there's a tooltip passed, select the public entry. Else, select the current user's 
                 // owner value
 				if (m_sMode.CompareTo("ADD") == 0)

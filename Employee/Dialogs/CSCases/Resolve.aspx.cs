@@ -647,7 +647,7 @@ namespace Valraria.Employee.Dialogs.CSCases
                     // notify case users if they want and if there is an existing email contact
                            caseUsersNotification.Items[0].Selected,
                            caseUsersNotification.Items[1].Selected,
-                    // For Bug#7280 notify AddressBook entries AFTER article reference has been updated
+                    // notify AddressBook entries AFTER article reference has been updated
                            abEntryNotification.Items[0].Selected,
                     //notifying KB stuff only if it's used
                            caseUsersNotification.Items[2].Selected,

@@ -284,7 +284,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
 			// previous list and stores the current one back.
 			this.optionAccess.SetSortedUserList(this.Session["__optionAccessUserCache"]); // use cache to speed up filling of User-type combo boxes
 			this.Session["__optionAccessUserCache"] = this.optionAccess.GetSortedUserList();
-            //BG 14511 - Time zone availability issue
+            //Time zone availability issue
             Valraria.Employee.TimeZoneUtility.RefreshTimeZoneOffset(userAccess, CurrentUser.Key, this.Page);
             #endregion
 		} // GlobalSetup()
@@ -1391,7 +1391,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.Tabs
         {
             MaxData.BindOptionList(dropDownList, optList);
 
-            // BG#9974: Can constantly repeat the same or previously entered Category
+            // Can constantly repeat the same or previously entered Category
             ListItem item = dropDownList.Items.FindByValue(textValue);
             //Try to set the selection to the default value if found
             if (item != null)
