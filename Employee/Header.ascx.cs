@@ -1195,13 +1195,13 @@ namespace Valraria.Employee
             {
                 if (row["id"] != null && row["url"] != null)
                 {
-                    string temp1 = row["id"] as string;
-                    string temp2 = row["url"] as string;
+                    string id = row["id"] as string;
+                    string url = row["url"] as string;
 
                     // Values are HTML-encoded, not JavaScript-encoded, before going into JS string
                     // literals; an id that matches no case makes secswitcher return an empty
                     // string.
-                    URLS_CODE.Append(String.Format("case \"{0}\":url=\"{1}\";break;", Server.HtmlEncode(temp1), Server.HtmlEncode(temp2)));
+                    URLS_CODE.Append(String.Format("case \"{0}\":url=\"{1}\";break;", Server.HtmlEncode(id), Server.HtmlEncode(url)));
                 }
             }
 
