@@ -169,10 +169,10 @@ namespace Valraria.Employee.Dialogs
                     // table image.
                     Option entryTypeIcon = new Option(-2, "Entry Type Icon", "Y.888888", "4");
                     masterFieldList.Add(entryTypeIcon);
-                    AbEntry temp3 = new AbEntry();
+                    AbEntry entry = new AbEntry();
                     // A new instance is created only to read its Key, which selects the UDF
                     // definitions of this record type further down.
-                    objectKey = temp3.Key;
+                    objectKey = entry.Key;
                     break;
                 case 2:
                     masterFieldList = new OptionList();
@@ -190,23 +190,23 @@ namespace Valraria.Employee.Dialogs
                             masterFieldList.Add(opt);
                         }
                     }
-                    Opportunity temp4 = new Opportunity();
-                    objectKey = temp4.Key;
+                    Opportunity opportunity = new Opportunity();
+                    objectKey = opportunity.Key;
                     break;
                 case 3:
                     masterFieldList = Column.GetCSCaseMergeFieldList();
-                    CSCase temp5 = new CSCase();
-                    objectKey = temp5.Key;
+                    CSCase csCase = new CSCase();
+                    objectKey = csCase.Key;
                     break;
                 case 4:
                     masterFieldList = Column.GetCampaignMergeFieldList();
-                    Campaign temp1 = new Campaign();
-                    objectKey = temp1.Key;
+                    Campaign campaign = new Campaign();
+                    objectKey = campaign.Key;
                     break;
                 case 5:
                     masterFieldList = Column.GetTaskMergeFieldList();
-                    Task temp2 = new Task();
-                    objectKey = temp2.Key;
+                    Task task = new Task();
+                    objectKey = task.Key;
                     break;
                 // Any owner type other than 1 to 5 leaves Fields empty but not null.
                 default:
