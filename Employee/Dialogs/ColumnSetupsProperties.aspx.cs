@@ -657,52 +657,52 @@ namespace Valraria.Employee.Dialogs {
 								this.rbSecurity.SelectedIndex = 1;
 							}
 
-							string tempString = "";
-							string tempString1 = "";
+							string ownerName = "";
+							string readAccessName = "";
 							if ("" != oOriginal.Owner.Value)
 							{
 								try
 								{
-									tempString = userAccess.GetUsersFriendlyNameByKey(oOriginal.Owner.Value);
-									if ("" == tempString)
+									ownerName = userAccess.GetUsersFriendlyNameByKey(oOriginal.Owner.Value);
+									if ("" == ownerName)
 									{
-										tempString = groupAccess.GetGroup(oOriginal.Owner.Value).Name.Value;
-										if ("" != tempString)
+										ownerName = groupAccess.GetGroup(oOriginal.Owner.Value).Name.Value;
+										if ("" != ownerName)
 										{
-											tempString = "[" + tempString + "]";
+											ownerName = "[" + ownerName + "]";
 										}
 									}
 								}
 								catch (Exception)
 								{
-									tempString = m_StrResMgr.GetString(-1,"MNU_REMOVED");
+									ownerName = m_StrResMgr.GetString(-1,"MNU_REMOVED");
 								}
 							}
 							if ("" != oOriginal.ReadAccess.Value)
 							{
 								try
 								{
-									tempString1 = userAccess.GetUsersFriendlyNameByKey(oOriginal.ReadAccess.Value);
-									if ("" == tempString1)
+									readAccessName = userAccess.GetUsersFriendlyNameByKey(oOriginal.ReadAccess.Value);
+									if ("" == readAccessName)
 									{
-										tempString1 = groupAccess.GetGroup(oOriginal.ReadAccess.Value).Name.Value;
-										if ("" != tempString1)
+										readAccessName = groupAccess.GetGroup(oOriginal.ReadAccess.Value).Name.Value;
+										if ("" != readAccessName)
 										{
-											tempString1 = "[" + tempString1 + "]";
+											readAccessName = "[" + readAccessName + "]";
 										}
 									}
 								}
 								catch (Exception)
 								{
-									tempString1 = m_StrResMgr.GetString(-1,"MNU_REMOVED");
+									readAccessName = m_StrResMgr.GetString(-1,"MNU_REMOVED");
 								}
 							}
 							
 							optList = oOptionAccess.ReadList(OPTIONLIST_OWNER_SPECIAL, "", "", 0, true);
 							optReadList = oOptionAccess.ReadList(oOriginal.ReadAccess, true);
 
-							FillCombo(optList, fieldFullAccess, tempString);
-							FillCombo(optReadList, fieldReadAccess, tempString1);
+							FillCombo(optList, fieldFullAccess, ownerName);
+							FillCombo(optReadList, fieldReadAccess, readAccessName);
 
 							// Set the maximum input length for txtName
 							txtName.MaxLength = oOriginal.Name.MaximumCharacters;
@@ -732,54 +732,54 @@ namespace Valraria.Employee.Dialogs {
 
 					rbSecurity.SelectedIndex = 1;
 
-					string tempString = "";
-					string tempString1 = "";
+					string ownerName = "";
+					string readAccessName = "";
 					if ("" != oOriginal.Owner.Value)
 					{
 						try
 						{
-							tempString = userAccess.GetUsersFriendlyNameByKey(oOriginal.Owner.Value);
-							if ("" == tempString)
+							ownerName = userAccess.GetUsersFriendlyNameByKey(oOriginal.Owner.Value);
+							if ("" == ownerName)
 							{
-								tempString = groupAccess.GetGroup(oOriginal.Owner.Value).Name.Value;
-								if ("" != tempString)
+								ownerName = groupAccess.GetGroup(oOriginal.Owner.Value).Name.Value;
+								if ("" != ownerName)
 								{
-									tempString = "[" + tempString + "]";
+									ownerName = "[" + ownerName + "]";
 								}
 							}
 						}
 						catch (Exception)
 						{
-							tempString = m_StrResMgr.GetString(-1,"MNU_REMOVED");
+							ownerName = m_StrResMgr.GetString(-1,"MNU_REMOVED");
 						}
 					}
 					else
 					{
-						tempString = ((Valraria.Data.User)Session["loggedInUser"]).ToString();
+						ownerName = ((Valraria.Data.User)Session["loggedInUser"]).ToString();
 					}
 										
 					if ("" != oOriginal.ReadAccess.Value)
 					{
 						try
 						{
-							tempString1 = userAccess.GetUsersFriendlyNameByKey(oOriginal.ReadAccess.Value);
-							if ("" == tempString1)
+							readAccessName = userAccess.GetUsersFriendlyNameByKey(oOriginal.ReadAccess.Value);
+							if ("" == readAccessName)
 							{
-								tempString1 = groupAccess.GetGroup(oOriginal.ReadAccess.Value).Name.Value;
-								if ("" != tempString1)
+								readAccessName = groupAccess.GetGroup(oOriginal.ReadAccess.Value).Name.Value;
+								if ("" != readAccessName)
 								{
-									tempString1 = "[" + tempString1 + "]";
+									readAccessName = "[" + readAccessName + "]";
 								}
 							}
 						}
 						catch (Exception)
 						{
-							tempString1 = m_StrResMgr.GetString(-1,"MNU_REMOVED");
+							readAccessName = m_StrResMgr.GetString(-1,"MNU_REMOVED");
 						}
 					}
 					else
 					{
-						tempString1 = ((Valraria.Data.User)Session["loggedInUser"]).ToString();
+						readAccessName = ((Valraria.Data.User)Session["loggedInUser"]).ToString();
 					}
 
 					optList = oOptionAccess.ReadList(OPTIONLIST_OWNER_SPECIAL, "", "", 0, true);
@@ -788,8 +788,8 @@ namespace Valraria.Employee.Dialogs {
 
 					optReadList = oOptionAccess.ReadList(oOriginal.ReadAccess, true);
 
-					FillCombo(optList, fieldFullAccess, tempString);
-					FillCombo(optReadList, fieldReadAccess, tempString1);
+					FillCombo(optList, fieldFullAccess, ownerName);
+					FillCombo(optReadList, fieldReadAccess, readAccessName);
 
 					// Set the maximum input length for txtHeader
 					txtHeader.MaxLength = oColInfo.Header.MaximumCharacters;
@@ -825,26 +825,26 @@ namespace Valraria.Employee.Dialogs {
 							this.rbSecurity.SelectedIndex = 1;
 						}
 
-						string tempString = "";
-						string tempString1 = "";
+						string ownerName = "";
+						string readAccessName = "";
 
 						if ("" != oOriginal.Owner.Value)
 						{
 							try
 							{
-								tempString = userAccess.GetUsersFriendlyNameByKey(oOriginal.Owner.Value);
-								if ("" == tempString)
+								ownerName = userAccess.GetUsersFriendlyNameByKey(oOriginal.Owner.Value);
+								if ("" == ownerName)
 								{
-									tempString = groupAccess.GetGroup(oOriginal.Owner.Value).Name.Value;
-									if ("" != tempString)
+									ownerName = groupAccess.GetGroup(oOriginal.Owner.Value).Name.Value;
+									if ("" != ownerName)
 									{
-										tempString = "[" + tempString + "]";
+										ownerName = "[" + ownerName + "]";
 									}
 								}
 							}
 							catch (Exception)
 							{
-								tempString = m_StrResMgr.GetString(-1,"MNU_REMOVED");
+								ownerName = m_StrResMgr.GetString(-1,"MNU_REMOVED");
 							}
 						}
 
@@ -852,27 +852,27 @@ namespace Valraria.Employee.Dialogs {
 						{
 							try
 							{
-								tempString1 = userAccess.GetUsersFriendlyNameByKey(oOriginal.ReadAccess.Value);
-								if ("" == tempString1)
+								readAccessName = userAccess.GetUsersFriendlyNameByKey(oOriginal.ReadAccess.Value);
+								if ("" == readAccessName)
 								{
-									tempString1 = groupAccess.GetGroup(oOriginal.ReadAccess.Value).Name.Value;
-									if ("" != tempString1)
+									readAccessName = groupAccess.GetGroup(oOriginal.ReadAccess.Value).Name.Value;
+									if ("" != readAccessName)
 									{
-										tempString1 = "[" + tempString1 + "]";
+										readAccessName = "[" + readAccessName + "]";
 									}
 								}
 							}
 							catch (Exception)
 							{
-								tempString1 = m_StrResMgr.GetString(-1,"MNU_REMOVED");
+								readAccessName = m_StrResMgr.GetString(-1,"MNU_REMOVED");
 							}
 						}
 						
 						optList = oOptionAccess.ReadList(OPTIONLIST_OWNER_SPECIAL, oOriginal.Owner.FieldName, oOriginal.Owner.Value, 0, false);//"Security.Owner...
 						optReadList = oOptionAccess.ReadList(oOriginal.ReadAccess);
 
-						FillCombo(optList, fieldFullAccess, tempString);
-						FillCombo(optReadList, fieldReadAccess, tempString1);
+						FillCombo(optList, fieldFullAccess, ownerName);
+						FillCombo(optReadList, fieldReadAccess, readAccessName);
 
 						// Set the maximum input length for txtName
 						txtName.MaxLength = oOriginal.Name.MaximumCharacters;
