@@ -38,8 +38,7 @@ namespace Valraria.Employee
         public static DateTime ApplyTimeZoneOffset(DateTime dt, System.Web.UI.Page page)
         {
             double offset = GetTimeZoneOffset(page);
-            DateTime newDate = dt.ToUniversalTime().AddHours(offset);
-            return newDate;
+            return dt.ToUniversalTime().AddHours(offset);
         }
 
         public static DateTime ApplyReverseTimeZoneOffset(DateTime dt, System.Web.UI.Page page)
@@ -47,8 +46,7 @@ namespace Valraria.Employee
             double userOffset = GetTimeZoneOffset(page);
             double serverOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).TotalHours;
             double realOffset = serverOffset - userOffset;
-            DateTime newDate = dt.AddHours(realOffset);
-            return newDate;
+            return dt.AddHours(realOffset);
         }
     }
 }

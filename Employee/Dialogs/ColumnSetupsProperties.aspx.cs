@@ -1116,8 +1116,7 @@ namespace Valraria.Employee.Dialogs {
 		
 		private Valraria.Data.ColumnList ComposeColumnList()
 		{
-			Valraria.Data.ColumnList oColList = (Valraria.Data.ColumnList) Session["currentColumnListForEdit"];			
-			return oColList;
+			return (Valraria.Data.ColumnList) Session["currentColumnListForEdit"];
 		}
 		#endregion
 

@@ -307,8 +307,7 @@ namespace Valraria.Employee.Content.MyWorkDay
 			// register the script
 			RegisterClientScriptBlock("apptInfoBlock", SessionVars.ScriptEnclose(apptInfoBlockScript.ToString()));
 
-			DataView apptView = new DataView (apptTable);
-			return apptView;
+			return new DataView (apptTable);
 		}
 		#endregion
 

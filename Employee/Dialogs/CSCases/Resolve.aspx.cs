@@ -506,8 +506,7 @@ namespace Valraria.Employee.Dialogs.CSCases
 			bool wantWhole = abEntryNotification.Items[0].Selected;
 			// An article can be attached ragardless of "Enable KB action" 
 			bool haveArticle=(createDraftArticle.Checked  || DetailsButton.Enabled);
-			bool ok = bEmailAddressIsOk && wantWhole && haveArticle;
-			return ok;
+			return bEmailAddressIsOk && wantWhole && haveArticle;
 		}
 
 		private void EnableArticleNumber(bool bEnable)

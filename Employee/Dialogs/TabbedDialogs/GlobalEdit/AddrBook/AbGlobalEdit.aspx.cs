@@ -230,8 +230,7 @@ namespace Valraria.Employee.Dialogs.TabbedDialogs.GlobalEdit.AddrBook
 				readCriteria=readCriteria.Substring(0, readCriteria.Length-1 );
 				readCriteria+=")";
 
-				AbEntryList readList = this.abEntryAccess.ReadList( readCriteria );
-				return readList;
+				return this.abEntryAccess.ReadList( readCriteria );
 			}
 		}
 
