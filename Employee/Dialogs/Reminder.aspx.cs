@@ -299,10 +299,10 @@ namespace Valraria.Employee.Dialogs
 
             if (0 < (newLineIndex = text.IndexOf("\r\n")))
             {
-                int textWithoutSuspension = text.Length - 1;
+                int lastIndex = text.Length - 1;
 
                 text = text.Substring(0, newLineIndex);
-                if (newLineIndex < textWithoutSuspension)
+                if (newLineIndex < lastIndex)
                 { text = text + "..."; }
             }
 
