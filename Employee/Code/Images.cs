@@ -13,19 +13,19 @@ namespace Valraria.Employee
 		/// <summary>
 		/// Takes the portal root from the session ("PortalRootName").
 		/// </summary>
-		public static void SetPortalFolderName(Page p)
+		public static void SetPortalFolderName(Page page)
 		{
-			SetPortalFolderName(p.Session["PortalRootName"]);
+			SetPortalFolderName(page.Session["PortalRootName"]);
 		}
 
 		/// <summary>
 		/// The images folder becomes the application's "images/" folder; null leaves it as it is. (The
 		/// session's root is the application's path in lower case, which the server would not find.)
 		/// </summary>
-		public static void SetPortalFolderName(object s)
+		public static void SetPortalFolderName(object portalRoot)
 		{
-			if (s != null)
-				GeneralImagesFolder = (System.Web.HttpRuntime.AppDomainAppVirtualPath ?? s.ToString()).TrimEnd('/') + "/images/";
+			if (portalRoot != null)
+				GeneralImagesFolder = (System.Web.HttpRuntime.AppDomainAppVirtualPath ?? portalRoot.ToString()).TrimEnd('/') + "/images/";
 		}
 
 		public static string Tag(string imageUrl)
