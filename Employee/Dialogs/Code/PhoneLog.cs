@@ -23,14 +23,14 @@ namespace Valraria.Employee.Dialogs.PhoneDailer
             }
             MxObject record = (Request.Form["switched"] == "true" ? Session["__phoneSwitchEntry"] : Session["__phoneCurrentEntry"]) as MxObject;
             string key = record != null ? record.Key : Request.Form["key"];
-            AbEntryAccess entries = master.CreateAbEntryAccess(login);
+            AbEntryAccess abAccess = master.CreateAbEntryAccess(login);
             if (record == null && !string.IsNullOrEmpty(key))   // a call received: the record of the posted key
             {
-                AbEntryList found = entries.ReadList(MxSearchString.MakeKEY(key));
+                AbEntryList found = abAccess.ReadList(MxSearchString.MakeKEY(key));
                 if (found.Count > 0) record = found[0];
             }
             // The timer's note box comes back from each post-back with the page's indentation before its text.
-            string text = "Phone Call: " + Valraria.Web.MaxData.GetPhoneCallName(entries, record)
+            string text = "Phone Call: " + Valraria.Web.MaxData.GetPhoneCallName(abAccess, record)
                 + "\r\nDuration: " + Request.Form["duration"] + "\r\n" + (Request.Form["note"] ?? "").TrimStart();
             Valraria.Web.MaxData.CreateNote(key, master.CreateNoteAccess(login), master.CreateUserAccess(login), (User)Session["loggedInUser"],
                 text, activityType.PhoneCall, this);
