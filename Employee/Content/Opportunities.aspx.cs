@@ -663,12 +663,12 @@ namespace Valraria.Employee.Content
 				StatusFilter.LabelTitle = m_StrResMgr.GetString(-1, "GEN_OPP_FILTER");
 
 				//form unaware of it's viewstate
-				var viewState = this.ViewState["CurrentOpportunityFilter"] as string;
-				if (viewState == null)
+				var filterValue = this.ViewState["CurrentOpportunityFilter"] as string;
+				if (filterValue == null)
 				{
-					viewState = "1";
+					filterValue = "1";
 				}
-				StatusFilter.Value = viewState;
+				StatusFilter.Value = filterValue;
 				StatusFilter.FilterFormatString = Search.EQ("Status", "{0}");
 				StatusFilter.AllOption = false;
 
