@@ -144,9 +144,9 @@ namespace Valraria.Employee.Services {
                 }
                 else {
                   if (fieldName.StartsWith("UC.") && 3 < fieldName.Length) {
-                    string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
+                    string udfPath = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in abEntryUdfs) {
-                      if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
+                      if (udfPath.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
                         replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
                         replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
@@ -155,9 +155,9 @@ namespace Valraria.Employee.Services {
                     }
                   }
                   else if (fieldName.StartsWith("UO.") && 3 < fieldName.Length) {
-                    string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
+                    string udfPath = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in opportunityUdfs) {
-                      if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
+                      if (udfPath.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
                         replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
                         replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
@@ -166,9 +166,9 @@ namespace Valraria.Employee.Services {
                     }
                   }
                   else if (fieldName.StartsWith("US.") && 3 < fieldName.Length) {
-                    string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
+                    string udfPath = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in cSCaseUdfs) {
-                      if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
+                      if (udfPath.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
                         replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
                         replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
@@ -177,9 +177,9 @@ namespace Valraria.Employee.Services {
                     }
                   }
                   else if (fieldName.StartsWith("UY.") && 3 < fieldName.Length) {
-                    string replacementIndex = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
+                    string udfPath = MergeFieldDecode(fieldName.Substring(3, fieldName.Length-3).Replace("schrxfbk", "\\"));
                     foreach (UdfDefinition udfDefinition in userUdfs) {
-                      if (replacementIndex.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
+                      if (udfPath.CompareTo(udfDefinition.Folder + "\\" + udfDefinition.FieldName)==0) {
                         replacedListOfFields = ReplaceListField(replacedListOfFields, fieldName, "U." + udfDefinition.TypeId.ToString());
                         userUdfTypeIds.Add(udfDefinition.TypeId);
                         replacedNameList["U." + udfDefinition.TypeId.ToString()] = fieldName;
