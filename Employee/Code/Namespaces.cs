@@ -1,10 +1,10 @@
-// Namespaces that Employee pages import and take nothing from (060 mwdTasks.aspx.cs imports
+// Namespaces that Employee pages import and take nothing from (Content/MyWorkDay/mwdTasks.aspx.cs imports
 // Valraria.Employee.Controls).
 namespace Valraria.Employee.Controls
 {
 }
 
-// 226 MaxTaskFields.cs imports these two; 114 Question.cs imports Valraria.Web.Base.Common.
+// MaxTaskFields.cs imports these two; Question.cs imports Valraria.Web.Base.Common.
 namespace Valraria.Employee.Forms.ExportData
 {
 }
