@@ -21,19 +21,19 @@ namespace MiveNex
 
             writer.WriteBeginTag("textarea");
 
-            String against;
+            String name;
             // On devices that need it, colons in the unique ID become commas so the posted field
             // name still matches what the device sends back.
             if (Device.RequiresAttributeColonSubstitution)
             {
-                against = Control.UniqueID.Replace(':', ',');
+                name = Control.UniqueID.Replace(':', ',');
             }
             else
             {
-                against = Control.UniqueID;
+                name = Control.UniqueID;
             }
 
-            writer.WriteAttribute("name", against);
+            writer.WriteAttribute("name", name);
             // Rows and Cols are always written, as "0" when unset.
             writer.WriteAttribute("cols", Control.Cols.ToString() );
             writer.WriteAttribute("rows", Control.Rows.ToString() );
