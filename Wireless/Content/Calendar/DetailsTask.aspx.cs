@@ -522,7 +522,7 @@ namespace Valraria.Wireless.Content.Calendar
                             }
                         }
 
-                        string subjectOfStory = thisOpp.Objective.Value;
+                        string objective = thisOpp.Objective.Value;
 
                         ret = Server.HtmlEncode(nameWithContactName) + "<br>";
 
@@ -534,11 +534,11 @@ namespace Valraria.Wireless.Content.Calendar
                         // The objective label is left out when there is no objective. Unlike the
                         // case text, nothing follows the last value, so there is no trailing
                         // "<br>".
-                        if (subjectOfStory != "")
+                        if (objective != "")
                         {
                             tempStr = ret;
                             ret = tempStr + m_StrMgr.GetString(-1, "GEN_TXT_OPP_OBJECTIVE") + "<br>"
-                                + Server.HtmlEncode(subjectOfStory);
+                                + Server.HtmlEncode(objective);
                         }
                         break;
                 }
