@@ -395,7 +395,7 @@ namespace Valraria.Wireless.Content.ABook
                 foreach (AbEntry ae in entryList)
                 {
                     String taName = "";
-                    String employment = "";
+                    String position = "";
                     String company = "";
                     String key = "";
                     String entryType = MaxData.GetEntryTypeString(ae);
@@ -403,7 +403,7 @@ namespace Valraria.Wireless.Content.ABook
                     {
                         Contact c = (Contact)ae;
                         taName = c.FullName.Value;
-                        employment = c.Position.Value;
+                        position = c.Position.Value;
                         company = c.CompanyName.Value;
                         key = c.Key;
                     }
@@ -411,7 +411,7 @@ namespace Valraria.Wireless.Content.ABook
                     {
                         Individual i = (Individual)ae;
                         taName = i.FullName.Value;
-                        employment = i.Position.Value;
+                        position = i.Position.Value;
                         company = i.CompanyName.Value;
                         key = i.Key;
                     }
@@ -423,9 +423,9 @@ namespace Valraria.Wireless.Content.ABook
                     }
 
                     String dispString = taName;
-                    if (employment != "")
+                    if (position != "")
                     {
-                        dispString += " - " + employment;
+                        dispString += " - " + position;
                     }
                     if (company != "")
                     {
