@@ -497,10 +497,10 @@ namespace Valraria.Wireless.Content.MaxMobile
             // DocSizeBytes is converted to kilobytes for display. For example, 2048 bytes gives 2.
             // If DocSizeBytes is an integral type, the division truncates before Math.Round has
             // any effect, so 1536 bytes shows as 1 rather than 1.5.
-            double yourDouble = maxMobileSyncSetting.DocSizeBytes.Value / 1024;
-            yourDouble = Math.Round(yourDouble, 2);
+            double docSizeKB = maxMobileSyncSetting.DocSizeBytes.Value / 1024;
+            docSizeKB = Math.Round(docSizeKB, 2);
             ((TextBox)EditSyncOptionsPanel.Content.FindControl("txtSize")).Visible = true;
-            ((TextBox)EditSyncOptionsPanel.Content.FindControl("txtSize")).Text = yourDouble.ToString();
+            ((TextBox)EditSyncOptionsPanel.Content.FindControl("txtSize")).Text = docSizeKB.ToString();
             ((Label)EditSyncOptionsPanel.Content.FindControl("lblUnit")).Visible = true;
             ((Label)EditSyncOptionsPanel.Content.FindControl("lblUnit")).Text =
                 m_StrMgr.GetString(
