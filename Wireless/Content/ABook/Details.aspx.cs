@@ -518,8 +518,8 @@ namespace Valraria.Wireless.Content.ABook
             // is only drawn if items are added first.
             UdfDefinitionList displayUDFS = new UdfDefinitionList();
 
-            // aBool holds true only when the lead status value is exactly 1.
-            bool aBool = this.CurrentEntry.LeadStatus.Value == 1 ? true : false;
+            // isLead holds true only when the lead status value is exactly 1.
+            bool isLead = this.CurrentEntry.LeadStatus.Value == 1 ? true : false;
 
             if (displayUDFS.Count > 0)
             {
