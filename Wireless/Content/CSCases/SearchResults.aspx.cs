@@ -507,14 +507,14 @@ namespace Valraria.Wireless.Content.CSCases
 
 		private bool DisplayPhoneNumber(Panel controlPanel, string field, int column)
 		{
-			bool bDidIt = false;
+			bool bDisplayed = false;
 			string phoneNumber = "";
 			string phoneDescriptionFront = "";
 			string phoneDescriptionBehind = "";
 			phoneNumber = ExtractPhoneNumberAndDescription(field, ref phoneDescriptionFront, ref phoneDescriptionBehind);
 			if (phoneNumber != "")
 			{
-				bDidIt = true;
+				bDisplayed = true;
 				PhoneCall tempPhoneCall = MakePhoneCallControl(phoneNumber);
 
 				if (column == 1)
@@ -523,19 +523,19 @@ namespace Valraria.Wireless.Content.CSCases
 				controlPanel.Controls.Add(tempPhoneCall);
 				controlPanel.Controls.Add(MakeLiteralControl(string.Format("{0}</td></tr>", this.Server.HtmlEncode(phoneDescriptionBehind))));
 			}
-			return bDidIt;
+			return bDisplayed;
 		}
 
 		private bool DisplayEmailAddress(Panel controlPanel, string field, string key, int column)
 		{
-			bool bDidIt = false;
+			bool bDisplayed = false;
 			string emailAddress = "";
 			string emailDescriptionFront = "";
 			string emailDescriptionBehind = "";
 			emailAddress = ExtractEmailAddressAndDescription(field, ref emailDescriptionFront, ref emailDescriptionBehind);
 			if (emailAddress != "")
 			{
-				bDidIt = true;
+				bDisplayed = true;
 				Link tempEmailLink = MakeEmailControl(key, emailAddress);
 				if (column == 1)
 					controlPanel.Controls.Add(MakeLiteralControl(string.Format("<tr><td align=left>{0}", this.Server.HtmlEncode(emailDescriptionFront))));
@@ -543,7 +543,7 @@ namespace Valraria.Wireless.Content.CSCases
 				controlPanel.Controls.Add(tempEmailLink);
 				controlPanel.Controls.Add(MakeLiteralControl(string.Format("{0}</td></tr>", this.Server.HtmlEncode(emailDescriptionBehind))));
 			}
-			return bDidIt;
+			return bDisplayed;
 		}
 
 		private void DisplayText(Panel controlPanel, string field, int column)
