@@ -969,8 +969,8 @@ namespace Valraria.Wireless.Content.MaxMobile
                     {
                         try
                         {
-                            double tmp = Convert.ToDouble(((TextBox)EditSyncOptionsPanel.Content.FindControl("txtSize")).Text);
-                            if(tmp < 0.01 || tmp > 1000000000)
+                            double docSizeKB = Convert.ToDouble(((TextBox)EditSyncOptionsPanel.Content.FindControl("txtSize")).Text);
+                            if(docSizeKB < 0.01 || docSizeKB > 1000000000)
                             {
                                 ((Label)EditSyncOptionsPanel.Content.FindControl("lblWarningMessage")).Visible = true;
                                 ((Label)EditSyncOptionsPanel.Content.FindControl("lblWarningMessage")).Text =
@@ -984,7 +984,7 @@ namespace Valraria.Wireless.Content.MaxMobile
                                 // The user enters kilobytes, and the value is stored in bytes. For
                                 // example, 2.5 gives 2560. The accepted range is 0.01 to
                                 // 1,000,000,000 KB.
-                                maxMobileSyncSetting.DocSizeBytes.Value = tmp * 1024;
+                                maxMobileSyncSetting.DocSizeBytes.Value = docSizeKB * 1024;
                                 syncScheduleAccess.SaveMobileSyncSetting(CurrentUser.UserId.Value, maxMobileSyncSetting);
                                 RedirectToMobilePage("SyncOptions.aspx?setting=" + setting);
                             }
