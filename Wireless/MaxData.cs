@@ -737,10 +737,10 @@ namespace Valraria.Wireless
                 return new OptionList();
             // The cache key joins the field key, field name and option list id with "!_", so two
             // fields sharing an option list id but differing in name are cached apart.
-            string tmp = oField.Key + "!_" + oField.FieldName + "!_" + oField.OptionListId;
+            string cacheKey = oField.Key + "!_" + oField.FieldName + "!_" + oField.OptionListId;
             
-            if (page.Session[tmp] != null)
-                return (OptionList)page.Session[tmp];
+            if (page.Session[cacheKey] != null)
+                return (OptionList)page.Session[cacheKey];
             
             OptionList list = new OptionList();
             try
@@ -756,7 +756,7 @@ namespace Valraria.Wireless
             // away is not put back into the session.
             if (SessionManagement.GetSessionItem(page, "__abm") == null) 
                 return new OptionList();
-            page.Session[tmp] = list;            
+            page.Session[cacheKey] = list;            
             return list;
         }
 
