@@ -364,7 +364,7 @@ namespace LoginEStore
 		m_ptrGlobal.GetWebServiceInfo((string) Session["Workspace"], ref strWsUsername, ref strWsPassword);		
 
                 // Refresh ab entry since egate may have changed it.
-                AbEntryAccess  m_ptrEntry = (AbEntryAccess)m_ptrAbMaster.CreateAbEntryAccess ( strLoginStr );
+                AbEntryAccess  m_ptrEntry = m_ptrAbMaster.CreateAbEntryAccess ( strLoginStr );
                 // The filter selects by the entry key kept in the session. Item(0) assumes the
                 // read returned a row; an empty list fails here and the outer catch shows the
                 // error page.
@@ -372,7 +372,7 @@ namespace LoginEStore
                 AbEntry        ptrAbEntry      = ptrList.Item ( 0 );
 
                 // Refresh default entry since egate may have changed it
-                UserAccess   m_ptrUsers = (UserAccess)m_ptrAbMaster.CreateUserAccess ( strLoginStr );
+                UserAccess   m_ptrUsers = m_ptrAbMaster.CreateUserAccess ( strLoginStr );
                 // Looks up the CRM user whose USERID matches the web service username for this
                 // workspace. Its Key, not the USERID, is what ReadDefaultEntry takes below.
                 UserList     ptrUserList = m_ptrUsers.ReadList ( "EQ(USERID,\"" + strWsUsername + "\")", 1 );  

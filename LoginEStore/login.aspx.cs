@@ -52,7 +52,7 @@ namespace LoginEStore
 				AbEntryAccess abAccess = abMaster.CreateAbEntryAccess(userLoginStr);
 				// Reads at most one entry by its key. Item(0) assumes the key matched an entry.
 				AbEntryList abList = abAccess.ReadList("KEY(\"" + entityKey + "\")", 1);
-				AbEntry abEntry =(AbEntry) abList.Item(0);
+				AbEntry abEntry = abList.Item(0);
 
 				//Store entityKey and LoginStr to Session Variables ...
 				Session["UserAbEntryKey"] = entityKey;
@@ -81,7 +81,7 @@ namespace LoginEStore
 					AbEntryList tmpAbList = abAccess.ReadList("KEY(\"" + ((Contact) abEntry).ParentKey.Value + "\")", 1);
 					if (tmpAbList.Count > 0)
 					{
-						AbEntry tmpAbEntry = (AbEntry) tmpAbList.Item(0);
+						AbEntry tmpAbEntry = tmpAbList.Item(0);
 						if (typeof(Company) == tmpAbEntry.GetType())
 						{
 							Session["UserCompany"] = ((Company) tmpAbEntry).CompanyName.Value;
