@@ -343,7 +343,7 @@ namespace Valraria.Wireless.Content.MaxMobile
 			// Zero is divisible by every unit, so a value of 0 always reads as "0" months.
 			if(months == 0)
 			{
-				timeQty = (int) time / 43200;
+				timeQty = time / 43200;
 				returnString = timeQty.ToString() + " " + m_StrMgr.GetString(-1, "GEN_MAXMOBILE_SYNC_MONTHS");
 			}
 			else
@@ -352,7 +352,7 @@ namespace Valraria.Wireless.Content.MaxMobile
 
 				if( weeks == 0)
 				{
-					timeQty = (int) time / 10080;
+					timeQty = time / 10080;
 					returnString = timeQty.ToString() + " " + m_StrMgr.GetString(-1, "GEN_MAXMOBILE_SYNC_WEEKS");
 				}
 				else
@@ -361,7 +361,7 @@ namespace Valraria.Wireless.Content.MaxMobile
 
 					if(days == 0)
 					{
-						timeQty = (int) time / 1440;
+						timeQty = time / 1440;
 						returnString = timeQty.ToString() + " " + m_StrMgr.GetString(-1, "GEN_MAXMOBILE_SYNC_DAYS");
 					}
 				}
