@@ -129,7 +129,7 @@ namespace Valraria.Wireless.Content.ABook
                 }
                 else // get default - insert operation
                 {
-                    Valraria.Data.DefaultEntry defaultIndividual = (Valraria.Data.DefaultEntry)eAccess.ReadDefaultEntry(SessionManagement.CurrentUser(this).Key);
+                    Valraria.Data.DefaultEntry defaultIndividual = eAccess.ReadDefaultEntry(SessionManagement.CurrentUser(this).Key);
                     CurrentEntry = new Valraria.Data.Individual(defaultIndividual);
                     CurrentEntry.SetFieldLabels();
                 }
@@ -316,7 +316,7 @@ namespace Valraria.Wireless.Content.ABook
             }
             else
             {
-                Valraria.Data.DefaultEntry defaultIndividual = (Valraria.Data.DefaultEntry)eAccess.ReadDefaultEntry(SessionManagement.CurrentUser(this).Key);
+                Valraria.Data.DefaultEntry defaultIndividual = eAccess.ReadDefaultEntry(SessionManagement.CurrentUser(this).Key);
                 CurrentEntry = new Valraria.Data.Individual(defaultIndividual);
                 CurrentEntry.SetFieldLabels();
             }
