@@ -338,28 +338,28 @@ namespace Valraria.Wireless.Content.MaxMobile
 			// "2" months, 20160 gives "2" weeks and 4320 gives "3" days. A value that is a whole
 			// number of none of these, such as 90, returns an empty string, so the label shows the
 			// format text with a blank quantity.
-			int months = time % 43200;
+			int monthRemainder = time % 43200;
 
 			// Zero is divisible by every unit, so a value of 0 always reads as "0" months.
-			if(months == 0)
+			if(monthRemainder == 0)
 			{
 				timeQty = time / 43200;
 				returnString = timeQty.ToString() + " " + m_StrMgr.GetString(-1, "GEN_MAXMOBILE_SYNC_MONTHS");
 			}
 			else
 			{
-				int weeks = time % 10080;
+				int weekRemainder = time % 10080;
 
-				if( weeks == 0)
+				if( weekRemainder == 0)
 				{
 					timeQty = time / 10080;
 					returnString = timeQty.ToString() + " " + m_StrMgr.GetString(-1, "GEN_MAXMOBILE_SYNC_WEEKS");
 				}
 				else
 				{
-					int days = time % 1440;
+					int dayRemainder = time % 1440;
 
-					if(days == 0)
+					if(dayRemainder == 0)
 					{
 						timeQty = time / 1440;
 						returnString = timeQty.ToString() + " " + m_StrMgr.GetString(-1, "GEN_MAXMOBILE_SYNC_DAYS");
