@@ -565,8 +565,8 @@ namespace Valraria.Wireless.Content.MaxMobile
             // DocAgeMinutes is shown in the largest unit that divides it exactly. A month counts
             // as 43200 minutes (30 days), a week as 10080 and a day as 1440. For example, 20160
             // minutes shows as 2 weeks, and 86400 minutes shows as 2 months.
-            int tmp = time % 43200;
-            if(tmp == 0)
+            int monthRemainder = time % 43200;
+            if(monthRemainder == 0)
             {
                 // A value of 0 is divisible by every unit, so it shows as 0 months.
                 int month = time / 43200;
@@ -575,8 +575,8 @@ namespace Valraria.Wireless.Content.MaxMobile
             }
             else
             {
-                int tmp1 = time % 10080;
-                if(tmp1 == 0)
+                int weekRemainder = time % 10080;
+                if(weekRemainder == 0)
                 {
                     int week = time / 10080;
                     txtTime.Text = week.ToString();
@@ -586,8 +586,8 @@ namespace Valraria.Wireless.Content.MaxMobile
                 {
                     // If the minutes are not a whole number of days, the text box stays empty and
                     // no unit is explicitly selected.
-                    int tmp2 = time % 1440;
-                    if(tmp2 == 0)
+                    int dayRemainder = time % 1440;
+                    if(dayRemainder == 0)
                     {
                         int day = time / 1440;
                         txtTime.Text = day.ToString();
