@@ -78,13 +78,13 @@ namespace LoginEStore
 					Session["UserLastName"] = ((Contact) abEntry).LastName.Value;
 					// A contact's company name comes from its parent entry. If the parent is
 					// missing or is not a Company, UserCompany is left unset.
-					AbEntryList tmpAbList = abAccess.ReadList("KEY(\"" + ((Contact) abEntry).ParentKey.Value + "\")", 1);
-					if (tmpAbList.Count > 0)
+					AbEntryList parentList = abAccess.ReadList("KEY(\"" + ((Contact) abEntry).ParentKey.Value + "\")", 1);
+					if (parentList.Count > 0)
 					{
-						AbEntry tmpAbEntry = tmpAbList.Item(0);
-						if (typeof(Company) == tmpAbEntry.GetType())
+						AbEntry parentEntry = parentList.Item(0);
+						if (typeof(Company) == parentEntry.GetType())
 						{
-							Session["UserCompany"] = ((Company) tmpAbEntry).CompanyName.Value;
+							Session["UserCompany"] = ((Company) parentEntry).CompanyName.Value;
 						}
 					}					
 				}				
