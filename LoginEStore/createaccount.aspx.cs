@@ -44,7 +44,7 @@ namespace LoginEStore {
             string strAbKey = "";
             string strLoginStr = "";
             string strImplicitCat;
-            string private_status;
+            string strUserType;
 
             // Make sure an id was entered
             if (txtUserId.Text.Length == 0) {
@@ -65,10 +65,10 @@ namespace LoginEStore {
             }
 
             // Get user type (company or individual)
-            private_status = this.ddlUserType.SelectedValue;
+            strUserType = this.ddlUserType.SelectedValue;
 
             // Stored as "1" for Company or "0" for Individual, the values added in Page_Load.
-            Session["UserTypeIsCompany"] = private_status;
+            Session["UserTypeIsCompany"] = strUserType;
 
             try {
                 // Keep track
