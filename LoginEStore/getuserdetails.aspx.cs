@@ -351,7 +351,7 @@ namespace LoginEStore
                 Session["UserState"]      = ddlState.SelectedValue;
                 Session["UserCountry"]    = ddlCountry.SelectedValue;
 
-		//MAX10821: Get the web service username and password
+		//Get the web service username and password
 		GlobalAccess  m_ptrGlobal = new GlobalAccess();
 
 		// Initialize our variables
