@@ -341,25 +341,25 @@ namespace Valraria.Wireless.Content.CSCases
                 }
                 
                 this.CurrentEntry.FeeType.Value = int.Parse(this.pcs.BillingType.Selection.Value);
-                // validateDouble holds the label of the field being parsed at the moment of
+                // fieldLabel holds the label of the field being parsed at the moment of
                 // failure, so the message names the failing field; it stays "unknown" only if the
                 // first label lookup itself throws.
-                string validateDouble = "unknown";
+                string fieldLabel = "unknown";
                 try
                 {
-                    validateDouble = m_StrMgr.GetString( -1, "GEN_CS_RESOLVE_BILLABLE_TIME" );
+                    fieldLabel = m_StrMgr.GetString( -1, "GEN_CS_RESOLVE_BILLABLE_TIME" );
                     // double.Parse uses the thread's current culture, while these boxes are filled
                     // with the portal culture string in DisplayCSCase.
                     this.CurrentEntry.BillableTime.Value = double.Parse(this.pcs.BillableTime.Text);
-                    validateDouble = m_StrMgr.GetString( -1, "GEN_CS_RESOLVE_BILLING_RATE" );
+                    fieldLabel = m_StrMgr.GetString( -1, "GEN_CS_RESOLVE_BILLING_RATE" );
                     this.CurrentEntry.BillingRate.Value = double.Parse(this.pcs.BillingRate.Text);
-                    validateDouble = m_StrMgr.GetString( -1, "GEN_CS_RESOLVE_FEE" );
+                    fieldLabel = m_StrMgr.GetString( -1, "GEN_CS_RESOLVE_FEE" );
                     this.CurrentEntry.Fee.Value = double.Parse(this.pcs.CaseFee.Text);
                 }
                 catch(Exception)
                 {
                     label.Text = 
-                        string.Format( m_StrMgr.GetString( -1, "MSG_CS_RESOLVE_INVALID_VAL_ENTERED" ), validateDouble );
+                        string.Format( m_StrMgr.GetString( -1, "MSG_CS_RESOLVE_INVALID_VAL_ENTERED" ), fieldLabel );
                     return;
                 }
           
