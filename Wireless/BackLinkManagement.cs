@@ -129,7 +129,7 @@ namespace Valraria.Wireless
 			return (Image)mPage.FindControl(__MAIN_LINK_CONTROL);
 		}
 
-		private static Image getWhateverLinkControl(System.Web.UI.Control mControl, string sControlID)
+		private static Image getLinkControl(System.Web.UI.Control mControl, string sControlID)
 		{
 			return (Image)mControl.FindControl(sControlID);
 		}
@@ -302,7 +302,7 @@ namespace Valraria.Wireless
             Valraria.Data.User currentUser = SessionManagement.CurrentUser(mPage);
 
             Label ABaddressSpace = getLabelControl(control, __AB_SPACE_LABEL);
-            Image ABtmp = getWhateverLinkControl(control, __MAIN_AB_LINK_CONTROL);
+            Image ABtmp = getLinkControl(control, __MAIN_AB_LINK_CONTROL);
 
             bool bIsSafari = Convert.ToBoolean(mPage.Session["__IsSafari__"]);
             bool bIsAndroid = Convert.ToBoolean(mPage.Session["__IsAndroid__"]);
@@ -326,7 +326,7 @@ namespace Valraria.Wireless
             }
 
             Label OppSpace = getLabelControl(control, __OPP_SPACE_LABEL);
-            Image OppTmp = getWhateverLinkControl(control, __MAIN_OPP_LINK_CONTROL);
+            Image OppTmp = getLinkControl(control, __MAIN_OPP_LINK_CONTROL);
             if ((null != OppTmp) && currentUser.Rights.OpportunityRead.Value)
             {
                 OppSpace.Visible = true;
@@ -344,7 +344,7 @@ namespace Valraria.Wireless
             }
 
             Label CSCasesSpace = getLabelControl(control, __CSCASES_SPACE_LABEL);
-            Image CSCasesTmp = getWhateverLinkControl(control, __MAIN_CSCASES_LINK_CONTROL);
+            Image CSCasesTmp = getLinkControl(control, __MAIN_CSCASES_LINK_CONTROL);
             if ((null != CSCasesTmp) && currentUser.Rights.CustomerServiceRead.Value)
             {
                 CSCasesSpace.Visible = true;
@@ -362,7 +362,7 @@ namespace Valraria.Wireless
             }
 
             // The calendar link has no rights check and no spacer label.
-            Image CalTmp = getWhateverLinkControl(control, __MAIN_CAL_LINK_CONTROL);
+            Image CalTmp = getLinkControl(control, __MAIN_CAL_LINK_CONTROL);
             if (null != CalTmp)
             {
                 if (bIsSafari || bIsAndroid || bIsBB9500)
@@ -380,7 +380,7 @@ namespace Valraria.Wireless
 
             // Company Library
             Label CLibrarySpace = getLabelControl(control, __CLIBRARY_SPACE_LABEL);
-            Image CLibraryTmp = getWhateverLinkControl(control, __MAIN_CLIBRARY_LINK_CONTROL);
+            Image CLibraryTmp = getLinkControl(control, __MAIN_CLIBRARY_LINK_CONTROL);
             if ((null != CLibraryTmp) && currentUser.Rights.CompanyLibraryRead.Value)
             {
                 CLibrarySpace.Visible = true;
@@ -399,7 +399,7 @@ namespace Valraria.Wireless
 
             // Dashboards
             Label dashboardsSpace = getLabelControl(control, __DASHBOARDS_SPACE_LABEL);
-            Image dashboardsTmp = getWhateverLinkControl(control, __MAIN_DASHBOARDS_LINK_CONTROL);
+            Image dashboardsTmp = getLinkControl(control, __MAIN_DASHBOARDS_LINK_CONTROL);
             bool bIsDashboardsAvailable = SessionManagement.IsDashboardsSectionAvailable(mPage);
             string sCurrentDbAlias = SessionManagement.ABMaster(mPage).GetCurrentSqlDatabaseName();
             // The global per-database setting is checked only when the session already allows
