@@ -302,104 +302,104 @@ namespace Valraria.Wireless
             Valraria.Data.User currentUser = SessionManagement.CurrentUser(mPage);
 
             Label ABaddressSpace = getLabelControl(control, __AB_SPACE_LABEL);
-            Image ABtmp = getLinkControl(control, __MAIN_AB_LINK_CONTROL);
+            Image ABLink = getLinkControl(control, __MAIN_AB_LINK_CONTROL);
 
             bool bIsSafari = Convert.ToBoolean(mPage.Session["__IsSafari__"]);
             bool bIsAndroid = Convert.ToBoolean(mPage.Session["__IsAndroid__"]);
             bool bIsBB9500 = Convert.ToBoolean(mPage.Session["__IsBB9500__"]);
 
             // Needs a current user with rights loaded, since the rights values are read directly.
-            if ((null != ABtmp) && currentUser.Rights.AbEntryRead.Value)
+            if ((null != ABLink) && currentUser.Rights.AbEntryRead.Value)
             {
                 ABaddressSpace.Visible = true;
                 if (bIsSafari || bIsAndroid || bIsBB9500)
                 {
-                    ABtmp.ImageUrl = "../ABook/images/ico_AB_ipho.gif";
+                    ABLink.ImageUrl = "../ABook/images/ico_AB_ipho.gif";
                 }
                 else
                 {
-                    ABtmp.ImageUrl = "../ABook/images/ico_AB.gif";
+                    ABLink.ImageUrl = "../ABook/images/ico_AB.gif";
                 }
-                ABtmp.AlternateText = mPage.Page.Session["__customStringABookAltText"].ToString();
-                ABtmp.NavigateUrl = "../ABook/Default.aspx";
-                ABtmp.BreakAfter = false;
+                ABLink.AlternateText = mPage.Page.Session["__customStringABookAltText"].ToString();
+                ABLink.NavigateUrl = "../ABook/Default.aspx";
+                ABLink.BreakAfter = false;
             }
 
             Label OppSpace = getLabelControl(control, __OPP_SPACE_LABEL);
-            Image OppTmp = getLinkControl(control, __MAIN_OPP_LINK_CONTROL);
-            if ((null != OppTmp) && currentUser.Rights.OpportunityRead.Value)
+            Image OppLink = getLinkControl(control, __MAIN_OPP_LINK_CONTROL);
+            if ((null != OppLink) && currentUser.Rights.OpportunityRead.Value)
             {
                 OppSpace.Visible = true;
                 if (bIsSafari || bIsAndroid || bIsBB9500)
                 {
-                    OppTmp.ImageUrl = "../ABook/images/ico_Opp_ipho.gif";
+                    OppLink.ImageUrl = "../ABook/images/ico_Opp_ipho.gif";
                 }
                 else
                 {
-                    OppTmp.ImageUrl = "../ABook/images/ico_Opp.gif";
+                    OppLink.ImageUrl = "../ABook/images/ico_Opp.gif";
                 }
-                OppTmp.AlternateText = mPage.Page.Session["__customOppAltText"].ToString();
-                OppTmp.NavigateUrl = "../Opportunities/Default.aspx";
-                OppTmp.BreakAfter = false;
+                OppLink.AlternateText = mPage.Page.Session["__customOppAltText"].ToString();
+                OppLink.NavigateUrl = "../Opportunities/Default.aspx";
+                OppLink.BreakAfter = false;
             }
 
             Label CSCasesSpace = getLabelControl(control, __CSCASES_SPACE_LABEL);
-            Image CSCasesTmp = getLinkControl(control, __MAIN_CSCASES_LINK_CONTROL);
-            if ((null != CSCasesTmp) && currentUser.Rights.CustomerServiceRead.Value)
+            Image CSCasesLink = getLinkControl(control, __MAIN_CSCASES_LINK_CONTROL);
+            if ((null != CSCasesLink) && currentUser.Rights.CustomerServiceRead.Value)
             {
                 CSCasesSpace.Visible = true;
                 if (bIsSafari || bIsAndroid || bIsBB9500)
                 {
-                    CSCasesTmp.ImageUrl = "../ABook/images/ico_Cscases_ipho.gif";
+                    CSCasesLink.ImageUrl = "../ABook/images/ico_Cscases_ipho.gif";
                 }
                 else
                 {
-                    CSCasesTmp.ImageUrl = "../ABook/images/ico_Cscases.gif";
+                    CSCasesLink.ImageUrl = "../ABook/images/ico_Cscases.gif";
                 }
-                CSCasesTmp.AlternateText = mPage.Page.Session["__customCSCasesAltText"].ToString();
-                CSCasesTmp.NavigateUrl = "../CSCases/Default.aspx";
-                CSCasesTmp.BreakAfter = false;
+                CSCasesLink.AlternateText = mPage.Page.Session["__customCSCasesAltText"].ToString();
+                CSCasesLink.NavigateUrl = "../CSCases/Default.aspx";
+                CSCasesLink.BreakAfter = false;
             }
 
             // The calendar link has no rights check and no spacer label.
-            Image CalTmp = getLinkControl(control, __MAIN_CAL_LINK_CONTROL);
-            if (null != CalTmp)
+            Image CalLink = getLinkControl(control, __MAIN_CAL_LINK_CONTROL);
+            if (null != CalLink)
             {
                 if (bIsSafari || bIsAndroid || bIsBB9500)
                 {
-                    CalTmp.ImageUrl = "../ABook/images/ico_Calendar_ipho.gif";
+                    CalLink.ImageUrl = "../ABook/images/ico_Calendar_ipho.gif";
                 }
                 else
                 {
-                    CalTmp.ImageUrl = "../ABook/images/ico_Calendar.gif";
+                    CalLink.ImageUrl = "../ABook/images/ico_Calendar.gif";
                 }
-                CalTmp.AlternateText = mPage.Page.Session["__customStringCalAltText"].ToString();
-                CalTmp.NavigateUrl = "../Calendar/Default.aspx";
-                CalTmp.BreakAfter = false;
+                CalLink.AlternateText = mPage.Page.Session["__customStringCalAltText"].ToString();
+                CalLink.NavigateUrl = "../Calendar/Default.aspx";
+                CalLink.BreakAfter = false;
             }
 
             // Company Library
             Label CLibrarySpace = getLabelControl(control, __CLIBRARY_SPACE_LABEL);
-            Image CLibraryTmp = getLinkControl(control, __MAIN_CLIBRARY_LINK_CONTROL);
-            if ((null != CLibraryTmp) && currentUser.Rights.CompanyLibraryRead.Value)
+            Image CLibraryLink = getLinkControl(control, __MAIN_CLIBRARY_LINK_CONTROL);
+            if ((null != CLibraryLink) && currentUser.Rights.CompanyLibraryRead.Value)
             {
                 CLibrarySpace.Visible = true;
                 if (bIsSafari || bIsAndroid || bIsBB9500)
                 {
-                    CLibraryTmp.ImageUrl = "../ABook/images/ico_CLibrary_ipho.gif";
+                    CLibraryLink.ImageUrl = "../ABook/images/ico_CLibrary_ipho.gif";
                 }
                 else
                 {
-                    CLibraryTmp.ImageUrl = "../ABook/images/ico_CLibrary.gif";
+                    CLibraryLink.ImageUrl = "../ABook/images/ico_CLibrary.gif";
                 }
-                CLibraryTmp.AlternateText = mPage.Page.Session["__customCLibraryAltText"].ToString();
-                CLibraryTmp.NavigateUrl = "../CompanyLibrary/Default.aspx";
-                CLibraryTmp.BreakAfter = false;
+                CLibraryLink.AlternateText = mPage.Page.Session["__customCLibraryAltText"].ToString();
+                CLibraryLink.NavigateUrl = "../CompanyLibrary/Default.aspx";
+                CLibraryLink.BreakAfter = false;
             }
 
             // Dashboards
             Label dashboardsSpace = getLabelControl(control, __DASHBOARDS_SPACE_LABEL);
-            Image dashboardsTmp = getLinkControl(control, __MAIN_DASHBOARDS_LINK_CONTROL);
+            Image dashboardsLink = getLinkControl(control, __MAIN_DASHBOARDS_LINK_CONTROL);
             bool bIsDashboardsAvailable = SessionManagement.IsDashboardsSectionAvailable(mPage);
             string sCurrentDbAlias = SessionManagement.ABMaster(mPage).GetCurrentSqlDatabaseName();
             // The global per-database setting is checked only when the session already allows
@@ -409,20 +409,20 @@ namespace Valraria.Wireless
                 Valraria.Data.GlobalAccess GA = new Valraria.Data.GlobalAccess();
                 bIsDashboardsAvailable = GA.IsDashboardEnabled(sCurrentDbAlias);
             }
-            if ((null != dashboardsTmp) && bIsDashboardsAvailable)
+            if ((null != dashboardsLink) && bIsDashboardsAvailable)
             {
                 dashboardsSpace.Visible = true;
                 if (bIsSafari || bIsAndroid || bIsBB9500)
                 {
-                    dashboardsTmp.ImageUrl = "../ABook/images/ico_Dashboards_ipho.gif";
+                    dashboardsLink.ImageUrl = "../ABook/images/ico_Dashboards_ipho.gif";
                 }
                 else
                 {
-                    dashboardsTmp.ImageUrl = "../ABook/images/ico_Dashboards.gif";
+                    dashboardsLink.ImageUrl = "../ABook/images/ico_Dashboards.gif";
                 }
-                dashboardsTmp.AlternateText = mPage.Page.Session["__customDashboardsAltText"].ToString();
-                dashboardsTmp.NavigateUrl = "../Dashboards/Default.aspx";
-                dashboardsTmp.BreakAfter = false;
+                dashboardsLink.AlternateText = mPage.Page.Session["__customDashboardsAltText"].ToString();
+                dashboardsLink.NavigateUrl = "../Dashboards/Default.aspx";
+                dashboardsLink.BreakAfter = false;
             }
 
         }
