@@ -450,12 +450,10 @@ namespace Valraria.Wireless.Content.Calendar
                         ret = Server.HtmlEncode(nameWithContactName) + "<br>";
 
 
-                        string tempStr = ret;
-                        ret = tempStr + m_StrMgr.GetString(-1, "GEN_TXT_CASE_FOR") + "<br>"
+                        ret = ret + m_StrMgr.GetString(-1, "GEN_TXT_CASE_FOR") + "<br>"
                             + Server.HtmlEncode(entr) + "<br>";
 
-                        tempStr = ret;
-                        ret = tempStr + m_StrMgr.GetString(-1, "GEN_TXT_CASE_SUBJECT") + "<br>"
+                        ret = ret + m_StrMgr.GetString(-1, "GEN_TXT_CASE_SUBJECT") + "<br>"
                             + Server.HtmlEncode(subject) + "<br>";
 
                         // Deadline
@@ -526,8 +524,7 @@ namespace Valraria.Wireless.Content.Calendar
 
                         ret = Server.HtmlEncode(nameWithContactName) + "<br>";
 
-                        tempStr = ret;
-                        ret = tempStr + m_StrMgr.GetString(-1, "GEN_TXT_OPP_FOR") + "<br>"
+                        ret = ret + m_StrMgr.GetString(-1, "GEN_TXT_OPP_FOR") + "<br>"
                             + Server.HtmlEncode(oppEntry) + "<br>";
 
 
@@ -536,8 +533,7 @@ namespace Valraria.Wireless.Content.Calendar
                         // "<br>".
                         if (objective != "")
                         {
-                            tempStr = ret;
-                            ret = tempStr + m_StrMgr.GetString(-1, "GEN_TXT_OPP_OBJECTIVE") + "<br>"
+                            ret = ret + m_StrMgr.GetString(-1, "GEN_TXT_OPP_OBJECTIVE") + "<br>"
                                 + Server.HtmlEncode(objective);
                         }
                         break;
