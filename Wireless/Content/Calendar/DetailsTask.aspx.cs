@@ -406,7 +406,7 @@ namespace Valraria.Wireless.Content.Calendar
                         thisCase = MaxData.getCSCaseByKey(caseAccess, parentKey);
                         // The case's owning entry is resolved up front. It is the last fallback
                         // for the name and is always shown after the "for" label.
-                        string entr = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, thisCase.ParentKey));
+                        string entryName = MaxData.getEntryName(MaxData.getEntryByKey(abAccess, thisCase.ParentKey));
 
                         // if the contact name 
                         if (thisCase.ContactKey.Value != string.Empty)
@@ -436,12 +436,12 @@ namespace Valraria.Wireless.Content.Calendar
                                 }
                                 catch
                                 {
-                                    nameWithContactName = entr;
+                                    nameWithContactName = entryName;
                                 }
                             }
                         }
                         else
-                            nameWithContactName = entr;
+                            nameWithContactName = entryName;
 
                         subject = thisCase.Subject.Value;
 
@@ -451,7 +451,7 @@ namespace Valraria.Wireless.Content.Calendar
 
 
                         ret = ret + m_StrMgr.GetString(-1, "GEN_TXT_CASE_FOR") + "<br>"
-                            + Server.HtmlEncode(entr) + "<br>";
+                            + Server.HtmlEncode(entryName) + "<br>";
 
                         ret = ret + m_StrMgr.GetString(-1, "GEN_TXT_CASE_SUBJECT") + "<br>"
                             + Server.HtmlEncode(subject) + "<br>";
