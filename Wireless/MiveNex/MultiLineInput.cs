@@ -92,8 +92,7 @@ namespace MiveNex
         {
             get
             {
-                String returnVal = Text.Replace("&nlch;","\r\n");
-                return returnVal;
+                return Text.Replace("&nlch;","\r\n");
             }
 
             set
