@@ -22,7 +22,7 @@ namespace Valraria.Wireless.Content.CompanyLibrary
       const int SEARCHFIELD_CREATIONDATE      = 2;
       const int SEARCHFIELD_LASTMODIFIEDDATE  = 3;
 
-      private int m_iSearchField              = 0;
+      private int m_iSearchField              = SEARCHFIELD_FILENAME;
 
       protected DeviceSpecific          iPhone;
       protected DeviceSpecific          devSpec;
