@@ -556,7 +556,7 @@ namespace Valraria.Wireless.Content.ABook
             {
                 // The parent's object type decides whether it is cast to Individual or to Company,
                 // so an unexpected type reaches the Company cast.
-                if (ObjectType.GetObjectType(parentEntry.Key) == 12)
+                if (ObjectType.GetObjectType(parentEntry.Key) == ObjectType.Individual)
                 {
                     this.abDet.DisplayFieldAsLink("Individual", parentEntry.FullName, showDetailsLink(parentEntry.Key));
                     this.abDet.DisplayField("Company", ((Individual)parentEntry).CompanyName);
@@ -665,10 +665,10 @@ namespace Valraria.Wireless.Content.ABook
             if (0 == ownerKey.Length) res = "Public";
             else switch (ObjectType.GetObjectType(ownerKey))
             {
-                case 5:
+                case ObjectType.User:
                     res = MaxData.getUserDisplayNameByKey(this, userAccess, ownerKey);
                     break;
-                case 6:
+                case ObjectType.Group:
                     res = MaxData.getGroupDisplayNameByKey(groupAccess, ownerKey);
                     break;
                 default:

@@ -168,12 +168,12 @@ namespace Valraria.Wireless.Content.Notes
           int iOwnerType = ObjectType.GetObjectType(sOwner);
           // Only owner types 5 and 6 are checked; any other type leaves bIsOwner false and access
           // is refused.
-          if (5 == iOwnerType)
+          if (ObjectType.User == iOwnerType)
           {
             //Owned by a user, check if it's this user
             bIsOwner = sOwner == theUser.Key;
           }
-          else if (6 == iOwnerType)
+          else if (ObjectType.Group == iOwnerType)
           {
             //Owned by a group, check if this user is member of the group
             Valraria.Data.Group grpOwner = groupAccess.GetGroup(sOwner);

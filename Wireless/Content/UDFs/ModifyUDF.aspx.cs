@@ -529,7 +529,7 @@ namespace Valraria.Wireless.Content.UDFs
                             result_list.Add(item);
                             break;
                         }
-                        else if (ObjectType.GetObjectType(owner) == 6)
+                        else if (ObjectType.GetObjectType(owner) == ObjectType.Group)
                         {
                             if (grpHash.ContainsKey(owner))
                             {
