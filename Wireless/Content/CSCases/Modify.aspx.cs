@@ -295,18 +295,18 @@ namespace Valraria.Wireless.Content.CSCases
                     }
                     // Date and time are joined with one space so the split in the catch below
                     // yields the date as s[0] and the time as s[1].
-                    string dtTime = txtResolutionDate.Text + " " + txtResolutionTime.Text;
+                    string sDateTime = txtResolutionDate.Text + " " + txtResolutionTime.Text;
                     //if the time format is invalide, we will pop up a error meesage.
                     try
                     {
-                        this.CurrentEntry.ResolvedDate.Value = MaxData.ParseStringToMxDateTime(dtTime);
+                        this.CurrentEntry.ResolvedDate.Value = MaxData.ParseStringToMxDateTime(sDateTime);
                     }
                     catch (Exception)
                     {
-                        int space_index = dtTime.IndexOf(" ");
+                        int space_index = sDateTime.IndexOf(" ");
                         if ( space_index > -1 )
                         {
-                            string[] s = dtTime.Split(new char[] {' '});
+                            string[] s = sDateTime.Split(new char[] {' '});
                             string s_date = s[0];
                             string s_time = s[1];
                             //check date first
