@@ -73,7 +73,7 @@ namespace Valraria.Wireless.Content.Calendar {
 			listPanel.Content.Controls.Add(new LiteralControl("<table width=\"100%\">"));
 			// The list is read for the current user and the entry key, with at most 100 results.
 			// The header count therefore never exceeds 100 even when more exist.
-			AppointmentList appList = (AppointmentList)appAccess.ReadListSpecial("",CurrentUser.Key,CurrentKey.Value,"","",false, 100);
+			AppointmentList appList = appAccess.ReadListSpecial("",CurrentUser.Key,CurrentKey.Value,"","",false, 100);
 			if(appList.Count==0)
 			{
 				szMessage = m_StrMgr.GetString(-1, "MSG_NO_APPTS_FOR_THE_ENTRY"); 

@@ -66,7 +66,7 @@ namespace Valraria.Wireless.Content.Documents
             //you should not need to change this..
             int maximumEntryLength = maxcharsperentry; 
 
-            AddressBookMaster abMaster = (AddressBookMaster) SessionManagement.ABMaster(this);
+            AddressBookMaster abMaster = SessionManagement.ABMaster(this);
             DocumentAccess da = abMaster.CreateDocumentAccess(SessionManagement.LoginString(this));
             // The search string from the session is passed on unchanged.
             DocumentList results = da.ReadList(SearchString);         

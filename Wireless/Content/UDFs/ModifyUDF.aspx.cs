@@ -500,7 +500,7 @@ namespace Valraria.Wireless.Content.UDFs
 
             // Users without the right to modify others' private entries see only the products
             // whose setup owner is empty, themselves, or a group they belong to (object type 6).
-            UdfSetupTable tbl = (UdfSetupTable)udfAccess.ReadCSCaseProductUdfSetup();
+            UdfSetupTable tbl = udfAccess.ReadCSCaseProductUdfSetup();
             Trace.Write("UdfSetupTable retrieved.");
             UdfSetupTableItemList item_list = tbl.Items;
 
