@@ -66,12 +66,12 @@ namespace Valraria.Wireless {
             }
 
             Session.Add("LAST_ERROR", exc);
-            string eventLog = "ValrariaWireless";
+            string eventSource = "ValrariaWireless";
             // Creating an event source needs administrative rights; a failure here is ignored, and
             // the write below may then fail.
             try {
-                if (!System.Diagnostics.EventLog.SourceExists(eventLog)) {
-                    System.Diagnostics.EventLog.CreateEventSource(eventLog, eventLog);
+                if (!System.Diagnostics.EventLog.SourceExists(eventSource)) {
+                    System.Diagnostics.EventLog.CreateEventSource(eventSource, eventSource);
                 }
             } catch {
                 //Do nothing
@@ -86,7 +86,7 @@ namespace Valraria.Wireless {
                 }
             }
             System.Diagnostics.EventLog myLog = new System.Diagnostics.EventLog();
-            myLog.Source = eventLog;
+            myLog.Source = eventSource;
             myLog.WriteEntry(Server.GetLastError().ToString(), System.Diagnostics.EventLogEntryType.Error);
         }
 
