@@ -122,9 +122,9 @@ namespace Valraria.Wireless {
             }
             // remove all subdirectories.
             System.IO.DirectoryInfo[] dInfoSubDirs = dInfo.GetDirectories();
-            foreach (System.IO.DirectoryInfo dInfoTemp in dInfoSubDirs) {
+            foreach (System.IO.DirectoryInfo dInfoSubDir in dInfoSubDirs) {
                 try {
-                    this.RemoveDirectory(dInfoTemp);
+                    this.RemoveDirectory(dInfoSubDir);
                 } catch {
                 }
             }
@@ -148,10 +148,10 @@ namespace Valraria.Wireless {
 
             // remove all files in subdirectories.
             System.IO.DirectoryInfo[] dInfoSubDirs = dInfo.GetDirectories();
-            foreach (System.IO.DirectoryInfo dInfoTemp in dInfoSubDirs) {
+            foreach (System.IO.DirectoryInfo dInfoSubDir in dInfoSubDirs) {
                 try // not able to remove file, pass exception
                 {
-                    this.RemoveFile(dInfoTemp);
+                    this.RemoveFile(dInfoSubDir);
                 } catch {
                 }
             }
