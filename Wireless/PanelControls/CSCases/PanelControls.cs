@@ -308,51 +308,51 @@ namespace Valraria.Wireless.PanelControls.CSCases
 			// Each entry is a two-element array: the case field (or a string) at index 0 and the
 			// control at index 1. Entries whose control type matches none of the three suffixes
 			// are skipped.
-			foreach( object[] oTmp in ControlList)
+			foreach( object[] oParams in ControlList)
 			{
 				oField			= null;
 				sSpecialCaseString = "";
 
 				// A string in slot 0 marks a special case with no field settings; every such
 				// control is hidden.
-				if( 0 == oTmp.GetValue(0).GetType().ToString().CompareTo("System.String"))
+				if( 0 == oParams.GetValue(0).GetType().ToString().CompareTo("System.String"))
 				{
-					sSpecialCaseString = oTmp.GetValue(0).ToString();
+					sSpecialCaseString = oParams.GetValue(0).ToString();
 				}
 				else
-					oField = (MxField)oTmp.GetValue(0);
+					oField = (MxField)oParams.GetValue(0);
 
 				/* TextBox */
-				if( oTmp.GetValue(1).GetType().ToString().EndsWith("TextBox"))
+				if( oParams.GetValue(1).GetType().ToString().EndsWith("TextBox"))
 				{
 					// The control type is matched by name suffix, so a custom control whose type
 					// name ends in TextBox, SelectionList or Label is handled as that type.
 					if( null != oField)
 				SetFieldProperties( oField, sFieldOmissionString, 
-							(TextBox)oTmp.GetValue(1));
+							(TextBox)oParams.GetValue(1));
 					else
 				SetFieldProperties( sSpecialCaseString, sFieldOmissionString, 
-							(TextBox)oTmp.GetValue(1));
+							(TextBox)oParams.GetValue(1));
 				}
 				/* SelectionList */
-				else if( oTmp.GetValue(1).GetType().ToString().EndsWith("SelectionList"))
+				else if( oParams.GetValue(1).GetType().ToString().EndsWith("SelectionList"))
 				{
 					if( null != oField)
 				SetFieldProperties( oField, sFieldOmissionString, 
-						(SelectionList)oTmp.GetValue(1));
+						(SelectionList)oParams.GetValue(1));
 					else
 				SetFieldProperties( sSpecialCaseString, sFieldOmissionString, 
-						(SelectionList)oTmp.GetValue(1));
+						(SelectionList)oParams.GetValue(1));
 				}
 				/* Label */
-				else if( oTmp.GetValue(1).GetType().ToString().EndsWith("Label"))
+				else if( oParams.GetValue(1).GetType().ToString().EndsWith("Label"))
 				{
 					if( null != oField)
 				SetFieldProperties( oField, sFieldOmissionString, 
-						(Label)oTmp.GetValue(1));
+						(Label)oParams.GetValue(1));
 					else
 				SetFieldProperties( sSpecialCaseString, sFieldOmissionString, 
-						(Label)oTmp.GetValue(1));
+						(Label)oParams.GetValue(1));
 				}
 			}
 		}
