@@ -407,39 +407,39 @@ namespace Valraria.Wireless.PanelControls.CSCases
 		private	void SetFieldProperties( MxField oField, string sFieldOmissionString, Label oLabel)
 		{
 			oLabel.Visible = DetailsOutputAssistant.IsFieldVisible( oField.Mandatory, oField.FieldName, sFieldOmissionString);
-			string sTmpLble = oField.FieldLabel;
+			string sLabelText = oField.FieldLabel;
 			// An empty field label leaves the control's existing text unchanged, and no mandatory
 			// mark or colon is added.
-			if ( 0 < sTmpLble.Length)
+			if ( 0 < sLabelText.Length)
 			{
 				if (oField.Mandatory)
 				{
 					// Mandatory fields get a mark appended before the colon, for example "Subject"
 					// plus the mark text, then ":".
-					sTmpLble += m_StrMgr.GetString( -1, "FLD_ABOOK_MARK_SIGN");
+					sLabelText += m_StrMgr.GetString( -1, "FLD_ABOOK_MARK_SIGN");
 				}
-				sTmpLble += ":";
-				oLabel.Text = sTmpLble;
+				sLabelText += ":";
+				oLabel.Text = sLabelText;
 			}
 		}
 
 		private	void SetFieldProperties( string sSpecialCaseString, string sFieldOmissionString, 
 			Label oLabel)
 		{
-			string		sTmpLble = "";
+			string		sLabelText = "";
 			bool		bMandatory = false;
 			
 			oLabel.Visible = false;
 			// The label text starts empty here, so this branch is never entered and only the
 			// visibility change takes effect.
-			if( 0 < sTmpLble.Length)
+			if( 0 < sLabelText.Length)
 			{
 				if ( bMandatory)
 				{
-					sTmpLble += m_StrMgr.GetString( -1, "FLD_ABOOK_STAR_SIGN");
+					sLabelText += m_StrMgr.GetString( -1, "FLD_ABOOK_STAR_SIGN");
 				}
-				sTmpLble += ":";
-				oLabel.Text = sTmpLble;
+				sLabelText += ":";
+				oLabel.Text = sLabelText;
 			}
 		}
 	}
