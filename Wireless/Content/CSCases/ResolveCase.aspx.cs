@@ -158,15 +158,15 @@ namespace Valraria.Wireless.Content.CSCases
                 ((Label)ResolveCasePanel.Content.FindControl("resolutionDate")).Text = DateTime.Today.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
             }
             ((Label)ResolveCasePanel.Content.FindControl("lblStatus")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_STATUS");
-            string sTemp = m_StrMgr.GetString(-1, "GEN_CSCASES_BILLING_TYPE");
+            string sLabelText = m_StrMgr.GetString(-1, "GEN_CSCASES_BILLING_TYPE");
             // A mandatory field is marked by inserting " (*)" before every colon of its label,
             // e.g. "Billing type:" becomes "Billing type (*):". A label without a colon is left
             // unmarked.
             if (CurrentCase.FeeType.Mandatory == true)
             {
-                sTemp = sTemp.Replace(":", " (*):");
+                sLabelText = sLabelText.Replace(":", " (*):");
             } 
-            ((Label)ResolveCasePanel.Content.FindControl("lblBillingType")).Text = sTemp;
+            ((Label)ResolveCasePanel.Content.FindControl("lblBillingType")).Text = sLabelText;
             ((Label)ResolveCasePanel.Content.FindControl("lblBillableTime")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_BILLABLE_TIME") + ":";
             ((TextBox)ResolveCasePanel.Content.FindControl("billableTime")).Text =
                CurrentCase.BillableTime.ToFriendlyString(MaxData.GetPortalCultureString(this));
@@ -176,13 +176,13 @@ namespace Valraria.Wireless.Content.CSCases
             ((Label)ResolveCasePanel.Content.FindControl("lblCaseFee")).Text = m_StrMgr.GetString(-1, "GEN_CSCASES_CASE_FEE");
             ((TextBox)ResolveCasePanel.Content.FindControl("caseFee")).Text =
                 CurrentCase.Fee.ToFriendlyString(MaxData.GetPortalCultureString(this));
-            sTemp = m_StrMgr.GetString(-1, "GEN_CSCASES_SOLUTION_NOTES");
+            sLabelText = m_StrMgr.GetString(-1, "GEN_CSCASES_SOLUTION_NOTES");
             // Solution notes are marked by the same colon rule, driven by the SolutionNumber flag.
             if (CurrentCase.SolutionNumber.Mandatory == true)
             {
-                sTemp = sTemp.Replace(":", " (*):");
+                sLabelText = sLabelText.Replace(":", " (*):");
             } 
-            ((Label)ResolveCasePanel.Content.FindControl("lblSolutionNotes")).Text = sTemp;
+            ((Label)ResolveCasePanel.Content.FindControl("lblSolutionNotes")).Text = sLabelText;
             ((MiveNex.MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).Text = caseAccess.GetSolutionNote(CurrentCase);
             ((MiveNex.MultiLineInput)ResolveCasePanel.Content.FindControl("solutionNotes")).Cols = 20;
         }
