@@ -21,11 +21,11 @@ public class HttpHelper
 	    {
 		// Convert.ToString turns a missing session entry (null) into an empty string, so an absent
 		// value yields an empty hidden field rather than an exception.
-		string sTemp = string.Format(
+		string sInput = string.Format(
 		    "<INPUT TYPE=\"hidden\" NAME=\"{0}\" VALUE=\"{1}\">\r\n",
 		    HttpUtility.HtmlAttributeEncode( sName ),
 		    HttpUtility.HtmlAttributeEncode( Convert.ToString( caller.Session[sValueIndex] ) ) );
-		caller.Response.Write( sTemp );
+		caller.Response.Write( sInput );
 	    } //WriteOurParam
 
 
