@@ -38,19 +38,19 @@ public class HttpHelper
 	    {
 		NameValueCollection NVC;
 		string sInput;
-		string sTempForm;
+		string sForm;
 
 		NVC = (NameValueCollection)caller.Session["SavedParams"];
 		// CGIDIR is used as a prefix, so it must end with a path separator; "/cgi-bin/" gives
 		// "/cgi-bin/MaEmgrOrder.exe".
-		sTempForm = string.Format(
+		sForm = string.Format(
 		    "<FORM NAME=\"SPISAPIForm\" METHOD=\"POST\" ACTION=\"{0}MaEmgrOrder.exe\">\r\n",
 		    HttpUtility.HtmlAttributeEncode( NVC[ "CGIDIR" ] ) );
 		caller.Response.Write( "<HTML>\r\n" );
 		// The body's onload submits the form named SPISAPIForm, so that name must match the FORM
 		// tag below.
 		caller.Response.Write( "<BODY ONLOAD=\"document.SPISAPIForm.submit()\">\r\n");
-		caller.Response.Write( sTempForm );
+		caller.Response.Write( sForm );
 
 		// Saved fields are written before the shopper fields, so a saved key with the same name as
 		// a field below is sent twice in the POST.
