@@ -54,13 +54,13 @@ public class HttpHelper
 
 		// Saved fields are written before the shopper fields, so a saved key with the same name as
 		// a field below is sent twice in the POST.
-		foreach ( string Value in NVC.AllKeys )
+		foreach ( string sKey in NVC.AllKeys )
 		    {
-			string sName = Value;
-			string sValue = NVC[ Value ];
+			string sName = sKey;
+			string sValue = NVC[ sKey ];
 			
 			// look for FileID and remove white spaces...
-			if ( 0 == Value.CompareTo("FileID") )
+			if ( 0 == sKey.CompareTo("FileID") )
 
 			    sValue = sValue.Trim();
 			
