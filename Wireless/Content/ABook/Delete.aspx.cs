@@ -56,7 +56,7 @@ namespace Valraria.Wireless.Content.ABook
 			string name = "Undefined";
 			string parentKey = "";
 			Valraria.Data.AbEntryAccess aea = SessionManagement.ABMaster(this).CreateAbEntryAccess(SessionManagement.LoginString(this));
-			Valraria.Data.AbEntryList jobhats;
+			Valraria.Data.AbEntryList entryList;
 			if (Request.QueryString["key"] != null)
 			{
 				CurrentKey = new Encodable(this, "key");
@@ -67,9 +67,9 @@ namespace Valraria.Wireless.Content.ABook
 						throw new NoRightsException(m_StrMgr.GetString(-1, "MSG_ABOOK_DEL_ENTRIES"));
 					}
 				}
-				jobhats = aea.ReadList("KEY(\"" + CurrentKey.Value + "\")", 0);
+				entryList = aea.ReadList("KEY(\"" + CurrentKey.Value + "\")", 0);
 				//will execute for just one entry; setting for now in accordance with the detail.aspx
-				foreach (Valraria.Data.AbEntry ae in jobhats)
+				foreach (Valraria.Data.AbEntry ae in entryList)
 				{
 					name = ae.FullName.ToString();
 					if (0 == ae.GetType().ToString().CompareTo("Valraria.Data.Contact"))
