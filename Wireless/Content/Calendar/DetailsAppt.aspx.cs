@@ -202,7 +202,7 @@ namespace Valraria.Wireless.Content.Calendar
         {           
             System.Web.UI.MobileControls.Label time = new System.Web.UI.MobileControls.Label();
             System.Web.UI.MobileControls.Label dateTime = new System.Web.UI.MobileControls.Label();
-            string resource = "", s = "";
+            string pluralSuffix = "", s = "";
             dateTime.BreakAfter = false;
             // The date and time are drawn side by side in one row. NoWrap1 is switched on only for
             // that row and reset straight after.
@@ -248,18 +248,18 @@ namespace Valraria.Wireless.Content.Calendar
             }
             if (CurrentAppt.Resources.Count > 0)
             {
-                foreach (AppMember resourceGuy in CurrentAppt.Resources)
+                foreach (AppMember resource in CurrentAppt.Resources)
                 {
                     // The text "s" is added to the caption only once a second resource has been
                     // joined. Three resources give "A, B, C" under the plural label.
                     if (s != "")
                     {
                         s += ", ";
-                        resource = "s";
+                        pluralSuffix = "s";
                     }
-                    s += resourceGuy.DisplayName;
+                    s += resource.DisplayName;
                 }
-                apptDet.DisplayField(m_StrMgr.GetString(-1, "FLD_CAL_RESOURCE") + resource, s);
+                apptDet.DisplayField(m_StrMgr.GetString(-1, "FLD_CAL_RESOURCE") + pluralSuffix, s);
 
             }
             // ID 60028 is read into the products row here, while ManageActions labels the same ID
