@@ -346,7 +346,7 @@ namespace Valraria.Wireless.Content.UDFs
 			Hashtable hshDependencies = null;
 			StringCollection defaultItems = new StringCollection();
 			bool bFirstItem = true;
-			UdfDefinition iCatNdFiter = null;
+			UdfDefinition iProdUdf = null;
 
 			// For a category field, the options offered depend on the products chosen.
 			// defaultItems collects every value that appears as a dependent of any product.
@@ -359,13 +359,13 @@ namespace Valraria.Wireless.Content.UDFs
 				{
                     if (udf.TypeId == UdfDefinition.tidPROD_UDF)
 					{
-						iCatNdFiter = udf;
+						iProdUdf = udf;
 					}
 				}
 
 				// Found the product UDF - extract item dependencies
-				if (iCatNdFiter != null)
-					hshDependencies = dfAccess.GetDependencies(iCatNdFiter.Key, CurrentUdf.Key);
+				if (iProdUdf != null)
+					hshDependencies = dfAccess.GetDependencies(iProdUdf.Key, CurrentUdf.Key);
 				// extract only the default items
 				if (hshDependencies != null)
 				foreach (OptionList lstDeps in hshDependencies.Values)
@@ -390,7 +390,7 @@ namespace Valraria.Wireless.Content.UDFs
 
 					// take the currently selected product item, iterate thru the hashtable 
                     // to check if this item is a dependent from the selected product
-					MxTable products = (MxTable)iCatNdFiter.Field;
+					MxTable products = (MxTable)iProdUdf.Field;
 					// During case creation the product chosen earlier is held in the session, not
 					// on the record. If that session entry is absent, the "no product selected"
 					// branch below applies.
