@@ -44,11 +44,11 @@ public class AbEntryTasks : System.Web.UI.MobileControls.MobilePage, System.Web.
 
 		taskAccess.CarryForward = false;
 		
-		string expr2 = "";
-		expr2 += Search.EQ("Owner", CurrentUser.Key);
+		string ownerSearch = "";
+		ownerSearch += Search.EQ("Owner", CurrentUser.Key);
 
 		// Only tasks that match the entry key and are owned by the signed-in user are read.
-		Valraria.Data.TaskList taskList = taskAccess.ReadList(Search.AND(Search.KEY(CurrentKey.Value), expr2));
+		Valraria.Data.TaskList taskList = taskAccess.ReadList(Search.AND(Search.KEY(CurrentKey.Value), ownerSearch));
 		bool bTaskCount = (taskList.Count != 0);
 		// The date-based message set above is always replaced here; an empty list shows the
 		// no-tasks-for-this-entry message instead.
