@@ -272,7 +272,7 @@ namespace Valraria.Wireless.Content.MaxMobile
         }
 
         // populate Note Types
-        private void PopulateNoteType(string selectedNoteTypeString, int iVar, string type, 
+        private void PopulateNoteType(string selectedNoteTypeString, int tableNumber, string type, 
             UdfSetupTableItemList selectedNoteCategoryList)
         {
             // The stored type string is comma-separated with a trailing comma, for example
@@ -280,7 +280,7 @@ namespace Valraria.Wireless.Content.MaxMobile
             // nothing.
             string[] selectedNoteTypeList = selectedNoteTypeString.Split(",".ToCharArray());
             Note oNote = new Note();
-            OptionList oOptionList = optionAccess.ReadList(oNote.Type.OptionListId, oNote.Type.FieldName, oNote.Type.Value.ToString(), iVar);
+            OptionList oOptionList = optionAccess.ReadList(oNote.Type.OptionListId, oNote.Type.FieldName, oNote.Type.Value.ToString(), tableNumber);
             // An extra "Other" entry with field value "11" is appended to the option list read
             // from the store. Its display text must not match an existing DisplayValue, because
             // the SortedList below throws on duplicate keys.
