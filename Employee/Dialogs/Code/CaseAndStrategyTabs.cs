@@ -2,7 +2,7 @@ using System;
 using System.Web.UI;
 using Valraria.Data;
 
-// What the Employee portal's case basic-info tab and strategy dialogs (TabsB) call and the first
+// What the Employee portal's case basic-info tab and strategy dialogs call and the first
 // commit lacks.
 namespace Valraria.Employee
 {

@@ -8,11 +8,11 @@ using Xunit;
 namespace Employee.Dialogs.Tests
 {
     [Collection("portal")]
-    public class TabsATests
+    public class ListTabsTests
     {
         readonly PortalFixture portal;
 
-        public TabsATests(PortalFixture portal)
+        public ListTabsTests(PortalFixture portal)
         {
             this.portal = portal;
             UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);

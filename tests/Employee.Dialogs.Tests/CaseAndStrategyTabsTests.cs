@@ -7,11 +7,11 @@ using Xunit;
 namespace Employee.Dialogs.Tests
 {
     [Collection("portal")]
-    public class TabsBTests
+    public class CaseAndStrategyTabsTests
     {
         readonly PortalFixture portal;
 
-        public TabsBTests(PortalFixture portal)
+        public CaseAndStrategyTabsTests(PortalFixture portal)
         {
             this.portal = portal;
             UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
