@@ -10,12 +10,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
-            Valraria.Data.AbEntryAccess abEntryAccess = addressBookMaster.CreateAbEntryAccess(sLoginString);
-            abEntryAccess.PopulateFieldLabels = false;
+            Valraria.Data.AddressBookMaster _AddressBookMaster = this.GetAddressBookMaster();
+            Valraria.Data.AbEntryAccess _AbEntryAccess = _AddressBookMaster.CreateAbEntryAccess(sLoginString);
+            _AbEntryAccess.PopulateFieldLabels = false;
             // ReturnValue is written only if this call returns. On an MxException the caller's
             // value is left as it was, so callers must check the method result before trusting it.
-            ReturnValue = abEntryAccess.IsFullAccessGranted(sAbEntryKey);
+            ReturnValue = _AbEntryAccess.IsFullAccessGranted(sAbEntryKey);
         }
         catch (Valraria.Data.MxException ex)
         {
@@ -35,14 +35,14 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
         errMsg = null;
         try
         {
-            Valraria.Data.AddressBookMaster addressBookMaster = this.GetAddressBookMaster();
-            Valraria.Data.NoteAccess noteAccess = addressBookMaster.CreateNoteAccess(sLoginString);
+            Valraria.Data.AddressBookMaster _AddressBookMaster = this.GetAddressBookMaster();
+            Valraria.Data.NoteAccess _NoteAccess = _AddressBookMaster.CreateNoteAccess(sLoginString);
             // Field labels are switched off before the read is made. The FieldLabel members copied
             // below carry whatever the read returns under this setting.
-            noteAccess.PopulateFieldLabels = false;
+            _NoteAccess.PopulateFieldLabels = false;
             // An MxException raised here leaves ReturnValue untouched, because the new object is
             // assigned only after this read succeeds.
-            Valraria.Data.DefaultNote defaultNote = noteAccess.ReadDefaultOpportunityNote(sUserKey);
+            Valraria.Data.DefaultNote _ReturnValue = _NoteAccess.ReadDefaultOpportunityNote(sUserKey);
             // The note is copied into this service's own DefaultNote type, not returned as the
             // library object. Any MxException raised after this line leaves the caller holding a
             // partly filled note while the method returns false.
@@ -51,147 +51,147 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService {
             // would throw NullReferenceException, which the catch below does not handle. RecordId
             // and Type carry MaximumValue and MinimumValue, so their blocks differ from the text
             // fields.
-            ReturnValue.RecordId.Value = defaultNote.RecordId.Value;
-            ReturnValue.RecordId.MaximumValue = defaultNote.RecordId.MaximumValue;
-            ReturnValue.RecordId.MinimumValue = defaultNote.RecordId.MinimumValue;
-            ReturnValue.RecordId.Key = defaultNote.RecordId.Key;
-            ReturnValue.RecordId.OptionListDefined = defaultNote.RecordId.OptionListDefined;
-            ReturnValue.RecordId.OptionListExclusive = defaultNote.RecordId.OptionListExclusive;
-            ReturnValue.RecordId.Mandatory = defaultNote.RecordId.Mandatory;
-            ReturnValue.RecordId.OptionListId = defaultNote.RecordId.OptionListId;
-            ReturnValue.RecordId.ResourceId = defaultNote.RecordId.ResourceId;
-            ReturnValue.RecordId.Modifiable = defaultNote.RecordId.Modifiable;
-            ReturnValue.RecordId.FieldLabel = defaultNote.RecordId.FieldLabel;
-            ReturnValue.RecordId.FieldName = defaultNote.RecordId.FieldName;
-            ReturnValue.RecordId.Tag = defaultNote.RecordId.Tag;
+            ReturnValue.RecordId.Value = _ReturnValue.RecordId.Value;
+            ReturnValue.RecordId.MaximumValue = _ReturnValue.RecordId.MaximumValue;
+            ReturnValue.RecordId.MinimumValue = _ReturnValue.RecordId.MinimumValue;
+            ReturnValue.RecordId.Key = _ReturnValue.RecordId.Key;
+            ReturnValue.RecordId.OptionListDefined = _ReturnValue.RecordId.OptionListDefined;
+            ReturnValue.RecordId.OptionListExclusive = _ReturnValue.RecordId.OptionListExclusive;
+            ReturnValue.RecordId.Mandatory = _ReturnValue.RecordId.Mandatory;
+            ReturnValue.RecordId.OptionListId = _ReturnValue.RecordId.OptionListId;
+            ReturnValue.RecordId.ResourceId = _ReturnValue.RecordId.ResourceId;
+            ReturnValue.RecordId.Modifiable = _ReturnValue.RecordId.Modifiable;
+            ReturnValue.RecordId.FieldLabel = _ReturnValue.RecordId.FieldLabel;
+            ReturnValue.RecordId.FieldName = _ReturnValue.RecordId.FieldName;
+            ReturnValue.RecordId.Tag = _ReturnValue.RecordId.Tag;
             // Owner, ReadAccess, TypeName, Creator, Category and Text all copy the same set of
             // members. These are the user or group key rules, the character limits, the value, and
             // the shared option-list, Mandatory, ResourceId, Modifiable, label, name and Tag
             // settings. A member added to the field types has to be added to every block.
-            ReturnValue.Owner.MustBeUserOrGroupKey = defaultNote.Owner.MustBeUserOrGroupKey;
-            ReturnValue.Owner.MustBeUserKey = defaultNote.Owner.MustBeUserKey;
-            ReturnValue.Owner.MaximumCharacters = defaultNote.Owner.MaximumCharacters;
-            ReturnValue.Owner.MinimumCharacters = defaultNote.Owner.MinimumCharacters;
-            ReturnValue.Owner.Value = defaultNote.Owner.Value;
-            ReturnValue.Owner.Key = defaultNote.Owner.Key;
-            ReturnValue.Owner.OptionListDefined = defaultNote.Owner.OptionListDefined;
-            ReturnValue.Owner.OptionListExclusive = defaultNote.Owner.OptionListExclusive;
-            ReturnValue.Owner.Mandatory = defaultNote.Owner.Mandatory;
-            ReturnValue.Owner.OptionListId = defaultNote.Owner.OptionListId;
-            ReturnValue.Owner.ResourceId = defaultNote.Owner.ResourceId;
-            ReturnValue.Owner.Modifiable = defaultNote.Owner.Modifiable;
-            ReturnValue.Owner.FieldLabel = defaultNote.Owner.FieldLabel;
-            ReturnValue.Owner.FieldName = defaultNote.Owner.FieldName;
-            ReturnValue.Owner.Tag = defaultNote.Owner.Tag;
-            ReturnValue.ReadAccess.MustBeUserOrGroupKey = defaultNote.ReadAccess.MustBeUserOrGroupKey;
-            ReturnValue.ReadAccess.MustBeUserKey = defaultNote.ReadAccess.MustBeUserKey;
-            ReturnValue.ReadAccess.MaximumCharacters = defaultNote.ReadAccess.MaximumCharacters;
-            ReturnValue.ReadAccess.MinimumCharacters = defaultNote.ReadAccess.MinimumCharacters;
-            ReturnValue.ReadAccess.Value = defaultNote.ReadAccess.Value;
-            ReturnValue.ReadAccess.Key = defaultNote.ReadAccess.Key;
-            ReturnValue.ReadAccess.OptionListDefined = defaultNote.ReadAccess.OptionListDefined;
-            ReturnValue.ReadAccess.OptionListExclusive = defaultNote.ReadAccess.OptionListExclusive;
-            ReturnValue.ReadAccess.Mandatory = defaultNote.ReadAccess.Mandatory;
-            ReturnValue.ReadAccess.OptionListId = defaultNote.ReadAccess.OptionListId;
-            ReturnValue.ReadAccess.ResourceId = defaultNote.ReadAccess.ResourceId;
-            ReturnValue.ReadAccess.Modifiable = defaultNote.ReadAccess.Modifiable;
-            ReturnValue.ReadAccess.FieldLabel = defaultNote.ReadAccess.FieldLabel;
-            ReturnValue.ReadAccess.FieldName = defaultNote.ReadAccess.FieldName;
-            ReturnValue.ReadAccess.Tag = defaultNote.ReadAccess.Tag;
-            ReturnValue.Type.Value = defaultNote.Type.Value;
-            ReturnValue.Type.MaximumValue = defaultNote.Type.MaximumValue;
-            ReturnValue.Type.MinimumValue = defaultNote.Type.MinimumValue;
-            ReturnValue.Type.Key = defaultNote.Type.Key;
-            ReturnValue.Type.OptionListDefined = defaultNote.Type.OptionListDefined;
-            ReturnValue.Type.OptionListExclusive = defaultNote.Type.OptionListExclusive;
-            ReturnValue.Type.Mandatory = defaultNote.Type.Mandatory;
-            ReturnValue.Type.OptionListId = defaultNote.Type.OptionListId;
-            ReturnValue.Type.ResourceId = defaultNote.Type.ResourceId;
-            ReturnValue.Type.Modifiable = defaultNote.Type.Modifiable;
-            ReturnValue.Type.FieldLabel = defaultNote.Type.FieldLabel;
-            ReturnValue.Type.FieldName = defaultNote.Type.FieldName;
-            ReturnValue.Type.Tag = defaultNote.Type.Tag;
-            ReturnValue.TypeName.MustBeUserOrGroupKey = defaultNote.TypeName.MustBeUserOrGroupKey;
-            ReturnValue.TypeName.MustBeUserKey = defaultNote.TypeName.MustBeUserKey;
-            ReturnValue.TypeName.MaximumCharacters = defaultNote.TypeName.MaximumCharacters;
-            ReturnValue.TypeName.MinimumCharacters = defaultNote.TypeName.MinimumCharacters;
-            ReturnValue.TypeName.Value = defaultNote.TypeName.Value;
-            ReturnValue.TypeName.Key = defaultNote.TypeName.Key;
-            ReturnValue.TypeName.OptionListDefined = defaultNote.TypeName.OptionListDefined;
-            ReturnValue.TypeName.OptionListExclusive = defaultNote.TypeName.OptionListExclusive;
-            ReturnValue.TypeName.Mandatory = defaultNote.TypeName.Mandatory;
-            ReturnValue.TypeName.OptionListId = defaultNote.TypeName.OptionListId;
-            ReturnValue.TypeName.ResourceId = defaultNote.TypeName.ResourceId;
-            ReturnValue.TypeName.Modifiable = defaultNote.TypeName.Modifiable;
-            ReturnValue.TypeName.FieldLabel = defaultNote.TypeName.FieldLabel;
-            ReturnValue.TypeName.FieldName = defaultNote.TypeName.FieldName;
-            ReturnValue.TypeName.Tag = defaultNote.TypeName.Tag;
+            ReturnValue.Owner.MustBeUserOrGroupKey = _ReturnValue.Owner.MustBeUserOrGroupKey;
+            ReturnValue.Owner.MustBeUserKey = _ReturnValue.Owner.MustBeUserKey;
+            ReturnValue.Owner.MaximumCharacters = _ReturnValue.Owner.MaximumCharacters;
+            ReturnValue.Owner.MinimumCharacters = _ReturnValue.Owner.MinimumCharacters;
+            ReturnValue.Owner.Value = _ReturnValue.Owner.Value;
+            ReturnValue.Owner.Key = _ReturnValue.Owner.Key;
+            ReturnValue.Owner.OptionListDefined = _ReturnValue.Owner.OptionListDefined;
+            ReturnValue.Owner.OptionListExclusive = _ReturnValue.Owner.OptionListExclusive;
+            ReturnValue.Owner.Mandatory = _ReturnValue.Owner.Mandatory;
+            ReturnValue.Owner.OptionListId = _ReturnValue.Owner.OptionListId;
+            ReturnValue.Owner.ResourceId = _ReturnValue.Owner.ResourceId;
+            ReturnValue.Owner.Modifiable = _ReturnValue.Owner.Modifiable;
+            ReturnValue.Owner.FieldLabel = _ReturnValue.Owner.FieldLabel;
+            ReturnValue.Owner.FieldName = _ReturnValue.Owner.FieldName;
+            ReturnValue.Owner.Tag = _ReturnValue.Owner.Tag;
+            ReturnValue.ReadAccess.MustBeUserOrGroupKey = _ReturnValue.ReadAccess.MustBeUserOrGroupKey;
+            ReturnValue.ReadAccess.MustBeUserKey = _ReturnValue.ReadAccess.MustBeUserKey;
+            ReturnValue.ReadAccess.MaximumCharacters = _ReturnValue.ReadAccess.MaximumCharacters;
+            ReturnValue.ReadAccess.MinimumCharacters = _ReturnValue.ReadAccess.MinimumCharacters;
+            ReturnValue.ReadAccess.Value = _ReturnValue.ReadAccess.Value;
+            ReturnValue.ReadAccess.Key = _ReturnValue.ReadAccess.Key;
+            ReturnValue.ReadAccess.OptionListDefined = _ReturnValue.ReadAccess.OptionListDefined;
+            ReturnValue.ReadAccess.OptionListExclusive = _ReturnValue.ReadAccess.OptionListExclusive;
+            ReturnValue.ReadAccess.Mandatory = _ReturnValue.ReadAccess.Mandatory;
+            ReturnValue.ReadAccess.OptionListId = _ReturnValue.ReadAccess.OptionListId;
+            ReturnValue.ReadAccess.ResourceId = _ReturnValue.ReadAccess.ResourceId;
+            ReturnValue.ReadAccess.Modifiable = _ReturnValue.ReadAccess.Modifiable;
+            ReturnValue.ReadAccess.FieldLabel = _ReturnValue.ReadAccess.FieldLabel;
+            ReturnValue.ReadAccess.FieldName = _ReturnValue.ReadAccess.FieldName;
+            ReturnValue.ReadAccess.Tag = _ReturnValue.ReadAccess.Tag;
+            ReturnValue.Type.Value = _ReturnValue.Type.Value;
+            ReturnValue.Type.MaximumValue = _ReturnValue.Type.MaximumValue;
+            ReturnValue.Type.MinimumValue = _ReturnValue.Type.MinimumValue;
+            ReturnValue.Type.Key = _ReturnValue.Type.Key;
+            ReturnValue.Type.OptionListDefined = _ReturnValue.Type.OptionListDefined;
+            ReturnValue.Type.OptionListExclusive = _ReturnValue.Type.OptionListExclusive;
+            ReturnValue.Type.Mandatory = _ReturnValue.Type.Mandatory;
+            ReturnValue.Type.OptionListId = _ReturnValue.Type.OptionListId;
+            ReturnValue.Type.ResourceId = _ReturnValue.Type.ResourceId;
+            ReturnValue.Type.Modifiable = _ReturnValue.Type.Modifiable;
+            ReturnValue.Type.FieldLabel = _ReturnValue.Type.FieldLabel;
+            ReturnValue.Type.FieldName = _ReturnValue.Type.FieldName;
+            ReturnValue.Type.Tag = _ReturnValue.Type.Tag;
+            ReturnValue.TypeName.MustBeUserOrGroupKey = _ReturnValue.TypeName.MustBeUserOrGroupKey;
+            ReturnValue.TypeName.MustBeUserKey = _ReturnValue.TypeName.MustBeUserKey;
+            ReturnValue.TypeName.MaximumCharacters = _ReturnValue.TypeName.MaximumCharacters;
+            ReturnValue.TypeName.MinimumCharacters = _ReturnValue.TypeName.MinimumCharacters;
+            ReturnValue.TypeName.Value = _ReturnValue.TypeName.Value;
+            ReturnValue.TypeName.Key = _ReturnValue.TypeName.Key;
+            ReturnValue.TypeName.OptionListDefined = _ReturnValue.TypeName.OptionListDefined;
+            ReturnValue.TypeName.OptionListExclusive = _ReturnValue.TypeName.OptionListExclusive;
+            ReturnValue.TypeName.Mandatory = _ReturnValue.TypeName.Mandatory;
+            ReturnValue.TypeName.OptionListId = _ReturnValue.TypeName.OptionListId;
+            ReturnValue.TypeName.ResourceId = _ReturnValue.TypeName.ResourceId;
+            ReturnValue.TypeName.Modifiable = _ReturnValue.TypeName.Modifiable;
+            ReturnValue.TypeName.FieldLabel = _ReturnValue.TypeName.FieldLabel;
+            ReturnValue.TypeName.FieldName = _ReturnValue.TypeName.FieldName;
+            ReturnValue.TypeName.Tag = _ReturnValue.TypeName.Tag;
             // DateTime has its own members (NullPossible, TimeValue, DateValue) and no value or
             // character limits.
-            ReturnValue.DateTime.NullPossible = defaultNote.DateTime.NullPossible;
-            ReturnValue.DateTime.TimeValue = defaultNote.DateTime.TimeValue;
-            ReturnValue.DateTime.DateValue = defaultNote.DateTime.DateValue;
-            ReturnValue.DateTime.Value = defaultNote.DateTime.Value;
+            ReturnValue.DateTime.NullPossible = _ReturnValue.DateTime.NullPossible;
+            ReturnValue.DateTime.TimeValue = _ReturnValue.DateTime.TimeValue;
+            ReturnValue.DateTime.DateValue = _ReturnValue.DateTime.DateValue;
+            ReturnValue.DateTime.Value = _ReturnValue.DateTime.Value;
             // The pattern is read from the static MxDateTime member, not from this note's
             // instance, so it is the same for every note returned.
             ReturnValue.DateTime.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            ReturnValue.DateTime.Key = defaultNote.DateTime.Key;
-            ReturnValue.DateTime.OptionListDefined = defaultNote.DateTime.OptionListDefined;
-            ReturnValue.DateTime.OptionListExclusive = defaultNote.DateTime.OptionListExclusive;
-            ReturnValue.DateTime.Mandatory = defaultNote.DateTime.Mandatory;
-            ReturnValue.DateTime.OptionListId = defaultNote.DateTime.OptionListId;
-            ReturnValue.DateTime.ResourceId = defaultNote.DateTime.ResourceId;
-            ReturnValue.DateTime.Modifiable = defaultNote.DateTime.Modifiable;
-            ReturnValue.DateTime.FieldLabel = defaultNote.DateTime.FieldLabel;
-            ReturnValue.DateTime.FieldName = defaultNote.DateTime.FieldName;
-            ReturnValue.DateTime.Tag = defaultNote.DateTime.Tag;
-            ReturnValue.Creator.MustBeUserOrGroupKey = defaultNote.Creator.MustBeUserOrGroupKey;
-            ReturnValue.Creator.MustBeUserKey = defaultNote.Creator.MustBeUserKey;
-            ReturnValue.Creator.MaximumCharacters = defaultNote.Creator.MaximumCharacters;
-            ReturnValue.Creator.MinimumCharacters = defaultNote.Creator.MinimumCharacters;
-            ReturnValue.Creator.Value = defaultNote.Creator.Value;
-            ReturnValue.Creator.Key = defaultNote.Creator.Key;
-            ReturnValue.Creator.OptionListDefined = defaultNote.Creator.OptionListDefined;
-            ReturnValue.Creator.OptionListExclusive = defaultNote.Creator.OptionListExclusive;
-            ReturnValue.Creator.Mandatory = defaultNote.Creator.Mandatory;
-            ReturnValue.Creator.OptionListId = defaultNote.Creator.OptionListId;
-            ReturnValue.Creator.ResourceId = defaultNote.Creator.ResourceId;
-            ReturnValue.Creator.Modifiable = defaultNote.Creator.Modifiable;
-            ReturnValue.Creator.FieldLabel = defaultNote.Creator.FieldLabel;
-            ReturnValue.Creator.FieldName = defaultNote.Creator.FieldName;
-            ReturnValue.Creator.Tag = defaultNote.Creator.Tag;
-            ReturnValue.Category.MustBeUserOrGroupKey = defaultNote.Category.MustBeUserOrGroupKey;
-            ReturnValue.Category.MustBeUserKey = defaultNote.Category.MustBeUserKey;
-            ReturnValue.Category.MaximumCharacters = defaultNote.Category.MaximumCharacters;
-            ReturnValue.Category.MinimumCharacters = defaultNote.Category.MinimumCharacters;
-            ReturnValue.Category.Value = defaultNote.Category.Value;
-            ReturnValue.Category.Key = defaultNote.Category.Key;
-            ReturnValue.Category.OptionListDefined = defaultNote.Category.OptionListDefined;
-            ReturnValue.Category.OptionListExclusive = defaultNote.Category.OptionListExclusive;
-            ReturnValue.Category.Mandatory = defaultNote.Category.Mandatory;
-            ReturnValue.Category.OptionListId = defaultNote.Category.OptionListId;
-            ReturnValue.Category.ResourceId = defaultNote.Category.ResourceId;
-            ReturnValue.Category.Modifiable = defaultNote.Category.Modifiable;
-            ReturnValue.Category.FieldLabel = defaultNote.Category.FieldLabel;
-            ReturnValue.Category.FieldName = defaultNote.Category.FieldName;
-            ReturnValue.Category.Tag = defaultNote.Category.Tag;
-            ReturnValue.Text.MustBeUserOrGroupKey = defaultNote.Text.MustBeUserOrGroupKey;
-            ReturnValue.Text.MustBeUserKey = defaultNote.Text.MustBeUserKey;
-            ReturnValue.Text.MaximumCharacters = defaultNote.Text.MaximumCharacters;
-            ReturnValue.Text.MinimumCharacters = defaultNote.Text.MinimumCharacters;
-            ReturnValue.Text.Value = defaultNote.Text.Value;
-            ReturnValue.Text.Key = defaultNote.Text.Key;
-            ReturnValue.Text.OptionListDefined = defaultNote.Text.OptionListDefined;
-            ReturnValue.Text.OptionListExclusive = defaultNote.Text.OptionListExclusive;
-            ReturnValue.Text.Mandatory = defaultNote.Text.Mandatory;
-            ReturnValue.Text.OptionListId = defaultNote.Text.OptionListId;
-            ReturnValue.Text.ResourceId = defaultNote.Text.ResourceId;
-            ReturnValue.Text.Modifiable = defaultNote.Text.Modifiable;
-            ReturnValue.Text.FieldLabel = defaultNote.Text.FieldLabel;
-            ReturnValue.Text.FieldName = defaultNote.Text.FieldName;
-            ReturnValue.Text.Tag = defaultNote.Text.Tag;
+            ReturnValue.DateTime.Key = _ReturnValue.DateTime.Key;
+            ReturnValue.DateTime.OptionListDefined = _ReturnValue.DateTime.OptionListDefined;
+            ReturnValue.DateTime.OptionListExclusive = _ReturnValue.DateTime.OptionListExclusive;
+            ReturnValue.DateTime.Mandatory = _ReturnValue.DateTime.Mandatory;
+            ReturnValue.DateTime.OptionListId = _ReturnValue.DateTime.OptionListId;
+            ReturnValue.DateTime.ResourceId = _ReturnValue.DateTime.ResourceId;
+            ReturnValue.DateTime.Modifiable = _ReturnValue.DateTime.Modifiable;
+            ReturnValue.DateTime.FieldLabel = _ReturnValue.DateTime.FieldLabel;
+            ReturnValue.DateTime.FieldName = _ReturnValue.DateTime.FieldName;
+            ReturnValue.DateTime.Tag = _ReturnValue.DateTime.Tag;
+            ReturnValue.Creator.MustBeUserOrGroupKey = _ReturnValue.Creator.MustBeUserOrGroupKey;
+            ReturnValue.Creator.MustBeUserKey = _ReturnValue.Creator.MustBeUserKey;
+            ReturnValue.Creator.MaximumCharacters = _ReturnValue.Creator.MaximumCharacters;
+            ReturnValue.Creator.MinimumCharacters = _ReturnValue.Creator.MinimumCharacters;
+            ReturnValue.Creator.Value = _ReturnValue.Creator.Value;
+            ReturnValue.Creator.Key = _ReturnValue.Creator.Key;
+            ReturnValue.Creator.OptionListDefined = _ReturnValue.Creator.OptionListDefined;
+            ReturnValue.Creator.OptionListExclusive = _ReturnValue.Creator.OptionListExclusive;
+            ReturnValue.Creator.Mandatory = _ReturnValue.Creator.Mandatory;
+            ReturnValue.Creator.OptionListId = _ReturnValue.Creator.OptionListId;
+            ReturnValue.Creator.ResourceId = _ReturnValue.Creator.ResourceId;
+            ReturnValue.Creator.Modifiable = _ReturnValue.Creator.Modifiable;
+            ReturnValue.Creator.FieldLabel = _ReturnValue.Creator.FieldLabel;
+            ReturnValue.Creator.FieldName = _ReturnValue.Creator.FieldName;
+            ReturnValue.Creator.Tag = _ReturnValue.Creator.Tag;
+            ReturnValue.Category.MustBeUserOrGroupKey = _ReturnValue.Category.MustBeUserOrGroupKey;
+            ReturnValue.Category.MustBeUserKey = _ReturnValue.Category.MustBeUserKey;
+            ReturnValue.Category.MaximumCharacters = _ReturnValue.Category.MaximumCharacters;
+            ReturnValue.Category.MinimumCharacters = _ReturnValue.Category.MinimumCharacters;
+            ReturnValue.Category.Value = _ReturnValue.Category.Value;
+            ReturnValue.Category.Key = _ReturnValue.Category.Key;
+            ReturnValue.Category.OptionListDefined = _ReturnValue.Category.OptionListDefined;
+            ReturnValue.Category.OptionListExclusive = _ReturnValue.Category.OptionListExclusive;
+            ReturnValue.Category.Mandatory = _ReturnValue.Category.Mandatory;
+            ReturnValue.Category.OptionListId = _ReturnValue.Category.OptionListId;
+            ReturnValue.Category.ResourceId = _ReturnValue.Category.ResourceId;
+            ReturnValue.Category.Modifiable = _ReturnValue.Category.Modifiable;
+            ReturnValue.Category.FieldLabel = _ReturnValue.Category.FieldLabel;
+            ReturnValue.Category.FieldName = _ReturnValue.Category.FieldName;
+            ReturnValue.Category.Tag = _ReturnValue.Category.Tag;
+            ReturnValue.Text.MustBeUserOrGroupKey = _ReturnValue.Text.MustBeUserOrGroupKey;
+            ReturnValue.Text.MustBeUserKey = _ReturnValue.Text.MustBeUserKey;
+            ReturnValue.Text.MaximumCharacters = _ReturnValue.Text.MaximumCharacters;
+            ReturnValue.Text.MinimumCharacters = _ReturnValue.Text.MinimumCharacters;
+            ReturnValue.Text.Value = _ReturnValue.Text.Value;
+            ReturnValue.Text.Key = _ReturnValue.Text.Key;
+            ReturnValue.Text.OptionListDefined = _ReturnValue.Text.OptionListDefined;
+            ReturnValue.Text.OptionListExclusive = _ReturnValue.Text.OptionListExclusive;
+            ReturnValue.Text.Mandatory = _ReturnValue.Text.Mandatory;
+            ReturnValue.Text.OptionListId = _ReturnValue.Text.OptionListId;
+            ReturnValue.Text.ResourceId = _ReturnValue.Text.ResourceId;
+            ReturnValue.Text.Modifiable = _ReturnValue.Text.Modifiable;
+            ReturnValue.Text.FieldLabel = _ReturnValue.Text.FieldLabel;
+            ReturnValue.Text.FieldName = _ReturnValue.Text.FieldName;
+            ReturnValue.Text.Tag = _ReturnValue.Text.Tag;
             // The note's own key is copied separately from the Key of each field.
-            ReturnValue.Key = defaultNote.Key;
+            ReturnValue.Key = _ReturnValue.Key;
         }
         catch (Valraria.Data.MxException ex)
         {

@@ -31,28 +31,28 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // The library constructor supplies the defaults. If it throws an MxException, the out
             // record is still null when the catch runs.
-            Valraria.Data.MobileSyncSettingNativeRecord mobileSyncSettingNativeRecord = new Valraria.Data.MobileSyncSettingNativeRecord();
+            Valraria.Data.MobileSyncSettingNativeRecord mybMx = new Valraria.Data.MobileSyncSettingNativeRecord();
             // From here on, an MxException leaves the out record non-null but holding only the
             // members copied so far. Callers should test the return value rather than the record
             // for null.
             NewMobileSyncSettingNativeRecord = new MobileSyncSettingNativeRecord();
             // Members are copied one by one. A member added to the library type never reaches the
             // client unless a line for it is added here.
-            NewMobileSyncSettingNativeRecord.Record_Id = mobileSyncSettingNativeRecord.Record_Id;
-            NewMobileSyncSettingNativeRecord.Personal = mobileSyncSettingNativeRecord.Personal;
-            NewMobileSyncSettingNativeRecord.Enabled = mobileSyncSettingNativeRecord.Enabled;
-            NewMobileSyncSettingNativeRecord.RecurType = mobileSyncSettingNativeRecord.RecurType;
-            NewMobileSyncSettingNativeRecord.RecurDataInt = mobileSyncSettingNativeRecord.RecurDataInt;
-            NewMobileSyncSettingNativeRecord.RecurDataDate = mobileSyncSettingNativeRecord.RecurDataDate;
-            NewMobileSyncSettingNativeRecord.MaxUserId = mobileSyncSettingNativeRecord.MaxUserId;
-            NewMobileSyncSettingNativeRecord.ExtType = mobileSyncSettingNativeRecord.ExtType;
-            NewMobileSyncSettingNativeRecord.ExtDbUserId = mobileSyncSettingNativeRecord.ExtDbUserId;
-            NewMobileSyncSettingNativeRecord.ExtDbPassword = mobileSyncSettingNativeRecord.ExtDbPassword;
-            NewMobileSyncSettingNativeRecord.SyncTable = mobileSyncSettingNativeRecord.SyncTable;
-            NewMobileSyncSettingNativeRecord.SyncCriteria = mobileSyncSettingNativeRecord.SyncCriteria;
-            NewMobileSyncSettingNativeRecord.SyncCriteriaExt = mobileSyncSettingNativeRecord.SyncCriteriaExt;
-            NewMobileSyncSettingNativeRecord.MaxExtraInfo = mobileSyncSettingNativeRecord.MaxExtraInfo;
-            NewMobileSyncSettingNativeRecord.ExtExtraInfo = mobileSyncSettingNativeRecord.ExtExtraInfo;
+            NewMobileSyncSettingNativeRecord.Record_Id = mybMx.Record_Id;
+            NewMobileSyncSettingNativeRecord.Personal = mybMx.Personal;
+            NewMobileSyncSettingNativeRecord.Enabled = mybMx.Enabled;
+            NewMobileSyncSettingNativeRecord.RecurType = mybMx.RecurType;
+            NewMobileSyncSettingNativeRecord.RecurDataInt = mybMx.RecurDataInt;
+            NewMobileSyncSettingNativeRecord.RecurDataDate = mybMx.RecurDataDate;
+            NewMobileSyncSettingNativeRecord.MaxUserId = mybMx.MaxUserId;
+            NewMobileSyncSettingNativeRecord.ExtType = mybMx.ExtType;
+            NewMobileSyncSettingNativeRecord.ExtDbUserId = mybMx.ExtDbUserId;
+            NewMobileSyncSettingNativeRecord.ExtDbPassword = mybMx.ExtDbPassword;
+            NewMobileSyncSettingNativeRecord.SyncTable = mybMx.SyncTable;
+            NewMobileSyncSettingNativeRecord.SyncCriteria = mybMx.SyncCriteria;
+            NewMobileSyncSettingNativeRecord.SyncCriteriaExt = mybMx.SyncCriteriaExt;
+            NewMobileSyncSettingNativeRecord.MaxExtraInfo = mybMx.MaxExtraInfo;
+            NewMobileSyncSettingNativeRecord.ExtExtraInfo = mybMx.ExtExtraInfo;
         }
 
         catch (MxException e)
@@ -87,174 +87,174 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // The qualified name selects the library type. The unqualified Currency is the type
             // the out parameter uses.
-            Valraria.Data.Currency currency = new Valraria.Data.Currency();
+            Valraria.Data.Currency mybMx = new Valraria.Data.Currency();
             NewCurrency = new Currency();
             // This relies on the Currency constructor having created ShortName and every other
             // nested field object. A null one throws a NullReferenceException, which the catch
             // below does not handle.
-            NewCurrency.ShortName.MustBeUserOrGroupKey = currency.ShortName.MustBeUserOrGroupKey;
-            NewCurrency.ShortName.MustBeUserKey = currency.ShortName.MustBeUserKey;
-            NewCurrency.ShortName.MaximumCharacters = currency.ShortName.MaximumCharacters;
-            NewCurrency.ShortName.MinimumCharacters = currency.ShortName.MinimumCharacters;
-            NewCurrency.ShortName.Value = currency.ShortName.Value;
-            NewCurrency.ShortName.Key = currency.ShortName.Key;
-            NewCurrency.ShortName.OptionListDefined = currency.ShortName.OptionListDefined;
-            NewCurrency.ShortName.OptionListExclusive = currency.ShortName.OptionListExclusive;
-            NewCurrency.ShortName.Mandatory = currency.ShortName.Mandatory;
-            NewCurrency.ShortName.OptionListId = currency.ShortName.OptionListId;
-            NewCurrency.ShortName.ResourceId = currency.ShortName.ResourceId;
-            NewCurrency.ShortName.Modifiable = currency.ShortName.Modifiable;
-            NewCurrency.ShortName.FieldLabel = currency.ShortName.FieldLabel;
-            NewCurrency.ShortName.FieldName = currency.ShortName.FieldName;
-            NewCurrency.ShortName.Tag = currency.ShortName.Tag;
+            NewCurrency.ShortName.MustBeUserOrGroupKey = mybMx.ShortName.MustBeUserOrGroupKey;
+            NewCurrency.ShortName.MustBeUserKey = mybMx.ShortName.MustBeUserKey;
+            NewCurrency.ShortName.MaximumCharacters = mybMx.ShortName.MaximumCharacters;
+            NewCurrency.ShortName.MinimumCharacters = mybMx.ShortName.MinimumCharacters;
+            NewCurrency.ShortName.Value = mybMx.ShortName.Value;
+            NewCurrency.ShortName.Key = mybMx.ShortName.Key;
+            NewCurrency.ShortName.OptionListDefined = mybMx.ShortName.OptionListDefined;
+            NewCurrency.ShortName.OptionListExclusive = mybMx.ShortName.OptionListExclusive;
+            NewCurrency.ShortName.Mandatory = mybMx.ShortName.Mandatory;
+            NewCurrency.ShortName.OptionListId = mybMx.ShortName.OptionListId;
+            NewCurrency.ShortName.ResourceId = mybMx.ShortName.ResourceId;
+            NewCurrency.ShortName.Modifiable = mybMx.ShortName.Modifiable;
+            NewCurrency.ShortName.FieldLabel = mybMx.ShortName.FieldLabel;
+            NewCurrency.ShortName.FieldName = mybMx.ShortName.FieldName;
+            NewCurrency.ShortName.Tag = mybMx.ShortName.Tag;
             // Name, Prefix, Creator, ModifiedBy and Requestor are text fields, and each copies the
             // same fifteen members as ShortName. A change to one block usually belongs in all of
             // them.
-            NewCurrency.Name.MustBeUserOrGroupKey = currency.Name.MustBeUserOrGroupKey;
-            NewCurrency.Name.MustBeUserKey = currency.Name.MustBeUserKey;
-            NewCurrency.Name.MaximumCharacters = currency.Name.MaximumCharacters;
-            NewCurrency.Name.MinimumCharacters = currency.Name.MinimumCharacters;
-            NewCurrency.Name.Value = currency.Name.Value;
-            NewCurrency.Name.Key = currency.Name.Key;
-            NewCurrency.Name.OptionListDefined = currency.Name.OptionListDefined;
-            NewCurrency.Name.OptionListExclusive = currency.Name.OptionListExclusive;
-            NewCurrency.Name.Mandatory = currency.Name.Mandatory;
-            NewCurrency.Name.OptionListId = currency.Name.OptionListId;
-            NewCurrency.Name.ResourceId = currency.Name.ResourceId;
-            NewCurrency.Name.Modifiable = currency.Name.Modifiable;
-            NewCurrency.Name.FieldLabel = currency.Name.FieldLabel;
-            NewCurrency.Name.FieldName = currency.Name.FieldName;
-            NewCurrency.Name.Tag = currency.Name.Tag;
-            NewCurrency.Prefix.MustBeUserOrGroupKey = currency.Prefix.MustBeUserOrGroupKey;
-            NewCurrency.Prefix.MustBeUserKey = currency.Prefix.MustBeUserKey;
-            NewCurrency.Prefix.MaximumCharacters = currency.Prefix.MaximumCharacters;
-            NewCurrency.Prefix.MinimumCharacters = currency.Prefix.MinimumCharacters;
-            NewCurrency.Prefix.Value = currency.Prefix.Value;
-            NewCurrency.Prefix.Key = currency.Prefix.Key;
-            NewCurrency.Prefix.OptionListDefined = currency.Prefix.OptionListDefined;
-            NewCurrency.Prefix.OptionListExclusive = currency.Prefix.OptionListExclusive;
-            NewCurrency.Prefix.Mandatory = currency.Prefix.Mandatory;
-            NewCurrency.Prefix.OptionListId = currency.Prefix.OptionListId;
-            NewCurrency.Prefix.ResourceId = currency.Prefix.ResourceId;
-            NewCurrency.Prefix.Modifiable = currency.Prefix.Modifiable;
-            NewCurrency.Prefix.FieldLabel = currency.Prefix.FieldLabel;
-            NewCurrency.Prefix.FieldName = currency.Prefix.FieldName;
-            NewCurrency.Prefix.Tag = currency.Prefix.Tag;
+            NewCurrency.Name.MustBeUserOrGroupKey = mybMx.Name.MustBeUserOrGroupKey;
+            NewCurrency.Name.MustBeUserKey = mybMx.Name.MustBeUserKey;
+            NewCurrency.Name.MaximumCharacters = mybMx.Name.MaximumCharacters;
+            NewCurrency.Name.MinimumCharacters = mybMx.Name.MinimumCharacters;
+            NewCurrency.Name.Value = mybMx.Name.Value;
+            NewCurrency.Name.Key = mybMx.Name.Key;
+            NewCurrency.Name.OptionListDefined = mybMx.Name.OptionListDefined;
+            NewCurrency.Name.OptionListExclusive = mybMx.Name.OptionListExclusive;
+            NewCurrency.Name.Mandatory = mybMx.Name.Mandatory;
+            NewCurrency.Name.OptionListId = mybMx.Name.OptionListId;
+            NewCurrency.Name.ResourceId = mybMx.Name.ResourceId;
+            NewCurrency.Name.Modifiable = mybMx.Name.Modifiable;
+            NewCurrency.Name.FieldLabel = mybMx.Name.FieldLabel;
+            NewCurrency.Name.FieldName = mybMx.Name.FieldName;
+            NewCurrency.Name.Tag = mybMx.Name.Tag;
+            NewCurrency.Prefix.MustBeUserOrGroupKey = mybMx.Prefix.MustBeUserOrGroupKey;
+            NewCurrency.Prefix.MustBeUserKey = mybMx.Prefix.MustBeUserKey;
+            NewCurrency.Prefix.MaximumCharacters = mybMx.Prefix.MaximumCharacters;
+            NewCurrency.Prefix.MinimumCharacters = mybMx.Prefix.MinimumCharacters;
+            NewCurrency.Prefix.Value = mybMx.Prefix.Value;
+            NewCurrency.Prefix.Key = mybMx.Prefix.Key;
+            NewCurrency.Prefix.OptionListDefined = mybMx.Prefix.OptionListDefined;
+            NewCurrency.Prefix.OptionListExclusive = mybMx.Prefix.OptionListExclusive;
+            NewCurrency.Prefix.Mandatory = mybMx.Prefix.Mandatory;
+            NewCurrency.Prefix.OptionListId = mybMx.Prefix.OptionListId;
+            NewCurrency.Prefix.ResourceId = mybMx.Prefix.ResourceId;
+            NewCurrency.Prefix.Modifiable = mybMx.Prefix.Modifiable;
+            NewCurrency.Prefix.FieldLabel = mybMx.Prefix.FieldLabel;
+            NewCurrency.Prefix.FieldName = mybMx.Prefix.FieldName;
+            NewCurrency.Prefix.Tag = mybMx.Prefix.Tag;
             // Date fields carry NullPossible, TimeValue and DateValue in place of the key and
             // character-count rules of the text fields.
-            NewCurrency.CreationDate.NullPossible = currency.CreationDate.NullPossible;
-            NewCurrency.CreationDate.TimeValue = currency.CreationDate.TimeValue;
-            NewCurrency.CreationDate.DateValue = currency.CreationDate.DateValue;
-            NewCurrency.CreationDate.Value = currency.CreationDate.Value;
-            // The pattern is read from the static MxDateTime member, not from currency.CreationDate.
+            NewCurrency.CreationDate.NullPossible = mybMx.CreationDate.NullPossible;
+            NewCurrency.CreationDate.TimeValue = mybMx.CreationDate.TimeValue;
+            NewCurrency.CreationDate.DateValue = mybMx.CreationDate.DateValue;
+            NewCurrency.CreationDate.Value = mybMx.CreationDate.Value;
+            // The pattern is read from the static MxDateTime member, not from mybMx.CreationDate.
             // CreationDate, LastModifyDate and CurrentRateEffectiveDate therefore always receive
             // the same pattern.
             NewCurrency.CreationDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            NewCurrency.CreationDate.Key = currency.CreationDate.Key;
-            NewCurrency.CreationDate.OptionListDefined = currency.CreationDate.OptionListDefined;
-            NewCurrency.CreationDate.OptionListExclusive = currency.CreationDate.OptionListExclusive;
-            NewCurrency.CreationDate.Mandatory = currency.CreationDate.Mandatory;
-            NewCurrency.CreationDate.OptionListId = currency.CreationDate.OptionListId;
-            NewCurrency.CreationDate.ResourceId = currency.CreationDate.ResourceId;
-            NewCurrency.CreationDate.Modifiable = currency.CreationDate.Modifiable;
-            NewCurrency.CreationDate.FieldLabel = currency.CreationDate.FieldLabel;
-            NewCurrency.CreationDate.FieldName = currency.CreationDate.FieldName;
-            NewCurrency.CreationDate.Tag = currency.CreationDate.Tag;
-            NewCurrency.LastModifyDate.NullPossible = currency.LastModifyDate.NullPossible;
-            NewCurrency.LastModifyDate.TimeValue = currency.LastModifyDate.TimeValue;
-            NewCurrency.LastModifyDate.DateValue = currency.LastModifyDate.DateValue;
-            NewCurrency.LastModifyDate.Value = currency.LastModifyDate.Value;
+            NewCurrency.CreationDate.Key = mybMx.CreationDate.Key;
+            NewCurrency.CreationDate.OptionListDefined = mybMx.CreationDate.OptionListDefined;
+            NewCurrency.CreationDate.OptionListExclusive = mybMx.CreationDate.OptionListExclusive;
+            NewCurrency.CreationDate.Mandatory = mybMx.CreationDate.Mandatory;
+            NewCurrency.CreationDate.OptionListId = mybMx.CreationDate.OptionListId;
+            NewCurrency.CreationDate.ResourceId = mybMx.CreationDate.ResourceId;
+            NewCurrency.CreationDate.Modifiable = mybMx.CreationDate.Modifiable;
+            NewCurrency.CreationDate.FieldLabel = mybMx.CreationDate.FieldLabel;
+            NewCurrency.CreationDate.FieldName = mybMx.CreationDate.FieldName;
+            NewCurrency.CreationDate.Tag = mybMx.CreationDate.Tag;
+            NewCurrency.LastModifyDate.NullPossible = mybMx.LastModifyDate.NullPossible;
+            NewCurrency.LastModifyDate.TimeValue = mybMx.LastModifyDate.TimeValue;
+            NewCurrency.LastModifyDate.DateValue = mybMx.LastModifyDate.DateValue;
+            NewCurrency.LastModifyDate.Value = mybMx.LastModifyDate.Value;
             NewCurrency.LastModifyDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            NewCurrency.LastModifyDate.Key = currency.LastModifyDate.Key;
-            NewCurrency.LastModifyDate.OptionListDefined = currency.LastModifyDate.OptionListDefined;
-            NewCurrency.LastModifyDate.OptionListExclusive = currency.LastModifyDate.OptionListExclusive;
-            NewCurrency.LastModifyDate.Mandatory = currency.LastModifyDate.Mandatory;
-            NewCurrency.LastModifyDate.OptionListId = currency.LastModifyDate.OptionListId;
-            NewCurrency.LastModifyDate.ResourceId = currency.LastModifyDate.ResourceId;
-            NewCurrency.LastModifyDate.Modifiable = currency.LastModifyDate.Modifiable;
-            NewCurrency.LastModifyDate.FieldLabel = currency.LastModifyDate.FieldLabel;
-            NewCurrency.LastModifyDate.FieldName = currency.LastModifyDate.FieldName;
-            NewCurrency.LastModifyDate.Tag = currency.LastModifyDate.Tag;
-            NewCurrency.Creator.MustBeUserOrGroupKey = currency.Creator.MustBeUserOrGroupKey;
-            NewCurrency.Creator.MustBeUserKey = currency.Creator.MustBeUserKey;
-            NewCurrency.Creator.MaximumCharacters = currency.Creator.MaximumCharacters;
-            NewCurrency.Creator.MinimumCharacters = currency.Creator.MinimumCharacters;
-            NewCurrency.Creator.Value = currency.Creator.Value;
-            NewCurrency.Creator.Key = currency.Creator.Key;
-            NewCurrency.Creator.OptionListDefined = currency.Creator.OptionListDefined;
-            NewCurrency.Creator.OptionListExclusive = currency.Creator.OptionListExclusive;
-            NewCurrency.Creator.Mandatory = currency.Creator.Mandatory;
-            NewCurrency.Creator.OptionListId = currency.Creator.OptionListId;
-            NewCurrency.Creator.ResourceId = currency.Creator.ResourceId;
-            NewCurrency.Creator.Modifiable = currency.Creator.Modifiable;
-            NewCurrency.Creator.FieldLabel = currency.Creator.FieldLabel;
-            NewCurrency.Creator.FieldName = currency.Creator.FieldName;
-            NewCurrency.Creator.Tag = currency.Creator.Tag;
-            NewCurrency.ModifiedBy.MustBeUserOrGroupKey = currency.ModifiedBy.MustBeUserOrGroupKey;
-            NewCurrency.ModifiedBy.MustBeUserKey = currency.ModifiedBy.MustBeUserKey;
-            NewCurrency.ModifiedBy.MaximumCharacters = currency.ModifiedBy.MaximumCharacters;
-            NewCurrency.ModifiedBy.MinimumCharacters = currency.ModifiedBy.MinimumCharacters;
-            NewCurrency.ModifiedBy.Value = currency.ModifiedBy.Value;
-            NewCurrency.ModifiedBy.Key = currency.ModifiedBy.Key;
-            NewCurrency.ModifiedBy.OptionListDefined = currency.ModifiedBy.OptionListDefined;
-            NewCurrency.ModifiedBy.OptionListExclusive = currency.ModifiedBy.OptionListExclusive;
-            NewCurrency.ModifiedBy.Mandatory = currency.ModifiedBy.Mandatory;
-            NewCurrency.ModifiedBy.OptionListId = currency.ModifiedBy.OptionListId;
-            NewCurrency.ModifiedBy.ResourceId = currency.ModifiedBy.ResourceId;
-            NewCurrency.ModifiedBy.Modifiable = currency.ModifiedBy.Modifiable;
-            NewCurrency.ModifiedBy.FieldLabel = currency.ModifiedBy.FieldLabel;
-            NewCurrency.ModifiedBy.FieldName = currency.ModifiedBy.FieldName;
-            NewCurrency.ModifiedBy.Tag = currency.ModifiedBy.Tag;
+            NewCurrency.LastModifyDate.Key = mybMx.LastModifyDate.Key;
+            NewCurrency.LastModifyDate.OptionListDefined = mybMx.LastModifyDate.OptionListDefined;
+            NewCurrency.LastModifyDate.OptionListExclusive = mybMx.LastModifyDate.OptionListExclusive;
+            NewCurrency.LastModifyDate.Mandatory = mybMx.LastModifyDate.Mandatory;
+            NewCurrency.LastModifyDate.OptionListId = mybMx.LastModifyDate.OptionListId;
+            NewCurrency.LastModifyDate.ResourceId = mybMx.LastModifyDate.ResourceId;
+            NewCurrency.LastModifyDate.Modifiable = mybMx.LastModifyDate.Modifiable;
+            NewCurrency.LastModifyDate.FieldLabel = mybMx.LastModifyDate.FieldLabel;
+            NewCurrency.LastModifyDate.FieldName = mybMx.LastModifyDate.FieldName;
+            NewCurrency.LastModifyDate.Tag = mybMx.LastModifyDate.Tag;
+            NewCurrency.Creator.MustBeUserOrGroupKey = mybMx.Creator.MustBeUserOrGroupKey;
+            NewCurrency.Creator.MustBeUserKey = mybMx.Creator.MustBeUserKey;
+            NewCurrency.Creator.MaximumCharacters = mybMx.Creator.MaximumCharacters;
+            NewCurrency.Creator.MinimumCharacters = mybMx.Creator.MinimumCharacters;
+            NewCurrency.Creator.Value = mybMx.Creator.Value;
+            NewCurrency.Creator.Key = mybMx.Creator.Key;
+            NewCurrency.Creator.OptionListDefined = mybMx.Creator.OptionListDefined;
+            NewCurrency.Creator.OptionListExclusive = mybMx.Creator.OptionListExclusive;
+            NewCurrency.Creator.Mandatory = mybMx.Creator.Mandatory;
+            NewCurrency.Creator.OptionListId = mybMx.Creator.OptionListId;
+            NewCurrency.Creator.ResourceId = mybMx.Creator.ResourceId;
+            NewCurrency.Creator.Modifiable = mybMx.Creator.Modifiable;
+            NewCurrency.Creator.FieldLabel = mybMx.Creator.FieldLabel;
+            NewCurrency.Creator.FieldName = mybMx.Creator.FieldName;
+            NewCurrency.Creator.Tag = mybMx.Creator.Tag;
+            NewCurrency.ModifiedBy.MustBeUserOrGroupKey = mybMx.ModifiedBy.MustBeUserOrGroupKey;
+            NewCurrency.ModifiedBy.MustBeUserKey = mybMx.ModifiedBy.MustBeUserKey;
+            NewCurrency.ModifiedBy.MaximumCharacters = mybMx.ModifiedBy.MaximumCharacters;
+            NewCurrency.ModifiedBy.MinimumCharacters = mybMx.ModifiedBy.MinimumCharacters;
+            NewCurrency.ModifiedBy.Value = mybMx.ModifiedBy.Value;
+            NewCurrency.ModifiedBy.Key = mybMx.ModifiedBy.Key;
+            NewCurrency.ModifiedBy.OptionListDefined = mybMx.ModifiedBy.OptionListDefined;
+            NewCurrency.ModifiedBy.OptionListExclusive = mybMx.ModifiedBy.OptionListExclusive;
+            NewCurrency.ModifiedBy.Mandatory = mybMx.ModifiedBy.Mandatory;
+            NewCurrency.ModifiedBy.OptionListId = mybMx.ModifiedBy.OptionListId;
+            NewCurrency.ModifiedBy.ResourceId = mybMx.ModifiedBy.ResourceId;
+            NewCurrency.ModifiedBy.Modifiable = mybMx.ModifiedBy.Modifiable;
+            NewCurrency.ModifiedBy.FieldLabel = mybMx.ModifiedBy.FieldLabel;
+            NewCurrency.ModifiedBy.FieldName = mybMx.ModifiedBy.FieldName;
+            NewCurrency.ModifiedBy.Tag = mybMx.ModifiedBy.Tag;
             // CurrentRate is a numeric field. It carries DecimalPlaces and value bounds in place
             // of character limits.
-            NewCurrency.CurrentRate.DecimalPlaces = currency.CurrentRate.DecimalPlaces;
-            NewCurrency.CurrentRate.MaximumValue = currency.CurrentRate.MaximumValue;
-            NewCurrency.CurrentRate.MinimumValue = currency.CurrentRate.MinimumValue;
-            NewCurrency.CurrentRate.Value = currency.CurrentRate.Value;
-            NewCurrency.CurrentRate.Key = currency.CurrentRate.Key;
-            NewCurrency.CurrentRate.OptionListDefined = currency.CurrentRate.OptionListDefined;
-            NewCurrency.CurrentRate.OptionListExclusive = currency.CurrentRate.OptionListExclusive;
-            NewCurrency.CurrentRate.Mandatory = currency.CurrentRate.Mandatory;
-            NewCurrency.CurrentRate.OptionListId = currency.CurrentRate.OptionListId;
-            NewCurrency.CurrentRate.ResourceId = currency.CurrentRate.ResourceId;
-            NewCurrency.CurrentRate.Modifiable = currency.CurrentRate.Modifiable;
-            NewCurrency.CurrentRate.FieldLabel = currency.CurrentRate.FieldLabel;
-            NewCurrency.CurrentRate.FieldName = currency.CurrentRate.FieldName;
-            NewCurrency.CurrentRate.Tag = currency.CurrentRate.Tag;
-            NewCurrency.CurrentRateEffectiveDate.NullPossible = currency.CurrentRateEffectiveDate.NullPossible;
-            NewCurrency.CurrentRateEffectiveDate.TimeValue = currency.CurrentRateEffectiveDate.TimeValue;
-            NewCurrency.CurrentRateEffectiveDate.DateValue = currency.CurrentRateEffectiveDate.DateValue;
-            NewCurrency.CurrentRateEffectiveDate.Value = currency.CurrentRateEffectiveDate.Value;
+            NewCurrency.CurrentRate.DecimalPlaces = mybMx.CurrentRate.DecimalPlaces;
+            NewCurrency.CurrentRate.MaximumValue = mybMx.CurrentRate.MaximumValue;
+            NewCurrency.CurrentRate.MinimumValue = mybMx.CurrentRate.MinimumValue;
+            NewCurrency.CurrentRate.Value = mybMx.CurrentRate.Value;
+            NewCurrency.CurrentRate.Key = mybMx.CurrentRate.Key;
+            NewCurrency.CurrentRate.OptionListDefined = mybMx.CurrentRate.OptionListDefined;
+            NewCurrency.CurrentRate.OptionListExclusive = mybMx.CurrentRate.OptionListExclusive;
+            NewCurrency.CurrentRate.Mandatory = mybMx.CurrentRate.Mandatory;
+            NewCurrency.CurrentRate.OptionListId = mybMx.CurrentRate.OptionListId;
+            NewCurrency.CurrentRate.ResourceId = mybMx.CurrentRate.ResourceId;
+            NewCurrency.CurrentRate.Modifiable = mybMx.CurrentRate.Modifiable;
+            NewCurrency.CurrentRate.FieldLabel = mybMx.CurrentRate.FieldLabel;
+            NewCurrency.CurrentRate.FieldName = mybMx.CurrentRate.FieldName;
+            NewCurrency.CurrentRate.Tag = mybMx.CurrentRate.Tag;
+            NewCurrency.CurrentRateEffectiveDate.NullPossible = mybMx.CurrentRateEffectiveDate.NullPossible;
+            NewCurrency.CurrentRateEffectiveDate.TimeValue = mybMx.CurrentRateEffectiveDate.TimeValue;
+            NewCurrency.CurrentRateEffectiveDate.DateValue = mybMx.CurrentRateEffectiveDate.DateValue;
+            NewCurrency.CurrentRateEffectiveDate.Value = mybMx.CurrentRateEffectiveDate.Value;
             NewCurrency.CurrentRateEffectiveDate.MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-            NewCurrency.CurrentRateEffectiveDate.Key = currency.CurrentRateEffectiveDate.Key;
-            NewCurrency.CurrentRateEffectiveDate.OptionListDefined = currency.CurrentRateEffectiveDate.OptionListDefined;
-            NewCurrency.CurrentRateEffectiveDate.OptionListExclusive = currency.CurrentRateEffectiveDate.OptionListExclusive;
-            NewCurrency.CurrentRateEffectiveDate.Mandatory = currency.CurrentRateEffectiveDate.Mandatory;
-            NewCurrency.CurrentRateEffectiveDate.OptionListId = currency.CurrentRateEffectiveDate.OptionListId;
-            NewCurrency.CurrentRateEffectiveDate.ResourceId = currency.CurrentRateEffectiveDate.ResourceId;
-            NewCurrency.CurrentRateEffectiveDate.Modifiable = currency.CurrentRateEffectiveDate.Modifiable;
-            NewCurrency.CurrentRateEffectiveDate.FieldLabel = currency.CurrentRateEffectiveDate.FieldLabel;
-            NewCurrency.CurrentRateEffectiveDate.FieldName = currency.CurrentRateEffectiveDate.FieldName;
-            NewCurrency.CurrentRateEffectiveDate.Tag = currency.CurrentRateEffectiveDate.Tag;
-            NewCurrency.Requestor.MustBeUserOrGroupKey = currency.Requestor.MustBeUserOrGroupKey;
-            NewCurrency.Requestor.MustBeUserKey = currency.Requestor.MustBeUserKey;
-            NewCurrency.Requestor.MaximumCharacters = currency.Requestor.MaximumCharacters;
-            NewCurrency.Requestor.MinimumCharacters = currency.Requestor.MinimumCharacters;
-            NewCurrency.Requestor.Value = currency.Requestor.Value;
-            NewCurrency.Requestor.Key = currency.Requestor.Key;
-            NewCurrency.Requestor.OptionListDefined = currency.Requestor.OptionListDefined;
-            NewCurrency.Requestor.OptionListExclusive = currency.Requestor.OptionListExclusive;
-            NewCurrency.Requestor.Mandatory = currency.Requestor.Mandatory;
-            NewCurrency.Requestor.OptionListId = currency.Requestor.OptionListId;
-            NewCurrency.Requestor.ResourceId = currency.Requestor.ResourceId;
-            NewCurrency.Requestor.Modifiable = currency.Requestor.Modifiable;
-            NewCurrency.Requestor.FieldLabel = currency.Requestor.FieldLabel;
-            NewCurrency.Requestor.FieldName = currency.Requestor.FieldName;
-            NewCurrency.Requestor.Tag = currency.Requestor.Tag;
+            NewCurrency.CurrentRateEffectiveDate.Key = mybMx.CurrentRateEffectiveDate.Key;
+            NewCurrency.CurrentRateEffectiveDate.OptionListDefined = mybMx.CurrentRateEffectiveDate.OptionListDefined;
+            NewCurrency.CurrentRateEffectiveDate.OptionListExclusive = mybMx.CurrentRateEffectiveDate.OptionListExclusive;
+            NewCurrency.CurrentRateEffectiveDate.Mandatory = mybMx.CurrentRateEffectiveDate.Mandatory;
+            NewCurrency.CurrentRateEffectiveDate.OptionListId = mybMx.CurrentRateEffectiveDate.OptionListId;
+            NewCurrency.CurrentRateEffectiveDate.ResourceId = mybMx.CurrentRateEffectiveDate.ResourceId;
+            NewCurrency.CurrentRateEffectiveDate.Modifiable = mybMx.CurrentRateEffectiveDate.Modifiable;
+            NewCurrency.CurrentRateEffectiveDate.FieldLabel = mybMx.CurrentRateEffectiveDate.FieldLabel;
+            NewCurrency.CurrentRateEffectiveDate.FieldName = mybMx.CurrentRateEffectiveDate.FieldName;
+            NewCurrency.CurrentRateEffectiveDate.Tag = mybMx.CurrentRateEffectiveDate.Tag;
+            NewCurrency.Requestor.MustBeUserOrGroupKey = mybMx.Requestor.MustBeUserOrGroupKey;
+            NewCurrency.Requestor.MustBeUserKey = mybMx.Requestor.MustBeUserKey;
+            NewCurrency.Requestor.MaximumCharacters = mybMx.Requestor.MaximumCharacters;
+            NewCurrency.Requestor.MinimumCharacters = mybMx.Requestor.MinimumCharacters;
+            NewCurrency.Requestor.Value = mybMx.Requestor.Value;
+            NewCurrency.Requestor.Key = mybMx.Requestor.Key;
+            NewCurrency.Requestor.OptionListDefined = mybMx.Requestor.OptionListDefined;
+            NewCurrency.Requestor.OptionListExclusive = mybMx.Requestor.OptionListExclusive;
+            NewCurrency.Requestor.Mandatory = mybMx.Requestor.Mandatory;
+            NewCurrency.Requestor.OptionListId = mybMx.Requestor.OptionListId;
+            NewCurrency.Requestor.ResourceId = mybMx.Requestor.ResourceId;
+            NewCurrency.Requestor.Modifiable = mybMx.Requestor.Modifiable;
+            NewCurrency.Requestor.FieldLabel = mybMx.Requestor.FieldLabel;
+            NewCurrency.Requestor.FieldName = mybMx.Requestor.FieldName;
+            NewCurrency.Requestor.Tag = mybMx.Requestor.Tag;
             // Record-level members follow the field objects. They are plain values and need no
             // nested object on the target.
-            NewCurrency.IsCorporateCurrency = currency.IsCorporateCurrency;
-            NewCurrency.Key = currency.Key;
+            NewCurrency.IsCorporateCurrency = mybMx.IsCorporateCurrency;
+            NewCurrency.Key = mybMx.Key;
         }
 
         catch (MxException e)
@@ -281,29 +281,29 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Valraria.Data.SalesTeam salesTeam = new Valraria.Data.SalesTeam();
+			Valraria.Data.SalesTeam mybMx = new Valraria.Data.SalesTeam();
 			// A NullReferenceException here would mean the SalesTeam constructor left Name null.
 			// That exception is not caught.
 			NewSalesTeam = new SalesTeam();
-            NewSalesTeam.Name.MustBeUserOrGroupKey = salesTeam.Name.MustBeUserOrGroupKey;
-            NewSalesTeam.Name.MustBeUserKey = salesTeam.Name.MustBeUserKey;
-            NewSalesTeam.Name.MaximumCharacters = salesTeam.Name.MaximumCharacters;
-            NewSalesTeam.Name.MinimumCharacters = salesTeam.Name.MinimumCharacters;
-            NewSalesTeam.Name.Value = salesTeam.Name.Value;
-            NewSalesTeam.Name.Key = salesTeam.Name.Key;
-            NewSalesTeam.Name.OptionListDefined = salesTeam.Name.OptionListDefined;
-            NewSalesTeam.Name.OptionListExclusive = salesTeam.Name.OptionListExclusive;
-            NewSalesTeam.Name.Mandatory = salesTeam.Name.Mandatory;
-            NewSalesTeam.Name.OptionListId = salesTeam.Name.OptionListId;
-            NewSalesTeam.Name.ResourceId = salesTeam.Name.ResourceId;
-            NewSalesTeam.Name.Modifiable = salesTeam.Name.Modifiable;
-            NewSalesTeam.Name.FieldLabel = salesTeam.Name.FieldLabel;
-            NewSalesTeam.Name.FieldName = salesTeam.Name.FieldName;
-            NewSalesTeam.Name.Tag = salesTeam.Name.Tag;
+            NewSalesTeam.Name.MustBeUserOrGroupKey = mybMx.Name.MustBeUserOrGroupKey;
+            NewSalesTeam.Name.MustBeUserKey = mybMx.Name.MustBeUserKey;
+            NewSalesTeam.Name.MaximumCharacters = mybMx.Name.MaximumCharacters;
+            NewSalesTeam.Name.MinimumCharacters = mybMx.Name.MinimumCharacters;
+            NewSalesTeam.Name.Value = mybMx.Name.Value;
+            NewSalesTeam.Name.Key = mybMx.Name.Key;
+            NewSalesTeam.Name.OptionListDefined = mybMx.Name.OptionListDefined;
+            NewSalesTeam.Name.OptionListExclusive = mybMx.Name.OptionListExclusive;
+            NewSalesTeam.Name.Mandatory = mybMx.Name.Mandatory;
+            NewSalesTeam.Name.OptionListId = mybMx.Name.OptionListId;
+            NewSalesTeam.Name.ResourceId = mybMx.Name.ResourceId;
+            NewSalesTeam.Name.Modifiable = mybMx.Name.Modifiable;
+            NewSalesTeam.Name.FieldLabel = mybMx.Name.FieldLabel;
+            NewSalesTeam.Name.FieldName = mybMx.Name.FieldName;
+            NewSalesTeam.Name.Tag = mybMx.Name.Tag;
 			// Type, TeamId and Key are copied as single values after the Name field object.
-			NewSalesTeam.Type = salesTeam.Type;
-			NewSalesTeam.TeamId = salesTeam.TeamId;
-			NewSalesTeam.Key = salesTeam.Key;
+			NewSalesTeam.Type = mybMx.Type;
+			NewSalesTeam.TeamId = mybMx.TeamId;
+			NewSalesTeam.Key = mybMx.Key;
 		}
 
 		catch (MxException e)
@@ -332,16 +332,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Valraria.Data.TeamMember teamMember = new Valraria.Data.TeamMember();
+			Valraria.Data.TeamMember mybMx = new Valraria.Data.TeamMember();
 			NewTeamMember = new TeamMember();
-            NewTeamMember.MemberRight = teamMember.MemberRight;
-            NewTeamMember.MemberRole = teamMember.MemberRole;
-            NewTeamMember.UserName = teamMember.UserName;
+            NewTeamMember.MemberRight = mybMx.MemberRight;
+            NewTeamMember.MemberRole = mybMx.MemberRole;
+            NewTeamMember.UserName = mybMx.UserName;
             // User and Team are copied as returned by the library. Nothing links them to an
             // existing sales or marketing team at this point.
-            NewTeamMember.User = teamMember.User;
-            NewTeamMember.Team = teamMember.Team;
-			NewTeamMember.Key = teamMember.Key;
+            NewTeamMember.User = mybMx.User;
+            NewTeamMember.Team = mybMx.Team;
+			NewTeamMember.Key = mybMx.Key;
 		}
 
 		catch (MxException e)
@@ -376,28 +376,28 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 		errMsg = null;
 		try
 		{
-			Valraria.Data.MarketingTeam marketingTeam = new Valraria.Data.MarketingTeam();
+			Valraria.Data.MarketingTeam mybMx = new Valraria.Data.MarketingTeam();
 			NewMarketingTeam = new MarketingTeam();
             // This relies on the MarketingTeam constructor having created Name. A null Name throws
             // a NullReferenceException, which is not caught.
-            NewMarketingTeam.Name.MustBeUserOrGroupKey = marketingTeam.Name.MustBeUserOrGroupKey;
-            NewMarketingTeam.Name.MustBeUserKey = marketingTeam.Name.MustBeUserKey;
-            NewMarketingTeam.Name.MaximumCharacters = marketingTeam.Name.MaximumCharacters;
-            NewMarketingTeam.Name.MinimumCharacters = marketingTeam.Name.MinimumCharacters;
-            NewMarketingTeam.Name.Value = marketingTeam.Name.Value;
-            NewMarketingTeam.Name.Key = marketingTeam.Name.Key;
-            NewMarketingTeam.Name.OptionListDefined = marketingTeam.Name.OptionListDefined;
-            NewMarketingTeam.Name.OptionListExclusive = marketingTeam.Name.OptionListExclusive;
-            NewMarketingTeam.Name.Mandatory = marketingTeam.Name.Mandatory;
-            NewMarketingTeam.Name.OptionListId = marketingTeam.Name.OptionListId;
-            NewMarketingTeam.Name.ResourceId = marketingTeam.Name.ResourceId;
-            NewMarketingTeam.Name.Modifiable = marketingTeam.Name.Modifiable;
-            NewMarketingTeam.Name.FieldLabel = marketingTeam.Name.FieldLabel;
-            NewMarketingTeam.Name.FieldName = marketingTeam.Name.FieldName;
-            NewMarketingTeam.Name.Tag = marketingTeam.Name.Tag;
-			NewMarketingTeam.Type = marketingTeam.Type;
-			NewMarketingTeam.TeamId = marketingTeam.TeamId;
-			NewMarketingTeam.Key = marketingTeam.Key;
+            NewMarketingTeam.Name.MustBeUserOrGroupKey = mybMx.Name.MustBeUserOrGroupKey;
+            NewMarketingTeam.Name.MustBeUserKey = mybMx.Name.MustBeUserKey;
+            NewMarketingTeam.Name.MaximumCharacters = mybMx.Name.MaximumCharacters;
+            NewMarketingTeam.Name.MinimumCharacters = mybMx.Name.MinimumCharacters;
+            NewMarketingTeam.Name.Value = mybMx.Name.Value;
+            NewMarketingTeam.Name.Key = mybMx.Name.Key;
+            NewMarketingTeam.Name.OptionListDefined = mybMx.Name.OptionListDefined;
+            NewMarketingTeam.Name.OptionListExclusive = mybMx.Name.OptionListExclusive;
+            NewMarketingTeam.Name.Mandatory = mybMx.Name.Mandatory;
+            NewMarketingTeam.Name.OptionListId = mybMx.Name.OptionListId;
+            NewMarketingTeam.Name.ResourceId = mybMx.Name.ResourceId;
+            NewMarketingTeam.Name.Modifiable = mybMx.Name.Modifiable;
+            NewMarketingTeam.Name.FieldLabel = mybMx.Name.FieldLabel;
+            NewMarketingTeam.Name.FieldName = mybMx.Name.FieldName;
+            NewMarketingTeam.Name.Tag = mybMx.Name.Tag;
+			NewMarketingTeam.Type = mybMx.Type;
+			NewMarketingTeam.TeamId = mybMx.TeamId;
+			NewMarketingTeam.Key = mybMx.Key;
 		}
 
 		catch (MxException e)
@@ -425,7 +425,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // The instance supplies only the five members copied at the end. The tag names come
             // from the class itself.
-            Valraria.Data.Customization customization = new Valraria.Data.Customization();
+            Valraria.Data.Customization mybMx = new Valraria.Data.Customization();
             NewCustomization = new Customization();
 
             // The XmlTag_ members are static on the library class and are the same for every call.
@@ -449,11 +449,11 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             NewCustomization.XmlTag_Type = Valraria.Data.Customization.XmlTag_Type;
             NewCustomization.XmlTag_Version = Valraria.Data.Customization.XmlTag_Version;
             // Instance values follow the tags. Their order does not depend on the tags.
-            NewCustomization.LastModifyDate = customization.LastModifyDate;
-            NewCustomization.ModifiedBy = customization.ModifiedBy;
-            NewCustomization.Description = customization.Description;
-            NewCustomization.CustomizationId = customization.CustomizationId;
-            NewCustomization.Key = customization.Key;
+            NewCustomization.LastModifyDate = mybMx.LastModifyDate;
+            NewCustomization.ModifiedBy = mybMx.ModifiedBy;
+            NewCustomization.Description = mybMx.Description;
+            NewCustomization.CustomizationId = mybMx.CustomizationId;
+            NewCustomization.Key = mybMx.Key;
         }
 
         catch (MxException e)
@@ -482,18 +482,18 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         {
             // All members here are flat values, so no nested object must exist on the target
             // before copying.
-            Valraria.Data.CustomizationString customizationString = new Valraria.Data.CustomizationString();
+            Valraria.Data.CustomizationString mybMx = new Valraria.Data.CustomizationString();
             NewCustomizationString = new CustomizationString();            
-            NewCustomizationString.LastModifyDate = customizationString.LastModifyDate;
-            NewCustomizationString.ModifiedBy = customizationString.ModifiedBy;
-            NewCustomizationString.Comment = customizationString.Comment;
-            NewCustomizationString.Value = customizationString.Value;
-            NewCustomizationString.DefaultValue = customizationString.DefaultValue;
-            NewCustomizationString.ResourceId = customizationString.ResourceId;
-            NewCustomizationString.ResourceType = customizationString.ResourceType;
-            NewCustomizationString.CustomizationType = customizationString.CustomizationType;
-            NewCustomizationString.CustomizationId = customizationString.CustomizationId;
-            NewCustomizationString.Key = customizationString.Key;
+            NewCustomizationString.LastModifyDate = mybMx.LastModifyDate;
+            NewCustomizationString.ModifiedBy = mybMx.ModifiedBy;
+            NewCustomizationString.Comment = mybMx.Comment;
+            NewCustomizationString.Value = mybMx.Value;
+            NewCustomizationString.DefaultValue = mybMx.DefaultValue;
+            NewCustomizationString.ResourceId = mybMx.ResourceId;
+            NewCustomizationString.ResourceType = mybMx.ResourceType;
+            NewCustomizationString.CustomizationType = mybMx.CustomizationType;
+            NewCustomizationString.CustomizationId = mybMx.CustomizationId;
+            NewCustomizationString.Key = mybMx.Key;
         }
 
         catch (MxException e)
@@ -520,21 +520,21 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         errMsg = null;
         try
         {
-            Valraria.Data.MxField mxField = new Valraria.Data.MxField();
+            Valraria.Data.MxField mybMx = new Valraria.Data.MxField();
             NewMxField = new MxField();
             // Key is copied first here, while the field blocks above copy it after their
             // type-specific members. The order of these assignments is not significant to the
             // result.
-            NewMxField.Key = mxField.Key;
-            NewMxField.OptionListDefined = mxField.OptionListDefined;
-            NewMxField.OptionListExclusive = mxField.OptionListExclusive;
-            NewMxField.Mandatory = mxField.Mandatory;
-            NewMxField.OptionListId = mxField.OptionListId;
-            NewMxField.ResourceId = mxField.ResourceId;
-            NewMxField.Modifiable = mxField.Modifiable;
-            NewMxField.FieldLabel = mxField.FieldLabel;
-            NewMxField.FieldName = mxField.FieldName;
-            NewMxField.Tag = mxField.Tag;
+            NewMxField.Key = mybMx.Key;
+            NewMxField.OptionListDefined = mybMx.OptionListDefined;
+            NewMxField.OptionListExclusive = mybMx.OptionListExclusive;
+            NewMxField.Mandatory = mybMx.Mandatory;
+            NewMxField.OptionListId = mybMx.OptionListId;
+            NewMxField.ResourceId = mybMx.ResourceId;
+            NewMxField.Modifiable = mybMx.Modifiable;
+            NewMxField.FieldLabel = mybMx.FieldLabel;
+            NewMxField.FieldName = mybMx.FieldName;
+            NewMxField.Tag = mybMx.Tag;
         }
 
         catch (MxException e)

@@ -26,26 +26,26 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             CustomizationAccess CustomizationAccessObj = abm.CreateCustomizationAccess(sLoginString);
             // Set before ReadCustomizationStrList so the read uses this setting.
             CustomizationAccessObj.PopulateFieldLabels = false;
-            CustomizationStringList customizationStrings = CustomizationAccessObj.ReadCustomizationStrList(customizationId, customizationType);
+            CustomizationStringList ReturnValue1 = CustomizationAccessObj.ReadCustomizationStrList(customizationId, customizationType);
             // An empty list gives a zero-length array, not null. If an MxException comes before
             // this line, ReturnValue keeps whatever the caller passed in.
-            ReturnValue = new CustomizationString[customizationStrings.Count];
-            for (Int32 ctrLp = 0; ctrLp < customizationStrings.Count; ctrLp++)
+            ReturnValue = new CustomizationString[ReturnValue1.Count];
+            for (Int32 ctrLp = 0; ctrLp < ReturnValue1.Count; ctrLp++)
             {
                	// Each entry is copied field by field into a new CustomizationString rather than
                	// returned as the data-layer object. A field added to the type is not returned
                	// until it is copied here.
                	ReturnValue[ctrLp] = new CustomizationString();
-                ReturnValue[ctrLp].LastModifyDate = customizationStrings[ctrLp].LastModifyDate;
-	            ReturnValue[ctrLp].ModifiedBy = customizationStrings[ctrLp].ModifiedBy;
-	            ReturnValue[ctrLp].Comment = customizationStrings[ctrLp].Comment;
-	            ReturnValue[ctrLp].Value = customizationStrings[ctrLp].Value;
-	            ReturnValue[ctrLp].DefaultValue = customizationStrings[ctrLp].DefaultValue;
-	            ReturnValue[ctrLp].ResourceId = customizationStrings[ctrLp].ResourceId;
-	            ReturnValue[ctrLp].ResourceType = customizationStrings[ctrLp].ResourceType;
-	            ReturnValue[ctrLp].CustomizationType = customizationStrings[ctrLp].CustomizationType;
-	            ReturnValue[ctrLp].CustomizationId = customizationStrings[ctrLp].CustomizationId;
-	            ReturnValue[ctrLp].Key = customizationStrings[ctrLp].Key;
+                ReturnValue[ctrLp].LastModifyDate = ReturnValue1[ctrLp].LastModifyDate;
+	            ReturnValue[ctrLp].ModifiedBy = ReturnValue1[ctrLp].ModifiedBy;
+	            ReturnValue[ctrLp].Comment = ReturnValue1[ctrLp].Comment;
+	            ReturnValue[ctrLp].Value = ReturnValue1[ctrLp].Value;
+	            ReturnValue[ctrLp].DefaultValue = ReturnValue1[ctrLp].DefaultValue;
+	            ReturnValue[ctrLp].ResourceId = ReturnValue1[ctrLp].ResourceId;
+	            ReturnValue[ctrLp].ResourceType = ReturnValue1[ctrLp].ResourceType;
+	            ReturnValue[ctrLp].CustomizationType = ReturnValue1[ctrLp].CustomizationType;
+	            ReturnValue[ctrLp].CustomizationId = ReturnValue1[ctrLp].CustomizationId;
+	            ReturnValue[ctrLp].Key = ReturnValue1[ctrLp].Key;
             }
         }
         catch (MxException err)
@@ -75,12 +75,12 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             GroupAccess GroupAccessObj = abm.CreateGroupAccess(sLoginString);
             // Set before ReadList so the read uses this setting.
             GroupAccessObj.PopulateFieldLabels = false;
-            GroupList groupList = GroupAccessObj.ReadList(sSearchString, iMaxRecords);
+            GroupList ReturnValue1 = GroupAccessObj.ReadList(sSearchString, iMaxRecords);
             // Sized from the list count, so three matches give a three-element array and none
             // gives an empty one. An MxException before this line leaves the caller's ReturnValue
             // untouched.
-            ReturnValue = new Group[groupList.Count];
-            for (Int32 ctrLp = 0; ctrLp < groupList.Count; ctrLp++)
+            ReturnValue = new Group[ReturnValue1.Count];
+            for (Int32 ctrLp = 0; ctrLp < ReturnValue1.Count; ctrLp++)
             {
                	// The following lines assign into InternalGroupId, Name and Id without creating
                	// them, so the Group constructor must supply those objects. A null one throws
@@ -89,52 +89,52 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                 // The same fifteen properties are copied for InternalGroupId, Name and Id. A
                 // property added to one block must be added to the other two to keep the copies
                 // matching.
-                ReturnValue[ctrLp].InternalGroupId.MustBeUserOrGroupKey = groupList[ctrLp].InternalGroupId.MustBeUserOrGroupKey;
-                ReturnValue[ctrLp].InternalGroupId.MustBeUserKey = groupList[ctrLp].InternalGroupId.MustBeUserKey;
-                ReturnValue[ctrLp].InternalGroupId.MaximumCharacters = groupList[ctrLp].InternalGroupId.MaximumCharacters;
-                ReturnValue[ctrLp].InternalGroupId.MinimumCharacters = groupList[ctrLp].InternalGroupId.MinimumCharacters;
-                ReturnValue[ctrLp].InternalGroupId.Value = groupList[ctrLp].InternalGroupId.Value;
-                ReturnValue[ctrLp].InternalGroupId.Key = groupList[ctrLp].InternalGroupId.Key;
-                ReturnValue[ctrLp].InternalGroupId.OptionListDefined = groupList[ctrLp].InternalGroupId.OptionListDefined;
-                ReturnValue[ctrLp].InternalGroupId.OptionListExclusive = groupList[ctrLp].InternalGroupId.OptionListExclusive;
-                ReturnValue[ctrLp].InternalGroupId.Mandatory = groupList[ctrLp].InternalGroupId.Mandatory;
-                ReturnValue[ctrLp].InternalGroupId.OptionListId = groupList[ctrLp].InternalGroupId.OptionListId;
-                ReturnValue[ctrLp].InternalGroupId.ResourceId = groupList[ctrLp].InternalGroupId.ResourceId;
-                ReturnValue[ctrLp].InternalGroupId.Modifiable = groupList[ctrLp].InternalGroupId.Modifiable;
-                ReturnValue[ctrLp].InternalGroupId.FieldLabel = groupList[ctrLp].InternalGroupId.FieldLabel;
-                ReturnValue[ctrLp].InternalGroupId.FieldName = groupList[ctrLp].InternalGroupId.FieldName;
-                ReturnValue[ctrLp].InternalGroupId.Tag = groupList[ctrLp].InternalGroupId.Tag;
-                ReturnValue[ctrLp].Name.MustBeUserOrGroupKey = groupList[ctrLp].Name.MustBeUserOrGroupKey;
-                ReturnValue[ctrLp].Name.MustBeUserKey = groupList[ctrLp].Name.MustBeUserKey;
-                ReturnValue[ctrLp].Name.MaximumCharacters = groupList[ctrLp].Name.MaximumCharacters;
-                ReturnValue[ctrLp].Name.MinimumCharacters = groupList[ctrLp].Name.MinimumCharacters;
-                ReturnValue[ctrLp].Name.Value = groupList[ctrLp].Name.Value;
-                ReturnValue[ctrLp].Name.Key = groupList[ctrLp].Name.Key;
-                ReturnValue[ctrLp].Name.OptionListDefined = groupList[ctrLp].Name.OptionListDefined;
-                ReturnValue[ctrLp].Name.OptionListExclusive = groupList[ctrLp].Name.OptionListExclusive;
-                ReturnValue[ctrLp].Name.Mandatory = groupList[ctrLp].Name.Mandatory;
-                ReturnValue[ctrLp].Name.OptionListId = groupList[ctrLp].Name.OptionListId;
-                ReturnValue[ctrLp].Name.ResourceId = groupList[ctrLp].Name.ResourceId;
-                ReturnValue[ctrLp].Name.Modifiable = groupList[ctrLp].Name.Modifiable;
-                ReturnValue[ctrLp].Name.FieldLabel = groupList[ctrLp].Name.FieldLabel;
-                ReturnValue[ctrLp].Name.FieldName = groupList[ctrLp].Name.FieldName;
-                ReturnValue[ctrLp].Name.Tag = groupList[ctrLp].Name.Tag;
-                ReturnValue[ctrLp].Id.MustBeUserOrGroupKey = groupList[ctrLp].Id.MustBeUserOrGroupKey;
-                ReturnValue[ctrLp].Id.MustBeUserKey = groupList[ctrLp].Id.MustBeUserKey;
-                ReturnValue[ctrLp].Id.MaximumCharacters = groupList[ctrLp].Id.MaximumCharacters;
-                ReturnValue[ctrLp].Id.MinimumCharacters = groupList[ctrLp].Id.MinimumCharacters;
-                ReturnValue[ctrLp].Id.Value = groupList[ctrLp].Id.Value;
-                ReturnValue[ctrLp].Id.Key = groupList[ctrLp].Id.Key;
-                ReturnValue[ctrLp].Id.OptionListDefined = groupList[ctrLp].Id.OptionListDefined;
-                ReturnValue[ctrLp].Id.OptionListExclusive = groupList[ctrLp].Id.OptionListExclusive;
-                ReturnValue[ctrLp].Id.Mandatory = groupList[ctrLp].Id.Mandatory;
-                ReturnValue[ctrLp].Id.OptionListId = groupList[ctrLp].Id.OptionListId;
-                ReturnValue[ctrLp].Id.ResourceId = groupList[ctrLp].Id.ResourceId;
-                ReturnValue[ctrLp].Id.Modifiable = groupList[ctrLp].Id.Modifiable;
-                ReturnValue[ctrLp].Id.FieldLabel = groupList[ctrLp].Id.FieldLabel;
-                ReturnValue[ctrLp].Id.FieldName = groupList[ctrLp].Id.FieldName;
-                ReturnValue[ctrLp].Id.Tag = groupList[ctrLp].Id.Tag;
-	            ReturnValue[ctrLp].Key = groupList[ctrLp].Key;
+                ReturnValue[ctrLp].InternalGroupId.MustBeUserOrGroupKey = ReturnValue1[ctrLp].InternalGroupId.MustBeUserOrGroupKey;
+                ReturnValue[ctrLp].InternalGroupId.MustBeUserKey = ReturnValue1[ctrLp].InternalGroupId.MustBeUserKey;
+                ReturnValue[ctrLp].InternalGroupId.MaximumCharacters = ReturnValue1[ctrLp].InternalGroupId.MaximumCharacters;
+                ReturnValue[ctrLp].InternalGroupId.MinimumCharacters = ReturnValue1[ctrLp].InternalGroupId.MinimumCharacters;
+                ReturnValue[ctrLp].InternalGroupId.Value = ReturnValue1[ctrLp].InternalGroupId.Value;
+                ReturnValue[ctrLp].InternalGroupId.Key = ReturnValue1[ctrLp].InternalGroupId.Key;
+                ReturnValue[ctrLp].InternalGroupId.OptionListDefined = ReturnValue1[ctrLp].InternalGroupId.OptionListDefined;
+                ReturnValue[ctrLp].InternalGroupId.OptionListExclusive = ReturnValue1[ctrLp].InternalGroupId.OptionListExclusive;
+                ReturnValue[ctrLp].InternalGroupId.Mandatory = ReturnValue1[ctrLp].InternalGroupId.Mandatory;
+                ReturnValue[ctrLp].InternalGroupId.OptionListId = ReturnValue1[ctrLp].InternalGroupId.OptionListId;
+                ReturnValue[ctrLp].InternalGroupId.ResourceId = ReturnValue1[ctrLp].InternalGroupId.ResourceId;
+                ReturnValue[ctrLp].InternalGroupId.Modifiable = ReturnValue1[ctrLp].InternalGroupId.Modifiable;
+                ReturnValue[ctrLp].InternalGroupId.FieldLabel = ReturnValue1[ctrLp].InternalGroupId.FieldLabel;
+                ReturnValue[ctrLp].InternalGroupId.FieldName = ReturnValue1[ctrLp].InternalGroupId.FieldName;
+                ReturnValue[ctrLp].InternalGroupId.Tag = ReturnValue1[ctrLp].InternalGroupId.Tag;
+                ReturnValue[ctrLp].Name.MustBeUserOrGroupKey = ReturnValue1[ctrLp].Name.MustBeUserOrGroupKey;
+                ReturnValue[ctrLp].Name.MustBeUserKey = ReturnValue1[ctrLp].Name.MustBeUserKey;
+                ReturnValue[ctrLp].Name.MaximumCharacters = ReturnValue1[ctrLp].Name.MaximumCharacters;
+                ReturnValue[ctrLp].Name.MinimumCharacters = ReturnValue1[ctrLp].Name.MinimumCharacters;
+                ReturnValue[ctrLp].Name.Value = ReturnValue1[ctrLp].Name.Value;
+                ReturnValue[ctrLp].Name.Key = ReturnValue1[ctrLp].Name.Key;
+                ReturnValue[ctrLp].Name.OptionListDefined = ReturnValue1[ctrLp].Name.OptionListDefined;
+                ReturnValue[ctrLp].Name.OptionListExclusive = ReturnValue1[ctrLp].Name.OptionListExclusive;
+                ReturnValue[ctrLp].Name.Mandatory = ReturnValue1[ctrLp].Name.Mandatory;
+                ReturnValue[ctrLp].Name.OptionListId = ReturnValue1[ctrLp].Name.OptionListId;
+                ReturnValue[ctrLp].Name.ResourceId = ReturnValue1[ctrLp].Name.ResourceId;
+                ReturnValue[ctrLp].Name.Modifiable = ReturnValue1[ctrLp].Name.Modifiable;
+                ReturnValue[ctrLp].Name.FieldLabel = ReturnValue1[ctrLp].Name.FieldLabel;
+                ReturnValue[ctrLp].Name.FieldName = ReturnValue1[ctrLp].Name.FieldName;
+                ReturnValue[ctrLp].Name.Tag = ReturnValue1[ctrLp].Name.Tag;
+                ReturnValue[ctrLp].Id.MustBeUserOrGroupKey = ReturnValue1[ctrLp].Id.MustBeUserOrGroupKey;
+                ReturnValue[ctrLp].Id.MustBeUserKey = ReturnValue1[ctrLp].Id.MustBeUserKey;
+                ReturnValue[ctrLp].Id.MaximumCharacters = ReturnValue1[ctrLp].Id.MaximumCharacters;
+                ReturnValue[ctrLp].Id.MinimumCharacters = ReturnValue1[ctrLp].Id.MinimumCharacters;
+                ReturnValue[ctrLp].Id.Value = ReturnValue1[ctrLp].Id.Value;
+                ReturnValue[ctrLp].Id.Key = ReturnValue1[ctrLp].Id.Key;
+                ReturnValue[ctrLp].Id.OptionListDefined = ReturnValue1[ctrLp].Id.OptionListDefined;
+                ReturnValue[ctrLp].Id.OptionListExclusive = ReturnValue1[ctrLp].Id.OptionListExclusive;
+                ReturnValue[ctrLp].Id.Mandatory = ReturnValue1[ctrLp].Id.Mandatory;
+                ReturnValue[ctrLp].Id.OptionListId = ReturnValue1[ctrLp].Id.OptionListId;
+                ReturnValue[ctrLp].Id.ResourceId = ReturnValue1[ctrLp].Id.ResourceId;
+                ReturnValue[ctrLp].Id.Modifiable = ReturnValue1[ctrLp].Id.Modifiable;
+                ReturnValue[ctrLp].Id.FieldLabel = ReturnValue1[ctrLp].Id.FieldLabel;
+                ReturnValue[ctrLp].Id.FieldName = ReturnValue1[ctrLp].Id.FieldName;
+                ReturnValue[ctrLp].Id.Tag = ReturnValue1[ctrLp].Id.Tag;
+	            ReturnValue[ctrLp].Key = ReturnValue1[ctrLp].Key;
             }
         }
         catch (MxException err)

@@ -27,67 +27,67 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         // With labels not populated, the FieldLabel values copied below come straight from the
         // server objects as they stand under this setting.
         groupAccess.PopulateFieldLabels = false;
-        Valraria.Data.GroupList groupList = groupAccess.GetSystemGroupList();
+        Valraria.Data.GroupList ml_ReturnValue = groupAccess.GetSystemGroupList();
         int r0;
         
             // Sized from the server count, so an empty group list yields a zero-length array. If
             // an MxException occurs partway through the loop, ReturnValue keeps the partly filled
             // array.
-            ReturnValue = new Group[groupList.Count];
-            for ( r0 = 0;  r0 < groupList.Count; r0++)
+            ReturnValue = new Group[ml_ReturnValue.Count];
+            for ( r0 = 0;  r0 < ml_ReturnValue.Count; r0++)
             {
                 // Each field wrapper is copied member by member because the Valraria.Data objects
                 // cannot be sent over the wire directly. When a property is added on either side,
                 // it must be added here and in the matching blocks of the other methods.
                 ReturnValue[r0] = new Group();
-                ReturnValue[r0].InternalGroupId.Modifiable = groupList[r0].InternalGroupId.Modifiable;
-                ReturnValue[r0].InternalGroupId.MustBeUserOrGroupKey = groupList[r0].InternalGroupId.MustBeUserOrGroupKey;
-                ReturnValue[r0].InternalGroupId.MustBeUserKey = groupList[r0].InternalGroupId.MustBeUserKey;
-                ReturnValue[r0].InternalGroupId.MaximumCharacters = groupList[r0].InternalGroupId.MaximumCharacters;
-                ReturnValue[r0].InternalGroupId.MinimumCharacters = groupList[r0].InternalGroupId.MinimumCharacters;
-                ReturnValue[r0].InternalGroupId.Value  = groupList[r0].InternalGroupId.Value;    
-                ReturnValue[r0].InternalGroupId.Key = groupList[r0].InternalGroupId.Key;
-                ReturnValue[r0].InternalGroupId.OptionListDefined = groupList[r0].InternalGroupId.OptionListDefined;
-                ReturnValue[r0].InternalGroupId.OptionListExclusive =  groupList[r0].InternalGroupId.OptionListExclusive;
-                ReturnValue[r0].InternalGroupId.Mandatory =  groupList[r0].InternalGroupId.Mandatory;
-                ReturnValue[r0].InternalGroupId.OptionListId =  groupList[r0].InternalGroupId.OptionListId;
-                ReturnValue[r0].InternalGroupId.ResourceId =  groupList[r0].InternalGroupId.ResourceId; 
-                ReturnValue[r0].InternalGroupId.FieldLabel =  groupList[r0].InternalGroupId.FieldLabel; 
-                ReturnValue[r0].InternalGroupId.FieldName =  groupList[r0].InternalGroupId.FieldName; 
-                ReturnValue[r0].InternalGroupId.Tag =  groupList[r0].InternalGroupId.Tag; 
-                ReturnValue[r0].Name.Modifiable = groupList[r0].Name.Modifiable;
-                ReturnValue[r0].Name.MustBeUserOrGroupKey = groupList[r0].Name.MustBeUserOrGroupKey;
-                ReturnValue[r0].Name.MustBeUserKey = groupList[r0].Name.MustBeUserKey;
-                ReturnValue[r0].Name.MaximumCharacters = groupList[r0].Name.MaximumCharacters;
-                ReturnValue[r0].Name.MinimumCharacters = groupList[r0].Name.MinimumCharacters;
-                ReturnValue[r0].Name.Value  = groupList[r0].Name.Value;    
-                ReturnValue[r0].Name.Key = groupList[r0].Name.Key;
-                ReturnValue[r0].Name.OptionListDefined = groupList[r0].Name.OptionListDefined;
-                ReturnValue[r0].Name.OptionListExclusive =  groupList[r0].Name.OptionListExclusive;
-                ReturnValue[r0].Name.Mandatory =  groupList[r0].Name.Mandatory;
-                ReturnValue[r0].Name.OptionListId =  groupList[r0].Name.OptionListId;
-                ReturnValue[r0].Name.ResourceId =  groupList[r0].Name.ResourceId; 
-                ReturnValue[r0].Name.FieldLabel =  groupList[r0].Name.FieldLabel; 
-                ReturnValue[r0].Name.FieldName =  groupList[r0].Name.FieldName; 
-                ReturnValue[r0].Name.Tag =  groupList[r0].Name.Tag; 
-                ReturnValue[r0].Id.Modifiable = groupList[r0].Id.Modifiable;
-                ReturnValue[r0].Id.MustBeUserOrGroupKey = groupList[r0].Id.MustBeUserOrGroupKey;
-                ReturnValue[r0].Id.MustBeUserKey = groupList[r0].Id.MustBeUserKey;
-                ReturnValue[r0].Id.MaximumCharacters = groupList[r0].Id.MaximumCharacters;
-                ReturnValue[r0].Id.MinimumCharacters = groupList[r0].Id.MinimumCharacters;
-                ReturnValue[r0].Id.Value  = groupList[r0].Id.Value;    
-                ReturnValue[r0].Id.Key = groupList[r0].Id.Key;
-                ReturnValue[r0].Id.OptionListDefined = groupList[r0].Id.OptionListDefined;
-                ReturnValue[r0].Id.OptionListExclusive =  groupList[r0].Id.OptionListExclusive;
-                ReturnValue[r0].Id.Mandatory =  groupList[r0].Id.Mandatory;
-                ReturnValue[r0].Id.OptionListId =  groupList[r0].Id.OptionListId;
-                ReturnValue[r0].Id.ResourceId =  groupList[r0].Id.ResourceId; 
-                ReturnValue[r0].Id.FieldLabel =  groupList[r0].Id.FieldLabel; 
-                ReturnValue[r0].Id.FieldName =  groupList[r0].Id.FieldName; 
-                ReturnValue[r0].Id.Tag =  groupList[r0].Id.Tag; 
+                ReturnValue[r0].InternalGroupId.Modifiable = ml_ReturnValue[r0].InternalGroupId.Modifiable;
+                ReturnValue[r0].InternalGroupId.MustBeUserOrGroupKey = ml_ReturnValue[r0].InternalGroupId.MustBeUserOrGroupKey;
+                ReturnValue[r0].InternalGroupId.MustBeUserKey = ml_ReturnValue[r0].InternalGroupId.MustBeUserKey;
+                ReturnValue[r0].InternalGroupId.MaximumCharacters = ml_ReturnValue[r0].InternalGroupId.MaximumCharacters;
+                ReturnValue[r0].InternalGroupId.MinimumCharacters = ml_ReturnValue[r0].InternalGroupId.MinimumCharacters;
+                ReturnValue[r0].InternalGroupId.Value  = ml_ReturnValue[r0].InternalGroupId.Value;    
+                ReturnValue[r0].InternalGroupId.Key = ml_ReturnValue[r0].InternalGroupId.Key;
+                ReturnValue[r0].InternalGroupId.OptionListDefined = ml_ReturnValue[r0].InternalGroupId.OptionListDefined;
+                ReturnValue[r0].InternalGroupId.OptionListExclusive =  ml_ReturnValue[r0].InternalGroupId.OptionListExclusive;
+                ReturnValue[r0].InternalGroupId.Mandatory =  ml_ReturnValue[r0].InternalGroupId.Mandatory;
+                ReturnValue[r0].InternalGroupId.OptionListId =  ml_ReturnValue[r0].InternalGroupId.OptionListId;
+                ReturnValue[r0].InternalGroupId.ResourceId =  ml_ReturnValue[r0].InternalGroupId.ResourceId; 
+                ReturnValue[r0].InternalGroupId.FieldLabel =  ml_ReturnValue[r0].InternalGroupId.FieldLabel; 
+                ReturnValue[r0].InternalGroupId.FieldName =  ml_ReturnValue[r0].InternalGroupId.FieldName; 
+                ReturnValue[r0].InternalGroupId.Tag =  ml_ReturnValue[r0].InternalGroupId.Tag; 
+                ReturnValue[r0].Name.Modifiable = ml_ReturnValue[r0].Name.Modifiable;
+                ReturnValue[r0].Name.MustBeUserOrGroupKey = ml_ReturnValue[r0].Name.MustBeUserOrGroupKey;
+                ReturnValue[r0].Name.MustBeUserKey = ml_ReturnValue[r0].Name.MustBeUserKey;
+                ReturnValue[r0].Name.MaximumCharacters = ml_ReturnValue[r0].Name.MaximumCharacters;
+                ReturnValue[r0].Name.MinimumCharacters = ml_ReturnValue[r0].Name.MinimumCharacters;
+                ReturnValue[r0].Name.Value  = ml_ReturnValue[r0].Name.Value;    
+                ReturnValue[r0].Name.Key = ml_ReturnValue[r0].Name.Key;
+                ReturnValue[r0].Name.OptionListDefined = ml_ReturnValue[r0].Name.OptionListDefined;
+                ReturnValue[r0].Name.OptionListExclusive =  ml_ReturnValue[r0].Name.OptionListExclusive;
+                ReturnValue[r0].Name.Mandatory =  ml_ReturnValue[r0].Name.Mandatory;
+                ReturnValue[r0].Name.OptionListId =  ml_ReturnValue[r0].Name.OptionListId;
+                ReturnValue[r0].Name.ResourceId =  ml_ReturnValue[r0].Name.ResourceId; 
+                ReturnValue[r0].Name.FieldLabel =  ml_ReturnValue[r0].Name.FieldLabel; 
+                ReturnValue[r0].Name.FieldName =  ml_ReturnValue[r0].Name.FieldName; 
+                ReturnValue[r0].Name.Tag =  ml_ReturnValue[r0].Name.Tag; 
+                ReturnValue[r0].Id.Modifiable = ml_ReturnValue[r0].Id.Modifiable;
+                ReturnValue[r0].Id.MustBeUserOrGroupKey = ml_ReturnValue[r0].Id.MustBeUserOrGroupKey;
+                ReturnValue[r0].Id.MustBeUserKey = ml_ReturnValue[r0].Id.MustBeUserKey;
+                ReturnValue[r0].Id.MaximumCharacters = ml_ReturnValue[r0].Id.MaximumCharacters;
+                ReturnValue[r0].Id.MinimumCharacters = ml_ReturnValue[r0].Id.MinimumCharacters;
+                ReturnValue[r0].Id.Value  = ml_ReturnValue[r0].Id.Value;    
+                ReturnValue[r0].Id.Key = ml_ReturnValue[r0].Id.Key;
+                ReturnValue[r0].Id.OptionListDefined = ml_ReturnValue[r0].Id.OptionListDefined;
+                ReturnValue[r0].Id.OptionListExclusive =  ml_ReturnValue[r0].Id.OptionListExclusive;
+                ReturnValue[r0].Id.Mandatory =  ml_ReturnValue[r0].Id.Mandatory;
+                ReturnValue[r0].Id.OptionListId =  ml_ReturnValue[r0].Id.OptionListId;
+                ReturnValue[r0].Id.ResourceId =  ml_ReturnValue[r0].Id.ResourceId; 
+                ReturnValue[r0].Id.FieldLabel =  ml_ReturnValue[r0].Id.FieldLabel; 
+                ReturnValue[r0].Id.FieldName =  ml_ReturnValue[r0].Id.FieldName; 
+                ReturnValue[r0].Id.Tag =  ml_ReturnValue[r0].Id.Tag; 
                 // The group's own Key is copied after its fields so every identifying part of the
                 // group goes back to the client.
-                ReturnValue[r0].Key = groupList[r0].Key;
+                ReturnValue[r0].Key = ml_ReturnValue[r0].Key;
                 
             }        
         }
@@ -125,199 +125,199 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         rightAccess.PopulateFieldLabels = false;
         // One server right is added per incoming entry, in the same order, so the results copied
         // back below follow the caller's order.
-        Valraria.Data.RightList rights = new Valraria.Data.RightList(); 
+        Valraria.Data.RightList ml_userRightList = new Valraria.Data.RightList(); 
             foreach (Right r in userRightList)
             {
                 int i = 0;
-                i=rights.Add(new Valraria.Data.Right());
+                i=ml_userRightList.Add(new Valraria.Data.Right());
                 // Only the Key of each incoming right reaches the server object, and an empty or
                 // null key leaves the new right's own default key in place. Fields such as Access
                 // or Read sent by the client are not copied inward.
                 if (r.Key != null && r.Key.Length > 0)
-                    rights[i].ResetKey(r.Key);
+                    ml_userRightList[i].ResetKey(r.Key);
             }
         
         // Groups are rebuilt the same way, one per incoming entry and in order, with only the key
         // and modifiable field values taken from the client.
-        Valraria.Data.GroupList groups = new Valraria.Data.GroupList();
+        Valraria.Data.GroupList ml_groupList = new Valraria.Data.GroupList();
             foreach (Group g in groupList)
             {
                 int i = 0;
-                i=groups.Add(new Valraria.Data.Group());
+                i=ml_groupList.Add(new Valraria.Data.Group());
                 if (g.Key != null && g.Key.Length > 0)
-                    groups[i].ResetKey(g.Key);
+                    ml_groupList[i].ResetKey(g.Key);
 
                 // The check reads Modifiable from the newly created server group, not from the
                 // client's copy, so a client cannot unlock a field by sending Modifiable as true.
-                if ( groups[i].InternalGroupId.Modifiable)
+                if ( ml_groupList[i].InternalGroupId.Modifiable)
                 {
                     // A null Value keeps the server default, but Tag is copied even when null, so
                     // a null Tag from the client overwrites the default.
                     if (g.InternalGroupId.Value != null )
-                        groups[i].InternalGroupId.Value  = g.InternalGroupId.Value;
-                    groups[i].InternalGroupId.Tag  = g.InternalGroupId.Tag; 
+                        ml_groupList[i].InternalGroupId.Value  = g.InternalGroupId.Value;
+                    ml_groupList[i].InternalGroupId.Tag  = g.InternalGroupId.Tag; 
                 }
 
-                if ( groups[i].Name.Modifiable)
+                if ( ml_groupList[i].Name.Modifiable)
                 {
                     if (g.Name.Value != null )
-                        groups[i].Name.Value  = g.Name.Value;
-                    groups[i].Name.Tag  = g.Name.Tag; 
+                        ml_groupList[i].Name.Value  = g.Name.Value;
+                    ml_groupList[i].Name.Tag  = g.Name.Tag; 
                 }
 
-                if ( groups[i].Id.Modifiable)
+                if ( ml_groupList[i].Id.Modifiable)
                 {
                     if (g.Id.Value != null )
-                        groups[i].Id.Value  = g.Id.Value;
-                    groups[i].Id.Tag  = g.Id.Tag; 
+                        ml_groupList[i].Id.Value  = g.Id.Value;
+                    ml_groupList[i].Id.Tag  = g.Id.Tag; 
                 }
             }
             
         // Must run after both lists are fully built, because the server computes the compound
         // rights from their current contents.
-        Valraria.Data.RightList rightList = rightAccess.GetCompoundUserRightList(rights,groups);
+        Valraria.Data.RightList ml_ReturnValue = rightAccess.GetCompoundUserRightList(ml_userRightList,ml_groupList);
         // Each slot in the caller's array is replaced with a new object rather than updated, so
         // any client-only data on the original entries is dropped.
-        for (int r0 = 0; r0 < rights.Count; r0++)
+        for (int r0 = 0; r0 < ml_userRightList.Count; r0++)
         {
             // Null entries stay null in the output, so positions keep matching the server list.
-            if (rights[r0] == null)
+            if (ml_userRightList[r0] == null)
                 userRightList[r0] = null;
-            else if (rights[r0].GetType() == typeof(Valraria.Data.SecurityPermissions))
+            else if (ml_userRightList[r0].GetType() == typeof(Valraria.Data.SecurityPermissions))
             {
                 userRightList[r0] = new SecurityPermissions();
-                (userRightList[r0] as SecurityPermissions).Delete = (rights[r0] as Valraria.Data.SecurityPermissions).Delete;
-                (userRightList[r0] as SecurityPermissions).Modify = (rights[r0] as Valraria.Data.SecurityPermissions).Modify;
-                (userRightList[r0] as SecurityPermissions).Insert = (rights[r0] as Valraria.Data.SecurityPermissions).Insert;
-                (userRightList[r0] as SecurityPermissions).Read = (rights[r0] as Valraria.Data.SecurityPermissions).Read;
-                (userRightList[r0] as SecurityPermissions).RightCode = (rights[r0] as Valraria.Data.SecurityPermissions).RightCode;
-                (userRightList[r0] as SecurityPermissions).Key = (rights[r0] as Valraria.Data.SecurityPermissions).Key;
+                (userRightList[r0] as SecurityPermissions).Delete = (ml_userRightList[r0] as Valraria.Data.SecurityPermissions).Delete;
+                (userRightList[r0] as SecurityPermissions).Modify = (ml_userRightList[r0] as Valraria.Data.SecurityPermissions).Modify;
+                (userRightList[r0] as SecurityPermissions).Insert = (ml_userRightList[r0] as Valraria.Data.SecurityPermissions).Insert;
+                (userRightList[r0] as SecurityPermissions).Read = (ml_userRightList[r0] as Valraria.Data.SecurityPermissions).Read;
+                (userRightList[r0] as SecurityPermissions).RightCode = (ml_userRightList[r0] as Valraria.Data.SecurityPermissions).RightCode;
+                (userRightList[r0] as SecurityPermissions).Key = (ml_userRightList[r0] as Valraria.Data.SecurityPermissions).Key;
             }
-            else if (rights[r0].GetType() == typeof(Valraria.Data.SecurityPrinting))
+            else if (ml_userRightList[r0].GetType() == typeof(Valraria.Data.SecurityPrinting))
             {
                 userRightList[r0] = new SecurityPrinting();
-                (userRightList[r0] as SecurityPrinting).Access = (rights[r0] as Valraria.Data.SecurityPrinting).Access;
-                (userRightList[r0] as SecurityPrinting).RightCode = (rights[r0] as Valraria.Data.SecurityPrinting).RightCode;
-                (userRightList[r0] as SecurityPrinting).Key = (rights[r0] as Valraria.Data.SecurityPrinting).Key;
+                (userRightList[r0] as SecurityPrinting).Access = (ml_userRightList[r0] as Valraria.Data.SecurityPrinting).Access;
+                (userRightList[r0] as SecurityPrinting).RightCode = (ml_userRightList[r0] as Valraria.Data.SecurityPrinting).RightCode;
+                (userRightList[r0] as SecurityPrinting).Key = (ml_userRightList[r0] as Valraria.Data.SecurityPrinting).Key;
             }
-            else if (rights[r0].GetType() == typeof(Valraria.Data.SecurityRole))
+            else if (ml_userRightList[r0].GetType() == typeof(Valraria.Data.SecurityRole))
             {
                 userRightList[r0] = new SecurityRole();
-                (userRightList[r0] as SecurityRole).Access = (rights[r0] as Valraria.Data.SecurityRole).Access;
-                (userRightList[r0] as SecurityRole).RightCode = (rights[r0] as Valraria.Data.SecurityRole).RightCode;
-                (userRightList[r0] as SecurityRole).Key = (rights[r0] as Valraria.Data.SecurityRole).Key;
+                (userRightList[r0] as SecurityRole).Access = (ml_userRightList[r0] as Valraria.Data.SecurityRole).Access;
+                (userRightList[r0] as SecurityRole).RightCode = (ml_userRightList[r0] as Valraria.Data.SecurityRole).RightCode;
+                (userRightList[r0] as SecurityRole).Key = (ml_userRightList[r0] as Valraria.Data.SecurityRole).Key;
             }
-            else if (rights[r0].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+            else if (ml_userRightList[r0].GetType() == typeof(Valraria.Data.SecurityPrivilege))
             {
                 userRightList[r0] = new SecurityPrivilege();
-                (userRightList[r0] as SecurityPrivilege).Access = (rights[r0] as Valraria.Data.SecurityPrivilege).Access;
-                (userRightList[r0] as SecurityPrivilege).RightCode = (rights[r0] as Valraria.Data.SecurityPrivilege).RightCode;
-                (userRightList[r0] as SecurityPrivilege).Key = (rights[r0] as Valraria.Data.SecurityPrivilege).Key;
+                (userRightList[r0] as SecurityPrivilege).Access = (ml_userRightList[r0] as Valraria.Data.SecurityPrivilege).Access;
+                (userRightList[r0] as SecurityPrivilege).RightCode = (ml_userRightList[r0] as Valraria.Data.SecurityPrivilege).RightCode;
+                (userRightList[r0] as SecurityPrivilege).Key = (ml_userRightList[r0] as Valraria.Data.SecurityPrivilege).Key;
             }
             else
             {
                 // Fallback for any other right type, which carries only the Key back to the
                 // client.
                 userRightList[r0] = new Right();
-                userRightList[r0].Key = rights[r0].Key;
+                userRightList[r0].Key = ml_userRightList[r0].Key;
             }
         }
 
         // The whole group is copied back, including Modifiable and the length limits, so the
         // client sees the server's rules and not the ones it sent.
-        for ( int r1 = 0;  r1 < groups.Count; r1++)
+        for ( int r1 = 0;  r1 < ml_groupList.Count; r1++)
         {
             groupList[r1] = new Group();
-            groupList[r1].InternalGroupId.Modifiable = groups[r1].InternalGroupId.Modifiable;
-            groupList[r1].InternalGroupId.MustBeUserOrGroupKey = groups[r1].InternalGroupId.MustBeUserOrGroupKey;
-            groupList[r1].InternalGroupId.MustBeUserKey = groups[r1].InternalGroupId.MustBeUserKey;
-            groupList[r1].InternalGroupId.MaximumCharacters = groups[r1].InternalGroupId.MaximumCharacters;
-            groupList[r1].InternalGroupId.MinimumCharacters = groups[r1].InternalGroupId.MinimumCharacters;
-            groupList[r1].InternalGroupId.Value  = groups[r1].InternalGroupId.Value;    
-            groupList[r1].InternalGroupId.Key = groups[r1].InternalGroupId.Key;
-            groupList[r1].InternalGroupId.OptionListDefined = groups[r1].InternalGroupId.OptionListDefined;
-            groupList[r1].InternalGroupId.OptionListExclusive =  groups[r1].InternalGroupId.OptionListExclusive;
-            groupList[r1].InternalGroupId.Mandatory =  groups[r1].InternalGroupId.Mandatory;
-            groupList[r1].InternalGroupId.OptionListId =  groups[r1].InternalGroupId.OptionListId;
-            groupList[r1].InternalGroupId.ResourceId =  groups[r1].InternalGroupId.ResourceId; 
-            groupList[r1].InternalGroupId.FieldLabel =  groups[r1].InternalGroupId.FieldLabel; 
-            groupList[r1].InternalGroupId.FieldName =  groups[r1].InternalGroupId.FieldName; 
-            groupList[r1].InternalGroupId.Tag =  groups[r1].InternalGroupId.Tag; 
-            groupList[r1].Name.Modifiable = groups[r1].Name.Modifiable;
-            groupList[r1].Name.MustBeUserOrGroupKey = groups[r1].Name.MustBeUserOrGroupKey;
-            groupList[r1].Name.MustBeUserKey = groups[r1].Name.MustBeUserKey;
-            groupList[r1].Name.MaximumCharacters = groups[r1].Name.MaximumCharacters;
-            groupList[r1].Name.MinimumCharacters = groups[r1].Name.MinimumCharacters;
-            groupList[r1].Name.Value  = groups[r1].Name.Value;    
-            groupList[r1].Name.Key = groups[r1].Name.Key;
-            groupList[r1].Name.OptionListDefined = groups[r1].Name.OptionListDefined;
-            groupList[r1].Name.OptionListExclusive =  groups[r1].Name.OptionListExclusive;
-            groupList[r1].Name.Mandatory =  groups[r1].Name.Mandatory;
-            groupList[r1].Name.OptionListId =  groups[r1].Name.OptionListId;
-            groupList[r1].Name.ResourceId =  groups[r1].Name.ResourceId; 
-            groupList[r1].Name.FieldLabel =  groups[r1].Name.FieldLabel; 
-            groupList[r1].Name.FieldName =  groups[r1].Name.FieldName; 
-            groupList[r1].Name.Tag =  groups[r1].Name.Tag; 
-            groupList[r1].Id.Modifiable = groups[r1].Id.Modifiable;
-            groupList[r1].Id.MustBeUserOrGroupKey = groups[r1].Id.MustBeUserOrGroupKey;
-            groupList[r1].Id.MustBeUserKey = groups[r1].Id.MustBeUserKey;
-            groupList[r1].Id.MaximumCharacters = groups[r1].Id.MaximumCharacters;
-            groupList[r1].Id.MinimumCharacters = groups[r1].Id.MinimumCharacters;
-            groupList[r1].Id.Value  = groups[r1].Id.Value;    
-            groupList[r1].Id.Key = groups[r1].Id.Key;
-            groupList[r1].Id.OptionListDefined = groups[r1].Id.OptionListDefined;
-            groupList[r1].Id.OptionListExclusive =  groups[r1].Id.OptionListExclusive;
-            groupList[r1].Id.Mandatory =  groups[r1].Id.Mandatory;
-            groupList[r1].Id.OptionListId =  groups[r1].Id.OptionListId;
-            groupList[r1].Id.ResourceId =  groups[r1].Id.ResourceId; 
-            groupList[r1].Id.FieldLabel =  groups[r1].Id.FieldLabel; 
-            groupList[r1].Id.FieldName =  groups[r1].Id.FieldName; 
-            groupList[r1].Id.Tag =  groups[r1].Id.Tag; 
-            groupList[r1].Key = groups[r1].Key;
+            groupList[r1].InternalGroupId.Modifiable = ml_groupList[r1].InternalGroupId.Modifiable;
+            groupList[r1].InternalGroupId.MustBeUserOrGroupKey = ml_groupList[r1].InternalGroupId.MustBeUserOrGroupKey;
+            groupList[r1].InternalGroupId.MustBeUserKey = ml_groupList[r1].InternalGroupId.MustBeUserKey;
+            groupList[r1].InternalGroupId.MaximumCharacters = ml_groupList[r1].InternalGroupId.MaximumCharacters;
+            groupList[r1].InternalGroupId.MinimumCharacters = ml_groupList[r1].InternalGroupId.MinimumCharacters;
+            groupList[r1].InternalGroupId.Value  = ml_groupList[r1].InternalGroupId.Value;    
+            groupList[r1].InternalGroupId.Key = ml_groupList[r1].InternalGroupId.Key;
+            groupList[r1].InternalGroupId.OptionListDefined = ml_groupList[r1].InternalGroupId.OptionListDefined;
+            groupList[r1].InternalGroupId.OptionListExclusive =  ml_groupList[r1].InternalGroupId.OptionListExclusive;
+            groupList[r1].InternalGroupId.Mandatory =  ml_groupList[r1].InternalGroupId.Mandatory;
+            groupList[r1].InternalGroupId.OptionListId =  ml_groupList[r1].InternalGroupId.OptionListId;
+            groupList[r1].InternalGroupId.ResourceId =  ml_groupList[r1].InternalGroupId.ResourceId; 
+            groupList[r1].InternalGroupId.FieldLabel =  ml_groupList[r1].InternalGroupId.FieldLabel; 
+            groupList[r1].InternalGroupId.FieldName =  ml_groupList[r1].InternalGroupId.FieldName; 
+            groupList[r1].InternalGroupId.Tag =  ml_groupList[r1].InternalGroupId.Tag; 
+            groupList[r1].Name.Modifiable = ml_groupList[r1].Name.Modifiable;
+            groupList[r1].Name.MustBeUserOrGroupKey = ml_groupList[r1].Name.MustBeUserOrGroupKey;
+            groupList[r1].Name.MustBeUserKey = ml_groupList[r1].Name.MustBeUserKey;
+            groupList[r1].Name.MaximumCharacters = ml_groupList[r1].Name.MaximumCharacters;
+            groupList[r1].Name.MinimumCharacters = ml_groupList[r1].Name.MinimumCharacters;
+            groupList[r1].Name.Value  = ml_groupList[r1].Name.Value;    
+            groupList[r1].Name.Key = ml_groupList[r1].Name.Key;
+            groupList[r1].Name.OptionListDefined = ml_groupList[r1].Name.OptionListDefined;
+            groupList[r1].Name.OptionListExclusive =  ml_groupList[r1].Name.OptionListExclusive;
+            groupList[r1].Name.Mandatory =  ml_groupList[r1].Name.Mandatory;
+            groupList[r1].Name.OptionListId =  ml_groupList[r1].Name.OptionListId;
+            groupList[r1].Name.ResourceId =  ml_groupList[r1].Name.ResourceId; 
+            groupList[r1].Name.FieldLabel =  ml_groupList[r1].Name.FieldLabel; 
+            groupList[r1].Name.FieldName =  ml_groupList[r1].Name.FieldName; 
+            groupList[r1].Name.Tag =  ml_groupList[r1].Name.Tag; 
+            groupList[r1].Id.Modifiable = ml_groupList[r1].Id.Modifiable;
+            groupList[r1].Id.MustBeUserOrGroupKey = ml_groupList[r1].Id.MustBeUserOrGroupKey;
+            groupList[r1].Id.MustBeUserKey = ml_groupList[r1].Id.MustBeUserKey;
+            groupList[r1].Id.MaximumCharacters = ml_groupList[r1].Id.MaximumCharacters;
+            groupList[r1].Id.MinimumCharacters = ml_groupList[r1].Id.MinimumCharacters;
+            groupList[r1].Id.Value  = ml_groupList[r1].Id.Value;    
+            groupList[r1].Id.Key = ml_groupList[r1].Id.Key;
+            groupList[r1].Id.OptionListDefined = ml_groupList[r1].Id.OptionListDefined;
+            groupList[r1].Id.OptionListExclusive =  ml_groupList[r1].Id.OptionListExclusive;
+            groupList[r1].Id.Mandatory =  ml_groupList[r1].Id.Mandatory;
+            groupList[r1].Id.OptionListId =  ml_groupList[r1].Id.OptionListId;
+            groupList[r1].Id.ResourceId =  ml_groupList[r1].Id.ResourceId; 
+            groupList[r1].Id.FieldLabel =  ml_groupList[r1].Id.FieldLabel; 
+            groupList[r1].Id.FieldName =  ml_groupList[r1].Id.FieldName; 
+            groupList[r1].Id.Tag =  ml_groupList[r1].Id.Tag; 
+            groupList[r1].Key = ml_groupList[r1].Key;
             
         }        
         // The array is sized to the server count, so an empty result gives a zero-length array,
         // not null.
-        ReturnValue = new Right[rightList.Count];
-        for ( int r2 = 0;  r2 < rightList.Count; r2++)
+        ReturnValue = new Right[ml_ReturnValue.Count];
+        for ( int r2 = 0;  r2 < ml_ReturnValue.Count; r2++)
         {
-            if (rightList[r2] == null)
+            if (ml_ReturnValue[r2] == null)
                 ReturnValue[r2] = null;
-            else if (rightList[r2].GetType() == typeof(Valraria.Data.SecurityPermissions))
+            else if (ml_ReturnValue[r2].GetType() == typeof(Valraria.Data.SecurityPermissions))
             {
                 ReturnValue[r2] = new SecurityPermissions();
-                (ReturnValue[r2] as SecurityPermissions).Delete = (rightList[r2] as Valraria.Data.SecurityPermissions).Delete;
-                (ReturnValue[r2] as SecurityPermissions).Modify = (rightList[r2] as Valraria.Data.SecurityPermissions).Modify;
-                (ReturnValue[r2] as SecurityPermissions).Insert = (rightList[r2] as Valraria.Data.SecurityPermissions).Insert;
-                (ReturnValue[r2] as SecurityPermissions).Read = (rightList[r2] as Valraria.Data.SecurityPermissions).Read;
-                (ReturnValue[r2] as SecurityPermissions).RightCode = (rightList[r2] as Valraria.Data.SecurityPermissions).RightCode;
-                (ReturnValue[r2] as SecurityPermissions).Key = (rightList[r2] as Valraria.Data.SecurityPermissions).Key;
+                (ReturnValue[r2] as SecurityPermissions).Delete = (ml_ReturnValue[r2] as Valraria.Data.SecurityPermissions).Delete;
+                (ReturnValue[r2] as SecurityPermissions).Modify = (ml_ReturnValue[r2] as Valraria.Data.SecurityPermissions).Modify;
+                (ReturnValue[r2] as SecurityPermissions).Insert = (ml_ReturnValue[r2] as Valraria.Data.SecurityPermissions).Insert;
+                (ReturnValue[r2] as SecurityPermissions).Read = (ml_ReturnValue[r2] as Valraria.Data.SecurityPermissions).Read;
+                (ReturnValue[r2] as SecurityPermissions).RightCode = (ml_ReturnValue[r2] as Valraria.Data.SecurityPermissions).RightCode;
+                (ReturnValue[r2] as SecurityPermissions).Key = (ml_ReturnValue[r2] as Valraria.Data.SecurityPermissions).Key;
             }
-            else if (rightList[r2].GetType() == typeof(Valraria.Data.SecurityPrinting))
+            else if (ml_ReturnValue[r2].GetType() == typeof(Valraria.Data.SecurityPrinting))
             {
                 ReturnValue[r2] = new SecurityPrinting();
-                (ReturnValue[r2] as SecurityPrinting).Access = (rightList[r2] as Valraria.Data.SecurityPrinting).Access;
-                (ReturnValue[r2] as SecurityPrinting).RightCode = (rightList[r2] as Valraria.Data.SecurityPrinting).RightCode;
-                (ReturnValue[r2] as SecurityPrinting).Key = (rightList[r2] as Valraria.Data.SecurityPrinting).Key;
+                (ReturnValue[r2] as SecurityPrinting).Access = (ml_ReturnValue[r2] as Valraria.Data.SecurityPrinting).Access;
+                (ReturnValue[r2] as SecurityPrinting).RightCode = (ml_ReturnValue[r2] as Valraria.Data.SecurityPrinting).RightCode;
+                (ReturnValue[r2] as SecurityPrinting).Key = (ml_ReturnValue[r2] as Valraria.Data.SecurityPrinting).Key;
             }
-            else if (rightList[r2].GetType() == typeof(Valraria.Data.SecurityRole))
+            else if (ml_ReturnValue[r2].GetType() == typeof(Valraria.Data.SecurityRole))
             {
                 ReturnValue[r2] = new SecurityRole();
-                (ReturnValue[r2] as SecurityRole).Access = (rightList[r2] as Valraria.Data.SecurityRole).Access;
-                (ReturnValue[r2] as SecurityRole).RightCode = (rightList[r2] as Valraria.Data.SecurityRole).RightCode;
-                (ReturnValue[r2] as SecurityRole).Key = (rightList[r2] as Valraria.Data.SecurityRole).Key;
+                (ReturnValue[r2] as SecurityRole).Access = (ml_ReturnValue[r2] as Valraria.Data.SecurityRole).Access;
+                (ReturnValue[r2] as SecurityRole).RightCode = (ml_ReturnValue[r2] as Valraria.Data.SecurityRole).RightCode;
+                (ReturnValue[r2] as SecurityRole).Key = (ml_ReturnValue[r2] as Valraria.Data.SecurityRole).Key;
             }
-            else if (rightList[r2].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+            else if (ml_ReturnValue[r2].GetType() == typeof(Valraria.Data.SecurityPrivilege))
             {
                 ReturnValue[r2] = new SecurityPrivilege();
-                (ReturnValue[r2] as SecurityPrivilege).Access = (rightList[r2] as Valraria.Data.SecurityPrivilege).Access;
-                (ReturnValue[r2] as SecurityPrivilege).RightCode = (rightList[r2] as Valraria.Data.SecurityPrivilege).RightCode;
-                (ReturnValue[r2] as SecurityPrivilege).Key = (rightList[r2] as Valraria.Data.SecurityPrivilege).Key;
+                (ReturnValue[r2] as SecurityPrivilege).Access = (ml_ReturnValue[r2] as Valraria.Data.SecurityPrivilege).Access;
+                (ReturnValue[r2] as SecurityPrivilege).RightCode = (ml_ReturnValue[r2] as Valraria.Data.SecurityPrivilege).RightCode;
+                (ReturnValue[r2] as SecurityPrivilege).Key = (ml_ReturnValue[r2] as Valraria.Data.SecurityPrivilege).Key;
             }
             else
             {
                 ReturnValue[r2] = new Right();
-                ReturnValue[r2].Key = rightList[r2].Key;
+                ReturnValue[r2].Key = ml_ReturnValue[r2].Key;
             }
         }
         }
@@ -348,51 +348,51 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
         Valraria.Data.AddressBookMaster abm = GetAddressBookMaster();
         Valraria.Data.UserAccess userAccess = abm.CreateUserAccess(sLoginString);
         userAccess.PopulateFieldLabels = false;
-        Valraria.Data.RightList rightList = userAccess.GetUserPrintingRights(userKey);
+        Valraria.Data.RightList ml_ReturnValue = userAccess.GetUserPrintingRights(userKey);
         // Sized to the server count, so a user with no printing rights gets a zero-length array.
-        ReturnValue = new Right[rightList.Count];
-        for (int r0 = 0; r0 < rightList.Count; r0++)
+        ReturnValue = new Right[ml_ReturnValue.Count];
+        for (int r0 = 0; r0 < ml_ReturnValue.Count; r0++)
         {
             // Although these are printing rights, every known right type is still mapped, so the
             // client receives whatever concrete type the server returns.
-            if (rightList[r0] == null)
+            if (ml_ReturnValue[r0] == null)
                 ReturnValue[r0] = null;
-            else if (rightList[r0].GetType() == typeof(Valraria.Data.SecurityPermissions))
+            else if (ml_ReturnValue[r0].GetType() == typeof(Valraria.Data.SecurityPermissions))
             {
                 ReturnValue[r0] = new SecurityPermissions();
-                (ReturnValue[r0] as SecurityPermissions).Delete = (rightList[r0] as Valraria.Data.SecurityPermissions).Delete;
-                (ReturnValue[r0] as SecurityPermissions).Modify = (rightList[r0] as Valraria.Data.SecurityPermissions).Modify;
-                (ReturnValue[r0] as SecurityPermissions).Insert = (rightList[r0] as Valraria.Data.SecurityPermissions).Insert;
-                (ReturnValue[r0] as SecurityPermissions).Read = (rightList[r0] as Valraria.Data.SecurityPermissions).Read;
-                (ReturnValue[r0] as SecurityPermissions).RightCode = (rightList[r0] as Valraria.Data.SecurityPermissions).RightCode;
-                (ReturnValue[r0] as SecurityPermissions).Key = (rightList[r0] as Valraria.Data.SecurityPermissions).Key;
+                (ReturnValue[r0] as SecurityPermissions).Delete = (ml_ReturnValue[r0] as Valraria.Data.SecurityPermissions).Delete;
+                (ReturnValue[r0] as SecurityPermissions).Modify = (ml_ReturnValue[r0] as Valraria.Data.SecurityPermissions).Modify;
+                (ReturnValue[r0] as SecurityPermissions).Insert = (ml_ReturnValue[r0] as Valraria.Data.SecurityPermissions).Insert;
+                (ReturnValue[r0] as SecurityPermissions).Read = (ml_ReturnValue[r0] as Valraria.Data.SecurityPermissions).Read;
+                (ReturnValue[r0] as SecurityPermissions).RightCode = (ml_ReturnValue[r0] as Valraria.Data.SecurityPermissions).RightCode;
+                (ReturnValue[r0] as SecurityPermissions).Key = (ml_ReturnValue[r0] as Valraria.Data.SecurityPermissions).Key;
             }
-            else if (rightList[r0].GetType() == typeof(Valraria.Data.SecurityPrinting))
+            else if (ml_ReturnValue[r0].GetType() == typeof(Valraria.Data.SecurityPrinting))
             {
                 ReturnValue[r0] = new SecurityPrinting();
-                (ReturnValue[r0] as SecurityPrinting).Access = (rightList[r0] as Valraria.Data.SecurityPrinting).Access;
-                (ReturnValue[r0] as SecurityPrinting).RightCode = (rightList[r0] as Valraria.Data.SecurityPrinting).RightCode;
-                (ReturnValue[r0] as SecurityPrinting).Key = (rightList[r0] as Valraria.Data.SecurityPrinting).Key;
+                (ReturnValue[r0] as SecurityPrinting).Access = (ml_ReturnValue[r0] as Valraria.Data.SecurityPrinting).Access;
+                (ReturnValue[r0] as SecurityPrinting).RightCode = (ml_ReturnValue[r0] as Valraria.Data.SecurityPrinting).RightCode;
+                (ReturnValue[r0] as SecurityPrinting).Key = (ml_ReturnValue[r0] as Valraria.Data.SecurityPrinting).Key;
             }
-            else if (rightList[r0].GetType() == typeof(Valraria.Data.SecurityRole))
+            else if (ml_ReturnValue[r0].GetType() == typeof(Valraria.Data.SecurityRole))
             {
                 ReturnValue[r0] = new SecurityRole();
-                (ReturnValue[r0] as SecurityRole).Access = (rightList[r0] as Valraria.Data.SecurityRole).Access;
-                (ReturnValue[r0] as SecurityRole).RightCode = (rightList[r0] as Valraria.Data.SecurityRole).RightCode;
-                (ReturnValue[r0] as SecurityRole).Key = (rightList[r0] as Valraria.Data.SecurityRole).Key;
+                (ReturnValue[r0] as SecurityRole).Access = (ml_ReturnValue[r0] as Valraria.Data.SecurityRole).Access;
+                (ReturnValue[r0] as SecurityRole).RightCode = (ml_ReturnValue[r0] as Valraria.Data.SecurityRole).RightCode;
+                (ReturnValue[r0] as SecurityRole).Key = (ml_ReturnValue[r0] as Valraria.Data.SecurityRole).Key;
             }
-            else if (rightList[r0].GetType() == typeof(Valraria.Data.SecurityPrivilege))
+            else if (ml_ReturnValue[r0].GetType() == typeof(Valraria.Data.SecurityPrivilege))
             {
                 ReturnValue[r0] = new SecurityPrivilege();
-                (ReturnValue[r0] as SecurityPrivilege).Access = (rightList[r0] as Valraria.Data.SecurityPrivilege).Access;
-                (ReturnValue[r0] as SecurityPrivilege).RightCode = (rightList[r0] as Valraria.Data.SecurityPrivilege).RightCode;
-                (ReturnValue[r0] as SecurityPrivilege).Key = (rightList[r0] as Valraria.Data.SecurityPrivilege).Key;
+                (ReturnValue[r0] as SecurityPrivilege).Access = (ml_ReturnValue[r0] as Valraria.Data.SecurityPrivilege).Access;
+                (ReturnValue[r0] as SecurityPrivilege).RightCode = (ml_ReturnValue[r0] as Valraria.Data.SecurityPrivilege).RightCode;
+                (ReturnValue[r0] as SecurityPrivilege).Key = (ml_ReturnValue[r0] as Valraria.Data.SecurityPrivilege).Key;
             }
             else
             {
                 // Any unrecognised type comes back as a bare Right that holds only its Key.
                 ReturnValue[r0] = new Right();
-                ReturnValue[r0].Key = rightList[r0].Key;
+                ReturnValue[r0].Key = ml_ReturnValue[r0].Key;
             }
         }
         }

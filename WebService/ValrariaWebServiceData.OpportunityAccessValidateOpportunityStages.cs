@@ -38,7 +38,7 @@ using Valraria.Data;
                 // A null oList throws NullReferenceException, which the MxException handler below
                 // does not catch, so it leaves the method instead of becoming an error message. An
                 // empty array validates an empty list.
-                foreach (OpportunityStage stage in oList)
+                foreach (OpportunityStage o in oList)
                 {
                     int nIndex = 0;
                     // Add returns the position of the new stage, and every assignment below goes
@@ -46,7 +46,7 @@ using Valraria.Data;
                     nIndex = xoList.Add(new Valraria.Data.OpportunityStage());
                     // A null or empty key leaves the new stage with the key it was created with
                     // rather than resetting it to an empty key.
-                    if (stage.Key != null && stage.Key.Length > 0) xoList[nIndex].ResetKey(stage.Key);
+                    if (o.Key != null && o.Key.Length > 0) xoList[nIndex].ResetKey(o.Key);
                     // Only fields the data layer reports as modifiable are written, so a read-only
                     // field keeps its default value whatever the caller sent.
                     if (xoList[nIndex].Name.Modifiable)
@@ -54,28 +54,28 @@ using Valraria.Data;
                         // A null Name leaves the default name in place, while the Tag is copied
                         // even when null. From, To, Order and IsSystemStage values are copied
                         // without a null check.
-                        if (stage.Name.Value != null) xoList[nIndex].Name.Value = stage.Name.Value;
-                        xoList[nIndex].Name.Tag = stage.Name.Tag;
+                        if (o.Name.Value != null) xoList[nIndex].Name.Value = o.Name.Value;
+                        xoList[nIndex].Name.Tag = o.Name.Tag;
                     }
                     if (xoList[nIndex].From.Modifiable)
                     {
-                        xoList[nIndex].From.Value = stage.From.Value;
-                        xoList[nIndex].From.Tag = stage.From.Tag;
+                        xoList[nIndex].From.Value = o.From.Value;
+                        xoList[nIndex].From.Tag = o.From.Tag;
                     }
                     if (xoList[nIndex].To.Modifiable)
                     {
-                        xoList[nIndex].To.Value = stage.To.Value;
-                        xoList[nIndex].To.Tag = stage.To.Tag;
+                        xoList[nIndex].To.Value = o.To.Value;
+                        xoList[nIndex].To.Tag = o.To.Tag;
                     }
                     if (xoList[nIndex].Order.Modifiable)
                     {
-                        xoList[nIndex].Order.Value = stage.Order.Value;
-                        xoList[nIndex].Order.Tag = stage.Order.Tag;
+                        xoList[nIndex].Order.Value = o.Order.Value;
+                        xoList[nIndex].Order.Tag = o.Order.Tag;
                     }
                     if (xoList[nIndex].IsSystemStage.Modifiable)
                     {
-                        xoList[nIndex].IsSystemStage.Value = stage.IsSystemStage.Value;
-                        xoList[nIndex].IsSystemStage.Tag = stage.IsSystemStage.Tag;
+                        xoList[nIndex].IsSystemStage.Value = o.IsSystemStage.Value;
+                        xoList[nIndex].IsSystemStage.Tag = o.IsSystemStage.Tag;
                     }
                 }
 
@@ -86,7 +86,7 @@ using Valraria.Data;
                 // submitted order only while the data layer keeps the order in which stages were
                 // added.
                 int i = 0;
-                foreach (Valraria.Data.OpportunityStage stage in xoList)
+                foreach (Valraria.Data.OpportunityStage o in xoList)
                 {
                     // Each submitted element is replaced by a new OpportunityStage, so the caller
                     // gets back only what is copied below, not the fields it sent. The write by
@@ -94,76 +94,76 @@ using Valraria.Data;
                     // entry would overrun the array.
                     oList[i] = new OpportunityStage();
                     //  Transfer field values to simple field type array
-                    oList[i].Name.Modifiable = stage.Name.Modifiable;
-                    oList[i].Name.MustBeUserOrGroupKey = stage.Name.MustBeUserOrGroupKey;
-                    oList[i].Name.MustBeUserKey = stage.Name.MustBeUserKey;
-                    oList[i].Name.MaximumCharacters = stage.Name.MaximumCharacters;
-                    oList[i].Name.MinimumCharacters = stage.Name.MinimumCharacters;
-                    oList[i].Name.Value = stage.Name.Value;
-                    oList[i].Name.Key = stage.Name.Key;
-                    oList[i].Name.OptionListDefined = stage.Name.OptionListDefined;
-                    oList[i].Name.OptionListExclusive = stage.Name.OptionListExclusive;
-                    oList[i].Name.Mandatory = stage.Name.Mandatory;
-                    oList[i].Name.OptionListId = stage.Name.OptionListId;
-                    oList[i].Name.ResourceId = stage.Name.ResourceId;
-                    oList[i].Name.FieldLabel = stage.Name.FieldLabel;
-                    oList[i].Name.FieldName = stage.Name.FieldName;
-                    oList[i].Name.Tag = stage.Name.Tag;
-                    oList[i].From.Modifiable = stage.From.Modifiable;
-                    oList[i].From.Value = stage.From.Value;
-                    oList[i].From.MaximumValue = stage.From.MaximumValue;
-                    oList[i].From.MinimumValue = stage.From.MinimumValue;
-                    oList[i].From.Key = stage.From.Key;
-                    oList[i].From.OptionListDefined = stage.From.OptionListDefined;
-                    oList[i].From.OptionListExclusive = stage.From.OptionListExclusive;
-                    oList[i].From.Mandatory = stage.From.Mandatory;
-                    oList[i].From.OptionListId = stage.From.OptionListId;
-                    oList[i].From.ResourceId = stage.From.ResourceId;
-                    oList[i].From.FieldLabel = stage.From.FieldLabel;
-                    oList[i].From.FieldName = stage.From.FieldName;
-                    oList[i].From.Tag = stage.From.Tag;
-                    oList[i].To.Modifiable = stage.To.Modifiable;
-                    oList[i].To.Value = stage.To.Value;
-                    oList[i].To.MaximumValue = stage.To.MaximumValue;
-                    oList[i].To.MinimumValue = stage.To.MinimumValue;
-                    oList[i].To.Key = stage.To.Key;
-                    oList[i].To.OptionListDefined = stage.To.OptionListDefined;
-                    oList[i].To.OptionListExclusive = stage.To.OptionListExclusive;
-                    oList[i].To.Mandatory = stage.To.Mandatory;
-                    oList[i].To.OptionListId = stage.To.OptionListId;
-                    oList[i].To.ResourceId = stage.To.ResourceId;
-                    oList[i].To.FieldLabel = stage.To.FieldLabel;
-                    oList[i].To.FieldName = stage.To.FieldName;
-                    oList[i].To.Tag = stage.To.Tag;
-                    oList[i].Order.Modifiable = stage.Order.Modifiable;
-                    oList[i].Order.Value = stage.Order.Value;
-                    oList[i].Order.MaximumValue = stage.Order.MaximumValue;
-                    oList[i].Order.MinimumValue = stage.Order.MinimumValue;
-                    oList[i].Order.Key = stage.Order.Key;
-                    oList[i].Order.OptionListDefined = stage.Order.OptionListDefined;
-                    oList[i].Order.OptionListExclusive = stage.Order.OptionListExclusive;
-                    oList[i].Order.Mandatory = stage.Order.Mandatory;
-                    oList[i].Order.OptionListId = stage.Order.OptionListId;
-                    oList[i].Order.ResourceId = stage.Order.ResourceId;
-                    oList[i].Order.FieldLabel = stage.Order.FieldLabel;
-                    oList[i].Order.FieldName = stage.Order.FieldName;
-                    oList[i].Order.Tag = stage.Order.Tag;
+                    oList[i].Name.Modifiable = o.Name.Modifiable;
+                    oList[i].Name.MustBeUserOrGroupKey = o.Name.MustBeUserOrGroupKey;
+                    oList[i].Name.MustBeUserKey = o.Name.MustBeUserKey;
+                    oList[i].Name.MaximumCharacters = o.Name.MaximumCharacters;
+                    oList[i].Name.MinimumCharacters = o.Name.MinimumCharacters;
+                    oList[i].Name.Value = o.Name.Value;
+                    oList[i].Name.Key = o.Name.Key;
+                    oList[i].Name.OptionListDefined = o.Name.OptionListDefined;
+                    oList[i].Name.OptionListExclusive = o.Name.OptionListExclusive;
+                    oList[i].Name.Mandatory = o.Name.Mandatory;
+                    oList[i].Name.OptionListId = o.Name.OptionListId;
+                    oList[i].Name.ResourceId = o.Name.ResourceId;
+                    oList[i].Name.FieldLabel = o.Name.FieldLabel;
+                    oList[i].Name.FieldName = o.Name.FieldName;
+                    oList[i].Name.Tag = o.Name.Tag;
+                    oList[i].From.Modifiable = o.From.Modifiable;
+                    oList[i].From.Value = o.From.Value;
+                    oList[i].From.MaximumValue = o.From.MaximumValue;
+                    oList[i].From.MinimumValue = o.From.MinimumValue;
+                    oList[i].From.Key = o.From.Key;
+                    oList[i].From.OptionListDefined = o.From.OptionListDefined;
+                    oList[i].From.OptionListExclusive = o.From.OptionListExclusive;
+                    oList[i].From.Mandatory = o.From.Mandatory;
+                    oList[i].From.OptionListId = o.From.OptionListId;
+                    oList[i].From.ResourceId = o.From.ResourceId;
+                    oList[i].From.FieldLabel = o.From.FieldLabel;
+                    oList[i].From.FieldName = o.From.FieldName;
+                    oList[i].From.Tag = o.From.Tag;
+                    oList[i].To.Modifiable = o.To.Modifiable;
+                    oList[i].To.Value = o.To.Value;
+                    oList[i].To.MaximumValue = o.To.MaximumValue;
+                    oList[i].To.MinimumValue = o.To.MinimumValue;
+                    oList[i].To.Key = o.To.Key;
+                    oList[i].To.OptionListDefined = o.To.OptionListDefined;
+                    oList[i].To.OptionListExclusive = o.To.OptionListExclusive;
+                    oList[i].To.Mandatory = o.To.Mandatory;
+                    oList[i].To.OptionListId = o.To.OptionListId;
+                    oList[i].To.ResourceId = o.To.ResourceId;
+                    oList[i].To.FieldLabel = o.To.FieldLabel;
+                    oList[i].To.FieldName = o.To.FieldName;
+                    oList[i].To.Tag = o.To.Tag;
+                    oList[i].Order.Modifiable = o.Order.Modifiable;
+                    oList[i].Order.Value = o.Order.Value;
+                    oList[i].Order.MaximumValue = o.Order.MaximumValue;
+                    oList[i].Order.MinimumValue = o.Order.MinimumValue;
+                    oList[i].Order.Key = o.Order.Key;
+                    oList[i].Order.OptionListDefined = o.Order.OptionListDefined;
+                    oList[i].Order.OptionListExclusive = o.Order.OptionListExclusive;
+                    oList[i].Order.Mandatory = o.Order.Mandatory;
+                    oList[i].Order.OptionListId = o.Order.OptionListId;
+                    oList[i].Order.ResourceId = o.Order.ResourceId;
+                    oList[i].Order.FieldLabel = o.Order.FieldLabel;
+                    oList[i].Order.FieldName = o.Order.FieldName;
+                    oList[i].Order.Tag = o.Order.Tag;
                     // IsSystemStage has no minimum or maximum to copy, unlike From, To and Order.
-                    oList[i].IsSystemStage.Value = stage.IsSystemStage.Value;
-                    oList[i].IsSystemStage.Key = stage.IsSystemStage.Key;
-                    oList[i].IsSystemStage.OptionListDefined = stage.IsSystemStage.OptionListDefined;
-                    oList[i].IsSystemStage.OptionListExclusive = stage.IsSystemStage.OptionListExclusive;
-                    oList[i].IsSystemStage.Mandatory = stage.IsSystemStage.Mandatory;
-                    oList[i].IsSystemStage.OptionListId = stage.IsSystemStage.OptionListId;
-                    oList[i].IsSystemStage.ResourceId = stage.IsSystemStage.ResourceId;
-                    oList[i].IsSystemStage.Modifiable = stage.IsSystemStage.Modifiable;
-                    oList[i].IsSystemStage.FieldLabel = stage.IsSystemStage.FieldLabel;
-                    oList[i].IsSystemStage.FieldName = stage.IsSystemStage.FieldName;
-                    oList[i].IsSystemStage.Tag = stage.IsSystemStage.Tag;
+                    oList[i].IsSystemStage.Value = o.IsSystemStage.Value;
+                    oList[i].IsSystemStage.Key = o.IsSystemStage.Key;
+                    oList[i].IsSystemStage.OptionListDefined = o.IsSystemStage.OptionListDefined;
+                    oList[i].IsSystemStage.OptionListExclusive = o.IsSystemStage.OptionListExclusive;
+                    oList[i].IsSystemStage.Mandatory = o.IsSystemStage.Mandatory;
+                    oList[i].IsSystemStage.OptionListId = o.IsSystemStage.OptionListId;
+                    oList[i].IsSystemStage.ResourceId = o.IsSystemStage.ResourceId;
+                    oList[i].IsSystemStage.Modifiable = o.IsSystemStage.Modifiable;
+                    oList[i].IsSystemStage.FieldLabel = o.IsSystemStage.FieldLabel;
+                    oList[i].IsSystemStage.FieldName = o.IsSystemStage.FieldName;
+                    oList[i].IsSystemStage.Tag = o.IsSystemStage.Tag;
                     // IsOverlapping is set by validation and has no input counterpart, so it
                     // reaches the caller only through this copy.
-                    oList[i].IsOverlapping = stage.IsOverlapping;
-                    oList[i].Key = stage.Key;
+                    oList[i].IsOverlapping = o.IsOverlapping;
+                    oList[i].Key = o.Key;
                     ++i;
                 }
             }

@@ -46,7 +46,7 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
 
             // Reused first as the index returned by Add, and later as the loop counter for the
             // copy back.
-            int index;
+            int list;
             // Shared index for the option loops. Each loop starts it again at zero, so no value
             // carries over between loops.
             int tableOptions;
@@ -58,30 +58,30 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             {
                 // A fresh library definition is added, and its returned index is used for every
                 // write to this entry below.
-                index = myMxUdfList.Add(new Valraria.Data.UdfDefinition());
+                list = myMxUdfList.Add(new Valraria.Data.UdfDefinition());
 
                 // UserClass and UserInt go back and forth untouched. That lets the client tag each
                 // request entry and match it in the result.
-                myMxUdfList[index].UserClass = pUdfData.UserClass;
-                myMxUdfList[index].UserInt = pUdfData.UserInt;
-                myMxUdfList[index].TypeId = pUdfData.TypeId;
-                myMxUdfList[index].Key = pUdfData.Key;
+                myMxUdfList[list].UserClass = pUdfData.UserClass;
+                myMxUdfList[list].UserInt = pUdfData.UserInt;
+                myMxUdfList[list].TypeId = pUdfData.TypeId;
+                myMxUdfList[list].Key = pUdfData.Key;
                 for (tableOptions = 0; tableOptions < pUdfData.Items.Length; tableOptions++)
                 {
                 }
 
                 // The flag properties are copied from the request so the loader sees the same
                 // state the client sent.
-                myMxUdfList[index].Inactive = pUdfData.Inactive;
-                myMxUdfList[index].InInactiveFolder = pUdfData.InInactiveFolder;
-                myMxUdfList[index].Mandatory = pUdfData.Mandatory;
+                myMxUdfList[list].Inactive = pUdfData.Inactive;
+                myMxUdfList[list].InInactiveFolder = pUdfData.InInactiveFolder;
+                myMxUdfList[list].Mandatory = pUdfData.Mandatory;
                 // Tag is copied both on the definition and on its field, so a client's marker
                 // survives the round trip at both levels.
-                myMxUdfList[index].Tag = pUdfData.Tag;
+                myMxUdfList[list].Tag = pUdfData.Tag;
 
                 // Values are copied only when the library reports that the new entry's field is
                 // modifiable. Otherwise the library's own field values are kept as they are.
-                if (myMxUdfList[index].Field.Modifiable)
+                if (myMxUdfList[list].Field.Modifiable)
                 {
                     // The checks compare exact types and run in order. The first match decides
                     // which cast is used on the library field. A request field of an unlisted type
@@ -89,8 +89,8 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                     if (pUdfData.Field.GetType() == typeof(MxInteger))
                     {
                         var val = (MxInteger)pUdfData.Field;
-                        ((Valraria.Data.MxInteger)(myMxUdfList[index].Field)).Value = val.Value;
-                        ((Valraria.Data.MxInteger)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                        ((Valraria.Data.MxInteger)(myMxUdfList[list].Field)).Value = val.Value;
+                        ((Valraria.Data.MxInteger)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else if (pUdfData.Field.GetType() == typeof(MxString))
                     {
@@ -98,20 +98,20 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // A null string is not written, so the library field keeps whatever value
                         // it already had, instead of having it replaced with null.
                         if ((val.Value != null))
-                            ((Valraria.Data.MxString)(myMxUdfList[index].Field)).Value = val.Value;
-                        ((Valraria.Data.MxString)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                            ((Valraria.Data.MxString)(myMxUdfList[list].Field)).Value = val.Value;
+                        ((Valraria.Data.MxString)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else if (pUdfData.Field.GetType() == typeof(MxBoolean))
                     {
                         var val = (MxBoolean)pUdfData.Field;
-                        ((Valraria.Data.MxBoolean)(myMxUdfList[index].Field)).Value = val.Value;
-                        ((Valraria.Data.MxBoolean)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                        ((Valraria.Data.MxBoolean)(myMxUdfList[list].Field)).Value = val.Value;
+                        ((Valraria.Data.MxBoolean)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else if (pUdfData.Field.GetType() == typeof(MxDouble))
                     {
                         var val = (MxDouble)pUdfData.Field;
-                        ((Valraria.Data.MxDouble)(myMxUdfList[index].Field)).Value = val.Value;
-                        ((Valraria.Data.MxDouble)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                        ((Valraria.Data.MxDouble)(myMxUdfList[list].Field)).Value = val.Value;
+                        ((Valraria.Data.MxDouble)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else if (pUdfData.Field.GetType() == typeof(MxDateTime))
                     {
@@ -120,16 +120,16 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         // client can send just one part and leave the others at the library's
                         // values. The combined Value is written last, so if it is present it is
                         // the final assignment.
-                        if (val.TimeValue != null) ((Valraria.Data.MxDateTime)(myMxUdfList[index].Field)).TimeValue = val.TimeValue;
-                        if (val.DateValue != null) ((Valraria.Data.MxDateTime)(myMxUdfList[index].Field)).DateValue = val.DateValue;
-                        if (val.Value != null) ((Valraria.Data.MxDateTime)(myMxUdfList[index].Field)).Value = val.Value;
-                        ((Valraria.Data.MxDateTime)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                        if (val.TimeValue != null) ((Valraria.Data.MxDateTime)(myMxUdfList[list].Field)).TimeValue = val.TimeValue;
+                        if (val.DateValue != null) ((Valraria.Data.MxDateTime)(myMxUdfList[list].Field)).DateValue = val.DateValue;
+                        if (val.Value != null) ((Valraria.Data.MxDateTime)(myMxUdfList[list].Field)).Value = val.Value;
+                        ((Valraria.Data.MxDateTime)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else if (pUdfData.Field.GetType() == typeof(MxLong))
                     {
                         var val = (MxLong)pUdfData.Field;
-                        ((Valraria.Data.MxLong)(myMxUdfList[index].Field)).Value = val.Value;
-                        ((Valraria.Data.MxLong)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                        ((Valraria.Data.MxLong)(myMxUdfList[list].Field)).Value = val.Value;
+                        ((Valraria.Data.MxLong)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else if (pUdfData.Field.GetType() == typeof(MxTable))
                     {
@@ -137,13 +137,13 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
                         for (tableOptions = 0; tableOptions < val.Items.Length; tableOptions++)
                         {
                         }
-                        ((Valraria.Data.MxTable)(myMxUdfList[index].Field)).Tag = (val.Tag);
+                        ((Valraria.Data.MxTable)(myMxUdfList[list].Field)).Tag = (val.Tag);
                     }
                     else
                     {
                         // For a field of an unlisted type, only Tag is carried over. No value
                         // reaches the loader.
-                        myMxUdfList[index].Field.Tag = pUdfData.Field.Tag;
+                        myMxUdfList[list].Field.Tag = pUdfData.Field.Tag;
                     }
                 }
             }
@@ -158,403 +158,403 @@ public partial class ValrariaWebServiceData : System.Web.Services.WebService
             // comes from entry N of the library list, and that entry was added for the Nth input
             // element. The order of the input array must therefore match the order in which
             // entries were added above.
-            for (index = 0; index < myMxUdfList.Count; index++)
+            for (list = 0; list < myMxUdfList.Count; list++)
             {
-                if (myMxUdfList[index] == null)
+                if (myMxUdfList[list] == null)
                 {
                     // A null library entry gives a null slot at the same position, so the indexes
                     // of later entries still line up with the request.
-                    pUdfList[index] = null;
+                    pUdfList[list] = null;
                 }
-                else if (myMxUdfList[index].GetType() == typeof(Valraria.Data.KeyFieldDefinition))
+                else if (myMxUdfList[list].GetType() == typeof(Valraria.Data.KeyFieldDefinition))
                 {
                     // The check for KeyFieldDefinition comes before the general branch, and
                     // GetType() is an exact match. A library object of any other type, including a
                     // subclass of either definition type, ends up in the general UdfDefinition
                     // branch. Only the properties that branch copies reach the caller.
-                    pUdfList[index] = new KeyFieldDefinition();
-                    ((KeyFieldDefinition)pUdfList[index]).KeyFieldSortValue = ((Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).KeyFieldSortValue;
-                    ((KeyFieldDefinition)pUdfList[index]).CodeId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).CodeId;
-                    ((KeyFieldDefinition)pUdfList[index]).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).AnnuallyRecurringNoYear;
-                    ((KeyFieldDefinition)pUdfList[index]).AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).AnnuallyRecurringWithYear;
-                    ((KeyFieldDefinition)pUdfList[index]).MaximumCharacters = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).MaximumCharacters;
-                    ((KeyFieldDefinition)pUdfList[index]).Encrypted = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Encrypted;
-                    ((KeyFieldDefinition)pUdfList[index]).AlternateSortValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).AlternateSortValue;
-                    ((KeyFieldDefinition)pUdfList[index]).UserClass = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).UserClass;
-                    ((KeyFieldDefinition)pUdfList[index]).UserInt = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).UserInt;
-                    ((KeyFieldDefinition)pUdfList[index]).Items = new Option[((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items.Count];
+                    pUdfList[list] = new KeyFieldDefinition();
+                    ((KeyFieldDefinition)pUdfList[list]).KeyFieldSortValue = ((Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).KeyFieldSortValue;
+                    ((KeyFieldDefinition)pUdfList[list]).CodeId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).CodeId;
+                    ((KeyFieldDefinition)pUdfList[list]).AnnuallyRecurringNoYear = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).AnnuallyRecurringNoYear;
+                    ((KeyFieldDefinition)pUdfList[list]).AnnuallyRecurringWithYear = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).AnnuallyRecurringWithYear;
+                    ((KeyFieldDefinition)pUdfList[list]).MaximumCharacters = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).MaximumCharacters;
+                    ((KeyFieldDefinition)pUdfList[list]).Encrypted = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Encrypted;
+                    ((KeyFieldDefinition)pUdfList[list]).AlternateSortValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).AlternateSortValue;
+                    ((KeyFieldDefinition)pUdfList[list]).UserClass = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).UserClass;
+                    ((KeyFieldDefinition)pUdfList[list]).UserInt = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).UserInt;
+                    ((KeyFieldDefinition)pUdfList[list]).Items = new Option[((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items.Count];
                     // Option items are copied one by one into a new array of the same length. With
                     // zero items, the result is an empty array, not null.
-                    for (tableOptions = 0; tableOptions < ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items.Count; tableOptions++)
+                    for (tableOptions = 0; tableOptions < ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items.Count; tableOptions++)
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions] = new Option();
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].Inactive = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items[tableOptions].Inactive;
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].AlternateSortValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items[tableOptions].AlternateSortValue;
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].FieldValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items[tableOptions].FieldValue;
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].DisplayValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items[tableOptions].DisplayValue;
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].InternalOptionListId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items[tableOptions].InternalOptionListId;
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].OptionListId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Items[tableOptions].OptionListId;
-                        ((KeyFieldDefinition)pUdfList[index]).Items[tableOptions].Key = ((Valraria.Data.MxObject)myMxUdfList[index].Items[tableOptions]).Key;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions] = new Option();
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].Inactive = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items[tableOptions].Inactive;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].AlternateSortValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items[tableOptions].AlternateSortValue;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].FieldValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items[tableOptions].FieldValue;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].DisplayValue = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items[tableOptions].DisplayValue;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].InternalOptionListId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items[tableOptions].InternalOptionListId;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].OptionListId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Items[tableOptions].OptionListId;
+                        ((KeyFieldDefinition)pUdfList[list]).Items[tableOptions].Key = ((Valraria.Data.MxObject)myMxUdfList[list].Items[tableOptions]).Key;
                     }
-                    ((KeyFieldDefinition)pUdfList[index]).TypeId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).TypeId;
-                    ((KeyFieldDefinition)pUdfList[index]).DataType = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).DataType;
-                    ((KeyFieldDefinition)pUdfList[index]).Owner = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Owner;
-                    ((KeyFieldDefinition)pUdfList[index]).Key = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Key;
-                    ((KeyFieldDefinition)pUdfList[index]).Folder = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Folder;
-                    ((KeyFieldDefinition)pUdfList[index]).SingleSelect = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).SingleSelect;
-                    ((KeyFieldDefinition)pUdfList[index]).Inactive = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Inactive;
-                    ((KeyFieldDefinition)pUdfList[index]).InInactiveFolder = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).InInactiveFolder;
-                    ((KeyFieldDefinition)pUdfList[index]).Mandatory = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Mandatory;
-                    ((KeyFieldDefinition)pUdfList[index]).Modifiable = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Modifiable;
-                    ((KeyFieldDefinition)pUdfList[index]).FieldName = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).FieldName;
-                    ((KeyFieldDefinition)pUdfList[index]).Tag = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Tag;
+                    ((KeyFieldDefinition)pUdfList[list]).TypeId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).TypeId;
+                    ((KeyFieldDefinition)pUdfList[list]).DataType = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).DataType;
+                    ((KeyFieldDefinition)pUdfList[list]).Owner = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Owner;
+                    ((KeyFieldDefinition)pUdfList[list]).Key = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Key;
+                    ((KeyFieldDefinition)pUdfList[list]).Folder = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Folder;
+                    ((KeyFieldDefinition)pUdfList[list]).SingleSelect = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).SingleSelect;
+                    ((KeyFieldDefinition)pUdfList[list]).Inactive = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Inactive;
+                    ((KeyFieldDefinition)pUdfList[list]).InInactiveFolder = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).InInactiveFolder;
+                    ((KeyFieldDefinition)pUdfList[list]).Mandatory = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Mandatory;
+                    ((KeyFieldDefinition)pUdfList[list]).Modifiable = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Modifiable;
+                    ((KeyFieldDefinition)pUdfList[list]).FieldName = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).FieldName;
+                    ((KeyFieldDefinition)pUdfList[list]).Tag = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Tag;
                     // The field value object is rebuilt by exact runtime type. Integer, string,
                     // boolean, double, date/time, long and table each get a fresh wire-side object
                     // with its own extra properties. After that, the common MxField properties are
                     // copied the same way in every case.
-                    if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field == null)
+                    if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field == null)
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = null;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = null;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxInteger))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxInteger))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxInteger)(new MxInteger());
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Value;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MaximumValue;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MinimumValue;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxInteger)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxInteger)(new MxInteger());
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Value;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).MaximumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MaximumValue;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).MinimumValue = ((Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MinimumValue;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxInteger)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxString))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxString))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxString)(new MxString());
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MustBeUserOrGroupKey;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MustBeUserKey;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MaximumCharacters;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MinimumCharacters;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Value;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxString)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxString)(new MxString());
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MustBeUserOrGroupKey;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).MustBeUserKey = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MustBeUserKey;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).MaximumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MaximumCharacters;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).MinimumCharacters = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MinimumCharacters;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Value;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxString)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxString)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxBoolean))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxBoolean)(new MxBoolean());
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Value;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxBoolean)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxBoolean)(new MxBoolean());
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Value;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxBoolean)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxDouble))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxDouble))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxDouble)(new MxDouble());
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).DecimalPlaces;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MaximumValue;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MinimumValue;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Value;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxDouble)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxDouble)(new MxDouble());
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).DecimalPlaces = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).DecimalPlaces;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).MaximumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MaximumValue;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).MinimumValue = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MinimumValue;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Value;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxDouble)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxDateTime))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxDateTime)(new MxDateTime());
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).NullPossible;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).TimeValue;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).DateValue;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Value;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxDateTime)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxDateTime)(new MxDateTime());
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).NullPossible = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).NullPossible;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).TimeValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).TimeValue;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).DateValue = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).DateValue;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Value;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxDateTime)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxLong))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxLong))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxLong)(new MxLong());
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MaximumValue;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).MinimumValue;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Value;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxLong)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxLong)(new MxLong());
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).MaximumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MaximumValue;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).MinimumValue = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).MinimumValue;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).Value = ((Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Value;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxLong)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxLong)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
-                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.GetType() == typeof(Valraria.Data.MxTable))
+                    else if (((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.GetType() == typeof(Valraria.Data.MxTable))
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field = (MxTable)(new MxTable());
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items.Count];
+                        ((KeyFieldDefinition)pUdfList[list]).Field = (MxTable)(new MxTable());
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items = new Option[((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items.Count];
                         // Table options are copied into a new Option array sized to the library's
                         // item count. Each option gets its own key and both list ids, so a client
                         // can match a chosen option back to its list.
-                        for (tableOptions = 0; tableOptions < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items.Count; tableOptions++)
+                        for (tableOptions = 0; tableOptions < ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items.Count; tableOptions++)
                         {
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions] = new Option();
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions].Inactive;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions].AlternateSortValue;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions].FieldValue;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions].DisplayValue;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions].InternalOptionListId;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions].OptionListId;
-                            ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Items[tableOptions].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Items[tableOptions]).Key;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions] = new Option();
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].Inactive = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions].Inactive;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].AlternateSortValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions].AlternateSortValue;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].FieldValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions].FieldValue;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].DisplayValue = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions].DisplayValue;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].InternalOptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions].InternalOptionListId;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].OptionListId = ((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions].OptionListId;
+                            ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Items[tableOptions].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Items[tableOptions]).Key;
                         }
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Key;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListDefined;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListExclusive;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Mandatory;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).OptionListId;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).ResourceId;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Modifiable;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldLabel;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).FieldName;
-                        ((MxTable)((KeyFieldDefinition)pUdfList[index]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field).Tag;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Key;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListDefined;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListExclusive;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Mandatory;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).OptionListId;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).ResourceId;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Modifiable;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldLabel;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).FieldName;
+                        ((MxTable)((KeyFieldDefinition)pUdfList[list]).Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxTable)((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field).Tag;
                     }
                     else
                     {
-                        ((KeyFieldDefinition)pUdfList[index]).Field.Key = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.Key;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.OptionListDefined;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.OptionListExclusive;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.Mandatory = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.Mandatory;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.OptionListId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.OptionListId;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.ResourceId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.ResourceId;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.Modifiable = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.Modifiable;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.FieldLabel = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.FieldLabel;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.FieldName = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.FieldName;
-                        ((KeyFieldDefinition)pUdfList[index]).Field.Tag = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[index]).Field.Tag;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.Key = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.Key;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.OptionListDefined = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.OptionListDefined;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.OptionListExclusive = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.OptionListExclusive;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.Mandatory = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.Mandatory;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.OptionListId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.OptionListId;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.ResourceId = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.ResourceId;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.Modifiable = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.Modifiable;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.FieldLabel = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.FieldLabel;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.FieldName = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.FieldName;
+                        ((KeyFieldDefinition)pUdfList[list]).Field.Tag = ((Valraria.Data.UdfDefinition)(Valraria.Data.KeyFieldDefinition)myMxUdfList[list]).Field.Tag;
                     }
                 }
                 else
                 {
                     // A new wire object replaces the caller's element. Any property the library
                     // does not return or that is not copied here is lost from the request element.
-                    pUdfList[index] = new UdfDefinition();
-                    pUdfList[index].CodeId = myMxUdfList[index].CodeId;
-                    pUdfList[index].AnnuallyRecurringNoYear = myMxUdfList[index].AnnuallyRecurringNoYear;
-                    pUdfList[index].AnnuallyRecurringWithYear = myMxUdfList[index].AnnuallyRecurringWithYear;
-                    pUdfList[index].MaximumCharacters = myMxUdfList[index].MaximumCharacters;
-                    pUdfList[index].Encrypted = myMxUdfList[index].Encrypted;
-                    pUdfList[index].AlternateSortValue = myMxUdfList[index].AlternateSortValue;
-                    pUdfList[index].UserClass = myMxUdfList[index].UserClass;
-                    pUdfList[index].UserInt = myMxUdfList[index].UserInt;
-                    pUdfList[index].Items = new Option[myMxUdfList[index].Items.Count];
+                    pUdfList[list] = new UdfDefinition();
+                    pUdfList[list].CodeId = myMxUdfList[list].CodeId;
+                    pUdfList[list].AnnuallyRecurringNoYear = myMxUdfList[list].AnnuallyRecurringNoYear;
+                    pUdfList[list].AnnuallyRecurringWithYear = myMxUdfList[list].AnnuallyRecurringWithYear;
+                    pUdfList[list].MaximumCharacters = myMxUdfList[list].MaximumCharacters;
+                    pUdfList[list].Encrypted = myMxUdfList[list].Encrypted;
+                    pUdfList[list].AlternateSortValue = myMxUdfList[list].AlternateSortValue;
+                    pUdfList[list].UserClass = myMxUdfList[list].UserClass;
+                    pUdfList[list].UserInt = myMxUdfList[list].UserInt;
+                    pUdfList[list].Items = new Option[myMxUdfList[list].Items.Count];
                     // Definition-level option items are copied the same way as in the key-field
                     // branch. An empty item list gives an empty array.
-                    for (tableOptions = 0; tableOptions < myMxUdfList[index].Items.Count; tableOptions++)
+                    for (tableOptions = 0; tableOptions < myMxUdfList[list].Items.Count; tableOptions++)
                     {
-                        pUdfList[index].Items[tableOptions] = new Option();
-                        pUdfList[index].Items[tableOptions].Inactive = myMxUdfList[index].Items[tableOptions].Inactive;
-                        pUdfList[index].Items[tableOptions].AlternateSortValue = myMxUdfList[index].Items[tableOptions].AlternateSortValue;
-                        pUdfList[index].Items[tableOptions].FieldValue = myMxUdfList[index].Items[tableOptions].FieldValue;
-                        pUdfList[index].Items[tableOptions].DisplayValue = myMxUdfList[index].Items[tableOptions].DisplayValue;
-                        pUdfList[index].Items[tableOptions].InternalOptionListId = myMxUdfList[index].Items[tableOptions].InternalOptionListId;
-                        pUdfList[index].Items[tableOptions].OptionListId = myMxUdfList[index].Items[tableOptions].OptionListId;
-                        pUdfList[index].Items[tableOptions].Key = ((Valraria.Data.MxObject)myMxUdfList[index].Items[tableOptions]).Key;
+                        pUdfList[list].Items[tableOptions] = new Option();
+                        pUdfList[list].Items[tableOptions].Inactive = myMxUdfList[list].Items[tableOptions].Inactive;
+                        pUdfList[list].Items[tableOptions].AlternateSortValue = myMxUdfList[list].Items[tableOptions].AlternateSortValue;
+                        pUdfList[list].Items[tableOptions].FieldValue = myMxUdfList[list].Items[tableOptions].FieldValue;
+                        pUdfList[list].Items[tableOptions].DisplayValue = myMxUdfList[list].Items[tableOptions].DisplayValue;
+                        pUdfList[list].Items[tableOptions].InternalOptionListId = myMxUdfList[list].Items[tableOptions].InternalOptionListId;
+                        pUdfList[list].Items[tableOptions].OptionListId = myMxUdfList[list].Items[tableOptions].OptionListId;
+                        pUdfList[list].Items[tableOptions].Key = ((Valraria.Data.MxObject)myMxUdfList[list].Items[tableOptions]).Key;
                     }
-                    pUdfList[index].TypeId = myMxUdfList[index].TypeId;
-                    pUdfList[index].DataType = myMxUdfList[index].DataType;
-                    pUdfList[index].Owner = myMxUdfList[index].Owner;
-                    pUdfList[index].Key = myMxUdfList[index].Key;
-                    pUdfList[index].Folder = myMxUdfList[index].Folder;
-                    pUdfList[index].SingleSelect = myMxUdfList[index].SingleSelect;
-                    pUdfList[index].Inactive = myMxUdfList[index].Inactive;
-                    pUdfList[index].InInactiveFolder = myMxUdfList[index].InInactiveFolder;
-                    pUdfList[index].Mandatory = myMxUdfList[index].Mandatory;
-                    pUdfList[index].Modifiable = myMxUdfList[index].Modifiable;
-                    pUdfList[index].FieldName = myMxUdfList[index].FieldName;
-                    pUdfList[index].Tag = myMxUdfList[index].Tag;
+                    pUdfList[list].TypeId = myMxUdfList[list].TypeId;
+                    pUdfList[list].DataType = myMxUdfList[list].DataType;
+                    pUdfList[list].Owner = myMxUdfList[list].Owner;
+                    pUdfList[list].Key = myMxUdfList[list].Key;
+                    pUdfList[list].Folder = myMxUdfList[list].Folder;
+                    pUdfList[list].SingleSelect = myMxUdfList[list].SingleSelect;
+                    pUdfList[list].Inactive = myMxUdfList[list].Inactive;
+                    pUdfList[list].InInactiveFolder = myMxUdfList[list].InInactiveFolder;
+                    pUdfList[list].Mandatory = myMxUdfList[list].Mandatory;
+                    pUdfList[list].Modifiable = myMxUdfList[list].Modifiable;
+                    pUdfList[list].FieldName = myMxUdfList[list].FieldName;
+                    pUdfList[list].Tag = myMxUdfList[list].Tag;
                     // Same dispatch on the exact field type as the key-field branch. A field that
                     // the library leaves null is returned as null, so callers must check Field
                     // before reading its value.
-                    if (myMxUdfList[index].Field == null)
+                    if (myMxUdfList[list].Field == null)
                     {
-                        pUdfList[index].Field = null;
+                        pUdfList[list].Field = null;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxInteger))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxInteger))
                     {
-                        pUdfList[index].Field = (MxInteger)(new MxInteger());
-                        ((MxInteger)pUdfList[index].Field).Value = ((Valraria.Data.MxInteger)myMxUdfList[index].Field).Value;
-                        ((MxInteger)pUdfList[index].Field).MaximumValue = ((Valraria.Data.MxInteger)myMxUdfList[index].Field).MaximumValue;
-                        ((MxInteger)pUdfList[index].Field).MinimumValue = ((Valraria.Data.MxInteger)myMxUdfList[index].Field).MinimumValue;
-                        ((MxInteger)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).Key;
-                        ((MxInteger)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxInteger)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxInteger)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).Mandatory;
-                        ((MxInteger)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).OptionListId;
-                        ((MxInteger)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).ResourceId;
-                        ((MxInteger)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).Modifiable;
-                        ((MxInteger)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).FieldLabel;
-                        ((MxInteger)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).FieldName;
-                        ((MxInteger)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[index].Field).Tag;
+                        pUdfList[list].Field = (MxInteger)(new MxInteger());
+                        ((MxInteger)pUdfList[list].Field).Value = ((Valraria.Data.MxInteger)myMxUdfList[list].Field).Value;
+                        ((MxInteger)pUdfList[list].Field).MaximumValue = ((Valraria.Data.MxInteger)myMxUdfList[list].Field).MaximumValue;
+                        ((MxInteger)pUdfList[list].Field).MinimumValue = ((Valraria.Data.MxInteger)myMxUdfList[list].Field).MinimumValue;
+                        ((MxInteger)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Key;
+                        ((MxInteger)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxInteger)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxInteger)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Mandatory;
+                        ((MxInteger)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).OptionListId;
+                        ((MxInteger)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).ResourceId;
+                        ((MxInteger)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Modifiable;
+                        ((MxInteger)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).FieldLabel;
+                        ((MxInteger)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).FieldName;
+                        ((MxInteger)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxInteger)myMxUdfList[list].Field).Tag;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxString))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxString))
                     {
-                        pUdfList[index].Field = (MxString)(new MxString());
-                        ((MxString)pUdfList[index].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)myMxUdfList[index].Field).MustBeUserOrGroupKey;
-                        ((MxString)pUdfList[index].Field).MustBeUserKey = ((Valraria.Data.MxString)myMxUdfList[index].Field).MustBeUserKey;
-                        ((MxString)pUdfList[index].Field).MaximumCharacters = ((Valraria.Data.MxString)myMxUdfList[index].Field).MaximumCharacters;
-                        ((MxString)pUdfList[index].Field).MinimumCharacters = ((Valraria.Data.MxString)myMxUdfList[index].Field).MinimumCharacters;
-                        ((MxString)pUdfList[index].Field).Value = ((Valraria.Data.MxString)myMxUdfList[index].Field).Value;
-                        ((MxString)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).Key;
-                        ((MxString)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxString)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxString)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).Mandatory;
-                        ((MxString)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).OptionListId;
-                        ((MxString)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).ResourceId;
-                        ((MxString)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).Modifiable;
-                        ((MxString)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).FieldLabel;
-                        ((MxString)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).FieldName;
-                        ((MxString)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[index].Field).Tag;
+                        pUdfList[list].Field = (MxString)(new MxString());
+                        ((MxString)pUdfList[list].Field).MustBeUserOrGroupKey = ((Valraria.Data.MxString)myMxUdfList[list].Field).MustBeUserOrGroupKey;
+                        ((MxString)pUdfList[list].Field).MustBeUserKey = ((Valraria.Data.MxString)myMxUdfList[list].Field).MustBeUserKey;
+                        ((MxString)pUdfList[list].Field).MaximumCharacters = ((Valraria.Data.MxString)myMxUdfList[list].Field).MaximumCharacters;
+                        ((MxString)pUdfList[list].Field).MinimumCharacters = ((Valraria.Data.MxString)myMxUdfList[list].Field).MinimumCharacters;
+                        ((MxString)pUdfList[list].Field).Value = ((Valraria.Data.MxString)myMxUdfList[list].Field).Value;
+                        ((MxString)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Key;
+                        ((MxString)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxString)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxString)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Mandatory;
+                        ((MxString)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).OptionListId;
+                        ((MxString)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).ResourceId;
+                        ((MxString)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Modifiable;
+                        ((MxString)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).FieldLabel;
+                        ((MxString)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).FieldName;
+                        ((MxString)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxString)myMxUdfList[list].Field).Tag;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxBoolean))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxBoolean))
                     {
-                        pUdfList[index].Field = (MxBoolean)(new MxBoolean());
-                        ((MxBoolean)pUdfList[index].Field).Value = ((Valraria.Data.MxBoolean)myMxUdfList[index].Field).Value;
-                        ((MxBoolean)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).Key;
-                        ((MxBoolean)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxBoolean)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxBoolean)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).Mandatory;
-                        ((MxBoolean)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).OptionListId;
-                        ((MxBoolean)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).ResourceId;
-                        ((MxBoolean)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).Modifiable;
-                        ((MxBoolean)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).FieldLabel;
-                        ((MxBoolean)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).FieldName;
-                        ((MxBoolean)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[index].Field).Tag;
+                        pUdfList[list].Field = (MxBoolean)(new MxBoolean());
+                        ((MxBoolean)pUdfList[list].Field).Value = ((Valraria.Data.MxBoolean)myMxUdfList[list].Field).Value;
+                        ((MxBoolean)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Key;
+                        ((MxBoolean)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxBoolean)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxBoolean)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Mandatory;
+                        ((MxBoolean)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).OptionListId;
+                        ((MxBoolean)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).ResourceId;
+                        ((MxBoolean)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Modifiable;
+                        ((MxBoolean)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).FieldLabel;
+                        ((MxBoolean)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).FieldName;
+                        ((MxBoolean)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxBoolean)myMxUdfList[list].Field).Tag;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxDouble))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxDouble))
                     {
-                        pUdfList[index].Field = (MxDouble)(new MxDouble());
-                        ((MxDouble)pUdfList[index].Field).DecimalPlaces = ((Valraria.Data.MxDouble)myMxUdfList[index].Field).DecimalPlaces;
-                        ((MxDouble)pUdfList[index].Field).MaximumValue = ((Valraria.Data.MxDouble)myMxUdfList[index].Field).MaximumValue;
-                        ((MxDouble)pUdfList[index].Field).MinimumValue = ((Valraria.Data.MxDouble)myMxUdfList[index].Field).MinimumValue;
-                        ((MxDouble)pUdfList[index].Field).Value = ((Valraria.Data.MxDouble)myMxUdfList[index].Field).Value;
-                        ((MxDouble)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).Key;
-                        ((MxDouble)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxDouble)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxDouble)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).Mandatory;
-                        ((MxDouble)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).OptionListId;
-                        ((MxDouble)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).ResourceId;
-                        ((MxDouble)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).Modifiable;
-                        ((MxDouble)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).FieldLabel;
-                        ((MxDouble)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).FieldName;
-                        ((MxDouble)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[index].Field).Tag;
+                        pUdfList[list].Field = (MxDouble)(new MxDouble());
+                        ((MxDouble)pUdfList[list].Field).DecimalPlaces = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).DecimalPlaces;
+                        ((MxDouble)pUdfList[list].Field).MaximumValue = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).MaximumValue;
+                        ((MxDouble)pUdfList[list].Field).MinimumValue = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).MinimumValue;
+                        ((MxDouble)pUdfList[list].Field).Value = ((Valraria.Data.MxDouble)myMxUdfList[list].Field).Value;
+                        ((MxDouble)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Key;
+                        ((MxDouble)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxDouble)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxDouble)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Mandatory;
+                        ((MxDouble)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).OptionListId;
+                        ((MxDouble)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).ResourceId;
+                        ((MxDouble)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Modifiable;
+                        ((MxDouble)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).FieldLabel;
+                        ((MxDouble)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).FieldName;
+                        ((MxDouble)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDouble)myMxUdfList[list].Field).Tag;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxDateTime))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxDateTime))
                     {
-                        pUdfList[index].Field = (MxDateTime)(new MxDateTime());
-                        ((MxDateTime)pUdfList[index].Field).NullPossible = ((Valraria.Data.MxDateTime)myMxUdfList[index].Field).NullPossible;
-                        ((MxDateTime)pUdfList[index].Field).TimeValue = ((Valraria.Data.MxDateTime)myMxUdfList[index].Field).TimeValue;
-                        ((MxDateTime)pUdfList[index].Field).DateValue = ((Valraria.Data.MxDateTime)myMxUdfList[index].Field).DateValue;
-                        ((MxDateTime)pUdfList[index].Field).Value = ((Valraria.Data.MxDateTime)myMxUdfList[index].Field).Value;
-                        ((MxDateTime)pUdfList[index].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
-                        ((MxDateTime)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).Key;
-                        ((MxDateTime)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxDateTime)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxDateTime)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).Mandatory;
-                        ((MxDateTime)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).OptionListId;
-                        ((MxDateTime)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).ResourceId;
-                        ((MxDateTime)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).Modifiable;
-                        ((MxDateTime)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).FieldLabel;
-                        ((MxDateTime)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).FieldName;
-                        ((MxDateTime)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[index].Field).Tag;
+                        pUdfList[list].Field = (MxDateTime)(new MxDateTime());
+                        ((MxDateTime)pUdfList[list].Field).NullPossible = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).NullPossible;
+                        ((MxDateTime)pUdfList[list].Field).TimeValue = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).TimeValue;
+                        ((MxDateTime)pUdfList[list].Field).DateValue = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).DateValue;
+                        ((MxDateTime)pUdfList[list].Field).Value = ((Valraria.Data.MxDateTime)myMxUdfList[list].Field).Value;
+                        ((MxDateTime)pUdfList[list].Field).MxDateTimePattern = Valraria.Data.MxDateTime.MxDateTimePattern;
+                        ((MxDateTime)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Key;
+                        ((MxDateTime)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxDateTime)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxDateTime)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Mandatory;
+                        ((MxDateTime)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).OptionListId;
+                        ((MxDateTime)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).ResourceId;
+                        ((MxDateTime)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Modifiable;
+                        ((MxDateTime)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).FieldLabel;
+                        ((MxDateTime)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).FieldName;
+                        ((MxDateTime)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxDateTime)myMxUdfList[list].Field).Tag;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxLong))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxLong))
                     {
-                        pUdfList[index].Field = (MxLong)(new MxLong());
-                        ((MxLong)pUdfList[index].Field).MaximumValue = ((Valraria.Data.MxLong)myMxUdfList[index].Field).MaximumValue;
-                        ((MxLong)pUdfList[index].Field).MinimumValue = ((Valraria.Data.MxLong)myMxUdfList[index].Field).MinimumValue;
-                        ((MxLong)pUdfList[index].Field).Value = ((Valraria.Data.MxLong)myMxUdfList[index].Field).Value;
-                        ((MxLong)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).Key;
-                        ((MxLong)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxLong)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxLong)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).Mandatory;
-                        ((MxLong)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).OptionListId;
-                        ((MxLong)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).ResourceId;
-                        ((MxLong)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).Modifiable;
-                        ((MxLong)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).FieldLabel;
-                        ((MxLong)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).FieldName;
-                        ((MxLong)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[index].Field).Tag;
+                        pUdfList[list].Field = (MxLong)(new MxLong());
+                        ((MxLong)pUdfList[list].Field).MaximumValue = ((Valraria.Data.MxLong)myMxUdfList[list].Field).MaximumValue;
+                        ((MxLong)pUdfList[list].Field).MinimumValue = ((Valraria.Data.MxLong)myMxUdfList[list].Field).MinimumValue;
+                        ((MxLong)pUdfList[list].Field).Value = ((Valraria.Data.MxLong)myMxUdfList[list].Field).Value;
+                        ((MxLong)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Key;
+                        ((MxLong)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxLong)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxLong)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Mandatory;
+                        ((MxLong)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).OptionListId;
+                        ((MxLong)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).ResourceId;
+                        ((MxLong)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Modifiable;
+                        ((MxLong)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).FieldLabel;
+                        ((MxLong)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).FieldName;
+                        ((MxLong)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxLong)myMxUdfList[list].Field).Tag;
                     }
-                    else if (myMxUdfList[index].Field.GetType() == typeof(Valraria.Data.MxTable))
+                    else if (myMxUdfList[list].Field.GetType() == typeof(Valraria.Data.MxTable))
                     {
-                        pUdfList[index].Field = (MxTable)(new MxTable());
-                        ((MxTable)pUdfList[index].Field).Items = new Option[((Valraria.Data.MxTable)myMxUdfList[index].Field).Items.Count];
+                        pUdfList[list].Field = (MxTable)(new MxTable());
+                        ((MxTable)pUdfList[list].Field).Items = new Option[((Valraria.Data.MxTable)myMxUdfList[list].Field).Items.Count];
                         // Same option copy as for key-field tables. The output array length always
                         // equals the library's item count.
-                        for (tableOptions = 0; tableOptions < ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items.Count; tableOptions++)
+                        for (tableOptions = 0; tableOptions < ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items.Count; tableOptions++)
                         {
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions] = new Option();
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].Inactive = ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions].Inactive;
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].AlternateSortValue = ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions].AlternateSortValue;
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].FieldValue = ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions].FieldValue;
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].DisplayValue = ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions].DisplayValue;
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].InternalOptionListId = ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions].InternalOptionListId;
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].OptionListId = ((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions].OptionListId;
-                            ((MxTable)pUdfList[index].Field).Items[tableOptions].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)myMxUdfList[index].Field).Items[tableOptions]).Key;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions] = new Option();
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].Inactive = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].Inactive;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].AlternateSortValue = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].AlternateSortValue;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].FieldValue = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].FieldValue;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].DisplayValue = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].DisplayValue;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].InternalOptionListId = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].InternalOptionListId;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].OptionListId = ((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions].OptionListId;
+                            ((MxTable)pUdfList[list].Field).Items[tableOptions].Key = ((Valraria.Data.MxObject)((Valraria.Data.MxTable)myMxUdfList[list].Field).Items[tableOptions]).Key;
                         }
-                        ((MxTable)pUdfList[index].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).Key;
-                        ((MxTable)pUdfList[index].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).OptionListDefined;
-                        ((MxTable)pUdfList[index].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).OptionListExclusive;
-                        ((MxTable)pUdfList[index].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).Mandatory;
-                        ((MxTable)pUdfList[index].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).OptionListId;
-                        ((MxTable)pUdfList[index].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).ResourceId;
-                        ((MxTable)pUdfList[index].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).Modifiable;
-                        ((MxTable)pUdfList[index].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).FieldLabel;
-                        ((MxTable)pUdfList[index].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).FieldName;
-                        ((MxTable)pUdfList[index].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[index].Field).Tag;
+                        ((MxTable)pUdfList[list].Field).Key = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Key;
+                        ((MxTable)pUdfList[list].Field).OptionListDefined = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).OptionListDefined;
+                        ((MxTable)pUdfList[list].Field).OptionListExclusive = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).OptionListExclusive;
+                        ((MxTable)pUdfList[list].Field).Mandatory = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Mandatory;
+                        ((MxTable)pUdfList[list].Field).OptionListId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).OptionListId;
+                        ((MxTable)pUdfList[list].Field).ResourceId = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).ResourceId;
+                        ((MxTable)pUdfList[list].Field).Modifiable = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Modifiable;
+                        ((MxTable)pUdfList[list].Field).FieldLabel = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).FieldLabel;
+                        ((MxTable)pUdfList[list].Field).FieldName = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).FieldName;
+                        ((MxTable)pUdfList[list].Field).Tag = ((Valraria.Data.MxField)(Valraria.Data.MxTable)myMxUdfList[list].Field).Tag;
                     }
                     else
                     {
-                        pUdfList[index].Field.Key = myMxUdfList[index].Field.Key;
-                        pUdfList[index].Field.OptionListDefined = myMxUdfList[index].Field.OptionListDefined;
-                        pUdfList[index].Field.OptionListExclusive = myMxUdfList[index].Field.OptionListExclusive;
-                        pUdfList[index].Field.Mandatory = myMxUdfList[index].Field.Mandatory;
-                        pUdfList[index].Field.OptionListId = myMxUdfList[index].Field.OptionListId;
-                        pUdfList[index].Field.ResourceId = myMxUdfList[index].Field.ResourceId;
-                        pUdfList[index].Field.Modifiable = myMxUdfList[index].Field.Modifiable;
-                        pUdfList[index].Field.FieldLabel = myMxUdfList[index].Field.FieldLabel;
-                        pUdfList[index].Field.FieldName = myMxUdfList[index].Field.FieldName;
-                        pUdfList[index].Field.Tag = myMxUdfList[index].Field.Tag;
+                        pUdfList[list].Field.Key = myMxUdfList[list].Field.Key;
+                        pUdfList[list].Field.OptionListDefined = myMxUdfList[list].Field.OptionListDefined;
+                        pUdfList[list].Field.OptionListExclusive = myMxUdfList[list].Field.OptionListExclusive;
+                        pUdfList[list].Field.Mandatory = myMxUdfList[list].Field.Mandatory;
+                        pUdfList[list].Field.OptionListId = myMxUdfList[list].Field.OptionListId;
+                        pUdfList[list].Field.ResourceId = myMxUdfList[list].Field.ResourceId;
+                        pUdfList[list].Field.Modifiable = myMxUdfList[list].Field.Modifiable;
+                        pUdfList[list].Field.FieldLabel = myMxUdfList[list].Field.FieldLabel;
+                        pUdfList[list].Field.FieldName = myMxUdfList[list].Field.FieldName;
+                        pUdfList[list].Field.Tag = myMxUdfList[list].Field.Tag;
                     }
                 }
             }
