@@ -104,12 +104,11 @@ namespace Valraria.External
 		}
 
 		/// <summary>
-		/// Reads "PortalRootName" from the session; if that entry is missing, ToString on null
-		/// throws before the overload's null check is reached.
+		/// Reads "PortalRootName" from the session; a missing entry leaves the folders unchanged.
 		/// </summary>
 		public static void SetPortalFolderName(System.Web.UI.Page p)
 		{
-			SetPortalFolderName((object)p.Session["PortalRootName"].ToString());
+			SetPortalFolderName(p.Session["PortalRootName"]);
 		}
 
 		/// <summary>
