@@ -82,9 +82,7 @@ namespace Valraria.Employee.Dialogs
                 return false;   // session expired
             }
             catch(Exception){
-                // The string manager is read from session before the manager is built, so if the
-                // failure happened earlier m_StrResMgr may be null here.
-                msg = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED");
+                msg = ((StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_SESSION_EXPIRED");
                 jsString = "alert('Exception: " + msg + "');" +
                            "window.returnValue = '0';" +
                            "window.close();";

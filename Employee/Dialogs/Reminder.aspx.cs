@@ -900,7 +900,7 @@ namespace Valraria.Employee.Dialogs
             }
             catch (Exception)
             {
-                string errMsg = m_StrResMgr.GetString(-1, "MSG_SESSION_EXPIRED");
+                string errMsg = ((StrResourceMgr)Session["StringResourceManager"]).GetString(-1, "MSG_SESSION_EXPIRED");
 
                 string resultScript = "alert('Exception: " + errMsg + "');window.returnValue = '0';window.close();";
                 ClientScript.RegisterStartupScript(this.GetType(), "", SessionVars.ScriptEnclose(resultScript));
