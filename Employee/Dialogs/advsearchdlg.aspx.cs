@@ -277,8 +277,8 @@ namespace Valraria.Employee.Dialogs
 					{
 						FindMatchingOppStatus.Items.Add( new ListItem(op.DisplayValue, op.FieldValue) );
 						if ( cnt < 2 )	FindMatchingOppStatus.Items[cnt].Selected = true;
+						cnt++;
 					}
-					cnt++;
 				}
 			}
 		}
