@@ -107,6 +107,8 @@ namespace External.Dialogs.Tests
             CSCase saved = cases.ReadList(MxSearchString.MakeKEY(oCase.Key)).Cast<CSCase>().Single();
             Assert.Equal(representative, saved.AssignedTo.Value);
             Assert.Equal(status, saved.Status.Value);
+            cases.Delete(oCase.Key);   // OK on a case deleted meanwhile leaves the dialog open
+            Check(b.Post(page, Fields(("assignToList", representative), ("status", status.ToString()), ("OkButton", "OK"))));
         }
 
         [Fact]

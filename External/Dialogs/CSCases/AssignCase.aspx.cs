@@ -167,6 +167,8 @@ namespace Valraria.External.Dialogs.CSCases {
                 Response.Write("Bad key: " + HttpUtility.HtmlEncode(key));
 				return;
 			}
+			if (cscl.Count == 0)
+				return;
 			CSCase cscase = cscl.Item(0);
 			try
 			{
