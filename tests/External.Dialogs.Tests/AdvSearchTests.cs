@@ -82,6 +82,9 @@ namespace External.Dialogs.Tests
             var categories = Codes(category);
             Check(categories);
             Assert.Contains("Goldtier", categories.Body);
+            var noOwnerType = b.Get(categories.Url.Replace("&ownertype=ABENTRY", ""));   // the address book's, as by default
+            Check(noOwnerType);
+            Assert.Contains("Goldtier", noOwnerType.Body);
 
             string creator = Id("Creator");
             var select = b.Get("Dialogs/AdvSearch/SelectFieldsDlg.aspx?ownertype=ABENTRY");

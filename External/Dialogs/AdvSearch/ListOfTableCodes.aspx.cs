@@ -147,12 +147,13 @@ namespace Valraria.External.Dialogs.AdvSearch
 			else
 			{
 				OwnerType = "ABENTRY";
+				this.Fields = new AbEntryFields(m_maxAb, this.LoginString, ((User)Session["loggedInUser"]).Rights.UdfRead.Value);
 			}
 		}
 		/// <summary>
 		/// Must run before the "fc" and "i" lookups in Page_Load: it calls SetOwnerType, the only
-		/// place Fields is assigned, and only for "ABENTRY" or "CSCASE" given in the query string;
-		/// any other or absent owner type leaves Fields null.
+		/// place Fields is assigned, and only for "ABENTRY" (also when no owner type is given) or
+		/// "CSCASE"; any other owner type leaves Fields null.
 		/// </summary>
 		private string GetCurrentOwnerTypeKey()
 		{
