@@ -334,9 +334,9 @@ namespace Valraria.External.PopupContent.KBase
             }
 			
 
-			btnProduct.Attributes.Add("onclick", "showUDFItems('" + PortalRootName + "/Dialogs/UDF/EditTableUDF.aspx?defkey="+ProductUDFKey+"','Product','" + txtProduct.Text+ "','" + txtCategory.Text +"')");
+			btnProduct.Attributes.Add("onclick", "showUDFItems('" + PortalRootName + "/Dialogs/UDF/EditTableUDF.aspx?defkey="+ProductUDFKey+"','Product','" + HttpUtility.JavaScriptStringEncode(txtProduct.Text)+ "','" + HttpUtility.JavaScriptStringEncode(txtCategory.Text) +"')");
 			
-			btnCategory.Attributes.Add("onclick", "showUDFItems('" + PortalRootName + "/Dialogs/UDF/EditTableUDF.aspx?defkey="+CategoryUDFKey+"','Category','" + txtProduct.Text+ "','" + txtCategory.Text + "')");
+			btnCategory.Attributes.Add("onclick", "showUDFItems('" + PortalRootName + "/Dialogs/UDF/EditTableUDF.aspx?defkey="+CategoryUDFKey+"','Category','" + HttpUtility.JavaScriptStringEncode(txtProduct.Text)+ "','" + HttpUtility.JavaScriptStringEncode(txtCategory.Text) + "')");
 		
 
 			if (articleType == 0) // text based
