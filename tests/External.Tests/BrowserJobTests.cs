@@ -38,6 +38,9 @@ namespace External.Tests
             portal.Master.CreateArticleAccess(portal.LoginString).Insert(a, "plan.pdf", Encoding.ASCII.GetBytes("%PDF-1.4 wiring"));
             var b = portal.Visiting();
             var page = b.Get("PopupContent/KBase/ArticleInfo.aspx?mode=edit&_key=" + Uri.EscapeDataString(a.Key));
+            var other = new Article { Name = { Value = "Floor plan" }, Status = { Value = 1 } };   // another visitor's, opened meanwhile
+            portal.Master.CreateArticleAccess(portal.LoginString).Insert(other, "floor.pdf", Encoding.ASCII.GetBytes("%PDF-1.4 floor"));
+            portal.Visiting().Get("PopupContent/KBase/ArticleInfo.aspx?mode=edit&_key=" + Uri.EscapeDataString(other.Key));
             var posted = b.Post(page, new Dictionary<string, string> { ["currMode"] = "download", ["btnDownLoad"] = "Download" });
             var file = Follow(b, posted, "window.open\\('([^']*)'");
             Assert.True(file.Body == "%PDF-1.4 wiring", file.ToString());

@@ -257,7 +257,7 @@ namespace Valraria.External.PopupContent.KBase
 							}
 
 							// get the temp file name and download the file
-							string filepath = oArticleAccess.Download(key, physicalAppPath + Session["TempFolder"].ToString());
+							string filepath = oArticleAccess.Download(keyValue.Value, physicalAppPath + Session["TempFolder"].ToString());
 							int iStart = physicalAppPath.Length + Session["TempFolder"].ToString().Length;
 							int iLength = filepath.Length;
 							string encodedName = Server.UrlEncode(filepath.Substring(iStart, iLength-iStart));
