@@ -34,6 +34,17 @@ namespace Valraria.Employee
 			return path;
 		}
 
+		/// <summary>
+		/// A message folder path handed back by the browser (GetMessageFolderPath's, kept in a page's field or
+		/// address): refused unless it lies in the session's temporary folder, where GetMessageFolderPath makes it.
+		/// </summary>
+		public static string CheckMessageFolderPath(string path, Page page)
+		{
+			if (!Path.GetFullPath(path).StartsWith(Path.GetFullPath(SessionVars.GetTempFolder(page.Session, page)), StringComparison.Ordinal))
+				throw new UnauthorizedAccessException();
+			return path;
+		}
+
 		/// <summary>Whether recipients' addresses are checked before a message is sent ("1", the default, in the session).</summary>
 		public static bool GetValidateRecipientAddresses(Page page)
 		{

@@ -909,7 +909,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 		{
 			long iTotalLenth = 0;
 
-			DirectoryInfo dirAttach = new DirectoryInfo ( hidMessageFolderPath.Value + "Attachments\\" );
+			DirectoryInfo dirAttach = new DirectoryInfo ( ImapUtility.CheckMessageFolderPath( hidMessageFolderPath.Value, this ) + "Attachments\\" );
 			if ( dirAttach.Exists )
 			{
 				foreach ( DirectoryInfo dirKey in dirAttach.GetDirectories() )
@@ -957,7 +957,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 					try
 					{
 						string subFolder = "att" + rand.Next( 10000000, 99999999 ).ToString() + "\\";
-						string filePath = hidMessageFolderPath.Value + "Attachments\\" + subFolder;
+						string filePath = ImapUtility.CheckMessageFolderPath( hidMessageFolderPath.Value, this ) + "Attachments\\" + subFolder;
 						Directory.CreateDirectory( filePath );
 						fileName = docAccess.Download( key, filePath );
 
