@@ -36,7 +36,7 @@ namespace Valraria.Employee.Dialogs.Email
             Response.Cache.SetCacheability(System.Web.HttpCacheability.NoCache);
 
             // Create attachment directory to store the attachments
-            m_sAttachmentDir = Request.QueryString["messageFolderPath"].ToString() + "Attachments\\";
+            m_sAttachmentDir = ImapUtility.CheckMessageFolderPath(Request.QueryString["messageFolderPath"].ToString(), this) + "Attachments\\";
             System.IO.Directory.CreateDirectory(m_sAttachmentDir);
 
             // Get the string resource manager from the session
