@@ -1699,7 +1699,7 @@ namespace Valraria.Employee.Dialogs.EmailDialog
 				e.ToolbarItem.OnAfterClick = "LowPriorityAfterClick();";
 
 			if ( e.ToolbarItem.ID == "MergeField" )
-				e.ToolbarItem.OnAfterClick = "callMergeFieldDlg('" + Convert.ToString(m_iWindowMode) + "','" + Server.HtmlEncode(hidToKey.Value) + "');";
+				e.ToolbarItem.OnAfterClick = "callMergeFieldDlg('" + Convert.ToString(m_iWindowMode) + "','" + HttpUtility.JavaScriptStringEncode(hidToKey.Value) + "');";
 		}
 
 		private List<string> GetEmailList()
