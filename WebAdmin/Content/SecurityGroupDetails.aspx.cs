@@ -907,8 +907,8 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
                         {
                             bAllowEntriesChanged = true;
                             // When both settings were switched off in one save, only the public
-                            // branch is recorded, so existing members get public On and private
-                            // Off.
+                            // branch is recorded, so existing members get public Off and private
+                            // On.
                             if (allowPublicEntriesRightSet == RightValues.Default)
                                 bAllowPublicEntriesOff = true;
                             else if (allowPrivateEntriesRightSet == RightValues.Default)
@@ -994,13 +994,13 @@ public class Content_SecurityGroupDetails : MaxAdminContentPage, System.Web.Sess
                             {
                                 lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ALLOWPUBLIC_OFF");
                                 // Auto modify user privilege to modify the conflict
-                                UpdatePrivilegeList(strUserKey, RightValues.Grant, RightValues.Default);
+                                UpdatePrivilegeList(strUserKey, RightValues.Default, RightValues.Grant);
                             }
                             else if (bAllowPrivateEntriesOff)
                             {
                                 lblMessage.Text = m_StrResMgr.GetString(-1, "MSG_SG_ALLOWPRIVATE_OFF");
                                 // Auto modify user privilege to modify the conflict
-                                UpdatePrivilegeList(strUserKey, RightValues.Default, RightValues.Grant);
+                                UpdatePrivilegeList(strUserKey, RightValues.Grant, RightValues.Default);
                             }
                         }
                     }

@@ -53,6 +53,35 @@ namespace WebAdmin.Tests
         }
 
         [Fact]
+        public void TurningOffPublicEntriesLeavesTheMembersPrivateEntriesOnly()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            User member = new User();
+            member.UserId.Value = "PUBOFF";
+            users.Insert(member);
+            GroupAccess groups = portal.Master.CreateGroupAccess(portal.LoginString);
+            Group group = new Group();
+            group.Name.Value = "Field staff";
+            group.Id.Value = "FLD";
+            groups.Insert(group);
+            groups.AddGroupMember(group.Key, member.Key);
+            RightList both = new RightList();
+            both.Add(new SecurityPrivilege { RightCode = RightCodePrivileges.AllowPublicEntries, Access = RightValues.Grant });
+            both.Add(new SecurityPrivilege { RightCode = RightCodePrivileges.AllowPrivateEntries, Access = RightValues.Grant });
+            groups.UpdateGroupRights(group.Key, both);
+
+            var browser = portal.LoggedIn();
+            browser.Get("Content/SecurityGroupDetails.aspx?CID=secgrp&key=" + group.Key);
+            string row = Regex.Match(browser.Html, "name=\"([^\"]*\\$gdvPrivilege\\$ctl\\d+\\$)hdfPriId\" value=\"" + (int)RightCodePrivileges.AllowPublicEntries + "\"").Groups[1].Value;
+            Assert.NotEqual("", row);
+            browser.PostBack("btnGrpInfoSave", new Dictionary<string, string> { [row + "tchPriAccess"] = "0" });
+
+            var own = users.GetUserPrivilegeRights(member.Key).OfType<SecurityPrivilege>().ToDictionary(p => p.RightCode, p => p.Access);
+            Assert.Equal(RightValues.Default, own[RightCodePrivileges.AllowPublicEntries]);
+            Assert.Equal(RightValues.Grant, own[RightCodePrivileges.AllowPrivateEntries]);
+        }
+
+        [Fact]
         public void DenyingReadDeniesInsertModifyAndDeleteToo()
         {
             Group group = new Group();
