@@ -1405,12 +1405,12 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                     if(publicPrivilegeOff)
                     {
                         msg = m_StrResMgr.GetString(-1,"MSG_SG_ALLOWPUBLIC_OFF");
-                        UpdatePrivilegeList(this.m_CurrentUser.Key, RightValues.Default, RightValues.Grant);
+                        UpdatePrivilegeList(this.hdfUserKey.Value, RightValues.Default, RightValues.Grant);
                     }
                     else if(privatePrivilegeOff)
                     {
                         msg = m_StrResMgr.GetString(-1,"MSG_SG_ALLOWPRIVATE_OFF");
-                        UpdatePrivilegeList(this.m_CurrentUser.Key, RightValues.Grant, RightValues.Default);
+                        UpdatePrivilegeList(this.hdfUserKey.Value, RightValues.Grant, RightValues.Default);
                     }
                 }
             }
@@ -1460,6 +1460,10 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
 
     private void UpdatePrivilegeList(string userKey, RightValues publicVal, RightValues privateVal)
     {
+        //A user being added is not stored yet: its own save checks its groups
+        if(m_State == PageState.AddNew)
+            return;
+
         UserAccess ua        = this.CreateUserAccess();
         RightList rightList = ucUserRightsModify.GetSecurityPrivilegeList();
         foreach(SecurityPrivilege sp in rightList)
