@@ -1368,17 +1368,17 @@ public class Content_UserDetails : MaxAdminContentPage, System.Web.SessionState.
                     oldAllowPublic = (RightValues)this.ViewState["__OldAllowPublicEntriesVal"];
                     oldAllowPrivate = (RightValues)this.ViewState["__OldAllowPrivateEntriesVal"];
 
-                    //There is possibility for ACTION: 
-                    // oldAllowPublic==newAllowPublic==Allow, newAllowPrivate ==Allow! ==>oldAllowPrivate==Prohibit
-                    // oldAllowPrivate==newAllowPrivate==Allow, newAllowPublic ==Allow! ==> oldAllowPublic==Prohibit
-                    if((oldAllowPublic != newAllowPublic && newAllowPublic == RightValues.Grant) ||
-                        (oldAllowPrivate != newAllowPrivate && newAllowPrivate == RightValues.Grant))
+                    //There is possibility for ACTION when a setting changed and is now Off (Default):
+                    // oldAllowPublic==Allow, newAllowPublic==Off ==> the user's public entries go off, private on
+                    // oldAllowPrivate==Allow, newAllowPrivate==Off ==> the user's private entries go off, public on
+                    if((oldAllowPublic != newAllowPublic && newAllowPublic == RightValues.Default) ||
+                        (oldAllowPrivate != newAllowPrivate && newAllowPrivate == RightValues.Default))
                     {
                         //Action that needs notification message
                         didPrivilegeUpdated = true;
-                        if(newAllowPublic == RightValues.Grant)
+                        if(newAllowPublic == RightValues.Default)
                             publicPrivilegeOff = true;
-                        else if(newAllowPrivate == RightValues.Grant)
+                        else if(newAllowPrivate == RightValues.Default)
                             privatePrivilegeOff = true;
                     }
                 }

@@ -27,7 +27,7 @@ namespace WebAdmin.Tests
         }
 
         [Fact]
-        public void AllowingPublicEntriesInAGroupOpenedFromAUserAdjustsThatUserNotTheAdministrator()
+        public void TurningOffPublicEntriesInAGroupOpenedFromAUserAdjustsThatUserNotTheAdministrator()
         {
             UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
             User member = new User();
@@ -39,6 +39,9 @@ namespace WebAdmin.Tests
             group.Id.Value = "REP";
             groups.Insert(group);
             groups.AddGroupMember(group.Key, member.Key);
+            RightList publicOn = new RightList();
+            publicOn.Add(new SecurityPrivilege { RightCode = RightCodePrivileges.AllowPublicEntries, Access = RightValues.Grant });
+            groups.UpdateGroupRights(group.Key, publicOn);
 
             var browser = portal.LoggedIn();
             browser.Get("Content/UserDetails.aspx?CID=user&Flag=0&Key=" + member.Key);
@@ -46,7 +49,7 @@ namespace WebAdmin.Tests
             browser.PostBack("lnbGTMemberItemName");
             string row = Regex.Match(browser.Html, "name=\"([^\"]*\\$gdvPrivilege\\$ctl\\d+\\$)hdfPriId\" value=\"" + (int)RightCodePrivileges.AllowPublicEntries + "\"").Groups[1].Value;
             Assert.NotEqual("", row);
-            browser.PostBack("ImageLinkButton2", new Dictionary<string, string> { [row + "tchPriAccess"] = "1" });
+            browser.PostBack("ImageLinkButton2", new Dictionary<string, string> { [row + "tchPriAccess"] = "0" });
 
             SecurityPrivilege Own(string userKey, RightCodePrivileges code) => users.GetUserPrivilegeRights(userKey).OfType<SecurityPrivilege>().Single(p => p.RightCode == code);
             Assert.Equal(RightValues.Grant, Own(portal.AdminKey, RightCodePrivileges.AllowPublicEntries).Access);
