@@ -156,6 +156,29 @@ namespace Wireless.Tests
             Assert.Equal(200, form.Status);
             Assert.Matches("<select id=\"searchBy\" name=\"searchBy\">(<option [^>]*>[^<]+</option>){7}</select>", form.Body);
         }
+
+        [Fact]
+        public void The_opportunity_search_of_a_stage_with_no_company_lists_the_opportunities_of_that_stage()
+        {
+            string book = portal.NewAddressBook(RightCodePermissions.AddressBook, RightCodePermissions.Opportunities);
+            AddressBookMaster master = new AddressBookMaster();
+            string login = master.Login(book, "MASTER", "secret", false);
+            var person = new Individual();
+            person.LastName.Value = "Ivers";
+            master.CreateAbEntryAccess(login).Insert(person);
+            var opp = new Opportunity { ParentKey = person.Key };
+            opp.Objective.Value = "Sell widgets";
+            opp.Status.Value = 2;
+            master.CreateOpportunityAccess(login).Insert(opp);
+            var visitor = new Browser(portal);
+            visitor.LogIn(book);
+            Browser.Answer form = visitor.Get("Content/Opportunities/Default.aspx");
+
+            Browser.Answer posted = visitor.Post("Content/Opportunities/Default.aspx", form, ("searchBy", "2"), ("searchCompany", ""), ("favoriteList", "0"), ("enterLink", "Search"));
+
+            Assert.Equal(302, posted.Status);
+            Assert.Contains(">Sell widgets</a>", visitor.Get("Content/Opportunities/SearchResults.aspx").Body);
+        }
     
         [Fact]
         public void The_calendar_shows_the_week_and_keeps_the_daily_view_once_chosen()
