@@ -142,6 +142,30 @@ namespace External.Dialogs.Tests
             Assert.Equal("Vera", saved.FirstName.Value);
         }
 
+        /// <summary>Saving the dialog with the e-mail address the visitor has needs the right to change field values, not to add them.</summary>
+        [Fact]
+        public void AddressInfoSavesTheEmailAddressWithTheRightToChangeIt()
+        {
+            UserAccess users = portal.Master.CreateUserAccess(portal.LoginString);
+            string web = users.ReadList("EQ(UserId,\"WEBUSER\")")[0].Key;
+            users.UpdateUserRights(web, new RightList { new SecurityRole { RightCode = RightCodeUserRoles.Administrator, Access = RightValues.Deny },
+                new SecurityPermissions { RightCode = RightCodePermissions.UDFs, Read = RightValues.Grant, Insert = RightValues.Deny, Modify = RightValues.Grant } });
+            try
+            {
+                var b = portal.Visiting();
+                var page = b.Get("Dialogs/Preferences/AddressInfo.aspx");
+                Assert.Equal("vera@example.test", Browser.Value(page, "txtIndivEmailAddress1"));
+                var done = b.Post(page, Fields(("btnIndivOK", "OK")));
+                Check(done);
+                Assert.Contains("<script language=javascript>window.close();</script>", done.Body);
+            }
+            finally
+            {
+                users.UpdateUserRights(web, new RightList { new SecurityRole { RightCode = RightCodeUserRoles.Administrator, Access = RightValues.Grant },
+                    new SecurityPermissions { RightCode = RightCodePermissions.UDFs, Read = RightValues.Grant, Insert = RightValues.Grant, Modify = RightValues.Grant } });
+            }
+        }
+
         /// <summary>A second visitor, so that changing a password leaves the fixture's visitor as it is.</summary>
         string NewVisitor(string login, string password)
         {

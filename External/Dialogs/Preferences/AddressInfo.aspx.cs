@@ -471,8 +471,7 @@ namespace Valraria.External.Dialogs.Preferences
 
         /// <summary>
         /// Writes back only the user-defined fields that this dialog edits: the three e-mail type
-        /// ids. Fields with no value object are skipped. Both Update and Insert are issued against
-        /// the visitor's key.
+        /// ids. Fields with no value object are skipped. Each is updated on the visitor's key.
         /// </summary>
         private void UpdateUdfs(UdfAccess pDetFieldAccess, UdfDefinitionList oCurrentEntryDetailFields)
         {
@@ -483,7 +482,6 @@ namespace Valraria.External.Dialogs.Preferences
                     if (null != oDetailField.Field)
                     {
                         pDetFieldAccess.Update(oDetailField.Field, Session["visitorKey"].ToString());
-                        pDetFieldAccess.Insert(oDetailField.Field, Session["visitorKey"].ToString());
                     }
                 }
             }
