@@ -7,8 +7,8 @@ namespace Valraria.External
 	using Valraria.Data;
 
 	/// <summary>
-	/// All state is held in static fields, so it is shared across every request and user in the
-	/// application domain, and Init must be called before each use.
+	/// All state is held in thread-static fields, so each request keeps its own while it runs, and
+	/// Init must be called before each use.
 	/// </summary>
 	public class DateRange
 	{
@@ -186,11 +186,13 @@ namespace Valraria.External
 			return FirstDayOfWeek(aDay).AddDays(6);
 		}
 
-        public static Page page = null;
-		public static string startDateFmted = "";
-		public static string endDateFmted = "";
-		public static string fieldName = "DateTime";
-		public static bool IsForTasks = false;
-		public static string DateFormat = null;
+        // No initializers: a thread-static initializer runs once, on the thread that first uses
+        // the class, and would clear what that request had just set.
+        [ThreadStatic] public static Page page;
+		[ThreadStatic] public static string startDateFmted;
+		[ThreadStatic] public static string endDateFmted;
+		[ThreadStatic] public static string fieldName;
+		[ThreadStatic] public static bool IsForTasks;
+		[ThreadStatic] public static string DateFormat;
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -11,7 +12,7 @@ namespace Valraria.Web.Tests
 {
     public class WebTests
     {
-        /// <summary>A page with an empty session, outside a web server (so the page's constructor, which reads the web configuration, is skipped).</summary>
+        /// <summary>A page with an empty session and a response that writes nowhere, outside a web server (so the page's constructor, which reads the web configuration, is skipped).</summary>
         private class SessionPage : Page
         {
             public HttpSessionState State;
@@ -25,6 +26,7 @@ namespace Valraria.Web.Tests
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             SessionPage page = (SessionPage)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SessionPage));
             page.State = context.Session;
+            typeof(Page).GetMethod("SetContext", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { context });
             return page;
         }
 
@@ -59,6 +61,23 @@ namespace Valraria.Web.Tests
                 Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
                 try { Directory.Delete(folder, true); } catch (IOException) { }
             }
+        }
+
+        /// <summary>Two requests at once, each on its own thread, set the date range and then use it.</summary>
+        [Fact]
+        public void A_date_range_filter_uses_the_settings_and_session_of_the_request_that_set_them()
+        {
+            Page first = PageWithSession(), second = PageWithSession();
+            Valraria.External.DateRange.Init(first, "DeadlineDate", false, "yyyy-MM-dd");
+            Thread other = new Thread(() =>
+            {
+                Valraria.External.DateRange.Init(second, "DateTime", true, "yyyy-MM-dd");
+                Valraria.External.DateRange.CreateFilterRange("Today", "", "");
+            });
+            other.Start();
+            other.Join();
+            Assert.StartsWith("RANGE(DeadlineDate, \"1900-01-01\", ", Valraria.External.DateRange.CreateFilterRange("Today", "", ""));
+            Assert.Equal("1900-01-01", first.Session["StartDateOfFilterRange"]);
         }
 
         [Fact]
