@@ -77,10 +77,24 @@ namespace Valraria.External.AdminDialogs
 		private const string actionAddLink = "addLink";
 		private const string actionDelLink = "delLink";
 		private const string actionEditLink = "editLink";		
-		public static System.Data.DataSet ds = new System.Data.DataSet(); //Link Database
+		// The link database and its access object are the session's own: loaded on the first
+		// request, they serve its postbacks and the QInfoList frame.
+		public static System.Data.DataSet ds //Link Database
+		{
+			get
+			{
+				if (null == HttpContext.Current.Session["_qinfoAdminDS"])
+					HttpContext.Current.Session["_qinfoAdminDS"] = new System.Data.DataSet();
+				return (System.Data.DataSet) HttpContext.Current.Session["_qinfoAdminDS"];
+			}
+		}
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
 
-		public static QInfoAccess oQInfoAcc;
+		public static QInfoAccess oQInfoAcc
+		{
+			get { return (QInfoAccess) HttpContext.Current.Session["_qinfoAdminAccess"]; }
+			set { HttpContext.Current.Session["_qinfoAdminAccess"] = value; }
+		}
 		private string _groupID = "";
 		private string _groupName = "";
 		private OptionList oUdfs;
