@@ -141,7 +141,8 @@ namespace External.Dialogs.Tests
                 await page.waitForTimeout(1000);
                 const shown = () => page.evaluate(() => [0, 1].map(i => !!document.getElementById('menublockcontent' + i).offsetParent).join(' '));
                 const before = await shown();
-                await page.click('#ml1');
+                await page.click('#ml1');   // a javascript: link runs after the click returns
+                await page.waitForFunction(() => !!document.getElementById('menublockcontent1').offsetParent, null, { timeout: 5000 }).catch(() => {});
                 return before + ' ' + await shown();");
             NoErrors(run);
             Assert.Equal("true false true true", run.Result);
