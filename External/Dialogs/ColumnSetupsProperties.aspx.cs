@@ -202,6 +202,7 @@ namespace Valraria.External.Dialogs
 						oColumnSetup = oColumnSetupInList;
 
 						txtName.Text = oColumnSetup.Name.ToString();
+						txtDescription.Text = oColumnSetup.Description.Value;
 
 						// ddlOwner:
 
@@ -635,6 +636,7 @@ namespace Valraria.External.Dialogs
 					ColumnSetup oColumnSetup = new ColumnSetup();
 
 					oColumnSetup.Name.Value			= txtName.Text; 
+					oColumnSetup.Description.Value	= txtDescription.Text; 
 					oColumnSetup.Owner.Value		= ddlOwner.SelectedValue.ToString(); 
 
 					// The setup is inserted first so its Key exists for storing the columns under
@@ -667,6 +669,7 @@ namespace Valraria.External.Dialogs
 							oColumnSetup.Name.Value			= txtName.Text;
 						}
 
+						oColumnSetup.Description.Value	= txtDescription.Text; 
 						oColumnSetup.Owner.Value		= ddlOwner.SelectedValue.ToString(); 
 
 						oColumnSetupAccess.Update(oColumnSetup);

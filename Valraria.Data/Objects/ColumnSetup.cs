@@ -19,6 +19,7 @@ namespace Valraria.Data
         }
 
         public MxString Name = new MxString();
+        public MxString Description = new MxString();
         public MxInteger ObjectType = new MxInteger();
         public MxDateTime LastModifyDate = new MxDateTime();
         public MxString Owner = new MxString();
