@@ -58,13 +58,13 @@ namespace Valraria.External
 
         /// <summary>
         /// Matches on Key with an ordinal-insensitive culture compare; returns the first match or
-        /// null when none exists.
+        /// null when none exists. Placeholders not yet filled (no Key) match nothing.
         /// </summary>
         public MaxField GetFieldByID(string ID)
         {
             foreach (MaxField f in Fields)
             {
-                if (f.Key.CompareTo(ID) == 0)
+                if (f.Key != null && f.Key.CompareTo(ID) == 0)
                 {                    
                     return f;
                 }
