@@ -815,6 +815,7 @@ namespace Valraria.Employee.Dialogs {
 						oOriginal = oItem;
 
 						txtName.Text = oOriginal.Name.ToString();
+						txtDescription.Text = oOriginal.Description.Value;
 						
 						if (oOriginal.Owner.ToString().Length == 0)
 						{
@@ -1228,6 +1229,7 @@ namespace Valraria.Employee.Dialogs {
 					Valraria.Data.ColumnSetup oColSetup = new Valraria.Data.ColumnSetup();
 					oColSetup.SetFieldLabels();
 					oColSetup.Name.Value = txtName.Text;
+					oColSetup.Description.Value = txtDescription.Text;
 
 					if (rbSecurity.SelectedValue.ToString().Length == 0)
 					{
@@ -1289,6 +1291,7 @@ namespace Valraria.Employee.Dialogs {
 								oItem.Name.Value=txtName.Text;
 							}
 						}
+						oItem.Description.Value = txtDescription.Text;
 						
 						if(fieldFullAccess.SelectedValue.ToString().Length == 0)
 						{

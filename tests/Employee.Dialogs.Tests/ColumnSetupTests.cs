@@ -32,5 +32,24 @@ namespace Employee.Dialogs.Tests
             Assert.Equal(15, column.Width.Value);
             Assert.Equal(ColumnSetup.ObjectTypeType.ADDRESSBOOK, (ColumnSetup.ObjectTypeType)setup.ObjectType.Value);
         }
+
+        /// <summary>The description typed when a setup is added is stored, and its properties show it again.</summary>
+        [Fact]
+        public void PropertiesDialogKeepsTheDescription()
+        {
+            const string url = "Dialogs/ColumnSetupsProperties.aspx?mode=ADD&wm=1";
+            PortalClient client = portal.LoggedIn();
+            var form = DialogForm.Read(client.Get(url));
+            form["AddButton"] = "Add";
+            form = DialogForm.Read(client.Post(url, DialogForm.Encode(form)));
+            form["txtName"] = "Described setup";
+            form["txtDescription"] = "Deals by region";
+            form["OkButton"] = "OK";
+            client.Post(url, DialogForm.Encode(form));
+
+            ColumnSetup setup = portal.Master.CreateColumnSetupAccess(portal.LoginString).ReadAbEntryColumnSetupList().Cast<ColumnSetup>().Single(s => s.Name.Value == "Described setup");
+            string properties = client.Get("Dialogs/ColumnSetupsProperties.aspx?wm=1&mode=PROP&key=" + System.Net.WebUtility.UrlEncode(setup.Key));
+            Assert.Equal("Deals by region", DialogForm.Read(properties)["txtDescription"]);
+        }
     }
 }
