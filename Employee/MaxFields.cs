@@ -40,7 +40,7 @@ namespace Valraria.Employee {
 
     public MaxField GetFieldByCleanCode(string FieldCode) {
       foreach(MaxField field in this.Fields) {
-        if(field.Key.ToUpper().CompareTo(FieldCode.ToUpper()) == 0) {
+        if(field.Key != null && field.Key.ToUpper().CompareTo(FieldCode.ToUpper()) == 0) {
           return field;
         }
       }
@@ -53,7 +53,7 @@ namespace Valraria.Employee {
     /// </summary>
     public string GetFieldLabelByCleanCode(string FieldCode) {
       foreach(MaxField field in this.Fields) {
-        if(field.Key.ToUpper().CompareTo(FieldCode.ToUpper()) == 0) {
+        if(field.Key != null && field.Key.ToUpper().CompareTo(FieldCode.ToUpper()) == 0) {
           return field.Label;
         }
       }
@@ -67,7 +67,7 @@ namespace Valraria.Employee {
 
     public MaxField GetFieldByID(string ID) {
       foreach(MaxField field in this.Fields) {
-        if(field.Key.ToUpper().CompareTo(ID.ToUpper()) == 0) {
+        if(field.Key != null && field.Key.ToUpper().CompareTo(ID.ToUpper()) == 0) {
           return field;
         }
       }

@@ -69,6 +69,28 @@ namespace Employee.Dialogs.Tests
             Assert.Contains("Quarter", catalogs.ReadSearchString(last.Key));
         }
 
+        /// <summary>Last search shows the rows of the user's last search, here one on a field listed after the reserved
+        /// field that the address book doesn't define.</summary>
+        [Fact]
+        public void LastSearchShowsTheRowsOfTheLastSearch()
+        {
+            SearchCatalogAccess catalogs = portal.Master.CreateSearchCatalogAccess(portal.LoginString);
+            SearchCatalog last = catalogs.ReadList(MxSearchString.MakeKEY(new AbEntry().Key)).Cast<SearchCatalog>().FirstOrDefault(c => c.Name.Value == "*Last Search");
+            if (last == null)
+            {
+                last = new SearchCatalog(new AbEntry().Key);
+                last.Name.Value = "*Last Search";
+                catalogs.Insert(last);
+            }
+            catalogs.SetSearchString(last, MxSearchString.MakeEQ("Position", "Foreman"));
+            PortalClient client = portal.LoggedIn();
+            const string dialog = "Dialogs/advsearchdlg.aspx?ownertype=ABENTRY";
+            var form = Read(client.Get(dialog));
+            form["LastSearchButton"] = "Last search";
+            string shown = client.Post(dialog, DialogForm.Encode(form));
+            Assert.True(shown.Contains("= Foreman</option>"), shown);
+        }
+
         /// <summary>
         /// The document search puts a search string for the entries with a document of that name and category in
         /// the session; the categories offered are the address book's document categories.
