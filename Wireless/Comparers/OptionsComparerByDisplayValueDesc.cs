@@ -7,14 +7,14 @@ namespace Valraria.Wireless.Comparers
     public class OptionsComparerByDisplayValueDesc : IComparer
     {
         /// <summary>
-        /// Despite the class name, this compares in ascending order, exactly like OptionsComparer.
+        /// Compares in descending order, the reverse of OptionsComparer.
         /// </summary>
         public int Compare(object x, object y) 
         {
             Option xItem = (Option) x;
             Option yItem = (Option) y;
             
-            return Comparer.DefaultInvariant.Compare(xItem.DisplayValue, yItem.DisplayValue);
+            return Comparer.DefaultInvariant.Compare(yItem.DisplayValue, xItem.DisplayValue);
         }
     }
 }

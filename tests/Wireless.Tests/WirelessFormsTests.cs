@@ -69,5 +69,23 @@ namespace Wireless.Tests
 
             Assert.True(searched.Status == 302 && searched.Location.Contains("SearchResults.aspx"), searched.Status + " " + Text(searched.Body));
         }
+
+        /// <summary>A company library folder lists its documents by name in descending order.</summary>
+        [Fact]
+        public void A_company_library_folder_lists_its_documents_in_descending_order()
+        {
+            Book b = NewBook();
+            DocumentAccess documents = b.Master.CreateDocumentAccess(b.Login);
+            string root = documents.GetSubFolderList("")[0].Key;
+            string announcements = documents.GetSubFolderList(root).Cast<Option>().Single(f => f.DisplayValue == "Announcements").Key;
+            foreach (string name in new[] { "Agenda", "Budget" })
+                documents.Insert(new Document(announcements) { Description = { Value = name } }, name + ".txt", System.Text.Encoding.UTF8.GetBytes(name));
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+
+            string folder = visitor.Get("Content/CompanyLibrary/Default.aspx?key=" + K(announcements)).Body;
+
+            Assert.True(folder.IndexOf(">Budget<") >= 0 && folder.IndexOf(">Budget<") < folder.IndexOf(">Agenda<"), Text(folder));
+        }
     }
 }
