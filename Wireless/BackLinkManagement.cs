@@ -190,7 +190,7 @@ namespace Valraria.Wireless
 				)
 				return sURL;
 
-			if (!(sURL.ToUpper().Contains ("KEY=")))
+			if (!(sURL.ToUpper().Contains ("KEY=")) || RetrieveKey(sURL) == "")
 					return sURL;
 
 			
@@ -210,8 +210,6 @@ namespace Valraria.Wireless
 			}
 			else
 			{	
-				// A URL whose key cannot be parsed adds "" as the key here; a second such call in
-				// the same session throws because Hashtable.Add rejects duplicates.
 				string sKey = RetrieveKey(sURL);
 				mPage.Session["_htKeyList"] = new Hashtable();
 				((Hashtable)mPage.Session["_htKeyList"]).Add(sKey.ToUpper(), sKey);

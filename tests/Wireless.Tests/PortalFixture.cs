@@ -96,6 +96,23 @@ namespace Wireless.Tests
             Assert.True(a.Status == 200 && a.Body.Contains("logged in"), a.Body);
         }
 
+        /// <summary>A page asked for by the browser that <paramref name="userAgent"/> names, from the portal's page
+        /// <paramref name="referer"/>.</summary>
+        public Answer Get(string page, string userAgent, string referer)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(portal.Url + page);
+            request.CookieContainer = cookies;
+            request.AllowAutoRedirect = false;
+            request.UserAgent = userAgent;
+            request.Referer = portal.Url + referer;
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response is HttpWebResponse r) { response = r; }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                return new Answer { Status = (int)response.StatusCode, Location = response.Headers["Location"] ?? "", Body = reader.ReadToEnd() };
+        }
+
         Answer Send(string page, string form)
         {
             var answer = ServerFixture.Send(portal.Url + page, cookies, form);

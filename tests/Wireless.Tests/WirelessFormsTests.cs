@@ -70,6 +70,23 @@ namespace Wireless.Tests
             Assert.True(searched.Status == 302 && searched.Location.Contains("SearchResults.aspx"), searched.Status + " " + Text(searched.Body));
         }
 
+        /// <summary>A handheld Internet Explorer shows the company library's search results again, come from the search
+        /// form of no folder (its key empty).</summary>
+        [Fact]
+        public void A_handheld_explorer_shows_the_company_library_search_results_again()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            const string pocketIE = "Mozilla/4.0 (compatible; MSIE 6.0; Windows CE; IEMobile 7.11)";
+            const string form = "Content/CompanyLibrary/SearchDoc.aspx?key=&mode=filename";
+
+            Browser.Answer shown = visitor.Get("Content/CompanyLibrary/SearchResults.aspx", pocketIE, form);
+            Browser.Answer again = visitor.Get("Content/CompanyLibrary/SearchResults.aspx", pocketIE, form);
+
+            Assert.True(shown.Status == 200 && again.Status == 200, again.Status + " " + Text(again.Body));
+        }
+
         /// <summary>A company library folder lists its documents by name in descending order.</summary>
         [Fact]
         public void A_company_library_folder_lists_its_documents_in_descending_order()
