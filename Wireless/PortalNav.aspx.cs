@@ -427,8 +427,6 @@ namespace Valraria.Wireless
 
 		private void CacheStuff()
 		{
-			// Each session flag is set by its worker thread, so a second request that arrives
-			// before a thread sets it can start a duplicate thread.
 			if (null == this.Session["portalnavcachingisdone"])
 			{
 				this.StartCachingThread( new ThreadStart(this.DoStartUsersThread) );
@@ -448,15 +446,16 @@ namespace Valraria.Wireless
 		private void StartCachingThread( ThreadStart CachingThreadStart)
 		{
 			Thread oThread = new Thread( CachingThreadStart );
-			// Background threads do not keep the process alive, and the request returns without
-			// waiting for them.
+			// Background threads do not keep the process alive; the request waits for each one,
+			// since it reaches the session through this page.
 			oThread.IsBackground = true;
 			oThread.Start();
+			oThread.Join();
 		}
 
 		/// <summary>
-		/// Runs on a worker thread and reaches the session through this page, which the request may
-		/// already have finished with.
+		/// Runs on a worker thread and reaches the session through this page, while the request
+		/// waits for it.
 		/// </summary>
 		private void DoStartUsersThread()
 		{
