@@ -178,7 +178,7 @@ namespace Valraria.Employee.Dialogs
 
             if (chkItemSelected.Checked)
             {
-                if (false == hdfSelectedAlarmKeys.Value.Contains(itemKey))
+                if (-1 == Array.IndexOf(hdfSelectedAlarmKeys.Value.Split('|'), itemKey))
                 {
                     hdfSelectedAlarmKeys.Value = (hdfSelectedAlarmKeys.Value == "") ? itemKey : hdfSelectedAlarmKeys.Value + "|" + itemKey;
                 }
@@ -200,7 +200,7 @@ namespace Valraria.Employee.Dialogs
         private string RemoveSelectedAlarmKeys(string selectedKeys, string keyToBeRemoved)
         {
             string selectedKeysNew = "";
-            int index = selectedKeys.IndexOf(keyToBeRemoved);
+            int index = ("|" + selectedKeys + "|").IndexOf("|" + keyToBeRemoved + "|");
 
             if (-1 != index)
             {
@@ -209,11 +209,11 @@ namespace Valraria.Employee.Dialogs
                     if (selectedKeys.Length == keyToBeRemoved.Length)
                     { selectedKeysNew = ""; }
                     else
-                    { selectedKeysNew = selectedKeys.Replace(keyToBeRemoved + "|", ""); }
+                    { selectedKeysNew = selectedKeys.Substring(keyToBeRemoved.Length + 1); }
                 }
                 else
                 {
-                    selectedKeysNew = selectedKeys.Replace("|" + keyToBeRemoved, "");
+                    selectedKeysNew = selectedKeys.Remove(index - 1, keyToBeRemoved.Length + 1);
                 }
             }
 
@@ -578,7 +578,7 @@ namespace Valraria.Employee.Dialogs
                     gdvAlarms.SelectedIndex = index;
                 }
 
-                if (selectedKeys.Contains(hdfItemKey.Value))
+                if (-1 != Array.IndexOf(selectedKeys.Split('|'), hdfItemKey.Value))
                 {
                     CheckBox chkItemSelected = (CheckBox)gvrItem.FindControl("chkItemSelected");
                     chkItemSelected.Checked = true;
