@@ -21,6 +21,7 @@ namespace Employee.Dialogs.Tests
             string added = client.Post(url, DialogForm.Encode(form));
             form = DialogForm.Read(added);
             form["txtName"] = "Dialog setup";
+            form["txtDescription"] = "Deals by region";
             form["OkButton"] = "OK";
             string done = client.Post(url, DialogForm.Encode(form));
 
@@ -31,23 +32,7 @@ namespace Employee.Dialogs.Tests
             Column column = access.ReadColumnList(setup.Key).Cast<Column>().Single();
             Assert.Equal(15, column.Width.Value);
             Assert.Equal(ColumnSetup.ObjectTypeType.ADDRESSBOOK, (ColumnSetup.ObjectTypeType)setup.ObjectType.Value);
-        }
-
-        /// <summary>The description typed when a setup is added is stored, and its properties show it again.</summary>
-        [Fact]
-        public void PropertiesDialogKeepsTheDescription()
-        {
-            const string url = "Dialogs/ColumnSetupsProperties.aspx?mode=ADD&wm=1";
-            PortalClient client = portal.LoggedIn();
-            var form = DialogForm.Read(client.Get(url));
-            form["AddButton"] = "Add";
-            form = DialogForm.Read(client.Post(url, DialogForm.Encode(form)));
-            form["txtName"] = "Described setup";
-            form["txtDescription"] = "Deals by region";
-            form["OkButton"] = "OK";
-            client.Post(url, DialogForm.Encode(form));
-
-            ColumnSetup setup = portal.Master.CreateColumnSetupAccess(portal.LoginString).ReadAbEntryColumnSetupList().Cast<ColumnSetup>().Single(s => s.Name.Value == "Described setup");
+            // Its properties show the description again.
             string properties = client.Get("Dialogs/ColumnSetupsProperties.aspx?wm=1&mode=PROP&key=" + System.Net.WebUtility.UrlEncode(setup.Key));
             Assert.Equal("Deals by region", DialogForm.Read(properties)["txtDescription"]);
         }
