@@ -78,12 +78,14 @@ namespace Valraria.Tests
 
         /// <summary>One request with the cookie jar, a form (url-encoded) posted when given, redirects not followed;
         /// an error status is an answer too.</summary>
-        public static (int Status, string Location, string Body) Send(string url, CookieContainer cookies, string form = null, int timeout = 100000)
+        public static (int Status, string Location, string Body) Send(string url, CookieContainer cookies, string form = null, int timeout = 100000,
+            Action<HttpWebRequest> headers = null)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.CookieContainer = cookies;
             request.AllowAutoRedirect = false;
             request.Timeout = timeout;
+            headers?.Invoke(request);
             if (form != null)
             {
                 request.Method = "POST";

@@ -98,24 +98,12 @@ namespace Wireless.Tests
 
         /// <summary>A page asked for by the browser that <paramref name="userAgent"/> names, from the portal's page
         /// <paramref name="referer"/>.</summary>
-        public Answer Get(string page, string userAgent, string referer)
-        {
-            var request = (HttpWebRequest)WebRequest.Create(portal.Url + page);
-            request.CookieContainer = cookies;
-            request.AllowAutoRedirect = false;
-            request.UserAgent = userAgent;
-            request.Referer = portal.Url + referer;
-            HttpWebResponse response;
-            try { response = (HttpWebResponse)request.GetResponse(); }
-            catch (WebException e) when (e.Response is HttpWebResponse r) { response = r; }
-            using (response)
-            using (var reader = new StreamReader(response.GetResponseStream()))
-                return new Answer { Status = (int)response.StatusCode, Location = response.Headers["Location"] ?? "", Body = reader.ReadToEnd() };
-        }
+        public Answer Get(string page, string userAgent, string referer) =>
+            Send(page, null, r => { r.UserAgent = userAgent; r.Referer = portal.Url + referer; });
 
-        Answer Send(string page, string form)
+        Answer Send(string page, string form, Action<HttpWebRequest> headers = null)
         {
-            var answer = ServerFixture.Send(portal.Url + page, cookies, form);
+            var answer = ServerFixture.Send(portal.Url + page, cookies, form, headers: headers);
             return new Answer { Status = answer.Status, Location = answer.Location ?? "", Body = answer.Body };
         }
     }
