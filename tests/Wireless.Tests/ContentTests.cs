@@ -185,6 +185,19 @@ namespace Wireless.Tests
         }
 
         [Fact]
+        public void Cancel_on_an_editor_opened_without_a_referrer_returns_to_the_navigation_page()
+        {
+            Book b = NewBook();
+            var visitor = new Browser(portal);
+            visitor.LogIn(b.Name);
+            foreach (string page in new[] { "Content/Calendar/EditTask.aspx?key=" + K(b.Task), "Content/Calendar/EditAppointment.aspx?key=" + K(b.Appointment) })
+            {
+                Browser.Answer cancelled = Submit(visitor, page, visitor.Get(page), ("cancelBtn", "Cancel"));
+                Assert.True(cancelled.Status == 302 && cancelled.Location.EndsWith("/PortalNav.aspx"), page + " " + cancelled.Status + Text(cancelled.Body));
+            }
+        }
+
+        [Fact]
         public void The_appointment_form_moves_the_appointment_to_another_day()
         {
             Book b = NewBook();

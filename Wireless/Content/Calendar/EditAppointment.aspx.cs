@@ -131,7 +131,8 @@ namespace Valraria.Wireless.Content.Calendar
             if (Request != null && Request.UrlReferrer != null)
             {
                 // The referrer is stored only on the first request, because on postback it would
-                // point to this page itself; Cancel returns to this stored address.
+                // point to this page itself; Cancel returns to this stored address, or without a
+                // referrer to the portal's navigation page.
                 Session.Add(BackUrl, Request.UrlReferrer.PathAndQuery);
             }
 
@@ -577,7 +578,7 @@ namespace Valraria.Wireless.Content.Calendar
                     if (Request.Form[key] != null)
                     {
                         BackLinkManagement.ClearSubst(this);
-                        string Url = BackLinkManagement.ProcessURL(this, Session[BackUrl] as string);
+                        string Url = BackLinkManagement.ProcessURL(this, Session[BackUrl] as string ?? UrlManagement.NavigationPageUrl(this));
                         RedirectToMobilePage(Url);
                     }
                 }

@@ -422,8 +422,9 @@ namespace Valraria.Wireless.Content.Calendar
 					{
 						BackLinkManagement.ClearSubst(this);
 						// BackUrl is set only on the first, non-postback load, so Cancel returns
-						// to the page that opened the editor, not to this page itself.
-						RedirectToMobilePage(Session[BackUrl] as string);
+						// to the page that opened the editor, not to this page itself; without a
+						// referrer it returns to the portal's navigation page.
+						RedirectToMobilePage(Session[BackUrl] as string ?? UrlManagement.NavigationPageUrl(this));
 					}
 				}
 			}
