@@ -445,7 +445,8 @@ namespace Valraria.External.PopupContent.KBase
 
         private bool AddNewArticle()
         {
-			WriteArticleFields(oArticle);
+			if ( !WriteArticleFields(oArticle) )
+				return false;
 
 
 			try 
