@@ -356,8 +356,8 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			CurrentStep.Name.Value = StepName.Text;
 			CurrentStep.Description.Value = StepGoal.Text;
 
-			// An empty duration is allowed through when the field is not mandatory; it then fails
-			// double.Parse below and shows the number alert.
+			// An empty duration is allowed through when the field is not mandatory and is saved as
+			// zero.
 			if(StepDuration.Text.Trim() ==string.Empty && CurrentStep.DurationSeconds.Mandatory)
 			{
 				Valraria.External.SessionVars.Alert(this, "Duration field is mandatory and cannot be empty.");
@@ -368,7 +368,7 @@ namespace Valraria.External.Dialogs.TabbedDialogs.Tabs.Strategy
 			int nUnits;
 			try
 			{
-				dNum =double.Parse(StepDuration.Text);
+				dNum = StepDuration.Text.Trim() == string.Empty ? 0 : double.Parse(StepDuration.Text);
 			    nUnits = int.Parse(StepDurationUnit.SelectedValue);
 				// Stores seconds as number × unit, truncated to int. For example, 2.5 days gives
 				// 2.5 * 86400 = 216000. An empty unit selection makes int.Parse throw and shows
